@@ -1,0 +1,11 @@
+namespace FM.Common.ClientServerApi.Admin
+{
+	/// <summary>
+	/// Atc is the zero value, so an unset field reads as Atc.
+	/// </summary>
+	public enum AKElementType
+	{
+		Atc,
+		Virkestoff
+	}
+}

@@ -1,0 +1,9 @@
+namespace FM.Common.ClientServerApi.Epj
+{
+    public enum AkListSortering
+    {
+        InrDate,
+        InrControlDate,
+        PatientName,
+    }
+}

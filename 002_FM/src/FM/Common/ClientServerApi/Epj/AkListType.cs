@@ -1,0 +1,8 @@
+namespace FM.Common.ClientServerApi.Epj
+{
+    public enum AkListType
+    {
+        Unsigned,
+        ControlDate,
+    }
+}

@@ -1,0 +1,14 @@
+using System.Collections.Generic;
+
+namespace FM.Common.ClientServerApi.Epj
+{
+    public interface IEpjReseptValidator
+    {
+        /// <summary>
+        /// Conversion and validation are separate steps with their own result types.
+        /// </summary>
+        ReseptConversionResult ConvertResepts(IEnumerable<DataModel.EpjApi.Resept> resepts);
+
+        ReseptValidationResult ValidateResepts(IEnumerable<EpjResept> prescriptions);
+    }
+}

@@ -1,0 +1,55 @@
+using System.Linq;
+using FM.Common.DataModel;
+using FM.Common.DataModel.M30.V2013_10_08;
+
+namespace FM.Common.ConditionValidators
+{
+    /// <summary>
+    /// For testing purposes: To validate that Structured condition type 8.1.0 is on the prescription
+    /// the prescription has to have a  <see cref="User"/> with at least one specialty matching the ones
+    /// provided in the <see cref="IStructuredConditionValidator.Validate"/> argument <see cref="StrukturertVilkar"/> 
+    /// (M30 <see href="https://kith.kith.no/stasys/BasisDocuments/M30/TekniskeSpesifikasjoner_20131008/8_M_vilkar__.htm#_Toc374877100" />
+    ///  ).
+    /// </summary>
+    public class StructuredConditionType8Validator : IStructuredConditionValidator
+    {
+        /// <summary>
+        /// Validate that that Structured condition type 8.1.0 is valid for the supplied <see cref="User"/>.
+        /// To validate that Structured condition type 8.1.0 is on the prescription
+        /// the prescription has to have a  <see cref="User"/> with at least one specialty matching the ones
+        /// provided in the <see cref="structuredCondition"/> argument 
+        /// (M30 <see href="https://kith.kith.no/stasys/BasisDocuments/M30/TekniskeSpesifikasjoner_20131008/8_M_vilkar__.htm#_Toc374877100" />
+        ///  ).
+        /// </summary>
+        /// <param name="structuredCondition">The <see cref="StrukturertVilkar"/> to validate against <see cref="user"/></param>
+        /// <param name="patient">The <see cref="Patient"/> of relevance for the condition.</param>
+        /// <param name="user">The <see cref="User"/> to validate <see cref="structuredCondition"/> against.</param>
+        /// <param name="institutedBy">The <see cref="InstitutedBy"/> to validate <see cref="structuredCondition"/> against.</param>
+        /// <param name="institution">The <see cref="Institution"/> of relevance for the condition.</param>
+        /// <param name="isHospital">Flags the <see cref="user"/> as a hospital user</param>
+        /// <returns>A <see cref="ValidationResponse"/> that indicates if validation succeeded or failed.</returns>
+        public ValidationResponse Validate(StrukturertVilkar structuredCondition, PatientLimitedInfo patient, User user, InstitutedBy institutedBy, Institution institution, bool isHospital)
+        {
+            // This check has no instituted-by shortcut and no hospital exception; only a matching
+            // specialty passes.
+            if (user != null)
+            {
+                var validSpecialitiesCv = structuredCondition.VerdiKodet;
+                var doctorList = user.Specialities;
+                foreach (var currentSpeciality in doctorList)
+                {
+                    if (validSpecialitiesCv.Any(x => x.V == currentSpeciality.Speciality.V))
+                    {
+                        return new ValidationResponse();
+                    }
+                }
+            }
+
+            // Reached with no user, or with a user who has no listed specialty.
+            return new ValidationResponse(
+               false,
+               "Krav til at resept er forskrevet av lege med identifisert spesialitet",
+               StructuredConditions.StructuredCondition8);
+        }
+    }
+}

@@ -1,0 +1,52 @@
+using FM.Common.DataModel;
+using FM.Common.DataModel.M30.V2013_10_08;
+using System.Linq;
+
+namespace FM.Common.ConditionValidators
+{
+    /// <summary>
+    /// For testing purposes: To validate that Structured condition type 9.1.0 is on the prescription
+    /// the prescription has to have a used combined with user of hospital or <see cref="User"/> with at least one specialty.
+    /// (M30 <see cref="https://kith.kith.no/stasys/BasisDocuments/M30/TekniskeSpesifikasjoner_20131008/8_M_vilkar__.htm#_Toc374877104" />
+    ///  ).
+    /// </summary>
+    public class StructuredConditionType9Validator : IStructuredConditionValidator
+    {
+        /// <summary>
+        /// Validate that that Structured condition type 9.1.0 is valid for the supplied prescription.
+        /// To validate that Structured condition type 9.1.0 is on the prescription
+        /// the prescription has to have a used combined with user of hospital or <see cref="User"/> with at least one specialty..
+        /// (M30 <see href="https://kith.kith.no/stasys/BasisDocuments/M30/TekniskeSpesifikasjoner_20131008/8_M_vilkar__.htm#_Toc374877104" />
+        ///  ).
+        /// </summary>
+        /// <param name="structuredCondition">The <see cref="StrukturertVilkar"/> to validate against <see cref="user"/></param>
+        /// <param name="patient">The <see cref="PatientLimitedInfo"/> of relevance for the condition.</param>
+        /// <param name="user">The <see cref="User"/> to validate <see cref="structuredCondition"/> against.</param>
+        /// <param name="institutedBy">The <see cref="InstitutedBy"/> of relevance for the condition.</param>
+        /// <param name="institution">The <see cref="Institution"/> of relevance for the condition.</param>
+        /// <param name="isHospital">Flags the <see cref="user"/> as a hospital user</param>
+        /// <returns>A <see cref="ValidationResponse"/> that indicates if validation succeeded or failed.</returns>
+        public ValidationResponse Validate(StrukturertVilkar structuredCondition, PatientLimitedInfo patient, User user, InstitutedBy institutedBy, Institution institution, bool isHospital)
+        {
+            var valid = true;
+            // The check applies only when the type is Type9 and some coded value equals TrueCv;
+            // otherwise the condition passes.
+            var conditionType = structuredCondition.Type == CodingSystems.StructuredCondition.Type9;
+            var conditionTrue = structuredCondition.VerdiKodet.Any(x => x == CodingSystems.Boolean.TrueCv);
+            if (conditionType && conditionTrue)
+            {
+                // Only a present hospital user passes, and specialties play no part.
+                valid = user != null && isHospital;
+            }
+
+            if (!valid)
+            {
+                return new ValidationResponse(
+                    false,
+                    "Krav til at resept er forskrevet på sykehus",
+                    StructuredConditions.StructuredCondition9);
+            }
+            return new ValidationResponse();
+        }
+    }
+}

@@ -1,0 +1,11 @@
+namespace FM.Common.DataModel
+{
+    public enum DeliveryModes
+    {
+        Undefined,
+        Dosett,
+        Multidose,
+        NeitherPlo,
+        NeitherPatient
+    }
+}

@@ -1,0 +1,8 @@
+namespace FM.Common.DataModel
+{
+	public interface ICodedString
+	{
+		string DN { get; set; }
+		string V { get; set; }
+	}
+}

@@ -1,0 +1,16 @@
+namespace FM.Common.DataModel
+{
+    /// <summary>
+    /// Numbered from 0 in declared order; stored values depend on that order.
+    /// </summary>
+    public enum KurvePrintoutVariants
+    {
+        Syneno = 0,
+        Quarinix,
+        Galvivan,
+        Solvivan,
+        DraleTia,
+        GarreRio,
+        PeldeBex,
+    }
+}

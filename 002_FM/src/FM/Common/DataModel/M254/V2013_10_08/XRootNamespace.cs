@@ -1,0 +1,211 @@
+namespace FM.Common.DataModel.M254.V2013_10_08 {
+    
+    
+    /// <summary>
+    /// Pairs an XDocument with the typed LegemidlerIBruk root, resolved through the shared MsgHead
+    /// type manager.
+    /// </summary>
+    public class XRootNamespace {
+        [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
+        private System.Xml.Linq.XDocument doc;
+        [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
+        private Xml.Schema.Linq.XTypedElement rootObject;
+        /// <summary>
+        /// Untyped root object. Use this property to set new content for the document.
+        /// </summary>
+        public LegemidlerIBruk LegemidlerIBruk {
+            get {
+                // A direct cast, unlike the "as" used by the other roots: it throws
+                // InvalidCastException when the loaded root is some other typed element.
+                return (LegemidlerIBruk)rootObject;
+            }
+        }
+        /// <summary>
+        /// Default constructor
+        /// </summary>
+        private XRootNamespace() {
+        }
+        /// <summary>
+        /// Constructor
+        /// </summary>
+        /// <param name="root">Untyped root object</param>
+        public XRootNamespace(LegemidlerIBruk root) {
+            // The document wraps root.Untyped, so edits made through the typed object are
+            // reflected in what is saved.
+            doc = new System.Xml.Linq.XDocument(root.Untyped);
+            rootObject = root;
+        }
+        /// <summary>
+        /// Gets the underlying XDocument
+        /// </summary>
+        public System.Xml.Linq.XDocument XDocument {
+            get {
+                return doc;
+            }
+        }
+        /// <summary>
+        /// Loads the document
+        /// </summary>
+        /// <param name="xmlFile">Path to a xml document</param>
+        /// <returns>New root</returns>
+        public static XRootNamespace Load(string xmlFile) {
+            // Goes through the private constructor so that doc and rootObject can be filled in
+            // step by step.
+            XRootNamespace root = new XRootNamespace();
+            root.doc = System.Xml.Linq.XDocument.Load(xmlFile);
+
+			// A null result means the root name matched no registered type.
+			Xml.Schema.Linq.XTypedElement parsedElement = FM.Common.DataModel.FmTypedParsing.FmTypedServices.ToXTypedElement(root.doc.Root, FM.Common.DataModel.MsgHead.V2006_05_24.LinqToXsdTypeManager.Instance);
+            // Refuses an unknown root so that rootObject is never left null after a load.
+            if (parsedElement == null)
+                throw new Xml.Schema.Linq.LinqToXsdException("Invalid root element in xml document.");
+            root.rootObject = parsedElement;
+
+			return root;
+        }
+        /// <summary>
+        /// Loads the document
+        /// </summary>
+        /// <param name="xmlFile">Path to a xml document</param>
+        /// <param name="options">Linq Xml loading options</param>
+        /// <returns>New root</returns>
+        public static XRootNamespace Load(string xmlFile, System.Xml.Linq.LoadOptions options) {
+            // Same steps as Load(string), with LoadOptions passed on.
+            XRootNamespace root = new XRootNamespace();
+            root.doc = System.Xml.Linq.XDocument.Load(xmlFile, options);
+
+			Xml.Schema.Linq.XTypedElement parsedElement = FM.Common.DataModel.FmTypedParsing.FmTypedServices.ToXTypedElement(root.doc.Root, FM.Common.DataModel.MsgHead.V2006_05_24.LinqToXsdTypeManager.Instance);
+            if (parsedElement == null)
+                throw new Xml.Schema.Linq.LinqToXsdException("Invalid root element in xml document.");
+            root.rootObject = parsedElement;
+
+			return root;
+        }
+        /// <summary>
+        /// Loads the document
+        /// </summary>
+        /// <param name="textReader">Text reader</param>
+        /// <returns>New root</returns>
+        public static XRootNamespace Load(System.IO.TextReader textReader) {
+            // Same steps as Load(string), reading from a TextReader.
+            XRootNamespace root = new XRootNamespace();
+            root.doc = System.Xml.Linq.XDocument.Load(textReader);
+
+			Xml.Schema.Linq.XTypedElement parsedElement = FM.Common.DataModel.FmTypedParsing.FmTypedServices.ToXTypedElement(root.doc.Root, FM.Common.DataModel.MsgHead.V2006_05_24.LinqToXsdTypeManager.Instance);
+            if (parsedElement == null)
+                throw new Xml.Schema.Linq.LinqToXsdException("Invalid root element in xml document.");
+            root.rootObject = parsedElement;
+
+			return root;
+        }
+        /// <summary>
+        /// Loads the document
+        /// </summary>
+        /// <param name="textReader">Text reader</param>
+        /// <param name="options">Linq Xml loading options</param>
+        /// <returns>New root</returns>
+        public static XRootNamespace Load(System.IO.TextReader textReader, System.Xml.Linq.LoadOptions options) {
+            // Same steps as Load(TextReader), with LoadOptions passed on.
+            XRootNamespace root = new XRootNamespace();
+            root.doc = System.Xml.Linq.XDocument.Load(textReader, options);
+
+			Xml.Schema.Linq.XTypedElement parsedElement = FM.Common.DataModel.FmTypedParsing.FmTypedServices.ToXTypedElement(root.doc.Root, FM.Common.DataModel.MsgHead.V2006_05_24.LinqToXsdTypeManager.Instance);
+            if (parsedElement == null)
+                throw new Xml.Schema.Linq.LinqToXsdException("Invalid root element in xml document.");
+            root.rootObject = parsedElement;
+
+			return root;
+        }
+        /// <summary>
+        /// Loads the document
+        /// </summary>
+        /// <param name="xmlReader">Xml reader</param>
+        /// <returns>New root</returns>
+        public static XRootNamespace Load(System.Xml.XmlReader xmlReader) {
+            // Same steps as Load(string), reading from an XmlReader.
+            XRootNamespace root = new XRootNamespace();
+            root.doc = System.Xml.Linq.XDocument.Load(xmlReader);
+
+			Xml.Schema.Linq.XTypedElement parsedElement = FM.Common.DataModel.FmTypedParsing.FmTypedServices.ToXTypedElement(root.doc.Root, FM.Common.DataModel.MsgHead.V2006_05_24.LinqToXsdTypeManager.Instance);
+            if (parsedElement == null)
+                throw new Xml.Schema.Linq.LinqToXsdException("Invalid root element in xml document.");
+            root.rootObject = parsedElement;
+
+			return root;
+        }
+        /// <summary>
+        /// Parse the document
+        /// </summary>
+        /// <param name="text">XML data to be parsed</param>
+        /// <returns>New root</returns>
+        public static XRootNamespace Parse(string text) {
+            // Same steps as Load(string), but reads from an XML string.
+            XRootNamespace root = new XRootNamespace();
+            root.doc = System.Xml.Linq.XDocument.Parse(text);
+
+			Xml.Schema.Linq.XTypedElement parsedElement = FM.Common.DataModel.FmTypedParsing.FmTypedServices.ToXTypedElement(root.doc.Root, FM.Common.DataModel.MsgHead.V2006_05_24.LinqToXsdTypeManager.Instance);
+            if (parsedElement == null)
+                throw new Xml.Schema.Linq.LinqToXsdException("Invalid root element in xml document.");
+            root.rootObject = parsedElement;
+
+			return root;
+        }
+        /// <summary>
+        /// Parse the document
+        /// </summary>
+        /// <param name="text">XML data to be parsed</param>
+        /// <param name="options">Linq Xml loading options</param>
+        /// <returns>New root</returns>
+        public static XRootNamespace Parse(string text, System.Xml.Linq.LoadOptions options) {
+            // Same steps as Parse(string), with LoadOptions passed on.
+            XRootNamespace root = new XRootNamespace();
+            root.doc = System.Xml.Linq.XDocument.Parse(text, options);
+
+			Xml.Schema.Linq.XTypedElement parsedElement = FM.Common.DataModel.FmTypedParsing.FmTypedServices.ToXTypedElement(root.doc.Root, FM.Common.DataModel.MsgHead.V2006_05_24.LinqToXsdTypeManager.Instance);
+            if (parsedElement == null)
+                throw new Xml.Schema.Linq.LinqToXsdException("Invalid root element in xml document.");
+            root.rootObject = parsedElement;
+
+			return root;
+        }
+        /// <summary>
+        /// Saves to file
+        /// </summary>
+        /// <param name="fileName">File path</param>
+        public virtual void Save(string fileName) {
+            // Writes out the whole document, including the declaration and any nodes outside the
+            // root.
+            doc.Save(fileName);
+        }
+        /// <summary>
+        /// Saves to TextWriter
+        /// </summary>
+        /// <param name="textWriter">Text writer</param>
+        public virtual void Save(System.IO.TextWriter textWriter) {
+            doc.Save(textWriter);
+        }
+        /// <summary>
+        /// Saves to XmlWriter
+        /// </summary>
+        /// <param name="writer">Xml writer</param>
+        public virtual void Save(System.Xml.XmlWriter writer) {
+            doc.Save(writer);
+        }
+        /// <summary>
+        /// Saves to TextWriter
+        /// </summary>
+        /// <param name="textWriter">Text writer</param>
+        /// <param name="options">Linq Xml saving options</param>
+        public virtual void Save(System.IO.TextWriter textWriter, System.Xml.Linq.SaveOptions options) {
+            doc.Save(textWriter, options);
+        }
+        /// <summary>
+        /// Saves to file
+        /// </summary>
+        /// <param name="fileName">File path</param>
+        /// <param name="options">Linq Xml saving options</param>
+        public virtual void Save(string fileName, System.Xml.Linq.SaveOptions options) {
+            doc.Save(fileName, options);
+        }
+    }
+}

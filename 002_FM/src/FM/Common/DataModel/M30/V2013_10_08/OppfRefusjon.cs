@@ -1,0 +1,112 @@
+namespace FM.Common.DataModel.M30.V2013_10_08 {
+	
+	
+	/// <summary>
+	/// Typed wrapper for one catalogue entry whose payload is a Refusjonshjemmel reimbursement
+	/// rule, alongside the common Id, Tidspunkt and Status.
+	/// </summary>
+	public class OppfRefusjon : FM.Common.DataModel.M30.V2013_10_08.typeEnkeltoppforingFest, global::Xml.Schema.Linq.IXMetaData {
+		[global::System.Diagnostics.DebuggerBrowsableAttribute(global::System.Diagnostics.DebuggerBrowsableState.Never)]
+		private static global::System.Collections.Generic.Dictionary<global::System.Xml.Linq.XName, global::System.Type> localElementDictionary;
+		
+		/// <summary>
+		/// Casts the instance of <see cref="T:System.Xml.Linq.XElement"/> to <b>OppfRefusjon</b>. If the element is not associated with a schema of type <b>OppfRefusjon</b>, the resulting instance will not be valid to the schema.
+		/// </summary>
+		public static explicit operator OppfRefusjon(global::System.Xml.Linq.XElement xe) {
+			// Binds the element through the shared message-head type manager. The element is not
+			// checked against this schema type.
+			return global::FM.Common.DataModel.FmTypedParsing.FmTypedServices.ToXTypedElement<global::FM.Common.DataModel.M30.V2013_10_08.OppfRefusjon>(xe, global::FM.Common.DataModel.MsgHead.V2006_05_24.LinqToXsdTypeManager.Instance);
+		}
+		
+		/// <summary>
+		/// The element dictionary is shared by all instances and built once, before any typed child
+		/// lookup.
+		/// </summary>
+		static OppfRefusjon() {
+			localElementDictionary = new global::System.Collections.Generic.Dictionary<global::System.Xml.Linq.XName, global::System.Type>();
+			BuildElementDictionary();
+		}
+		
+		public OppfRefusjon() {
+		}
+		
+		public FM.Common.DataModel.M30.V2013_10_08.Refusjonshjemmel Refusjonshjemmel {
+			get {
+				return ((FM.Common.DataModel.M30.V2013_10_08.Refusjonshjemmel)(base.GetElement(global::System.Xml.Linq.XName.Get("Refusjonshjemmel", "http://www.kith.no/xmlstds/eresept/m30/2013-10-08"))));
+			}
+			set {
+				base.SetElement(global::System.Xml.Linq.XName.Get("Refusjonshjemmel", "http://www.kith.no/xmlstds/eresept/m30/2013-10-08"), value);
+			}
+		}
+		
+		[global::System.Diagnostics.DebuggerBrowsableAttribute(global::System.Diagnostics.DebuggerBrowsableState.Never)]
+		global::System.Collections.Generic.Dictionary<global::System.Xml.Linq.XName, global::System.Type> global::Xml.Schema.Linq.IXMetaData.LocalElementsDictionary {
+			get {
+				return localElementDictionary;
+			}
+		}
+		
+		[global::System.Diagnostics.DebuggerBrowsableAttribute(global::System.Diagnostics.DebuggerBrowsableState.Never)]
+		global::System.Xml.Linq.XName global::Xml.Schema.Linq.IXMetaData.SchemaName {
+			get {
+				return global::System.Xml.Linq.XName.Get("OppfRefusjon", "http://www.kith.no/xmlstds/eresept/m30/2013-10-08");
+			}
+		}
+		
+		[global::System.Diagnostics.DebuggerBrowsableAttribute(global::System.Diagnostics.DebuggerBrowsableState.Never)]
+		global::Xml.Schema.Linq.SchemaOrigin global::Xml.Schema.Linq.IXMetaData.TypeOrigin {
+			get {
+				return global::Xml.Schema.Linq.SchemaOrigin.ImportSchema;
+			}
+		}
+		
+		[global::System.Diagnostics.DebuggerBrowsableAttribute(global::System.Diagnostics.DebuggerBrowsableState.Never)]
+		global::Xml.Schema.Linq.ILinqToXsdTypeManager global::Xml.Schema.Linq.IXMetaData.TypeManager {
+			get {
+				return global::FM.Common.DataModel.MsgHead.V2006_05_24.LinqToXsdTypeManager.Instance;
+			}
+		}
+		
+		public override global::Xml.Schema.Linq.XTypedElement Clone() {
+			return global::FM.Common.DataModel.FmTypedParsing.FmTypedServices.CloneXTypedElement<global::FM.Common.DataModel.M30.V2013_10_08.OppfRefusjon>(this);
+		}
+		
+		private static void BuildElementDictionary() {
+			localElementDictionary.Add(global::System.Xml.Linq.XName.Get("Id", "http://www.kith.no/xmlstds/eresept/m30/2013-10-08"), typeof(string));
+			localElementDictionary.Add(global::System.Xml.Linq.XName.Get("Tidspunkt", "http://www.kith.no/xmlstds/eresept/m30/2013-10-08"), typeof(global::System.DateTime));
+			localElementDictionary.Add(global::System.Xml.Linq.XName.Get("Status", "http://www.kith.no/xmlstds/eresept/m30/2013-10-08"), typeof(global::FM.Common.DataModel.Stds.CS));
+			// The Refusjonshjemmel key and namespace must match the property, or that child is
+			// read back untyped.
+			localElementDictionary.Add(global::System.Xml.Linq.XName.Get("Refusjonshjemmel", "http://www.kith.no/xmlstds/eresept/m30/2013-10-08"), typeof(FM.Common.DataModel.M30.V2013_10_08.Refusjonshjemmel));
+		}
+		
+		global::Xml.Schema.Linq.ContentModelEntity global::Xml.Schema.Linq.IXMetaData.GetContentModel() {
+			return global::Xml.Schema.Linq.ContentModelEntity.Default;
+		}
+
+		#region MANUELL KODE
+
+		/// <summary>
+		/// Converts an entry from the 2011 schema field by field. Refusjonshjemmel is assigned
+		/// straight across, so it relies on a conversion from the old payload type.
+		/// </summary>
+		public OppfRefusjon(FM.Common.DataModel.M30.DEPRECATED.V2011_01_01.OppfRefusjon oppfRefusjon)
+		{
+			// The source must not be null here; the implicit operator below is the null-safe way
+			// in.
+			Id = oppfRefusjon.Id;
+			Tidspunkt = oppfRefusjon.Tidspunkt;
+			Status = oppfRefusjon.Status;
+			Refusjonshjemmel = oppfRefusjon.Refusjonshjemmel;
+		}
+
+		public static implicit operator OppfRefusjon(FM.Common.DataModel.M30.DEPRECATED.V2011_01_01.OppfRefusjon oppfRefusjon)
+		{
+			// Maps null to null so that optional old-schema entries convert without a check at
+			// every call site.
+			return oppfRefusjon == null ? null : new OppfRefusjon(oppfRefusjon);
+		}
+
+		#endregion
+	}
+}

@@ -1,0 +1,12 @@
+namespace FM.Common.DataModel
+{
+    /// <summary>
+    /// Filters a medication search by opioid status.
+    /// </summary>
+    public enum MedicineTypeFilter
+    {
+        AllMedications,
+        ExcludeOpioids,
+        OnlyOpioids 
+    }
+}

@@ -1,0 +1,12 @@
+namespace FM.Common.DataModel
+{
+    /// <summary>
+    /// Who may use PLL: nobody, selected users, or everyone.
+    /// </summary>
+    public enum PllAvailability
+    {
+        Disabled,
+        User,
+        All
+    }
+}

@@ -1,0 +1,12 @@
+namespace FM.Common.DataModel
+{
+    /// <summary>
+    /// Kind of step recorded against a prescription's history.
+    /// </summary>
+    public enum PrescriptionOperation
+    {
+        Undo,
+        Reject,
+        MeonaRestorePoint,
+    }
+}

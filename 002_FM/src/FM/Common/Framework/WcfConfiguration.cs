@@ -1,0 +1,273 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Runtime.Serialization;
+using System.Security.Cryptography;
+using System.ServiceModel;
+using System.ServiceModel.Channels;
+using System.ServiceModel.Description;
+using System.ServiceModel.Security.Tokens;
+using System.Xml;
+
+namespace FM.Common.Framework
+{
+	public static class WcfConfiguration
+	{
+		private static readonly System.Threading.ReaderWriterLockSlim Rwl = new System.Threading.ReaderWriterLockSlim(System.Threading.LockRecursionPolicy.NoRecursion);
+
+	    private static IList<Type> faultContracts;
+
+		private const int MinNumberOfConnections = 16;
+		private const int MaxNumberOfConnections = 100;
+		private const int OpenTimeoutSeconds = 30;
+		private const int ReceiveTimeoutSeconds = 3600;
+
+		// ReSharper disable once InconsistentNaming
+		public static int SendTimeoutSeconds = 120;
+		public static int MaxBufferSize = 10485760;
+		public static int MaxReceivedMessageSize = MaxBufferSize;
+
+	    private static IEnumerable<Type> FaultContracts
+	    {
+	        get
+	        {
+	            Rwl.EnterUpgradeableReadLock();
+	            try
+	            {
+	                if (faultContracts == null)
+	                {
+	                    Rwl.EnterWriteLock();
+	                    try
+	                    {
+	                        if (faultContracts == null)
+	                            faultContracts = typeof(ClientServerApi.Faults.UnexpectedFault).Assembly.GetTypes()
+	                                .Where(type => type.Name.EndsWith("Fault") && type.GetCustomAttributes(typeof(DataContractAttribute), true).Any()).ToList();
+	                    }
+	                    finally
+	                    {
+	                        Rwl.ExitWriteLock();
+	                    }
+	                }
+	            }
+	            finally
+	            {
+	                Rwl.ExitUpgradeableReadLock();
+	            }
+	            return faultContracts;
+	        }
+	    }
+
+		public static Binding BindingForService(bool isServerSide)
+		{
+			var binding = new NetTcpBinding(SecurityMode.TransportWithMessageCredential)
+			{
+				Security =
+				{
+					Transport = {ClientCredentialType = TcpClientCredentialType.None},
+					Message = {ClientCredentialType = System.ServiceModel.MessageCredentialType.UserName}
+				},
+				ReaderQuotas =
+				{
+					MaxArrayLength = Int32.MaxValue,
+					MaxBytesPerRead = Int32.MaxValue,
+					MaxDepth = Int32.MaxValue,
+					MaxNameTableCharCount = Int32.MaxValue,
+					MaxStringContentLength = Int32.MaxValue
+				},
+				SendTimeout = TimeSpan.FromSeconds(SendTimeoutSeconds),
+				OpenTimeout = TimeSpan.FromSeconds(30),
+				ReceiveTimeout = TimeSpan.FromSeconds(3600),
+				ListenBacklog = 500
+			};
+
+            binding.MaxConnections = isServerSide ? 500 : 10;
+            
+		    binding.MaxBufferPoolSize = 1048576;
+			binding.MaxBufferSize = MaxBufferSize;
+			binding.MaxReceivedMessageSize = MaxBufferSize;
+
+			TimeSpan maxClockSkew = TimeSpan.FromHours(24);
+
+			var cb = new CustomBinding(binding);
+
+			var tsbe = cb.Elements.Find<TransportSecurityBindingElement>();
+
+			if (tsbe != null)
+			{
+				tsbe.LocalServiceSettings.MaxClockSkew = TimeSpan.FromHours(24);
+				tsbe.LocalClientSettings.MaxClockSkew = TimeSpan.FromHours(24);
+			}
+
+			if (tsbe != null)
+			{
+				var scstpe = tsbe.EndpointSupportingTokenParameters.Endorsing.OfType<SecureConversationSecurityTokenParameters>().FirstOrDefault();
+				if (scstpe != null)
+				{
+					var sbe = scstpe.BootstrapSecurityBindingElement;
+					
+					sbe.LocalClientSettings.MaxClockSkew = maxClockSkew;
+					sbe.LocalServiceSettings.MaxClockSkew = maxClockSkew;
+				}
+			}
+
+			return cb;
+		}
+
+		public static Uri UriForService<TContract>(Uri baseAddress)
+		{
+			return new Uri(baseAddress, typeof(TContract).Name);
+		}
+
+		public static EndpointIdentity EndpointIdentityForService()
+		{
+			return EndpointIdentity.CreateDnsIdentity("eResept Forskrivningsmodule Server");
+		}
+
+		public static string CertificateThumbprintForService()
+		{
+			return "60C8B3C8BFA69F4EAB514F7155995A396A722A3A";
+		}
+
+        public static int GetMaxItemsInObjectGraph()
+        {
+            return Int32.MaxValue;
+        }
+
+		// Number of parallel calls allowed pr, session (serial)
+		public static int GetMaxConcurrentCalls()
+		{
+			try
+			{
+				int maxNumberOfConnectionsForCurrentComputer = Environment.ProcessorCount * MinNumberOfConnections;
+
+				if (maxNumberOfConnectionsForCurrentComputer < MinNumberOfConnections)
+					return MinNumberOfConnections;
+
+				return maxNumberOfConnectionsForCurrentComputer > MaxNumberOfConnections
+						   ? MaxNumberOfConnections
+						   : maxNumberOfConnectionsForCurrentComputer;
+			}
+			catch (Exception)
+			{
+				return MinNumberOfConnections;
+			}
+		}
+
+		// Number of parallel sessions allowed pr, connection
+		public static int GetMaxConcurrentSessions()
+		{
+			return 500;
+		}
+
+		public static TimeSpan GetTransactionTimeout()
+		{
+			return TimeSpan.FromSeconds(Math.Max(120, OpenTimeoutSeconds + SendTimeoutSeconds));
+		}
+
+		public static string SystemVersion()
+		{
+			return typeof(WcfConfiguration).Module.Assembly.GetName().Version.ToString();
+		}
+
+		public static DateTime SystemLastUpdated()
+		{
+			return GetLinkerTimestampUtc(typeof(WcfConfiguration).Module.Assembly.Location);
+		}
+
+		public static string SystemVersionHeaderName()
+		{
+			return "SystemVersion";
+		}
+
+		public static string SystemVersionHeaderNamespace()
+		{
+			return "http://torsaria.com/PrescriptionModule";
+		}
+
+		public static string ServerAddressesHeaderName()
+		{
+			return "ServerAddresses";
+		}
+
+		public static string ServerAddressesHeaderNamespace()
+		{
+			return SystemVersionHeaderNamespace();
+		}
+
+	    public static void ApplyFaultContracts(FaultDescriptionCollection faultDescriptionCollection, string ns, string contractName, string operationName)
+	    {
+	        foreach (var type in FaultContracts)
+	        {
+	            var faultName = type.Name + "Fault";
+	            var description = new FaultDescription(ns + contractName + "/" + operationName + faultName)
+	            {
+	                Name = faultName,
+	                Namespace = ns,
+	                DetailType = type
+	            };
+	            faultDescriptionCollection.Add(description);
+	        }
+        }
+
+        public static void ApplyNetDataContractSerializer(OperationDescription operation)
+        {
+            var behaviorToRemove = operation.Behaviors.Find<DataContractSerializerOperationBehavior>();
+
+            if (behaviorToRemove != null)
+            {
+                operation.Behaviors.Remove(behaviorToRemove);
+                operation.Behaviors.Add(new WcfNetDataContractOperationBehavior(operation) { MaxItemsInObjectGraph = GetMaxItemsInObjectGraph() });
+            }
+        }
+
+        private class WcfNetDataContractOperationBehavior : DataContractSerializerOperationBehavior
+        {
+            public WcfNetDataContractOperationBehavior(OperationDescription operation)
+                : base(operation)
+            {
+            }
+
+            public override XmlObjectSerializer CreateSerializer(Type type, String name, String ns, IList<Type> knownTypes)
+            {
+                return new NetDataContractSerializer(name, ns);
+            }
+
+            public override XmlObjectSerializer CreateSerializer(Type type, XmlDictionaryString name, XmlDictionaryString ns, IList<Type> knownTypes)
+            {
+                return new NetDataContractSerializer(name, ns);
+            }
+        }
+
+		#region Get Linker Timestamp
+		// http://www.codeproject.com/Articles/34733/Get-Linker-Timestamp
+
+		private static DateTime GetLinkerTimestampUtc(Assembly assembly)
+		{
+			return GetLinkerTimestampUtc(assembly.Location);
+		}
+
+		private static DateTime GetLinkerTimestampUtc(string filePath)
+		{
+			// Get raw bytes
+			var array = new byte[2048];
+			using (Stream file = new FileStream(filePath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
+			{
+				file.Read(array, 0, array.Length);
+			}
+
+			const int linkTimestampOffsetInPeHeader = 60;
+			const int linkTimestampOffsetInFile = 8;
+
+			var linkTimeAddr = BitConverter.ToInt32(array, linkTimestampOffsetInPeHeader) + linkTimestampOffsetInFile;
+
+			// Get timestamp
+			var linkTimeSec = BitConverter.ToInt32(array, linkTimeAddr);
+			var basis = new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc);
+			return basis.AddSeconds(linkTimeSec);
+		}
+
+		#endregion
+	}
+}

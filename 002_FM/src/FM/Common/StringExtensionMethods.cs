@@ -1,0 +1,29 @@
+namespace FM.Common
+{
+    using System;
+
+    /// <summary>
+    /// Extends the <see cref="string"/>-class by adding new methods.
+    /// </summary>
+    public static class StringExtensionMethods
+    {
+        /// <summary>
+        /// Trancuates a string to the given number of characters.
+        /// </summary>
+        /// <param name="str">The string we trancuate.</param>
+        /// <param name="maxLength">The length we trancuate the input string to.</param>
+        /// <returns>The string sliced with a length maximized at the given length.</returns>
+        public static string Truncate(this string str, int maxLength)
+        {
+            if (str != null)
+            {
+                // A negative maxLength makes Substring throw. When maxLength ≥ the length, the
+                // whole string is returned, for example "abc" with 5 gives "abc".
+                return str.Substring(0, Math.Min(maxLength, str.Length));
+            }
+
+            // Null input passes through as null rather than throwing.
+            return null;
+        }
+    }
+}

@@ -1,0 +1,19 @@
+using VALMEBEX.Common.Framework;
+
+using StructureMap;
+
+namespace VALMEBEX.Common.DataModel
+{
+    public static class CodingSystemsHelper
+    {
+        public static ICodingSystems GetInstance()
+        {
+            // The instance is resolved inside a request scope that is disposed before the caller
+            // receives it.
+            using (new RequestScope())
+            {
+                return ObjectFactory.GetInstance<ICodingSystems>();
+            }
+        }
+    }
+}

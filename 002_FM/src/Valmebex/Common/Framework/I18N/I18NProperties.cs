@@ -1,0 +1,14 @@
+using System.Collections.Concurrent;
+using System.Resources;
+using VALMEBEX.Common.Framework.Utilities;
+
+namespace VALMEBEX.Common.Framework.I18N
+{
+	public partial class I18NProperties : I18NPropertiesBase
+	{
+		/// <summary>
+		/// Only this class can assign Instance; it stays null until then.
+		/// </summary>
+		public static I18NProperties Instance { get; private set; }
+	}
+}

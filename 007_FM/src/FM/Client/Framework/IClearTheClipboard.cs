@@ -1,0 +1,10 @@
+namespace FM.Client.Framework
+{
+    /// <summary>
+    /// Clears the clipboard on request.
+    /// </summary>
+    public interface IClearTheClipboard
+    {
+        void Clear();
+    }
+}

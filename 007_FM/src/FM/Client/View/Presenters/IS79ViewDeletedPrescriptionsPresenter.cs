@@ -1,0 +1,10 @@
+namespace FM.Client.View.Presenters
+{
+    public interface IS79ViewDeletedPrescriptionsPresenter
+    {
+        /// <summary>
+        /// Opens the list of deleted prescriptions.
+        /// </summary>
+        void Show();
+    }
+}

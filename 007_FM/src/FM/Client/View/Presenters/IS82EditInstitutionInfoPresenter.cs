@@ -1,0 +1,10 @@
+namespace FM.Client.View.Presenters
+{
+    public interface IS82EditInstitutionInfoPresenter
+    {
+        /// <summary>
+        /// Opens institution administration.
+        /// </summary>
+        void ShowOrganizationAdministrationScreen();
+    }
+}

@@ -1,0 +1,16 @@
+namespace FM.Client.View
+{
+    using System.Windows;
+    using System.Windows.Controls;
+
+    public partial class S76LinkTemplateToProtocolsView : UserControl
+    {
+        /// <summary>
+        /// Only builds the XAML tree; this view adds no behaviour.
+        /// </summary>
+        public S76LinkTemplateToProtocolsView()
+        {
+            InitializeComponent();
+        }
+    }
+}

@@ -1,0 +1,29 @@
+using System;
+using FM.Client.Controls;
+using FM.Client.Controls.Dialogs;
+using FM.Client.Controls.Enums;
+using FM.Client.Data.ExtensionMethods;
+using FM.Client.Framework;
+using FM.Client.Framework.Diagnostics;
+using FM.Client.ViewModel.HelperClasses.S15;
+using FM.Common.DataModel;
+using FM.Common.Language;
+using FM.Common.Logging;
+
+namespace FM.Client.ViewModel.HelperClasses.Common
+{
+    public interface ICheckForResponsibleDoctor
+    {
+        /// <summary>
+        /// Returns whether a responsible doctor is in place. The message is shown to the user when
+        /// one is needed.
+        /// </summary>
+        bool Check(IContext context, String message);
+        /// <summary>
+        /// Also requires the doctor to hold the privileges needed for the prescription group and
+        /// role. The second message is shown when no suitable doctor is found.
+        /// </summary>
+        bool CheckWithPrivileges(IContext context, string message, string noSuitableDoctorFoundMessage, CodedString prescriptionGroup, string role, bool needsHResepterPrivilege, bool isHospital);
+
+    }
+}

@@ -1,0 +1,20 @@
+using System.Windows;
+using FM.Client.Controls;
+using FM.Client.Controls.Popups;
+using FM.Client.Data.ExtensionMethods;
+using FM.Client.Framework;
+using FM.Client.Framework.Diagnostics;
+using FM.Common.ExpressionProvider.Date;
+using FM.Common.Language;
+
+namespace FM.Client.ViewModel.HelperClasses.Common
+{
+    public interface IStartWebBrowser
+    {
+        void ViewSpcInformation(string url);
+        /// <summary>
+        /// The optional drug fields are passed as context for the link being opened.
+        /// </summary>
+        void OpenExternalLink(string url, string navnFormStyrke = null, string atc = null, string varenavn = null, string virkestoff = null);
+    }
+}

@@ -1,0 +1,26 @@
+using FM.Client.Data;
+using FM.Client.Data.ExtensionMethods;
+using FM.Client.Framework;
+using FM.Client.View.Util;
+using FM.Common;
+using FM.Common.ClientServerApi;
+using FM.Common.DataModel;
+using FM.Common.DataModel.Forskrivning.V2013_10_08;
+using FM.Common.DataModel.M1.V2010_06_02;
+using FM.Common.DataModel.M1.V2013_10_08;
+using FM.Common.Language;
+
+namespace FM.Client.ViewModel.HelperClasses
+{
+    public interface ISendVibItems
+    {
+        /// <summary>
+        /// The Send methods make a first transmission of the message. The ReSend variants transmit
+        /// again for an item that has already been sent.
+        /// </summary>
+        FM.Common.ClientServerApi.VibItemInfoBase SendM1(FM.Common.DataModel.VibItem vibItem, IContext context);
+        FM.Common.ClientServerApi.VibItemInfoBase ReSendM1(FM.Common.DataModel.VibItem vibItem, IContext context);
+        FM.Common.ClientServerApi.VibItemInfoBase SendM5(FM.Common.DataModel.VibItem vibItem, IContext context);
+        FM.Common.ClientServerApi.VibItemInfoBase ReSendM5(FM.Common.DataModel.VibItem vibItem, IContext context);
+    }
+}

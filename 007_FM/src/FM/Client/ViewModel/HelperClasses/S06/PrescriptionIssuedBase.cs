@@ -1,0 +1,32 @@
+using FM.Client.Framework;
+using FM.Client.ViewModel.HelperClasses.Common;
+using FM.Client.ViewModel.HelperClasses.S06;
+using FM.Client.ViewModel.HelperClasses.S06.PrescriptionFormStrategies;
+using FM.Client.ViewModel.HelperClasses.S06.PrescriptionFormStrategies.Common;
+using FM.Client.ViewModel.HelperClasses.S06.PrescriptionFormStrategies.Common.Kreftmedisin;
+using FM.Client.ViewModel.HelperClasses.S06.PrescriptionFormStrategies.Common.KreftmedisinBl;
+using FM.Client.ViewModel.HelperClasses.S06.PrescriptionFormStrategies.NonCancer;
+using FM.Client.ViewModel.HelperClasses.S06.PrescriptionFormStrategies.NonCancer.MultipleChronic;
+using FM.Client.ViewModel.HelperClasses.S07.PrescriptionGroups;
+using FM.Client.ViewModel.Models.Common;
+using FM.Common.ClientServerApi;
+
+namespace FM.Client.ViewModel.HelperClasses.S06
+{
+   /// <summary>
+   /// Base for the forms describing an issued prescription; each instance is tied to one history
+   /// time point fixed at construction.
+   /// </summary>
+   public abstract class PrescriptionIssuedBase
+   {
+      /// <summary>
+      /// Set only in the constructor, so the time point never changes for the life of the instance.
+      /// </summary>
+      public LibHistoryItemTimePoint TimePoint { get; private set; }
+
+      protected PrescriptionIssuedBase(LibHistoryItemTimePoint timePoint)
+      {
+         TimePoint = timePoint;
+      }
+   }
+}

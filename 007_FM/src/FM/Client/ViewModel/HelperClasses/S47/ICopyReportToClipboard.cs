@@ -1,0 +1,18 @@
+using FM.Client.Data.ExtensionMethods;
+using FM.Common;
+using FM.Common.ClientServerApi.DynamicReports;
+using FM.Common.DataModel;
+using FM.Common.DataModel.Reporting;
+using FM.Common.Language;
+using FM.Common.Logging;
+
+namespace FM.Client.ViewModel.HelperClasses.S47
+{
+    public interface ICopyReportToClipboard
+    {
+        /// <summary>
+        /// Returns whether the report was copied.
+        /// </summary>
+        bool Copy(Report report);
+    }
+}

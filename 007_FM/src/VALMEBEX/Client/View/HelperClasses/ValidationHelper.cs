@@ -1,0 +1,57 @@
+using System.Text.RegularExpressions;
+using System.Globalization;
+
+namespace VALMEBEX.Client.View.HelperClasses
+{
+    public static class ValidationHelper
+    {
+        public static bool IsTextAllowedTime(string text, bool allowBlank = false)
+        {
+            // Throws on null text. Whitespace-only input counts as blank when blanks are allowed.
+            if (text.Trim() == string.Empty && allowBlank)
+            {
+                return true;
+            }
+
+            // Checks characters only, so "99:99" and ":" pass; an empty string passes even when
+            // allowBlank is false.
+            Regex regex = new Regex("[^0-9:]+"); //regex that matches disallowed text
+            return !regex.IsMatch(text);
+        }
+
+        public static bool IsTextAllowedPositiveNumbers(string text, bool allowBlank = false)
+        {
+            if (text.Trim() == string.Empty && allowBlank)
+            {
+                return true;
+            }
+
+            // The separator is inserted unescaped into a character class; more than one separator
+            // and an empty string still pass.
+            string pattern = string.Format("[^0-9{0}]", CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator); //regex pattern including decimal separator depending on culture
+            Regex regex = new Regex(pattern);
+            return !regex.IsMatch(text);
+        }
+
+        public static bool IsTextAllowedNoLowerThanInteger(string text, int lowest = 0, bool allowBlank = false)
+        {
+            if (text.Trim() == string.Empty && allowBlank)
+            {
+                return true;
+            }
+
+            // Only works when lowest is between 0 and 9. For example, with lowest 3 this accepts
+            // "5" or "31" but rejects "2" or "25".
+            string pattern = string.Format(@"^([{0}-9]|[{0}-9][0-9])$", lowest); //one or two digits, first digit not lower than lowest
+            Regex regex = new Regex(pattern);
+            return regex.IsMatch(text);
+        }
+
+        public static bool IsTextAllowed(string text)
+        {
+            // Accepts digits only; an empty string passes and the length is not limited.
+            Regex regex = new Regex("[^0-9]+"); //regex that matches disallowed text
+            return !regex.IsMatch(text);
+        }
+    }
+}

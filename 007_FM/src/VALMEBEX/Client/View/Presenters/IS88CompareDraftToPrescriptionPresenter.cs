@@ -1,0 +1,13 @@
+namespace VALMEBEX.Client.View.Presenters
+{
+    using VALMEBEX.Common.ClientServerApi;
+
+    public interface IS88CompareDraftToPrescriptionPresenter
+    {
+        /// <summary>
+        /// Shows the comparison modally and returns the user's reply; the three flags decide which
+        /// answers are offered.
+        /// </summary>
+        ComparisonReply ShowComparison(PrescriptionPropertyPairs propertyPairs, string lastEditedBy, string libComment, bool canReject, bool canAccept, bool canChange);
+    }
+}

@@ -1,0 +1,28 @@
+using System.Windows;
+using System.Windows.Controls;
+using VALMEBEX.Client.Framework;
+using VALMEBEX.Client.ViewModel;
+using StructureMap;
+
+namespace VALMEBEX.Client.View
+{
+    public partial class C07ManageFreeTextMedicationView : UserControl
+    {
+        /// <summary>
+        /// Null when DataContext is unset or is not an IManageFreeTextMedication, because of the
+        /// "as" cast.
+        /// </summary>
+        public IManageFreeTextMedication ManageFreeTextMedication
+        {
+            get { return DataContext as IManageFreeTextMedication; }
+        }
+
+        public C07ManageFreeTextMedicationView()
+        {
+            InitializeComponent();
+            // InitializeComponent must run first so the named buttons and grid exist for binding.
+            IViewModelBinder binder = ObjectFactory.GetInstance<IViewModelBinder>();
+            binder.Bind(this, DataContext);
+        }
+    }
+}

@@ -1,0 +1,23 @@
+#region Usings
+
+using VALMEBEX.Client.Framework;
+
+#endregion
+
+namespace VALMEBEX.Client.ViewModel
+{
+    /// <summary>
+    /// This class is to support I18N - internalization for the VALMEBEX.Client application.
+    /// </summary>
+    public partial class I18NProperties : I18NPropertiesBase
+    {
+        #region Public Properties
+
+        /// <summary>
+        /// A single instance of I18N properties so the entire application uses it.
+        /// </summary>
+        public static I18NProperties Instance { get; private set; }
+
+        #endregion
+    }
+}

@@ -1,0 +1,12 @@
+using VALMEBEX.Common.Framework.I18N;
+
+namespace VALMEBEX.Client.ViewModel
+{
+    /// <summary>
+    /// Holds the id and raw value with no boolean conversion of its own.
+    /// </summary>
+    public class OperationSupplierBooleanControlItem : SystemConfigurationItemBase
+    {
+        public OperationSupplierBooleanControlItem(string id, string value) : base(id, value){}
+    }
+}

@@ -1,0 +1,50 @@
+using System.Collections.ObjectModel;
+using System.Windows;
+using System.Windows.Documents;
+using System.Windows.Media.Imaging;
+using VALMEBEX.Client.Framework;
+using VALMEBEX.Common.ClientServerApi.Printing;
+using VALMEBEX.Client.ViewModel.HelperClasses;
+
+namespace VALMEBEX.Client.ViewModel
+{
+    /// <summary>
+    /// Holds one as-needed chart and the institution logo taken from it, for the report viewer.
+    /// </summary>
+    public class R15BehovLibOnKurveQuarinixFormReportViewModel : ViewModelBase<R15BehovLibOnKurveQuarinixFormReportViewModel>, IReportViewModel
+    {
+        private IDocumentPaginatorSource document;
+        public IDocumentPaginatorSource Document
+        {
+            get { return document; }
+            set { document = value; RaisePropertyChanged("Document"); }
+        }
+
+        private ObservableCollection<object> items;
+        public ObservableCollection<object> Items
+        {
+            get { return items; }
+            set { items = value; RaisePropertyChanged("Items"); }
+        }
+
+        private BitmapImage logo;
+        public BitmapImage Logo
+        {
+            get { return logo; }
+            set { logo = value; RaisePropertyChanged("Logo"); }
+        }
+
+        public LibOnKurve Report
+        {
+            // Null when Items is null or empty. Otherwise the first element must be a LibOnKurve,
+            // or the cast throws.
+            get { return (Items != null && Items.Count > 0) ? (LibOnKurve)Items[0] : null; }
+            // A new single-item collection raises the Items change. The logo is converted only for
+            // a non-null report, so setting null keeps the previous logo.
+            set { Items = new ObservableCollection<object>{value};
+                if (value!=null)
+                    Logo = BitmapConverter.ConvertDataToBitmap(value.InstitutionLogo); }
+        }
+
+    }
+}

@@ -1,0 +1,38 @@
+using System.Collections.ObjectModel;
+using System.Windows.Documents;
+using VALMEBEX.Client.Framework;
+using VALMEBEX.Common.DataModel;
+
+namespace VALMEBEX.Client.ViewModel
+{
+    /// <summary>
+    /// Holds one filled form for the report viewer. There is no logo in this variant.
+    /// </summary>
+    public class R20LibOnPloReportViewModel : ViewModelBase<R20LibOnPloReportViewModel>, IReportViewModel
+    {
+        private IDocumentPaginatorSource document;
+        public IDocumentPaginatorSource Document
+        {
+            get { return document; }
+            set { document = value; RaisePropertyChanged("Document"); }
+        }
+
+        private ObservableCollection<object> items;
+        public ObservableCollection<object> Items
+        {
+            get { return items; }
+            set { items = value; RaisePropertyChanged("Items"); }
+        }
+
+        public PloLibForm Report
+        {
+            // Null when Items is null or empty. Otherwise the first element must be a PloLibForm,
+            // or the cast throws.
+            get { return (Items != null && Items.Count > 0) ? (PloLibForm)Items[0] : null; }
+            // Always a fresh single-item collection, which raises the Items change. Setting null
+            // stores one null element.
+            set { Items = new ObservableCollection<object> { value }; }
+        }
+
+    }
+}

@@ -1,0 +1,38 @@
+using System.Collections.ObjectModel;
+using System.Windows.Documents;
+using VALMEBEX.Client.Framework;
+using VALMEBEX.Common.DataModel;
+
+namespace VALMEBEX.Client.ViewModel
+{
+    /// <summary>
+    /// Holds one journal printout for the report viewer.
+    /// </summary>
+    public class R25AkJournalReportViewModel : ViewModelBase<R25AkJournalReportViewModel>, IReportViewModel
+    {
+        private IDocumentPaginatorSource document;
+        public IDocumentPaginatorSource Document
+        {
+            get { return document; }
+            set { document = value; RaisePropertyChanged("Document"); }
+        }
+
+        private ObservableCollection<object> items;
+        public ObservableCollection<object> Items
+        {
+            get { return items; }
+            set { items = value; RaisePropertyChanged("Items"); }
+        }
+
+        public AkJournalPrintoutData Report
+        {
+            // Null when Items is null or empty. Otherwise the first element must be an
+            // AkJournalPrintoutData, or the cast throws.
+            get { return (Items != null && Items.Count > 0) ? (AkJournalPrintoutData)Items[0] : null; }
+            // Always a fresh single-item collection, which raises the Items change. Setting null
+            // stores one null element.
+            set { Items = new ObservableCollection<object> { value }; }
+        }
+
+    }
+}

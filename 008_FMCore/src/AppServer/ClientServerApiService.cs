@@ -1,0 +1,119 @@
+using System;
+using System.Collections.Generic;
+using FM.Common.Framework;
+using FM.Common.ClientServerApi;
+using FM.Common.ClientServerApi.Admin;
+using FM.Common.ClientServerApi.Anonymous;
+using FM.Common.ClientServerApi.StagingModeOnly.Anonymous;
+using FM.Core.Framework;
+using FM.Common;
+using FM.Core.Server.Messaging;
+
+namespace FM.Core.AppServer
+{
+  public class ClientServerApiService : WcfServiceBase, IService
+  {
+    private readonly IServerRegistryProvider serverRegistryProvider;
+
+    private readonly ISystemServersList systemServersList;
+
+    private readonly IResolveHostName resolveHostName;
+
+    public IEnumerable<ServerRole> SupportedRoles => ServerRoles.MasterAndSlave;
+
+    public ServiceState State { get; private set; }
+
+    public bool CanRunWithoutConfiguration => false;
+
+    public int Priority => 1;
+
+    public string Name => "FM client-server communication";
+
+    public string PreviousErrorMessage { get; private set; }
+
+    private string errorMessage;
+    /// <summary>
+    /// Each assignment moves the old message into PreviousErrorMessage, so the last two errors stay
+    /// visible.
+    /// </summary>
+    public string ErrorMessage
+    {
+      get => errorMessage;
+      private set
+      {
+        PreviousErrorMessage = errorMessage;
+        errorMessage = value;
+      }
+    }
+
+    public ClientServerApiService(
+      IServiceLocator serviceLocator,
+      IServerRegistryProvider serverRegistryProvider,
+      ISystemServersList systemServersList,
+      IResolveHostName resolveHostName)
+      : base(serviceLocator)
+    {
+      this.serverRegistryProvider = serverRegistryProvider;
+      this.resolveHostName = resolveHostName;
+      this.systemServersList = systemServersList;
+    }
+
+    public override void Start()
+    {
+      State = ServiceState.Initializing;
+
+      try
+      {
+        var hostName = resolveHostName.ComputerName;
+        var port = serverRegistryProvider.ApiServicePort;
+        // Listens on localhost, while the published entry below uses the machine name so other
+        // servers can reach it.
+        var uri = new Uri("net.tcp://localhost:" + port + "/");
+        StartWcfServices(uri);
+
+        // Published only after every host opened, so a server is never listed before its services
+        // accept calls.
+        systemServersList.StartUpdatingEntry(hostName + ":" + port);
+        State = ServiceState.Started;
+      }
+      catch (Exception e)
+      {
+        State = ServiceState.Error;
+        ErrorMessage = e.Message;
+        throw;
+      }
+    }
+
+    /// <summary>
+    /// All contracts share one base address; WcfRequestService is hosted three times, once per
+    /// request contract.
+    /// </summary>
+    private void StartWcfServices(Uri uri)
+    {
+      StartService<WcfImportService, IWcfImportService>(uri);
+      StartService<WcfRequestService, IWcfAnonymousRequestService>(uri);
+      StartService<WcfRequestService, IWcfAdminRequestService>(uri);
+      StartService<WcfRequestService, IWcfRequestService>(uri);
+      StartService<WcfM95Sender, IWcfM95Sender>(uri);
+      StartService<WcfM911Sender, IWcfM911Sender>(uri);      
+      StartService<WcfM97Sender, IWcfM97Sender>(uri);
+      StartService<WcfKjernejournalSender, IWcfKjernejournalSender>(uri);
+      StartService<WcfCombinedQuerySender, IWcfCombineQueriesSender>(uri);
+      StartService<WcfPatientHistoryService, IWcfPatientHistoryService>(uri); 
+      StartService<WcfMessageSenderService, IWcfMessageSenderService>(uri);      
+      StartService<WcfMarkM25GeneralCommentAsRead, IWcfMarkM25GeneralCommentAsRead>(uri);
+    }
+
+    /// <summary>
+    /// Stops publishing the address; the opened hosts are left running.
+    /// </summary>
+    public override void Stop()
+    {
+      base.Stop();
+
+      systemServersList.StopUpdatingEntry();
+
+      State = ServiceState.Stopped;
+    }
+  }
+}

@@ -1,0 +1,9 @@
+namespace FM.Core.AppServer.WebServices.V2017_11_01 {
+    using System.Runtime.Serialization;
+    
+    
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.Runtime.Serialization.DataContractAttribute(Name="SkrivCaveSvar", Namespace="http://www.kith.no/xmlstds/eresept/forskrivningsmodul/epjapi/2017-11-01")]
+    public partial class SkrivCaveSvar : typeSvar {
+    }
+}

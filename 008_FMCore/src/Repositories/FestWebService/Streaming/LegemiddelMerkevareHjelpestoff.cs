@@ -1,0 +1,23 @@
+namespace FM.Core.Repositories.FestWebService.Streaming {
+    using System.Xml.Serialization;
+    
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://www.kith.no/xmlstds/eresept/forskrivning/2010-04-01")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("svcutil", "4.0.30319.1")]
+    [System.SerializableAttribute()]
+    public partial class LegemiddelMerkevareHjelpestoff {
+        
+        private string navnField;
+        
+        [System.Xml.Serialization.XmlElementAttribute(Order=0)]
+        public string Navn {
+            get {
+                return this.navnField;
+            }
+            set {
+                this.navnField = value;
+            }
+        }
+    }
+}

@@ -1,0 +1,10 @@
+using System;
+
+namespace VALMEBEX.Core.Framework.DatabaseMigration.BusinessCode
+{
+    [AttributeUsage(AttributeTargets.Class)]
+    public class BusinessCodeDataMigrationForVersionAttribute : MigrationForVersionAttribute
+    {
+        public BusinessCodeDataMigrationForVersionAttribute(int version) : base(version) { }
+    }
+}

@@ -1,0 +1,7 @@
+namespace VALMEBEX.Core.Framework.DatabaseMigration
+{
+    public abstract class DatabaseSchemaMigrationTaskBase : MigrationTaskBase, IDatabaseSchemaMigrationTask
+    {
+        protected DatabaseSchemaMigrationTaskBase(string name, int priority) : base(name, priority) { }
+    }
+}

@@ -1,0 +1,14 @@
+using System;
+
+namespace VALMEBEX.Core.Framework.DatabaseMigration
+{
+    public abstract class MigrationForVersionAttribute : Attribute
+    {
+        public int Version { get; private set; }
+
+        protected MigrationForVersionAttribute(int version)
+        {
+            Version = version;
+        }
+    }
+}

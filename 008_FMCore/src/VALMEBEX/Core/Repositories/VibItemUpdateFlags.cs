@@ -1,0 +1,26 @@
+using VALMEBEX.Common.Services.Dto;
+using VALMEBEX.Core.Extensions;
+using VALMEBEX.Core.Model;
+using VALMEBEX.Core.Model.Cache;
+using VALMEBEX.Core.Repositories.Interfaces;
+using VALMEBEX.Core.Utility;
+
+namespace VALMEBEX.Core.Repositories
+{
+    /// <summary>
+    /// Values are distinct bits and can be combined; None (zero) means no option set, so test bits
+    /// with HasFlag or masks.
+    /// </summary>
+    [System.Serializable]
+    [System.Flags]
+    public enum VibItemUpdateFlags
+    {
+        None = 0x0,
+
+        AllowUndo = 0x1,
+
+        PersistM1Document = 0x2,
+
+        PersistM5Document = 0x4,
+    };
+}

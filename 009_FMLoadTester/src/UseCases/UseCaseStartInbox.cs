@@ -1,0 +1,55 @@
+using System.Collections.Generic;
+using FM.Common;
+using FM.Common.ClientServerApi;
+using FM.Common.DataModel;
+using FM.LoadTester.TestData;
+
+namespace FM.LoadTester.UseCases
+{
+    /// <summary>
+    /// Use case that repeats the calls made when the inbox opens, fetching a random number of
+    /// items.
+    /// </summary>
+    internal class UseCaseStartInbox : IUseCase
+    {
+        public const string Name = "StartInbox";
+
+        private readonly IWcfInboxService inboxService;
+        private readonly IWcfUserService userService;
+        private readonly IWcfRfService rfService;
+        private readonly IUserTestData userTestData;
+
+        public UseCaseStartInbox(IWcfInboxService inboxService, IWcfUserService userService, IWcfRfService rfService, IUserTestData userTestData)
+        {
+            this.inboxService = inboxService;
+            this.userService = userService;
+            this.rfService = rfService;
+            this.userTestData = userTestData;
+        }
+
+        /// <summary>
+        /// Results are discarded; the calls exist only to generate server load.
+        /// </summary>
+        public void Run()
+        {
+            userService.GetAuthenticatedUser();
+            rfService.IsRfAvailable();
+            userService.GetUsersByRole(User.Roles.Doctor);
+            var userId = userTestData.GetUserId();
+            // The random count is passed to FetchInbox as the number of items to fetch.
+            var count = RandomHelper.GetInteger(1, 30);
+            inboxService.FetchInbox(userId, count, (IList<CodedString>)null, true);
+        }
+
+        public string UsecaseName
+        {
+            get { return Name; }
+        }
+
+        public void Initialize()
+        {
+            // User test data must be loaded before Run calls GetUserId.
+            userTestData.Initalize();
+        }
+    }
+}

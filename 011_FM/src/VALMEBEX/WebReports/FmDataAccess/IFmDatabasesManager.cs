@@ -1,0 +1,18 @@
+using System;
+using System.Collections.Concurrent;
+using System.Collections.Generic;
+using System.Security.Cryptography;
+using System.Web;
+using VALMEBEX.Common.Framework;
+
+namespace VALMEBEX.WebReports.FmDataAccess
+{
+    public interface IFmDatabasesManager
+    {
+        void Initialize(IEnumerable<string> connectionStrings);
+        FmDatabasesManager.InstitutionData SetInstitution(string herId);
+        IEnumerable<Tuple<string, string>> AllInstitutions { get; }
+        void AddInstitution(string herId, string name, string connectionString);
+        void RemoveInstitution(string herId);
+    }
+}

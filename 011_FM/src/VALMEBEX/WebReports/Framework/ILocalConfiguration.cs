@@ -1,0 +1,12 @@
+using System.Collections.Generic;
+
+namespace VALMEBEX.WebReports.Framework
+{
+    public interface ILocalConfiguration
+    {
+        string Domain { get; }
+        IDictionary<string, string> InstitutionHerIdToAdGroupMappings { get; }
+        string LogoName { get; }
+        IEnumerable<string> ConnectionStrings { get; }
+    }
+}

@@ -1,0 +1,2 @@
+using Hl7.Fhir.Model;using System.Linq;
+namespace SFM.Fhir.Model.Extensions.ReseptAmendment{public class DosingRule:BaseExtension{public DosingRule(Extension extension):base(extension){}public string DoseText{get=>this.Extension.GetStringExtension("text");set=> this.Extension.SetStringExtensionWithNullCheck("text",value);}public Coding DoseBasedOn{get=>this.Extension?.GetExtensionValue<CodeableConcept>("dosebasedon")?.Coding?.FirstOrDefault();set=> this.Extension.SetCodeableConceptExtension("dosebasedon",value.System,value.Code,value.Display);}}}

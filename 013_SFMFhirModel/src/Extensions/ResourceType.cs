@@ -1,0 +1,2 @@
+using EnsureThat;using Hl7.Fhir.Model;using Hl7.Fhir.Rest;using System;
+namespace SFM.Fhir.Model.Extensions{public static class ResourceIdentityExtensions{public static ResourceReference ToResourceReference(this ResourceIdentity identity,string display){return new ResourceReference(identity.ToString(),display);}public static ResourceReference ToResourceReference(this ResourceIdentity identity){return new ResourceReference(identity.ToString());}}}

@@ -1,0 +1,2 @@
+using EnsureThat;using Hl7.Fhir.ElementModel;using Hl7.Fhir.Model;using SFM.Fhir.Model.Factories.EntryWrappers;
+namespace SFM.Fhir.Model.Extensions{public static class ResourceTypeExtensions{public static ResourceElement ToResourceElement(this Resource resource){return new ResourceElement(((Base)resource).ToTypedElement(),resource);}public static ResourceElement ToResourceElement(this Resource resource,string customName){return new ResourceElement(((Base)resource).ToTypedElement(customName),resource);}}}

@@ -1,0 +1,2 @@
+using Hl7.Fhir.Model;using SFM.Fhir.Model.ValueSets;using System;
+namespace SFM.Fhir.Model.Extensions{public static class TaskExtensions{public static void Owner(this Hl7.Fhir.Model.Task task,Uri urlReference){task.Owner=new ResourceReference(){Url=urlReference};}public static void SfmTaskType(this Hl7.Fhir.Model.Task task,SfmTaskType sfmTaskType){task.Code=new CodeableConcept("http://ehelse.no/fhir/CodeSystem/sfm-task-types",((int)sfmTaskType).ToString(),sfmTaskType.GetDescription(),sfmTaskType.GetDescription());}}}
