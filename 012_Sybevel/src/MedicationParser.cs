@@ -9,7 +9,8 @@ namespace Sybevel
     /// Finds the medications named in tokenized sentences, each with the dosage (value and unit)
     /// written right after it and the frequency written later in the same sentence. A sentence is
     /// matched as its tokens in Token.Describe form joined by single spaces, which is the form the
-    /// Pattern* classes are written for.
+    /// Pattern* classes are written for. A misspelt name is read as the closest known name
+    /// (Correct).
     /// </summary>
     internal static class MedicationParser
     {
@@ -20,6 +21,8 @@ namespace Sybevel
         private const int MAX_DOSAGE_TOKENS = 9;
 
         private static Regex medicationRe;
+        private static HashSet<string> oneWordNames;
+        private static List<string> correctableNames;
         private static Regex dosageRe = new Regex(PatternDosage.dosagePattern, PATTERN_OPTIONS);
         private static Regex frequencyRe = new Regex(@"^" + PatternFrequency.frequencyPattern + @"(?=\s|$)", PATTERN_OPTIONS);
         private static Regex durationRe = new Regex(@"^" + PatternDuration.DurationIgnorePattern() + @"(?=\s|$)", PATTERN_OPTIONS);
@@ -41,6 +44,10 @@ namespace Sybevel
             if (medicationRe == null)
             {
                 medicationRe = new Regex(PatternMedication.MedicationPattern(), PATTERN_OPTIONS);
+                oneWordNames = new HashSet<string>(
+                    PatternMedication.medicationNameTokensRaw.Where(n => !n.Contains(" ")).Select(Regex.Unescape),
+                    StringComparer.OrdinalIgnoreCase);
+                correctableNames = oneWordNames.Where(n => !PatternMedication.medicationsNotApplicableForCorrection.ContainsKey(n)).OrderBy(n => n).ToList();
             }
 
             List<ExtractedMedication> medications = new List<ExtractedMedication>();
@@ -57,7 +64,7 @@ namespace Sybevel
                 {
                     foreach (string word in sentences[line][entry].Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries))
                     {
-                        described.Add(new Token(word, line, described.Count).Describe());
+                        described.Add(new Token(Correct(word), line, described.Count).Describe());
                         entryOf.Add(entry);
                     }
                 }
@@ -146,6 +153,40 @@ namespace Sybevel
             }
 
             return medications;
+        }
+
+        /// <summary>
+        /// A word that is no medication name but lies within a small edit distance of a one-word
+        /// name (or a name's first word) is read as that name: one edit for words up to 7 letters,
+        /// two for longer ones, the closest name first. Words under 4 letters are left as they
+        /// are, and no word is turned into one of PatternMedication's names not applicable for
+        /// correction, which lie too close to everyday words.
+        /// </summary>
+        private static string Correct(string word)
+        {
+            if (word.Length < 4 || !word.All(char.IsLetter) || oneWordNames.Contains(word))
+            {
+                return word;
+            }
+            int allowed = word.Length <= 7 ? 1 : 2;
+            List<WordWeightPair> candidates = new List<WordWeightPair>();
+            foreach (string name in correctableNames)
+            {
+                if (Math.Abs(name.Length - word.Length) <= allowed)
+                {
+                    int distance = Utils.LevenshteinDistance(word.ToLower(), name.ToLower());
+                    if (distance <= allowed)
+                    {
+                        candidates.Add(new WordWeightPair(distance, name));
+                    }
+                }
+            }
+            if (candidates.Count == 0)
+            {
+                return word;
+            }
+            candidates.Sort();
+            return candidates[0].word;
         }
 
         /// <summary>

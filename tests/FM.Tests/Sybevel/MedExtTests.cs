@@ -64,6 +64,10 @@ namespace FM.Tests.Sybevel
         [InlineData("Metformin Actav 500 mg 2 ganger daglig", "Metformin Actav|500|mg|2 ganger daglig")]
         // Two medications on one line each keep their own dosage.
         [InlineData("Paracet 1 g, Simvastatin 40 mg", "Paracet|1|g|", "Simvastatin|40|mg|")]
+        // A misspelt name is read as the closest name, but never as one of the names that lie too
+        // close to everyday words ("Mobic").
+        [InlineData("Paraset 500 mg x 3", "Paracet|500|mg|x 3")]
+        [InlineData("Mobik 7,5 mg")]
         // FEST entries marked "ikke relevant" are not names.
         [InlineData("Ikke relevant preparat 5 mg")]
         public void ExtractsNameDosageAndFrequency(string text, params string[] expected)
