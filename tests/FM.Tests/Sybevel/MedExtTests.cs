@@ -78,6 +78,17 @@ namespace FM.Tests.Sybevel
         }
 
         [Fact]
+        public void ListLayoutsTakeOneMedicationPerLine()
+        {
+            const string row = "Paracet 500 mg x 3 erstatter Simvastatin";
+
+            Assert.Equal(2, Matches(medExt.mergeLiBWithText(Lib(), row)).Length);
+            // Under the header of a list layout (PLO type 2) a line is one entry.
+            var items = Matches(medExt.mergeLiBWithText(Lib(), "Start Sep. Navn Form Sterke Forordning Dosering Merknad\r\n" + row));
+            Assert.Equal("Paracet", Value(items.Single(), "medicationText", "medication"));
+        }
+
+        [Fact]
         public void SpelledOutDosesAndEqualFrequenciesCountAsMatches()
         {
             var lib = Lib("<medication>Simvastatin</medication><dosageValue>2</dosageValue><dosageUnit>tabletter</dosageUnit><frequency>x 1</frequency><epjId>1</epjId>");
