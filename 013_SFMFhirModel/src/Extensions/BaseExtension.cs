@@ -1,4 +1,4 @@
-using Ensure.That;
+using EnsureThat;
 using Hl7.Fhir.Model;
 
 namespace SFM.Fhir.Model.Extensions

@@ -107,7 +107,7 @@ namespace SFM.Fhir.Model.Extensions
             }
         }
 
-        public static void SetResourceExtension(this IExtendable extendable, string url, string reference, string display)
+        public static void SetResourceExtension(this IExtendable extendable, string url, string reference, string display = null)
         {
             if (!string.IsNullOrEmpty(reference))
             {
@@ -196,12 +196,12 @@ namespace SFM.Fhir.Model.Extensions
         /// <summary>
         /// All methods above go through these two wrappers, so Add versus Set is decided only here.
         /// </summary>
-        private static void Add(this IExtendable extendable, string url, Element element)
+        private static void Add(this IExtendable extendable, string url, DataType element)
         {
             extendable.AddExtension(url, element);
         }
 
-        private static void Set(this IExtendable extendable, string url, Element element)
+        private static void Set(this IExtendable extendable, string url, DataType element)
         {
             extendable.SetExtension(url, element);
         }

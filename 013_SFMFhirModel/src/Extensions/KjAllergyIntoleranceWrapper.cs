@@ -42,9 +42,9 @@ namespace SFM.Fhir.Model.Extensions
         public string UpdatedBy
         {
             set => AllergyIntolerance.AddResourceExtension(
-                    extensionUrl: "http://health-network.example/kj/fhir/StructureDefinition/KjUpdater",
-                    resourceId: value,
-                    resource: "KjPractitionerRole");
+                    url: "http://health-network.example/kj/fhir/StructureDefinition/KjUpdater",
+                    reference: value,
+                    display: "KjPractitionerRole");
         }
 
         public AllergyIntolerance.ReactionComponent Reaction
@@ -75,7 +75,7 @@ namespace SFM.Fhir.Model.Extensions
                 new CodeableConcept(
                     system: "http://health-network.example/kj/fhir/CodeSystem/TypeOfReaction",
                     code: value.Code,
-                    display: value.Display)
+                    display: value.Display, text: null)
             };
         }
 
@@ -119,7 +119,7 @@ namespace SFM.Fhir.Model.Extensions
 
         public string Note
         {
-            get => AllergyIntolerance.Note.FirstOrDefault()?.Text.Value;
+            get => AllergyIntolerance.Note.FirstOrDefault()?.TextElement.Value;
             // Null or empty text is skipped, and each non-empty value appends a new note instead
             // of replacing, so the getter keeps returning the first note.
             set
@@ -136,7 +136,7 @@ namespace SFM.Fhir.Model.Extensions
 
                 AllergyIntolerance.Note.Add(new Annotation
                 {
-                    Text = new Markdown(value)
+                    TextElement = new Markdown(value)
                 });
             }
         }

@@ -31,24 +31,24 @@ namespace SFM.Fhir.Model.Extensions
         /// </summary>
         public static Basic GetPllInfo(this Bundle bundle)
         {
-            var compositionEntry = bundle.Entry.FirstOrDefault(e => e.Resource.ResourceType == Hl7.Fhir.Model.ResourceType.Composition);
+            var compositionEntry = bundle.Entry.FirstOrDefault(e => e.Resource.TypeName == "Composition");
             var composition = compositionEntry?.Resource as Composition;
             var pllRef = composition?.PllSection()?.Entry.FirstOrDefault()?.Reference;
 
             return bundle.Entry.FirstOrDefault(e => e.FullUrl == pllRef)?.Resource as Basic;
         }
 
-        public static IEnumerable<MedicationStatement> GetLibList(this Bundle bundle)
+        public static IEnumerable<Hl7.Fhir.Model.MedicationStatement> GetLibList(this Bundle bundle)
         {
             return bundle.Entry
-                .Where(e => e.Resource.ResourceType == Hl7.Fhir.Model.ResourceType.MedicationStatement)
-                .Select(x => x.Resource as MedicationStatement);
+                .Where(e => e.Resource.TypeName == "MedicationStatement")
+                .Select(x => x.Resource as Hl7.Fhir.Model.MedicationStatement);
         }
 
         public static IEnumerable<AllergyIntolerance> GetAllergyList(this Bundle bundle)
         {
             return bundle.Entry
-                .Where(e => e.Resource.ResourceType == Hl7.Fhir.Model.ResourceType.AllergyIntolerance)
+                .Where(e => e.Resource.TypeName == "AllergyIntolerance")
                 .Select(x => x.Resource as AllergyIntolerance);
         }
     }

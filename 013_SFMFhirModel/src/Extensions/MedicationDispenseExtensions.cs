@@ -24,14 +24,14 @@ namespace SFM.Fhir.Model.Extensions
                     Type = new CodeableConcept(
                         "M10id",
                         code: value,
-                        display: "M10id"),
+                        display: "M10id", text: null),
                     Value = value
                 });
         }
 
         public static void Quantity(this MedicationDispense dispense, decimal amount, string amountUnit)
         {
-            dispense.Quantity = new SimpleQuantity { Value = amount, Unit = amountUnit };
+            dispense.Quantity = new Quantity { Value = amount, Unit = amountUnit };
         }
 
         public static void MedicationStatementReference(this MedicationDispense dispense, Bundle.EntryComponent reference)
@@ -119,12 +119,12 @@ namespace SFM.Fhir.Model.Extensions
             ext.AddCodingExtension(
                 url: "refparagraph",
                 system: "urn:oid:2.16.578.1.12.4.1.1.7427",
-                value: refParagraphValue,
+                code: refParagraphValue,
                 display: refParagraphDisplay);
             ext.AddCodingExtension(
                 url: "refCode",
                 system: refCodeSystem,
-                value: refCodeValue,
+                code: refCodeValue,
                 display: refCodeDisplay
             );
             ext.AddStringExtension("batchnumber", batchNumber);

@@ -91,7 +91,7 @@ namespace SFM.Fhir.Model.Extensions.Dispense
             }
         }
 
-        public SimpleQuantity Quantity
+        public Quantity Quantity
         {
             get
             {
@@ -113,7 +113,7 @@ namespace SFM.Fhir.Model.Extensions.Dispense
             {
                 if (value != null)
                 {
-                    this.MedicationDispense.Medication = value as Element;
+                    this.MedicationDispense.Medication = value as DataType;
                     
                 }
             }

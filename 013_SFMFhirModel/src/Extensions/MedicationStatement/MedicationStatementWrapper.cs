@@ -5,7 +5,7 @@ using EnsureThat;
 using Hl7.Fhir.Model;
 using Hl7.Fhir.Rest;
 using SFM.Fhir.Model.ValueSets;
-using static Hl7.Fhir.Model.MedicationStatement.MedicationStatusCodes;
+using static Hl7.Fhir.Model.MedicationStatement.MedicationStatementStatusCodes;
 
 namespace SFM.Fhir.Model.Extensions.MedicationStatement
 {
