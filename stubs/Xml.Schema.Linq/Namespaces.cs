@@ -1,0 +1,16 @@
+// Stand-in for an outside library (the LinqToXsd typed-XML runtime), which no package registry serves.
+// Some generated files name the library's code generator and extension namespaces in using lines but take
+// nothing from them; each namespace holds one marker so that those lines resolve.
+namespace Xml.Schema.Linq.CodeGen
+{
+    public static class NamespaceMarker
+    {
+    }
+}
+
+namespace Xml.Schema.Linq.Extensions
+{
+    public static class NamespaceMarker
+    {
+    }
+}
