@@ -1,6 +1,6 @@
 using System;
 using System.Runtime.Serialization;
-using System.Xml.Schema.Linq;
+using Xml.Schema.Linq;
 using FM.Common.ClientServerApi;
 using FM.Common.DataModel;
 using FM.Common.DataModel.Forskrivningsrett;

@@ -1,4 +1,4 @@
-using System.Xml.Schema.Linq;
+using Xml.Schema.Linq;
 using System.Runtime.Serialization;
 using FM.Common.ClientServerApi;
 using FM.Common.DataModel;

@@ -8,7 +8,7 @@ namespace FM.Common.DataModel.EpjApi {
     using System.Collections;
     using System.Collections.Generic;
     using System.Xml.Serialization;
-    using System.Xml.Schema.Linq;
+    using Xml.Schema.Linq;
     
     
     /// <summary>

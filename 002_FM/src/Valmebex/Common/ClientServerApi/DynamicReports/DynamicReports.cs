@@ -4,7 +4,7 @@ using System.Linq;
 using System.Runtime.Serialization;
 
 using VALMEBEX.Common.DataModel.Reporting;
-using System.Xml.Schema.Linq;
+using Xml.Schema.Linq;
 using System.Xml.Linq;
 using VALMEBEX.Common.DataModel;
 

@@ -1,7 +1,7 @@
 using System;
 using System.Linq;
 using System.Xml.Linq;
-using System.Xml.Schema.Linq;
+using Xml.Schema.Linq;
 using FM.Common.DataModel.DocumentConverter.V18ToV19;
 using FM.Common.DataModel.M30.DEPRECATED.V2011_01_01;
 using FM.Common.Framework;

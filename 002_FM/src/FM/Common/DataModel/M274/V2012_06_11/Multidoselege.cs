@@ -1,7 +1,7 @@
 namespace FM.Common.DataModel.M274.V2012_06_11
 {
     using System.Xml.Linq;
-    using System.Xml.Schema.Linq;
+    using Xml.Schema.Linq;
     using System.Collections.Generic;
     using System.Linq;
     using System.Diagnostics;

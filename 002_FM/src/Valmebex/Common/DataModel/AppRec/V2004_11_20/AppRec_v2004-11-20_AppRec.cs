@@ -6,8 +6,8 @@ namespace VALMEBEX.Common.DataModel.AppRec.V2004_11_20 {
     using System.IO;
     using System.Collections.Generic;
     using System;
-    using System.Xml.Schema.Linq.RuntimeTypes;
-    using System.Xml.Schema.Linq;
+    using Xml.Schema.Linq.RuntimeTypes;
+    using Xml.Schema.Linq;
     
     
     

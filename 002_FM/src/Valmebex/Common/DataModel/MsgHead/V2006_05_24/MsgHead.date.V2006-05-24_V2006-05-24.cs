@@ -6,8 +6,8 @@ namespace VALMEBEX.Common.DataModel.MsgHead.V2006_05_24 {
     using System.Collections.Generic;
     using System;
     using System.Linq;
-    using System.Xml.Schema.Linq.RuntimeTypes;
-    using System.Xml.Schema.Linq;
+    using Xml.Schema.Linq.RuntimeTypes;
+    using Xml.Schema.Linq;
     using System.Xml.Schema;
     
     

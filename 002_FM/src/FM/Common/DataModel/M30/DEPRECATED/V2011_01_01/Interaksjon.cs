@@ -6,16 +6,16 @@ namespace FM.Common.DataModel.M30.DEPRECATED.V2011_01_01 {
     /// Typed wrapper for the KatInteraksjon element, holding a repeating list of OppfInteraksjon
     /// children in the m30 2011-01-01 namespace.
     /// </summary>
-    public class KatInteraksjon : global::System.Xml.Schema.Linq.XTypedElement, global::System.Xml.Schema.Linq.IXMetaData {
+    public class KatInteraksjon : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData {
         
         [global::System.Diagnostics.DebuggerBrowsableAttribute(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-        private global::System.Xml.Schema.Linq.XTypedList<OppfInteraksjon> OppfInteraksjonField;
+        private global::Xml.Schema.Linq.XTypedList<OppfInteraksjon> OppfInteraksjonField;
         
         [global::System.Diagnostics.DebuggerBrowsableAttribute(global::System.Diagnostics.DebuggerBrowsableState.Never)]
         private static global::System.Collections.Generic.Dictionary<global::System.Xml.Linq.XName, global::System.Type> localElementDictionary;
         
         [global::System.Diagnostics.DebuggerBrowsableAttribute(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-        private static global::System.Xml.Schema.Linq.ContentModelEntity contentModel;
+        private static global::Xml.Schema.Linq.ContentModelEntity contentModel;
         
         /// <summary>
         /// The cast wraps an existing element rather than copying it, so edits through the wrapper
@@ -23,7 +23,7 @@ namespace FM.Common.DataModel.M30.DEPRECATED.V2011_01_01 {
         /// same one the TypeManager property returns.
         /// </summary>
         public static explicit operator KatInteraksjon(global::System.Xml.Linq.XElement xe) {
-            return global::System.Xml.Schema.Linq.XTypedServices.ToXTypedElement<KatInteraksjon>(xe, global::FM.Common.DataModel.M1.DEPRECATED.V2010_05_01.LinqToXsdTypeManager.Instance);
+            return global::Xml.Schema.Linq.XTypedServices.ToXTypedElement<KatInteraksjon>(xe, global::FM.Common.DataModel.M1.DEPRECATED.V2010_05_01.LinqToXsdTypeManager.Instance);
         }
         
         /// <summary>
@@ -37,8 +37,8 @@ namespace FM.Common.DataModel.M30.DEPRECATED.V2011_01_01 {
             // The sequence lists the single child name, so children added through the typed list
             // are placed by this model. Adding another child here without a matching entry in
             // BuildElementDictionary would leave that child untyped.
-            contentModel = new global::System.Xml.Schema.Linq.SequenceContentModelEntity(new global::System.Xml.Schema.Linq.ContentModelEntity[] {
-                        new global::System.Xml.Schema.Linq.NamedContentModelEntity(global::System.Xml.Linq.XName.Get("OppfInteraksjon", "http://www.kith.no/xmlstds/eresept/m30/2011-01-01"))});
+            contentModel = new global::Xml.Schema.Linq.SequenceContentModelEntity(new global::Xml.Schema.Linq.ContentModelEntity[] {
+                        new global::Xml.Schema.Linq.NamedContentModelEntity(global::System.Xml.Linq.XName.Get("OppfInteraksjon", "http://www.kith.no/xmlstds/eresept/m30/2011-01-01"))});
         }
         
         /// <summary>
@@ -56,7 +56,7 @@ namespace FM.Common.DataModel.M30.DEPRECATED.V2011_01_01 {
                 // each time, so an element with no OppfInteraksjon children yields an empty list,
                 // never null.
                 if ((this.OppfInteraksjonField == null)) {
-                    this.OppfInteraksjonField = new global::System.Xml.Schema.Linq.XTypedList<OppfInteraksjon>(this, global::FM.Common.DataModel.M1.DEPRECATED.V2010_05_01.LinqToXsdTypeManager.Instance, global::System.Xml.Linq.XName.Get("OppfInteraksjon", "http://www.kith.no/xmlstds/eresept/m30/2011-01-01"));
+                    this.OppfInteraksjonField = new global::Xml.Schema.Linq.XTypedList<OppfInteraksjon>(this, global::FM.Common.DataModel.M1.DEPRECATED.V2010_05_01.LinqToXsdTypeManager.Instance, global::System.Xml.Linq.XName.Get("OppfInteraksjon", "http://www.kith.no/xmlstds/eresept/m30/2011-01-01"));
                 }
                 return this.OppfInteraksjonField;
             }
@@ -71,10 +71,10 @@ namespace FM.Common.DataModel.M30.DEPRECATED.V2011_01_01 {
                     // assignments replace the contents of the existing list, so references taken
                     // earlier from the getter see the new items.
                     if ((this.OppfInteraksjonField == null)) {
-                        this.OppfInteraksjonField = global::System.Xml.Schema.Linq.XTypedList<OppfInteraksjon>.Initialize(this, global::FM.Common.DataModel.M1.DEPRECATED.V2010_05_01.LinqToXsdTypeManager.Instance, value, global::System.Xml.Linq.XName.Get("OppfInteraksjon", "http://www.kith.no/xmlstds/eresept/m30/2011-01-01"));
+                        this.OppfInteraksjonField = global::Xml.Schema.Linq.XTypedList<OppfInteraksjon>.Initialize(this, global::FM.Common.DataModel.M1.DEPRECATED.V2010_05_01.LinqToXsdTypeManager.Instance, value, global::System.Xml.Linq.XName.Get("OppfInteraksjon", "http://www.kith.no/xmlstds/eresept/m30/2011-01-01"));
                     }
                     else {
-                        global::System.Xml.Schema.Linq.XTypedServices.SetList(this.OppfInteraksjonField, value);
+                        global::Xml.Schema.Linq.XTypedServices.SetList(this.OppfInteraksjonField, value);
                     }
                 }
             }
@@ -85,7 +85,7 @@ namespace FM.Common.DataModel.M30.DEPRECATED.V2011_01_01 {
         /// The XName of the local element is the key of the dictionary; the wrapper type is the value.
         /// </summary>
         [global::System.Diagnostics.DebuggerBrowsableAttribute(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-        global::System.Collections.Generic.Dictionary<global::System.Xml.Linq.XName, global::System.Type> global::System.Xml.Schema.Linq.IXMetaData.LocalElementsDictionary {
+        global::System.Collections.Generic.Dictionary<global::System.Xml.Linq.XName, global::System.Type> global::Xml.Schema.Linq.IXMetaData.LocalElementsDictionary {
             get {
                 return localElementDictionary;
             }
@@ -95,7 +95,7 @@ namespace FM.Common.DataModel.M30.DEPRECATED.V2011_01_01 {
         /// Gets the schema element's XML qualified name.
         /// </summary>
         [global::System.Diagnostics.DebuggerBrowsableAttribute(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-        global::System.Xml.Linq.XName global::System.Xml.Schema.Linq.IXMetaData.SchemaName {
+        global::System.Xml.Linq.XName global::Xml.Schema.Linq.IXMetaData.SchemaName {
             get {
                 return global::System.Xml.Linq.XName.Get("KatInteraksjon", "http://www.kith.no/xmlstds/eresept/m30/2011-01-01");
             }
@@ -105,17 +105,17 @@ namespace FM.Common.DataModel.M30.DEPRECATED.V2011_01_01 {
         /// Gets the origin of this type. In the case of a local element, this property returns the origin of the complex type where the element is declared.
         /// </summary>
         [global::System.Diagnostics.DebuggerBrowsableAttribute(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-        global::System.Xml.Schema.Linq.SchemaOrigin global::System.Xml.Schema.Linq.IXMetaData.TypeOrigin {
+        global::Xml.Schema.Linq.SchemaOrigin global::Xml.Schema.Linq.IXMetaData.TypeOrigin {
             get {
-                return global::System.Xml.Schema.Linq.SchemaOrigin.Element;
+                return global::Xml.Schema.Linq.SchemaOrigin.Element;
             }
         }
         
         /// <summary>
-        /// Gets the <see cref="T:System.Xml.Schema.Linq.ILinqToXsdTypeManager"/> for this wrapper class.
+        /// Gets the <see cref="T:Xml.Schema.Linq.ILinqToXsdTypeManager"/> for this wrapper class.
         /// </summary>
         [global::System.Diagnostics.DebuggerBrowsableAttribute(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-        global::System.Xml.Schema.Linq.ILinqToXsdTypeManager global::System.Xml.Schema.Linq.IXMetaData.TypeManager {
+        global::Xml.Schema.Linq.ILinqToXsdTypeManager global::Xml.Schema.Linq.IXMetaData.TypeManager {
             get {
                 return global::FM.Common.DataModel.M1.DEPRECATED.V2010_05_01.LinqToXsdTypeManager.Instance;
             }
@@ -128,21 +128,21 @@ namespace FM.Common.DataModel.M30.DEPRECATED.V2011_01_01 {
         public void Save(string xmlFile) {
             // Writes the untyped XML under this wrapper, so the output reflects every edit made
             // through the typed properties and lists.
-            global::System.Xml.Schema.Linq.XTypedServices.Save(xmlFile, this.Untyped);
+            global::Xml.Schema.Linq.XTypedServices.Save(xmlFile, this.Untyped);
         }
         
         /// <summary>
         /// Saves the underlying XML of the wrapper to the specified TextWriter with simple formatting parameters.
         /// </summary>
         public void Save(global::System.IO.TextWriter tw) {
-            global::System.Xml.Schema.Linq.XTypedServices.Save(tw, this.Untyped);
+            global::Xml.Schema.Linq.XTypedServices.Save(tw, this.Untyped);
         }
         
         /// <summary>
         /// Saves the underlying XML of the wrapper to the specified XmlWriter.
         /// </summary>
         public void Save(global::System.Xml.XmlWriter xmlWriter) {
-            global::System.Xml.Schema.Linq.XTypedServices.Save(xmlWriter, this.Untyped);
+            global::Xml.Schema.Linq.XTypedServices.Save(xmlWriter, this.Untyped);
         }
         
         /// <overloads>Loads the wrapper class from an XML file or a stream.</overloads>
@@ -152,14 +152,14 @@ namespace FM.Common.DataModel.M30.DEPRECATED.V2011_01_01 {
         public static KatInteraksjon Load(string xmlFile) {
             // Loads a document whose root must be the KatInteraksjon element to be wrapped as this
             // type.
-            return global::System.Xml.Schema.Linq.XTypedServices.Load<KatInteraksjon>(xmlFile);
+            return global::Xml.Schema.Linq.XTypedServices.Load<KatInteraksjon>(xmlFile);
         }
         
         /// <summary>
         /// Loads the wrapper class from the specified TextReader.
         /// </summary>
         public static KatInteraksjon Load(global::System.IO.TextReader xmlFile) {
-            return global::System.Xml.Schema.Linq.XTypedServices.Load<KatInteraksjon>(xmlFile);
+            return global::Xml.Schema.Linq.XTypedServices.Load<KatInteraksjon>(xmlFile);
         }
         
         /// <summary>
@@ -168,16 +168,16 @@ namespace FM.Common.DataModel.M30.DEPRECATED.V2011_01_01 {
         public static KatInteraksjon Parse(string xml) {
             // Parsing builds the wrapper from an XML string whose root is expected to be the
             // KatInteraksjon element in the m30 namespace.
-            return global::System.Xml.Schema.Linq.XTypedServices.Parse<KatInteraksjon>(xml);
+            return global::Xml.Schema.Linq.XTypedServices.Parse<KatInteraksjon>(xml);
         }
         
         /// <summary>
         /// Returns a deep copy of this XTypedElement.
         /// </summary>
-        public override global::System.Xml.Schema.Linq.XTypedElement Clone() {
+        public override global::Xml.Schema.Linq.XTypedElement Clone() {
             // The copy is generic over this exact type, so a clone of a KatInteraksjon is again a
             // KatInteraksjon and does not share XML with the source.
-            return global::System.Xml.Schema.Linq.XTypedServices.CloneXTypedElement<KatInteraksjon>(this);
+            return global::Xml.Schema.Linq.XTypedServices.CloneXTypedElement<KatInteraksjon>(this);
         }
         
         /// <summary>
@@ -191,7 +191,7 @@ namespace FM.Common.DataModel.M30.DEPRECATED.V2011_01_01 {
         /// <summary>
         /// Gets the content model of this element. The content model includes information on order and multiplicity of child elements.
         /// </summary>
-        global::System.Xml.Schema.Linq.ContentModelEntity global::System.Xml.Schema.Linq.IXMetaData.GetContentModel() {
+        global::Xml.Schema.Linq.ContentModelEntity global::Xml.Schema.Linq.IXMetaData.GetContentModel() {
             // Returns the static sequence built once in the static constructor; all instances
             // share it and it is never rebuilt.
             return contentModel;
@@ -202,23 +202,23 @@ namespace FM.Common.DataModel.M30.DEPRECATED.V2011_01_01 {
     /// Typed wrapper for the Diagnose element: an identifier, a coded diagnosis, a usage text and
     /// any number of Behandling children.
     /// </summary>
-    public class Diagnose : global::System.Xml.Schema.Linq.XTypedElement, global::System.Xml.Schema.Linq.IXMetaData {
+    public class Diagnose : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData {
         
         [global::System.Diagnostics.DebuggerBrowsableAttribute(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-        private global::System.Xml.Schema.Linq.XTypedList<Behandling> BehandlingField;
+        private global::Xml.Schema.Linq.XTypedList<Behandling> BehandlingField;
         
         [global::System.Diagnostics.DebuggerBrowsableAttribute(global::System.Diagnostics.DebuggerBrowsableState.Never)]
         private static global::System.Collections.Generic.Dictionary<global::System.Xml.Linq.XName, global::System.Type> localElementDictionary;
         
         [global::System.Diagnostics.DebuggerBrowsableAttribute(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-        private static global::System.Xml.Schema.Linq.ContentModelEntity contentModel;
+        private static global::Xml.Schema.Linq.ContentModelEntity contentModel;
         
         /// <summary>
         /// Wraps the given element without copying it; changes through the wrapper are visible in
         /// the XElement.
         /// </summary>
         public static explicit operator Diagnose(global::System.Xml.Linq.XElement xe) {
-            return global::System.Xml.Schema.Linq.XTypedServices.ToXTypedElement<Diagnose>(xe, global::FM.Common.DataModel.M1.DEPRECATED.V2010_05_01.LinqToXsdTypeManager.Instance);
+            return global::Xml.Schema.Linq.XTypedServices.ToXTypedElement<Diagnose>(xe, global::FM.Common.DataModel.M1.DEPRECATED.V2010_05_01.LinqToXsdTypeManager.Instance);
         }
         
         /// <summary>
@@ -231,11 +231,11 @@ namespace FM.Common.DataModel.M30.DEPRECATED.V2011_01_01 {
             // Children are kept in the order Id, Diagnosekode, Bruksomrade, Behandling. Setting,
             // for example, Bruksomrade on an element that already holds Behandling inserts it
             // before Behandling rather than appending it.
-            contentModel = new global::System.Xml.Schema.Linq.SequenceContentModelEntity(new global::System.Xml.Schema.Linq.ContentModelEntity[] {
-                        new global::System.Xml.Schema.Linq.NamedContentModelEntity(global::System.Xml.Linq.XName.Get("Id", "http://www.kith.no/xmlstds/eresept/m30/2011-01-01")),
-                        new global::System.Xml.Schema.Linq.NamedContentModelEntity(global::System.Xml.Linq.XName.Get("Diagnosekode", "http://www.kith.no/xmlstds/eresept/m30/2011-01-01")),
-                        new global::System.Xml.Schema.Linq.NamedContentModelEntity(global::System.Xml.Linq.XName.Get("Bruksomrade", "http://www.kith.no/xmlstds/eresept/m30/2011-01-01")),
-                        new global::System.Xml.Schema.Linq.NamedContentModelEntity(global::System.Xml.Linq.XName.Get("Behandling", "http://www.kith.no/xmlstds/eresept/m30/2011-01-01"))});
+            contentModel = new global::Xml.Schema.Linq.SequenceContentModelEntity(new global::Xml.Schema.Linq.ContentModelEntity[] {
+                        new global::Xml.Schema.Linq.NamedContentModelEntity(global::System.Xml.Linq.XName.Get("Id", "http://www.kith.no/xmlstds/eresept/m30/2011-01-01")),
+                        new global::Xml.Schema.Linq.NamedContentModelEntity(global::System.Xml.Linq.XName.Get("Diagnosekode", "http://www.kith.no/xmlstds/eresept/m30/2011-01-01")),
+                        new global::Xml.Schema.Linq.NamedContentModelEntity(global::System.Xml.Linq.XName.Get("Bruksomrade", "http://www.kith.no/xmlstds/eresept/m30/2011-01-01")),
+                        new global::Xml.Schema.Linq.NamedContentModelEntity(global::System.Xml.Linq.XName.Get("Behandling", "http://www.kith.no/xmlstds/eresept/m30/2011-01-01"))});
         }
         
         /// <summary>
@@ -251,7 +251,7 @@ namespace FM.Common.DataModel.M30.DEPRECATED.V2011_01_01 {
             // Reads the Id child as the built-in xs:ID type, which only accepts a name that is a
             // valid NCName.
             get {
-                return global::System.Xml.Schema.Linq.XTypedServices.ParseValue<string>(this.GetElement(global::System.Xml.Linq.XName.Get("Id", "http://www.kith.no/xmlstds/eresept/m30/2011-01-01")), global::System.Xml.Schema.XmlSchemaType.GetBuiltInSimpleType(global::System.Xml.Schema.XmlTypeCode.Id).Datatype);
+                return global::Xml.Schema.Linq.XTypedServices.ParseValue<string>(this.GetElement(global::System.Xml.Linq.XName.Get("Id", "http://www.kith.no/xmlstds/eresept/m30/2011-01-01")), global::System.Xml.Schema.XmlSchemaType.GetBuiltInSimpleType(global::System.Xml.Schema.XmlTypeCode.Id).Datatype);
             }
             // Writing passes the xs:ID datatype so the value is checked on write; assigning null
             // goes through SetElement, which handles removal of the child.
@@ -282,7 +282,7 @@ namespace FM.Common.DataModel.M30.DEPRECATED.V2011_01_01 {
         public string Bruksomrade {
             // Bruksomrade is plain xs:string, so any text is accepted unchanged.
             get {
-                return global::System.Xml.Schema.Linq.XTypedServices.ParseValue<string>(this.GetElement(global::System.Xml.Linq.XName.Get("Bruksomrade", "http://www.kith.no/xmlstds/eresept/m30/2011-01-01")), global::System.Xml.Schema.XmlSchemaType.GetBuiltInSimpleType(global::System.Xml.Schema.XmlTypeCode.String).Datatype);
+                return global::Xml.Schema.Linq.XTypedServices.ParseValue<string>(this.GetElement(global::System.Xml.Linq.XName.Get("Bruksomrade", "http://www.kith.no/xmlstds/eresept/m30/2011-01-01")), global::System.Xml.Schema.XmlSchemaType.GetBuiltInSimpleType(global::System.Xml.Schema.XmlTypeCode.String).Datatype);
             }
             set {
                 this.SetElement(global::System.Xml.Linq.XName.Get("Bruksomrade", "http://www.kith.no/xmlstds/eresept/m30/2011-01-01"), value, global::System.Xml.Schema.XmlSchemaType.GetBuiltInSimpleType(global::System.Xml.Schema.XmlTypeCode.String).Datatype);
@@ -297,7 +297,7 @@ namespace FM.Common.DataModel.M30.DEPRECATED.V2011_01_01 {
             // not null.
             get {
                 if ((this.BehandlingField == null)) {
-                    this.BehandlingField = new global::System.Xml.Schema.Linq.XTypedList<Behandling>(this, global::FM.Common.DataModel.M1.DEPRECATED.V2010_05_01.LinqToXsdTypeManager.Instance, global::System.Xml.Linq.XName.Get("Behandling", "http://www.kith.no/xmlstds/eresept/m30/2011-01-01"));
+                    this.BehandlingField = new global::Xml.Schema.Linq.XTypedList<Behandling>(this, global::FM.Common.DataModel.M1.DEPRECATED.V2010_05_01.LinqToXsdTypeManager.Instance, global::System.Xml.Linq.XName.Get("Behandling", "http://www.kith.no/xmlstds/eresept/m30/2011-01-01"));
                 }
                 return this.BehandlingField;
             }
@@ -310,10 +310,10 @@ namespace FM.Common.DataModel.M30.DEPRECATED.V2011_01_01 {
                     // First assignment initializes the list from the items given; any later
                     // assignment replaces its contents in place.
                     if ((this.BehandlingField == null)) {
-                        this.BehandlingField = global::System.Xml.Schema.Linq.XTypedList<Behandling>.Initialize(this, global::FM.Common.DataModel.M1.DEPRECATED.V2010_05_01.LinqToXsdTypeManager.Instance, value, global::System.Xml.Linq.XName.Get("Behandling", "http://www.kith.no/xmlstds/eresept/m30/2011-01-01"));
+                        this.BehandlingField = global::Xml.Schema.Linq.XTypedList<Behandling>.Initialize(this, global::FM.Common.DataModel.M1.DEPRECATED.V2010_05_01.LinqToXsdTypeManager.Instance, value, global::System.Xml.Linq.XName.Get("Behandling", "http://www.kith.no/xmlstds/eresept/m30/2011-01-01"));
                     }
                     else {
-                        global::System.Xml.Schema.Linq.XTypedServices.SetList(this.BehandlingField, value);
+                        global::Xml.Schema.Linq.XTypedServices.SetList(this.BehandlingField, value);
                     }
                 }
             }
@@ -324,7 +324,7 @@ namespace FM.Common.DataModel.M30.DEPRECATED.V2011_01_01 {
         /// The XName of the local element is the key of the dictionary; the wrapper type is the value.
         /// </summary>
         [global::System.Diagnostics.DebuggerBrowsableAttribute(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-        global::System.Collections.Generic.Dictionary<global::System.Xml.Linq.XName, global::System.Type> global::System.Xml.Schema.Linq.IXMetaData.LocalElementsDictionary {
+        global::System.Collections.Generic.Dictionary<global::System.Xml.Linq.XName, global::System.Type> global::Xml.Schema.Linq.IXMetaData.LocalElementsDictionary {
             get {
                 return localElementDictionary;
             }
@@ -334,7 +334,7 @@ namespace FM.Common.DataModel.M30.DEPRECATED.V2011_01_01 {
         /// Gets the schema element's XML qualified name.
         /// </summary>
         [global::System.Diagnostics.DebuggerBrowsableAttribute(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-        global::System.Xml.Linq.XName global::System.Xml.Schema.Linq.IXMetaData.SchemaName {
+        global::System.Xml.Linq.XName global::Xml.Schema.Linq.IXMetaData.SchemaName {
             get {
                 return global::System.Xml.Linq.XName.Get("Diagnose", "http://www.kith.no/xmlstds/eresept/m30/2011-01-01");
             }
@@ -344,17 +344,17 @@ namespace FM.Common.DataModel.M30.DEPRECATED.V2011_01_01 {
         /// Gets the origin of this type. In the case of a local element, this property returns the origin of the complex type where the element is declared.
         /// </summary>
         [global::System.Diagnostics.DebuggerBrowsableAttribute(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-        global::System.Xml.Schema.Linq.SchemaOrigin global::System.Xml.Schema.Linq.IXMetaData.TypeOrigin {
+        global::Xml.Schema.Linq.SchemaOrigin global::Xml.Schema.Linq.IXMetaData.TypeOrigin {
             get {
-                return global::System.Xml.Schema.Linq.SchemaOrigin.Element;
+                return global::Xml.Schema.Linq.SchemaOrigin.Element;
             }
         }
         
         /// <summary>
-        /// Gets the <see cref="T:System.Xml.Schema.Linq.ILinqToXsdTypeManager"/> for this wrapper class.
+        /// Gets the <see cref="T:Xml.Schema.Linq.ILinqToXsdTypeManager"/> for this wrapper class.
         /// </summary>
         [global::System.Diagnostics.DebuggerBrowsableAttribute(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-        global::System.Xml.Schema.Linq.ILinqToXsdTypeManager global::System.Xml.Schema.Linq.IXMetaData.TypeManager {
+        global::Xml.Schema.Linq.ILinqToXsdTypeManager global::Xml.Schema.Linq.IXMetaData.TypeManager {
             get {
                 return global::FM.Common.DataModel.M1.DEPRECATED.V2010_05_01.LinqToXsdTypeManager.Instance;
             }
@@ -366,21 +366,21 @@ namespace FM.Common.DataModel.M30.DEPRECATED.V2011_01_01 {
         /// </summary>
         public void Save(string xmlFile) {
             // Saves the Diagnose subtree as it stands now, with its children in schema order.
-            global::System.Xml.Schema.Linq.XTypedServices.Save(xmlFile, this.Untyped);
+            global::Xml.Schema.Linq.XTypedServices.Save(xmlFile, this.Untyped);
         }
         
         /// <summary>
         /// Saves the underlying XML of the wrapper to the specified TextWriter with simple formatting parameters.
         /// </summary>
         public void Save(global::System.IO.TextWriter tw) {
-            global::System.Xml.Schema.Linq.XTypedServices.Save(tw, this.Untyped);
+            global::Xml.Schema.Linq.XTypedServices.Save(tw, this.Untyped);
         }
         
         /// <summary>
         /// Saves the underlying XML of the wrapper to the specified XmlWriter.
         /// </summary>
         public void Save(global::System.Xml.XmlWriter xmlWriter) {
-            global::System.Xml.Schema.Linq.XTypedServices.Save(xmlWriter, this.Untyped);
+            global::Xml.Schema.Linq.XTypedServices.Save(xmlWriter, this.Untyped);
         }
         
         /// <overloads>Loads the wrapper class from an XML file or a stream.</overloads>
@@ -390,30 +390,30 @@ namespace FM.Common.DataModel.M30.DEPRECATED.V2011_01_01 {
         public static Diagnose Load(string xmlFile) {
             // Loads a document whose root is expected to be a Diagnose element in the m30
             // namespace.
-            return global::System.Xml.Schema.Linq.XTypedServices.Load<Diagnose>(xmlFile);
+            return global::Xml.Schema.Linq.XTypedServices.Load<Diagnose>(xmlFile);
         }
         
         /// <summary>
         /// Loads the wrapper class from the specified TextReader.
         /// </summary>
         public static Diagnose Load(global::System.IO.TextReader xmlFile) {
-            return global::System.Xml.Schema.Linq.XTypedServices.Load<Diagnose>(xmlFile);
+            return global::Xml.Schema.Linq.XTypedServices.Load<Diagnose>(xmlFile);
         }
         
         /// <summary>
         /// Loads the wrapper class from the XML string.
         /// </summary>
         public static Diagnose Parse(string xml) {
-            return global::System.Xml.Schema.Linq.XTypedServices.Parse<Diagnose>(xml);
+            return global::Xml.Schema.Linq.XTypedServices.Parse<Diagnose>(xml);
         }
         
         /// <summary>
         /// Returns a deep copy of this XTypedElement.
         /// </summary>
-        public override global::System.Xml.Schema.Linq.XTypedElement Clone() {
+        public override global::Xml.Schema.Linq.XTypedElement Clone() {
             // Deep copy typed as Diagnose; the clone has its own XML tree, including its
             // Behandling children.
-            return global::System.Xml.Schema.Linq.XTypedServices.CloneXTypedElement<Diagnose>(this);
+            return global::Xml.Schema.Linq.XTypedServices.CloneXTypedElement<Diagnose>(this);
         }
         
         /// <summary>
@@ -431,7 +431,7 @@ namespace FM.Common.DataModel.M30.DEPRECATED.V2011_01_01 {
         /// <summary>
         /// Gets the content model of this element. The content model includes information on order and multiplicity of child elements.
         /// </summary>
-        global::System.Xml.Schema.Linq.ContentModelEntity global::System.Xml.Schema.Linq.IXMetaData.GetContentModel() {
+        global::Xml.Schema.Linq.ContentModelEntity global::Xml.Schema.Linq.IXMetaData.GetContentModel() {
             // Shared sequence model used by the library to place Diagnose children in order.
             return contentModel;
         }
@@ -441,22 +441,22 @@ namespace FM.Common.DataModel.M30.DEPRECATED.V2011_01_01 {
     /// Typed wrapper for a Behandling element: a description followed by any number of
     /// Legemiddelforslag children.
     /// </summary>
-    public class Behandling : global::System.Xml.Schema.Linq.XTypedElement, global::System.Xml.Schema.Linq.IXMetaData {
+    public class Behandling : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData {
         
         [global::System.Diagnostics.DebuggerBrowsableAttribute(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-        private global::System.Xml.Schema.Linq.XTypedList<Legemiddelforslag> LegemiddelforslagField;
+        private global::Xml.Schema.Linq.XTypedList<Legemiddelforslag> LegemiddelforslagField;
         
         [global::System.Diagnostics.DebuggerBrowsableAttribute(global::System.Diagnostics.DebuggerBrowsableState.Never)]
         private static global::System.Collections.Generic.Dictionary<global::System.Xml.Linq.XName, global::System.Type> localElementDictionary;
         
         [global::System.Diagnostics.DebuggerBrowsableAttribute(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-        private static global::System.Xml.Schema.Linq.ContentModelEntity contentModel;
+        private static global::Xml.Schema.Linq.ContentModelEntity contentModel;
         
         /// <summary>
         /// No copy is made; the wrapper and the given XElement share one tree.
         /// </summary>
         public static explicit operator Behandling(global::System.Xml.Linq.XElement xe) {
-            return global::System.Xml.Schema.Linq.XTypedServices.ToXTypedElement<Behandling>(xe, global::FM.Common.DataModel.M1.DEPRECATED.V2010_05_01.LinqToXsdTypeManager.Instance);
+            return global::Xml.Schema.Linq.XTypedServices.ToXTypedElement<Behandling>(xe, global::FM.Common.DataModel.M1.DEPRECATED.V2010_05_01.LinqToXsdTypeManager.Instance);
         }
         
         /// <summary>
@@ -468,9 +468,9 @@ namespace FM.Common.DataModel.M30.DEPRECATED.V2011_01_01 {
             BuildElementDictionary();
             // Beskrivelse always comes before the Legemiddelforslag children; setting Beskrivelse
             // after proposals were added still places it first.
-            contentModel = new global::System.Xml.Schema.Linq.SequenceContentModelEntity(new global::System.Xml.Schema.Linq.ContentModelEntity[] {
-                        new global::System.Xml.Schema.Linq.NamedContentModelEntity(global::System.Xml.Linq.XName.Get("Beskrivelse", "http://www.kith.no/xmlstds/eresept/m30/2011-01-01")),
-                        new global::System.Xml.Schema.Linq.NamedContentModelEntity(global::System.Xml.Linq.XName.Get("Legemiddelforslag", "http://www.kith.no/xmlstds/eresept/m30/2011-01-01"))});
+            contentModel = new global::Xml.Schema.Linq.SequenceContentModelEntity(new global::Xml.Schema.Linq.ContentModelEntity[] {
+                        new global::Xml.Schema.Linq.NamedContentModelEntity(global::System.Xml.Linq.XName.Get("Beskrivelse", "http://www.kith.no/xmlstds/eresept/m30/2011-01-01")),
+                        new global::Xml.Schema.Linq.NamedContentModelEntity(global::System.Xml.Linq.XName.Get("Legemiddelforslag", "http://www.kith.no/xmlstds/eresept/m30/2011-01-01"))});
         }
         
         /// <summary>
@@ -485,7 +485,7 @@ namespace FM.Common.DataModel.M30.DEPRECATED.V2011_01_01 {
         public string Beskrivelse {
             // A missing Beskrivelse child is passed on to ParseValue as a null element.
             get {
-                return global::System.Xml.Schema.Linq.XTypedServices.ParseValue<string>(this.GetElement(global::System.Xml.Linq.XName.Get("Beskrivelse", "http://www.kith.no/xmlstds/eresept/m30/2011-01-01")), global::System.Xml.Schema.XmlSchemaType.GetBuiltInSimpleType(global::System.Xml.Schema.XmlTypeCode.String).Datatype);
+                return global::Xml.Schema.Linq.XTypedServices.ParseValue<string>(this.GetElement(global::System.Xml.Linq.XName.Get("Beskrivelse", "http://www.kith.no/xmlstds/eresept/m30/2011-01-01")), global::System.Xml.Schema.XmlSchemaType.GetBuiltInSimpleType(global::System.Xml.Schema.XmlTypeCode.String).Datatype);
             }
             set {
                 this.SetElement(global::System.Xml.Linq.XName.Get("Beskrivelse", "http://www.kith.no/xmlstds/eresept/m30/2011-01-01"), value, global::System.Xml.Schema.XmlSchemaType.GetBuiltInSimpleType(global::System.Xml.Schema.XmlTypeCode.String).Datatype);
@@ -500,7 +500,7 @@ namespace FM.Common.DataModel.M30.DEPRECATED.V2011_01_01 {
             // XML.
             get {
                 if ((this.LegemiddelforslagField == null)) {
-                    this.LegemiddelforslagField = new global::System.Xml.Schema.Linq.XTypedList<Legemiddelforslag>(this, global::FM.Common.DataModel.M1.DEPRECATED.V2010_05_01.LinqToXsdTypeManager.Instance, global::System.Xml.Linq.XName.Get("Legemiddelforslag", "http://www.kith.no/xmlstds/eresept/m30/2011-01-01"));
+                    this.LegemiddelforslagField = new global::Xml.Schema.Linq.XTypedList<Legemiddelforslag>(this, global::FM.Common.DataModel.M1.DEPRECATED.V2010_05_01.LinqToXsdTypeManager.Instance, global::System.Xml.Linq.XName.Get("Legemiddelforslag", "http://www.kith.no/xmlstds/eresept/m30/2011-01-01"));
                 }
                 return this.LegemiddelforslagField;
             }
@@ -514,10 +514,10 @@ namespace FM.Common.DataModel.M30.DEPRECATED.V2011_01_01 {
                     // The initial assignment wraps the items given; later ones replace the list
                     // contents, keeping earlier references to the list valid.
                     if ((this.LegemiddelforslagField == null)) {
-                        this.LegemiddelforslagField = global::System.Xml.Schema.Linq.XTypedList<Legemiddelforslag>.Initialize(this, global::FM.Common.DataModel.M1.DEPRECATED.V2010_05_01.LinqToXsdTypeManager.Instance, value, global::System.Xml.Linq.XName.Get("Legemiddelforslag", "http://www.kith.no/xmlstds/eresept/m30/2011-01-01"));
+                        this.LegemiddelforslagField = global::Xml.Schema.Linq.XTypedList<Legemiddelforslag>.Initialize(this, global::FM.Common.DataModel.M1.DEPRECATED.V2010_05_01.LinqToXsdTypeManager.Instance, value, global::System.Xml.Linq.XName.Get("Legemiddelforslag", "http://www.kith.no/xmlstds/eresept/m30/2011-01-01"));
                     }
                     else {
-                        global::System.Xml.Schema.Linq.XTypedServices.SetList(this.LegemiddelforslagField, value);
+                        global::Xml.Schema.Linq.XTypedServices.SetList(this.LegemiddelforslagField, value);
                     }
                 }
             }
@@ -528,7 +528,7 @@ namespace FM.Common.DataModel.M30.DEPRECATED.V2011_01_01 {
         /// The XName of the local element is the key of the dictionary; the wrapper type is the value.
         /// </summary>
         [global::System.Diagnostics.DebuggerBrowsableAttribute(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-        global::System.Collections.Generic.Dictionary<global::System.Xml.Linq.XName, global::System.Type> global::System.Xml.Schema.Linq.IXMetaData.LocalElementsDictionary {
+        global::System.Collections.Generic.Dictionary<global::System.Xml.Linq.XName, global::System.Type> global::Xml.Schema.Linq.IXMetaData.LocalElementsDictionary {
             get {
                 return localElementDictionary;
             }
@@ -538,7 +538,7 @@ namespace FM.Common.DataModel.M30.DEPRECATED.V2011_01_01 {
         /// Gets the schema element's XML qualified name.
         /// </summary>
         [global::System.Diagnostics.DebuggerBrowsableAttribute(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-        global::System.Xml.Linq.XName global::System.Xml.Schema.Linq.IXMetaData.SchemaName {
+        global::System.Xml.Linq.XName global::Xml.Schema.Linq.IXMetaData.SchemaName {
             get {
                 return global::System.Xml.Linq.XName.Get("Behandling", "http://www.kith.no/xmlstds/eresept/m30/2011-01-01");
             }
@@ -548,17 +548,17 @@ namespace FM.Common.DataModel.M30.DEPRECATED.V2011_01_01 {
         /// Gets the origin of this type. In the case of a local element, this property returns the origin of the complex type where the element is declared.
         /// </summary>
         [global::System.Diagnostics.DebuggerBrowsableAttribute(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-        global::System.Xml.Schema.Linq.SchemaOrigin global::System.Xml.Schema.Linq.IXMetaData.TypeOrigin {
+        global::Xml.Schema.Linq.SchemaOrigin global::Xml.Schema.Linq.IXMetaData.TypeOrigin {
             get {
-                return global::System.Xml.Schema.Linq.SchemaOrigin.Element;
+                return global::Xml.Schema.Linq.SchemaOrigin.Element;
             }
         }
         
         /// <summary>
-        /// Gets the <see cref="T:System.Xml.Schema.Linq.ILinqToXsdTypeManager"/> for this wrapper class.
+        /// Gets the <see cref="T:Xml.Schema.Linq.ILinqToXsdTypeManager"/> for this wrapper class.
         /// </summary>
         [global::System.Diagnostics.DebuggerBrowsableAttribute(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-        global::System.Xml.Schema.Linq.ILinqToXsdTypeManager global::System.Xml.Schema.Linq.IXMetaData.TypeManager {
+        global::Xml.Schema.Linq.ILinqToXsdTypeManager global::Xml.Schema.Linq.IXMetaData.TypeManager {
             get {
                 return global::FM.Common.DataModel.M1.DEPRECATED.V2010_05_01.LinqToXsdTypeManager.Instance;
             }
@@ -570,21 +570,21 @@ namespace FM.Common.DataModel.M30.DEPRECATED.V2011_01_01 {
         /// </summary>
         public void Save(string xmlFile) {
             // Saves only this Behandling subtree, not any enclosing Diagnose.
-            global::System.Xml.Schema.Linq.XTypedServices.Save(xmlFile, this.Untyped);
+            global::Xml.Schema.Linq.XTypedServices.Save(xmlFile, this.Untyped);
         }
         
         /// <summary>
         /// Saves the underlying XML of the wrapper to the specified TextWriter with simple formatting parameters.
         /// </summary>
         public void Save(global::System.IO.TextWriter tw) {
-            global::System.Xml.Schema.Linq.XTypedServices.Save(tw, this.Untyped);
+            global::Xml.Schema.Linq.XTypedServices.Save(tw, this.Untyped);
         }
         
         /// <summary>
         /// Saves the underlying XML of the wrapper to the specified XmlWriter.
         /// </summary>
         public void Save(global::System.Xml.XmlWriter xmlWriter) {
-            global::System.Xml.Schema.Linq.XTypedServices.Save(xmlWriter, this.Untyped);
+            global::Xml.Schema.Linq.XTypedServices.Save(xmlWriter, this.Untyped);
         }
         
         /// <overloads>Loads the wrapper class from an XML file or a stream.</overloads>
@@ -594,30 +594,30 @@ namespace FM.Common.DataModel.M30.DEPRECATED.V2011_01_01 {
         public static Behandling Load(string xmlFile) {
             // Loads a document whose root is expected to be a Behandling element in the m30
             // namespace.
-            return global::System.Xml.Schema.Linq.XTypedServices.Load<Behandling>(xmlFile);
+            return global::Xml.Schema.Linq.XTypedServices.Load<Behandling>(xmlFile);
         }
         
         /// <summary>
         /// Loads the wrapper class from the specified TextReader.
         /// </summary>
         public static Behandling Load(global::System.IO.TextReader xmlFile) {
-            return global::System.Xml.Schema.Linq.XTypedServices.Load<Behandling>(xmlFile);
+            return global::Xml.Schema.Linq.XTypedServices.Load<Behandling>(xmlFile);
         }
         
         /// <summary>
         /// Loads the wrapper class from the XML string.
         /// </summary>
         public static Behandling Parse(string xml) {
-            return global::System.Xml.Schema.Linq.XTypedServices.Parse<Behandling>(xml);
+            return global::Xml.Schema.Linq.XTypedServices.Parse<Behandling>(xml);
         }
         
         /// <summary>
         /// Returns a deep copy of this XTypedElement.
         /// </summary>
-        public override global::System.Xml.Schema.Linq.XTypedElement Clone() {
+        public override global::Xml.Schema.Linq.XTypedElement Clone() {
             // Returns an independent Behandling copy of the whole subtree, including its
             // proposals.
-            return global::System.Xml.Schema.Linq.XTypedServices.CloneXTypedElement<Behandling>(this);
+            return global::Xml.Schema.Linq.XTypedServices.CloneXTypedElement<Behandling>(this);
         }
         
         /// <summary>
@@ -632,7 +632,7 @@ namespace FM.Common.DataModel.M30.DEPRECATED.V2011_01_01 {
         /// <summary>
         /// Gets the content model of this element. The content model includes information on order and multiplicity of child elements.
         /// </summary>
-        global::System.Xml.Schema.Linq.ContentModelEntity global::System.Xml.Schema.Linq.IXMetaData.GetContentModel() {
+        global::Xml.Schema.Linq.ContentModelEntity global::Xml.Schema.Linq.IXMetaData.GetContentModel() {
             // Shared sequence model that keeps Beskrivelse ahead of the proposals.
             return contentModel;
         }

@@ -1,7 +1,7 @@
 namespace FM.Common.DataModel.M30.DEPRECATED.V2011_01_01 {
     
 #pragma warning disable 1591  // disable warning CS1591: missing XML comment
-    public class FEST : global::System.Xml.Schema.Linq.XTypedElement, global::System.Xml.Schema.Linq.IXMetaData {
+    public class FEST : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData {
 #pragma warning restore 1591  // reenable warning CS1591: missing XML comment
         
         [global::System.Diagnostics.DebuggerBrowsableAttribute(global::System.Diagnostics.DebuggerBrowsableState.Never)]
@@ -12,7 +12,7 @@ namespace FM.Common.DataModel.M30.DEPRECATED.V2011_01_01 {
             // Conversion goes through the LinqToXsdTypeManager of the M1 V2010_05_01 namespace. It
             // is the same manager that TypeManager returns and that the list wrappers in this file
             // use, so every conversion resolves types through one instance.
-            return global::System.Xml.Schema.Linq.XTypedServices.ToXTypedElement<FEST>(xe, global::FM.Common.DataModel.M1.DEPRECATED.V2010_05_01.LinqToXsdTypeManager.Instance);
+            return global::Xml.Schema.Linq.XTypedServices.ToXTypedElement<FEST>(xe, global::FM.Common.DataModel.M1.DEPRECATED.V2010_05_01.LinqToXsdTypeManager.Instance);
         }
 #pragma warning restore 1591  // reenable warning CS1591: missing XML comment
         
@@ -27,21 +27,21 @@ namespace FM.Common.DataModel.M30.DEPRECATED.V2011_01_01 {
             // The sequence lists the child elements in the order the schema expects them:
             // HentetDato first, then the catalogue sections. Changing this order changes the order
             // of children that SetElement produces and that the content model describes.
-            contentModel = new global::System.Xml.Schema.Linq.SequenceContentModelEntity(new global::System.Xml.Schema.Linq.ContentModelEntity[] {
-                        new global::System.Xml.Schema.Linq.NamedContentModelEntity(global::System.Xml.Linq.XName.Get("HentetDato", @"http://www.kith.no/xmlstds/eresept/m30/2011-01-01")), 
-                        new global::System.Xml.Schema.Linq.NamedContentModelEntity(global::System.Xml.Linq.XName.Get("KatLegemiddelMerkevare", @"http://www.kith.no/xmlstds/eresept/m30/2011-01-01")), 
-                        new global::System.Xml.Schema.Linq.NamedContentModelEntity(global::System.Xml.Linq.XName.Get("KatLegemiddelpakning", @"http://www.kith.no/xmlstds/eresept/m30/2011-01-01")), 
-                        new global::System.Xml.Schema.Linq.NamedContentModelEntity(global::System.Xml.Linq.XName.Get("KatVirkestoff", @"http://www.kith.no/xmlstds/eresept/m30/2011-01-01")), 
-                        new global::System.Xml.Schema.Linq.NamedContentModelEntity(global::System.Xml.Linq.XName.Get("KatLegemiddelVirkestoff", @"http://www.kith.no/xmlstds/eresept/m30/2011-01-01")), 
-                        new global::System.Xml.Schema.Linq.NamedContentModelEntity(global::System.Xml.Linq.XName.Get("KatHandelsvare", @"http://www.kith.no/xmlstds/eresept/m30/2011-01-01")), 
-                        new global::System.Xml.Schema.Linq.NamedContentModelEntity(global::System.Xml.Linq.XName.Get("KatDiagnose", @"http://www.kith.no/xmlstds/eresept/m30/2011-01-01")), 
-                        new global::System.Xml.Schema.Linq.NamedContentModelEntity(global::System.Xml.Linq.XName.Get("KatRefusjon", @"http://www.kith.no/xmlstds/eresept/m30/2011-01-01")), 
-                        new global::System.Xml.Schema.Linq.NamedContentModelEntity(global::System.Xml.Linq.XName.Get("KatVilkar", @"http://www.kith.no/xmlstds/eresept/m30/2011-01-01")), 
-                        new global::System.Xml.Schema.Linq.NamedContentModelEntity(global::System.Xml.Linq.XName.Get("KatVarselSlv", @"http://www.kith.no/xmlstds/eresept/m30/2011-01-01")), 
-                        new global::System.Xml.Schema.Linq.NamedContentModelEntity(global::System.Xml.Linq.XName.Get("KatKodeverk", @"http://www.kith.no/xmlstds/eresept/m30/2011-01-01")), 
-                        new global::System.Xml.Schema.Linq.NamedContentModelEntity(global::System.Xml.Linq.XName.Get("KatByttegruppe", @"http://www.kith.no/xmlstds/eresept/m30/2011-01-01")), 
-                        new global::System.Xml.Schema.Linq.NamedContentModelEntity(global::System.Xml.Linq.XName.Get("KatLegemiddeldose", @"http://www.kith.no/xmlstds/eresept/m30/2011-01-01")), 
-                        new global::System.Xml.Schema.Linq.NamedContentModelEntity(global::System.Xml.Linq.XName.Get("KatInteraksjon", @"http://www.kith.no/xmlstds/eresept/m30/2011-01-01"))});
+            contentModel = new global::Xml.Schema.Linq.SequenceContentModelEntity(new global::Xml.Schema.Linq.ContentModelEntity[] {
+                        new global::Xml.Schema.Linq.NamedContentModelEntity(global::System.Xml.Linq.XName.Get("HentetDato", @"http://www.kith.no/xmlstds/eresept/m30/2011-01-01")), 
+                        new global::Xml.Schema.Linq.NamedContentModelEntity(global::System.Xml.Linq.XName.Get("KatLegemiddelMerkevare", @"http://www.kith.no/xmlstds/eresept/m30/2011-01-01")), 
+                        new global::Xml.Schema.Linq.NamedContentModelEntity(global::System.Xml.Linq.XName.Get("KatLegemiddelpakning", @"http://www.kith.no/xmlstds/eresept/m30/2011-01-01")), 
+                        new global::Xml.Schema.Linq.NamedContentModelEntity(global::System.Xml.Linq.XName.Get("KatVirkestoff", @"http://www.kith.no/xmlstds/eresept/m30/2011-01-01")), 
+                        new global::Xml.Schema.Linq.NamedContentModelEntity(global::System.Xml.Linq.XName.Get("KatLegemiddelVirkestoff", @"http://www.kith.no/xmlstds/eresept/m30/2011-01-01")), 
+                        new global::Xml.Schema.Linq.NamedContentModelEntity(global::System.Xml.Linq.XName.Get("KatHandelsvare", @"http://www.kith.no/xmlstds/eresept/m30/2011-01-01")), 
+                        new global::Xml.Schema.Linq.NamedContentModelEntity(global::System.Xml.Linq.XName.Get("KatDiagnose", @"http://www.kith.no/xmlstds/eresept/m30/2011-01-01")), 
+                        new global::Xml.Schema.Linq.NamedContentModelEntity(global::System.Xml.Linq.XName.Get("KatRefusjon", @"http://www.kith.no/xmlstds/eresept/m30/2011-01-01")), 
+                        new global::Xml.Schema.Linq.NamedContentModelEntity(global::System.Xml.Linq.XName.Get("KatVilkar", @"http://www.kith.no/xmlstds/eresept/m30/2011-01-01")), 
+                        new global::Xml.Schema.Linq.NamedContentModelEntity(global::System.Xml.Linq.XName.Get("KatVarselSlv", @"http://www.kith.no/xmlstds/eresept/m30/2011-01-01")), 
+                        new global::Xml.Schema.Linq.NamedContentModelEntity(global::System.Xml.Linq.XName.Get("KatKodeverk", @"http://www.kith.no/xmlstds/eresept/m30/2011-01-01")), 
+                        new global::Xml.Schema.Linq.NamedContentModelEntity(global::System.Xml.Linq.XName.Get("KatByttegruppe", @"http://www.kith.no/xmlstds/eresept/m30/2011-01-01")), 
+                        new global::Xml.Schema.Linq.NamedContentModelEntity(global::System.Xml.Linq.XName.Get("KatLegemiddeldose", @"http://www.kith.no/xmlstds/eresept/m30/2011-01-01")), 
+                        new global::Xml.Schema.Linq.NamedContentModelEntity(global::System.Xml.Linq.XName.Get("KatInteraksjon", @"http://www.kith.no/xmlstds/eresept/m30/2011-01-01"))});
         }
         
         /// <summary>
@@ -56,7 +56,7 @@ namespace FM.Common.DataModel.M30.DEPRECATED.V2011_01_01 {
                 // The value is parsed with the built-in xs:dateTime datatype. The text therefore
                 // has to be a valid xs:dateTime lexical form, with an optional time zone, for the
                 // getter to return a DateTime.
-                return global::System.Xml.Schema.Linq.XTypedServices.ParseValue<global::System.DateTime>(base.GetElement(global::System.Xml.Linq.XName.Get("HentetDato", @"http://www.kith.no/xmlstds/eresept/m30/2011-01-01")), global::System.Xml.Schema.XmlSchemaType.GetBuiltInSimpleType(global::System.Xml.Schema.XmlTypeCode.DateTime).Datatype);
+                return global::Xml.Schema.Linq.XTypedServices.ParseValue<global::System.DateTime>(base.GetElement(global::System.Xml.Linq.XName.Get("HentetDato", @"http://www.kith.no/xmlstds/eresept/m30/2011-01-01")), global::System.Xml.Schema.XmlSchemaType.GetBuiltInSimpleType(global::System.Xml.Schema.XmlTypeCode.DateTime).Datatype);
             }
             set {
                 // The value is written with the same xs:dateTime datatype as the getter uses, so a
@@ -214,14 +214,14 @@ namespace FM.Common.DataModel.M30.DEPRECATED.V2011_01_01 {
         }
 #pragma warning restore 1591  // reenable warning CS1591: missing XML comment
         [global::System.Diagnostics.DebuggerBrowsableAttribute(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-        global::System.Collections.Generic.Dictionary<global::System.Xml.Linq.XName, global::System.Type> global::System.Xml.Schema.Linq.IXMetaData.LocalElementsDictionary {
+        global::System.Collections.Generic.Dictionary<global::System.Xml.Linq.XName, global::System.Type> global::Xml.Schema.Linq.IXMetaData.LocalElementsDictionary {
             get {
                 return localElementDictionary;
             }
         }
         
         [global::System.Diagnostics.DebuggerBrowsableAttribute(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-        global::System.Xml.Linq.XName global::System.Xml.Schema.Linq.IXMetaData.SchemaName {
+        global::System.Xml.Linq.XName global::Xml.Schema.Linq.IXMetaData.SchemaName {
             get {
                 // This name must match the root element of the FEST documents that Load and Parse
                 // read, and it must use the same namespace as the children.
@@ -230,14 +230,14 @@ namespace FM.Common.DataModel.M30.DEPRECATED.V2011_01_01 {
         }
         
         [global::System.Diagnostics.DebuggerBrowsableAttribute(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-        global::System.Xml.Schema.Linq.SchemaOrigin global::System.Xml.Schema.Linq.IXMetaData.TypeOrigin {
+        global::Xml.Schema.Linq.SchemaOrigin global::Xml.Schema.Linq.IXMetaData.TypeOrigin {
             get {
-                return global::System.Xml.Schema.Linq.SchemaOrigin.GeneratedCode;
+                return global::Xml.Schema.Linq.SchemaOrigin.GeneratedCode;
             }
         }
         
         [global::System.Diagnostics.DebuggerBrowsableAttribute(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-        global::System.Xml.Schema.Linq.ILinqToXsdTypeManager global::System.Xml.Schema.Linq.IXMetaData.TypeManager {
+        global::Xml.Schema.Linq.ILinqToXsdTypeManager global::Xml.Schema.Linq.IXMetaData.TypeManager {
             get {
                 // Must return the same manager instance that the explicit conversion operator
                 // uses. Otherwise a typed element and the children it resolves could be mapped
@@ -252,21 +252,21 @@ namespace FM.Common.DataModel.M30.DEPRECATED.V2011_01_01 {
         public void Save(string xmlFile) {
             // Saves the underlying XElement tree, so whatever has been set through the typed
             // properties is what gets written.
-            global::System.Xml.Schema.Linq.XTypedServices.Save(xmlFile, this.Untyped);
+            global::Xml.Schema.Linq.XTypedServices.Save(xmlFile, this.Untyped);
         }
         
         /// <summary>
         ///Writes the instance to a TextWriter.
         /// </summary>
         public void Save(global::System.IO.TextWriter tw) {
-            global::System.Xml.Schema.Linq.XTypedServices.Save(tw, this.Untyped);
+            global::Xml.Schema.Linq.XTypedServices.Save(tw, this.Untyped);
         }
         
         /// <summary>
         ///Writes the instance to an XmlWriter.
         /// </summary>
         public void Save(global::System.Xml.XmlWriter xmlWriter) {
-            global::System.Xml.Schema.Linq.XTypedServices.Save(xmlWriter, this.Untyped);
+            global::Xml.Schema.Linq.XTypedServices.Save(xmlWriter, this.Untyped);
         }
         
         /// <summary>
@@ -275,14 +275,14 @@ namespace FM.Common.DataModel.M30.DEPRECATED.V2011_01_01 {
         public static FEST Load(string xmlFile) {
             // The file's root element is turned into a FEST through the typed services of the
             // library.
-            return global::System.Xml.Schema.Linq.XTypedServices.Load<FEST>(xmlFile);
+            return global::Xml.Schema.Linq.XTypedServices.Load<FEST>(xmlFile);
         }
         
         /// <summary>
         ///Loads an instance from a TextReader.
         /// </summary>
         public static FEST Load(global::System.IO.TextReader xmlFile) {
-            return global::System.Xml.Schema.Linq.XTypedServices.Load<FEST>(xmlFile);
+            return global::Xml.Schema.Linq.XTypedServices.Load<FEST>(xmlFile);
         }
         
         /// <summary>
@@ -290,16 +290,16 @@ namespace FM.Common.DataModel.M30.DEPRECATED.V2011_01_01 {
         /// </summary>
         public static FEST Parse(string xml) {
             // Takes XML text, not a file path. Use Load for a path.
-            return global::System.Xml.Schema.Linq.XTypedServices.Parse<FEST>(xml);
+            return global::Xml.Schema.Linq.XTypedServices.Parse<FEST>(xml);
         }
         
         /// <summary>
         ///Deep-Clones this XTypedElement instance.
         /// </summary>
-        public override global::System.Xml.Schema.Linq.XTypedElement Clone() {
+        public override global::Xml.Schema.Linq.XTypedElement Clone() {
             // The copy is independent of this instance. Changes to either tree do not show up in
             // the other.
-            return global::System.Xml.Schema.Linq.XTypedServices.CloneXTypedElement<FEST>(this);
+            return global::Xml.Schema.Linq.XTypedServices.CloneXTypedElement<FEST>(this);
         }
         
         /// <summary>
@@ -328,13 +328,13 @@ namespace FM.Common.DataModel.M30.DEPRECATED.V2011_01_01 {
         }
         
         [global::System.Diagnostics.DebuggerBrowsableAttribute(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-        private static global::System.Xml.Schema.Linq.ContentModelEntity contentModel;
+        private static global::Xml.Schema.Linq.ContentModelEntity contentModel;
         
         /// <summary>
         /// Returns the shared static content model that the static constructor builds. Every
         /// instance of the class reports the same model.
         /// </summary>
-        global::System.Xml.Schema.Linq.ContentModelEntity global::System.Xml.Schema.Linq.IXMetaData.GetContentModel() {
+        global::Xml.Schema.Linq.ContentModelEntity global::Xml.Schema.Linq.IXMetaData.GetContentModel() {
             return contentModel;
         }
     }
@@ -343,11 +343,11 @@ namespace FM.Common.DataModel.M30.DEPRECATED.V2011_01_01 {
     /// <summary>
     /// The brand product section. It holds only a repeated OppfLegemiddelMerkevare element.
     /// </summary>
-    public class KatLegemiddelMerkevare : global::System.Xml.Schema.Linq.XTypedElement, global::System.Xml.Schema.Linq.IXMetaData {
+    public class KatLegemiddelMerkevare : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData {
 #pragma warning restore 1591  // reenable warning CS1591: missing XML comment
         
         [global::System.Diagnostics.DebuggerBrowsableAttribute(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-        private global::System.Xml.Schema.Linq.XTypedList<FM.Common.DataModel.M30.DEPRECATED.V2011_01_01.OppfLegemiddelMerkevare> OppfLegemiddelMerkevareField;
+        private global::Xml.Schema.Linq.XTypedList<FM.Common.DataModel.M30.DEPRECATED.V2011_01_01.OppfLegemiddelMerkevare> OppfLegemiddelMerkevareField;
         
         [global::System.Diagnostics.DebuggerBrowsableAttribute(global::System.Diagnostics.DebuggerBrowsableState.Never)]
         private static global::System.Collections.Generic.Dictionary<global::System.Xml.Linq.XName, global::System.Type> localElementDictionary;
@@ -358,7 +358,7 @@ namespace FM.Common.DataModel.M30.DEPRECATED.V2011_01_01 {
         /// its children stay consistent.
         /// </summary>
         public static explicit operator KatLegemiddelMerkevare(global::System.Xml.Linq.XElement xe) {
-            return global::System.Xml.Schema.Linq.XTypedServices.ToXTypedElement<KatLegemiddelMerkevare>(xe, global::FM.Common.DataModel.M1.DEPRECATED.V2010_05_01.LinqToXsdTypeManager.Instance);
+            return global::Xml.Schema.Linq.XTypedServices.ToXTypedElement<KatLegemiddelMerkevare>(xe, global::FM.Common.DataModel.M1.DEPRECATED.V2010_05_01.LinqToXsdTypeManager.Instance);
         }
 #pragma warning restore 1591  // reenable warning CS1591: missing XML comment
         
@@ -369,8 +369,8 @@ namespace FM.Common.DataModel.M30.DEPRECATED.V2011_01_01 {
         static KatLegemiddelMerkevare() {
             localElementDictionary = new global::System.Collections.Generic.Dictionary<global::System.Xml.Linq.XName, global::System.Type>();
             BuildElementDictionary();
-            contentModel = new global::System.Xml.Schema.Linq.SequenceContentModelEntity(new global::System.Xml.Schema.Linq.ContentModelEntity[] {
-                        new global::System.Xml.Schema.Linq.NamedContentModelEntity(global::System.Xml.Linq.XName.Get("OppfLegemiddelMerkevare", @"http://www.kith.no/xmlstds/eresept/m30/2011-01-01"))});
+            contentModel = new global::Xml.Schema.Linq.SequenceContentModelEntity(new global::Xml.Schema.Linq.ContentModelEntity[] {
+                        new global::Xml.Schema.Linq.NamedContentModelEntity(global::System.Xml.Linq.XName.Get("OppfLegemiddelMerkevare", @"http://www.kith.no/xmlstds/eresept/m30/2011-01-01"))});
         }
         
         /// <summary>
@@ -390,7 +390,7 @@ namespace FM.Common.DataModel.M30.DEPRECATED.V2011_01_01 {
                     // The list is tied to this element and to the OppfLegemiddelMerkevare name, so
                     // adding to or removing from it changes the children of the underlying
                     // XElement.
-                    this.OppfLegemiddelMerkevareField = new global::System.Xml.Schema.Linq.XTypedList<FM.Common.DataModel.M30.DEPRECATED.V2011_01_01.OppfLegemiddelMerkevare>(
+                    this.OppfLegemiddelMerkevareField = new global::Xml.Schema.Linq.XTypedList<FM.Common.DataModel.M30.DEPRECATED.V2011_01_01.OppfLegemiddelMerkevare>(
                             this, global::FM.Common.DataModel.M1.DEPRECATED.V2010_05_01.LinqToXsdTypeManager.Instance, global::System.Xml.Linq.XName.Get("OppfLegemiddelMerkevare", @"http://www.kith.no/xmlstds/eresept/m30/2011-01-01"));
                 }
                 return this.OppfLegemiddelMerkevareField;
@@ -405,41 +405,41 @@ namespace FM.Common.DataModel.M30.DEPRECATED.V2011_01_01 {
                     if ((this.OppfLegemiddelMerkevareField == null)) {
                         // With no cached wrapper yet, Initialize builds one bound to this element
                         // from the given values.
-                        this.OppfLegemiddelMerkevareField = global::System.Xml.Schema.Linq.XTypedList<FM.Common.DataModel.M30.DEPRECATED.V2011_01_01.OppfLegemiddelMerkevare>.Initialize(
+                        this.OppfLegemiddelMerkevareField = global::Xml.Schema.Linq.XTypedList<FM.Common.DataModel.M30.DEPRECATED.V2011_01_01.OppfLegemiddelMerkevare>.Initialize(
                                 this, global::FM.Common.DataModel.M1.DEPRECATED.V2010_05_01.LinqToXsdTypeManager.Instance, value, global::System.Xml.Linq.XName.Get("OppfLegemiddelMerkevare", @"http://www.kith.no/xmlstds/eresept/m30/2011-01-01"));
                     }
                     else {
                         // With a cached wrapper, SetList replaces its contents with the given
                         // values, so callers that hold the list returned earlier keep seeing the
                         // current entries.
-                        global::System.Xml.Schema.Linq.XTypedServices.SetList<FM.Common.DataModel.M30.DEPRECATED.V2011_01_01.OppfLegemiddelMerkevare>(this.OppfLegemiddelMerkevareField, value);
+                        global::Xml.Schema.Linq.XTypedServices.SetList<FM.Common.DataModel.M30.DEPRECATED.V2011_01_01.OppfLegemiddelMerkevare>(this.OppfLegemiddelMerkevareField, value);
                     }
                 }
             }
         }
         [global::System.Diagnostics.DebuggerBrowsableAttribute(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-        global::System.Collections.Generic.Dictionary<global::System.Xml.Linq.XName, global::System.Type> global::System.Xml.Schema.Linq.IXMetaData.LocalElementsDictionary {
+        global::System.Collections.Generic.Dictionary<global::System.Xml.Linq.XName, global::System.Type> global::Xml.Schema.Linq.IXMetaData.LocalElementsDictionary {
             get {
                 return localElementDictionary;
             }
         }
         
         [global::System.Diagnostics.DebuggerBrowsableAttribute(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-        global::System.Xml.Linq.XName global::System.Xml.Schema.Linq.IXMetaData.SchemaName {
+        global::System.Xml.Linq.XName global::Xml.Schema.Linq.IXMetaData.SchemaName {
             get {
                 return global::System.Xml.Linq.XName.Get("KatLegemiddelMerkevare", @"http://www.kith.no/xmlstds/eresept/m30/2011-01-01");
             }
         }
         
         [global::System.Diagnostics.DebuggerBrowsableAttribute(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-        global::System.Xml.Schema.Linq.SchemaOrigin global::System.Xml.Schema.Linq.IXMetaData.TypeOrigin {
+        global::Xml.Schema.Linq.SchemaOrigin global::Xml.Schema.Linq.IXMetaData.TypeOrigin {
             get {
-                return global::System.Xml.Schema.Linq.SchemaOrigin.GeneratedCode;
+                return global::Xml.Schema.Linq.SchemaOrigin.GeneratedCode;
             }
         }
         
         [global::System.Diagnostics.DebuggerBrowsableAttribute(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-        global::System.Xml.Schema.Linq.ILinqToXsdTypeManager global::System.Xml.Schema.Linq.IXMetaData.TypeManager {
+        global::Xml.Schema.Linq.ILinqToXsdTypeManager global::Xml.Schema.Linq.IXMetaData.TypeManager {
             get {
                 return global::FM.Common.DataModel.M1.DEPRECATED.V2010_05_01.LinqToXsdTypeManager.Instance;
             }
@@ -449,49 +449,49 @@ namespace FM.Common.DataModel.M30.DEPRECATED.V2011_01_01 {
         ///Saves the instance to an xml file.
         /// </summary>
         public void Save(string xmlFile) {
-            global::System.Xml.Schema.Linq.XTypedServices.Save(xmlFile, this.Untyped);
+            global::Xml.Schema.Linq.XTypedServices.Save(xmlFile, this.Untyped);
         }
         
         /// <summary>
         ///Writes the instance to a TextWriter.
         /// </summary>
         public void Save(global::System.IO.TextWriter tw) {
-            global::System.Xml.Schema.Linq.XTypedServices.Save(tw, this.Untyped);
+            global::Xml.Schema.Linq.XTypedServices.Save(tw, this.Untyped);
         }
         
         /// <summary>
         ///Writes the instance to an XmlWriter.
         /// </summary>
         public void Save(global::System.Xml.XmlWriter xmlWriter) {
-            global::System.Xml.Schema.Linq.XTypedServices.Save(xmlWriter, this.Untyped);
+            global::Xml.Schema.Linq.XTypedServices.Save(xmlWriter, this.Untyped);
         }
         
         /// <summary>
         ///Loads an instance from an xml file.
         /// </summary>
         public static KatLegemiddelMerkevare Load(string xmlFile) {
-            return global::System.Xml.Schema.Linq.XTypedServices.Load<KatLegemiddelMerkevare>(xmlFile);
+            return global::Xml.Schema.Linq.XTypedServices.Load<KatLegemiddelMerkevare>(xmlFile);
         }
         
         /// <summary>
         ///Loads an instance from a TextReader.
         /// </summary>
         public static KatLegemiddelMerkevare Load(global::System.IO.TextReader xmlFile) {
-            return global::System.Xml.Schema.Linq.XTypedServices.Load<KatLegemiddelMerkevare>(xmlFile);
+            return global::Xml.Schema.Linq.XTypedServices.Load<KatLegemiddelMerkevare>(xmlFile);
         }
         
         /// <summary>
         ///Loads an instance from an xml string.
         /// </summary>
         public static KatLegemiddelMerkevare Parse(string xml) {
-            return global::System.Xml.Schema.Linq.XTypedServices.Parse<KatLegemiddelMerkevare>(xml);
+            return global::Xml.Schema.Linq.XTypedServices.Parse<KatLegemiddelMerkevare>(xml);
         }
         
         /// <summary>
         ///Deep-Clones this XTypedElement instance.
         /// </summary>
-        public override global::System.Xml.Schema.Linq.XTypedElement Clone() {
-            return global::System.Xml.Schema.Linq.XTypedServices.CloneXTypedElement<KatLegemiddelMerkevare>(this);
+        public override global::Xml.Schema.Linq.XTypedElement Clone() {
+            return global::Xml.Schema.Linq.XTypedServices.CloneXTypedElement<KatLegemiddelMerkevare>(this);
         }
         
         private static void BuildElementDictionary() {
@@ -501,9 +501,9 @@ namespace FM.Common.DataModel.M30.DEPRECATED.V2011_01_01 {
         }
         
         [global::System.Diagnostics.DebuggerBrowsableAttribute(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-        private static global::System.Xml.Schema.Linq.ContentModelEntity contentModel;
+        private static global::Xml.Schema.Linq.ContentModelEntity contentModel;
         
-        global::System.Xml.Schema.Linq.ContentModelEntity global::System.Xml.Schema.Linq.IXMetaData.GetContentModel() {
+        global::Xml.Schema.Linq.ContentModelEntity global::Xml.Schema.Linq.IXMetaData.GetContentModel() {
             return contentModel;
         }
     }
@@ -513,11 +513,11 @@ namespace FM.Common.DataModel.M30.DEPRECATED.V2011_01_01 {
     /// The trade goods section. Like KatLegemiddelMerkevare, it holds a single repeated element,
     /// OppfHandelsvare, and uses the same type manager.
     /// </summary>
-    public class KatHandelsvare : global::System.Xml.Schema.Linq.XTypedElement, global::System.Xml.Schema.Linq.IXMetaData {
+    public class KatHandelsvare : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData {
 #pragma warning restore 1591  // reenable warning CS1591: missing XML comment
         
         [global::System.Diagnostics.DebuggerBrowsableAttribute(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-        private global::System.Xml.Schema.Linq.XTypedList<FM.Common.DataModel.M30.DEPRECATED.V2011_01_01.OppfHandelsvare> OppfHandelsvareField;
+        private global::Xml.Schema.Linq.XTypedList<FM.Common.DataModel.M30.DEPRECATED.V2011_01_01.OppfHandelsvare> OppfHandelsvareField;
         
         [global::System.Diagnostics.DebuggerBrowsableAttribute(global::System.Diagnostics.DebuggerBrowsableState.Never)]
         private static global::System.Collections.Generic.Dictionary<global::System.Xml.Linq.XName, global::System.Type> localElementDictionary;
@@ -527,7 +527,7 @@ namespace FM.Common.DataModel.M30.DEPRECATED.V2011_01_01 {
         /// Uses the same shared type manager as the other classes in this file.
         /// </summary>
         public static explicit operator KatHandelsvare(global::System.Xml.Linq.XElement xe) {
-            return global::System.Xml.Schema.Linq.XTypedServices.ToXTypedElement<KatHandelsvare>(xe, global::FM.Common.DataModel.M1.DEPRECATED.V2010_05_01.LinqToXsdTypeManager.Instance);
+            return global::Xml.Schema.Linq.XTypedServices.ToXTypedElement<KatHandelsvare>(xe, global::FM.Common.DataModel.M1.DEPRECATED.V2010_05_01.LinqToXsdTypeManager.Instance);
         }
 #pragma warning restore 1591  // reenable warning CS1591: missing XML comment
         
@@ -538,8 +538,8 @@ namespace FM.Common.DataModel.M30.DEPRECATED.V2011_01_01 {
         static KatHandelsvare() {
             localElementDictionary = new global::System.Collections.Generic.Dictionary<global::System.Xml.Linq.XName, global::System.Type>();
             BuildElementDictionary();
-            contentModel = new global::System.Xml.Schema.Linq.SequenceContentModelEntity(new global::System.Xml.Schema.Linq.ContentModelEntity[] {
-                        new global::System.Xml.Schema.Linq.NamedContentModelEntity(global::System.Xml.Linq.XName.Get("OppfHandelsvare", @"http://www.kith.no/xmlstds/eresept/m30/2011-01-01"))});
+            contentModel = new global::Xml.Schema.Linq.SequenceContentModelEntity(new global::Xml.Schema.Linq.ContentModelEntity[] {
+                        new global::Xml.Schema.Linq.NamedContentModelEntity(global::System.Xml.Linq.XName.Get("OppfHandelsvare", @"http://www.kith.no/xmlstds/eresept/m30/2011-01-01"))});
         }
         
         /// <summary>
@@ -556,7 +556,7 @@ namespace FM.Common.DataModel.M30.DEPRECATED.V2011_01_01 {
                 // The list is created lazily on the first read, so the property never returns
                 // null, even when there are no OppfHandelsvare elements.
                 if ((this.OppfHandelsvareField == null)) {
-                    this.OppfHandelsvareField = new global::System.Xml.Schema.Linq.XTypedList<FM.Common.DataModel.M30.DEPRECATED.V2011_01_01.OppfHandelsvare>(
+                    this.OppfHandelsvareField = new global::Xml.Schema.Linq.XTypedList<FM.Common.DataModel.M30.DEPRECATED.V2011_01_01.OppfHandelsvare>(
                             this, global::FM.Common.DataModel.M1.DEPRECATED.V2010_05_01.LinqToXsdTypeManager.Instance, global::System.Xml.Linq.XName.Get("OppfHandelsvare", @"http://www.kith.no/xmlstds/eresept/m30/2011-01-01"));
                 }
                 return this.OppfHandelsvareField;
@@ -571,40 +571,40 @@ namespace FM.Common.DataModel.M30.DEPRECATED.V2011_01_01 {
                     if ((this.OppfHandelsvareField == null)) {
                         // The first assignment builds the wrapper from the given values and binds
                         // it to the OppfHandelsvare name.
-                        this.OppfHandelsvareField = global::System.Xml.Schema.Linq.XTypedList<FM.Common.DataModel.M30.DEPRECATED.V2011_01_01.OppfHandelsvare>.Initialize(
+                        this.OppfHandelsvareField = global::Xml.Schema.Linq.XTypedList<FM.Common.DataModel.M30.DEPRECATED.V2011_01_01.OppfHandelsvare>.Initialize(
                                 this, global::FM.Common.DataModel.M1.DEPRECATED.V2010_05_01.LinqToXsdTypeManager.Instance, value, global::System.Xml.Linq.XName.Get("OppfHandelsvare", @"http://www.kith.no/xmlstds/eresept/m30/2011-01-01"));
                     }
                     else {
                         // Later assignments replace the contents of the existing wrapper, so
                         // references to it stay valid.
-                        global::System.Xml.Schema.Linq.XTypedServices.SetList<FM.Common.DataModel.M30.DEPRECATED.V2011_01_01.OppfHandelsvare>(this.OppfHandelsvareField, value);
+                        global::Xml.Schema.Linq.XTypedServices.SetList<FM.Common.DataModel.M30.DEPRECATED.V2011_01_01.OppfHandelsvare>(this.OppfHandelsvareField, value);
                     }
                 }
             }
         }
         [global::System.Diagnostics.DebuggerBrowsableAttribute(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-        global::System.Collections.Generic.Dictionary<global::System.Xml.Linq.XName, global::System.Type> global::System.Xml.Schema.Linq.IXMetaData.LocalElementsDictionary {
+        global::System.Collections.Generic.Dictionary<global::System.Xml.Linq.XName, global::System.Type> global::Xml.Schema.Linq.IXMetaData.LocalElementsDictionary {
             get {
                 return localElementDictionary;
             }
         }
         
         [global::System.Diagnostics.DebuggerBrowsableAttribute(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-        global::System.Xml.Linq.XName global::System.Xml.Schema.Linq.IXMetaData.SchemaName {
+        global::System.Xml.Linq.XName global::Xml.Schema.Linq.IXMetaData.SchemaName {
             get {
                 return global::System.Xml.Linq.XName.Get("KatHandelsvare", @"http://www.kith.no/xmlstds/eresept/m30/2011-01-01");
             }
         }
         
         [global::System.Diagnostics.DebuggerBrowsableAttribute(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-        global::System.Xml.Schema.Linq.SchemaOrigin global::System.Xml.Schema.Linq.IXMetaData.TypeOrigin {
+        global::Xml.Schema.Linq.SchemaOrigin global::Xml.Schema.Linq.IXMetaData.TypeOrigin {
             get {
-                return global::System.Xml.Schema.Linq.SchemaOrigin.GeneratedCode;
+                return global::Xml.Schema.Linq.SchemaOrigin.GeneratedCode;
             }
         }
         
         [global::System.Diagnostics.DebuggerBrowsableAttribute(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-        global::System.Xml.Schema.Linq.ILinqToXsdTypeManager global::System.Xml.Schema.Linq.IXMetaData.TypeManager {
+        global::Xml.Schema.Linq.ILinqToXsdTypeManager global::Xml.Schema.Linq.IXMetaData.TypeManager {
             get {
                 return global::FM.Common.DataModel.M1.DEPRECATED.V2010_05_01.LinqToXsdTypeManager.Instance;
             }
@@ -614,49 +614,49 @@ namespace FM.Common.DataModel.M30.DEPRECATED.V2011_01_01 {
         ///Saves the instance to an xml file.
         /// </summary>
         public void Save(string xmlFile) {
-            global::System.Xml.Schema.Linq.XTypedServices.Save(xmlFile, this.Untyped);
+            global::Xml.Schema.Linq.XTypedServices.Save(xmlFile, this.Untyped);
         }
         
         /// <summary>
         ///Writes the instance to a TextWriter.
         /// </summary>
         public void Save(global::System.IO.TextWriter tw) {
-            global::System.Xml.Schema.Linq.XTypedServices.Save(tw, this.Untyped);
+            global::Xml.Schema.Linq.XTypedServices.Save(tw, this.Untyped);
         }
         
         /// <summary>
         ///Writes the instance to an XmlWriter.
         /// </summary>
         public void Save(global::System.Xml.XmlWriter xmlWriter) {
-            global::System.Xml.Schema.Linq.XTypedServices.Save(xmlWriter, this.Untyped);
+            global::Xml.Schema.Linq.XTypedServices.Save(xmlWriter, this.Untyped);
         }
         
         /// <summary>
         ///Loads an instance from an xml file.
         /// </summary>
         public static KatHandelsvare Load(string xmlFile) {
-            return global::System.Xml.Schema.Linq.XTypedServices.Load<KatHandelsvare>(xmlFile);
+            return global::Xml.Schema.Linq.XTypedServices.Load<KatHandelsvare>(xmlFile);
         }
         
         /// <summary>
         ///Loads an instance from a TextReader.
         /// </summary>
         public static KatHandelsvare Load(global::System.IO.TextReader xmlFile) {
-            return global::System.Xml.Schema.Linq.XTypedServices.Load<KatHandelsvare>(xmlFile);
+            return global::Xml.Schema.Linq.XTypedServices.Load<KatHandelsvare>(xmlFile);
         }
         
         /// <summary>
         ///Loads an instance from an xml string.
         /// </summary>
         public static KatHandelsvare Parse(string xml) {
-            return global::System.Xml.Schema.Linq.XTypedServices.Parse<KatHandelsvare>(xml);
+            return global::Xml.Schema.Linq.XTypedServices.Parse<KatHandelsvare>(xml);
         }
         
         /// <summary>
         ///Deep-Clones this XTypedElement instance.
         /// </summary>
-        public override global::System.Xml.Schema.Linq.XTypedElement Clone() {
-            return global::System.Xml.Schema.Linq.XTypedServices.CloneXTypedElement<KatHandelsvare>(this);
+        public override global::Xml.Schema.Linq.XTypedElement Clone() {
+            return global::Xml.Schema.Linq.XTypedServices.CloneXTypedElement<KatHandelsvare>(this);
         }
         
         private static void BuildElementDictionary() {
@@ -666,9 +666,9 @@ namespace FM.Common.DataModel.M30.DEPRECATED.V2011_01_01 {
         }
         
         [global::System.Diagnostics.DebuggerBrowsableAttribute(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-        private static global::System.Xml.Schema.Linq.ContentModelEntity contentModel;
+        private static global::Xml.Schema.Linq.ContentModelEntity contentModel;
         
-        global::System.Xml.Schema.Linq.ContentModelEntity global::System.Xml.Schema.Linq.IXMetaData.GetContentModel() {
+        global::Xml.Schema.Linq.ContentModelEntity global::Xml.Schema.Linq.IXMetaData.GetContentModel() {
             return contentModel;
         }
     }

@@ -6,7 +6,7 @@ namespace FM.Common.DataModel.M30.DEPRECATED.V2011_01_01
     using System.Xml.Schema;
     using System.Xml.Linq;
     using System.Xml.Serialization;
-    using System.Xml.Schema.Linq;
+    using Xml.Schema.Linq;
     using FM.Common.DataModel.Stds;
     using FM.Common.DataModel.M1.DEPRECATED.V2010_05_01;
 

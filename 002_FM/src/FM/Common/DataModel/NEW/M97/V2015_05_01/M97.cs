@@ -2,7 +2,7 @@ using System;
 using System.Xml;
 using System.IO;
 using System.Xml.Linq;
-using System.Xml.Schema.Linq;
+using Xml.Schema.Linq;
 using System.Diagnostics;
 using System.Collections.Generic;
 using System.Xml.Schema;

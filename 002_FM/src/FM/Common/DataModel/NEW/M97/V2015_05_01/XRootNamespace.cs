@@ -1,7 +1,7 @@
 using System.Xml;
 using System.IO;
 using System.Xml.Linq;
-using System.Xml.Schema.Linq;
+using Xml.Schema.Linq;
 using System.Diagnostics;
 using System.Xml.Schema;
 using _XML_Stds_Eresept_EresKomponenter_m96_2015_05_01 = FM.Common.DataModel.MsgHead.V2006_05_24;
