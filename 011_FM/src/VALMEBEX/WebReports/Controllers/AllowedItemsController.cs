@@ -3,14 +3,14 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Web;
 using System.Web.Mvc;
-using VALMEBEX.Core;
-using VALMEBEX.Core.Repositories.Impl;
-using VALMEBEX.WebReports.FmDataAccess;
-using VALMEBEX.WebReports.Framework;
-using VALMEBEX.WebReports.Framework.Authorization;
-using VALMEBEX.WebReports.Models;
+using FM.Core;
+using FM.Core.Repositories.Impl;
+using FM.WebReports.FmDataAccess;
+using FM.WebReports.Framework;
+using FM.WebReports.Framework.Authorization;
+using FM.WebReports.Models;
 
-namespace VALMEBEX.WebReports.Controllers
+namespace FM.WebReports.Controllers
 {
     [DbAccess]
     [NoCache]

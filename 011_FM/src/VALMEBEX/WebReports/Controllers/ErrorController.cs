@@ -1,6 +1,6 @@
 using System.Web.Mvc;
 
-namespace VALMEBEX.WebReports.Controllers
+namespace FM.WebReports.Controllers
 {
     public class ErrorController : Controller
     {

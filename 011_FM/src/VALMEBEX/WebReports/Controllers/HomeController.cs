@@ -3,14 +3,14 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using System.Web.Mvc;
-using VALMEBEX.Common.Framework;
-using VALMEBEX.Common.Framework.I18N;
-using VALMEBEX.WebReports.FmDataAccess;
-using VALMEBEX.WebReports.Framework;
-using VALMEBEX.WebReports.Framework.Authorization;
-using VALMEBEX.WebReports.Models;
+using FM.Common.Framework;
+using FM.Common.Framework.I18N;
+using FM.WebReports.FmDataAccess;
+using FM.WebReports.Framework;
+using FM.WebReports.Framework.Authorization;
+using FM.WebReports.Models;
 
-namespace VALMEBEX.WebReports.Controllers
+namespace FM.WebReports.Controllers
 {
     [DbAccess]
     public class HomeController : Controller

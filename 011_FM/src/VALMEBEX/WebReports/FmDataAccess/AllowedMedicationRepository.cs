@@ -1,8 +1,6 @@
 using System.Security.Cryptography;
-using VALMEBEX.Common.AppConfiguration;
-using VALMEBEX.WebReports.FmDataAccess.Data;
 
-namespace VALMEBEX.WebReports.FmDataAccess
+namespace FM.WebReports.FmDataAccess
 {
     public interface IAllowedMedicationRepository
     {

@@ -1,17 +1,17 @@
-using VALMEBEX.Common.DataModel;
-using VALMEBEX.Common.Framework;
-using VALMEBEX.Common.Framework.I18N;
-using VALMEBEX.Core;
-using VALMEBEX.Core.Businesslogic.Medication;
-using VALMEBEX.Core.Repositories;
-using VALMEBEX.Core.Repositories.Impl;
-using VALMEBEX.WebReports.Models;
+using FM.Common.DataModel;
+using FM.Common.Framework;
+using FM.Common.Framework.I18N;
+using FM.Core;
+using FM.Core.Businesslogic.Medication;
+using FM.Core.Repositories;
+using FM.Core.Repositories.Impl;
+using FM.WebReports.Models;
 using System;
 using System.Collections.Generic;
 using System.Data.SqlClient;
 using System.Linq;
 
-namespace VALMEBEX.WebReports.FmDataAccess
+namespace FM.WebReports.FmDataAccess
 {
     /// <summary>
     /// Builds the special-reimbursement report for one institution and period, grouping each

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 
-namespace VALMEBEX.WebReports.FmDataAccess
+namespace FM.WebReports.FmDataAccess
 {
     public interface IFmInstitutionsRepository
     {

@@ -1,14 +1,10 @@
 using System;
 using System.Collections.Generic;
-using VALMEBEX.Common.Extensions;
-using VALMEBEX.Common.Framework;
-using VALMEBEX.Common.Framework.I18N;
-using VALMEBEX.Common.Logging;
-using VALMEBEX.WebReports.Models;
-using HReseptChange = VALMEBEX.WebReports.Models.HReseptChange;
-using HReseptReport = VALMEBEX.WebReports.FmDataAccess.Data.HReseptReport;
+using FM.Common.Framework;
+using FM.Common.Framework.I18N;
+using FM.WebReports.Models;
 
-namespace VALMEBEX.WebReports.FmDataAccess
+namespace FM.WebReports.FmDataAccess
 {
     public interface IHReseptReportRepository
     {

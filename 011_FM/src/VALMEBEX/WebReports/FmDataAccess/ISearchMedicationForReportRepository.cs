@@ -1,9 +1,8 @@
 using System.Collections.Generic;
-using VALMEBEX.Core.Repositories;
-using VALMEBEX.Core.Repositories.Impl;
-using VALMEBEX.Database;
+using FM.Core.Repositories;
+using FM.Core.Repositories.Impl;
 
-namespace VALMEBEX.WebReports.FmDataAccess
+namespace FM.WebReports.FmDataAccess
 {
     public interface ISearchMedicationForReportRepository
     {

@@ -1,10 +1,9 @@
 using System;
 using System.Collections.Generic;
-using VALMEBEX.Core.Repositories;
-using VALMEBEX.Database;
-using VALMEBEX.WebReports.Framework;
+using FM.Core.Repositories;
+using FM.WebReports.Framework;
 
-namespace VALMEBEX.WebReports.FmDataAccess
+namespace FM.WebReports.FmDataAccess
 {
     public interface IWardsCollectionRepository
     {

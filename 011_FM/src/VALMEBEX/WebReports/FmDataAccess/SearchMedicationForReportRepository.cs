@@ -1,18 +1,16 @@
-using VALMEBEX.Common.DataModel;
-using VALMEBEX.Common.DataModel.CodingSystems;
-using VALMEBEX.Common.Framework;
-using VALMEBEX.Common.Framework.I18N;
-using VALMEBEX.Core;
-using VALMEBEX.Core.Repositories;
-using VALMEBEX.Core.Repositories.Impl;
-using VALMEBEX.WebReports.Models;
-using VALMEBEX.WebReports.Models.SearchMedication;
+using FM.Common.DataModel;
+using FM.Common.Framework;
+using FM.Common.Framework.I18N;
+using FM.Core;
+using FM.Core.Repositories;
+using FM.Core.Repositories.Impl;
+using FM.WebReports.Models;
 using System;
 using System.Collections.Generic;
 using System.Data.Linq.SqlClient;
 using System.Linq;
 
-namespace VALMEBEX.WebReports.FmDataAccess
+namespace FM.WebReports.FmDataAccess
 {
     /// <summary>
     /// Lets the report form find medicines by name and show names for the ones already chosen.

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 
-namespace VALMEBEX.WebReports.Framework
+namespace FM.WebReports.Framework
 {
     public interface IDatabaseVerification
     {

@@ -1,9 +1,9 @@
-using VALMEBEX.Common.Framework.I18N;
-using VALMEBEX.WebReports.Framework.Authorization;
+using FM.Common.Framework.I18N;
+using FM.WebReports.Framework.Authorization;
 using OfficeOpenXml;
 using OfficeOpenXml.Style;
 
-namespace VALMEBEX.WebReports.Models
+namespace FM.WebReports.Models
 {
     public interface IHReseptExporter
     {

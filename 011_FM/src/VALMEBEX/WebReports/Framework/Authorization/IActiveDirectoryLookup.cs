@@ -1,9 +1,8 @@
 using System.Collections.Generic;
 using System.DirectoryServices;
 using System.DirectoryServices.AccountManagement;
-using VALMEBEX.Common.Logging;
 
-namespace VALMEBEX.WebReports.Framework.Authorization
+namespace FM.WebReports.Framework.Authorization
 {
     public interface IActiveDirectoryLookup
     {

@@ -1,6 +1,5 @@
-using VALMEBEX.Common.Logging;
 
-namespace VALMEBEX.WebReports.Framework.Authorization
+namespace FM.WebReports.Framework.Authorization
 {
     public interface IUserInstitutionAccess
     {

@@ -1,0 +1,1 @@
+<%@ Application Inherits="FM.WebReports.MvcApplication" Language="C#" %>
