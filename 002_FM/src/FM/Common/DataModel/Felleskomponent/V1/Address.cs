@@ -6,6 +6,7 @@ using Xml.Schema.Linq;
 using FM.Common.DataModel.MsgHead.V2006_05_24;
 using FM.Common.DataModel.Stds;
 using System.Xml.Schema;
+using CS = FM.Common.DataModel.Stds.CS;
 
 namespace FM.Common.DataModel.Felleskomponent.V1
 {

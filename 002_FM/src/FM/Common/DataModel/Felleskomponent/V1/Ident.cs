@@ -5,6 +5,7 @@ using Xml.Schema.Linq;
 using FM.Common.DataModel.MsgHead.V2006_05_24;
 using FM.Common.DataModel.Stds;
 using System.Xml.Schema;
+using CV = FM.Common.DataModel.Stds.CV;
 
 namespace FM.Common.DataModel.Felleskomponent.V1
 {

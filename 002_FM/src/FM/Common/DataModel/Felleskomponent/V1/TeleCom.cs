@@ -6,6 +6,8 @@ using Xml.Schema.Linq;
 using FM.Common.DataModel.MsgHead.V2006_05_24;
 using FM.Common.DataModel.Stds;
 using System.Xml.Schema;
+using CS = FM.Common.DataModel.Stds.CS;
+using URL = FM.Common.DataModel.Stds.URL;
 
 namespace FM.Common.DataModel.Felleskomponent.V1
 {

@@ -8,6 +8,7 @@ namespace FM.Common.DataModel.Forskrivning.V2013_10_08{
     using System.Collections.Generic;
     using System.Diagnostics;
     using Xml.Schema.Linq;
+    using CS = FM.Common.DataModel.Stds.CS;
 
     /// <summary>
     /// Class representing the FastDose element type in FM.Common.DataModel.Forskrivning.V2013_10_08. 

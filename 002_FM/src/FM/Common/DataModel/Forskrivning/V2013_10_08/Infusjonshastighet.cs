@@ -11,6 +11,7 @@ using Wrappers = Xml.Schema.Linq.Wrappers;
 using FM.Common.DataModel.FmTypedParsing;
 using FM.Common.DataModel.MsgHead.V2006_05_24;
 using FM.Common.DataModel.Stds;
+using CS = FM.Common.DataModel.Stds.CS;
 
 namespace FM.Common.DataModel.Forskrivning.V2013_10_08
 {

@@ -11,6 +11,7 @@ namespace FM.Common.DataModel.Forskrivning.V2013_10_08 {
     using System.Xml.Schema;
     using System.Xml.Serialization;
     using Xml.Schema.Linq;
+    using CS = FM.Common.DataModel.Stds.CS;
     
     
     /// <summary>

@@ -8,6 +8,7 @@ using System.Xml;
 using System.Xml.Linq;
 using System.Xml.Schema;
 using Xml.Schema.Linq;
+using CS = FM.Common.DataModel.Stds.CS;
 namespace FM.Common.DataModel.M1.V2013_10_08
 {
     /// <summary>

@@ -11,6 +11,7 @@ using System.Xml;
 using System.Xml.Linq;
 using System.Xml.Schema;
 using Xml.Schema.Linq;
+using CV = FM.Common.DataModel.Stds.CV;
 // ReSharper disable All
 
 namespace FM.Common.DataModel.M1.V2013_10_08

@@ -7,6 +7,8 @@ using System.Diagnostics;
 using System.Xml.Linq;
 using System.Xml.Schema;
 using Xml.Schema.Linq;
+using CS = FM.Common.DataModel.Stds.CS;
+using CV = FM.Common.DataModel.Stds.CV;
 namespace FM.Common.DataModel.M1.V2013_10_08
 {
     /// <summary>

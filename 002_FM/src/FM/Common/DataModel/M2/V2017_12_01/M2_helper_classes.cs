@@ -13,6 +13,8 @@ using FM.Common.DataModel.FmTypedParsing;
 using FM.Common.DataModel.MsgHead.V2006_05_24;
 using FM.Common.DataModel.Stds;
 using FM.Common.DataModel.Xsd;
+using CS = FM.Common.DataModel.Stds.CS;
+using CV = FM.Common.DataModel.Stds.CV;
 
 namespace FM.Common.DataModel.M2.V2017_12_01
 {

@@ -12,6 +12,7 @@ namespace FM.Common.DataModel.M30.V2013_10_08 {
     using FM.Common.DataModel.FmTypedParsing;
     using FM.Common.DataModel.MsgHead.V2006_05_24;
     using FM.Common.DataModel.Stds;
+    using CV = FM.Common.DataModel.Stds.CV;
     
     
     /// <summary>

@@ -1,7 +1,8 @@
-namespace VALMEBEX.Common.DataModel.AppRec.V2004_11_20 {
+namespace FM.Common.DataModel.AppRec.V2004_11_20 {
+    using VALMEBEX = global::FM;
     using System.Xml.Serialization;
     using System.Xml.Linq;
-    using VALMEBEX.Common.DataModel.FmTypedParsing;
+    using FM.Common.DataModel.FmTypedParsing;
     using System.Diagnostics;
     using System.IO;
     using System.Collections.Generic;

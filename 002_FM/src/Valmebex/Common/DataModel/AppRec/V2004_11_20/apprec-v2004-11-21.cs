@@ -10,8 +10,9 @@ using System.IO;
 using Xml.Schema.Linq;
 using System.Runtime.CompilerServices;
 
-namespace VALMEBEX.Common.DataModel.AppRec.V2004_11_20
+namespace FM.Common.DataModel.AppRec.V2004_11_20
 {
+    using VALMEBEX = global::FM;
     public partial class OriginalMsgId : XTypedElement, IXMetaData
     {
         /// <summary>

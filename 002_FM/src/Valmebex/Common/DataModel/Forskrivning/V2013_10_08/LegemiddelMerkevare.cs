@@ -1,5 +1,6 @@
-namespace VALMEBEX.Common.DataModel.Forskrivning.V2013_10_08
+namespace FM.Common.DataModel.Forskrivning.V2013_10_08
 {
+    using VALMEBEX = global::FM;
     using MsgHead = VALMEBEX.Common.DataModel.MsgHead.V2006_05_24;
     using FmTypedParsing = VALMEBEX.Common.DataModel.FmTypedParsing;
         using System.Linq;
@@ -11,7 +12,7 @@ namespace VALMEBEX.Common.DataModel.Forskrivning.V2013_10_08
         using System.Xml.Schema;
         using System.Xml.Serialization;
         using Xml.Schema.Linq;
-        using Stds = global::VALMEBEX.Common.DataModel.Stds;
+        using Stds = global::FM.Common.DataModel.Stds;
 
     /// <summary>
     /// Lets data contract serialization accept FreeTextMedication where this type is declared,
@@ -58,7 +59,7 @@ namespace VALMEBEX.Common.DataModel.Forskrivning.V2013_10_08
         public LegemiddelMerkevare() {}
 
         /// <summary>Getter and setter for Atc.</summary>
-        public global::VALMEBEX.Common.DataModel.Stds.CV Atc
+        public global::FM.Common.DataModel.Stds.CV Atc
         {
             get { return (Stds.CV)GetElement(XName.Get("Atc", "http://www.kith.no/xmlstds/eresept/forskrivning/2013-10-08")); }
             set { SetElement(XName.Get("Atc", "http://www.kith.no/xmlstds/eresept/forskrivning/2013-10-08"), value); }
@@ -72,14 +73,14 @@ namespace VALMEBEX.Common.DataModel.Forskrivning.V2013_10_08
         }
 
         /// <summary>Getter and setter for Reseptgruppe.</summary>
-        public global::VALMEBEX.Common.DataModel.Stds.CS Reseptgruppe
+        public global::FM.Common.DataModel.Stds.CS Reseptgruppe
         {
             get { return (Stds.CS)GetElement(XName.Get("Reseptgruppe", "http://www.kith.no/xmlstds/eresept/forskrivning/2013-10-08")); }
             set { SetElement(XName.Get("Reseptgruppe", "http://www.kith.no/xmlstds/eresept/forskrivning/2013-10-08"), value); }
         }
 
         /// <summary>Getter and setter for LegemiddelformKort.</summary>
-        public global::VALMEBEX.Common.DataModel.Stds.CV LegemiddelformKort
+        public global::FM.Common.DataModel.Stds.CV LegemiddelformKort
         {
             get { return (Stds.CV)GetElement(XName.Get("LegemiddelformKort", "http://www.kith.no/xmlstds/eresept/forskrivning/2013-10-08")); }
             set { SetElement(XName.Get("LegemiddelformKort", "http://www.kith.no/xmlstds/eresept/forskrivning/2013-10-08"), value); }
@@ -112,14 +113,14 @@ namespace VALMEBEX.Common.DataModel.Forskrivning.V2013_10_08
         }
 
         /// <summary>Getter and setter for Preparattype.</summary>
-        public global::VALMEBEX.Common.DataModel.Stds.CS Preparattype
+        public global::FM.Common.DataModel.Stds.CS Preparattype
         {
             get { return (Stds.CS)GetElement(XName.Get("Preparattype", "http://www.kith.no/xmlstds/eresept/forskrivning/2013-10-08")); }
             set { SetElement(XName.Get("Preparattype", "http://www.kith.no/xmlstds/eresept/forskrivning/2013-10-08"), value); }
         }
 
         /// <summary>Getter and setter for TypeSoknadSlv.</summary>
-        public global::VALMEBEX.Common.DataModel.Stds.CS TypeSoknadSlv
+        public global::FM.Common.DataModel.Stds.CS TypeSoknadSlv
         {
             get { return (Stds.CS)GetElement(XName.Get("TypeSoknadSlv", "http://www.kith.no/xmlstds/eresept/forskrivning/2013-10-08")); }
             set { SetElement(XName.Get("TypeSoknadSlv", "http://www.kith.no/xmlstds/eresept/forskrivning/2013-10-08"), value); }
@@ -212,7 +213,7 @@ namespace VALMEBEX.Common.DataModel.Forskrivning.V2013_10_08
         }
 
         /// <summary>Getter and setter for Smak.</summary>
-        public global::VALMEBEX.Common.DataModel.Stds.CS Smak
+        public global::FM.Common.DataModel.Stds.CS Smak
         {
             get { return (Stds.CS)GetElement(XName.Get("Smak", "http://www.kith.no/xmlstds/eresept/forskrivning/2013-10-08")); }
             set { SetElement(XName.Get("Smak", "http://www.kith.no/xmlstds/eresept/forskrivning/2013-10-08"), value); }

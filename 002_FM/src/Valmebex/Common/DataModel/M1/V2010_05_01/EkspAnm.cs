@@ -1,4 +1,5 @@
-namespace VALMEBEX.Common.DataModel.M1.V2010_05_01 {
+namespace FM.Common.DataModel.M1.V2010_05_01 {
+    using VALMEBEX = global::FM;
     
     
     /// <summary>
@@ -28,7 +29,7 @@ namespace VALMEBEX.Common.DataModel.M1.V2010_05_01 {
         public static explicit operator EkspAnm(global::System.Xml.Linq.XElement xe) {
             // Wraps the existing XElement through the MsgHead type manager so Adresse and the CS
             // children come back as their typed classes.
-            return global::Xml.Schema.Linq.XTypedServices.ToXTypedElement<EkspAnm>(xe, global::VALMEBEX.Common.DataModel.MsgHead.V2006_05_24.LinqToXsdTypeManager.Instance);
+            return global::Xml.Schema.Linq.XTypedServices.ToXTypedElement<EkspAnm>(xe, global::FM.Common.DataModel.MsgHead.V2006_05_24.LinqToXsdTypeManager.Instance);
         }
 
         /// <summary>
@@ -76,13 +77,13 @@ namespace VALMEBEX.Common.DataModel.M1.V2010_05_01 {
             }
         }
 
-        public global::VALMEBEX.Common.DataModel.Stds.CS MetodeEkspedering
+        public global::FM.Common.DataModel.Stds.CS MetodeEkspedering
         {
             get
             {
                 global::System.Xml.Linq.XElement e = this.GetElement(global::System.Xml.Linq.XName.Get("MetodeEkspedering", "http://www.kith.no/xmlstds/eresept/m1/2010-05-01"));
                 // Null when the element is absent.
-                return ((global::VALMEBEX.Common.DataModel.Stds.CS)e);
+                return ((global::FM.Common.DataModel.Stds.CS)e);
             }
             set
             {
@@ -120,14 +121,14 @@ namespace VALMEBEX.Common.DataModel.M1.V2010_05_01 {
             }
         }
 
-        public global::VALMEBEX.Common.DataModel.Felleskomponent.V1.Address Adresse
+        public global::FM.Common.DataModel.Felleskomponent.V1.Address Adresse
         {
             get
             {
                 global::System.Xml.Linq.XElement e = this.GetElement(global::System.Xml.Linq.XName.Get("Adresse", "http://www.kith.no/xmlstds/eresept/m1/2010-05-01"));
                 // Null when there is no Adresse child, which is why the strip method checks it
                 // before recursing.
-                return ((global::VALMEBEX.Common.DataModel.Felleskomponent.V1.Address)e);
+                return ((global::FM.Common.DataModel.Felleskomponent.V1.Address)e);
             }
             set
             {
@@ -204,7 +205,7 @@ namespace VALMEBEX.Common.DataModel.M1.V2010_05_01 {
         global::Xml.Schema.Linq.ILinqToXsdTypeManager global::Xml.Schema.Linq.IXMetaData.TypeManager {
             get {
                 // Uses the shared MsgHead type manager, the same one the explicit cast uses.
-                return global::VALMEBEX.Common.DataModel.MsgHead.V2006_05_24.LinqToXsdTypeManager.Instance;
+                return global::FM.Common.DataModel.MsgHead.V2006_05_24.LinqToXsdTypeManager.Instance;
             }
         }
 
@@ -237,7 +238,7 @@ namespace VALMEBEX.Common.DataModel.M1.V2010_05_01 {
         ///</summary>
         ///<param name="xmlFile">Path to the xml file containing the serialized state of the object.</param>
         ///<returns>An instance of <see cref="EkspAnm"/> populated with the data from the xml file.</returns>
-        public static global::VALMEBEX.Common.DataModel.M1.V2010_05_01.EkspAnm Load(global::System.String xmlFile) {
+        public static global::FM.Common.DataModel.M1.V2010_05_01.EkspAnm Load(global::System.String xmlFile) {
             return global::Xml.Schema.Linq.XTypedServices.Load<EkspAnm>(xmlFile);
         }
 
@@ -246,7 +247,7 @@ namespace VALMEBEX.Common.DataModel.M1.V2010_05_01 {
         ///</summary>
         ///<param name="xmlFile">TextReader used to read the serialized state of the object.</param>
         ///<returns>An instance of <see cref="EkspAnm"/> populated with the data from the reader.</returns>
-        public static global::VALMEBEX.Common.DataModel.M1.V2010_05_01.EkspAnm Load(global::System.IO.TextReader xmlFile) {
+        public static global::FM.Common.DataModel.M1.V2010_05_01.EkspAnm Load(global::System.IO.TextReader xmlFile) {
             return global::Xml.Schema.Linq.XTypedServices.Load<EkspAnm>(xmlFile);
         }
 
@@ -255,7 +256,7 @@ namespace VALMEBEX.Common.DataModel.M1.V2010_05_01 {
         ///</summary>
         ///<param name="xml">xml literal.</param>
         ///<returns>An instance of <see cref="EkspAnm"/> populated with the data from the object deserialized from the string.</returns>
-        public static global::VALMEBEX.Common.DataModel.M1.V2010_05_01.EkspAnm Parse(global::System.String xml) {
+        public static global::FM.Common.DataModel.M1.V2010_05_01.EkspAnm Parse(global::System.String xml) {
             return global::Xml.Schema.Linq.XTypedServices.Parse<EkspAnm>(xml);
         }
 
@@ -275,10 +276,10 @@ namespace VALMEBEX.Common.DataModel.M1.V2010_05_01 {
         /// </summary>
         private static void BuildElementDictionary() {
             localElementDictionary.Add(global::System.Xml.Linq.XName.Get("Vilkar", "http://www.kith.no/xmlstds/eresept/m1/2010-05-01"), typeof(bool));
-            localElementDictionary.Add(global::System.Xml.Linq.XName.Get("MetodeEkspedering", "http://www.kith.no/xmlstds/eresept/m1/2010-05-01"), typeof(global::VALMEBEX.Common.DataModel.Stds.CS));
+            localElementDictionary.Add(global::System.Xml.Linq.XName.Get("MetodeEkspedering", "http://www.kith.no/xmlstds/eresept/m1/2010-05-01"), typeof(global::FM.Common.DataModel.Stds.CS));
             localElementDictionary.Add(global::System.Xml.Linq.XName.Get("Utleverer", "http://www.kith.no/xmlstds/eresept/m1/2010-05-01"), typeof(string));
             localElementDictionary.Add(global::System.Xml.Linq.XName.Get("Kontaktperson", "http://www.kith.no/xmlstds/eresept/m1/2010-05-01"), typeof(string));
-            localElementDictionary.Add(global::System.Xml.Linq.XName.Get("Adresse", "http://www.kith.no/xmlstds/eresept/m1/2010-05-01"), typeof(global::VALMEBEX.Common.DataModel.Felleskomponent.V1.Address));
+            localElementDictionary.Add(global::System.Xml.Linq.XName.Get("Adresse", "http://www.kith.no/xmlstds/eresept/m1/2010-05-01"), typeof(global::FM.Common.DataModel.Felleskomponent.V1.Address));
             localElementDictionary.Add(global::System.Xml.Linq.XName.Get("Merknad", "http://www.kith.no/xmlstds/eresept/m1/2010-05-01"), typeof(string));
             localElementDictionary.Add(global::System.Xml.Linq.XName.Get("OrgNrUtleverer", "http://www.kith.no/xmlstds/eresept/m1/2010-05-01"), typeof(string));
             localElementDictionary.Add(global::System.Xml.Linq.XName.Get("UtlevererNavn", "http://www.kith.no/xmlstds/eresept/m1/2010-05-01"), typeof(string));

@@ -1,4 +1,5 @@
-namespace VALMEBEX.Common.DataModel.M1.V2010_05_01 {
+namespace FM.Common.DataModel.M1.V2010_05_01 {
+    using VALMEBEX = global::FM;
     
     
     /// <summary>
@@ -29,7 +30,7 @@ namespace VALMEBEX.Common.DataModel.M1.V2010_05_01 {
         public static explicit operator Utlending(global::System.Xml.Linq.XElement xe) {
             // Wraps the given XElement instead of building a new tree, using the MsgHead type
             // manager so nested elements resolve to their typed wrappers.
-            return global::Xml.Schema.Linq.XTypedServices.ToXTypedElement<Utlending>(xe, global::VALMEBEX.Common.DataModel.MsgHead.V2006_05_24.LinqToXsdTypeManager.Instance);
+            return global::Xml.Schema.Linq.XTypedServices.ToXTypedElement<Utlending>(xe, global::FM.Common.DataModel.MsgHead.V2006_05_24.LinqToXsdTypeManager.Instance);
         }
 
         /// <summary>
@@ -74,14 +75,14 @@ namespace VALMEBEX.Common.DataModel.M1.V2010_05_01 {
             }
         }
 
-        public global::VALMEBEX.Common.DataModel.Stds.CS Konvensjonsland
+        public global::FM.Common.DataModel.Stds.CS Konvensjonsland
         {
             get
             {
                 global::System.Xml.Linq.XElement e = this.GetElement(global::System.Xml.Linq.XName.Get("Konvensjonsland", "http://www.kith.no/xmlstds/eresept/m1/2010-05-01"));
                 // An absent element casts to null, so check for null before reading the code
                 // value.
-                return ((global::VALMEBEX.Common.DataModel.Stds.CS)e);
+                return ((global::FM.Common.DataModel.Stds.CS)e);
             }
             set
             {
@@ -89,14 +90,14 @@ namespace VALMEBEX.Common.DataModel.M1.V2010_05_01 {
             }
         }
 
-        public global::VALMEBEX.Common.DataModel.M1.V2010_05_01.EEA EEA
+        public global::FM.Common.DataModel.M1.V2010_05_01.EEA EEA
         {
             get
             {
                 global::System.Xml.Linq.XElement e = this.GetElement(global::System.Xml.Linq.XName.Get("EEA", "http://www.kith.no/xmlstds/eresept/m1/2010-05-01"));
                 // Returns null when there is no EEA child, which is why
                 // RemoveEmptyElementsAndElementsNotUsedInM1 checks it before recursing.
-                return ((global::VALMEBEX.Common.DataModel.M1.V2010_05_01.EEA)e);
+                return ((global::FM.Common.DataModel.M1.V2010_05_01.EEA)e);
             }
             set
             {
@@ -130,7 +131,7 @@ namespace VALMEBEX.Common.DataModel.M1.V2010_05_01 {
             get {
                 // Utlending answers to the MsgHead type manager, the same one the explicit cast
                 // uses, so type lookup stays consistent across the message.
-                return global::VALMEBEX.Common.DataModel.MsgHead.V2006_05_24.LinqToXsdTypeManager.Instance;
+                return global::FM.Common.DataModel.MsgHead.V2006_05_24.LinqToXsdTypeManager.Instance;
             }
         }
 
@@ -163,7 +164,7 @@ namespace VALMEBEX.Common.DataModel.M1.V2010_05_01 {
         ///</summary>
         ///<param name="xmlFile">Path to the xml file containing the serialized state of the object.</param>
         ///<returns>An instance of <see cref="Utlending"/> populated with the data from the xml file.</returns>
-        public static global::VALMEBEX.Common.DataModel.M1.V2010_05_01.Utlending Load(global::System.String xmlFile) {
+        public static global::FM.Common.DataModel.M1.V2010_05_01.Utlending Load(global::System.String xmlFile) {
             return global::Xml.Schema.Linq.XTypedServices.Load<Utlending>(xmlFile);
         }
 
@@ -172,7 +173,7 @@ namespace VALMEBEX.Common.DataModel.M1.V2010_05_01 {
         ///</summary>
         ///<param name="xmlFile">TextReader used to read the serialized state of the object.</param>
         ///<returns>An instance of <see cref="Utlending"/> populated with the data from the reader.</returns>
-        public static global::VALMEBEX.Common.DataModel.M1.V2010_05_01.Utlending Load(global::System.IO.TextReader xmlFile) {
+        public static global::FM.Common.DataModel.M1.V2010_05_01.Utlending Load(global::System.IO.TextReader xmlFile) {
             return global::Xml.Schema.Linq.XTypedServices.Load<Utlending>(xmlFile);
         }
 
@@ -181,7 +182,7 @@ namespace VALMEBEX.Common.DataModel.M1.V2010_05_01 {
         ///</summary>
         ///<param name="xml">xml literal.</param>
         ///<returns>An instance of <see cref="Utlending"/> populated with the data from the object deserialized from the string.</returns>
-        public static global::VALMEBEX.Common.DataModel.M1.V2010_05_01.Utlending Parse(global::System.String xml) {
+        public static global::FM.Common.DataModel.M1.V2010_05_01.Utlending Parse(global::System.String xml) {
             return global::Xml.Schema.Linq.XTypedServices.Parse<Utlending>(xml);
         }
 
@@ -200,8 +201,8 @@ namespace VALMEBEX.Common.DataModel.M1.V2010_05_01 {
         /// </summary>
         private static void BuildElementDictionary() {
             localElementDictionary.Add(global::System.Xml.Linq.XName.Get("ArbeidstakerNorge", "http://www.kith.no/xmlstds/eresept/m1/2010-05-01"), typeof(bool));
-            localElementDictionary.Add(global::System.Xml.Linq.XName.Get("Konvensjonsland", "http://www.kith.no/xmlstds/eresept/m1/2010-05-01"), typeof(global::VALMEBEX.Common.DataModel.Stds.CS));
-            localElementDictionary.Add(global::System.Xml.Linq.XName.Get("EEA", "http://www.kith.no/xmlstds/eresept/m1/2010-05-01"), typeof(global::VALMEBEX.Common.DataModel.M1.V2010_05_01.EEA));
+            localElementDictionary.Add(global::System.Xml.Linq.XName.Get("Konvensjonsland", "http://www.kith.no/xmlstds/eresept/m1/2010-05-01"), typeof(global::FM.Common.DataModel.Stds.CS));
+            localElementDictionary.Add(global::System.Xml.Linq.XName.Get("EEA", "http://www.kith.no/xmlstds/eresept/m1/2010-05-01"), typeof(global::FM.Common.DataModel.M1.V2010_05_01.EEA));
         }
 
         /// <summary>

@@ -1,4 +1,5 @@
-namespace VALMEBEX.Common.DataModel.M2.V2010_07_01 {
+namespace FM.Common.DataModel.M2.V2010_07_01 {
+    using VALMEBEX = global::FM;
 	using System;
 	using System.Collections.Generic;
 	using System.Text;
@@ -9,8 +10,8 @@ namespace VALMEBEX.Common.DataModel.M2.V2010_07_01 {
 	using System.IO;
 	using System.Collections;
 	using Xml.Schema.Linq;
-	using VALMEBEX.Common.DataModel.Stds;
-	using VALMEBEX.Common.DataModel.Xsd;
+	using FM.Common.DataModel.Stds;
+	using FM.Common.DataModel.Xsd;
 	using VALMEBEX.Common.Framework;
 	
 	

@@ -1,4 +1,5 @@
-namespace VALMEBEX.Common.DataModel.M2.V2017_12_01 {
+namespace FM.Common.DataModel.M2.V2017_12_01 {
+    using VALMEBEX = global::FM;
     
     public class Organisasjon : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData {
         
@@ -357,7 +358,8 @@ namespace VALMEBEX.Common.DataModel.M2.V2017_12_01 {
     }
 }
 
-namespace VALMEBEX.Common.DataModel.M2.V2017_12_01 {
+namespace FM.Common.DataModel.M2.V2017_12_01 {
+    using VALMEBEX = global::FM;
     using System.Xml.Serialization;
     
     

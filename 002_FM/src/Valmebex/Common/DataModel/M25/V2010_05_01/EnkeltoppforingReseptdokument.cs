@@ -1,4 +1,5 @@
-namespace VALMEBEX.Common.DataModel.M25.V2010_05_01 {
+namespace FM.Common.DataModel.M25.V2010_05_01 {
+    using VALMEBEX = global::FM;
     
     
     /// <summary>

@@ -6,11 +6,12 @@ using System.Xml.Schema;
 using Xml.Schema.Linq;
 using System.Collections.Generic;
 using System.Diagnostics;
-using VALMEBEX.Common.DataModel.FmTypedParsing;
+using FM.Common.DataModel.FmTypedParsing;
 using VALMEBEX.Common.Framework;
 
-namespace VALMEBEX.Common.DataModel.M25.V2013_10_08
+namespace FM.Common.DataModel.M25.V2013_10_08
 {
+    using VALMEBEX = global::FM;
     /// <summary>
     /// A stop record from the M25 2013-10-08 schema: when (Tidspunkt), why (Arsak) and a note
     /// (Merknad). IsStopped tells whether the stop has taken effect.
@@ -155,8 +156,9 @@ namespace VALMEBEX.Common.DataModel.M25.V2013_10_08
         }
     }
 }
-namespace VALMEBEX.Common.DataModel.M25.V2013_10_08
+namespace FM.Common.DataModel.M25.V2013_10_08
 {
+    using VALMEBEX = global::FM;
     /// <summary>
     /// A question with an optional answer (Svar) from the M25 2013-10-08 schema. It can be built
     /// from either older message version, and SourceInfo records which one it came from.

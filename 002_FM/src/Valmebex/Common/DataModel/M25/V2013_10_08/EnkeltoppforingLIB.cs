@@ -1,7 +1,8 @@
 using System.Linq;
 
-namespace VALMEBEX.Common.DataModel.M25.V2013_10_08
+namespace FM.Common.DataModel.M25.V2013_10_08
 {
+    using VALMEBEX = global::FM;
     
     /// <summary>
     /// Typed wrapper over one EnkeltoppforingLIB element in the m25 2013-10-08 namespace; every

@@ -1,7 +1,8 @@
 #pragma warning disable 1591
 
-namespace VALMEBEX.Common.DataModel.M253.V2013_10_08
+namespace FM.Common.DataModel.M253.V2013_10_08
 {
+    using VALMEBEX = global::FM;
     using Xml.Schema.Linq;
     
     

@@ -1,10 +1,11 @@
-namespace VALMEBEX.Common.DataModel.M30.V2013_10_08 {
+namespace FM.Common.DataModel.M30.V2013_10_08 {
+    using VALMEBEX = global::FM;
     using System.Xml.Schema;
     using System.Xml.Linq;
     using System.Collections.Generic;
     using System.Linq;
     using Xml.Schema.Linq;
-    using VALMEBEX.Common.DataModel.FmTypedParsing;
+    using FM.Common.DataModel.FmTypedParsing;
     using System.Diagnostics;
     
     
@@ -24,7 +25,7 @@ namespace VALMEBEX.Common.DataModel.M30.V2013_10_08 {
         private static ContentModelEntity contentModel;
 
         public static explicit operator Behandling(XElement xe) {
-            return FmTypedServices.ToXTypedElement<Behandling>(xe, global::VALMEBEX.Common.DataModel.MsgHead.V2006_05_24.LinqToXsdTypeManager.Instance);
+            return FmTypedServices.ToXTypedElement<Behandling>(xe, global::FM.Common.DataModel.MsgHead.V2006_05_24.LinqToXsdTypeManager.Instance);
         }
 
         /// <summary>
@@ -58,7 +59,7 @@ namespace VALMEBEX.Common.DataModel.M30.V2013_10_08 {
         public IList<Legemiddelforslag> Legemiddelforslag {
             get {
                 if ((this.LegemiddelforslagField == null)) {
-                    this.LegemiddelforslagField = new XTypedList<Legemiddelforslag>(this, global::VALMEBEX.Common.DataModel.MsgHead.V2006_05_24.LinqToXsdTypeManager.Instance, XName.Get("Legemiddelforslag", "http://www.kith.no/xmlstds/eresept/m30/2013-10-08"));
+                    this.LegemiddelforslagField = new XTypedList<Legemiddelforslag>(this, global::FM.Common.DataModel.MsgHead.V2006_05_24.LinqToXsdTypeManager.Instance, XName.Get("Legemiddelforslag", "http://www.kith.no/xmlstds/eresept/m30/2013-10-08"));
                 }
                 return this.LegemiddelforslagField;
             }
@@ -69,7 +70,7 @@ namespace VALMEBEX.Common.DataModel.M30.V2013_10_08 {
                 }
                 else {
                     if ((this.LegemiddelforslagField == null)) {
-                        this.LegemiddelforslagField = XTypedList<Legemiddelforslag>.Initialize(this, global::VALMEBEX.Common.DataModel.MsgHead.V2006_05_24.LinqToXsdTypeManager.Instance, value, XName.Get("Legemiddelforslag", "http://www.kith.no/xmlstds/eresept/m30/2013-10-08"));
+                        this.LegemiddelforslagField = XTypedList<Legemiddelforslag>.Initialize(this, global::FM.Common.DataModel.MsgHead.V2006_05_24.LinqToXsdTypeManager.Instance, value, XName.Get("Legemiddelforslag", "http://www.kith.no/xmlstds/eresept/m30/2013-10-08"));
                     }
                     else {
                         FmTypedServices.SetList(this.LegemiddelforslagField, value);
@@ -102,7 +103,7 @@ namespace VALMEBEX.Common.DataModel.M30.V2013_10_08 {
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
         ILinqToXsdTypeManager IXMetaData.TypeManager {
             get {
-                return global::VALMEBEX.Common.DataModel.MsgHead.V2006_05_24.LinqToXsdTypeManager.Instance;
+                return global::FM.Common.DataModel.MsgHead.V2006_05_24.LinqToXsdTypeManager.Instance;
             }
         }
 

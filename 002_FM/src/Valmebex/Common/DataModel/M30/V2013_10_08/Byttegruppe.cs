@@ -1,5 +1,6 @@
-namespace VALMEBEX.Common.DataModel.M30.V2013_10_08
+namespace FM.Common.DataModel.M30.V2013_10_08
 {
+    using VALMEBEX = global::FM;
     /// <summary>
     /// Typed wrapper for a Byttegruppe element in the 2013-10-08 M30 namespace. Every property
     /// reads and writes child elements of the underlying XML, so the object holds no state apart
@@ -19,7 +20,7 @@ namespace VALMEBEX.Common.DataModel.M30.V2013_10_08
         /// </summary>
         public static explicit operator Byttegruppe(global::System.Xml.Linq.XElement xe)
         {
-            return global::VALMEBEX.Common.DataModel.FmTypedParsing.FmTypedServices.ToXTypedElement<Byttegruppe>(xe, global::VALMEBEX.Common.DataModel.MsgHead.V2006_05_24.LinqToXsdTypeManager.Instance);
+            return global::FM.Common.DataModel.FmTypedParsing.FmTypedServices.ToXTypedElement<Byttegruppe>(xe, global::FM.Common.DataModel.MsgHead.V2006_05_24.LinqToXsdTypeManager.Instance);
         }
 
         /// <summary>
@@ -30,7 +31,7 @@ namespace VALMEBEX.Common.DataModel.M30.V2013_10_08
         static Byttegruppe()
         {
             localElementDictionary = new global::System.Collections.Generic.Dictionary<global::System.Xml.Linq.XName, global::System.Type>();
-            global::VALMEBEX.Common.DataModel.M30.V2013_10_08.Byttegruppe.BuildElementDictionary();
+            global::FM.Common.DataModel.M30.V2013_10_08.Byttegruppe.BuildElementDictionary();
             // The order of this sequence fixes the order in which child elements are placed when
             // they are set. A change here changes the order of the XML that is written.
             contentModel = new global::Xml.Schema.Linq.SequenceContentModelEntity
@@ -55,7 +56,7 @@ namespace VALMEBEX.Common.DataModel.M30.V2013_10_08
         {
             get
             {
-                return global::VALMEBEX.Common.DataModel.FmTypedParsing.FmTypedServices.ParseValue<string>(GetElement(global::System.Xml.Linq.XName.Get("Id", "http://www.kith.no/xmlstds/eresept/m30/2013-10-08")), global::System.Xml.Schema.XmlSchemaType.GetBuiltInSimpleType(global::System.Xml.Schema.XmlTypeCode.Id).Datatype);
+                return global::FM.Common.DataModel.FmTypedParsing.FmTypedServices.ParseValue<string>(GetElement(global::System.Xml.Linq.XName.Get("Id", "http://www.kith.no/xmlstds/eresept/m30/2013-10-08")), global::System.Xml.Schema.XmlSchemaType.GetBuiltInSimpleType(global::System.Xml.Schema.XmlTypeCode.Id).Datatype);
             }
             set
             {
@@ -67,11 +68,11 @@ namespace VALMEBEX.Common.DataModel.M30.V2013_10_08
         /// Kode is stored as a typed CS child element, so a direct cast is used instead of a value
         /// parse.
         /// </summary>
-        public global::VALMEBEX.Common.DataModel.Stds.CS Kode
+        public global::FM.Common.DataModel.Stds.CS Kode
         {
             get
             {
-                return ((global::VALMEBEX.Common.DataModel.Stds.CS)(GetElement(global::System.Xml.Linq.XName.Get("Kode", "http://www.kith.no/xmlstds/eresept/m30/2013-10-08"))));
+                return ((global::FM.Common.DataModel.Stds.CS)(GetElement(global::System.Xml.Linq.XName.Get("Kode", "http://www.kith.no/xmlstds/eresept/m30/2013-10-08"))));
             }
             set
             {
@@ -87,7 +88,7 @@ namespace VALMEBEX.Common.DataModel.M30.V2013_10_08
         {
             get
             {
-                return global::VALMEBEX.Common.DataModel.FmTypedParsing.FmTypedServices.ParseValue<bool>(GetElement(global::System.Xml.Linq.XName.Get("MerknadTilByttbarhet", "http://www.kith.no/xmlstds/eresept/m30/2013-10-08")), global::System.Xml.Schema.XmlSchemaType.GetBuiltInSimpleType(global::System.Xml.Schema.XmlTypeCode.Boolean).Datatype);
+                return global::FM.Common.DataModel.FmTypedParsing.FmTypedServices.ParseValue<bool>(GetElement(global::System.Xml.Linq.XName.Get("MerknadTilByttbarhet", "http://www.kith.no/xmlstds/eresept/m30/2013-10-08")), global::System.Xml.Schema.XmlSchemaType.GetBuiltInSimpleType(global::System.Xml.Schema.XmlTypeCode.Boolean).Datatype);
             }
             set
             {
@@ -99,7 +100,7 @@ namespace VALMEBEX.Common.DataModel.M30.V2013_10_08
         {
             get
             {
-                return global::VALMEBEX.Common.DataModel.FmTypedParsing.FmTypedServices.ParseValue<string>(GetElement(global::System.Xml.Linq.XName.Get("BeskrivelseByttbarhet", "http://www.kith.no/xmlstds/eresept/m30/2013-10-08")), global::System.Xml.Schema.XmlSchemaType.GetBuiltInSimpleType(global::System.Xml.Schema.XmlTypeCode.String).Datatype);
+                return global::FM.Common.DataModel.FmTypedParsing.FmTypedServices.ParseValue<string>(GetElement(global::System.Xml.Linq.XName.Get("BeskrivelseByttbarhet", "http://www.kith.no/xmlstds/eresept/m30/2013-10-08")), global::System.Xml.Schema.XmlSchemaType.GetBuiltInSimpleType(global::System.Xml.Schema.XmlTypeCode.String).Datatype);
             }
             set
             {
@@ -120,7 +121,7 @@ namespace VALMEBEX.Common.DataModel.M30.V2013_10_08
                 {
                     return default(global::System.Nullable<System.DateTime>);
                 }
-                return new global::System.Nullable<System.DateTime>(global::VALMEBEX.Common.DataModel.FmTypedParsing.FmTypedServices.ParseValue<System.DateTime>(xe, global::System.Xml.Schema.XmlSchemaType.GetBuiltInSimpleType(global::System.Xml.Schema.XmlTypeCode.Date).Datatype));
+                return new global::System.Nullable<System.DateTime>(global::FM.Common.DataModel.FmTypedParsing.FmTypedServices.ParseValue<System.DateTime>(xe, global::System.Xml.Schema.XmlSchemaType.GetBuiltInSimpleType(global::System.Xml.Schema.XmlTypeCode.Date).Datatype));
             }
             set
             {
@@ -143,7 +144,7 @@ namespace VALMEBEX.Common.DataModel.M30.V2013_10_08
                 {
                     return default(global::System.Nullable<System.DateTime>);
                 }
-                return new global::System.Nullable<System.DateTime>(global::VALMEBEX.Common.DataModel.FmTypedParsing.FmTypedServices.ParseValue<System.DateTime>(xe, global::System.Xml.Schema.XmlSchemaType.GetBuiltInSimpleType(global::System.Xml.Schema.XmlTypeCode.Date).Datatype));
+                return new global::System.Nullable<System.DateTime>(global::FM.Common.DataModel.FmTypedParsing.FmTypedServices.ParseValue<System.DateTime>(xe, global::System.Xml.Schema.XmlSchemaType.GetBuiltInSimpleType(global::System.Xml.Schema.XmlTypeCode.Date).Datatype));
             }
             set
             {
@@ -189,7 +190,7 @@ namespace VALMEBEX.Common.DataModel.M30.V2013_10_08
         {
             get
             {
-                return global::VALMEBEX.Common.DataModel.MsgHead.V2006_05_24.LinqToXsdTypeManager.Instance;
+                return global::FM.Common.DataModel.MsgHead.V2006_05_24.LinqToXsdTypeManager.Instance;
             }
         }
 
@@ -199,36 +200,36 @@ namespace VALMEBEX.Common.DataModel.M30.V2013_10_08
         /// </summary>
         public void Save(string xmlFile)
         {
-            global::VALMEBEX.Common.DataModel.FmTypedParsing.FmTypedServices.Save(xmlFile, Untyped);
+            global::FM.Common.DataModel.FmTypedParsing.FmTypedServices.Save(xmlFile, Untyped);
 		}
 		
 		public void Save(global::System.IO.TextWriter tw)
         {
-            global::VALMEBEX.Common.DataModel.FmTypedParsing.FmTypedServices.Save(tw, Untyped);
+            global::FM.Common.DataModel.FmTypedParsing.FmTypedServices.Save(tw, Untyped);
         }
 
 		public void Save(global::System.Xml.XmlWriter xmlWriter)
         {
-            global::VALMEBEX.Common.DataModel.FmTypedParsing.FmTypedServices.Save(xmlWriter, Untyped);
+            global::FM.Common.DataModel.FmTypedParsing.FmTypedServices.Save(xmlWriter, Untyped);
         }
 		
 		/// <summary>
 		/// Load and Parse build the typed object through FmTypedServices for this type.
 		/// </summary>
-		public static global::VALMEBEX.Common.DataModel.M30.V2013_10_08.Byttegruppe Load(string xmlFile)
+		public static global::FM.Common.DataModel.M30.V2013_10_08.Byttegruppe Load(string xmlFile)
         {
-            return global::VALMEBEX.Common.DataModel.FmTypedParsing.FmTypedServices.Load<Byttegruppe>(xmlFile);
+            return global::FM.Common.DataModel.FmTypedParsing.FmTypedServices.Load<Byttegruppe>(xmlFile);
         }
 
-        public static global::VALMEBEX.Common.DataModel.M30.V2013_10_08.Byttegruppe Load(global::System.IO.TextReader xmlFile)
+        public static global::FM.Common.DataModel.M30.V2013_10_08.Byttegruppe Load(global::System.IO.TextReader xmlFile)
         {
-           return global::VALMEBEX.Common.DataModel.FmTypedParsing.FmTypedServices.Load<Byttegruppe>(xmlFile);
+           return global::FM.Common.DataModel.FmTypedParsing.FmTypedServices.Load<Byttegruppe>(xmlFile);
         }
 
         
-        public static global::VALMEBEX.Common.DataModel.M30.V2013_10_08.Byttegruppe Parse(string xml)
+        public static global::FM.Common.DataModel.M30.V2013_10_08.Byttegruppe Parse(string xml)
         {
-			return global::VALMEBEX.Common.DataModel.FmTypedParsing.FmTypedServices.Parse<Byttegruppe>(xml);
+			return global::FM.Common.DataModel.FmTypedParsing.FmTypedServices.Parse<Byttegruppe>(xml);
         }
 		        
         /// <summary>
@@ -237,7 +238,7 @@ namespace VALMEBEX.Common.DataModel.M30.V2013_10_08
         /// </summary>
         public override global::Xml.Schema.Linq.XTypedElement Clone()
         {
-            return global::VALMEBEX.Common.DataModel.FmTypedParsing.FmTypedServices.CloneXTypedElement<Byttegruppe>(this);
+            return global::FM.Common.DataModel.FmTypedParsing.FmTypedServices.CloneXTypedElement<Byttegruppe>(this);
         }
         
         /// <summary>
@@ -247,7 +248,7 @@ namespace VALMEBEX.Common.DataModel.M30.V2013_10_08
         private static void BuildElementDictionary()
         {
             localElementDictionary.Add(global::System.Xml.Linq.XName.Get("Id", "http://www.kith.no/xmlstds/eresept/m30/2013-10-08"), typeof(string));
-            localElementDictionary.Add(global::System.Xml.Linq.XName.Get("Kode", "http://www.kith.no/xmlstds/eresept/m30/2013-10-08"), typeof(global::VALMEBEX.Common.DataModel.Stds.CS));
+            localElementDictionary.Add(global::System.Xml.Linq.XName.Get("Kode", "http://www.kith.no/xmlstds/eresept/m30/2013-10-08"), typeof(global::FM.Common.DataModel.Stds.CS));
             localElementDictionary.Add(global::System.Xml.Linq.XName.Get("MerknadTilByttbarhet", "http://www.kith.no/xmlstds/eresept/m30/2013-10-08"), typeof(bool));
             localElementDictionary.Add(global::System.Xml.Linq.XName.Get("BeskrivelseByttbarhet", "http://www.kith.no/xmlstds/eresept/m30/2013-10-08"), typeof(string));
             localElementDictionary.Add(global::System.Xml.Linq.XName.Get("GyldigFraDato", "http://www.kith.no/xmlstds/eresept/m30/2013-10-08"), typeof(System.DateTime));
@@ -263,7 +264,7 @@ namespace VALMEBEX.Common.DataModel.M30.V2013_10_08
         /// Converts a record from the older 2011-01-01 schema field by field, using the setters so
         /// that each child is written in this schema's namespace.
         /// </summary>
-        public Byttegruppe(global::VALMEBEX.Common.DataModel.M30.DEPRECATED.V2011_01_01.Byttegruppe byttegruppe)
+        public Byttegruppe(global::FM.Common.DataModel.M30.DEPRECATED.V2011_01_01.Byttegruppe byttegruppe)
         {
             Id = byttegruppe.Id;
             // Kode is assigned as the same CS object taken from the older record; it is not
@@ -279,7 +280,7 @@ namespace VALMEBEX.Common.DataModel.M30.V2013_10_08
         /// Lets an older record be used wherever this type is expected. A null input gives null,
         /// and the constructor is never called with null.
         /// </summary>
-        public static implicit operator Byttegruppe(global::VALMEBEX.Common.DataModel.M30.DEPRECATED.V2011_01_01.Byttegruppe byttegruppe)
+        public static implicit operator Byttegruppe(global::FM.Common.DataModel.M30.DEPRECATED.V2011_01_01.Byttegruppe byttegruppe)
         {
             if (ReferenceEquals(byttegruppe, null))
             {

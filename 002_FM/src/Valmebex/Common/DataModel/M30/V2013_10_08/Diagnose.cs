@@ -1,10 +1,11 @@
-namespace VALMEBEX.Common.DataModel.M30.V2013_10_08 {
+namespace FM.Common.DataModel.M30.V2013_10_08 {
+    using VALMEBEX = global::FM;
     using System.Xml.Schema;
     using System.Xml.Linq;
     using System.Collections.Generic;
     using System.Linq;
     using Xml.Schema.Linq;
-    using VALMEBEX.Common.DataModel.FmTypedParsing;
+    using FM.Common.DataModel.FmTypedParsing;
     using System.Diagnostics;
     
     
@@ -29,7 +30,7 @@ namespace VALMEBEX.Common.DataModel.M30.V2013_10_08 {
         /// the typed classes registered there.
         /// </summary>
         public static explicit operator Diagnose(XElement xe) {
-            return FmTypedServices.ToXTypedElement<Diagnose>(xe, global::VALMEBEX.Common.DataModel.MsgHead.V2006_05_24.LinqToXsdTypeManager.Instance);
+            return FmTypedServices.ToXTypedElement<Diagnose>(xe, global::FM.Common.DataModel.MsgHead.V2006_05_24.LinqToXsdTypeManager.Instance);
         }
         
         /// <summary>
@@ -62,10 +63,10 @@ namespace VALMEBEX.Common.DataModel.M30.V2013_10_08 {
             }
         }
         
-        public global::VALMEBEX.Common.DataModel.Stds.CV Diagnosekode {
+        public global::FM.Common.DataModel.Stds.CV Diagnosekode {
             get {
                 // Cast of the child element to CV; an absent Diagnosekode element gives null.
-                return ((global::VALMEBEX.Common.DataModel.Stds.CV)(GetElement(XName.Get("Diagnosekode", "http://www.kith.no/xmlstds/eresept/m30/2013-10-08"))));
+                return ((global::FM.Common.DataModel.Stds.CV)(GetElement(XName.Get("Diagnosekode", "http://www.kith.no/xmlstds/eresept/m30/2013-10-08"))));
             }
             set {
                 SetElement(XName.Get("Diagnosekode", "http://www.kith.no/xmlstds/eresept/m30/2013-10-08"), value);
@@ -86,7 +87,7 @@ namespace VALMEBEX.Common.DataModel.M30.V2013_10_08 {
                 // The list is a live view over the Behandling child elements and is created on
                 // first access, so reading an empty diagnosis yields an empty list, never null.
                 if ((this.BehandlingField == null)) {
-                    this.BehandlingField = new XTypedList<Behandling>(this, global::VALMEBEX.Common.DataModel.MsgHead.V2006_05_24.LinqToXsdTypeManager.Instance, XName.Get("Behandling", "http://www.kith.no/xmlstds/eresept/m30/2013-10-08"));
+                    this.BehandlingField = new XTypedList<Behandling>(this, global::FM.Common.DataModel.MsgHead.V2006_05_24.LinqToXsdTypeManager.Instance, XName.Get("Behandling", "http://www.kith.no/xmlstds/eresept/m30/2013-10-08"));
                 }
                 return this.BehandlingField;
             }
@@ -100,7 +101,7 @@ namespace VALMEBEX.Common.DataModel.M30.V2013_10_08 {
                     if ((this.BehandlingField == null)) {
                         // First assignment builds the view from the given items; later assignments
                         // replace the contents of the existing view.
-                        this.BehandlingField = XTypedList<Behandling>.Initialize(this, global::VALMEBEX.Common.DataModel.MsgHead.V2006_05_24.LinqToXsdTypeManager.Instance, value, XName.Get("Behandling", "http://www.kith.no/xmlstds/eresept/m30/2013-10-08"));
+                        this.BehandlingField = XTypedList<Behandling>.Initialize(this, global::FM.Common.DataModel.MsgHead.V2006_05_24.LinqToXsdTypeManager.Instance, value, XName.Get("Behandling", "http://www.kith.no/xmlstds/eresept/m30/2013-10-08"));
                     }
                     else {
                         FmTypedServices.SetList(this.BehandlingField, value);
@@ -133,7 +134,7 @@ namespace VALMEBEX.Common.DataModel.M30.V2013_10_08 {
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
         ILinqToXsdTypeManager IXMetaData.TypeManager {
             get {
-                return global::VALMEBEX.Common.DataModel.MsgHead.V2006_05_24.LinqToXsdTypeManager.Instance;
+                return global::FM.Common.DataModel.MsgHead.V2006_05_24.LinqToXsdTypeManager.Instance;
             }
         }
 
@@ -167,7 +168,7 @@ namespace VALMEBEX.Common.DataModel.M30.V2013_10_08 {
         
         private static void BuildElementDictionary() {
             localElementDictionary.Add(XName.Get("Id", "http://www.kith.no/xmlstds/eresept/m30/2013-10-08"), typeof(string));
-            localElementDictionary.Add(XName.Get("Diagnosekode", "http://www.kith.no/xmlstds/eresept/m30/2013-10-08"), typeof(global::VALMEBEX.Common.DataModel.Stds.CV));
+            localElementDictionary.Add(XName.Get("Diagnosekode", "http://www.kith.no/xmlstds/eresept/m30/2013-10-08"), typeof(global::FM.Common.DataModel.Stds.CV));
             localElementDictionary.Add(XName.Get("Bruksomrade", "http://www.kith.no/xmlstds/eresept/m30/2013-10-08"), typeof(string));
             localElementDictionary.Add(XName.Get("Behandling", "http://www.kith.no/xmlstds/eresept/m30/2013-10-08"), typeof(Behandling));
         }

@@ -1,7 +1,8 @@
 using System.Linq;
 
-namespace VALMEBEX.Common.DataModel.M30.V2013_10_08
+namespace FM.Common.DataModel.M30.V2013_10_08
 {
+    using VALMEBEX = global::FM;
     /// <summary>
     /// Typed wrapper for an Interaksjon element in the 2013-10-08 M30 namespace. Single values live
     /// in child elements, and the repeating children are exposed through XTypedList fields that are
@@ -34,7 +35,7 @@ namespace VALMEBEX.Common.DataModel.M30.V2013_10_08
         /// </summary>
         public static explicit operator Interaksjon(global::System.Xml.Linq.XElement xe)
         {
-            return global::VALMEBEX.Common.DataModel.FmTypedParsing.FmTypedServices.ToXTypedElement<Interaksjon>(xe, global::VALMEBEX.Common.DataModel.MsgHead.V2006_05_24.LinqToXsdTypeManager.Instance);
+            return global::FM.Common.DataModel.FmTypedParsing.FmTypedServices.ToXTypedElement<Interaksjon>(xe, global::FM.Common.DataModel.MsgHead.V2006_05_24.LinqToXsdTypeManager.Instance);
         }
 
         /// <summary>
@@ -44,7 +45,7 @@ namespace VALMEBEX.Common.DataModel.M30.V2013_10_08
         static Interaksjon()
         {
             localElementDictionary = new global::System.Collections.Generic.Dictionary<global::System.Xml.Linq.XName, global::System.Type>();
-            global::VALMEBEX.Common.DataModel.M30.V2013_10_08.Interaksjon.BuildElementDictionary();
+            global::FM.Common.DataModel.M30.V2013_10_08.Interaksjon.BuildElementDictionary();
             // The order of this sequence sets the order of the children when they are written.
             // Visningsregel, Referanse and Substansgruppe come last and may repeat.
             contentModel = new global::Xml.Schema.Linq.SequenceContentModelEntity
@@ -72,7 +73,7 @@ namespace VALMEBEX.Common.DataModel.M30.V2013_10_08
         {
             get
             {
-                return global::VALMEBEX.Common.DataModel.FmTypedParsing.FmTypedServices.ParseValue<string>(GetElement(global::System.Xml.Linq.XName.Get("Id", "http://www.kith.no/xmlstds/eresept/m30/2013-10-08")), global::System.Xml.Schema.XmlSchemaType.GetBuiltInSimpleType(global::System.Xml.Schema.XmlTypeCode.Id).Datatype);
+                return global::FM.Common.DataModel.FmTypedParsing.FmTypedServices.ParseValue<string>(GetElement(global::System.Xml.Linq.XName.Get("Id", "http://www.kith.no/xmlstds/eresept/m30/2013-10-08")), global::System.Xml.Schema.XmlSchemaType.GetBuiltInSimpleType(global::System.Xml.Schema.XmlTypeCode.Id).Datatype);
             }
             set
             {
@@ -83,11 +84,11 @@ namespace VALMEBEX.Common.DataModel.M30.V2013_10_08
         /// <summary>
         /// Relevans and Kildegrunnlag are typed CS child elements and are cast directly.
         /// </summary>
-        public global::VALMEBEX.Common.DataModel.Stds.CS Relevans
+        public global::FM.Common.DataModel.Stds.CS Relevans
         {
             get
             {
-                return ((global::VALMEBEX.Common.DataModel.Stds.CS)(GetElement(global::System.Xml.Linq.XName.Get("Relevans", "http://www.kith.no/xmlstds/eresept/m30/2013-10-08"))));
+                return ((global::FM.Common.DataModel.Stds.CS)(GetElement(global::System.Xml.Linq.XName.Get("Relevans", "http://www.kith.no/xmlstds/eresept/m30/2013-10-08"))));
             }
             set
             {
@@ -99,7 +100,7 @@ namespace VALMEBEX.Common.DataModel.M30.V2013_10_08
         {
             get
             {
-                return global::VALMEBEX.Common.DataModel.FmTypedParsing.FmTypedServices.ParseValue<string>(GetElement(global::System.Xml.Linq.XName.Get("Situasjonskriterium", "http://www.kith.no/xmlstds/eresept/m30/2013-10-08")), global::System.Xml.Schema.XmlSchemaType.GetBuiltInSimpleType(global::System.Xml.Schema.XmlTypeCode.String).Datatype);
+                return global::FM.Common.DataModel.FmTypedParsing.FmTypedServices.ParseValue<string>(GetElement(global::System.Xml.Linq.XName.Get("Situasjonskriterium", "http://www.kith.no/xmlstds/eresept/m30/2013-10-08")), global::System.Xml.Schema.XmlSchemaType.GetBuiltInSimpleType(global::System.Xml.Schema.XmlTypeCode.String).Datatype);
             }
             set
             {
@@ -111,7 +112,7 @@ namespace VALMEBEX.Common.DataModel.M30.V2013_10_08
         {
             get
             {
-                return global::VALMEBEX.Common.DataModel.FmTypedParsing.FmTypedServices.ParseValue<string>(GetElement(global::System.Xml.Linq.XName.Get("KliniskKonsekvens", "http://www.kith.no/xmlstds/eresept/m30/2013-10-08")), global::System.Xml.Schema.XmlSchemaType.GetBuiltInSimpleType(global::System.Xml.Schema.XmlTypeCode.String).Datatype);
+                return global::FM.Common.DataModel.FmTypedParsing.FmTypedServices.ParseValue<string>(GetElement(global::System.Xml.Linq.XName.Get("KliniskKonsekvens", "http://www.kith.no/xmlstds/eresept/m30/2013-10-08")), global::System.Xml.Schema.XmlSchemaType.GetBuiltInSimpleType(global::System.Xml.Schema.XmlTypeCode.String).Datatype);
             }
             set
             {
@@ -123,7 +124,7 @@ namespace VALMEBEX.Common.DataModel.M30.V2013_10_08
         {
             get
             {
-                return global::VALMEBEX.Common.DataModel.FmTypedParsing.FmTypedServices.ParseValue<string>(GetElement(global::System.Xml.Linq.XName.Get("Interaksjonsmekanisme", "http://www.kith.no/xmlstds/eresept/m30/2013-10-08")), global::System.Xml.Schema.XmlSchemaType.GetBuiltInSimpleType(global::System.Xml.Schema.XmlTypeCode.String).Datatype);
+                return global::FM.Common.DataModel.FmTypedParsing.FmTypedServices.ParseValue<string>(GetElement(global::System.Xml.Linq.XName.Get("Interaksjonsmekanisme", "http://www.kith.no/xmlstds/eresept/m30/2013-10-08")), global::System.Xml.Schema.XmlSchemaType.GetBuiltInSimpleType(global::System.Xml.Schema.XmlTypeCode.String).Datatype);
             }
             set
             {
@@ -131,11 +132,11 @@ namespace VALMEBEX.Common.DataModel.M30.V2013_10_08
             }
         }
         
-        public global::VALMEBEX.Common.DataModel.Stds.CS Kildegrunnlag
+        public global::FM.Common.DataModel.Stds.CS Kildegrunnlag
         {
             get
             {
-                return ((global::VALMEBEX.Common.DataModel.Stds.CS)(GetElement(global::System.Xml.Linq.XName.Get("Kildegrunnlag", "http://www.kith.no/xmlstds/eresept/m30/2013-10-08"))));
+                return ((global::FM.Common.DataModel.Stds.CS)(GetElement(global::System.Xml.Linq.XName.Get("Kildegrunnlag", "http://www.kith.no/xmlstds/eresept/m30/2013-10-08"))));
             }
             set
             {
@@ -147,7 +148,7 @@ namespace VALMEBEX.Common.DataModel.M30.V2013_10_08
         {
             get
             {
-                return global::VALMEBEX.Common.DataModel.FmTypedParsing.FmTypedServices.ParseValue<string>(GetElement(global::System.Xml.Linq.XName.Get("Handtering", "http://www.kith.no/xmlstds/eresept/m30/2013-10-08")), global::System.Xml.Schema.XmlSchemaType.GetBuiltInSimpleType(global::System.Xml.Schema.XmlTypeCode.String).Datatype);
+                return global::FM.Common.DataModel.FmTypedParsing.FmTypedServices.ParseValue<string>(GetElement(global::System.Xml.Linq.XName.Get("Handtering", "http://www.kith.no/xmlstds/eresept/m30/2013-10-08")), global::System.Xml.Schema.XmlSchemaType.GetBuiltInSimpleType(global::System.Xml.Schema.XmlTypeCode.String).Datatype);
             }
             set
             {
@@ -165,7 +166,7 @@ namespace VALMEBEX.Common.DataModel.M30.V2013_10_08
             {
                 if ((this.VisningsregelField == null))
                 {
-                    this.VisningsregelField = new global::Xml.Schema.Linq.XTypedList<VALMEBEX.Common.DataModel.Stds.CV>(this, global::VALMEBEX.Common.DataModel.MsgHead.V2006_05_24.LinqToXsdTypeManager.Instance, global::System.Xml.Linq.XName.Get("Visningsregel", "http://www.kith.no/xmlstds/eresept/m30/2013-10-08"));
+                    this.VisningsregelField = new global::Xml.Schema.Linq.XTypedList<VALMEBEX.Common.DataModel.Stds.CV>(this, global::FM.Common.DataModel.MsgHead.V2006_05_24.LinqToXsdTypeManager.Instance, global::System.Xml.Linq.XName.Get("Visningsregel", "http://www.kith.no/xmlstds/eresept/m30/2013-10-08"));
                 }
                 return this.VisningsregelField;
             }
@@ -180,7 +181,7 @@ namespace VALMEBEX.Common.DataModel.M30.V2013_10_08
                 {
                     // On first assignment the list is built from the given values through
                     // Initialize.
-                    this.VisningsregelField = global::Xml.Schema.Linq.XTypedList<VALMEBEX.Common.DataModel.Stds.CV>.Initialize(this, global::VALMEBEX.Common.DataModel.MsgHead.V2006_05_24.LinqToXsdTypeManager.Instance, value, global::System.Xml.Linq.XName.Get("Visningsregel", "http://www.kith.no/xmlstds/eresept/m30/2013-10-08"));
+                    this.VisningsregelField = global::Xml.Schema.Linq.XTypedList<VALMEBEX.Common.DataModel.Stds.CV>.Initialize(this, global::FM.Common.DataModel.MsgHead.V2006_05_24.LinqToXsdTypeManager.Instance, value, global::System.Xml.Linq.XName.Get("Visningsregel", "http://www.kith.no/xmlstds/eresept/m30/2013-10-08"));
                 }
                 else
                 {
@@ -200,7 +201,7 @@ namespace VALMEBEX.Common.DataModel.M30.V2013_10_08
             {
                 if ((this.ReferanseField == null))
                 {
-                    this.ReferanseField = new global::Xml.Schema.Linq.XTypedList<Referanse>(this, global::VALMEBEX.Common.DataModel.MsgHead.V2006_05_24.LinqToXsdTypeManager.Instance, global::System.Xml.Linq.XName.Get("Referanse", "http://www.kith.no/xmlstds/eresept/m30/2013-10-08"));
+                    this.ReferanseField = new global::Xml.Schema.Linq.XTypedList<Referanse>(this, global::FM.Common.DataModel.MsgHead.V2006_05_24.LinqToXsdTypeManager.Instance, global::System.Xml.Linq.XName.Get("Referanse", "http://www.kith.no/xmlstds/eresept/m30/2013-10-08"));
                 }
                 return this.ReferanseField;
             }
@@ -212,7 +213,7 @@ namespace VALMEBEX.Common.DataModel.M30.V2013_10_08
                 }
                 else if ((this.ReferanseField == null))
                 {
-                    this.ReferanseField = global::Xml.Schema.Linq.XTypedList<Referanse>.Initialize(this, global::VALMEBEX.Common.DataModel.MsgHead.V2006_05_24.LinqToXsdTypeManager.Instance, value, global::System.Xml.Linq.XName.Get("Referanse", "http://www.kith.no/xmlstds/eresept/m30/2013-10-08"));
+                    this.ReferanseField = global::Xml.Schema.Linq.XTypedList<Referanse>.Initialize(this, global::FM.Common.DataModel.MsgHead.V2006_05_24.LinqToXsdTypeManager.Instance, value, global::System.Xml.Linq.XName.Get("Referanse", "http://www.kith.no/xmlstds/eresept/m30/2013-10-08"));
                 }
                 else
                 {
@@ -230,7 +231,7 @@ namespace VALMEBEX.Common.DataModel.M30.V2013_10_08
             {
                 if ((this.SubstansgruppeField == null))
                 {
-                    this.SubstansgruppeField = new global::Xml.Schema.Linq.XTypedList<Substansgruppe>(this, global::VALMEBEX.Common.DataModel.MsgHead.V2006_05_24.LinqToXsdTypeManager.Instance, global::System.Xml.Linq.XName.Get("Substansgruppe", "http://www.kith.no/xmlstds/eresept/m30/2013-10-08"));
+                    this.SubstansgruppeField = new global::Xml.Schema.Linq.XTypedList<Substansgruppe>(this, global::FM.Common.DataModel.MsgHead.V2006_05_24.LinqToXsdTypeManager.Instance, global::System.Xml.Linq.XName.Get("Substansgruppe", "http://www.kith.no/xmlstds/eresept/m30/2013-10-08"));
                 }
                 return this.SubstansgruppeField;
             }
@@ -242,7 +243,7 @@ namespace VALMEBEX.Common.DataModel.M30.V2013_10_08
                 }
                 else if ((this.SubstansgruppeField == null))
                 {
-                    this.SubstansgruppeField = global::Xml.Schema.Linq.XTypedList<Substansgruppe>.Initialize(this, global::VALMEBEX.Common.DataModel.MsgHead.V2006_05_24.LinqToXsdTypeManager.Instance, value, global::System.Xml.Linq.XName.Get("Substansgruppe", "http://www.kith.no/xmlstds/eresept/m30/2013-10-08"));
+                    this.SubstansgruppeField = global::Xml.Schema.Linq.XTypedList<Substansgruppe>.Initialize(this, global::FM.Common.DataModel.MsgHead.V2006_05_24.LinqToXsdTypeManager.Instance, value, global::System.Xml.Linq.XName.Get("Substansgruppe", "http://www.kith.no/xmlstds/eresept/m30/2013-10-08"));
                 }
                 else
                 {
@@ -289,7 +290,7 @@ namespace VALMEBEX.Common.DataModel.M30.V2013_10_08
         {
             get
             {
-                return global::VALMEBEX.Common.DataModel.MsgHead.V2006_05_24.LinqToXsdTypeManager.Instance;
+                return global::FM.Common.DataModel.MsgHead.V2006_05_24.LinqToXsdTypeManager.Instance;
             }
         }
 
@@ -298,33 +299,33 @@ namespace VALMEBEX.Common.DataModel.M30.V2013_10_08
         /// </summary>
         public void Save(string xmlFile)
         {
-            global::VALMEBEX.Common.DataModel.FmTypedParsing.FmTypedServices.Save(xmlFile, Untyped);
+            global::FM.Common.DataModel.FmTypedParsing.FmTypedServices.Save(xmlFile, Untyped);
 		}
 		
 		public void Save(global::System.IO.TextWriter tw)
         {
-            global::VALMEBEX.Common.DataModel.FmTypedParsing.FmTypedServices.Save(tw, Untyped);
+            global::FM.Common.DataModel.FmTypedParsing.FmTypedServices.Save(tw, Untyped);
         }
 
 		public void Save(global::System.Xml.XmlWriter xmlWriter)
         {
-            global::VALMEBEX.Common.DataModel.FmTypedParsing.FmTypedServices.Save(xmlWriter, Untyped);
+            global::FM.Common.DataModel.FmTypedParsing.FmTypedServices.Save(xmlWriter, Untyped);
         }
 		
-		public static global::VALMEBEX.Common.DataModel.M30.V2013_10_08.Interaksjon Load(string xmlFile)
+		public static global::FM.Common.DataModel.M30.V2013_10_08.Interaksjon Load(string xmlFile)
         {
-            return global::VALMEBEX.Common.DataModel.FmTypedParsing.FmTypedServices.Load<Interaksjon>(xmlFile);
+            return global::FM.Common.DataModel.FmTypedParsing.FmTypedServices.Load<Interaksjon>(xmlFile);
         }
 
-        public static global::VALMEBEX.Common.DataModel.M30.V2013_10_08.Interaksjon Load(global::System.IO.TextReader xmlFile)
+        public static global::FM.Common.DataModel.M30.V2013_10_08.Interaksjon Load(global::System.IO.TextReader xmlFile)
         {
-           return global::VALMEBEX.Common.DataModel.FmTypedParsing.FmTypedServices.Load<Interaksjon>(xmlFile);
+           return global::FM.Common.DataModel.FmTypedParsing.FmTypedServices.Load<Interaksjon>(xmlFile);
         }
 
         
-        public static global::VALMEBEX.Common.DataModel.M30.V2013_10_08.Interaksjon Parse(string xml)
+        public static global::FM.Common.DataModel.M30.V2013_10_08.Interaksjon Parse(string xml)
         {
-			return global::VALMEBEX.Common.DataModel.FmTypedParsing.FmTypedServices.Parse<Interaksjon>(xml);
+			return global::FM.Common.DataModel.FmTypedParsing.FmTypedServices.Parse<Interaksjon>(xml);
         }
 		        
         /// <summary>
@@ -332,7 +333,7 @@ namespace VALMEBEX.Common.DataModel.M30.V2013_10_08
         /// </summary>
         public override global::Xml.Schema.Linq.XTypedElement Clone()
         {
-            return global::VALMEBEX.Common.DataModel.FmTypedParsing.FmTypedServices.CloneXTypedElement<Interaksjon>(this);
+            return global::FM.Common.DataModel.FmTypedParsing.FmTypedServices.CloneXTypedElement<Interaksjon>(this);
         }
         
         /// <summary>
@@ -342,15 +343,15 @@ namespace VALMEBEX.Common.DataModel.M30.V2013_10_08
         private static void BuildElementDictionary()
         {
             localElementDictionary.Add(global::System.Xml.Linq.XName.Get("Id", "http://www.kith.no/xmlstds/eresept/m30/2013-10-08"), typeof(string));
-            localElementDictionary.Add(global::System.Xml.Linq.XName.Get("Relevans", "http://www.kith.no/xmlstds/eresept/m30/2013-10-08"), typeof(global::VALMEBEX.Common.DataModel.Stds.CS));
+            localElementDictionary.Add(global::System.Xml.Linq.XName.Get("Relevans", "http://www.kith.no/xmlstds/eresept/m30/2013-10-08"), typeof(global::FM.Common.DataModel.Stds.CS));
             localElementDictionary.Add(global::System.Xml.Linq.XName.Get("Situasjonskriterium", "http://www.kith.no/xmlstds/eresept/m30/2013-10-08"), typeof(string));
             localElementDictionary.Add(global::System.Xml.Linq.XName.Get("KliniskKonsekvens", "http://www.kith.no/xmlstds/eresept/m30/2013-10-08"), typeof(string));
             localElementDictionary.Add(global::System.Xml.Linq.XName.Get("Interaksjonsmekanisme", "http://www.kith.no/xmlstds/eresept/m30/2013-10-08"), typeof(string));
-            localElementDictionary.Add(global::System.Xml.Linq.XName.Get("Kildegrunnlag", "http://www.kith.no/xmlstds/eresept/m30/2013-10-08"), typeof(global::VALMEBEX.Common.DataModel.Stds.CS));
+            localElementDictionary.Add(global::System.Xml.Linq.XName.Get("Kildegrunnlag", "http://www.kith.no/xmlstds/eresept/m30/2013-10-08"), typeof(global::FM.Common.DataModel.Stds.CS));
             localElementDictionary.Add(global::System.Xml.Linq.XName.Get("Handtering", "http://www.kith.no/xmlstds/eresept/m30/2013-10-08"), typeof(string));
-            localElementDictionary.Add(global::System.Xml.Linq.XName.Get("Visningsregel", "http://www.kith.no/xmlstds/eresept/m30/2013-10-08"), typeof(global::VALMEBEX.Common.DataModel.Stds.CV));
+            localElementDictionary.Add(global::System.Xml.Linq.XName.Get("Visningsregel", "http://www.kith.no/xmlstds/eresept/m30/2013-10-08"), typeof(global::FM.Common.DataModel.Stds.CV));
             localElementDictionary.Add(global::System.Xml.Linq.XName.Get("Referanse", "http://www.kith.no/xmlstds/eresept/m30/2013-10-08"), typeof(Referanse));
-            localElementDictionary.Add(global::System.Xml.Linq.XName.Get("Substansgruppe", "http://www.kith.no/xmlstds/eresept/m30/2013-10-08"), typeof(global::VALMEBEX.Common.DataModel.M30.V2013_10_08.Substansgruppe));
+            localElementDictionary.Add(global::System.Xml.Linq.XName.Get("Substansgruppe", "http://www.kith.no/xmlstds/eresept/m30/2013-10-08"), typeof(global::FM.Common.DataModel.M30.V2013_10_08.Substansgruppe));
         }
         
         global::Xml.Schema.Linq.ContentModelEntity global::Xml.Schema.Linq.IXMetaData.GetContentModel()
@@ -362,7 +363,7 @@ namespace VALMEBEX.Common.DataModel.M30.V2013_10_08
         /// Converts an older 2011-01-01 record. Scalars are copied through the setters, and each
         /// list item is rebuilt in this schema's types.
         /// </summary>
-        public Interaksjon(global::VALMEBEX.Common.DataModel.M30.DEPRECATED.V2011_01_01.Interaksjon interaksjon)
+        public Interaksjon(global::FM.Common.DataModel.M30.DEPRECATED.V2011_01_01.Interaksjon interaksjon)
         {
             Id = interaksjon.Id;
             Relevans = interaksjon.Relevans;
@@ -386,7 +387,7 @@ namespace VALMEBEX.Common.DataModel.M30.V2013_10_08
         /// <summary>
         /// A null older record gives null, and the constructor is never called with null.
         /// </summary>
-        public static implicit operator Interaksjon(global::VALMEBEX.Common.DataModel.M30.DEPRECATED.V2011_01_01.Interaksjon interaksjon)
+        public static implicit operator Interaksjon(global::FM.Common.DataModel.M30.DEPRECATED.V2011_01_01.Interaksjon interaksjon)
         {
             if (ReferenceEquals(interaksjon, null))
             {

@@ -1,4 +1,5 @@
-namespace VALMEBEX.Common.DataModel.M911.V2018_07_01 {
+namespace FM.Common.DataModel.M911.V2018_07_01 {
+    using VALMEBEX = global::FM;
     
     
     /// <summary>
@@ -18,7 +19,7 @@ namespace VALMEBEX.Common.DataModel.M911.V2018_07_01 {
         /// M911.
         /// </summary>
         public static explicit operator M911(System.Xml.Linq.XElement xe) {
-            return global::VALMEBEX.Common.DataModel.FmTypedParsing.FmTypedServices.ToXTypedElement<M911>(xe, global::VALMEBEX.Common.DataModel.MsgHead.V2006_05_24.LinqToXsdTypeManager.Instance);
+            return global::FM.Common.DataModel.FmTypedParsing.FmTypedServices.ToXTypedElement<M911>(xe, global::FM.Common.DataModel.MsgHead.V2006_05_24.LinqToXsdTypeManager.Instance);
         }
         
         /// <summary>
@@ -47,7 +48,7 @@ namespace VALMEBEX.Common.DataModel.M911.V2018_07_01 {
         /// </summary>
         public string Fnr {
             get {
-                return global::VALMEBEX.Common.DataModel.FmTypedParsing.FmTypedServices.ParseValue<string>(base.GetElement(System.Xml.Linq.XName.Get("Fnr", "http://www.ehelse.no/xmlstds/eresept/m911/2018-07-01"))
+                return global::FM.Common.DataModel.FmTypedParsing.FmTypedServices.ParseValue<string>(base.GetElement(System.Xml.Linq.XName.Get("Fnr", "http://www.ehelse.no/xmlstds/eresept/m911/2018-07-01"))
                             , global::System.Xml.Schema.XmlSchemaType.GetBuiltInSimpleType(System.Xml.Schema.XmlTypeCode.String).Datatype
                             );
             }
@@ -66,7 +67,7 @@ namespace VALMEBEX.Common.DataModel.M911.V2018_07_01 {
                 // yield null for a non-nullable bool.
                 System.Xml.Linq.XElement xe = base.GetElement(System.Xml.Linq.XName.Get("InklReseptinfo", "http://www.ehelse.no/xmlstds/eresept/m911/2018-07-01"));
                 return ((xe != null)
-                            ? new bool?(global::VALMEBEX.Common.DataModel.FmTypedParsing.FmTypedServices.ParseValue<bool>(xe, global::System.Xml.Schema.XmlSchemaType.GetBuiltInSimpleType(System.Xml.Schema.XmlTypeCode.Boolean).Datatype))
+                            ? new bool?(global::FM.Common.DataModel.FmTypedParsing.FmTypedServices.ParseValue<bool>(xe, global::System.Xml.Schema.XmlSchemaType.GetBuiltInSimpleType(System.Xml.Schema.XmlTypeCode.Boolean).Datatype))
                             : default(bool?));
             }
             set {
@@ -76,7 +77,7 @@ namespace VALMEBEX.Common.DataModel.M911.V2018_07_01 {
         
         public string AnstattId {
             get {
-                return global::VALMEBEX.Common.DataModel.FmTypedParsing.FmTypedServices.ParseValue<string>(base.GetElement(System.Xml.Linq.XName.Get("AnstattId", "http://www.ehelse.no/xmlstds/eresept/m911/2018-07-01"))
+                return global::FM.Common.DataModel.FmTypedParsing.FmTypedServices.ParseValue<string>(base.GetElement(System.Xml.Linq.XName.Get("AnstattId", "http://www.ehelse.no/xmlstds/eresept/m911/2018-07-01"))
                             , global::System.Xml.Schema.XmlSchemaType.GetBuiltInSimpleType(System.Xml.Schema.XmlTypeCode.String).Datatype
                             );
             }
@@ -93,7 +94,7 @@ namespace VALMEBEX.Common.DataModel.M911.V2018_07_01 {
             get {
                 // Text is parsed as xs:int, so the value must fit in a 32-bit signed int; for
                 // example "5" reads as 5.
-                return global::VALMEBEX.Common.DataModel.FmTypedParsing.FmTypedServices.ParseValue<int>(base.GetElement(System.Xml.Linq.XName.Get("Komprimering", "http://www.ehelse.no/xmlstds/eresept/m911/2018-07-01"))
+                return global::FM.Common.DataModel.FmTypedParsing.FmTypedServices.ParseValue<int>(base.GetElement(System.Xml.Linq.XName.Get("Komprimering", "http://www.ehelse.no/xmlstds/eresept/m911/2018-07-01"))
                             , global::System.Xml.Schema.XmlSchemaType.GetBuiltInSimpleType(System.Xml.Schema.XmlTypeCode.Int).Datatype
                             );
             }
@@ -141,7 +142,7 @@ namespace VALMEBEX.Common.DataModel.M911.V2018_07_01 {
         [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)]
         global::Xml.Schema.Linq.ILinqToXsdTypeManager Xml.Schema.Linq.IXMetaData.TypeManager {
             get {
-                return global::VALMEBEX.Common.DataModel.MsgHead.V2006_05_24.LinqToXsdTypeManager.Instance;
+                return global::FM.Common.DataModel.MsgHead.V2006_05_24.LinqToXsdTypeManager.Instance;
             }
         }
         
@@ -149,15 +150,15 @@ namespace VALMEBEX.Common.DataModel.M911.V2018_07_01 {
         /// Saves just this element, not any XRootNamespace document wrapped around it.
         /// </summary>
         public void Save(string xmlFile) {
-            global::VALMEBEX.Common.DataModel.FmTypedParsing.FmTypedServices.Save(xmlFile, this.Untyped);
+            global::FM.Common.DataModel.FmTypedParsing.FmTypedServices.Save(xmlFile, this.Untyped);
         }
         
         public void Save(System.IO.TextWriter tw) {
-            global::VALMEBEX.Common.DataModel.FmTypedParsing.FmTypedServices.Save(tw, this.Untyped);
+            global::FM.Common.DataModel.FmTypedParsing.FmTypedServices.Save(tw, this.Untyped);
         }
         
         public void Save(System.Xml.XmlWriter xmlWriter) {
-            global::VALMEBEX.Common.DataModel.FmTypedParsing.FmTypedServices.Save(xmlWriter, this.Untyped);
+            global::FM.Common.DataModel.FmTypedParsing.FmTypedServices.Save(xmlWriter, this.Untyped);
         }
         
         /// <summary>
@@ -165,15 +166,15 @@ namespace VALMEBEX.Common.DataModel.M911.V2018_07_01 {
         /// registered types.
         /// </summary>
         public static VALMEBEX.Common.DataModel.M911.V2018_07_01.M911 Load(string xmlFile) {
-            return global::VALMEBEX.Common.DataModel.FmTypedParsing.FmTypedServices.Load<M911>(xmlFile);
+            return global::FM.Common.DataModel.FmTypedParsing.FmTypedServices.Load<M911>(xmlFile);
         }
         
         public static VALMEBEX.Common.DataModel.M911.V2018_07_01.M911 Load(System.IO.TextReader xmlFile) {
-            return global::VALMEBEX.Common.DataModel.FmTypedParsing.FmTypedServices.Load<M911>(xmlFile);
+            return global::FM.Common.DataModel.FmTypedParsing.FmTypedServices.Load<M911>(xmlFile);
         }
         
         public static VALMEBEX.Common.DataModel.M911.V2018_07_01.M911 Parse(string xml) {
-            return global::VALMEBEX.Common.DataModel.FmTypedParsing.FmTypedServices.Parse<M911>(xml);
+            return global::FM.Common.DataModel.FmTypedParsing.FmTypedServices.Parse<M911>(xml);
         }
         
         /// <summary>
@@ -181,7 +182,7 @@ namespace VALMEBEX.Common.DataModel.M911.V2018_07_01 {
         /// instance's tree.
         /// </summary>
         public override global::Xml.Schema.Linq.XTypedElement Clone() {
-            return global::VALMEBEX.Common.DataModel.FmTypedParsing.FmTypedServices.CloneXTypedElement<M911>(this);
+            return global::FM.Common.DataModel.FmTypedParsing.FmTypedServices.CloneXTypedElement<M911>(this);
         }
 
         /// <summary>

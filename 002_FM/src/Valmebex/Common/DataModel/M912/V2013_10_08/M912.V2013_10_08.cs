@@ -1,4 +1,5 @@
-namespace VALMEBEX.Common.DataModel.M912.V2013_10_08 {
+namespace FM.Common.DataModel.M912.V2013_10_08 {
+    using VALMEBEX = global::FM;
     using System;
     using System.Collections.Generic;
     using System.Diagnostics;

@@ -8,8 +8,9 @@ using Xml.Schema.Linq;
 using System.IO;
 using LinqToXsdTypeManager = VALMEBEX.Common.DataModel.MsgHead.V2006_05_24.LinqToXsdTypeManager;
 
-namespace VALMEBEX.Common.DataModel.M912.V2014_01_21
+namespace FM.Common.DataModel.M912.V2014_01_21
 {
+    using VALMEBEX = global::FM;
   #region M912
   
   /// <summary>

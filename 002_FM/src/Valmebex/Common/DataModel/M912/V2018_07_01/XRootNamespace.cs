@@ -1,4 +1,5 @@
-namespace VALMEBEX.Common.DataModel.M912.V2018_07_01 {
+namespace FM.Common.DataModel.M912.V2018_07_01 {
+    using VALMEBEX = global::FM;
     
     
     /// <summary>

@@ -1,4 +1,5 @@
-namespace VALMEBEX.Common.DataModel.M92.V2013_10_08 {
+namespace FM.Common.DataModel.M92.V2013_10_08 {
+    using VALMEBEX = global::FM;
     /// <summary>
     /// Typed XML element binding class for Reseptinfo
     /// </summary>

@@ -1,10 +1,11 @@
 #pragma warning disable 1591
 
-namespace VALMEBEX.Common.DataModel.M921.V2019_03_01
+namespace FM.Common.DataModel.M921.V2019_03_01
 {
+    using VALMEBEX = global::FM;
     using System;
-    using VALMEBEX.Common.DataModel.FmTypedParsing;
-    using VALMEBEX.Common.DataModel.MsgHead.V2006_05_24;
+    using FM.Common.DataModel.FmTypedParsing;
+    using FM.Common.DataModel.MsgHead.V2006_05_24;
     using System.Collections.Generic;
     using System.Xml.Serialization;
     using System.Xml;

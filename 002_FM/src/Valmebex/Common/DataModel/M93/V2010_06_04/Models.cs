@@ -1,5 +1,6 @@
-namespace VALMEBEX.Common.DataModel.M93.V2010_06_04
+namespace FM.Common.DataModel.M93.V2010_06_04
 {
+    using VALMEBEX = global::FM;
     using System;
     using System.Collections.Generic;
     using System.Diagnostics;

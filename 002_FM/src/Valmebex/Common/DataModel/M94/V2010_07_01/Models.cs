@@ -1,5 +1,6 @@
-namespace VALMEBEX.Common.DataModel.M94.V2010_07_01
+namespace FM.Common.DataModel.M94.V2010_07_01
 {
+    using VALMEBEX = global::FM;
     using System;
     using System.Collections.Generic;
     using System.Diagnostics;

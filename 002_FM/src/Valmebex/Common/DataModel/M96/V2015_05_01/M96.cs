@@ -5,10 +5,11 @@ using System.Xml;
 using System.Xml.Linq;
 using System.Xml.Schema;
 using Xml.Schema.Linq;
-using VALMEBEX.Common.DataModel.Stds;
+using FM.Common.DataModel.Stds;
 
-namespace VALMEBEX.Common.DataModel.M96.V2015_05_01
+namespace FM.Common.DataModel.M96.V2015_05_01
 {
+    using VALMEBEX = global::FM;
     /// <summary>
     /// Typed binding for the M96 root element. Its content model is a choice, so a valid message
     /// holds either a StatusSok code or Listeelement entries, not both.

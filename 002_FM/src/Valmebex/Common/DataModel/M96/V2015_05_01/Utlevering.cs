@@ -4,10 +4,11 @@ using System.Diagnostics;
 using System.Xml.Linq;
 using System.Xml.Schema;
 using Xml.Schema.Linq;
-using VALMEBEX.Common.DataModel.Stds;
+using FM.Common.DataModel.Stds;
 
-namespace VALMEBEX.Common.DataModel.M96.V2015_05_01
+namespace FM.Common.DataModel.M96.V2015_05_01
 {
+    using VALMEBEX = global::FM;
     /// <summary>
     /// One dispensed product with package size, quantities and time of the latest dispensing. It is
     /// only used as a fragment inside a list entry.

@@ -1,4 +1,5 @@
-namespace VALMEBEX.Common.DataModel.M9NA4.V2016_06_06 {
+namespace FM.Common.DataModel.M9NA4.V2016_06_06 {
+    using VALMEBEX = global::FM;
     /// <summary>
     /// There are no comments for M9NA4 in the schema.
     /// </summary>
@@ -217,7 +218,7 @@ namespace VALMEBEX.Common.DataModel.M9NA4.V2016_06_06 {
         [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)]
         Xml.Schema.Linq.ILinqToXsdTypeManager Xml.Schema.Linq.IXMetaData.TypeManager {
             get {
-                return global::VALMEBEX.Common.DataModel.MsgHead.V2006_05_24.LinqToXsdTypeManager.Instance;
+                return global::FM.Common.DataModel.MsgHead.V2006_05_24.LinqToXsdTypeManager.Instance;
             }
         }
         

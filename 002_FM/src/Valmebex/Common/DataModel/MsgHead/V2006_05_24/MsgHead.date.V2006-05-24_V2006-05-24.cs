@@ -1,7 +1,8 @@
-namespace VALMEBEX.Common.DataModel.MsgHead.V2006_05_24 {
+namespace FM.Common.DataModel.MsgHead.V2006_05_24 {
+    using VALMEBEX = global::FM;
     using System.Xml.Serialization;
     using System.Xml.Linq;
-    using VALMEBEX.Common.DataModel.FmTypedParsing;
+    using FM.Common.DataModel.FmTypedParsing;
     using System.Diagnostics;
     using System.Collections.Generic;
     using System;

@@ -1,4 +1,5 @@
-namespace VALMEBEX.Common.DataModel.Sybevel.Input {
+namespace FM.Common.DataModel.Sybevel.Input {
+    using VALMEBEX = global::FM;
     /// <summary>
     /// Not applicable. This is a helper class for accessing the newly defined root elements.
     /// </summary>

@@ -1,4 +1,5 @@
-namespace VALMEBEX.Common.DataModel.Sybevel.Input {
+namespace FM.Common.DataModel.Sybevel.Input {
+    using VALMEBEX = global::FM;
     /// <summary>
     /// There are no comments for medication in the schema.
     /// </summary>
@@ -67,7 +68,7 @@ namespace VALMEBEX.Common.DataModel.Sybevel.Input {
         [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)]
         Xml.Schema.Linq.ILinqToXsdTypeManager Xml.Schema.Linq.IXMetaData.TypeManager {
             get {
-                return global::VALMEBEX.Common.DataModel.MsgHead.V2006_05_24.LinqToXsdTypeManager.Instance;
+                return global::FM.Common.DataModel.MsgHead.V2006_05_24.LinqToXsdTypeManager.Instance;
             }
         }
         

@@ -1,5 +1,6 @@
-namespace VALMEBEX.Common.DataModel.Sybevel.Output
+namespace FM.Common.DataModel.Sybevel.Output
 {
+    using VALMEBEX = global::FM;
 	using System;
 	using System.IO;
 	using System.Xml.Linq;
@@ -9,8 +10,8 @@ namespace VALMEBEX.Common.DataModel.Sybevel.Output
 	using System.Collections.Generic;
 	using Xml.Schema.Linq;
 	using System.Resources;
-	using VALMEBEX.Common.DataModel;
-	using VALMEBEX.Common.DataModel.FmTypedParsing;
+	using FM.Common.DataModel;
+	using FM.Common.DataModel.FmTypedParsing;
 	
 	
 	/// <summary>

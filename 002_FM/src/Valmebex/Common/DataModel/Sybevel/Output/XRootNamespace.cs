@@ -1,4 +1,5 @@
-namespace VALMEBEX.Common.DataModel.Sybevel.Output {
+namespace FM.Common.DataModel.Sybevel.Output {
+    using VALMEBEX = global::FM;
     
     
     /// <summary>
@@ -601,7 +602,8 @@ namespace VALMEBEX.Common.DataModel.Sybevel.Output {
         }
     }
 }
-namespace VALMEBEX.Common.DataModel.Sybevel.Input {
+namespace FM.Common.DataModel.Sybevel.Input {
+    using VALMEBEX = global::FM;
     
     
     /// <summary>

@@ -6,12 +6,13 @@ using System.Collections.Generic;
 using System.Xml.XPath;
 using Xml.Schema.Linq;
 using System.Xml.Serialization;
-using VALMEBEX.Common.DataModel.FmTypedParsing;
-using VALMEBEX.Common.DataModel.MsgHead.V2006_05_24;
+using FM.Common.DataModel.FmTypedParsing;
+using FM.Common.DataModel.MsgHead.V2006_05_24;
 
 
-namespace VALMEBEX.Common.DataModel.XmlDsig.V2000_09
+namespace FM.Common.DataModel.XmlDsig.V2000_09
 {
+    using VALMEBEX = global::FM;
     /// <summary>
     /// Typed wrapper for CanonicalizationMethod: an Algorithm URI plus any child content, which
     /// this type validates with a state machine rather than a content model.

@@ -1,7 +1,8 @@
 #pragma warning disable 1591
 
-namespace VALMEBEX.Common.DataModel.XmlDsig.V2000_09
+namespace FM.Common.DataModel.XmlDsig.V2000_09
 {
+    using VALMEBEX = global::FM;
     using System;
     using System.Collections.Generic;
     using System.Data.Linq;
@@ -11,7 +12,7 @@ namespace VALMEBEX.Common.DataModel.XmlDsig.V2000_09
     using System.Xml.Linq;
     using System.Xml.Schema;
     using Xml.Schema.Linq;
-    using VALMEBEX.Common.DataModel.FmTypedParsing;
+    using FM.Common.DataModel.FmTypedParsing;
     
     
     /// <summary>

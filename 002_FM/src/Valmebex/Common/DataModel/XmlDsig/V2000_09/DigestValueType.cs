@@ -1,13 +1,14 @@
 #pragma warning disable 1591
 
-namespace VALMEBEX.Common.DataModel.XmlDsig.V2000_09
+namespace FM.Common.DataModel.XmlDsig.V2000_09
 {
+    using VALMEBEX = global::FM;
     using System.Data.Linq;
     using System.Data.Linq.Mapping;
     using System.Diagnostics;
     using System.Xml.Schema;
     using Xml.Schema.Linq;
-    using VALMEBEX.Common.DataModel.FmTypedParsing;
+    using FM.Common.DataModel.FmTypedParsing;
     
     
     /// <summary>

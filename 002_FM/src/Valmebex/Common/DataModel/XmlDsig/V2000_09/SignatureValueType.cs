@@ -5,12 +5,13 @@ using System.Xml.Schema;
 using System.Xml.XPath;
 using Xml.Schema.Linq;
 using System.Xml.Serialization;
-using VALMEBEX.Common.DataModel.FmTypedParsing;
-using VALMEBEX.Common.DataModel.MsgHead.V2006_05_24;
+using FM.Common.DataModel.FmTypedParsing;
+using FM.Common.DataModel.MsgHead.V2006_05_24;
 
 
-namespace VALMEBEX.Common.DataModel.XmlDsig.V2000_09
+namespace FM.Common.DataModel.XmlDsig.V2000_09
 {
+    using VALMEBEX = global::FM;
     /// <summary>
     /// Typed wrapper for the xmldsig signature value: the element text is the base64 signature
     /// bytes, with an optional Id attribute.

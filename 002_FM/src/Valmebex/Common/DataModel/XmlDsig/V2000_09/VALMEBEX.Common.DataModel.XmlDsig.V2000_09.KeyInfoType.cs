@@ -4,10 +4,11 @@ using System.Diagnostics;
 using System.Xml.Linq;
 using System.Xml.Schema;
 using Xml.Schema.Linq;
-using VALMEBEX.Common.DataModel.FmTypedParsing;
+using FM.Common.DataModel.FmTypedParsing;
 
-namespace VALMEBEX.Common.DataModel.XmlDsig.V2000_09
+namespace FM.Common.DataModel.XmlDsig.V2000_09
 {
+    using VALMEBEX = global::FM;
     /// <summary>
     /// There are no comments for KeyInfoType in the schema.
     /// </summary>

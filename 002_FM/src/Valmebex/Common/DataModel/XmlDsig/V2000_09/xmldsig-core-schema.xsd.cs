@@ -1,6 +1,7 @@
-namespace VALMEBEX.Common.DataModel.XmlDsig.V2000_09 {
+namespace FM.Common.DataModel.XmlDsig.V2000_09 {
+    using VALMEBEX = global::FM;
     using System.Linq;
-    using VALMEBEX.Common.DataModel.FmTypedParsing;
+    using FM.Common.DataModel.FmTypedParsing;
     
     
     /// <summary>

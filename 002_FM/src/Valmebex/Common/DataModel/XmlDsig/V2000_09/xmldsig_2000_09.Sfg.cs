@@ -1,5 +1,6 @@
-namespace VALMEBEX.Common.DataModel.XmlDsig.V2000_09
+namespace FM.Common.DataModel.XmlDsig.V2000_09
 {
+    using VALMEBEX = global::FM;
     /// <summary>
     /// Typed wrapper for the xmldsig Manifest element. All data lives in the inner ManifestType;
     /// this class forwards to it and supplies metadata to the typed layer.

@@ -5,8 +5,9 @@ using System.Diagnostics;
 using System.Xml.Schema;
 using System.Collections;
 using Xml.Schema.Linq;
-namespace VALMEBEX.Common.DataModel.M30.DEPRECATED.V2011_01_01
+namespace FM.Common.DataModel.M30.DEPRECATED.V2011_01_01
 {
+    using VALMEBEX = global::FM;
 	/// <summary>
 	/// This datatype defines how to represent the active substance and its optional ATC classification.
 	/// It has two child elements: Substans and Atc. Element Substans represents the active

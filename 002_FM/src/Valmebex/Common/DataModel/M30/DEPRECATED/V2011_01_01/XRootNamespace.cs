@@ -4,8 +4,9 @@ using System.Xml.Schema;
 using System.IO;
 using System.Diagnostics;
 using Xml.Schema.Linq;
-namespace VALMEBEX.Common.DataModel.M30.DEPRECATED.V2011_01_01
+namespace FM.Common.DataModel.M30.DEPRECATED.V2011_01_01
 {
+    using VALMEBEX = global::FM;
 	/// <summary>
 	/// Wraps a catalogue document whose root can be any one of the record kinds listed below;
 	/// exactly one typed root is held, and every property other than the matching one returns null.

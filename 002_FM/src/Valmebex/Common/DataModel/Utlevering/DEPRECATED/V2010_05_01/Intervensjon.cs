@@ -8,10 +8,11 @@ using System;
 using System.IO;
 using System.Collections.Generic;
 
-using VALMEBEX.Common.DataModel.Felleskomponent.V1;
+using FM.Common.DataModel.Felleskomponent.V1;
 
-namespace VALMEBEX.Common.DataModel.Utlevering.DEPRECATED.V2010_05_01
+namespace FM.Common.DataModel.Utlevering.DEPRECATED.V2010_05_01
 {
+    using VALMEBEX = global::FM;
     /// <summary>
     /// One pharmacist intervention. Its children follow a fixed order: Kode, EndringsType,
     /// KonfKunde, KonfLege.

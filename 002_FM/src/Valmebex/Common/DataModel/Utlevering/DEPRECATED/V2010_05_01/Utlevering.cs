@@ -8,10 +8,11 @@ using System;
 using System.IO;
 using System.Collections.Generic;
 
-using VALMEBEX.Common.DataModel.Felleskomponent.V1;
+using FM.Common.DataModel.Felleskomponent.V1;
 
-namespace VALMEBEX.Common.DataModel.Utlevering.DEPRECATED.V2010_05_01
+namespace FM.Common.DataModel.Utlevering.DEPRECATED.V2010_05_01
 {
+    using VALMEBEX = global::FM;
     /// <summary>
     /// Typed wrapper over a dispensing record element. Unlike Intervensjon and Utleverer it
     /// declares no sequence content model, so GetContentModel returns ContentModelEntity.Default

@@ -1,6 +1,7 @@
 #pragma warning disable 1591
 
-namespace VALMEBEX.Common.DataModel.Fest.WebService.V20.Messages {
+namespace FM.Common.DataModel.Fest.WebService.V20.Messages {
+    using VALMEBEX = global::FM;
     using Xml.Schema.Linq;
     
     
@@ -21,7 +22,7 @@ namespace VALMEBEX.Common.DataModel.Fest.WebService.V20.Messages {
         /// <param name="xe">The underlying Xml.Linq.XElement object.</param>
         public static explicit operator Filter(global::System.Xml.Linq.XElement xe) {
             // Wraps the given element in place rather than copying it.
-            return global::VALMEBEX.Common.DataModel.FmTypedParsing.FmTypedServices.ToXTypedElement<Filter>(xe, global::VALMEBEX.Common.DataModel.MsgHead.V2006_05_24.LinqToXsdTypeManager.Instance);
+            return global::FM.Common.DataModel.FmTypedParsing.FmTypedServices.ToXTypedElement<Filter>(xe, global::FM.Common.DataModel.MsgHead.V2006_05_24.LinqToXsdTypeManager.Instance);
         }
         
         static Filter() {
@@ -43,11 +44,11 @@ namespace VALMEBEX.Common.DataModel.Fest.WebService.V20.Messages {
         /// <summary>
         /// Gets or sets the Navn element.
         /// </summary>
-        public global::VALMEBEX.Common.DataModel.Stds.CS Navn {
+        public global::FM.Common.DataModel.Stds.CS Navn {
             get {
                 // The cast wraps the found child as a CS element; it depends on the explicit
                 // conversion operator defined on CS.
-                return ((global::VALMEBEX.Common.DataModel.Stds.CS)(this.GetElement(System.Xml.Linq.XName.Get("Navn", "http://slv.no/fest/2.0/messages"))));
+                return ((global::FM.Common.DataModel.Stds.CS)(this.GetElement(System.Xml.Linq.XName.Get("Navn", "http://slv.no/fest/2.0/messages"))));
             }
             set {
                 // Stores the XML underneath the typed value as the Navn child element.
@@ -62,7 +63,7 @@ namespace VALMEBEX.Common.DataModel.Fest.WebService.V20.Messages {
             get {
                 // The Filter element stores this version as plain xs:string text, unlike the
                 // GyldigTil date.
-                return global::VALMEBEX.Common.DataModel.FmTypedParsing.FmTypedServices.ParseValue<string>(this.GetElement(System.Xml.Linq.XName.Get("M30Versjon", "http://slv.no/fest/2.0/messages")), ((System.Xml.Schema.XmlSchemaSimpleType)(System.Xml.Schema.XmlSchemaType.GetBuiltInSimpleType(System.Xml.Schema.XmlTypeCode.String))).Datatype);
+                return global::FM.Common.DataModel.FmTypedParsing.FmTypedServices.ParseValue<string>(this.GetElement(System.Xml.Linq.XName.Get("M30Versjon", "http://slv.no/fest/2.0/messages")), ((System.Xml.Schema.XmlSchemaSimpleType)(System.Xml.Schema.XmlSchemaType.GetBuiltInSimpleType(System.Xml.Schema.XmlTypeCode.String))).Datatype);
             }
             set {
                 this.SetElement(System.Xml.Linq.XName.Get("M30Versjon", "http://slv.no/fest/2.0/messages"), value, ((System.Xml.Schema.XmlSchemaSimpleType)(System.Xml.Schema.XmlSchemaType.GetBuiltInSimpleType(System.Xml.Schema.XmlTypeCode.String))).Datatype);
@@ -93,7 +94,7 @@ namespace VALMEBEX.Common.DataModel.Fest.WebService.V20.Messages {
         [global::System.Diagnostics.DebuggerBrowsableAttribute(global::System.Diagnostics.DebuggerBrowsableState.Never)]
         Xml.Schema.Linq.ILinqToXsdTypeManager Xml.Schema.Linq.IXMetaData.TypeManager {
             get {
-                return global::VALMEBEX.Common.DataModel.MsgHead.V2006_05_24.LinqToXsdTypeManager.Instance;
+                return global::FM.Common.DataModel.MsgHead.V2006_05_24.LinqToXsdTypeManager.Instance;
             }
         }
         
@@ -101,13 +102,13 @@ namespace VALMEBEX.Common.DataModel.Fest.WebService.V20.Messages {
         /// Creates a new Filter instance and assigns its inner content.
         /// </summary>
         public override Xml.Schema.Linq.XTypedElement Clone() {
-            return global::VALMEBEX.Common.DataModel.FmTypedParsing.FmTypedServices.CloneXTypedElement<Filter>(this);
+            return global::FM.Common.DataModel.FmTypedParsing.FmTypedServices.CloneXTypedElement<Filter>(this);
         }
         
         private static void BuildElementDictionary() {
             // Navn is mapped to the CS type, so the typed layer wraps it rather than treating it
             // as text.
-            localElementDictionary.Add(System.Xml.Linq.XName.Get("Navn", "http://slv.no/fest/2.0/messages"), typeof(global::VALMEBEX.Common.DataModel.Stds.CS));
+            localElementDictionary.Add(System.Xml.Linq.XName.Get("Navn", "http://slv.no/fest/2.0/messages"), typeof(global::FM.Common.DataModel.Stds.CS));
             localElementDictionary.Add(System.Xml.Linq.XName.Get("M30Versjon", "http://slv.no/fest/2.0/messages"), typeof(string));
         }
         

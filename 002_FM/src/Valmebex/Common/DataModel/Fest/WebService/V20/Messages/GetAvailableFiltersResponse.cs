@@ -1,6 +1,7 @@
 #pragma warning disable 1591
 
-namespace VALMEBEX.Common.DataModel.Fest.WebService.V20.Messages {
+namespace FM.Common.DataModel.Fest.WebService.V20.Messages {
+    using VALMEBEX = global::FM;
     using Xml.Schema.Linq;
     
     
@@ -25,7 +26,7 @@ namespace VALMEBEX.Common.DataModel.Fest.WebService.V20.Messages {
         public static explicit operator GetAvailableFiltersResponse(global::System.Xml.Linq.XElement xe) {
             // The cast wraps the given element rather than copying it, so edits through the typed
             // object change that XElement in place.
-            return global::VALMEBEX.Common.DataModel.FmTypedParsing.FmTypedServices.ToXTypedElement<GetAvailableFiltersResponse>(xe, global::VALMEBEX.Common.DataModel.MsgHead.V2006_05_24.LinqToXsdTypeManager.Instance);
+            return global::FM.Common.DataModel.FmTypedParsing.FmTypedServices.ToXTypedElement<GetAvailableFiltersResponse>(xe, global::FM.Common.DataModel.MsgHead.V2006_05_24.LinqToXsdTypeManager.Instance);
         }
         
         /// <summary>
@@ -55,7 +56,7 @@ namespace VALMEBEX.Common.DataModel.Fest.WebService.V20.Messages {
                 // The list is created lazily on first read, so reading Filter on a response with
                 // no Filter children gives an empty list, not null.
                 if ((this.FilterField == null)) {
-                    this.FilterField = new Xml.Schema.Linq.XTypedList<Filter>(((Xml.Schema.Linq.XTypedElement)(this)), ((Xml.Schema.Linq.ILinqToXsdTypeManager)(global::VALMEBEX.Common.DataModel.MsgHead.V2006_05_24.LinqToXsdTypeManager.Instance)), System.Xml.Linq.XName.Get("Filter", "http://slv.no/fest/2.0/messages"));
+                    this.FilterField = new Xml.Schema.Linq.XTypedList<Filter>(((Xml.Schema.Linq.XTypedElement)(this)), ((Xml.Schema.Linq.ILinqToXsdTypeManager)(global::FM.Common.DataModel.MsgHead.V2006_05_24.LinqToXsdTypeManager.Instance)), System.Xml.Linq.XName.Get("Filter", "http://slv.no/fest/2.0/messages"));
                 }
                 return this.FilterField;
             }
@@ -69,12 +70,12 @@ namespace VALMEBEX.Common.DataModel.Fest.WebService.V20.Messages {
                     if ((this.FilterField == null)) {
                         // When no wrapper exists yet, Initialize builds one bound to this element
                         // and fills it from the supplied items.
-                        this.FilterField = Xml.Schema.Linq.XTypedList<Filter>.Initialize(((Xml.Schema.Linq.XTypedElement)(this)), ((Xml.Schema.Linq.ILinqToXsdTypeManager)(global::VALMEBEX.Common.DataModel.MsgHead.V2006_05_24.LinqToXsdTypeManager.Instance)), value, System.Xml.Linq.XName.Get("Filter", "http://slv.no/fest/2.0/messages"));
+                        this.FilterField = Xml.Schema.Linq.XTypedList<Filter>.Initialize(((Xml.Schema.Linq.XTypedElement)(this)), ((Xml.Schema.Linq.ILinqToXsdTypeManager)(global::FM.Common.DataModel.MsgHead.V2006_05_24.LinqToXsdTypeManager.Instance)), value, System.Xml.Linq.XName.Get("Filter", "http://slv.no/fest/2.0/messages"));
                     }
                     else {
                         // With a wrapper already in place, the existing list is refilled from the
                         // new items so callers holding the old reference stay in step.
-                        global::VALMEBEX.Common.DataModel.FmTypedParsing.FmTypedServices.SetList<Filter>(this.FilterField, value);
+                        global::FM.Common.DataModel.FmTypedParsing.FmTypedServices.SetList<Filter>(this.FilterField, value);
                     }
                 }
             }
@@ -87,7 +88,7 @@ namespace VALMEBEX.Common.DataModel.Fest.WebService.V20.Messages {
             get {
                 // The attribute name has no namespace, unlike the child elements; it is read as
                 // AnyAtomicType and then returned as a string.
-                return global::VALMEBEX.Common.DataModel.FmTypedParsing.FmTypedServices.ParseValue<string>(this.Attribute(System.Xml.Linq.XName.Get("empty", "")), ((System.Xml.Schema.XmlSchemaSimpleType)(System.Xml.Schema.XmlSchemaType.GetBuiltInSimpleType(System.Xml.Schema.XmlTypeCode.AnyAtomicType))).Datatype);
+                return global::FM.Common.DataModel.FmTypedParsing.FmTypedServices.ParseValue<string>(this.Attribute(System.Xml.Linq.XName.Get("empty", "")), ((System.Xml.Schema.XmlSchemaSimpleType)(System.Xml.Schema.XmlSchemaType.GetBuiltInSimpleType(System.Xml.Schema.XmlTypeCode.AnyAtomicType))).Datatype);
             }
             set {
                 // Written with the same datatype the getter uses, so a value that is set reads
@@ -124,7 +125,7 @@ namespace VALMEBEX.Common.DataModel.Fest.WebService.V20.Messages {
         [global::System.Diagnostics.DebuggerBrowsableAttribute(global::System.Diagnostics.DebuggerBrowsableState.Never)]
         Xml.Schema.Linq.ILinqToXsdTypeManager Xml.Schema.Linq.IXMetaData.TypeManager {
             get {
-                return global::VALMEBEX.Common.DataModel.MsgHead.V2006_05_24.LinqToXsdTypeManager.Instance;
+                return global::FM.Common.DataModel.MsgHead.V2006_05_24.LinqToXsdTypeManager.Instance;
             }
         }
         
@@ -134,7 +135,7 @@ namespace VALMEBEX.Common.DataModel.Fest.WebService.V20.Messages {
         /// </summary>
         /// <param name="xmlFile">A string containing the file path.</param>
         public void Save(string xmlFile) {
-            global::VALMEBEX.Common.DataModel.FmTypedParsing.FmTypedServices.Save(xmlFile, this.Untyped);
+            global::FM.Common.DataModel.FmTypedParsing.FmTypedServices.Save(xmlFile, this.Untyped);
         }
         
         /// <summary>
@@ -142,7 +143,7 @@ namespace VALMEBEX.Common.DataModel.Fest.WebService.V20.Messages {
         /// </summary>
         /// <param name="tw">A TextWriter.</param>
         public void Save(System.IO.TextWriter tw) {
-            global::VALMEBEX.Common.DataModel.FmTypedParsing.FmTypedServices.Save(tw, this.Untyped);
+            global::FM.Common.DataModel.FmTypedParsing.FmTypedServices.Save(tw, this.Untyped);
         }
         
         /// <summary>
@@ -150,7 +151,7 @@ namespace VALMEBEX.Common.DataModel.Fest.WebService.V20.Messages {
         /// </summary>
         /// <param name="xmlWriter">A XmlWriter.</param>
         public void Save(System.Xml.XmlWriter xmlWriter) {
-            global::VALMEBEX.Common.DataModel.FmTypedParsing.FmTypedServices.Save(xmlWriter, this.Untyped);
+            global::FM.Common.DataModel.FmTypedParsing.FmTypedServices.Save(xmlWriter, this.Untyped);
         }
         
         /// <summary>
@@ -158,7 +159,7 @@ namespace VALMEBEX.Common.DataModel.Fest.WebService.V20.Messages {
         /// </summary>
         /// <param name="xmlFile">A string containing the file path.</param>
         public static GetAvailableFiltersResponse Load(string xmlFile) {
-            return global::VALMEBEX.Common.DataModel.FmTypedParsing.FmTypedServices.Load<GetAvailableFiltersResponse>(xmlFile);
+            return global::FM.Common.DataModel.FmTypedParsing.FmTypedServices.Load<GetAvailableFiltersResponse>(xmlFile);
         }
         
         /// <summary>
@@ -166,7 +167,7 @@ namespace VALMEBEX.Common.DataModel.Fest.WebService.V20.Messages {
         /// </summary>
         /// <param name="xmlFile">A TextReader.</param>
         public static GetAvailableFiltersResponse Load(System.IO.TextReader xmlFile) {
-            return global::VALMEBEX.Common.DataModel.FmTypedParsing.FmTypedServices.Load<GetAvailableFiltersResponse>(xmlFile);
+            return global::FM.Common.DataModel.FmTypedParsing.FmTypedServices.Load<GetAvailableFiltersResponse>(xmlFile);
         }
         
         /// <summary>
@@ -174,14 +175,14 @@ namespace VALMEBEX.Common.DataModel.Fest.WebService.V20.Messages {
         /// </summary>
         /// <param name="xml">A string containing the XML markup to be parsed.</param>
         public static GetAvailableFiltersResponse Parse(string xml) {
-            return global::VALMEBEX.Common.DataModel.FmTypedParsing.FmTypedServices.Parse<GetAvailableFiltersResponse>(xml);
+            return global::FM.Common.DataModel.FmTypedParsing.FmTypedServices.Parse<GetAvailableFiltersResponse>(xml);
         }
         
         /// <summary>
         /// Creates a new GetAvailableFiltersResponse instance and assigns its inner content.
         /// </summary>
         public override Xml.Schema.Linq.XTypedElement Clone() {
-            return global::VALMEBEX.Common.DataModel.FmTypedParsing.FmTypedServices.CloneXTypedElement<GetAvailableFiltersResponse>(this);
+            return global::FM.Common.DataModel.FmTypedParsing.FmTypedServices.CloneXTypedElement<GetAvailableFiltersResponse>(this);
         }
         
         private static void BuildElementDictionary() {

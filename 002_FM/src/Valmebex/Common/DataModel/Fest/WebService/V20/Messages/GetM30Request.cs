@@ -1,6 +1,7 @@
 #pragma warning disable 1591
 
-namespace VALMEBEX.Common.DataModel.Fest.WebService.V20.Messages {
+namespace FM.Common.DataModel.Fest.WebService.V20.Messages {
+    using VALMEBEX = global::FM;
     using Xml.Schema.Linq;
     
     
@@ -10,7 +11,7 @@ namespace VALMEBEX.Common.DataModel.Fest.WebService.V20.Messages {
     public class GetM30Request : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData {
         
         [global::System.Diagnostics.DebuggerBrowsableAttribute(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-        private global::VALMEBEX.Common.DataModel.Fest.WebService.V20.Entities.m30Request ContentField;
+        private global::FM.Common.DataModel.Fest.WebService.V20.Entities.m30Request ContentField;
         
         /// <summary>
         /// Creates a new GetM30Request instance.
@@ -19,7 +20,7 @@ namespace VALMEBEX.Common.DataModel.Fest.WebService.V20.Messages {
         public static explicit operator GetM30Request(global::System.Xml.Linq.XElement xe) {
             // The two-type overload builds the wrapper and its inner m30Request content over the
             // same element.
-            return global::VALMEBEX.Common.DataModel.FmTypedParsing.FmTypedServices.ToXTypedElement<GetM30Request, global::VALMEBEX.Common.DataModel.Fest.WebService.V20.Entities.m30Request>(xe, global::VALMEBEX.Common.DataModel.MsgHead.V2006_05_24.LinqToXsdTypeManager.Instance);
+            return global::FM.Common.DataModel.FmTypedParsing.FmTypedServices.ToXTypedElement<GetM30Request, global::FM.Common.DataModel.Fest.WebService.V20.Entities.m30Request>(xe, global::FM.Common.DataModel.MsgHead.V2006_05_24.LinqToXsdTypeManager.Instance);
         }
         
         /// <summary>
@@ -28,14 +29,14 @@ namespace VALMEBEX.Common.DataModel.Fest.WebService.V20.Messages {
         public GetM30Request() {
             // Every instance gets an inner content object here; the members below read
             // ContentField without checking it for null.
-            this.SetInnerType(new global::VALMEBEX.Common.DataModel.Fest.WebService.V20.Entities.m30Request());
+            this.SetInnerType(new global::FM.Common.DataModel.Fest.WebService.V20.Entities.m30Request());
         }
         
         /// <summary>
         /// Initializes a new instance of GetM30Request which will wrap the supplied
         /// content element.
         /// </summary>
-        public GetM30Request(global::VALMEBEX.Common.DataModel.Fest.WebService.V20.Entities.m30Request content) {
+        public GetM30Request(global::FM.Common.DataModel.Fest.WebService.V20.Entities.m30Request content) {
             // The supplied content can be cloned inside SetInnerType, so the wrapper may not hold
             // the instance that was passed in.
             this.SetInnerType(content);
@@ -53,7 +54,7 @@ namespace VALMEBEX.Common.DataModel.Fest.WebService.V20.Messages {
             }
         }
         
-        public global::VALMEBEX.Common.DataModel.Fest.WebService.V20.Entities.m30Request Content {
+        public global::FM.Common.DataModel.Fest.WebService.V20.Entities.m30Request Content {
             get {
                 return this.ContentField;
             }
@@ -76,7 +77,7 @@ namespace VALMEBEX.Common.DataModel.Fest.WebService.V20.Messages {
         /// <summary>
         /// Gets or sets the Filter element.
         /// </summary>
-        public global::VALMEBEX.Common.DataModel.Stds.CS Filter {
+        public global::FM.Common.DataModel.Stds.CS Filter {
             get {
                 return this.ContentField.Filter;
             }
@@ -128,7 +129,7 @@ namespace VALMEBEX.Common.DataModel.Fest.WebService.V20.Messages {
         [global::System.Diagnostics.DebuggerBrowsableAttribute(global::System.Diagnostics.DebuggerBrowsableState.Never)]
         Xml.Schema.Linq.ILinqToXsdTypeManager Xml.Schema.Linq.IXMetaData.TypeManager {
             get {
-                return global::VALMEBEX.Common.DataModel.MsgHead.V2006_05_24.LinqToXsdTypeManager.Instance;
+                return global::FM.Common.DataModel.MsgHead.V2006_05_24.LinqToXsdTypeManager.Instance;
             }
         }
         
@@ -137,7 +138,7 @@ namespace VALMEBEX.Common.DataModel.Fest.WebService.V20.Messages {
         /// </summary>
         /// <param name="xmlFile">A string containing the file path.</param>
         public void Save(string xmlFile) {
-            global::VALMEBEX.Common.DataModel.FmTypedParsing.FmTypedServices.Save(xmlFile, this.Untyped);
+            global::FM.Common.DataModel.FmTypedParsing.FmTypedServices.Save(xmlFile, this.Untyped);
         }
         
         /// <summary>
@@ -145,7 +146,7 @@ namespace VALMEBEX.Common.DataModel.Fest.WebService.V20.Messages {
         /// </summary>
         /// <param name="tw">A TextWriter.</param>
         public void Save(System.IO.TextWriter tw) {
-            global::VALMEBEX.Common.DataModel.FmTypedParsing.FmTypedServices.Save(tw, this.Untyped);
+            global::FM.Common.DataModel.FmTypedParsing.FmTypedServices.Save(tw, this.Untyped);
         }
         
         /// <summary>
@@ -153,7 +154,7 @@ namespace VALMEBEX.Common.DataModel.Fest.WebService.V20.Messages {
         /// </summary>
         /// <param name="xmlWriter">A XmlWriter.</param>
         public void Save(System.Xml.XmlWriter xmlWriter) {
-            global::VALMEBEX.Common.DataModel.FmTypedParsing.FmTypedServices.Save(xmlWriter, this.Untyped);
+            global::FM.Common.DataModel.FmTypedParsing.FmTypedServices.Save(xmlWriter, this.Untyped);
         }
         
         /// <summary>
@@ -161,7 +162,7 @@ namespace VALMEBEX.Common.DataModel.Fest.WebService.V20.Messages {
         /// </summary>
         /// <param name="xmlFile">A string containing the file path.</param>
         public static GetM30Request Load(string xmlFile) {
-            return global::VALMEBEX.Common.DataModel.FmTypedParsing.FmTypedServices.Load<GetM30Request, global::VALMEBEX.Common.DataModel.Fest.WebService.V20.Entities.m30Request>(xmlFile, global::VALMEBEX.Common.DataModel.MsgHead.V2006_05_24.LinqToXsdTypeManager.Instance);
+            return global::FM.Common.DataModel.FmTypedParsing.FmTypedServices.Load<GetM30Request, global::FM.Common.DataModel.Fest.WebService.V20.Entities.m30Request>(xmlFile, global::FM.Common.DataModel.MsgHead.V2006_05_24.LinqToXsdTypeManager.Instance);
         }
         
         /// <summary>
@@ -169,7 +170,7 @@ namespace VALMEBEX.Common.DataModel.Fest.WebService.V20.Messages {
         /// </summary>
         /// <param name="xmlFile">A TextReader.</param>
         public static GetM30Request Load(System.IO.TextReader xmlFile) {
-            return global::VALMEBEX.Common.DataModel.FmTypedParsing.FmTypedServices.Load<GetM30Request, global::VALMEBEX.Common.DataModel.Fest.WebService.V20.Entities.m30Request>(xmlFile, global::VALMEBEX.Common.DataModel.MsgHead.V2006_05_24.LinqToXsdTypeManager.Instance);
+            return global::FM.Common.DataModel.FmTypedParsing.FmTypedServices.Load<GetM30Request, global::FM.Common.DataModel.Fest.WebService.V20.Entities.m30Request>(xmlFile, global::FM.Common.DataModel.MsgHead.V2006_05_24.LinqToXsdTypeManager.Instance);
         }
         
         /// <summary>
@@ -177,7 +178,7 @@ namespace VALMEBEX.Common.DataModel.Fest.WebService.V20.Messages {
         /// </summary>
         /// <param name="xml">A string containing the XML markup to be parsed.</param>
         public static GetM30Request Parse(string xml) {
-            return global::VALMEBEX.Common.DataModel.FmTypedParsing.FmTypedServices.Parse<GetM30Request, global::VALMEBEX.Common.DataModel.Fest.WebService.V20.Entities.m30Request>(xml, global::VALMEBEX.Common.DataModel.MsgHead.V2006_05_24.LinqToXsdTypeManager.Instance);
+            return global::FM.Common.DataModel.FmTypedParsing.FmTypedServices.Parse<GetM30Request, global::FM.Common.DataModel.Fest.WebService.V20.Entities.m30Request>(xml, global::FM.Common.DataModel.MsgHead.V2006_05_24.LinqToXsdTypeManager.Instance);
         }
         
         /// <summary>
@@ -185,15 +186,15 @@ namespace VALMEBEX.Common.DataModel.Fest.WebService.V20.Messages {
         /// </summary>
         public override Xml.Schema.Linq.XTypedElement Clone() {
             // Clones the content and wraps the copy, so the clone shares no XML with the original.
-            return new GetM30Request(((global::VALMEBEX.Common.DataModel.Fest.WebService.V20.Entities.m30Request)(this.Content.Clone())));
+            return new GetM30Request(((global::FM.Common.DataModel.Fest.WebService.V20.Entities.m30Request)(this.Content.Clone())));
         }
         
-        private void SetInnerType(global::VALMEBEX.Common.DataModel.Fest.WebService.V20.Entities.m30Request ContentField) {
+        private void SetInnerType(global::FM.Common.DataModel.Fest.WebService.V20.Entities.m30Request ContentField) {
             // Content that already has a parent is cloned so it is not moved out of the tree that
             // owns it; unparented content is used as given.
-            this.ContentField = ((global::VALMEBEX.Common.DataModel.Fest.WebService.V20.Entities.m30Request)(global::VALMEBEX.Common.DataModel.FmTypedParsing.FmTypedServices.GetCloneIfRooted(ContentField)));
+            this.ContentField = ((global::FM.Common.DataModel.Fest.WebService.V20.Entities.m30Request)(global::FM.Common.DataModel.FmTypedParsing.FmTypedServices.GetCloneIfRooted(ContentField)));
             // Renames the content's element to this message's schema name, GetM30Request.
-            global::VALMEBEX.Common.DataModel.FmTypedParsing.FmTypedServices.SetName(this, this.ContentField);
+            global::FM.Common.DataModel.FmTypedParsing.FmTypedServices.SetName(this, this.ContentField);
         }
         
         Xml.Schema.Linq.ContentModelEntity Xml.Schema.Linq.IXMetaData.GetContentModel() {

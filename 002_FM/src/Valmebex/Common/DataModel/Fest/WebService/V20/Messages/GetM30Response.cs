@@ -1,6 +1,7 @@
 #pragma warning disable 1591
 
-namespace VALMEBEX.Common.DataModel.Fest.WebService.V20.Messages {
+namespace FM.Common.DataModel.Fest.WebService.V20.Messages {
+    using VALMEBEX = global::FM;
     using Xml.Schema.Linq;
     
     
@@ -10,7 +11,7 @@ namespace VALMEBEX.Common.DataModel.Fest.WebService.V20.Messages {
     public class GetM30Response : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData {
         
         [global::System.Diagnostics.DebuggerBrowsableAttribute(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-        private global::VALMEBEX.Common.DataModel.Fest.WebService.V20.Entities.m30Response ContentField;
+        private global::FM.Common.DataModel.Fest.WebService.V20.Entities.m30Response ContentField;
         
         /// <summary>
         /// Creates a new GetM30Response instance.
@@ -18,7 +19,7 @@ namespace VALMEBEX.Common.DataModel.Fest.WebService.V20.Messages {
         /// <param name="xe">The underlying Xml.Linq.XElement object.</param>
         public static explicit operator GetM30Response(global::System.Xml.Linq.XElement xe) {
             // Builds the wrapper and the inner m30Response content over the same element.
-            return global::VALMEBEX.Common.DataModel.FmTypedParsing.FmTypedServices.ToXTypedElement<GetM30Response, global::VALMEBEX.Common.DataModel.Fest.WebService.V20.Entities.m30Response>(xe, global::VALMEBEX.Common.DataModel.MsgHead.V2006_05_24.LinqToXsdTypeManager.Instance);
+            return global::FM.Common.DataModel.FmTypedParsing.FmTypedServices.ToXTypedElement<GetM30Response, global::FM.Common.DataModel.Fest.WebService.V20.Entities.m30Response>(xe, global::FM.Common.DataModel.MsgHead.V2006_05_24.LinqToXsdTypeManager.Instance);
         }
         
         /// <summary>
@@ -26,14 +27,14 @@ namespace VALMEBEX.Common.DataModel.Fest.WebService.V20.Messages {
         /// </summary>
         public GetM30Response() {
             // Guarantees that ContentField is set, which every forwarding property depends on.
-            this.SetInnerType(new global::VALMEBEX.Common.DataModel.Fest.WebService.V20.Entities.m30Response());
+            this.SetInnerType(new global::FM.Common.DataModel.Fest.WebService.V20.Entities.m30Response());
         }
         
         /// <summary>
         /// Initializes a new instance of GetM30Response which will wrap the supplied
         /// content element.
         /// </summary>
-        public GetM30Response(global::VALMEBEX.Common.DataModel.Fest.WebService.V20.Entities.m30Response content) {
+        public GetM30Response(global::FM.Common.DataModel.Fest.WebService.V20.Entities.m30Response content) {
             // The content may be cloned in SetInnerType, so later changes to the argument may not
             // show up in this message.
             this.SetInnerType(content);
@@ -51,7 +52,7 @@ namespace VALMEBEX.Common.DataModel.Fest.WebService.V20.Messages {
             }
         }
         
-        public global::VALMEBEX.Common.DataModel.Fest.WebService.V20.Entities.m30Response Content {
+        public global::FM.Common.DataModel.Fest.WebService.V20.Entities.m30Response Content {
             get {
                 return this.ContentField;
             }
@@ -85,7 +86,7 @@ namespace VALMEBEX.Common.DataModel.Fest.WebService.V20.Messages {
         /// <summary>
         /// Gets or sets the Returkode element.
         /// </summary>
-        public global::VALMEBEX.Common.DataModel.Stds.CS Returkode {
+        public global::FM.Common.DataModel.Stds.CS Returkode {
             get {
                 // Returkode is a CS element taken from the content.
                 return this.ContentField.Returkode;
@@ -125,7 +126,7 @@ namespace VALMEBEX.Common.DataModel.Fest.WebService.V20.Messages {
         [global::System.Diagnostics.DebuggerBrowsableAttribute(global::System.Diagnostics.DebuggerBrowsableState.Never)]
         Xml.Schema.Linq.ILinqToXsdTypeManager Xml.Schema.Linq.IXMetaData.TypeManager {
             get {
-                return global::VALMEBEX.Common.DataModel.MsgHead.V2006_05_24.LinqToXsdTypeManager.Instance;
+                return global::FM.Common.DataModel.MsgHead.V2006_05_24.LinqToXsdTypeManager.Instance;
             }
         }
         
@@ -134,7 +135,7 @@ namespace VALMEBEX.Common.DataModel.Fest.WebService.V20.Messages {
         /// </summary>
         /// <param name="xmlFile">A string containing the file path.</param>
         public void Save(string xmlFile) {
-            global::VALMEBEX.Common.DataModel.FmTypedParsing.FmTypedServices.Save(xmlFile, this.Untyped);
+            global::FM.Common.DataModel.FmTypedParsing.FmTypedServices.Save(xmlFile, this.Untyped);
         }
         
         /// <summary>
@@ -142,7 +143,7 @@ namespace VALMEBEX.Common.DataModel.Fest.WebService.V20.Messages {
         /// </summary>
         /// <param name="tw">A TextWriter.</param>
         public void Save(System.IO.TextWriter tw) {
-            global::VALMEBEX.Common.DataModel.FmTypedParsing.FmTypedServices.Save(tw, this.Untyped);
+            global::FM.Common.DataModel.FmTypedParsing.FmTypedServices.Save(tw, this.Untyped);
         }
         
         /// <summary>
@@ -150,7 +151,7 @@ namespace VALMEBEX.Common.DataModel.Fest.WebService.V20.Messages {
         /// </summary>
         /// <param name="xmlWriter">A XmlWriter.</param>
         public void Save(System.Xml.XmlWriter xmlWriter) {
-            global::VALMEBEX.Common.DataModel.FmTypedParsing.FmTypedServices.Save(xmlWriter, this.Untyped);
+            global::FM.Common.DataModel.FmTypedParsing.FmTypedServices.Save(xmlWriter, this.Untyped);
         }
         
         /// <summary>
@@ -158,7 +159,7 @@ namespace VALMEBEX.Common.DataModel.Fest.WebService.V20.Messages {
         /// </summary>
         /// <param name="xmlFile">A string containing the file path.</param>
         public static GetM30Response Load(string xmlFile) {
-            return global::VALMEBEX.Common.DataModel.FmTypedParsing.FmTypedServices.Load<GetM30Response, global::VALMEBEX.Common.DataModel.Fest.WebService.V20.Entities.m30Response>(xmlFile, global::VALMEBEX.Common.DataModel.MsgHead.V2006_05_24.LinqToXsdTypeManager.Instance);
+            return global::FM.Common.DataModel.FmTypedParsing.FmTypedServices.Load<GetM30Response, global::FM.Common.DataModel.Fest.WebService.V20.Entities.m30Response>(xmlFile, global::FM.Common.DataModel.MsgHead.V2006_05_24.LinqToXsdTypeManager.Instance);
         }
         
         /// <summary>
@@ -166,7 +167,7 @@ namespace VALMEBEX.Common.DataModel.Fest.WebService.V20.Messages {
         /// </summary>
         /// <param name="xmlFile">A TextReader.</param>
         public static GetM30Response Load(System.IO.TextReader xmlFile) {
-            return global::VALMEBEX.Common.DataModel.FmTypedParsing.FmTypedServices.Load<GetM30Response, global::VALMEBEX.Common.DataModel.Fest.WebService.V20.Entities.m30Response>(xmlFile, global::VALMEBEX.Common.DataModel.MsgHead.V2006_05_24.LinqToXsdTypeManager.Instance);
+            return global::FM.Common.DataModel.FmTypedParsing.FmTypedServices.Load<GetM30Response, global::FM.Common.DataModel.Fest.WebService.V20.Entities.m30Response>(xmlFile, global::FM.Common.DataModel.MsgHead.V2006_05_24.LinqToXsdTypeManager.Instance);
         }
         
         /// <summary>
@@ -174,7 +175,7 @@ namespace VALMEBEX.Common.DataModel.Fest.WebService.V20.Messages {
         /// </summary>
         /// <param name="xml">A string containing the XML markup to be parsed.</param>
         public static GetM30Response Parse(string xml) {
-            return global::VALMEBEX.Common.DataModel.FmTypedParsing.FmTypedServices.Parse<GetM30Response, global::VALMEBEX.Common.DataModel.Fest.WebService.V20.Entities.m30Response>(xml, global::VALMEBEX.Common.DataModel.MsgHead.V2006_05_24.LinqToXsdTypeManager.Instance);
+            return global::FM.Common.DataModel.FmTypedParsing.FmTypedServices.Parse<GetM30Response, global::FM.Common.DataModel.Fest.WebService.V20.Entities.m30Response>(xml, global::FM.Common.DataModel.MsgHead.V2006_05_24.LinqToXsdTypeManager.Instance);
         }
         
         /// <summary>
@@ -182,16 +183,16 @@ namespace VALMEBEX.Common.DataModel.Fest.WebService.V20.Messages {
         /// </summary>
         public override Xml.Schema.Linq.XTypedElement Clone() {
             // A deep copy through the content clone; the result is independent of this instance.
-            return new GetM30Response(((global::VALMEBEX.Common.DataModel.Fest.WebService.V20.Entities.m30Response)(this.Content.Clone())));
+            return new GetM30Response(((global::FM.Common.DataModel.Fest.WebService.V20.Entities.m30Response)(this.Content.Clone())));
         }
         
-        private void SetInnerType(global::VALMEBEX.Common.DataModel.Fest.WebService.V20.Entities.m30Response ContentField) {
+        private void SetInnerType(global::FM.Common.DataModel.Fest.WebService.V20.Entities.m30Response ContentField) {
             // Rooted content is cloned so that wrapping it does not detach it from its existing
             // parent.
-            this.ContentField = ((global::VALMEBEX.Common.DataModel.Fest.WebService.V20.Entities.m30Response)(global::VALMEBEX.Common.DataModel.FmTypedParsing.FmTypedServices.GetCloneIfRooted(ContentField)));
+            this.ContentField = ((global::FM.Common.DataModel.Fest.WebService.V20.Entities.m30Response)(global::FM.Common.DataModel.FmTypedParsing.FmTypedServices.GetCloneIfRooted(ContentField)));
             // The content element is renamed to GetM30Response so that it serialises as this
             // message.
-            global::VALMEBEX.Common.DataModel.FmTypedParsing.FmTypedServices.SetName(this, this.ContentField);
+            global::FM.Common.DataModel.FmTypedParsing.FmTypedServices.SetName(this, this.ContentField);
         }
         
         Xml.Schema.Linq.ContentModelEntity Xml.Schema.Linq.IXMetaData.GetContentModel() {

@@ -1,6 +1,7 @@
 #pragma warning disable 1591
 
-namespace VALMEBEX.Common.DataModel.Fest.WebService.V20.Messages {
+namespace FM.Common.DataModel.Fest.WebService.V20.Messages {
+    using VALMEBEX = global::FM;
     using Xml.Schema.Linq;
     
     
@@ -21,7 +22,7 @@ namespace VALMEBEX.Common.DataModel.Fest.WebService.V20.Messages {
         /// <param name="xe">The underlying Xml.Linq.XElement object.</param>
         public static explicit operator M30Versjon(global::System.Xml.Linq.XElement xe) {
             // Wraps the given element in place; the element is not copied.
-            return global::VALMEBEX.Common.DataModel.FmTypedParsing.FmTypedServices.ToXTypedElement<M30Versjon>(xe, global::VALMEBEX.Common.DataModel.MsgHead.V2006_05_24.LinqToXsdTypeManager.Instance);
+            return global::FM.Common.DataModel.FmTypedParsing.FmTypedServices.ToXTypedElement<M30Versjon>(xe, global::FM.Common.DataModel.MsgHead.V2006_05_24.LinqToXsdTypeManager.Instance);
         }
         
         /// <summary>
@@ -50,7 +51,7 @@ namespace VALMEBEX.Common.DataModel.Fest.WebService.V20.Messages {
         public string Namespace {
             get {
                 // Read as an xs:string; returns the parsed text of the Namespace child element.
-                return global::VALMEBEX.Common.DataModel.FmTypedParsing.FmTypedServices.ParseValue<string>(this.GetElement(System.Xml.Linq.XName.Get("Namespace", "http://slv.no/fest/2.0/messages")), ((System.Xml.Schema.XmlSchemaSimpleType)(System.Xml.Schema.XmlSchemaType.GetBuiltInSimpleType(System.Xml.Schema.XmlTypeCode.String))).Datatype);
+                return global::FM.Common.DataModel.FmTypedParsing.FmTypedServices.ParseValue<string>(this.GetElement(System.Xml.Linq.XName.Get("Namespace", "http://slv.no/fest/2.0/messages")), ((System.Xml.Schema.XmlSchemaSimpleType)(System.Xml.Schema.XmlSchemaType.GetBuiltInSimpleType(System.Xml.Schema.XmlTypeCode.String))).Datatype);
             }
             set {
                 this.SetElement(System.Xml.Linq.XName.Get("Namespace", "http://slv.no/fest/2.0/messages"), value, ((System.Xml.Schema.XmlSchemaSimpleType)(System.Xml.Schema.XmlSchemaType.GetBuiltInSimpleType(System.Xml.Schema.XmlTypeCode.String))).Datatype);
@@ -71,7 +72,7 @@ namespace VALMEBEX.Common.DataModel.Fest.WebService.V20.Messages {
                 }
                 // Parsed as xs:dateTime, so the text must be in ISO 8601 form, e.g.
                 // 2020-01-31T00:00:00.
-                return global::VALMEBEX.Common.DataModel.FmTypedParsing.FmTypedServices.ParseValue<System.DateTime>(element, ((System.Xml.Schema.XmlSchemaSimpleType)(System.Xml.Schema.XmlSchemaType.GetBuiltInSimpleType(System.Xml.Schema.XmlTypeCode.DateTime))).Datatype);
+                return global::FM.Common.DataModel.FmTypedParsing.FmTypedServices.ParseValue<System.DateTime>(element, ((System.Xml.Schema.XmlSchemaSimpleType)(System.Xml.Schema.XmlSchemaType.GetBuiltInSimpleType(System.Xml.Schema.XmlTypeCode.DateTime))).Datatype);
             }
             set {
                 // The value is written as xs:dateTime text in the same form the getter parses.
@@ -105,7 +106,7 @@ namespace VALMEBEX.Common.DataModel.Fest.WebService.V20.Messages {
         [global::System.Diagnostics.DebuggerBrowsableAttribute(global::System.Diagnostics.DebuggerBrowsableState.Never)]
         Xml.Schema.Linq.ILinqToXsdTypeManager Xml.Schema.Linq.IXMetaData.TypeManager {
             get {
-                return global::VALMEBEX.Common.DataModel.MsgHead.V2006_05_24.LinqToXsdTypeManager.Instance;
+                return global::FM.Common.DataModel.MsgHead.V2006_05_24.LinqToXsdTypeManager.Instance;
             }
         }
         
@@ -113,7 +114,7 @@ namespace VALMEBEX.Common.DataModel.Fest.WebService.V20.Messages {
         /// Creates a new M30Versjon instance and assigns its inner content.
         /// </summary>
         public override Xml.Schema.Linq.XTypedElement Clone() {
-            return global::VALMEBEX.Common.DataModel.FmTypedParsing.FmTypedServices.CloneXTypedElement<M30Versjon>(this);
+            return global::FM.Common.DataModel.FmTypedParsing.FmTypedServices.CloneXTypedElement<M30Versjon>(this);
         }
         
         private static void BuildElementDictionary() {
