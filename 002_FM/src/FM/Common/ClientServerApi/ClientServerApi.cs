@@ -7,6 +7,7 @@ using System.ServiceModel;
 using System.Data.Linq;
 using FM.Common.ClientServerApi.DynamicReports;
 using FM.Common.ClientServerApi.Admin;
+using VALMEBEX.Common.DataModel;
 
 namespace FM.Common.ClientServerApi
 {

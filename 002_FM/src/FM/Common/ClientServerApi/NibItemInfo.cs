@@ -3,6 +3,7 @@ using System.Xml.Serialization;
 using FM.Common.DataModel;
 using FM.Common.DataModel.Viewer;
 using System.Runtime.Serialization;
+using VALMEBEX.Common.DataModel.Viewer;
 
 namespace FM.Common.ClientServerApi
 {

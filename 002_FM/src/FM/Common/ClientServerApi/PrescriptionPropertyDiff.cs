@@ -3,6 +3,7 @@ using FM.Common.DataModel;
 using FM.Common.DataModel.Viewer;
 using FM.Common.Logging;
 using FM.Common.DataModel.CodingSystems;
+using VALMEBEX.Common.DataModel.Viewer;
 
 namespace FM.Common.ClientServerApi
 {

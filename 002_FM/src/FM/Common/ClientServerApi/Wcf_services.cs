@@ -16,6 +16,7 @@ using FM.Common.ClientServerApi.Printing;
 using FM.Common.Exceptions;
 using FM.Common.Logging;
 using FM.Common.Utils;
+using VALMEBEX.Common.DataModel;
 
 namespace FM.Common.ClientServerApi
 {

@@ -4,6 +4,7 @@ using FM.Common.DataModel;
 using FM.Common.DataModel.CodingSystems;
 using FM.Common.DataModel.M30.V2013_10_08;
 using FM.Common.Framework;
+using VALMEBEX.Common.DataModel;
 
 namespace FM.Common.ConditionValidators
 {

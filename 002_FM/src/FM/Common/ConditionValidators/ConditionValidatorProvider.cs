@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using FM.Common.DataModel;
 using FM.Common.DataModel.M30.V2013_10_08;
 using FM.Common.Framework;
+using VALMEBEX.Common.DataModel;
 
 namespace FM.Common.ConditionValidators
 {

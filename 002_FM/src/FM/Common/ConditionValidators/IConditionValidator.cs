@@ -1,5 +1,6 @@
 using FM.Common.DataModel;
 using FM.Common.DataModel.M30.V2013_10_08;
+using VALMEBEX.Common.DataModel;
 
 namespace FM.Common.ConditionValidators
 {

@@ -1,6 +1,7 @@
 using FM.Common.DataModel;
 using FM.Common.DataModel.M30.V2013_10_08;
 using System.Linq;
+using VALMEBEX.Common.DataModel;
 
 namespace FM.Common.ConditionValidators
 {

@@ -1,6 +1,7 @@
 using System.Linq;
 using FM.Common.DataModel;
 using FM.Common.DataModel.M30.V2013_10_08;
+using VALMEBEX.Common.DataModel;
 
 namespace FM.Common.ConditionValidators
 {

@@ -8,6 +8,7 @@ using System.Xml.Linq;
 using FM.Common.DataModel.MsgHead.V2006_05_24;
 using FM.Common.DataModel.M30.V2013_10_08;
 using FM.Common.Utilities;
+using VALMEBEX.Common.DataModel;
 
 namespace FM.Common.DataModel
 {

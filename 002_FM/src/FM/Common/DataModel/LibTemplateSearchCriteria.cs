@@ -1,4 +1,5 @@
 using System.Runtime.Serialization;
+using VALMEBEX.Common.DataModel;
 
 namespace FM.Common.DataModel
 {

@@ -2,6 +2,7 @@ namespace FM.Common.Framework
 {
 	using System;
 	using System.Diagnostics.CodeAnalysis;
+	using StructureMap;
 	using StructureMap.Pipeline;
 
 	/// <summary>
@@ -16,6 +17,21 @@ namespace FM.Common.Framework
 			{
 				return "RequestScope";
 			}
+		}
+
+		public string Description
+		{
+			get { return Scope; }
+		}
+
+		public void EjectAll(ILifecycleContext context)
+		{
+			EjectAll();
+		}
+
+		public IObjectCache FindCache(ILifecycleContext context)
+		{
+			return FindCache();
 		}
 
 		public void EjectAll()
@@ -36,7 +52,7 @@ namespace FM.Common.Framework
 			var objectCache = RequestScope.Current.GetObject<IObjectCache>();
 			if (objectCache == null)
 			{
-				objectCache = new MainObjectCache();
+				objectCache = new LifecycleObjectCache();
 				RequestScope.Current.AddObject<IObjectCache>(objectCache);
 
 				RequestScope.Current.ScopeEnded += ScopeEnded;

@@ -1,6 +1,7 @@
 using FM.Common.DataModel;
 using FM.Common.DataModel.M1.V2013_10_08;
 using FM.Common.Framework;
+using VALMEBEX.Common.DataModel;
 
 namespace FM.Common.Utilities
 {

@@ -5,6 +5,7 @@ using FM.Common.ConditionValidators;
 using FM.Common.DataModel;
 using FM.Common.DataModel.CodingSystems;
 using FM.Common.Framework;
+using VALMEBEX.Common.DataModel;
 
 namespace FM.Common.Utilities
 {

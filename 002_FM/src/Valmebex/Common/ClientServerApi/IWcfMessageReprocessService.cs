@@ -1,5 +1,6 @@
 using System;
 using System.ServiceModel;
+using FM.Common.ClientServerApi;
 
 namespace VALMEBEX.Common.ClientServerApi
 {

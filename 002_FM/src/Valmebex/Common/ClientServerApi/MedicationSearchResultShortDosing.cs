@@ -1,5 +1,6 @@
 using System.Runtime.Serialization;
 using VALMEBEX.Common.DataModel;
+using FM.Common.DataModel;
 
 namespace VALMEBEX.Common.ClientServerApi
 {

@@ -2,7 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.Runtime.Serialization;
 using VALMEBEX.Common.ClientServerApi;
-using VALMEBEX.Common.DataModel.EpjApi;
+using FM.Common.DataModel.EpjApi;
+using FM.Common.DataModel;
+using FM.Common.ClientServerApi;
 
 namespace VALMEBEX.Common.DataModel
 {

@@ -1,5 +1,6 @@
 using System;
-using VALMEBEX.Common.DataModel.EpjApi;
+using FM.Common.DataModel.EpjApi;
+using FM.Common.DataModel;
 
 namespace VALMEBEX.Common.DataModel
 {

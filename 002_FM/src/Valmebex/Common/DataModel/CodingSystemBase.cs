@@ -5,6 +5,7 @@ using System.Resources;
 using System.Xml.Linq;
 
 using VALMEBEX.Common.DataModel.M30.V2013_10_08;
+using FM.Common.DataModel;
 
 namespace VALMEBEX.Common.DataModel
 {

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
+using FM.Common.DataModel;
 
 namespace VALMEBEX.Common.DataModel
 {

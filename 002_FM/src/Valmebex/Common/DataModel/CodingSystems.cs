@@ -4,6 +4,7 @@ using System.Linq;
 using System.Xml.Linq;
 using VALMEBEX.Common;
 using VALMEBEX.Common.DataModel.MsgHead.V2006_05_24;
+using FM.Common.DataModel;
 
 namespace VALMEBEX.Common.DataModel
 {

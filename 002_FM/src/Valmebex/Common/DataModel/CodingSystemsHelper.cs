@@ -1,6 +1,7 @@
 using VALMEBEX.Common.Framework;
 
 using StructureMap;
+using FM.Common.DataModel;
 
 namespace VALMEBEX.Common.DataModel
 {

@@ -1,5 +1,6 @@
 using System;
 using System.Runtime.Serialization;
+using FM.Common.DataModel;
 
 namespace VALMEBEX.Common.DataModel
 {

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Runtime.Serialization;
 using VALMEBEX.Common.DataModel.Stds;
 using VALMEBEX.Common.Utilities;
+using FM.Common.DataModel;
 
 namespace VALMEBEX.Common.DataModel
 {

@@ -4,6 +4,9 @@ using VALMEBEX.Common.DataModel;
 using VALMEBEX.Common.DataModel.Forskrivning.V2013_10_08;
 
 using Forskrivning = VALMEBEX.Common.DataModel.Forskrivning.V2013_10_08.Forskrivning;
+using FM.Common.Utilities;
+using FM.Common.DataModel;
+using FM.Common.ClientServerApi;
 
 namespace VALMEBEX.Common.Utilities
 {

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using VALMEBEX.Common.ClientServerApi.Epj;
 
 namespace FM.Common.ClientServerApi.Epj
 {

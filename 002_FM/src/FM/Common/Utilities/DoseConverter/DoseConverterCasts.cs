@@ -1,4 +1,4 @@
-using FM.Common.DataModel.DocumentConverter.V25ToV24;
+using VALMEBEX.Common.DataModel.DocumentConverter.V25ToV24;
 using FM.Common.Framework;
 using Alvitia.DoseConverter.DataModel.Forskrivning.V2010_04_01;
 

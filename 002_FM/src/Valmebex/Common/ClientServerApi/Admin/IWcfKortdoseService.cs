@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.ServiceModel;
+using FM.Common.ClientServerApi;
 
 // ReSharper disable once CheckNamespace
 namespace VALMEBEX.Common.ClientServerApi.Admin
@@ -32,7 +33,7 @@ namespace VALMEBEX.Common.ClientServerApi.Admin
         /// the service metadata, so clients using a generated proxy must pass it explicitly.
         /// </summary>
         [OperationContract]
-        Guid AddMedicationLink(Guid kortdoseId, DataModel.MedicationType medicineType, string medicineId, DataModel.CodedValue dosingUnit, bool addToAllPackageSizes = false);
+        Guid AddMedicationLink(Guid kortdoseId, FM.Common.DataModel.MedicationType medicineType, string medicineId, FM.Common.DataModel.CodedValue dosingUnit, bool addToAllPackageSizes = false);
 
         [OperationContract]
         void RemoveMedicationLink(Guid medicationKortdoseId);

@@ -4,6 +4,7 @@ using System.Runtime.Serialization;
 using VALMEBEX.Common.DataModel;
 using System.ServiceModel;
 using VALMEBEX.Common.Utils;
+using FM.Common.DataModel;
 
 namespace VALMEBEX.Common.ClientServerApi.Epj
 {

@@ -1,10 +1,12 @@
+using FM.Common.DataModel.Viewer;
+using FM.Common.DataModel;
 namespace VALMEBEX.Common.DataModel.Viewer
 {
     using VALMEBEX.Common.DataModel.Forskrivning.V2013_10_08;
     using VALMEBEX.Common.DataModel.M1.V2013_10_08;
     using VALMEBEX.Common.DataModel.Stds;
     using VALMEBEX.Common.Framework.I18N;
-    using VALMEBEX.Common.Utilities.DoseConverter;
+    using FM.Common.Utilities.DoseConverter;
     using Helpers;
     using System;
     using System.Collections.Generic;

@@ -1,3 +1,5 @@
+using FM.Common.DataModel.Viewer;
+using FM.Common.DataModel;
 namespace VALMEBEX.Common.DataModel.Viewer
 {
     using VALMEBEX.Common.DataModel.Forskrivning.V2013_10_08;

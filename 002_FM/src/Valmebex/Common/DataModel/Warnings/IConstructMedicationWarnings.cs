@@ -1,5 +1,7 @@
 using System;
 using System.Collections.Generic;
+using FM.Common.DataModel.Warnings;
+using FM.Common.DataModel;
 
 namespace VALMEBEX.Common.DataModel.Warnings
 {

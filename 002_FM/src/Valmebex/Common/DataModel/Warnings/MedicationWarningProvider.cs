@@ -2,6 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using VALMEBEX.Common.ClientServerApi;
+using FM.Common.DataModel.Warnings;
+using FM.Common.DataModel;
 
 namespace VALMEBEX.Common.DataModel.Warnings
 {

@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using ICSharpCode.SharpZipLib.Core;
 using ICSharpCode.SharpZipLib.Zip;
+using FM.Common.Utilities.Compression;
 
 namespace VALMEBEX.Common.Utilities.Compression
 {

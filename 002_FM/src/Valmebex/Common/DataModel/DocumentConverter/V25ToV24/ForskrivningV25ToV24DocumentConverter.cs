@@ -9,6 +9,8 @@ using VALMEBEX.Common.DataModel.Forskrivning.V2013_10_08;
 using VALMEBEX.Common.DataModel.Slv.DEPRECATED.V2010_04_01;
 using VALMEBEX.Common.Framework;
 using Preparatomtaleavsnitt = VALMEBEX.Common.DataModel.Forskrivning.DEPRECATED.V2010_04_01.Preparatomtaleavsnitt;
+using FM.Common.Framework;
+using FM.Common.DataModel.DocumentConverter;
 
 namespace VALMEBEX.Common.DataModel.DocumentConverter.V25ToV24
 {

@@ -7,6 +7,8 @@ using VALMEBEX.Common.Framework.Logging;
 using VALMEBEX.Common.Framework.OpenIdConnect.Helpers;
 using System.Threading.Tasks;
 using IClock = VALMEBEX.Common.Framework.OpenIdConnect.Helpers.IClock;
+using FM.Common.Framework.OpenIdConnect;
+using FM.Common.Framework.Logging;
 
 #endregion
 
