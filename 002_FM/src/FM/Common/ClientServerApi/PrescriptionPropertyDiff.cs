@@ -2,7 +2,7 @@ using System.Runtime.Serialization;
 using FM.Common.DataModel;
 using FM.Common.DataModel.Viewer;
 using FM.Common.Logging;
-using FM.Common.DataModel.CodingSystems;
+using static FM.Common.DataModel.CodingSystems;
 using VALMEBEX.Common.DataModel.Viewer;
 
 namespace FM.Common.ClientServerApi

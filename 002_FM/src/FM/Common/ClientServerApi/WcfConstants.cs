@@ -4,7 +4,7 @@ namespace FM.Common.ClientServerApi
 	/// Const values are compiled into referencing assemblies, so changing one requires rebuilding
 	/// every caller.
 	/// </summary>
-	public static class WcfConstants
+	public static class ApiConstants
 	{
 		public const string Namespace = "http://www.prescribing-vendor.example/schemas/eResept/forskrivningsmodul/api#1";
 		public const string SignedDocumentUserName = "__$$SignedDocumentUserName$$__";

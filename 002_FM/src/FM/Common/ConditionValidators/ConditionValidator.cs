@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using FM.Common.DataModel;
-using FM.Common.DataModel.CodingSystems;
+using static FM.Common.DataModel.CodingSystems;
 using FM.Common.DataModel.M30.V2013_10_08;
 using FM.Common.Framework;
 using VALMEBEX.Common.DataModel;

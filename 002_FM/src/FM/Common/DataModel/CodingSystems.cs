@@ -8,7 +8,7 @@ namespace FM.Common.DataModel {
         /// Every entry shares the coding system 7427. V is the code, DN the paragraph reference and
         /// OT the full wording.
         /// </summary>
-        public static class ReimbursementBasisOfMedicalReasons {
+        public static partial class ReimbursementBasisOfMedicalReasons {
             /// <summary>
             /// These are mutable public static fields holding shared instances, so a change to a
             /// field or its properties is visible to every user of the table.

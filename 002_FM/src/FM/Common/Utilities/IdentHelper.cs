@@ -2,7 +2,7 @@ using System;
 using System.Globalization;
 using System.Text;
 using FM.Common.DataModel;
-using FM.Common.DataModel.CodingSystems;
+using static FM.Common.DataModel.CodingSystems;
 
 namespace FM.Common.Utilities
 {

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using FM.Common.ConditionValidators;
 using FM.Common.DataModel;
-using FM.Common.DataModel.CodingSystems;
+using static FM.Common.DataModel.CodingSystems;
 using FM.Common.Framework;
 using VALMEBEX.Common.DataModel;
 

@@ -1,5 +1,5 @@
 using FM.Common.DataModel;
-using FM.Common.DataModel.CodingSystems;
+using static FM.Common.DataModel.CodingSystems;
 
 namespace FM.Common.Utilities
 {

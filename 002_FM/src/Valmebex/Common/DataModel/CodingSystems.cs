@@ -6,7 +6,7 @@ using VALMEBEX.Common;
 using VALMEBEX.Common.DataModel.MsgHead.V2006_05_24;
 using FM.Common.DataModel;
 
-namespace VALMEBEX.Common.DataModel
+namespace FM.Common.DataModel
 {
     public partial class CodingSystems : ICodingSystems
     {

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using VALMEBEX.Common.Framework.I18N;
+using FM.Common.Framework.I18N;
 
 namespace VALMEBEX.Common.Utilities
 {

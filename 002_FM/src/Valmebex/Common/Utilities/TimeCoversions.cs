@@ -1,6 +1,6 @@
 using System;
 using System.Linq;
-using VALMEBEX.Common.Framework.I18N;
+using FM.Common.Framework.I18N;
 
 namespace VALMEBEX.Common.Utilities
 {

@@ -1,4 +1,4 @@
-using FM.Common.DataModel.CodingSystems;
+using static FM.Common.DataModel.CodingSystems;
 using FM.Common.DataModel.EpjApi;
 using FM.Common.DataModel.M30.V2013_10_08;
 using ActiveSubstance = FM.Common.DataModel.Stds.CV;

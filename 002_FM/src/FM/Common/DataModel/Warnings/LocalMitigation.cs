@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.Serialization;
-using FM.Common.DataModel.Warnings.CodingSystems;
+using static FM.Common.DataModel.CodingSystems;
 
 namespace FM.Common.DataModel.Warnings
 {

@@ -5,7 +5,7 @@ namespace VALMEBEX.Common.DataModel.Viewer
     using VALMEBEX.Common.DataModel.Forskrivning.V2013_10_08;
     using VALMEBEX.Common.DataModel.M1.V2013_10_08;
     using VALMEBEX.Common.DataModel.Stds;
-    using VALMEBEX.Common.Framework.I18N;
+    using FM.Common.Framework.I18N;
     using FM.Common.Utilities.DoseConverter;
     using Helpers;
     using System;

@@ -1,8 +1,8 @@
 using System.Collections.Concurrent;
 using System.Resources;
-using VALMEBEX.Common.Framework.Utilities;
+using FM.Common.Utilities;
 
-namespace VALMEBEX.Common.Framework.I18N
+namespace FM.Common.Framework.I18N
 {
 	public partial class I18NProperties : I18NPropertiesBase
 	{
