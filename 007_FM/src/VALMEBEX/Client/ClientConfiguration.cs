@@ -1,5 +1,6 @@
 using System;
 using VALMEBEX.Common.Framework;
+using FM.Common.Framework;
 
 namespace VALMEBEX.Client
 {

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.ComponentModel;
+using VALMEBEX.Client.Framework;
 
 namespace FM.Client.Framework
 {

@@ -1,5 +1,6 @@
 using System;
 using System.Linq.Expressions;
+using VALMEBEX.Client.Framework;
 
 namespace FM.Client.Framework
 {

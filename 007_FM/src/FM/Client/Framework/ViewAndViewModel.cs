@@ -1,4 +1,5 @@
 using System.Windows;
+using VALMEBEX.Client.Framework;
 
 namespace FM.Client.Framework
 {

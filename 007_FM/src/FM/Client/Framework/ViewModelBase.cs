@@ -1,6 +1,7 @@
 using System;
 using System.Linq.Expressions;
 using FM.Common.Framework.I18N;
+using VALMEBEX.Client.Framework;
 
 namespace FM.Client.Framework
 {

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using FM.Client.Framework;
 using FM.Common.ClientServerApi;
 using FM.Common.DataModel;
+using VALMEBEX.Common.DataModel;
 
 namespace FM.Client.Model
 {

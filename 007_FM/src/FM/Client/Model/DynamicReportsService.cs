@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using FM.Client.Framework;
 using FM.Common.ClientServerApi;
 using FM.Common.ClientServerApi.DynamicReports;
+using VALMEBEX.Common.ClientServerApi.DynamicReports;
 
 namespace FM.Client.Model
 {

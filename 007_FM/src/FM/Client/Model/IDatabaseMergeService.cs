@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using FM.Common.DataModel;
+using VALMEBEX.Common.DataModel;
 
 namespace FM.Client.Model
 {

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using FM.Client.Framework;
 using FM.Common.ClientServerApi.DynamicReports;
+using VALMEBEX.Common.ClientServerApi.DynamicReports;
 
 namespace FM.Client.Model
 {

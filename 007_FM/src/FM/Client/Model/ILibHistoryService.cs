@@ -4,6 +4,7 @@ using FM.Client.Framework;
 using FM.Common.ClientServerApi;
 using FM.Common.DataModel;
 using FM.Common.DataModel.MsgHead.V2006_05_24;
+using VALMEBEX.Common.ClientServerApi;
 
 namespace FM.Client.Model
 {

@@ -1,3 +1,4 @@
+using VALMEBEX.Common.DataModel;
 namespace FM.Client.Model
 {
   using FM.Common.ClientServerApi;

@@ -10,6 +10,7 @@ using FM.Common.DataModel.M1.V2013_10_08;
 using FM.Common.DataModel.Forskrivning.V2013_10_08;
 using FM.Common.DataModel.M25.V2013_10_08;
 using FM.Common.DataModel.MsgHead.V2006_05_24;
+using VALMEBEX.Common.DataModel;
 
 namespace FM.Client.Model
 {

@@ -2,6 +2,7 @@ using System;
 using FM.Client.Framework;
 using FM.Common.ClientServerApi;
 using FM.Common.DataModel;
+using VALMEBEX.Common.DataModel;
 
 namespace FM.Client.Model
 {

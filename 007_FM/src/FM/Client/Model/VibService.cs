@@ -10,6 +10,7 @@ using Dosering = FM.Common.DataModel.Forskrivning.V2013_10_08.Dosering;
 using EkspAnm = FM.Common.DataModel.M1.V2013_10_08.EkspAnm;
 using Organisation = FM.Common.DataModel.MsgHead.V2006_05_24.Organisation;
 using SisteUtlevering = FM.Common.DataModel.M25.V2013_10_08.SisteUtlevering;
+using VALMEBEX.Common.DataModel;
 
 namespace FM.Client.Model
 {

@@ -1,5 +1,6 @@
 using FM.Client.Framework;
 using System.Windows;
+using VALMEBEX.Client.Framework;
 
 namespace FM.Client.ViewModel
 {

@@ -10,6 +10,8 @@ using FM.Common.DataModel;
 using FM.Common.Framework;
 using System.Windows;
 using System.Windows.Threading;
+using FM.Common.ClientServerApi;
+using VALMEBEX.Client.Framework;
 
 namespace FM.Client.ViewModel
 {

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using FM.Client.Components;
 using FM.Common.DataModel;
+using VALMEBEX.Client.Components;
 
 namespace FM.Client.ViewModel
 {

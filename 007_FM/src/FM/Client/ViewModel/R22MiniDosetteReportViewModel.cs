@@ -1,3 +1,4 @@
+using FM.Client.Framework;
 namespace FM.Client.ViewModel
 {
 	// ReSharper disable once InconsistentNaming

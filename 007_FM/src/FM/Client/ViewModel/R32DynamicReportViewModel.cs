@@ -4,6 +4,7 @@ using System.Windows;
 using System.Windows.Documents;
 using FM.Client.Framework;
 using FM.Common.ClientServerApi.DynamicReports;
+using VALMEBEX.Common.ClientServerApi.DynamicReports;
 
 namespace FM.Client.ViewModel
 {

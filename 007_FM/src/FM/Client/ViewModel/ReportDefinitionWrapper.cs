@@ -1,5 +1,7 @@
 using FM.Client.Framework;
 using FM.Common.ClientServerApi.DynamicReports;
+using VALMEBEX.Client.Framework;
+using VALMEBEX.Common.ClientServerApi.DynamicReports;
 
 namespace FM.Client.ViewModel
 {

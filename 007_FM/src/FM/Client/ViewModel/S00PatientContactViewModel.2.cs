@@ -37,6 +37,7 @@ using FM.Common.DataModel;
 using FM.Common.DataModel.CodingSystems;
 using FM.Common.DataModel.Inbox;
 using FM.Common.DataModel.Messages.AF;
+using VALMEBEX.Client.Framework;
 
 namespace FM.Client.ViewModel
 {

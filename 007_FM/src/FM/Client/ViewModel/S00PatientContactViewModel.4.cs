@@ -20,6 +20,7 @@ using FM.Common.Framework;
 using FM.Common.Xml;
 using StructureMap;
 using IDispatcher = FM.Client.Model.IDispatcher;
+using VALMEBEX.Client.Framework;
 
 namespace FM.Client.ViewModel
 {

@@ -31,6 +31,7 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Input;
 using InteractionMedication = FM.Common.DataModel.Warnings.InteractionMedication;
+using VALMEBEX.Client.Framework;
 
 namespace FM.Client.ViewModel
 {

@@ -36,6 +36,7 @@ using FM.Common.Utilities;
 using FM.Common.Utilities.LibListSorting;
 using FM.FeatureUsageTracking;
 using FM.HelFoCommon.BusinessModels;
+using VALMEBEX.Client.Framework;
 
 namespace FM.Client.ViewModel
 {

@@ -41,6 +41,7 @@ using FM.Common.StructureMapRegistries.UIObjects;
 using FM.Common.Wcf;
 using Action = System.Action;
 using Point = System.Windows.Point;
+using VALMEBEX.Client.Framework;
 
 namespace FM.Client.ViewModel
 {

@@ -11,6 +11,7 @@ using FM.Common.ClientServerApi;
 using FM.Common.DataModel;
 using FM.Common.DataModel.AppRec.V2004_11_20;
 using FM.Common.Framework;
+using VALMEBEX.Client.Framework;
 
 namespace FM.Client.ViewModel
 {

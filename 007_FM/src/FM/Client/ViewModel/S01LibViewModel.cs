@@ -24,6 +24,7 @@ using System.Windows.Controls;
 using System.Windows.Data;
 using System.Windows.Input;
 using FM.Common.DataModel.Forskrivning.V2013_10_08;
+using VALMEBEX.Client.Framework;
 
 namespace FM.Client.ViewModel
 {

@@ -15,6 +15,7 @@ using FM.Common.DataModel;
 using FM.Common.DataModel.Viewer;
 using FM.Common.Framework;
 using FM.Client.Model;
+using VALMEBEX.Client.Framework;
 
 namespace FM.Client.ViewModel
 {

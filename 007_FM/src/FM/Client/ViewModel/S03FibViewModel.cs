@@ -18,6 +18,7 @@ using FM.Common.Framework;
 using FM.Common.Framework.Logging;
 using FM.Common.Framework.Validation;
 using System.Linq.Expressions;
+using VALMEBEX.Client.Framework;
 
 namespace FM.Client.ViewModel
 {

@@ -31,6 +31,7 @@ using FM.Common.DataModel;
 using FM.Common.DataModel.CodingSystems;
 using FM.Common.Framework;
 using PropertyChanged;
+using VALMEBEX.Client.Framework;
 
 namespace FM.Client.ViewModel
 {

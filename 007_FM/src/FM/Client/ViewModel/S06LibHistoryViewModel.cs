@@ -1,3 +1,6 @@
+using VALMEBEX.Client.Components;
+using VALMEBEX.Client.Framework;
+using VALMEBEX.Common.ClientServerApi;
 namespace FM.Client.ViewModel
 {
     #region using

@@ -9,6 +9,7 @@ using FM.Client.Model.HtmlPreview;
 using FM.Client.Model.Printing;
 using FM.Client.ViewModel.HelperClasses.S07;
 using FM.Common.DataModel;
+using VALMEBEX.Client.Framework;
 
 namespace FM.Client.ViewModel
 {

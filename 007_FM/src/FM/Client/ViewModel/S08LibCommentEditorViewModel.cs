@@ -2,6 +2,7 @@ using System;
 using FM.Client.Framework;
 using FM.Client.Model;
 using FM.Common.DataModel;
+using VALMEBEX.Client.Framework;
 
 namespace FM.Client.ViewModel
 {

@@ -4,6 +4,7 @@ using System.Windows;
 using FM.Client.Framework;
 using FM.Client.Model;
 using FM.Common.Framework;
+using VALMEBEX.Client.Framework;
 
 namespace FM.Client.ViewModel
 {

@@ -15,6 +15,7 @@ using FM.Common.ClientServerApi.DynamicReports;
 using FM.Common.DataModel;
 using FM.Common.Framework;
 using IViewAndModelProvider = FM.Client.Framework.IViewAndModelProvider;
+using VALMEBEX.Client.Framework;
 
 namespace FM.Client.ViewModel
 {

@@ -5,6 +5,7 @@ using FM.Common.Framework.Logging;
 using System.Windows;
 using System.Xml.Linq;
 using Microsoft.Win32;
+using VALMEBEX.Client.Framework;
 
 namespace FM.Client.ViewModel
 {

@@ -5,6 +5,7 @@ using FM.Client.ViewModel.HelperClasses.S103;
 using FM.Common.Framework;
 using FM.Common.Framework.Logging;
 using FM.Common.Framework.OpenIdConnect;
+using VALMEBEX.Client.Framework;
 
 namespace FM.Client.ViewModel
 {

@@ -16,6 +16,7 @@ using FM.Common.DataModel;
 using FM.Common.DataModel.Forskrivning.V2013_10_08;
 using FM.Common.DataModel.Stds;
 using FM.Common.Framework;
+using VALMEBEX.Client.Framework;
 
 namespace FM.Client.ViewModel
 {

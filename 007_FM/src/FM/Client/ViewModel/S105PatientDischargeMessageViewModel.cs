@@ -2,6 +2,7 @@ using FM.Client.Framework;
 using FM.Client.Model;
 using FM.Common.Framework;
 using System.Windows;
+using VALMEBEX.Client.Framework;
 
 namespace FM.Client.ViewModel
 {

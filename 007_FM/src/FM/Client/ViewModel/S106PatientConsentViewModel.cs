@@ -1,5 +1,6 @@
 using FM.Client.Framework;
 using FM.Common.ClientServerApi;
+using VALMEBEX.Client.Framework;
 
 namespace FM.Client.ViewModel
 {

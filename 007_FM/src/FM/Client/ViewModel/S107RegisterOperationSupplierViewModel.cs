@@ -4,6 +4,7 @@ using FM.Client.Model;
 using System.Collections.Generic;
 using FM.Common.DataModel;
 using FM.Common.DataModel.EpjApi;
+using VALMEBEX.Client.Framework;
 
 namespace FM.Client.ViewModel
 {

@@ -3,6 +3,7 @@ using FM.Common.ClientServerApi;
 using System.Collections.Generic;
 using FM.Common.DataModel;
 using System.Linq;
+using VALMEBEX.Client.Framework;
 
 namespace FM.Client.ViewModel
 {

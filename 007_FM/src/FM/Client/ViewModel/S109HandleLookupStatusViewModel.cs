@@ -9,6 +9,7 @@ using FM.Client.View.Presenters;
 using FM.Common.ClientServerApi;
 using StructureMap;
 using I18N = FM.Client.Business.I18N;
+using VALMEBEX.Client.Framework;
 
 namespace FM.Client.ViewModel
 {

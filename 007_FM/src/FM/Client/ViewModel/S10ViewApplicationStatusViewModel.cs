@@ -18,6 +18,7 @@ using FM.Common.DataModel.M12.V2017_12_01;
 using FM.Common.DataModel.M15.V2006_07_01;
 using FM.Common.DataModel.MsgHead.V2006_05_24;
 using FM.Common.Framework;
+using VALMEBEX.Client.Framework;
 
 namespace FM.Client.ViewModel
 {

@@ -10,6 +10,7 @@ using FM.Common.DataModel.Patients;
 using FM.Common.DataModel.Warnings;
 using FM.Common.Global;
 using FM.Client.View.Presenters;
+using VALMEBEX.Client.Framework;
 
 // ReSharper disable once CheckNamespace
 

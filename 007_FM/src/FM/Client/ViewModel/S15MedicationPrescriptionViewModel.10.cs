@@ -32,6 +32,7 @@ using FM.Client.View.Windows;
 using FM.Client.ViewModel.HelperClasses.StructuredDosing;
 using Thula.DoseConverter.Dosemengde;
 using LEGEMIDDEL = FM.Common.DataModel.M30.V2013_10_08.OppfLegemiddelpakning;
+using VALMEBEX.Client.Framework;
 
 namespace FM.Client.ViewModel
 {

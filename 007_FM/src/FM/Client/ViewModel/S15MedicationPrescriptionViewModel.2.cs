@@ -8,6 +8,7 @@ using FM.Common.DataModel.Stds;
 using System;
 using System.Collections.Generic;
 using System.Windows;
+using VALMEBEX.Client.Framework;
 
 namespace FM.Client.ViewModel
 {

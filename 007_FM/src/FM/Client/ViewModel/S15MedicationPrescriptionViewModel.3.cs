@@ -9,6 +9,8 @@ using FM.Common.ClientServerApi;
 using FM.Common.DataModel;
 using FM.Common.DataModel.Viewer;
 using FM.Common.DataModel.Warnings;
+using VALMEBEX.Client.Framework;
+using VALMEBEX.Common.DataModel;
 
 namespace FM.Client.ViewModel
 {

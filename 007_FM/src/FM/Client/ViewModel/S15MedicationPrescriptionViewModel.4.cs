@@ -29,6 +29,7 @@ using StructureMap;
 using Thula.DoseConverter;
 using FM.Common.DataModel.M30.V2013_10_08;
 using StringConstants = FM.Common.DataModel.StringConstants;
+using VALMEBEX.Client.Framework;
 
 namespace FM.Client.ViewModel
 {

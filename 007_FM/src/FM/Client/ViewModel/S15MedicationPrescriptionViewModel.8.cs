@@ -1,3 +1,5 @@
+using VALMEBEX.Client.Framework;
+using Valmebex.Common;
 namespace FM.Client.ViewModel
 {
     using System;

@@ -12,6 +12,7 @@ using FM.Common.Utilities;
 using FM.Common.Services;
 using FM.SharedComponents.ViewModel;
 using System.Collections;
+using VALMEBEX.Client.Framework;
 
 namespace FM.Client.ViewModel
 {

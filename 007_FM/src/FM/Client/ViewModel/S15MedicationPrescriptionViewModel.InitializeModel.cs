@@ -17,6 +17,8 @@ using FM.Common.DataModel;
 using FM.Common.DataModel.Forskrivning.V2013_10_08;
 using FM.Common.DataModel.Warnings;
 using FM.Common.Utilities;
+using VALMEBEX.Client.Framework;
+using VALMEBEX.Common.DataModel;
 
 namespace FM.Client.ViewModel
 {

@@ -32,6 +32,8 @@ using FM.Client.ViewModel.HelperClasses.S31;
 using FM.Common.Utilities.Extensions;
 using Thula.DoseConverter;
 using DateTime = System.DateTime;
+using VALMEBEX.Client.Framework;
+using VALMEBEX.Common.DataModel;
 
 namespace FM.Client.ViewModel
 {

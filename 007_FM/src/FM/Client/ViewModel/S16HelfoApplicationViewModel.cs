@@ -26,6 +26,7 @@ using FM.Common.DataModel.Stds;
 using FM.Common.DataModel.Stds.Base64;
 using FM.Common.ClientServerApi;
 using System.Xml.Linq;
+using VALMEBEX.Client.Framework;
 
 namespace FM.Client.ViewModel
 {

@@ -16,6 +16,7 @@ using FM.Client.ViewModel.HelperClasses.Common;
 using FM.Common.ClientServerApi;
 using FM.Common.DataModel;
 using FM.Common.Framework;
+using VALMEBEX.Client.Framework;
 
 #endregion
 

@@ -5,6 +5,7 @@ using System.Windows.Input;
 using FM.Client.Framework;
 using FM.Client.ViewModel.HelperClasses.Common;
 using FM.Common.DataModel.M30.V2011_01_01;
+using VALMEBEX.Client.Framework;
 
 namespace FM.Client.ViewModel
 {

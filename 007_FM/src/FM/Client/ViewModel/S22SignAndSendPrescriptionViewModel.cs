@@ -25,6 +25,7 @@ using System.Linq;
 using System.Threading.Tasks;
 using System.Windows;
 using System.Windows.Input;
+using VALMEBEX.Client.Framework;
 
 namespace FM.Client.ViewModel
 {

@@ -19,6 +19,7 @@ using Address = FM.Common.DataModel.MsgHead.V2006_05_24.Address;
 using ArItem = FM.Common.ClientServerApi.ArItem;
 using Felleskomponent = FM.Common.DataModel.Felleskomponent;
 using Stds = FM.Common.DataModel.Stds;
+using VALMEBEX.Client.Framework;
 
 #endregion
 

@@ -2,6 +2,7 @@ using System;
 using FM.Client.Framework;
 using System.Collections.Generic;
 using System.Linq;
+using VALMEBEX.Client.Framework;
 
 namespace FM.Client.ViewModel
 {

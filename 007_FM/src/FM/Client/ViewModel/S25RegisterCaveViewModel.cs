@@ -15,6 +15,7 @@ using FM.Common.DataModel;
 using FM.Common.DataModel.Forskrivning.V2013_10_08;
 using FM.Common.DataModel.M30.V2013_10_08;
 using FM.Common.Utilities;
+using VALMEBEX.Client.Framework;
 
 namespace FM.Client.ViewModel
 {

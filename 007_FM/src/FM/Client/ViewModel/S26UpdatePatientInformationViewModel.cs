@@ -17,6 +17,7 @@ using FM.Common.Framework;
 using FM.Common.Model;
 using FM.Common.Utilities;
 using FM.Common.ValueConverters;
+using VALMEBEX.Client.Framework;
 
 #endregion
 

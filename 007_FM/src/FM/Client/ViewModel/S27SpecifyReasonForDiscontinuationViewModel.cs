@@ -11,6 +11,7 @@ using FM.Common.Framework;
 using FM.Common.Framework.ValidationHelpers;
 using FM.Common.Utilities;
 using FM.Common.Utilities.ReSharperAnnotations;
+using VALMEBEX.Client.Framework;
 
 namespace FM.Client.ViewModel {
 	[HelpContext(127)]

@@ -13,6 +13,7 @@ using FM.Common.DataModel.CodingSystems;
 using FM.Common.DataModel.MsgHead.V2006_05_24;
 using FM.Common.Framework;
 using PatientItem = FM.Common.DataModel.PatientItem;
+using VALMEBEX.Client.Framework;
 
 namespace FM.Client.ViewModel
 {

@@ -11,6 +11,7 @@ using FM.Common.ClientServerApi;
 using FM.Common.ClientServerApi.Faults;
 using FM.Common.DataModel;
 using FM.Common.Framework.Wcf;
+using VALMEBEX.Client.Framework;
 
 namespace FM.Client.ViewModel
 {

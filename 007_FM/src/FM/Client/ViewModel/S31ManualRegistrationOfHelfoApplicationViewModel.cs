@@ -6,6 +6,7 @@ using FM.Client.Model;
 using FM.Common.DataModel;
 using FM.Common.DataModel.Viewer;
 using FM.Common.Framework;
+using VALMEBEX.Client.Framework;
 
 namespace FM.Client.ViewModel
 {

@@ -14,6 +14,7 @@ using FM.Common.DataModel;
 using FM.Common.Framework;
 using FM.Common.Logging;
 using I18N = FM.Client.ViewModel.Properties.I18NViewPrescriptionAndDeliveryMsgViewModel;
+using VALMEBEX.Client.Framework;
 
 namespace FM.Client.ViewModel
 {

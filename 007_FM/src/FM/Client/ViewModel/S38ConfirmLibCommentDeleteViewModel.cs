@@ -3,6 +3,7 @@ using System.Windows;
 using FM.Client.Framework;
 using FM.Common.Framework.I18N;
 using FM.Common.DataModel;
+using VALMEBEX.Client.Framework;
 
 namespace FM.Client.ViewModel
 {

@@ -21,6 +21,7 @@ using System.Windows.Data;
 using FM.Common.ClientServerApi;
 using Navigation = FM.Common.DataModel.Inbox.Navigation;
 using StructureMap;
+using VALMEBEX.Client.Framework;
 
 namespace FM.Client.ViewModel
 {

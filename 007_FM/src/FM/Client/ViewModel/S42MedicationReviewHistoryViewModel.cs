@@ -10,6 +10,7 @@ using FM.Client.Model.HtmlPreview;
 using FM.Client.ViewModel.HelperClasses.S42;
 using FM.Common.DataModel;
 using FM.Common.Framework;
+using VALMEBEX.Client.Framework;
 
 namespace FM.Client.ViewModel
 {

@@ -5,6 +5,7 @@ using System.Linq;
 using System.Windows.Data;
 using FM.Client.Framework;
 using FM.Client.Model.SmartCard;
+using VALMEBEX.Client.Framework;
 
 namespace FM.Client.ViewModel
 {

@@ -8,6 +8,7 @@ using System.Collections.ObjectModel;
 using System.Linq;
 using MessageBoxOptions = FM.Client.Framework.MessageBoxOptions;
 using Timer = System.Timers.Timer;
+using VALMEBEX.Client.Framework;
 
 namespace FM.Client.ViewModel
 {

@@ -2,6 +2,7 @@ using System;
 using System.Windows.Threading;
 using FM.Client.Framework;
 using FM.Client.Model;
+using VALMEBEX.Client.Framework;
 
 namespace FM.Client.ViewModel
 {

@@ -1,5 +1,6 @@
 using System.Windows;
 using FM.Client.Framework;
+using VALMEBEX.Client.Framework;
 
 namespace FM.Client.ViewModel
 {

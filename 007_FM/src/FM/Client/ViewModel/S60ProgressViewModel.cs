@@ -1,5 +1,6 @@
 using System;
 using FM.Client.Framework;
+using VALMEBEX.Client.Framework;
 
 namespace FM.Client.ViewModel
 {

@@ -3,6 +3,7 @@ using System.Windows;
 using FM.Client.Framework;
 using FM.Common.DataModel;
 using FM.Common.Framework;
+using VALMEBEX.Client.Framework;
 
 namespace FM.Client.ViewModel
 {

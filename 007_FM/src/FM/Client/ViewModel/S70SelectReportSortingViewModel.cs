@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Collections.ObjectModel;
 using System;
+using VALMEBEX.Client.Framework;
 
 namespace FM.Client.ViewModel
 {

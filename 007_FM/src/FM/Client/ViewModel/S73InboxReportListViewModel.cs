@@ -17,6 +17,8 @@ using FM.Common.DataModel.Inbox;
 using FM.Common.Framework;
 using FM.Common.StandardTypes;
 using System.Windows.Data;
+using VALMEBEX.Client.Framework;
+using VALMEBEX.Common.ClientServerApi.DynamicReports;
 
 namespace FM.Client.ViewModel
 {

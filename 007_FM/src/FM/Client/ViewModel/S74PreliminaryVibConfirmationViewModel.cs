@@ -6,6 +6,7 @@ using System.Collections.ObjectModel;
 using FM.Common.Framework;
 using System;
 using System.Windows;
+using VALMEBEX.Client.Framework;
 
 namespace FM.Client.ViewModel
 {

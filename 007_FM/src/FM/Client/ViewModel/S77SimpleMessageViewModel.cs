@@ -6,6 +6,7 @@ using FM.Client.Window;
 using FM.Common.DataModel.MsgHead.V2006_05_24;
 using System.Windows;
 using System.Text.RegularExpressions;
+using VALMEBEX.Client.Framework;
 
 namespace FM.Client.ViewModel
 {

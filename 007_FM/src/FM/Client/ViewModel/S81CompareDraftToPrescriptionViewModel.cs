@@ -3,6 +3,8 @@ using System.Linq;
 using FM.Client.Framework;
 using FM.Client.View.Presenters;
 using FM.Common.ClientServerApi;
+using VALMEBEX.Client.Framework;
+using VALMEBEX.Client.View.Presenters;
 
 namespace FM.Client.ViewModel
 {

@@ -24,6 +24,7 @@ using System.Security.Principal;
 using System.Windows;
 using System.Windows.Threading;
 using FM.Client.Components;
+using VALMEBEX.Client.Framework;
 
 namespace FM.Client.ViewModel
 {

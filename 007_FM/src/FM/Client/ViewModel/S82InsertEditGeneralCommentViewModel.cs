@@ -1,6 +1,7 @@
 using FM.Client.Framework;
 using FM.Client.Model;
 using FM.Common.Framework;
+using VALMEBEX.Client.Framework;
 
 namespace FM.Client.ViewModel
 {

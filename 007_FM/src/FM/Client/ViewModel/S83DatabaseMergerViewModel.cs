@@ -10,6 +10,7 @@ using FM.Client.Model;
 using FM.Client.View.Presenters;
 using FM.Common.DataModel;
 using FM.Common.Framework;
+using VALMEBEX.Client.Framework;
 
 namespace FM.Client.ViewModel
 {

@@ -14,6 +14,7 @@ using FM.Common.ClientServerApi;
 using FM.Common.DataModel;
 using FM.Common.Extensions;
 using FM.Common.Framework;
+using VALMEBEX.Client.Framework;
 
 namespace FM.Client.ViewModel
 {

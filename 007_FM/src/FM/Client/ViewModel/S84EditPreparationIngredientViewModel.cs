@@ -17,6 +17,7 @@ using FM.Common.ClientServerApi.Extensions;
 using FM.Common.DataModel.Forskrivning.V2018_02_21;
 using FM.Common.DataModel.Legemiddel.V20130301;
 using System.Linq;
+using VALMEBEX.Client.Framework;
 
 namespace FM.Client.ViewModel
 {

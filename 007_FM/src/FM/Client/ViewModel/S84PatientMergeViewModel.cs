@@ -3,6 +3,7 @@ using System.IO;
 using FM.Client.Framework;
 using FM.Client.View.Presenters;
 using FM.Common.ClientServerApi;
+using VALMEBEX.Client.Framework;
 
 namespace FM.Client.ViewModel
 {

@@ -3,6 +3,7 @@ using System.Windows;
 using FM.Client.Framework;
 using FM.Common;
 using FM.Common.ClientServerApi;
+using VALMEBEX.Client.Framework;
 
 
 namespace FM.Client.ViewModel {

@@ -9,6 +9,7 @@ using FM.Client.Framework;
 using FM.Client.Model;
 using FM.Common.DataModel;
 using FM.Common.Framework;
+using VALMEBEX.Client.Framework;
 
 namespace FM.Client.ViewModel
 {

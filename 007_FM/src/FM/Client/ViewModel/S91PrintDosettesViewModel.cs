@@ -5,6 +5,7 @@ using FM.Client.Framework;
 using FM.Client.ViewModel.HelperClasses.S00;
 using FM.Common.DataModel;
 using FM.Common.Framework;
+using VALMEBEX.Client.Framework;
 
 namespace FM.Client.ViewModel
 {

@@ -9,6 +9,7 @@ using FM.Client.View.Presenters;
 using FM.Client.ViewModel.HelperClasses.S92;
 using FM.Common.DataModel;
 using FM.Common.Framework;
+using VALMEBEX.Client.Framework;
 
 namespace FM.Client.ViewModel
 {

@@ -1,4 +1,5 @@
 using FM.Client.Framework;
+using VALMEBEX.Client.Framework;
 
 namespace FM.Client.ViewModel
 {

@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using FM.Client.Framework;
 using FM.Common.ClientServerApi;
+using VALMEBEX.Client.Framework;
 
 namespace FM.Client.ViewModel
 {

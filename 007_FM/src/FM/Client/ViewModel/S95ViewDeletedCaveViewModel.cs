@@ -8,6 +8,7 @@ using FM.Client.Model;
 using FM.Client.View.Presenters;
 using FM.Common.DataModel;
 using FM.Common.Framework.I18N;
+using VALMEBEX.Client.Framework;
 
 namespace FM.Client.ViewModel
 {

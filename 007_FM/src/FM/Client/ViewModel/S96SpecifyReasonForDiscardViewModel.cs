@@ -11,6 +11,7 @@ using FM.Common.Containers;
 using FM.Common.DataModel.Patients;
 using FM.Common.EventAggregation;
 using FM.Common.Global;
+using VALMEBEX.Client.Framework;
 
 // ReSharper disable once CheckNamespace
 

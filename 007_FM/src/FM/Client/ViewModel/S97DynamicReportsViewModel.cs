@@ -5,6 +5,7 @@ using FM.Client.ViewModel.HelperClasses.Common;
 using FM.Common.DataModel;
 using FM.Common.DataModel.Inbox;
 using FM.Common.Framework;
+using VALMEBEX.Client.Framework;
 
 namespace FM.Client.ViewModel
 {

@@ -9,6 +9,7 @@ using System.Collections.ObjectModel;
 using System.Linq;
 using System.Linq.Expressions;
 using System.Windows;
+using VALMEBEX.Client.Framework;
 
 namespace FM.Client.ViewModel
 {

@@ -1,6 +1,7 @@
 using System.Runtime.CompilerServices;
 using System.Windows;
 using System.Windows.Documents;
+using FM.Client.Components;
 
 namespace VALMEBEX.Client.Components
 {

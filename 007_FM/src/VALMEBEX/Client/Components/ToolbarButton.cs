@@ -2,6 +2,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
 using System.Windows.Media;
+using FM.Client.Components;
 
 namespace VALMEBEX.Client.Components
 {

@@ -1,6 +1,7 @@
 using System;
 using System.Threading;
 using System.Windows;
+using FM.Client.Framework;
 
 namespace VALMEBEX.Client.Framework
 {

@@ -1,3 +1,4 @@
+using FM.Client.Framework;
 namespace VALMEBEX.Client.Framework
 {
     /// <summary>

@@ -5,8 +5,9 @@ using System.IO;
 using System.Linq;
 using System.Windows;
 using VALMEBEX.Common.Framework.I18N;
-using VALMEBEX.Common.Framework.Logging;
+using FM.Common.Framework.Logging;
 using VALMEBEX.Common.Utilities;
+using FM.Common.Framework.Logging;
 
 namespace VALMEBEX.Client.Framework
 {

@@ -4,6 +4,7 @@ using System.Threading.Tasks;
 using System.Windows;
 using System.Windows.Threading;
 using StructureMap;
+using FM.Client.Framework;
 
 namespace VALMEBEX.Client.Framework
 {

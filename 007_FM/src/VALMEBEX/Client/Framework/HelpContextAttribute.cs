@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using FM.Client.Framework;
 
 namespace VALMEBEX.Client.Framework
 {

@@ -5,6 +5,7 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Control = System.Windows.Forms.Control;
+using FM.Client.Framework;
 
 namespace VALMEBEX.Client.Framework
 {

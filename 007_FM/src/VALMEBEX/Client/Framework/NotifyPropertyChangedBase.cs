@@ -5,6 +5,7 @@ using System.Linq;
 using System.Linq.Expressions;
 using System.Reflection;
 using System.Windows.Threading;
+using FM.Client.Framework;
 
 namespace VALMEBEX.Client.Framework
 {

@@ -2,6 +2,10 @@ using System;
 using System.Linq;
 using System.Windows;
 using VALMEBEX.Common.Framework;
+using FM.Client;
+using FM.Client.Framework;
+using FM.Client.ViewModel;
+using FM.Common.Framework;
 
 namespace VALMEBEX.Client.Framework
 {

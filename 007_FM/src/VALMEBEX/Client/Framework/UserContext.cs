@@ -1,5 +1,6 @@
 using System;
-using VALMEBEX.Common.Framework.Wcf;
+using FM.Common.Framework.Wcf;
+using FM.Client.Framework;
 namespace VALMEBEX.Client.Framework
 {
 internal class UserContext : IEpjApiUserContext, IUserContext

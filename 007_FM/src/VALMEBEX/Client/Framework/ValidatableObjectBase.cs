@@ -4,6 +4,7 @@ using System.ComponentModel;
 using System.Linq;
 using System.Linq.Expressions;
 using VALMEBEX.Client.UI.Framework;
+using FM.Client.Framework;
 
 namespace VALMEBEX.Client.Framework
 {

@@ -12,6 +12,7 @@ using System.Windows.Data;
 using System.Windows.Documents;
 using System.Windows.Input;
 using System.Windows.Markup.Primitives;
+using FM.Client.Framework;
 
 namespace VALMEBEX.Client.Framework
 {

@@ -11,6 +11,7 @@ using VALMEBEX.Client.Framework.Properties;
 using StructureMap;
 using StructureMap.Configuration.DSL;
 using MsgHead = VALMEBEX.Common.DataModel.MsgHead;
+using FM.Client;
 
 namespace VALMEBEX.Client.Framework
 {

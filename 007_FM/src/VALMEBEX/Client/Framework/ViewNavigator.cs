@@ -5,10 +5,12 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Input;
 using System.Windows.Media;
-using VALMEBEX.Client.Model.SmartCard;
+using FM.Client.Model.SmartCard;
 using VALMEBEX.Client.ViewModel;
 using VALMEBEX.Common.Framework;
 using VALMEBEX.Common.Framework.I18N;
+using FM.Client.Framework;
+using FM.Client.Model.SmartCard;
 namespace VALMEBEX.Client.Framework
 {
 /// <summary>

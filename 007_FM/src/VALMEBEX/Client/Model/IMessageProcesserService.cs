@@ -1,6 +1,8 @@
 using System;
 using VALMEBEX.Client.Framework;
 using VALMEBEX.Common.ClientServerApi;
+using FM.Client.Framework;
+using FM.Common.ClientServerApi;
 
 namespace VALMEBEX.Client.Model
 {

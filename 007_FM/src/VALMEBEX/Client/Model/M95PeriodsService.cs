@@ -2,6 +2,8 @@ using System;
 using System.Collections.Generic;
 using VALMEBEX.Common.ClientServerApi;
 using VALMEBEX.Common.DataModel;
+using FM.Client.Model;
+using FM.Common.ClientServerApi;
 
 namespace VALMEBEX.Client.Model
 {

@@ -5,7 +5,7 @@ namespace VALMEBEX.Client.View
     using System.Windows;
 
     using VALMEBEX.Client.ViewModel;
-    using VALMEBEX.Client.ViewModel.HelperClasses.S50;
+    using FM.Client.ViewModel.HelperClasses.S50;
 
     public partial class S65HandledInteractionsView : UserControl
     {

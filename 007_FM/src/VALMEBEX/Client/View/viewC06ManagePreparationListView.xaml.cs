@@ -3,6 +3,7 @@ using System.Windows.Controls;
 using VALMEBEX.Client.Framework;
 using VALMEBEX.Client.ViewModel;
 using StructureMap;
+using FM.Client.ViewModel;
 
 namespace VALMEBEX.Client.View
 {

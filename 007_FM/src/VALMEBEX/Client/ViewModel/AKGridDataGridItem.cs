@@ -4,6 +4,8 @@ using VALMEBEX.Common.ClientServerApi.Admin;
 using System.Collections.ObjectModel;
 using System.Collections.Generic;
 using System.Linq;
+using FM.Client.ViewModel;
+using FM.Common.ClientServerApi.Admin;
 
 namespace VALMEBEX.Client.ViewModel
 {

@@ -1,5 +1,6 @@
 using System;
 using VALMEBEX.Common.Framework.I18N;
+using FM.Client.ViewModel;
 
 namespace VALMEBEX.Client.ViewModel
 {

@@ -10,6 +10,12 @@ using VALMEBEX.Client.ViewModel.HelperClasses;
 using VALMEBEX.Common.DataModel;
 using VALMEBEX.Common.DataModel.Extensions;
 using VALMEBEX.Common.Framework;
+using FM.Client.Components;
+using FM.Client.Framework;
+using FM.Client.Model;
+using FM.Client.View.Presenters;
+using FM.Client.ViewModel;
+using FM.Common.Framework;
 
 namespace VALMEBEX.Client.ViewModel
 {

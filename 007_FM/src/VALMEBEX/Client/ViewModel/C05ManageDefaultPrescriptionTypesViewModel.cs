@@ -4,7 +4,11 @@ using System.ComponentModel;
 using System.Linq;
 using VALMEBEX.Client.Framework;
 using VALMEBEX.Client.Model;
-using VALMEBEX.Client.ViewModel.HelperClasses.S61;
+using FM.Client.ViewModel.HelperClasses.S61;
+using FM.Client.Framework;
+using FM.Client.Model;
+using FM.Client.ViewModel;
+using FM.Client.ViewModel.HelperClasses.S61;
 
 namespace VALMEBEX.Client.ViewModel
 {

@@ -4,6 +4,7 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Input;
 using VALMEBEX.Common.Framework.I18N;
+using FM.Client.ViewModel;
 
 namespace VALMEBEX.Client.ViewModel
 {

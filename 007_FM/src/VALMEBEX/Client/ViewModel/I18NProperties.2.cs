@@ -1,4 +1,5 @@
 using VALMEBEX.Client.Framework;
+using FM.Client.Framework;
 
 namespace VALMEBEX.Client.ViewModel
 {

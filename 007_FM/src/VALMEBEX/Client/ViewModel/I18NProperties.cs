@@ -1,6 +1,7 @@
 #region Usings
 
 using VALMEBEX.Client.Framework;
+using FM.Client.Framework;
 
 #endregion
 

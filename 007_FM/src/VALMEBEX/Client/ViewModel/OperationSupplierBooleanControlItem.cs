@@ -1,4 +1,5 @@
 using VALMEBEX.Common.Framework.I18N;
+using FM.Client.ViewModel;
 
 namespace VALMEBEX.Client.ViewModel
 {

@@ -3,6 +3,8 @@ using System.Collections.ObjectModel;
 using System.Linq;
 using VALMEBEX.Common.ClientServerApi;
 using VALMEBEX.Common.Framework.I18N;
+using FM.Client.ViewModel;
+using FM.Common.ClientServerApi;
 
 namespace VALMEBEX.Client.ViewModel
 {

@@ -3,8 +3,10 @@ using System.Windows;
 using System.Windows.Documents;
 using System.Windows.Media.Imaging;
 using VALMEBEX.Client.Framework;
-using VALMEBEX.Common.ClientServerApi.Printing;
+using FM.Common.ClientServerApi.Printing;
 using VALMEBEX.Client.ViewModel.HelperClasses;
+using FM.Client.Framework;
+using FM.Common.ClientServerApi.Printing;
 
 namespace VALMEBEX.Client.ViewModel
 {

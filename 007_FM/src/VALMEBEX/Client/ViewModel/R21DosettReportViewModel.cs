@@ -2,6 +2,8 @@ using System.Collections.ObjectModel;
 using System.Windows.Documents;
 using VALMEBEX.Client.Framework;
 using VALMEBEX.Common.DataModel;
+using FM.Client.Framework;
+using FM.Common.DataModel;
 
 namespace VALMEBEX.Client.ViewModel
 {

@@ -1,7 +1,9 @@
 using System.Collections.ObjectModel;
 using System.Windows.Documents;
 using VALMEBEX.Client.Framework;
-using VALMEBEX.Common.ClientServerApi.Printing;
+using FM.Common.ClientServerApi.Printing;
+using FM.Client.Framework;
+using FM.Common.ClientServerApi.Printing;
 
 namespace VALMEBEX.Client.ViewModel
 {

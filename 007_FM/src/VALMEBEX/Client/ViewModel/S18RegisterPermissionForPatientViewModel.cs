@@ -1,9 +1,11 @@
+using FM.Client.Framework;
+using FM.Client.Model.SmartCard;
 namespace VALMEBEX.Client.ViewModel
 {
     using VALMEBEX.Client.Framework;
     using VALMEBEX.Client.Health;
     using VALMEBEX.Client.Model;
-    using VALMEBEX.Client.Model.SmartCard;
+    using FM.Client.Model.SmartCard;
     using Model;
     using System;
     using System.Windows.Input;

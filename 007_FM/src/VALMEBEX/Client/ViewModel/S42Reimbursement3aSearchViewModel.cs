@@ -8,6 +8,10 @@ using VALMEBEX.Client.Components;
 using VALMEBEX.Client.Framework;
 using VALMEBEX.Client.Model;
 using VALMEBEX.Common.DataModel;
+using FM.Client.Components;
+using FM.Client.Framework;
+using FM.Client.Model;
+using FM.Common.DataModel;
 
 namespace VALMEBEX.Client.ViewModel
 {

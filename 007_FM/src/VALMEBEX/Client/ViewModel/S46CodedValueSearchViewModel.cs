@@ -9,6 +9,9 @@ using System.Windows.Data;
 using VALMEBEX.Client.Components;
 using VALMEBEX.Client.Framework;
 using VALMEBEX.Common.DataModel;
+using FM.Client.Components;
+using FM.Client.Framework;
+using FM.Common.DataModel;
 
 namespace VALMEBEX.Client.ViewModel
 {

@@ -1,5 +1,6 @@
 using VALMEBEX.Client.Framework;
 using VALMEBEX.Client.Model;
+using FM.Client.Framework;
 
 namespace VALMEBEX.Client.ViewModel
 {

@@ -1,6 +1,8 @@
 using System.Windows;
 using VALMEBEX.Client.Framework;
 using VALMEBEX.Client.Model;
+using FM.Client.Framework;
+using FM.Client.Model;
 
 namespace VALMEBEX.Client.ViewModel
 {

@@ -7,10 +7,18 @@ using VALMEBEX.Client.Framework;
 using VALMEBEX.Client.Model;
 using VALMEBEX.Client.View.Presenters;
 using VALMEBEX.Client.ViewModel.HelperClasses.Common;
-using VALMEBEX.Client.ViewModel.HelperClasses.S01;
-using VALMEBEX.Client.ViewModel.HelperClasses.S05;
+using FM.Client.ViewModel.HelperClasses.S01;
+using FM.Client.ViewModel.HelperClasses.S05;
 using VALMEBEX.Common.ClientServerApi;
 using VALMEBEX.Common.Framework;
+using FM.Client.Framework;
+using FM.Client.Model;
+using FM.Client.View.Presenters;
+using FM.Client.ViewModel.HelperClasses.Common;
+using FM.Client.ViewModel.HelperClasses.S01;
+using FM.Client.ViewModel.HelperClasses.S05;
+using FM.Common.ClientServerApi;
+using FM.Common.Framework;
 
 namespace VALMEBEX.Client.ViewModel
 {

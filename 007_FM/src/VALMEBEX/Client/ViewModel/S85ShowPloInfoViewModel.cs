@@ -1,6 +1,8 @@
 using VALMEBEX.Client.Framework;
 using VALMEBEX.Client.Utilities;
 using VALMEBEX.Common.DataModel;
+using FM.Client.Framework;
+using FM.Common.DataModel;
 
 namespace VALMEBEX.Client.ViewModel
 {

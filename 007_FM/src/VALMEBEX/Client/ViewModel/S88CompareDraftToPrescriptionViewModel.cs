@@ -1,3 +1,5 @@
+using FM.Client.Framework;
+using FM.Common.ClientServerApi;
 namespace VALMEBEX.Client.ViewModel
 {
     using System.Collections.ObjectModel;

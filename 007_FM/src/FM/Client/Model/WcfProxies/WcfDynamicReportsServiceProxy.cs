@@ -1,3 +1,4 @@
+using VALMEBEX.Common.ClientServerApi.DynamicReports;
 namespace FM.Client.Model.WcfProxies
 {
     using System;

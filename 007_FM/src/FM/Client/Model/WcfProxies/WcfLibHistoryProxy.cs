@@ -5,6 +5,7 @@ using FM.Common.ClientServerApi;
 using FM.Common.DataModel;
 using FM.Client.Framework.Wcf;
 using FM.Common.Framework;
+using VALMEBEX.Common.ClientServerApi;
 
 namespace FM.Client.Model.WcfProxies
 {

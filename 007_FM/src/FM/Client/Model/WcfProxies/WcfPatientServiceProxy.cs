@@ -6,6 +6,7 @@ using FM.Common.ClientServerApi.DynamicReports;
 using FM.Common.DataModel;
 using FM.Common.Framework;
 using System.Xml.Linq;
+using VALMEBEX.Common.DataModel;
 
 namespace FM.Client.Model.WcfProxies
 {

@@ -5,6 +5,7 @@ using FM.Common;
 using FM.Common.ClientServerApi;
 using FM.Common.DataModel;
 using FM.Common.Framework;
+using VALMEBEX.Common.DataModel;
 
 namespace FM.Client.Model.WcfProxies
 {

@@ -1,6 +1,7 @@
 using FM.Client.Framework;
 using FM.Common.DataModel;
 using System;
+using VALMEBEX.Common.DataModel;
 
 namespace FM.Client.View.Presenters
 {

@@ -1,5 +1,6 @@
 using FM.Common;
 using FM.Common.DataModel;
+using VALMEBEX.Common.DataModel;
 
 namespace FM.Client.View.Presenters
 {

@@ -5,6 +5,7 @@ using FM.Client.Framework;
 using FM.Client.ViewModel;
 using FM.Common.ClientServerApi;
 using FM.Common.DataModel;
+using VALMEBEX.Common.DataModel;
 
 namespace FM.Client.View.Presenters
 {

@@ -2,6 +2,7 @@ using System.Windows.Threading;
 using FM.Client.Framework;
 using FM.Client.ViewModel;
 using FM.Common.DataModel;
+using VALMEBEX.Common.DataModel;
 
 namespace FM.Client.View.Presenters
 {

@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using FM.Common.DataModel;
 using FM.Common.ClientServerApi;
+using VALMEBEX.Common.DataModel;
 
 namespace FM.Client.ViewModel.HelperClasses
 {

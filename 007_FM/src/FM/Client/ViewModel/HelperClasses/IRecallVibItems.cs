@@ -17,6 +17,7 @@ using FM.Common.ExpressionProvider;
 using FM.Common.ExpressionProvider.Date;
 using FM.Common.Language;
 using Task = System.Threading.Tasks.Task;
+using VALMEBEX.Common.DataModel;
 
 namespace FM.Client.ViewModel.HelperClasses
 {

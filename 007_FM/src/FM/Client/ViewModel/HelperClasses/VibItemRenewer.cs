@@ -27,6 +27,8 @@ using FM.Common.Utilities;
 using FM.Common.Utilities.DoseConverter;
 using FM.Common.WebServiceInterfaces;
 using Thula.DoseConverter;
+using VALMEBEX.Common.DataModel;
+using VALMEBEX.Common.DataModel.Viewer;
 
 namespace FM.Client.ViewModel.HelperClasses
 {

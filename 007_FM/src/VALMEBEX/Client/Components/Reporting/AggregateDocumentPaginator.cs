@@ -5,6 +5,8 @@ using System.Windows.Controls;
 using System.Windows.Data;
 using System.Windows.Documents;
 using System.Windows.Markup;
+using FM.Client.Components.Reporting;
+using FM.Client.Framework;
 
 namespace VALMEBEX.Client.Components.Reporting
 {

@@ -2,7 +2,11 @@ using VALMEBEX.Client.Framework.Wcf;
 using VALMEBEX.Client.Framework.Wcf.ServerAddress;
 using VALMEBEX.Client.Model.WcfProxies;
 using VALMEBEX.Common.ClientServerApi;
-using VALMEBEX.Common.ClientServerApi.Anonymous;
+using FM.Common.ClientServerApi.Anonymous;
+using FM.Client;
+using FM.Client.Model.EpjApi;
+using FM.Common.ClientServerApi;
+using FM.Common.ClientServerApi.Anonymous;
 
 namespace VALMEBEX.Client.Model.EpjApi 
 {

@@ -1,6 +1,9 @@
 using VALMEBEX.Client.Framework.Wcf;
 using VALMEBEX.Common.ClientServerApi;
-using VALMEBEX.Common.ClientServerApi.Anonymous;
+using FM.Common.ClientServerApi.Anonymous;
+using FM.Client.Model.EpjApi;
+using FM.Common.ClientServerApi;
+using FM.Common.ClientServerApi.Anonymous;
 
 namespace VALMEBEX.Client.Model.EpjApi {
     /// <summary>

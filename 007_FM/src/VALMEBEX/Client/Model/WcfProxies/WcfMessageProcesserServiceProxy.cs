@@ -1,3 +1,5 @@
+using FM.Common.ClientServerApi;
+using FM.Common.Framework;
 namespace VALMEBEX.Client.Model.WcfProxies
 {
     using System;

@@ -3,6 +3,8 @@ using System.Linq.Expressions;
 using VALMEBEX.Client.Framework.Wcf;
 using VALMEBEX.Common.ClientServerApi;
 using VALMEBEX.Common.Framework;
+using FM.Common.ClientServerApi;
+using FM.Common.Framework;
 
 
 namespace VALMEBEX.Client.Model.WcfProxies

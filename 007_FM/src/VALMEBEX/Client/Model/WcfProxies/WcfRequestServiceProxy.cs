@@ -2,8 +2,10 @@ using System.ServiceModel;
 using VALMEBEX.Client.Framework.Wcf;
 using VALMEBEX.Common.ClientServerApi;
 using VALMEBEX.Common.ClientServerApi.Admin;
-using VALMEBEX.Common.ClientServerApi.Anonymous;
-using VALMEBEX.Common.Framework.Wcf;
+using FM.Common.ClientServerApi.Anonymous;
+using FM.Common.Framework.Wcf;
+using FM.Client;
+using FM.Common.ClientServerApi;
 
 namespace VALMEBEX.Client.Model.WcfProxies
 {

@@ -4,6 +4,9 @@ using VALMEBEX.Client.Framework.Wcf;
 using VALMEBEX.Common.ClientServerApi;
 using VALMEBEX.Common.DataModel;
 using VALMEBEX.Common.Framework;
+using FM.Common.ClientServerApi;
+using FM.Common.DataModel;
+using FM.Common.Framework;
 
 namespace VALMEBEX.Client.Model.WcfProxies
 {

@@ -2,6 +2,8 @@ using System;
 using VALMEBEX.Client.Framework.Wcf;
 using VALMEBEX.Common.ClientServerApi;
 using VALMEBEX.Common.Framework;
+using FM.Common.ClientServerApi;
+using FM.Common.Framework;
 
 namespace VALMEBEX.Client.Model.WcfProxies
 {

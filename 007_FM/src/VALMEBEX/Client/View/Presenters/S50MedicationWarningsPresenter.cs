@@ -6,12 +6,19 @@ using System.Windows;
 using VALMEBEX.Client.Framework;
 using VALMEBEX.Client.ViewModel;
 using VALMEBEX.Client.ViewModel.HelperClasses.Common;
-using VALMEBEX.Client.ViewModel.HelperClasses.S50;
+using FM.Client.ViewModel.HelperClasses.S50;
 using VALMEBEX.Common.DataModel;
 using VALMEBEX.Common.DataModel.Warnings;
 using VALMEBEX.Common.Framework;
 using VALMEBEX.Common.Framework.I18N;
 using VALMEBEX.Client.Model;
+using FM.Client.Framework;
+using FM.Client.Model;
+using FM.Client.View.Presenters;
+using FM.Client.ViewModel.HelperClasses.Common;
+using FM.Common.DataModel;
+using FM.Common.DataModel.Warnings;
+using FM.Common.Framework;
 
 namespace VALMEBEX.Client.View.Presenters
 {

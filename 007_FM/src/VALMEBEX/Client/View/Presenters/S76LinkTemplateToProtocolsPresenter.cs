@@ -5,6 +5,10 @@ using VALMEBEX.Client.Framework;
 using VALMEBEX.Client.Model;
 using VALMEBEX.Client.ViewModel;
 using VALMEBEX.Common.DataModel;
+using FM.Client.Framework;
+using FM.Client.Model;
+using FM.Client.View.Presenters;
+using FM.Common.DataModel;
 
 namespace VALMEBEX.Client.View.Presenters
 {

@@ -2,6 +2,8 @@ using System.Windows.Threading;
 using VALMEBEX.Client.Framework;
 using VALMEBEX.Client.ViewModel;
 using VALMEBEX.Common.ClientServerApi;
+using FM.Client.Framework;
+using FM.Client.View.Presenters;
 
 
 namespace VALMEBEX.Client.View.Presenters

@@ -2,6 +2,9 @@ using System.Windows.Threading;
 using VALMEBEX.Client.Framework;
 using VALMEBEX.Client.ViewModel;
 using VALMEBEX.Common.DataModel;
+using FM.Client.Framework;
+using FM.Client.View.Presenters;
+using FM.Common.DataModel;
 
 namespace VALMEBEX.Client.View.Presenters
 {

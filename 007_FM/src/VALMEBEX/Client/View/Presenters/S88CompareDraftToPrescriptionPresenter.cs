@@ -1,3 +1,5 @@
+using FM.Client.Framework;
+using FM.Client.View.Presenters;
 namespace VALMEBEX.Client.View.Presenters
 {
     using System.Windows;

@@ -7,6 +7,7 @@ using FM.Client.Properties;
 using FM.Common.ClientServerApi;
 using FM.Common.DataModel.Inbox;
 using FM.Common.Resources;
+using VALMEBEX.Client.Framework;
 
 namespace FM.Client.ViewModel.HelperClasses.Common
 {

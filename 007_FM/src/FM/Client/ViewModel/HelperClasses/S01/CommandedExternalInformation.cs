@@ -1,6 +1,7 @@
 using FM.Client.Framework;
 using FM.Client.ViewModel.HelperClasses.Common;
 using FM.Common.ClientServerApi;
+using VALMEBEX.Client.Framework;
 
 namespace FM.Client.ViewModel.HelperClasses.S01
 {

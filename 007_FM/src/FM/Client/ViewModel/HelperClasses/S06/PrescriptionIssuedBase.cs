@@ -10,6 +10,7 @@ using FM.Client.ViewModel.HelperClasses.S06.PrescriptionFormStrategies.NonCancer
 using FM.Client.ViewModel.HelperClasses.S07.PrescriptionGroups;
 using FM.Client.ViewModel.Models.Common;
 using FM.Common.ClientServerApi;
+using VALMEBEX.Common.ClientServerApi;
 
 namespace FM.Client.ViewModel.HelperClasses.S06
 {

@@ -1,6 +1,7 @@
 using FM.Client.Framework;
 using FM.Common.DataModel;
 using FM.Client.ViewModel.HelperClasses.Common;
+using VALMEBEX.Client.Framework;
 
 namespace FM.Client.ViewModel.HelperClasses.S09
 {

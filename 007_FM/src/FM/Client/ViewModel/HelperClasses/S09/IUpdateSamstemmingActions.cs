@@ -14,6 +14,7 @@ using FM.Common.DataModel.M1.V2013_10_08;
 using FM.Common.DataModel.Negotiations.V2010_07_01;
 using FM.Common.DataModel.SamstemmingRecords;
 using FM.Common.ExpressionProvider.Number;
+using VALMEBEX.Common.DataModel;
 
 namespace FM.Client.ViewModel.HelperClasses.S09
 {

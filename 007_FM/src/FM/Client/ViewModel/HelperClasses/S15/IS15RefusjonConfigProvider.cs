@@ -12,6 +12,7 @@ using FM.Common.Logging;
 using FM.Common.M30;
 using FM.Common.StructuredConditionEvaluators;
 using static System.String;
+using VALMEBEX.Common.DataModel;
 
 namespace FM.Client.ViewModel.HelperClasses.S15
 {

@@ -1,3 +1,4 @@
+using FM.Common.ClientServerApi;
 namespace FM.Client.ViewModel.HelperClasses.S15
 {
     using Common.ClientServerApi;

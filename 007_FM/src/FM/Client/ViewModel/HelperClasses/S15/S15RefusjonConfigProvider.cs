@@ -9,6 +9,7 @@ using FM.Common.DataModel;
 using FM.Common.DataModel.Stds;
 using FM.Common.Framework;
 using M30 = FM.Common.DataModel.M30.V2013_10_08;
+using VALMEBEX.Common.DataModel;
 
 namespace FM.Client.ViewModel.HelperClasses.S15
 {

@@ -4,6 +4,7 @@ using System.Collections.ObjectModel;
 using System.ComponentModel;
 using System.Linq;
 using FM.Common.ClientServerApi.DynamicReports;
+using VALMEBEX.Client.ViewModel.HelperClasses.S41;
 
 namespace FM.Client.ViewModel.HelperClasses.S41
 {

@@ -5,6 +5,7 @@ using FM.Client.Framework;
 using FM.Common.ClientServerApi.DynamicReports;
 using FM.Common.DataModel;
 using FM.Common.DataModel.CodingSystems;
+using VALMEBEX.Common.ClientServerApi.DynamicReports;
 
 namespace FM.Client.ViewModel.HelperClasses.S41
 {

@@ -6,6 +6,7 @@ using FM.Client.View.Presenters;
 using FM.Common.ClientServerApi.DynamicReports;
 using FM.Common.DataModel;
 using FM.Common.Framework.I18N;
+using VALMEBEX.Common.ClientServerApi.DynamicReports;
 
 namespace FM.Client.ViewModel.HelperClasses.S41
 {

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using VALMEBEX.Client.ViewModel.HelperClasses.StructuredDosing;
 
 namespace FM.Client.ViewModel.HelperClasses.StructuredDosing
 {

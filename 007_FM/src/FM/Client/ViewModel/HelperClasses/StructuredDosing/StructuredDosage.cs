@@ -2,6 +2,7 @@ using System;
 using System.Windows;
 using FM.Client.Framework;
 using FM.Common.DataModel;
+using VALMEBEX.Client.ViewModel.HelperClasses.StructuredDosing;
 
 namespace FM.Client.ViewModel.HelperClasses.StructuredDosing {
     public class StructuredDosage : ViewModelData {

@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Controls;
 using FM.Client.Framework;
+using VALMEBEX.Client.ViewModel.HelperClasses.StructuredDosing;
 
 namespace FM.Client.ViewModel.HelperClasses.StructuredDosing {
     /// <summary>

@@ -4,6 +4,9 @@ using System.Windows.Input;
 using VALMEBEX.Common.ClientServerApi.DynamicReports;
 using VALMEBEX.Common.Framework;
 using VALMEBEX.Common.Framework.I18N;
+using FM.Client.ViewModel.HelperClasses.S41;
+using FM.Common.ClientServerApi.DynamicReports;
+using FM.Common.Framework;
 
 
 namespace VALMEBEX.Client.ViewModel.HelperClasses.S41

@@ -1,9 +1,11 @@
 using VALMEBEX.Client.Framework;
-using VALMEBEX.Common.DataModel.Reporting;
+using FM.Common.DataModel.Reporting;
 using System.Text;
 using System.Windows;
 using VALMEBEX.Common.ClientServerApi.DynamicReports;
 using VALMEBEX.Common.Framework.I18N;
+using FM.Client.Framework;
+using FM.Client.ViewModel.HelperClasses.S47;
 
 namespace VALMEBEX.Client.ViewModel.HelperClasses.S47
 {

@@ -3,6 +3,7 @@ using System.Windows;
 using System.Windows.Media;
 using VALMEBEX.Client;
 using VALMEBEX.Client.ViewModel.HelperClasses;
+using FM.Client.ViewModel.HelperClasses.StructuredDosing;
 
 namespace VALMEBEX.Client.ViewModel.HelperClasses.StructuredDosing
 {

@@ -1,4 +1,5 @@
 using System;
+using FM.Client.ViewModel.HelperClasses.StructuredDosing;
 
 namespace VALMEBEX.Client.ViewModel.HelperClasses.StructuredDosing
 {
