@@ -7,7 +7,7 @@ namespace FM.Client.Model.WcfProxies {
 	/// manager and credentials through to it.
 	/// </summary>
 	public class WcfMedicationInteractionServiceProxy : WcfServiceClient<IWcfMedicationInteractionService>, IWcfMedicationInteractionService {
-		public WcfMedicationInteractionServiceProxy(IServerAddressConnectionManager serverAddressConnectionManager, FM.Client.Framework.Wcf.IWcfServiceCredentials credentials) : base(serverAddressConnectionManager, credentials) {
+		public WcfMedicationInteractionServiceProxy(IServerAddressConnectionManager serverAddressConnectionManager, FM.Common.Framework.Wcf.IWcfServiceCredentials credentials) : base(serverAddressConnectionManager, credentials) {
 
 		}
 	}

@@ -18,7 +18,7 @@ public class WcfCertificateValidator : X509CertificateValidator
 
         // The thumbprint is compared without regard to case, so an uppercase or lowercase hex form
         // of the same thumbprint passes. Any other certificate is rejected.
-        if (!string.Equals(certificate.Thumbprint, VALMEBEX.Common.Framework.WcfConfiguration.CertificateThumbprintForService(), StringComparison.InvariantCultureIgnoreCase))
+        if (!string.Equals(certificate.Thumbprint, FM.Common.Framework.WcfConfiguration.CertificateThumbprintForService(), StringComparison.InvariantCultureIgnoreCase))
         {
             throw new SecurityTokenValidationException("Server certificate is not correct.");
         }

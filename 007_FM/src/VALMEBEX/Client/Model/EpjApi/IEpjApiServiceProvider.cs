@@ -4,6 +4,7 @@ using FM.Common.ClientServerApi.Anonymous;
 using FM.Client.Model.EpjApi;
 using FM.Common.ClientServerApi;
 using FM.Common.ClientServerApi.Anonymous;
+using FM.Common.Framework.Wcf;
 
 namespace VALMEBEX.Client.Model.EpjApi {
     /// <summary>

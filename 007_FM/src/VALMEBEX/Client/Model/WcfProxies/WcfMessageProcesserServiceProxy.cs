@@ -1,5 +1,6 @@
 using FM.Common.ClientServerApi;
 using FM.Common.Framework;
+using FM.Client.Framework.Wcf;
 namespace VALMEBEX.Client.Model.WcfProxies
 {
     using System;

@@ -6,6 +6,7 @@ using FM.Common.ClientServerApi.Anonymous;
 using FM.Common.Framework.Wcf;
 using FM.Client;
 using FM.Common.ClientServerApi;
+using FM.Client.Framework.Wcf;
 
 namespace VALMEBEX.Client.Model.WcfProxies
 {

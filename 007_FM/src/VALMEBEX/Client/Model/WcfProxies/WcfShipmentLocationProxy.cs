@@ -7,6 +7,7 @@ using VALMEBEX.Common.Framework;
 using FM.Common.ClientServerApi;
 using FM.Common.DataModel;
 using FM.Common.Framework;
+using FM.Client.Framework.Wcf;
 
 namespace VALMEBEX.Client.Model.WcfProxies
 {

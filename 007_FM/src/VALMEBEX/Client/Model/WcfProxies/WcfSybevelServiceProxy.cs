@@ -4,6 +4,7 @@ using VALMEBEX.Common.ClientServerApi;
 using VALMEBEX.Common.Framework;
 using FM.Common.ClientServerApi;
 using FM.Common.Framework;
+using FM.Client.Framework.Wcf;
 
 namespace VALMEBEX.Client.Model.WcfProxies
 {
