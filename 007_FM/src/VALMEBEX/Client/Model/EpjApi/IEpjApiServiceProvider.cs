@@ -1,6 +1,10 @@
 using VALMEBEX.Client.Framework.Wcf;
 using VALMEBEX.Common.ClientServerApi;
-using VALMEBEX.Common.ClientServerApi.Anonymous;
+using FM.Common.ClientServerApi.Anonymous;
+using FM.Client.Model.EpjApi;
+using FM.Common.ClientServerApi;
+using FM.Common.ClientServerApi.Anonymous;
+using FM.Common.Framework.Wcf;
 
 namespace VALMEBEX.Client.Model.EpjApi {
     /// <summary>

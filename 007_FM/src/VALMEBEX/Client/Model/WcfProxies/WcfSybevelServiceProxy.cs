@@ -2,6 +2,9 @@ using System;
 using VALMEBEX.Client.Framework.Wcf;
 using VALMEBEX.Common.ClientServerApi;
 using VALMEBEX.Common.Framework;
+using FM.Common.ClientServerApi;
+using FM.Common.Framework;
+using FM.Client.Framework.Wcf;
 
 namespace VALMEBEX.Client.Model.WcfProxies
 {
