@@ -7,6 +7,7 @@ using FM.Common.ClientServerApi;
 using FM.Common.ClientServerApi.Admin;
 using FM.Common.ClientServerApi.Anonymous;
 using FM.Common.ClientServerApi.StagingModeOnly.Anonymous;
+using FM.Common.Framework;
 using StructureMap;
 using StructureMap.Configuration.DSL;
 
@@ -88,6 +89,18 @@ namespace FM.LoadTester
                 x.For<IWcfRefusjonService>().Use<WcfRefusjonServiceProxy>();
             };
         #endregion config
+
+        /// <summary>
+        /// Sets up the container from the registries, then maps the WCF services to their proxies,
+        /// and returns the container's service locator.
+        /// </summary>
+        public static IServiceLocator Bootstrap()
+        {
+            ObjectFactory.Initialize(initCommands);
+            ObjectFactory.Configure(registerWcfCommands);
+
+            return ObjectFactory.GetInstance<IServiceLocator>();
+        }
 
          
     }
