@@ -4,7 +4,7 @@ namespace dordetor.xmlstds.eresept.forskrivningsmodul.export._2019_11_13 {
     /// <summary>
     /// There are no comments for AdministreringForskrivning in the schema.
     /// </summary>
-    public partial class AdministreringForskrivning : global::System.Xml.Schema.Linq.XTypedElement, global::System.Xml.Schema.Linq.IXMetaData {
+    public partial class AdministreringForskrivning : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData {
         
         /// <summary>
         /// Maps each child element name to its CLR type so the typed layer knows what to wrap an
@@ -18,14 +18,14 @@ namespace dordetor.xmlstds.eresept.forskrivningsmodul.export._2019_11_13 {
         /// constructor.
         /// </summary>
         [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-        private static global::System.Xml.Schema.Linq.ContentModelEntity contentModel;
+        private static global::Xml.Schema.Linq.ContentModelEntity contentModel;
         
         /// <summary>
         /// Wraps an existing element rather than copying it, so changes through the typed object
         /// show in the source XElement.
         /// </summary>
         public static explicit operator AdministreringForskrivning(global::System.Xml.Linq.XElement xe) {
-            return global::System.Xml.Schema.Linq.XTypedServices.ToXTypedElement<AdministreringForskrivning>(xe, LinqToXsdTypeManager.Instance);
+            return global::Xml.Schema.Linq.XTypedServices.ToXTypedElement<AdministreringForskrivning>(xe, LinqToXsdTypeManager.Instance);
         }
         
         /// <summary>
@@ -38,11 +38,11 @@ namespace dordetor.xmlstds.eresept.forskrivningsmodul.export._2019_11_13 {
             // Sequence order here is the order SetElement uses when it inserts children: AdmVed,
             // AdmMate, AdmEtterSkjema, AdmSkjema. Reordering it changes the order of the XML
             // output.
-            contentModel = new global::System.Xml.Schema.Linq.SequenceContentModelEntity(new global::System.Xml.Schema.Linq.ContentModelEntity[] {
-                        new global::System.Xml.Schema.Linq.NamedContentModelEntity(global::System.Xml.Linq.XName.Get("AdmVed", "http://www.kith.no/xmlstds/eresept/forskrivningsmodul/export/2019-11-13")),
-                        new global::System.Xml.Schema.Linq.NamedContentModelEntity(global::System.Xml.Linq.XName.Get("AdmMate", "http://www.kith.no/xmlstds/eresept/forskrivningsmodul/export/2019-11-13")),
-                        new global::System.Xml.Schema.Linq.NamedContentModelEntity(global::System.Xml.Linq.XName.Get("AdmEtterSkjema", "http://www.kith.no/xmlstds/eresept/forskrivningsmodul/export/2019-11-13")),
-                        new global::System.Xml.Schema.Linq.NamedContentModelEntity(global::System.Xml.Linq.XName.Get("AdmSkjema", "http://www.kith.no/xmlstds/eresept/forskrivningsmodul/export/2019-11-13"))});
+            contentModel = new global::Xml.Schema.Linq.SequenceContentModelEntity(new global::Xml.Schema.Linq.ContentModelEntity[] {
+                        new global::Xml.Schema.Linq.NamedContentModelEntity(global::System.Xml.Linq.XName.Get("AdmVed", "http://www.kith.no/xmlstds/eresept/forskrivningsmodul/export/2019-11-13")),
+                        new global::Xml.Schema.Linq.NamedContentModelEntity(global::System.Xml.Linq.XName.Get("AdmMate", "http://www.kith.no/xmlstds/eresept/forskrivningsmodul/export/2019-11-13")),
+                        new global::Xml.Schema.Linq.NamedContentModelEntity(global::System.Xml.Linq.XName.Get("AdmEtterSkjema", "http://www.kith.no/xmlstds/eresept/forskrivningsmodul/export/2019-11-13")),
+                        new global::Xml.Schema.Linq.NamedContentModelEntity(global::System.Xml.Linq.XName.Get("AdmSkjema", "http://www.kith.no/xmlstds/eresept/forskrivningsmodul/export/2019-11-13"))});
         }
         
         public AdministreringForskrivning():
@@ -76,7 +76,7 @@ namespace dordetor.xmlstds.eresept.forskrivningsmodul.export._2019_11_13 {
                 if ((c == null)) {
                     return new global::System.Nullable<bool>();
                 }
-                return new global::System.Nullable<bool>(global::System.Xml.Schema.Linq.XTypedServices.ParseValue<bool>(c, global::System.Xml.Schema.XmlSchemaType.GetBuiltInSimpleType(global::System.Xml.Schema.XmlTypeCode.Boolean).Datatype));
+                return new global::System.Nullable<bool>(global::Xml.Schema.Linq.XTypedServices.ParseValue<bool>(c, global::System.Xml.Schema.XmlSchemaType.GetBuiltInSimpleType(global::System.Xml.Schema.XmlTypeCode.Boolean).Datatype));
             }
             set {
                 // Setting null removes the element instead of writing an empty value.
@@ -89,7 +89,7 @@ namespace dordetor.xmlstds.eresept.forskrivningsmodul.export._2019_11_13 {
         /// </summary>
         public string AdmSkjema {
             get {
-                return global::System.Xml.Schema.Linq.XTypedServices.ParseValue<string>(base.GetElement(global::System.Xml.Linq.XName.Get("AdmSkjema", "http://www.kith.no/xmlstds/eresept/forskrivningsmodul/export/2019-11-13")), global::System.Xml.Schema.XmlSchemaType.GetBuiltInSimpleType(global::System.Xml.Schema.XmlTypeCode.String).Datatype);
+                return global::Xml.Schema.Linq.XTypedServices.ParseValue<string>(base.GetElement(global::System.Xml.Linq.XName.Get("AdmSkjema", "http://www.kith.no/xmlstds/eresept/forskrivningsmodul/export/2019-11-13")), global::System.Xml.Schema.XmlSchemaType.GetBuiltInSimpleType(global::System.Xml.Schema.XmlTypeCode.String).Datatype);
             }
             set {
                 base.SetElement(global::System.Xml.Linq.XName.Get("AdmSkjema", "http://www.kith.no/xmlstds/eresept/forskrivningsmodul/export/2019-11-13"), value, global::System.Xml.Schema.XmlSchemaType.GetBuiltInSimpleType(global::System.Xml.Schema.XmlTypeCode.String).Datatype);
@@ -100,14 +100,14 @@ namespace dordetor.xmlstds.eresept.forskrivningsmodul.export._2019_11_13 {
         /// Same dictionary for every instance; callers must not change it.
         /// </summary>
         [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-        global::System.Collections.Generic.Dictionary<global::System.Xml.Linq.XName, global::System.Type> global::System.Xml.Schema.Linq.IXMetaData.LocalElementsDictionary {
+        global::System.Collections.Generic.Dictionary<global::System.Xml.Linq.XName, global::System.Type> global::Xml.Schema.Linq.IXMetaData.LocalElementsDictionary {
             get {
                 return localElementDictionary;
             }
         }
 
         [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-        global::System.Xml.Linq.XName global::System.Xml.Schema.Linq.IXMetaData.SchemaName {
+        global::System.Xml.Linq.XName global::Xml.Schema.Linq.IXMetaData.SchemaName {
             get {
                 return global::System.Xml.Linq.XName.Get("AdministreringForskrivning", "http://www.kith.no/xmlstds/eresept/forskrivningsmodul/export/2019-11-13");
             }
@@ -118,14 +118,14 @@ namespace dordetor.xmlstds.eresept.forskrivningsmodul.export._2019_11_13 {
         /// element.
         /// </summary>
         [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-        global::System.Xml.Schema.Linq.SchemaOrigin global::System.Xml.Schema.Linq.IXMetaData.TypeOrigin {
+        global::Xml.Schema.Linq.SchemaOrigin global::Xml.Schema.Linq.IXMetaData.TypeOrigin {
             get {
-                return global::System.Xml.Schema.Linq.SchemaOrigin.Fragment;
+                return global::Xml.Schema.Linq.SchemaOrigin.Fragment;
             }
         }
 
         [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-        global::System.Xml.Schema.Linq.ILinqToXsdTypeManager global::System.Xml.Schema.Linq.IXMetaData.TypeManager {
+        global::Xml.Schema.Linq.ILinqToXsdTypeManager global::Xml.Schema.Linq.IXMetaData.TypeManager {
             get {
                 return LinqToXsdTypeManager.Instance;
             }
@@ -136,34 +136,34 @@ namespace dordetor.xmlstds.eresept.forskrivningsmodul.export._2019_11_13 {
         /// put in it.
         /// </summary>
         public void Save(string xmlFile) {
-            global::System.Xml.Schema.Linq.XTypedServices.Save(xmlFile, this.Untyped);
+            global::Xml.Schema.Linq.XTypedServices.Save(xmlFile, this.Untyped);
         }
         
         public void Save(global::System.IO.TextWriter tw) {
-            global::System.Xml.Schema.Linq.XTypedServices.Save(tw, this.Untyped);
+            global::Xml.Schema.Linq.XTypedServices.Save(tw, this.Untyped);
         }
         
         public void Save(global::System.Xml.XmlWriter xmlWriter) {
-            global::System.Xml.Schema.Linq.XTypedServices.Save(xmlWriter, this.Untyped);
+            global::Xml.Schema.Linq.XTypedServices.Save(xmlWriter, this.Untyped);
         }
         
         public static AdministreringForskrivning Load(string xmlFile) {
-            return global::System.Xml.Schema.Linq.XTypedServices.Load<AdministreringForskrivning>(xmlFile);
+            return global::Xml.Schema.Linq.XTypedServices.Load<AdministreringForskrivning>(xmlFile);
         }
         
         public static AdministreringForskrivning Load(global::System.IO.TextReader xmlFile) {
-            return global::System.Xml.Schema.Linq.XTypedServices.Load<AdministreringForskrivning>(xmlFile);
+            return global::Xml.Schema.Linq.XTypedServices.Load<AdministreringForskrivning>(xmlFile);
         }
         
         public static AdministreringForskrivning Parse(string xml) {
-            return global::System.Xml.Schema.Linq.XTypedServices.Parse<AdministreringForskrivning>(xml);
+            return global::Xml.Schema.Linq.XTypedServices.Parse<AdministreringForskrivning>(xml);
         }
         
         /// <summary>
         /// Returns a deep copy, so edits to the clone do not reach the original tree.
         /// </summary>
-        public override global::System.Xml.Schema.Linq.XTypedElement Clone() {
-            return global::System.Xml.Schema.Linq.XTypedServices.CloneXTypedElement<AdministreringForskrivning>(this);
+        public override global::Xml.Schema.Linq.XTypedElement Clone() {
+            return global::Xml.Schema.Linq.XTypedServices.CloneXTypedElement<AdministreringForskrivning>(this);
         }
 
         /// <summary>
@@ -177,7 +177,7 @@ namespace dordetor.xmlstds.eresept.forskrivningsmodul.export._2019_11_13 {
             localElementDictionary.Add(global::System.Xml.Linq.XName.Get("AdmSkjema", "http://www.kith.no/xmlstds/eresept/forskrivningsmodul/export/2019-11-13"), typeof(string));
         }
 
-        global::System.Xml.Schema.Linq.ContentModelEntity global::System.Xml.Schema.Linq.IXMetaData.GetContentModel() {
+        global::Xml.Schema.Linq.ContentModelEntity global::Xml.Schema.Linq.IXMetaData.GetContentModel() {
             return contentModel;
         }
     }

@@ -4,17 +4,17 @@ namespace dordetor.xmlstds.eresept.forskrivningsmodul.export._2019_11_13 {
     /// <summary>
     /// Angivelse av doseringstidspunkter, tidspunktbasert dose og/eller dosering etter behov.
     /// </summary>
-    public partial class Dosering : global::System.Xml.Schema.Linq.XTypedElement, global::System.Xml.Schema.Linq.IXMetaData {
+    public partial class Dosering : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData {
         
         /// <summary>
         /// Created lazily on first get of DoseFastTidspunkt and kept as a live view over the child
         /// elements.
         /// </summary>
         [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-        private global::System.Xml.Schema.Linq.XTypedList<DoseFastTidspunkt> DoseFastTidspunktField;
+        private global::Xml.Schema.Linq.XTypedList<DoseFastTidspunkt> DoseFastTidspunktField;
 
         [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-        private global::System.Xml.Schema.Linq.XTypedList<DoseEtterBehov> DoseEtterBehovField;
+        private global::Xml.Schema.Linq.XTypedList<DoseEtterBehov> DoseEtterBehovField;
         
         /// <summary>
         /// Dosering has no static content model, unlike its sibling types; see GetContentModel.
@@ -23,7 +23,7 @@ namespace dordetor.xmlstds.eresept.forskrivningsmodul.export._2019_11_13 {
         private static global::System.Collections.Generic.Dictionary<global::System.Xml.Linq.XName, global::System.Type> localElementDictionary;
         
         public static explicit operator Dosering(global::System.Xml.Linq.XElement xe) {
-            return global::System.Xml.Schema.Linq.XTypedServices.ToXTypedElement<Dosering>(xe, LinqToXsdTypeManager.Instance);
+            return global::Xml.Schema.Linq.XTypedServices.ToXTypedElement<Dosering>(xe, LinqToXsdTypeManager.Instance);
         }
         
         /// <summary>
@@ -75,7 +75,7 @@ namespace dordetor.xmlstds.eresept.forskrivningsmodul.export._2019_11_13 {
         public global::System.Collections.Generic.IList<DoseFastTidspunkt> DoseFastTidspunkt {
             get {
                 if ((this.DoseFastTidspunktField == null)) {
-                    this.DoseFastTidspunktField = new global::System.Xml.Schema.Linq.XTypedList<DoseFastTidspunkt>(this, LinqToXsdTypeManager.Instance, global::System.Xml.Linq.XName.Get("DoseFastTidspunkt", "http://www.kith.no/xmlstds/eresept/forskrivningsmodul/export/2019-11-13"));
+                    this.DoseFastTidspunktField = new global::Xml.Schema.Linq.XTypedList<DoseFastTidspunkt>(this, LinqToXsdTypeManager.Instance, global::System.Xml.Linq.XName.Get("DoseFastTidspunkt", "http://www.kith.no/xmlstds/eresept/forskrivningsmodul/export/2019-11-13"));
                 }
                 return this.DoseFastTidspunktField;
             }
@@ -89,10 +89,10 @@ namespace dordetor.xmlstds.eresept.forskrivningsmodul.export._2019_11_13 {
                     if ((this.DoseFastTidspunktField == null)) {
                         // First assignment builds the view from the given items; later ones
                         // replace its contents with SetList.
-                        this.DoseFastTidspunktField = global::System.Xml.Schema.Linq.XTypedList<DoseFastTidspunkt>.Initialize(this, LinqToXsdTypeManager.Instance, value, global::System.Xml.Linq.XName.Get("DoseFastTidspunkt", "http://www.kith.no/xmlstds/eresept/forskrivningsmodul/export/2019-11-13"));
+                        this.DoseFastTidspunktField = global::Xml.Schema.Linq.XTypedList<DoseFastTidspunkt>.Initialize(this, LinqToXsdTypeManager.Instance, value, global::System.Xml.Linq.XName.Get("DoseFastTidspunkt", "http://www.kith.no/xmlstds/eresept/forskrivningsmodul/export/2019-11-13"));
                     }
                     else {
-                        global::System.Xml.Schema.Linq.XTypedServices.SetList(this.DoseFastTidspunktField, value);
+                        global::Xml.Schema.Linq.XTypedServices.SetList(this.DoseFastTidspunktField, value);
                     }
                 }
             }
@@ -104,7 +104,7 @@ namespace dordetor.xmlstds.eresept.forskrivningsmodul.export._2019_11_13 {
         public global::System.Collections.Generic.IList<DoseEtterBehov> DoseEtterBehov {
             get {
                 if ((this.DoseEtterBehovField == null)) {
-                    this.DoseEtterBehovField = new global::System.Xml.Schema.Linq.XTypedList<DoseEtterBehov>(this, LinqToXsdTypeManager.Instance, global::System.Xml.Linq.XName.Get("DoseEtterBehov", "http://www.kith.no/xmlstds/eresept/forskrivningsmodul/export/2019-11-13"));
+                    this.DoseEtterBehovField = new global::Xml.Schema.Linq.XTypedList<DoseEtterBehov>(this, LinqToXsdTypeManager.Instance, global::System.Xml.Linq.XName.Get("DoseEtterBehov", "http://www.kith.no/xmlstds/eresept/forskrivningsmodul/export/2019-11-13"));
                 }
                 return this.DoseEtterBehovField;
             }
@@ -114,69 +114,69 @@ namespace dordetor.xmlstds.eresept.forskrivningsmodul.export._2019_11_13 {
                 }
                 else {
                     if ((this.DoseEtterBehovField == null)) {
-                        this.DoseEtterBehovField = global::System.Xml.Schema.Linq.XTypedList<DoseEtterBehov>.Initialize(this, LinqToXsdTypeManager.Instance, value, global::System.Xml.Linq.XName.Get("DoseEtterBehov", "http://www.kith.no/xmlstds/eresept/forskrivningsmodul/export/2019-11-13"));
+                        this.DoseEtterBehovField = global::Xml.Schema.Linq.XTypedList<DoseEtterBehov>.Initialize(this, LinqToXsdTypeManager.Instance, value, global::System.Xml.Linq.XName.Get("DoseEtterBehov", "http://www.kith.no/xmlstds/eresept/forskrivningsmodul/export/2019-11-13"));
                     }
                     else {
-                        global::System.Xml.Schema.Linq.XTypedServices.SetList(this.DoseEtterBehovField, value);
+                        global::Xml.Schema.Linq.XTypedServices.SetList(this.DoseEtterBehovField, value);
                     }
                 }
             }
         }
 
         [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-        global::System.Collections.Generic.Dictionary<global::System.Xml.Linq.XName, global::System.Type> global::System.Xml.Schema.Linq.IXMetaData.LocalElementsDictionary {
+        global::System.Collections.Generic.Dictionary<global::System.Xml.Linq.XName, global::System.Type> global::Xml.Schema.Linq.IXMetaData.LocalElementsDictionary {
             get {
                 return localElementDictionary;
             }
         }
 
         [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-        global::System.Xml.Linq.XName global::System.Xml.Schema.Linq.IXMetaData.SchemaName {
+        global::System.Xml.Linq.XName global::Xml.Schema.Linq.IXMetaData.SchemaName {
             get {
                 return global::System.Xml.Linq.XName.Get("Dosering", "http://www.kith.no/xmlstds/eresept/forskrivningsmodul/export/2019-11-13");
             }
         }
 
         [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-        global::System.Xml.Schema.Linq.SchemaOrigin global::System.Xml.Schema.Linq.IXMetaData.TypeOrigin {
+        global::Xml.Schema.Linq.SchemaOrigin global::Xml.Schema.Linq.IXMetaData.TypeOrigin {
             get {
-                return global::System.Xml.Schema.Linq.SchemaOrigin.Fragment;
+                return global::Xml.Schema.Linq.SchemaOrigin.Fragment;
             }
         }
 
         [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-        global::System.Xml.Schema.Linq.ILinqToXsdTypeManager global::System.Xml.Schema.Linq.IXMetaData.TypeManager {
+        global::Xml.Schema.Linq.ILinqToXsdTypeManager global::Xml.Schema.Linq.IXMetaData.TypeManager {
             get {
                 return LinqToXsdTypeManager.Instance;
             }
         }
 
         public void Save(string xmlFile) {
-            global::System.Xml.Schema.Linq.XTypedServices.Save(xmlFile, this.Untyped);
+            global::Xml.Schema.Linq.XTypedServices.Save(xmlFile, this.Untyped);
         }
         
         public void Save(global::System.IO.TextWriter tw) {
-            global::System.Xml.Schema.Linq.XTypedServices.Save(tw, this.Untyped);
+            global::Xml.Schema.Linq.XTypedServices.Save(tw, this.Untyped);
         }
         
         public void Save(global::System.Xml.XmlWriter xmlWriter) {
-            global::System.Xml.Schema.Linq.XTypedServices.Save(xmlWriter, this.Untyped);
+            global::Xml.Schema.Linq.XTypedServices.Save(xmlWriter, this.Untyped);
         }
         
         public static Dosering Load(string xmlFile) {
-            return global::System.Xml.Schema.Linq.XTypedServices.Load<Dosering>(xmlFile);
+            return global::Xml.Schema.Linq.XTypedServices.Load<Dosering>(xmlFile);
         }
         
         public static Dosering Load(global::System.IO.TextReader xmlFile) {
-            return global::System.Xml.Schema.Linq.XTypedServices.Load<Dosering>(xmlFile);
+            return global::Xml.Schema.Linq.XTypedServices.Load<Dosering>(xmlFile);
         }
         
         public static Dosering Parse(string xml) {
-            return global::System.Xml.Schema.Linq.XTypedServices.Parse<Dosering>(xml);
+            return global::Xml.Schema.Linq.XTypedServices.Parse<Dosering>(xml);
         }
         
-        public override global::System.Xml.Schema.Linq.XTypedElement Clone() {
-            return global::System.Xml.Schema.Linq.XTypedServices.CloneXTypedElement<Dosering>(this);
+        public override global::Xml.Schema.Linq.XTypedElement Clone() {
+            return global::Xml.Schema.Linq.XTypedServices.CloneXTypedElement<Dosering>(this);
         }
 
         private static void BuildElementDictionary() {
@@ -191,8 +191,8 @@ namespace dordetor.xmlstds.eresept.forskrivningsmodul.export._2019_11_13 {
         /// With the default content model, new children are appended in the order they are set, not
         /// sorted by schema order. FromDosering relies on setting them in the right order.
         /// </summary>
-        global::System.Xml.Schema.Linq.ContentModelEntity global::System.Xml.Schema.Linq.IXMetaData.GetContentModel() {
-            return global::System.Xml.Schema.Linq.ContentModelEntity.Default;
+        global::Xml.Schema.Linq.ContentModelEntity global::Xml.Schema.Linq.IXMetaData.GetContentModel() {
+            return global::Xml.Schema.Linq.ContentModelEntity.Default;
         }
     }
 }

@@ -4,7 +4,7 @@ namespace dordetor.xmlstds.eresept.forskrivningsmodul.export._2019_11_13 {
     /// <summary>
     /// There are no comments for Doseringsregel in the schema.
     /// </summary>
-    public partial class Doseringsregel : global::System.Xml.Schema.Linq.XTypedElement, global::System.Xml.Schema.Linq.IXMetaData {
+    public partial class Doseringsregel : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData {
         
         /// <summary>
         /// Fixed table of child names to CLR types, shared by all instances.
@@ -13,13 +13,13 @@ namespace dordetor.xmlstds.eresept.forskrivningsmodul.export._2019_11_13 {
         private static global::System.Collections.Generic.Dictionary<global::System.Xml.Linq.XName, global::System.Type> localElementDictionary;
 
         [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-        private static global::System.Xml.Schema.Linq.ContentModelEntity contentModel;
+        private static global::Xml.Schema.Linq.ContentModelEntity contentModel;
         
         /// <summary>
         /// Wraps the given element without copying it, so edits go back to it.
         /// </summary>
         public static explicit operator Doseringsregel(global::System.Xml.Linq.XElement xe) {
-            return global::System.Xml.Schema.Linq.XTypedServices.ToXTypedElement<Doseringsregel>(xe, LinqToXsdTypeManager.Instance);
+            return global::Xml.Schema.Linq.XTypedServices.ToXTypedElement<Doseringsregel>(xe, LinqToXsdTypeManager.Instance);
         }
         
         /// <summary>
@@ -30,9 +30,9 @@ namespace dordetor.xmlstds.eresept.forskrivningsmodul.export._2019_11_13 {
             BuildElementDictionary();
             // Sequence fixes DoseresEtter before Merknad in the output, whatever order the
             // properties are set in.
-            contentModel = new global::System.Xml.Schema.Linq.SequenceContentModelEntity(new global::System.Xml.Schema.Linq.ContentModelEntity[] {
-                        new global::System.Xml.Schema.Linq.NamedContentModelEntity(global::System.Xml.Linq.XName.Get("DoseresEtter", "http://www.kith.no/xmlstds/eresept/forskrivningsmodul/export/2019-11-13")),
-                        new global::System.Xml.Schema.Linq.NamedContentModelEntity(global::System.Xml.Linq.XName.Get("Merknad", "http://www.kith.no/xmlstds/eresept/forskrivningsmodul/export/2019-11-13"))});
+            contentModel = new global::Xml.Schema.Linq.SequenceContentModelEntity(new global::Xml.Schema.Linq.ContentModelEntity[] {
+                        new global::Xml.Schema.Linq.NamedContentModelEntity(global::System.Xml.Linq.XName.Get("DoseresEtter", "http://www.kith.no/xmlstds/eresept/forskrivningsmodul/export/2019-11-13")),
+                        new global::Xml.Schema.Linq.NamedContentModelEntity(global::System.Xml.Linq.XName.Get("Merknad", "http://www.kith.no/xmlstds/eresept/forskrivningsmodul/export/2019-11-13"))});
         }
         
         public Doseringsregel():
@@ -56,7 +56,7 @@ namespace dordetor.xmlstds.eresept.forskrivningsmodul.export._2019_11_13 {
         /// </summary>
         public string Merknad {
             get {
-                return global::System.Xml.Schema.Linq.XTypedServices.ParseValue<string>(base.GetElement(global::System.Xml.Linq.XName.Get("Merknad", "http://www.kith.no/xmlstds/eresept/forskrivningsmodul/export/2019-11-13")), global::System.Xml.Schema.XmlSchemaType.GetBuiltInSimpleType(global::System.Xml.Schema.XmlTypeCode.String).Datatype);
+                return global::Xml.Schema.Linq.XTypedServices.ParseValue<string>(base.GetElement(global::System.Xml.Linq.XName.Get("Merknad", "http://www.kith.no/xmlstds/eresept/forskrivningsmodul/export/2019-11-13")), global::System.Xml.Schema.XmlSchemaType.GetBuiltInSimpleType(global::System.Xml.Schema.XmlTypeCode.String).Datatype);
             }
             set {
                 base.SetElement(global::System.Xml.Linq.XName.Get("Merknad", "http://www.kith.no/xmlstds/eresept/forskrivningsmodul/export/2019-11-13"), value, global::System.Xml.Schema.XmlSchemaType.GetBuiltInSimpleType(global::System.Xml.Schema.XmlTypeCode.String).Datatype);
@@ -64,59 +64,59 @@ namespace dordetor.xmlstds.eresept.forskrivningsmodul.export._2019_11_13 {
         }
 
         [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-        global::System.Collections.Generic.Dictionary<global::System.Xml.Linq.XName, global::System.Type> global::System.Xml.Schema.Linq.IXMetaData.LocalElementsDictionary {
+        global::System.Collections.Generic.Dictionary<global::System.Xml.Linq.XName, global::System.Type> global::Xml.Schema.Linq.IXMetaData.LocalElementsDictionary {
             get {
                 return localElementDictionary;
             }
         }
 
         [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-        global::System.Xml.Linq.XName global::System.Xml.Schema.Linq.IXMetaData.SchemaName {
+        global::System.Xml.Linq.XName global::Xml.Schema.Linq.IXMetaData.SchemaName {
             get {
                 return global::System.Xml.Linq.XName.Get("Doseringsregel", "http://www.kith.no/xmlstds/eresept/forskrivningsmodul/export/2019-11-13");
             }
         }
 
         [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-        global::System.Xml.Schema.Linq.SchemaOrigin global::System.Xml.Schema.Linq.IXMetaData.TypeOrigin {
+        global::Xml.Schema.Linq.SchemaOrigin global::Xml.Schema.Linq.IXMetaData.TypeOrigin {
             get {
-                return global::System.Xml.Schema.Linq.SchemaOrigin.Fragment;
+                return global::Xml.Schema.Linq.SchemaOrigin.Fragment;
             }
         }
 
         [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-        global::System.Xml.Schema.Linq.ILinqToXsdTypeManager global::System.Xml.Schema.Linq.IXMetaData.TypeManager {
+        global::Xml.Schema.Linq.ILinqToXsdTypeManager global::Xml.Schema.Linq.IXMetaData.TypeManager {
             get {
                 return LinqToXsdTypeManager.Instance;
             }
         }
 
         public void Save(string xmlFile) {
-            global::System.Xml.Schema.Linq.XTypedServices.Save(xmlFile, this.Untyped);
+            global::Xml.Schema.Linq.XTypedServices.Save(xmlFile, this.Untyped);
         }
         
         public void Save(global::System.IO.TextWriter tw) {
-            global::System.Xml.Schema.Linq.XTypedServices.Save(tw, this.Untyped);
+            global::Xml.Schema.Linq.XTypedServices.Save(tw, this.Untyped);
         }
         
         public void Save(global::System.Xml.XmlWriter xmlWriter) {
-            global::System.Xml.Schema.Linq.XTypedServices.Save(xmlWriter, this.Untyped);
+            global::Xml.Schema.Linq.XTypedServices.Save(xmlWriter, this.Untyped);
         }
         
         public static Doseringsregel Load(string xmlFile) {
-            return global::System.Xml.Schema.Linq.XTypedServices.Load<Doseringsregel>(xmlFile);
+            return global::Xml.Schema.Linq.XTypedServices.Load<Doseringsregel>(xmlFile);
         }
         
         public static Doseringsregel Load(global::System.IO.TextReader xmlFile) {
-            return global::System.Xml.Schema.Linq.XTypedServices.Load<Doseringsregel>(xmlFile);
+            return global::Xml.Schema.Linq.XTypedServices.Load<Doseringsregel>(xmlFile);
         }
         
         public static Doseringsregel Parse(string xml) {
-            return global::System.Xml.Schema.Linq.XTypedServices.Parse<Doseringsregel>(xml);
+            return global::Xml.Schema.Linq.XTypedServices.Parse<Doseringsregel>(xml);
         }
         
-        public override global::System.Xml.Schema.Linq.XTypedElement Clone() {
-            return global::System.Xml.Schema.Linq.XTypedServices.CloneXTypedElement<Doseringsregel>(this);
+        public override global::Xml.Schema.Linq.XTypedElement Clone() {
+            return global::Xml.Schema.Linq.XTypedServices.CloneXTypedElement<Doseringsregel>(this);
         }
 
         /// <summary>
@@ -130,7 +130,7 @@ namespace dordetor.xmlstds.eresept.forskrivningsmodul.export._2019_11_13 {
         /// <summary>
         /// Returns the static sequence, so inserts keep schema order.
         /// </summary>
-        global::System.Xml.Schema.Linq.ContentModelEntity global::System.Xml.Schema.Linq.IXMetaData.GetContentModel() {
+        global::Xml.Schema.Linq.ContentModelEntity global::Xml.Schema.Linq.IXMetaData.GetContentModel() {
             return contentModel;
         }
     }

@@ -6,7 +6,7 @@ namespace dordetor.xmlstds.eresept.forskrivningsmodul.export._2019_11_13 {
     using System.Collections.Generic;
     using System.Diagnostics;
     using System.Xml.Serialization;
-    using System.Xml.Schema.Linq;
+    using Xml.Schema.Linq;
     
     
     /// <summary>

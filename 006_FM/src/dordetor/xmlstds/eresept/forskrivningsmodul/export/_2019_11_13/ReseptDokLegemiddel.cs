@@ -1,4 +1,4 @@
-using System.Xml.Schema.Linq;
+using Xml.Schema.Linq;
 using System.Collections.Generic;
 using System.Xml.Linq;
 using System.Linq;

@@ -8,7 +8,7 @@ namespace dordetor.xmlstds.eresept.forskrivningsmodul.export._2019_11_13 {
     using System.Xml.Serialization;
     using System.IO;
     using System.Collections;
-    using System.Xml.Schema.Linq;
+    using Xml.Schema.Linq;
     
     
     /// <summary>
