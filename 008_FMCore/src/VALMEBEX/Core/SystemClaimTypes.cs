@@ -1,4 +1,4 @@
-namespace VALMEBEX.Core
+namespace FM.Core
 {
     /// <summary>
     /// Claim values are matched exactly elsewhere, so changing any string breaks existing checks.

@@ -1,9 +1,9 @@
 using System.Collections.Generic;
 using System.Threading;
-using VALMEBEX.Core.Repositories;
+using FM.Core.Repositories;
 using VALMEBEX.Common.DataModel.CodingSystems;
 
-namespace VALMEBEX.Core
+namespace FM.Core
 {
     /// <summary>
     /// Caches only the non-staging answer: while staging, every read hits the configuration; once a

@@ -6,10 +6,11 @@ using System.Net.Http.Headers;
 using System.ServiceModel;
 using System.Timers;
 using VALMEBEX.Common;
-using VALMEBEX.Common.Framework;
+using FM.Common;
+using FM.Common.Framework;
 using DoseConverter;
 
-namespace VALMEBEX.Core.AppServer
+namespace FM.Core.AppServer
 {
     /// <summary>
     /// This class provides access to services hosted in the TIB.

@@ -2,11 +2,14 @@ using System;
 using System.Collections.Generic;
 
 using VALMEBEX.Common.ClientServerApi;
-using VALMEBEX.Common.DataModel;
-using VALMEBEX.Common.Framework;
-using VALMEBEX.Core.Repositories;
 
-namespace VALMEBEX.Core.AppServer
+using FM.Common.ClientServerApi;
+using VALMEBEX.Common.DataModel;
+using FM.Common.DataModel;
+using FM.Common.Framework;
+using FM.Core.Repositories;
+
+namespace FM.Core.AppServer
 {
     public class WcfPreparationService : IWcfPreparationService
     {

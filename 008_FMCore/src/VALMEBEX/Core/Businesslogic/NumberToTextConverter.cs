@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 
-namespace VALMEBEX.Core.Businesslogic
+namespace FM.Core.Businesslogic
 {
     public class NumberToTextConverter
     {

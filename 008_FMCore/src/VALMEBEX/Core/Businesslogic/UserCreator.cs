@@ -3,17 +3,21 @@ using System.Collections.Generic;
 using System.Diagnostics.CodeAnalysis;
 using System.Linq;
 using VALMEBEX.Common.DataModel;
+using FM.Common.DataModel;
 using VALMEBEX.Common.DataModel.CodingSystems;
-using VALMEBEX.Common.DataModel.EpjApi;
-using VALMEBEX.Common.DataModel.Felleskomponent.V1;
+using FM.Common.DataModel.EpjApi;
+using FM.Common.DataModel.Felleskomponent.V1;
 using VALMEBEX.Common.DataModel.MsgHead.V2006_05_24;
-using VALMEBEX.Common.DataModel.Stds;
+using FM.Common.DataModel.MsgHead.V2006_05_24;
+using FM.Common.DataModel.Stds;
 using VALMEBEX.Common.Utilities;
-using VALMEBEX.Core.Businesslogic.Organization;
-using VALMEBEX.Core.Validation;
-using VALMEBEX.Core.Repositories;
+using FM.Common.Utilities;
+using FM.Core.Businesslogic.Organization;
+using FM.Core.Validation;
+using FM.Core.Repositories;
 using VALMEBEX.Common.ClientServerApi;
-using VALMEBEX.Core.BaseApp;
+using FM.Common.ClientServerApi;
+using FM.Core.BaseApp;
 using CodingSystems = VALMEBEX.Common.DataModel.CodingSystems;
 using MsgHead = VALMEBEX.Common.DataModel.MsgHead.V2006_05_24;
 using CS = VALMEBEX.Common.DataModel.Stds.CS;
@@ -23,7 +27,7 @@ using TeleCom = VALMEBEX.Common.DataModel.MsgHead.V2006_05_24.TeleCom;
 using Address = VALMEBEX.Common.DataModel.MsgHead.V2006_05_24.Address;
 using Ident = VALMEBEX.Common.DataModel.MsgHead.V2006_05_24.Ident;
 
-namespace VALMEBEX.Core.Businesslogic
+namespace FM.Core.Businesslogic
 {
     public class UserCreator : IUserCreator
     {

@@ -1,4 +1,4 @@
-namespace VALMEBEX.Core.Framework
+namespace FM.Core.Framework
 {
     using System;
     using System.Collections.Generic;

@@ -3,12 +3,14 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using VALMEBEX.Common.DataModel;
-using VALMEBEX.Common.Framework;
+using FM.Common.DataModel;
+using FM.Common.Framework;
 using VALMEBEX.Common.Framework.I18N;
-using VALMEBEX.Core.Businesslogic.DatabaseMerge;
-using VALMEBEX.Core.Repositories.Impl;
+using FM.Common.Framework.I18N;
+using FM.Core.Businesslogic.DatabaseMerge;
+using FM.Core.Repositories.Impl;
 
-namespace VALMEBEX.Core.Repositories
+namespace FM.Core.Repositories
 {
     public partial class DatabaseMergeRepository : IDatabaseMergeRepository
     {

@@ -1,4 +1,4 @@
-namespace VALMEBEX.Core.Repositories
+namespace FM.Core.Repositories
 {
     using System;
     using System.Collections.Generic;
@@ -9,12 +9,15 @@ namespace VALMEBEX.Core.Repositories
     using System.Runtime.Serialization;
     using System.Xml.Linq;
     using VALMEBEX.Common.ClientServerApi.DynamicReports;
+    using FM.Common.ClientServerApi.DynamicReports;
     using VALMEBEX.Common.DataModel;
-    using VALMEBEX.Common.DataModel.Reporting;
+    using FM.Common.DataModel;
+    using FM.Common.DataModel.Reporting;
     using VALMEBEX.Common.DataModel.Stub;
     using VALMEBEX.Common.Utilities;
-    using VALMEBEX.Core.AppServer.DynamicReports;
-    using VALMEBEX.Core.Repositories.Impl;
+    using FM.Common.Utilities;
+    using FM.Core.AppServer.DynamicReports;
+    using FM.Core.Repositories.Impl;
     using ReportEntity = VALMEBEX.Core.Repositories.Impl.ReportEntity;
     using System.Collections.ObjectModel;
 

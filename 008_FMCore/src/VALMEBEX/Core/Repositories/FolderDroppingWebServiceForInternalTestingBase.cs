@@ -1,4 +1,4 @@
-namespace VALMEBEX.Core.Repositories
+namespace FM.Core.Repositories
 {
     using System;
     using System.Diagnostics;
@@ -6,9 +6,10 @@ namespace VALMEBEX.Core.Repositories
     using System.Text;
     using System.Threading;
     using System.Xml.Linq;
-    using VALMEBEX.Common.Framework;
+    using FM.Common.Framework;
     using VALMEBEX.Common.Utilities;
-    using VALMEBEX.Core.Utilities;
+    using FM.Common.Utilities;
+    using FM.Core.Utilities;
     using SaveOptions = System.Xml.Linq.SaveOptions;
 
     /// <summary>

@@ -1,15 +1,17 @@
 using VALMEBEX.Common.DataModel.Dose;
 using VALMEBEX.Common.DataModel.Warnings;
+using FM.Common.DataModel.Warnings;
 using VALMEBEX.Common.ClientServerApi;
+using FM.Common.ClientServerApi;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using VALMEBEX.Core.Repositories.Impl;
+using FM.Core.Repositories.Impl;
 using VALMEBEX.Common.Utility;
 using VALMEBEX.Common.Interfaces.Dose;
 using System.Data.Linq;
 
-namespace VALMEBEX.Core.Repositories
+namespace FM.Core.Repositories
 {
   /// <summary>
   /// Implementation of the IInteractionRepository

@@ -4,9 +4,10 @@ using System.Linq;
 using System.Linq.Expressions;
 using System.Transactions;
 using VALMEBEX.Common.DataModel.Warnings;
-using VALMEBEX.Core.Repositories.Impl;
+using FM.Common.DataModel.Warnings;
+using FM.Core.Repositories.Impl;
 
-namespace VALMEBEX.Core.Repositories
+namespace FM.Core.Repositories
 {
     /// <inheritdoc cref="IInteractionRepository" />
     public partial class InteractionRepository : IInteractionRepository

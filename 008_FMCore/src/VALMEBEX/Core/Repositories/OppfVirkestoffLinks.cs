@@ -1,4 +1,4 @@
-namespace VALMEBEX.Core.Repositories
+namespace FM.Core.Repositories
 {
     /// <summary>
     /// Each constant's value matches its own name, so renaming one changes the link key.

@@ -1,13 +1,15 @@
-namespace VALMEBEX.Core.Repositories
+namespace FM.Core.Repositories
 {
     using System;
     using System.Linq;
     using System.Linq.Expressions;
     using System.Xml.Linq;
     using VALMEBEX.Common.DataModel;
+    using FM.Common.DataModel;
     using VALMEBEX.Common.DataModel.Stub;
     using VALMEBEX.Common.Utilities;
-    using VALMEBEX.Core.Repositories.Impl;
+    using FM.Common.Utilities;
+    using FM.Core.Repositories.Impl;
 
     public class PatientDischargeRepository : IPatientDischargeRepository
     {

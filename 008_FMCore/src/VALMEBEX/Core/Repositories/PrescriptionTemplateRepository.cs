@@ -4,12 +4,14 @@ using System.Data.Linq.SqlClient;
 using System.Diagnostics.CodeAnalysis;
 using System.Linq;
 using VALMEBEX.Common.ClientServerApi;
+using FM.Common.ClientServerApi;
 using VALMEBEX.Common.DataModel;
-using VALMEBEX.Common.Framework;
-using VALMEBEX.Core.Businesslogic.Medication.SearchIndexing;
-using VALMEBEX.Core.Repositories.Impl;
+using FM.Common.DataModel;
+using FM.Common.Framework;
+using FM.Core.Businesslogic.Medication.SearchIndexing;
+using FM.Core.Repositories.Impl;
 
-namespace VALMEBEX.Core.Repositories
+namespace FM.Core.Repositories
 {
     public class PrescriptionTemplateRepository : IPrescriptionTemplateRepository
     {

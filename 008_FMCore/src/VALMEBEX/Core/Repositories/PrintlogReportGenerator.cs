@@ -2,8 +2,9 @@ using System.Linq;
 using System.Text;
 using System.Xml.Linq;
 using VALMEBEX.Common.Framework.I18N;
+using FM.Common.Framework.I18N;
 
-namespace VALMEBEX.Core.Repositories
+namespace FM.Core.Repositories
 {
     internal class PrintlogReportGenerator : IPrintlogReportGenerator
     {

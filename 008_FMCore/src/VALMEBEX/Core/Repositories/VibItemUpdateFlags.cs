@@ -1,11 +1,11 @@
 using VALMEBEX.Common.Services.Dto;
-using VALMEBEX.Core.Extensions;
-using VALMEBEX.Core.Model;
-using VALMEBEX.Core.Model.Cache;
-using VALMEBEX.Core.Repositories.Interfaces;
-using VALMEBEX.Core.Utility;
+using FM.Core.Extensions;
+using FM.Core.Model;
+using FM.Core.Model.Cache;
+using FM.Core.Repositories.Interfaces;
+using FM.Core.Utility;
 
-namespace VALMEBEX.Core.Repositories
+namespace FM.Core.Repositories
 {
     /// <summary>
     /// Values are distinct bits and can be combined; None (zero) means no option set, so test bits

@@ -1,10 +1,12 @@
 using System;
 using System.Threading;
 using VALMEBEX.Common;
-using VALMEBEX.Common.Framework;
+using FM.Common;
+using FM.Common.Framework;
 using VALMEBEX.Common.Utilities;
+using FM.Common.Utilities;
 
-namespace VALMEBEX.Core.AppServer.DynamicReports
+namespace FM.Core.AppServer.DynamicReports
 {
     /// <summary>
     /// Holds the thread running each report and whether cancellation was requested.

@@ -1,9 +1,10 @@
 using System;
 using System.Threading;
 using VALMEBEX.Common;
-using VALMEBEX.Core.Repositories;
+using FM.Common;
+using FM.Core.Repositories;
 
-namespace VALMEBEX.Core.AppServer.DynamicReports
+namespace FM.Core.AppServer.DynamicReports
 {
     public class CancellationReportGeneration : ICancelReportGeneration
     {

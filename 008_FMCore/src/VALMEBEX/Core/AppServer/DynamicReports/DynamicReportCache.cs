@@ -1,10 +1,13 @@
 using System;
 using VALMEBEX.Common;
+using FM.Common;
 using VALMEBEX.Common.ClientServerApi.DynamicReports;
-using VALMEBEX.Common.Framework;
+using FM.Common.ClientServerApi.DynamicReports;
+using FM.Common.Framework;
 using VALMEBEX.Common.Utilities;
+using FM.Common.Utilities;
 
-namespace VALMEBEX.Core.AppServer.DynamicReports
+namespace FM.Core.AppServer.DynamicReports
 {
     /// <summary>
     /// Reports keyed by report id, each expiring after the cache's timeout unless its timeout is

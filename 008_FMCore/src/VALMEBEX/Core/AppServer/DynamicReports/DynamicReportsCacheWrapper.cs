@@ -1,8 +1,9 @@
 using System;
 using VALMEBEX.Common.ClientServerApi.DynamicReports;
-using VALMEBEX.Core.Repositories;
+using FM.Common.ClientServerApi.DynamicReports;
+using FM.Core.Repositories;
 
-namespace VALMEBEX.Core.AppServer.DynamicReports
+namespace FM.Core.AppServer.DynamicReports
 {
     public class DynamicReportsCacheWrapper : ICacheDynamicReports
     {

@@ -1,11 +1,13 @@
-namespace VALMEBEX.Core.AppServer.DynamicReports
+namespace FM.Core.AppServer.DynamicReports
 {
     using System.Collections.Generic;
     using System.Linq;
 
     using VALMEBEX.Common.ClientServerApi.DynamicReports;
-    using VALMEBEX.Core.AppServer.DynamicReports.ComputedColumn;
-    using VALMEBEX.Core.Repositories.Impl;
+
+    using FM.Common.ClientServerApi.DynamicReports;
+    using FM.Core.AppServer.DynamicReports.ComputedColumn;
+    using FM.Core.Repositories.Impl;
 
     /// <summary>
     /// This class describes the report columns and decides which columns to query and which to

@@ -2,16 +2,21 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using VALMEBEX.Common;
+using FM.Common;
 using VALMEBEX.Common.ClientServerApi;
-using VALMEBEX.Common.ClientServerApi.Printing;
+using FM.Common.ClientServerApi;
+using FM.Common.ClientServerApi.Printing;
 using VALMEBEX.Common.DataModel;
+using FM.Common.DataModel;
 using VALMEBEX.Common.DataModel.MsgHead.V2006_05_24;
+using FM.Common.DataModel.MsgHead.V2006_05_24;
 using VALMEBEX.Common.DataModel.Viewer;
-using VALMEBEX.Common.Framework;
-using VALMEBEX.Common.Sorters;
-using VALMEBEX.Core.Repositories;
+using FM.Common.DataModel.Viewer;
+using FM.Common.Framework;
+using FM.Common.Sorters;
+using FM.Core.Repositories;
 
-namespace VALMEBEX.Core.AppServer.ReseptReport
+namespace FM.Core.AppServer.ReseptReport
 {
     /// <summary>
     /// Generator for VibStatus, forteller om pasientens status

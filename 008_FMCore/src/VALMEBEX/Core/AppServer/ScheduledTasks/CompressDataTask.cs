@@ -1,11 +1,11 @@
 using System;
 using System.Data;
 using System.Data.SqlClient;
-using VALMEBEX.Common.Framework;
-using VALMEBEX.Core.Framework.Compression;
-using VALMEBEX.Core.Framework.ScheduleManager;
+using FM.Common.Framework;
+using FM.Core.Framework.Compression;
+using FM.Core.Framework.ScheduleManager;
 
-namespace VALMEBEX.Core.AppServer.ScheduledTasks
+namespace FM.Core.AppServer.ScheduledTasks
 {
     /// <summary>
     /// Recompresses text columns in batches of 1000 rows into the manager's current algorithm, for

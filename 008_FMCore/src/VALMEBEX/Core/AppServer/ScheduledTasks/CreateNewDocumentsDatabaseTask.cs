@@ -5,11 +5,12 @@ using System.Data.SqlClient;
 using System.IO;
 using System.Linq;
 using VALMEBEX.Common;
-using VALMEBEX.Common.Framework;
-using VALMEBEX.Core.Framework.ScheduleManager;
-using VALMEBEX.Core.Repositories;
+using FM.Common;
+using FM.Common.Framework;
+using FM.Core.Framework.ScheduleManager;
+using FM.Core.Repositories;
 
-namespace VALMEBEX.Core.AppServer.ScheduledTasks
+namespace FM.Core.AppServer.ScheduledTasks
 {
     /// <summary>
     /// Adds a new "&lt;main&gt;.Documents.N" database when the newest one passes the size limit,

@@ -2,10 +2,10 @@ using System.Collections.Generic;
 using System.Data;
 using System.Data.SqlClient;
 using System.Linq;
-using VALMEBEX.Common.Framework;
-using VALMEBEX.Core.Framework.ScheduleManager;
+using FM.Common.Framework;
+using FM.Core.Framework.ScheduleManager;
 
-namespace VALMEBEX.Core.AppServer.ScheduledTasks
+namespace FM.Core.AppServer.ScheduledTasks
 {
     /// <summary>
     /// Scheduled task that rebuilds indexes in the main database and every

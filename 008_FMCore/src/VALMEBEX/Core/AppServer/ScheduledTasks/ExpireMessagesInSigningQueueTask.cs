@@ -1,17 +1,19 @@
-namespace VALMEBEX.Core.AppServer.ScheduledTasks
+namespace FM.Core.AppServer.ScheduledTasks
 {
     using System;
     using System.Collections.Generic;
     using System.Linq;
 
     using VALMEBEX.Common.DataModel;
-    using VALMEBEX.Common.Framework;
-    using VALMEBEX.Common.Framework.Logging;
-    using VALMEBEX.Core.Businesslogic;
-    using VALMEBEX.Core.Businesslogic.StateMachine;
-    using VALMEBEX.Core.Framework.Logging;
-    using VALMEBEX.Core.Framework.ScheduleManager;
-    using VALMEBEX.Core.Repositories;
+
+    using FM.Common.DataModel;
+    using FM.Common.Framework;
+    using FM.Common.Framework.Logging;
+    using FM.Core.Businesslogic;
+    using FM.Core.Businesslogic.StateMachine;
+    using FM.Core.Framework.Logging;
+    using FM.Core.Framework.ScheduleManager;
+    using FM.Core.Repositories;
     
     /// <summary>
     /// This task expires M1 and M5 messages that haven't been signed within the

@@ -1,8 +1,8 @@
-using VALMEBEX.Common.Framework;
-using VALMEBEX.Core.Businesslogic.ReseptFormidler;
-using VALMEBEX.Core.Framework.ScheduleManager;
+using FM.Common.Framework;
+using FM.Core.Businesslogic.ReseptFormidler;
+using FM.Core.Framework.ScheduleManager;
 
-namespace VALMEBEX.Core.AppServer.ScheduledTasks
+namespace FM.Core.AppServer.ScheduledTasks
 {
     /// <summary>
     /// Delegates to the multidose patient fetch service; the service decides whether a fetch is

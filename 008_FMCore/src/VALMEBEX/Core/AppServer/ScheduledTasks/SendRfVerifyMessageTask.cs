@@ -1,10 +1,11 @@
 using System;
-using VALMEBEX.Common.Framework;
+using FM.Common.Framework;
 using VALMEBEX.Common.Utilities;
-using VALMEBEX.Core.Businesslogic.ReseptFormidler;
-using VALMEBEX.Core.Framework.ScheduleManager;
+using FM.Common.Utilities;
+using FM.Core.Businesslogic.ReseptFormidler;
+using FM.Core.Framework.ScheduleManager;
 
-namespace VALMEBEX.Core.AppServer.ScheduledTasks
+namespace FM.Core.AppServer.ScheduledTasks
 {
     /// <summary>
     /// Sends the daily verification message, checking the system version first.

@@ -3,26 +3,33 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using VALMEBEX.Common.ClientServerApi;
+using FM.Common.ClientServerApi;
 using VALMEBEX.Common.DataModel;
+using FM.Common.DataModel;
 using VALMEBEX.Common.DataModel.CodingSystems;
 using VALMEBEX.Common.DataModel.DocumentConverter.V25ToV24;
-using VALMEBEX.Common.DataModel.EpjApi;
+using FM.Common.DataModel.DocumentConverter.V25ToV24;
+using FM.Common.DataModel.EpjApi;
 using VALMEBEX.Common.DataModel.Forskrivning.V2013_10_08;
-using VALMEBEX.Common.DataModel.M1.V2013_10_08;
+using FM.Common.DataModel.Forskrivning.V2013_10_08;
+using FM.Common.DataModel.M1.V2013_10_08;
 using VALMEBEX.Common.DataModel.M30.V2013_10_08;
-using VALMEBEX.Common.DataModel.Stds;
-using VALMEBEX.Common.Framework;
+using FM.Common.DataModel.M30.V2013_10_08;
+using FM.Common.DataModel.Stds;
+using FM.Common.Framework;
 using VALMEBEX.Common.Framework.I18N;
+using FM.Common.Framework.I18N;
 using VALMEBEX.Common.Utilities;
-using VALMEBEX.Core.Repositories;
-using VALMEBEX.Core.Repositories.Impl;
-using VALMEBEX.Core.Utilities;
+using FM.Common.Utilities;
+using FM.Core.Repositories;
+using FM.Core.Repositories.Impl;
+using FM.Core.Utilities;
 using IsFk = VALMEBEX.Common.DataModel.EpjApi;
 using Resept = VALMEBEX.Common.DataModel.M1.V2013_10_08.Resept;
 using ReseptDokLegemiddel = VALMEBEX.Common.DataModel.EpjApi.ReseptDokLegemiddel;
 using ReseptDokHandelsvare = VALMEBEX.Common.DataModel.EpjApi.ReseptDokHandelsvare;
 
-namespace VALMEBEX.Core.Businesslogic.Epj
+namespace FM.Core.Businesslogic.Epj
 {
     public class VibItemToReseptConverter : IVibItemToReseptConverter
     {

@@ -2,15 +2,19 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using VALMEBEX.Common;
+using FM.Common;
 using VALMEBEX.Common.ClientServerApi;
+using FM.Common.ClientServerApi;
 using VALMEBEX.Common.ClientServerApi.Admin;
-using VALMEBEX.Common.Framework;
+using FM.Common.ClientServerApi.Admin;
+using FM.Common.Framework;
 using VALMEBEX.Common.Utilities;
-using VALMEBEX.Core.AppServer;
-using VALMEBEX.Core.Framework.ScheduleManager;
-using VALMEBEX.Core.Repositories;
+using FM.Common.Utilities;
+using FM.Core.AppServer;
+using FM.Core.Framework.ScheduleManager;
+using FM.Core.Repositories;
 
-namespace VALMEBEX.Core.Businesslogic.FestUpdates
+namespace FM.Core.Businesslogic.FestUpdates
 {
 	/// <summary>
 	/// Service layer behind the admin screens for catalogue updates: reads and saves the schedule

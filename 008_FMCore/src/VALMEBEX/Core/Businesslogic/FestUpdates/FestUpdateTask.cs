@@ -6,27 +6,30 @@ using System.ServiceModel;
 using System.Transactions;
 using System.Xml.Linq;
 using VALMEBEX.Common.ClientServerApi;
-using VALMEBEX.Common.ClientServerApi.Faults;
+using FM.Common.ClientServerApi;
+using FM.Common.ClientServerApi.Faults;
 using VALMEBEX.Common.DataModel.CodingSystems;
-using VALMEBEX.Common.Framework;
+using FM.Common.Framework;
 using VALMEBEX.Common.Framework.I18N;
+using FM.Common.Framework.I18N;
 using VALMEBEX.Common.KnetRegisterRequirements.Faults;
 using VALMEBEX.Common.KnetRegisterRequirements.FestClientAPI;
 using VALMEBEX.Common.Utilities;
-using VALMEBEX.Core.Businesslogic.InteractionBuilder;
-using VALMEBEX.Core.Businesslogic.LinkBuilders;
-using VALMEBEX.Core.Businesslogic.Medication.SearchIndexing;
-using VALMEBEX.Core.Businesslogic.ProductTree;
-using VALMEBEX.Core.Exceptions;
-using VALMEBEX.Core.Framework;
-using VALMEBEX.Core.MailBox;
-using VALMEBEX.Core.MessageHandlers.M30;
-using VALMEBEX.Core.Repositories;
-using VALMEBEX.Core.Repositories.Cache;
+using FM.Common.Utilities;
+using FM.Core.Businesslogic.InteractionBuilder;
+using FM.Core.Businesslogic.LinkBuilders;
+using FM.Core.Businesslogic.Medication.SearchIndexing;
+using FM.Core.Businesslogic.ProductTree;
+using FM.Core.Exceptions;
+using FM.Core.Framework;
+using FM.Core.MailBox;
+using FM.Core.MessageHandlers.M30;
+using FM.Core.Repositories;
+using FM.Core.Repositories.Cache;
 using DataModel = VALMEBEX.Common.DataModel.M30.V2013_10_08;
 using ITransactionWrapper = VALMEBEX.Core.Repositories.ITransactionWrapper;
 
-namespace VALMEBEX.Core.Businesslogic.FestUpdates
+namespace FM.Core.Businesslogic.FestUpdates
 {
 	/// <summary>
 	/// One catalogue update run: takes a database lock, downloads, validates and imports the

@@ -1,12 +1,13 @@
 using System;
 using VALMEBEX.Common;
-using VALMEBEX.Common.Framework;
-using VALMEBEX.Core.Framework;
-using VALMEBEX.Core.MailBox;
-using VALMEBEX.Core.Repositories;
-using VALMEBEX.Core.Repositories.Cache;
+using FM.Common;
+using FM.Common.Framework;
+using FM.Core.Framework;
+using FM.Core.MailBox;
+using FM.Core.Repositories;
+using FM.Core.Repositories.Cache;
 
-namespace VALMEBEX.Core.Businesslogic.FestUpdates
+namespace FM.Core.Businesslogic.FestUpdates
 {
 	/// <summary>
 	/// Runs FestUpdateTask in the background and handles what happens when a run ends.

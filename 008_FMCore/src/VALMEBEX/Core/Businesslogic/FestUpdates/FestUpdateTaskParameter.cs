@@ -1,6 +1,6 @@
 using System;
 
-namespace VALMEBEX.Core.Businesslogic.FestUpdates
+namespace FM.Core.Businesslogic.FestUpdates
 {
 	/// <summary>
 	/// Input for one update run, handed to the task manager.

@@ -1,10 +1,10 @@
 using System;
 using System.IO;
 using System.Xml.Linq;
-using VALMEBEX.Common.Framework;
-using VALMEBEX.Core.Framework;
+using FM.Common.Framework;
+using FM.Core.Framework;
 
-namespace VALMEBEX.Core.Businesslogic.FestUpdates
+namespace FM.Core.Businesslogic.FestUpdates
 {
   /// <summary>
   /// Keeps a copy of each downloaded catalogue document on disk when M30 logging is turned on in

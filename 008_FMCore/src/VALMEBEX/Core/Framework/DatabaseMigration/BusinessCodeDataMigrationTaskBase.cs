@@ -1,6 +1,6 @@
-using VALMEBEX.Core.Framework.DatabaseMigration.BusinessCode;
+using FM.Core.Framework.DatabaseMigration.BusinessCode;
 
-namespace VALMEBEX.Core.Framework.DatabaseMigration
+namespace FM.Core.Framework.DatabaseMigration
 {
     public abstract class BusinessCodeDataMigrationTaskBase : MigrationTaskBase, IBusinessCodeDataMigrationTask
     {

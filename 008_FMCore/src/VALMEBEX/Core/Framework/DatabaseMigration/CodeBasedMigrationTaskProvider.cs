@@ -2,9 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
-using VALMEBEX.Common.Framework;
+using FM.Common.Framework;
 
-namespace VALMEBEX.Core.Framework.DatabaseMigration
+namespace FM.Core.Framework.DatabaseMigration
 {
     public abstract class CodeBasedMigrationTaskProvider
     {

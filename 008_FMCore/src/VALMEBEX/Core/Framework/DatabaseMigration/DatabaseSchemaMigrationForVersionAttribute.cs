@@ -1,6 +1,6 @@
 using System;
 
-namespace VALMEBEX.Core.Framework.DatabaseMigration
+namespace FM.Core.Framework.DatabaseMigration
 {
     [AttributeUsage(AttributeTargets.Class)]
     public class DatabaseSchemaMigrationForVersionAttribute : MigrationForVersionAttribute

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
-using VALMEBEX.Common.Framework;
+using FM.Common.Framework;
 
-namespace VALMEBEX.Core.Framework.DatabaseMigration
+namespace FM.Core.Framework.DatabaseMigration
 {
     public class DatabaseSchemaMigrationTaskRunner : MigrationTaskRunner, IDatabaseSchemaMigrationTaskRunner
     {

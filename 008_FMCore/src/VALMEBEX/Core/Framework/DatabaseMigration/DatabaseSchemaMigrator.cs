@@ -1,12 +1,12 @@
 using System;
 using System.Transactions;
-using VALMEBEX.Common.Framework;
-using VALMEBEX.Common.Framework.Logging;
-using VALMEBEX.Core.Exceptions;
-using VALMEBEX.Core.Framework.Logging;
-using VALMEBEX.Core.Repositories;
+using FM.Common.Framework;
+using FM.Common.Framework.Logging;
+using FM.Core.Exceptions;
+using FM.Core.Framework.Logging;
+using FM.Core.Repositories;
 
-namespace VALMEBEX.Core.Framework.DatabaseMigration
+namespace FM.Core.Framework.DatabaseMigration
 {
     public class DatabaseSchemaMigrator : IDatabaseSchemaMigrator
     {

@@ -1,8 +1,8 @@
 using System;
 using System.Linq;
-using VALMEBEX.Common.Framework;
+using FM.Common.Framework;
 
-namespace VALMEBEX.Core.Framework.DatabaseMigration
+namespace FM.Core.Framework.DatabaseMigration
 {
     public class DatabaseSchemaRequirementsProvider : IDatabaseSchemaRequirementsProvider
     {

@@ -1,6 +1,6 @@
 using System;
 
-namespace VALMEBEX.Core.Framework.DatabaseMigration
+namespace FM.Core.Framework.DatabaseMigration
 {
     public abstract class MigrationForVersionAttribute : Attribute
     {

@@ -1,4 +1,4 @@
-namespace VALMEBEX.Core.Framework.DatabaseMigration
+namespace FM.Core.Framework.DatabaseMigration
 {
     public abstract class MigrationTaskBase : IMigrationTask
     {

@@ -1,10 +1,10 @@
 using System.Data.SqlClient;
 using System.Text.RegularExpressions;
 using System.Transactions;
-using VALMEBEX.Common.Framework;
-using VALMEBEX.Core.Repositories.Impl;
+using FM.Common.Framework;
+using FM.Core.Repositories.Impl;
 
-namespace VALMEBEX.Core.Framework.DatabaseMigration
+namespace FM.Core.Framework.DatabaseMigration
 {
     internal class SqlScriptDatabaseSchemaMigrationTask : DatabaseSchemaMigrationTaskBase
     {

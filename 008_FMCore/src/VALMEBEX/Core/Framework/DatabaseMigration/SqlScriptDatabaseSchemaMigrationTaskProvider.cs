@@ -3,9 +3,9 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using System.Text.RegularExpressions;
-using VALMEBEX.Common.Framework;
+using FM.Common.Framework;
 
-namespace VALMEBEX.Core.Framework.DatabaseMigration
+namespace FM.Core.Framework.DatabaseMigration
 {
     public class SqlScriptDatabaseSchemaMigrationTaskProvider : IDatabaseSchemaMigrationTaskProvider
     {

@@ -1,4 +1,4 @@
-namespace VALMEBEX.Core.Framework.Logging
+namespace FM.Core.Framework.Logging
 {
     /// <summary>
     /// Trace event for when no port is configured for the named API service.

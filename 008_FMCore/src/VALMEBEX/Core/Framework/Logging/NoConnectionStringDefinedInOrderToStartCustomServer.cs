@@ -1,4 +1,4 @@
-namespace VALMEBEX.Core.Framework.Logging
+namespace FM.Core.Framework.Logging
 {
     public class NoConnectionStringDefinedInOrderToStartCustomServer : Common.Framework.Logging.TraceEventBase
     {

@@ -1,4 +1,4 @@
-namespace VALMEBEX.Core.Framework.ScheduleManager
+namespace FM.Core.Framework.ScheduleManager
 {
     using System;
     using System.Collections.Generic;

@@ -1,9 +1,9 @@
 using System.Linq;
 using System.ServiceModel;
 using System.ServiceModel.Channels;
-using VALMEBEX.Common.Framework;
+using FM.Common.Framework;
 
-namespace VALMEBEX.Core.Framework.Wcf
+namespace FM.Core.Framework.Wcf
 {
     public class NonAdminAuthorizationManager : ServiceAuthorizationManager
     {

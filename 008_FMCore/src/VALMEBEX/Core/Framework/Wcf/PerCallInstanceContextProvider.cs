@@ -2,7 +2,7 @@ using System.ServiceModel;
 using System.ServiceModel.Channels;
 using System.ServiceModel.Dispatcher;
 
-namespace VALMEBEX.Core.Framework.Wcf
+namespace FM.Core.Framework.Wcf
 {
     public class PerCallInstanceContextProvider : IInstanceContextProvider
     {

@@ -4,12 +4,12 @@ using System.Collections.ObjectModel;
 using System.IdentityModel.Policy;
 using System.IdentityModel.Selectors;
 using System.IdentityModel.Tokens;
-using VALMEBEX.Common.Framework;
-using VALMEBEX.Common.Framework.Logging;
-using VALMEBEX.Core.Framework.Logging;
+using FM.Common.Framework;
+using FM.Common.Framework.Logging;
+using FM.Core.Framework.Logging;
 using StructureMap;
 
-namespace VALMEBEX.Core.Framework.Wcf
+namespace FM.Core.Framework.Wcf
 {
     internal class SystemSecurityTokenAuthenticator : SecurityTokenAuthenticator
     {

@@ -4,7 +4,7 @@ using System.ServiceModel.Security.Tokens;
 using System.IdentityModel.Selectors;
 using System.IdentityModel.Tokens;
 
-namespace VALMEBEX.Core.Framework.Wcf
+namespace FM.Core.Framework.Wcf
 {
     internal class SystemServiceCredentialsSecurityTokenManager : ServiceCredentialsSecurityTokenManager
     {

@@ -4,7 +4,7 @@ using System.Reflection;
 using System.Security.Cryptography.X509Certificates;
 using System.ServiceModel.Description;
 
-namespace VALMEBEX.Core.Framework.Wcf
+namespace FM.Core.Framework.Wcf
 {
     public class WcfServiceCredentialsBehavior : ServiceCredentials
     {

@@ -3,12 +3,12 @@ using System.Linq;
 using System.ServiceModel;
 using System.ServiceModel.Channels;
 using System.ServiceModel.Description;
-using VALMEBEX.Common.ClientServerApi.AuthorizationExtensions;
-using VALMEBEX.Common.Framework;
-using VALMEBEX.Common.Framework.Logging;
-using VALMEBEX.Core.AppServer;
+using FM.Common.ClientServerApi.AuthorizationExtensions;
+using FM.Common.Framework;
+using FM.Common.Framework.Logging;
+using FM.Core.AppServer;
 
-namespace VALMEBEX.Core.Framework.Wcf
+namespace FM.Core.Framework.Wcf
 {
     public class WcfServiceHost<TService, TContract> : ServiceHost where TService : TContract
     {

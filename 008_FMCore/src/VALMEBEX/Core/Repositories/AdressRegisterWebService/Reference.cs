@@ -1,4 +1,4 @@
-namespace VALMEBEX.Core.Repositories.AdressRegisterWebService {
+namespace FM.Core.Repositories.AdressRegisterWebService {
     using System.Runtime.Serialization;
     using System;
     

@@ -1,7 +1,7 @@
-using VALMEBEX.Core.Utility;
+using FM.Core.Utility;
 using System.Data.Linq;
 
-namespace VALMEBEX.Core.Repositories.Cache
+namespace FM.Core.Repositories.Cache
 {
     public interface ICacheVersionRepository
     {

@@ -1,4 +1,4 @@
-namespace VALMEBEX.Core.Repositories.FestWebService {
+namespace FM.Core.Repositories.FestWebService {
     using System.ServiceModel;
     
     

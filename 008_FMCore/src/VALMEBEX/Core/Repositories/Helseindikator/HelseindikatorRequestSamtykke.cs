@@ -1,4 +1,4 @@
-namespace VALMEBEX.Core.Repositories.Helseindikator {
+namespace FM.Core.Repositories.Helseindikator {
     using System = global::System;
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("NJsonSchema", "9.10.19.0 (Newtonsoft.Json v9.0.0.0)")]

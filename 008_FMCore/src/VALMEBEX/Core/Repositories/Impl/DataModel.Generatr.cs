@@ -5,7 +5,7 @@ using System.Data;
 using System.Data.Linq;
 using System.Data.Linq.Mapping;
 using System.Linq.Expressions;
-namespace VALMEBEX.Core.Repositories.Impl {
+namespace FM.Core.Repositories.Impl {
 	/// <summary>
 	/// A message about one patient. It can be flagged as seen, with when and by which user, as
 	/// outgoing and sent, as deleted, or as a comment. Every setter reports the change so edits can
@@ -320,7 +320,7 @@ namespace VALMEBEX.Core.Repositories.Impl {
 		}
 	}
 }
-namespace VALMEBEX.Core.Repositories.Impl {
+namespace FM.Core.Repositories.Impl {
 	using System.Data.Linq;
 	using System.Data.Linq.Mapping;
 	using System.Data;
@@ -509,7 +509,7 @@ namespace VALMEBEX.Core.Repositories.Impl {
 		}
 	}
 }
-namespace VALMEBEX.Core.Repositories.Impl {
+namespace FM.Core.Repositories.Impl {
 	using System.Data.Linq;
 	using System.Data.Linq.Mapping;
 	using System.Data;

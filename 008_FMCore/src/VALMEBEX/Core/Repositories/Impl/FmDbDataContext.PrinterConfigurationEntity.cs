@@ -3,7 +3,7 @@ using System.Data.Linq;
 using System.Data.Linq.Mapping;
 using System.ComponentModel;
 using System.Collections.Generic;
-namespace VALMEBEX.Core.Repositories.Impl
+namespace FM.Core.Repositories.Impl
 {
 	using System.Data.Linq;
 	using System.Data.Linq.Mapping;

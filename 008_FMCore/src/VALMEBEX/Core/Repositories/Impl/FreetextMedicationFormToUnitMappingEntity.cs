@@ -6,7 +6,7 @@ using System.Data;
 using System.Linq.Expressions;
 using System.ComponentModel;
 
-namespace VALMEBEX.Core.Repositories.Impl
+namespace FM.Core.Repositories.Impl
 {
 	[global::System.Data.Linq.Mapping.TableAttribute(Name="dbo.FreetextMedicationFormToUnitMapping")]
 	public partial class FreetextMedicationFormToUnitMappingEntity : INotifyPropertyChanging, INotifyPropertyChanged

@@ -1,4 +1,4 @@
-namespace VALMEBEX.Core.Repositories.Impl
+namespace FM.Core.Repositories.Impl
 {
 
 	[global::System.Data.Linq.Mapping.TableAttribute(Name="dbo.KVStore")]

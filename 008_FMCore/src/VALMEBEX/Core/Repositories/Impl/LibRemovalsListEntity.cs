@@ -4,7 +4,7 @@ using System.Data.Linq.Mapping;
 using System.Collections.Generic;
 using System.ComponentModel;
 
-namespace VALMEBEX.Core.Repositories.Impl
+namespace FM.Core.Repositories.Impl
 {
     /// <summary>
     /// Row of dbo.LibRemovalsLists linking one removal to one removed prescription; it holds the

@@ -1,6 +1,6 @@
 #pragma warning disable 1591
 
-namespace VALMEBEX.Core.Repositories.Impl
+namespace FM.Core.Repositories.Impl
 {
 	using System.Data.Linq;
 	using System.Data.Linq.Mapping;

@@ -3,7 +3,7 @@ using System.ComponentModel;
 using System.Data.Linq;
 using System.Data.Linq.Mapping;
 
-namespace VALMEBEX.Core.Repositories.Impl
+namespace FM.Core.Repositories.Impl
 {
     /// <summary>
     /// Maps one row of dbo.PatientDeliveryRequestComments. Each setter raises PropertyChanging

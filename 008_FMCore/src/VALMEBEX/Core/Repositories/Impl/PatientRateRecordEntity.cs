@@ -3,7 +3,7 @@ using System.ComponentModel;
 using System.Data.Linq;
 using System.Data.Linq.Mapping;
 
-namespace VALMEBEX.Core.Repositories.Impl
+namespace FM.Core.Repositories.Impl
 {
 /// <summary>
 /// One row of dbo.PatientRateRecords linking a patient to a rate. Listeners get a changing event

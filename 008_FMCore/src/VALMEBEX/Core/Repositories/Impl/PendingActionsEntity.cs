@@ -3,9 +3,10 @@ using System.ComponentModel;
 using System.Data.Linq;
 using System.Data.Linq.Mapping;
 using VALMEBEX.Common;
+using FM.Common;
 
 // ReSharper disable once CheckNamespace
-namespace VALMEBEX.Core.Repositories.Impl
+namespace FM.Core.Repositories.Impl
 {
     [Table(Name = "dbo.PendingActions")]
     public class PendingActionsEntity : INotifyPropertyChanging, INotifyPropertyChanged

@@ -5,7 +5,7 @@ using System.Data;
 using System.Linq.Expressions;
 using System.ComponentModel;
 
-namespace VALMEBEX.Core.Repositories.Impl
+namespace FM.Core.Repositories.Impl
 {
 	[global::System.Data.Linq.Mapping.TableAttribute(Name="dbo.PredefinedReports")]
 	public partial class PredefinedReportEntity : INotifyPropertyChanging, INotifyPropertyChanged

@@ -3,7 +3,7 @@ using System.ComponentModel;
 using System.Data.Linq;
 using System.Data.Linq.Mapping;
 
-namespace VALMEBEX.Core.Repositories.Impl
+namespace FM.Core.Repositories.Impl
 {
 	/// <summary>
 	/// Join row linking one protocol to one template; the two Guid keys together form the composite

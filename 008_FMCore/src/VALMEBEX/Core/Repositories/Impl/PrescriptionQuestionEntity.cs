@@ -1,4 +1,4 @@
-namespace VALMEBEX.Core.Repositories.Impl {
+namespace FM.Core.Repositories.Impl {
 	using System.Data.Linq;
 	using System.Data.Linq.Mapping;
 	using System.Data;

@@ -1,7 +1,7 @@
 using System.Data.Linq;
 using System.Data.Linq.Mapping;
 
-namespace VALMEBEX.Core.Repositories.Impl
+namespace FM.Core.Repositories.Impl
 {
     /// <summary>
     /// Maps one row of the stored list of trusted remote certificates; there are no change notices,

@@ -1,4 +1,4 @@
-namespace VALMEBEX.Core.Repositories.Impl
+namespace FM.Core.Repositories.Impl
 {
     using System;
     using System.ComponentModel;

@@ -4,7 +4,7 @@ using System.Data.Linq.Mapping;
 using System.Data.Linq;
 using System.ComponentModel;
 
-namespace VALMEBEX.Core.Repositories.Impl
+namespace FM.Core.Repositories.Impl
 {
     #region Entitities
 

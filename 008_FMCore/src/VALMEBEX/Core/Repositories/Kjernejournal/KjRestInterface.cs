@@ -1,13 +1,14 @@
 using VALMEBEX.Common.ClientServerApi.V2;
 using VALMEBEX.Common.DataModel;
+using FM.Common.DataModel;
 using VALMEBEX.Common.DataModel.BasicTypes;
-using VALMEBEX.Common.Framework;
-using VALMEBEX.Common.Framework.OpenIdConnect;
+using FM.Common.Framework;
+using FM.Common.Framework.OpenIdConnect;
 using VALMEBEX.Common.Models;
 using VALMEBEX.Common.Patient;
-using VALMEBEX.Core.Businesslogic.Kjernejournal;
-using VALMEBEX.Core.Int.Kjernejournal;
-using VALMEBEX.Core.Repositories.Kjernejournal.Api;
+using FM.Core.Businesslogic.Kjernejournal;
+using FM.Core.Int.Kjernejournal;
+using FM.Core.Repositories.Kjernejournal.Api;
 using IdentityModel.Client;
 using Newtonsoft.Json;
 using System;
@@ -22,8 +23,9 @@ using System.Xml;
 using System.Xml.Linq;
 using System.Xml.Serialization;
 using VALMEBEX.Common.ClientServerApi;
+using FM.Common.ClientServerApi;
 
-namespace VALMEBEX.Core.Repositories.Kjernejournal
+namespace FM.Core.Repositories.Kjernejournal
 {
     public class KJRestInterface : IKJRestInterface
     {

@@ -1,8 +1,9 @@
-using VALMEBEX.Common.Framework;
+using FM.Common.Framework;
 using StructureMap;
 using VALMEBEX.Common.ClientServerApi;
+using FM.Common.ClientServerApi;
 
-namespace VALMEBEX.Core.AppServer.WebServices.V2019_04_30
+namespace FM.Core.AppServer.WebServices.V2019_04_30
 {
 	using DataModel = VALMEBEX.Common.DataModel;
 

@@ -1,17 +1,20 @@
 using System;
 using VALMEBEX.Common;
+using FM.Common;
 using VALMEBEX.Common.ClientServerApi;
+using FM.Common.ClientServerApi;
 using VALMEBEX.Common.DataModel;
+using FM.Common.DataModel;
 using VALMEBEX.Common.DataModel.CodingSystems;
-using VALMEBEX.Common.DataModel.M1.V2013_10_08;
-using VALMEBEX.Common.DataModel.Utlevering.V2013_10_08;
-using VALMEBEX.Common.Framework;
-using VALMEBEX.Core.Businesslogic.StateMachine.Actions.Shared;
-using VALMEBEX.Core.Repositories;
-using VALMEBEX.Core.Businesslogic.Resept;
+using FM.Common.DataModel.M1.V2013_10_08;
+using FM.Common.DataModel.Utlevering.V2013_10_08;
+using FM.Common.Framework;
+using FM.Core.Businesslogic.StateMachine.Actions.Shared;
+using FM.Core.Repositories;
+using FM.Core.Businesslogic.Resept;
 using User = VALMEBEX.Common.DataModel.User;
 
-namespace VALMEBEX.Core.Businesslogic.StateMachine.Actions
+namespace FM.Core.Businesslogic.StateMachine.Actions
 {
     /// <summary>
     /// Actions for a prescription that is waiting to be sent as M1. Plain renewal is off, but

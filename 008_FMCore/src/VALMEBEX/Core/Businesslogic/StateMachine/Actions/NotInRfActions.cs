@@ -1,20 +1,23 @@
 using System;
 using VALMEBEX.Common;
+using FM.Common;
 using VALMEBEX.Common.DataModel;
+using FM.Common.DataModel;
 using VALMEBEX.Common.DataModel.CodingSystems;
 using VALMEBEX.Common.BaseClasses;
-using VALMEBEX.Common.DataModel.M96.V2021_02_01;
+using FM.Common.DataModel.M96.V2021_02_01;
 using VALMEBEX.Common.DataModel.MsgHead.V2006_05_24;
-using VALMEBEX.Common.Framework;
-using VALMEBEX.Core.Businesslogic.ItemInformation;
-using VALMEBEX.Core.Businesslogic.StateMachine.Actions.Shared;
-using VALMEBEX.Core.MailBox;
-using VALMEBEX.Core.Repositories;
-using VALMEBEX.Core.Businesslogic.Resept;
+using FM.Common.DataModel.MsgHead.V2006_05_24;
+using FM.Common.Framework;
+using FM.Core.Businesslogic.ItemInformation;
+using FM.Core.Businesslogic.StateMachine.Actions.Shared;
+using FM.Core.MailBox;
+using FM.Core.Repositories;
+using FM.Core.Businesslogic.Resept;
 using Action = VALMEBEX.Common.DataModel.Action;
 using VibItem = VALMEBEX.Common.DataModel.VibItem;
 
-namespace VALMEBEX.Core.Businesslogic.StateMachine.Actions
+namespace FM.Core.Businesslogic.StateMachine.Actions
 {
     public class NotInRfActions : ActionsBase
     {

@@ -1,6 +1,6 @@
 using System;
 
-namespace VALMEBEX.Core.Framework.DatabaseMigration.BusinessCode
+namespace FM.Core.Framework.DatabaseMigration.BusinessCode
 {
     [AttributeUsage(AttributeTargets.Class)]
     public class BusinessCodeDataMigrationForVersionAttribute : MigrationForVersionAttribute

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using System.Data.SqlClient;
 
-namespace VALMEBEX.Core.Framework.DatabaseMigration.Code
+namespace FM.Core.Framework.DatabaseMigration.Code
 {
     /// <summary>
     /// The version number here matches the 0900 in the class name and the "#900" in the description

@@ -4,7 +4,7 @@ using System.Collections;
 using System.Xml.Schema;
 using Xml.Schema.Linq;
 
-namespace VALMEBEX.Core.AppServer.WebServices.V2019_04_30.KITH {
+namespace FM.Core.AppServer.WebServices.V2019_04_30.KITH {
   /// <summary>
   /// URL in the base namespace. V is the only serialized member, and VCompatible is a typed view
   /// over it.

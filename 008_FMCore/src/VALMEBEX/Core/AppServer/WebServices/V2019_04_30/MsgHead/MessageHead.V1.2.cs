@@ -4,7 +4,7 @@ using System.Collections;
 using System.Xml.Schema;
 using Xml.Schema.Linq;
 
-namespace VALMEBEX.Core.AppServer.WebServices.V2019_04_30.MsgHead {
+namespace FM.Core.AppServer.WebServices.V2019_04_30.MsgHead {
   /// <summary>
   /// Organisation as defined by the message head schema namespace. The data contract name and
   /// namespace must stay as they are for serialized messages to match.

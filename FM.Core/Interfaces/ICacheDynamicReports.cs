@@ -1,0 +1,17 @@
+namespace VALMEBEX.Core.AppServer.DynamicReports
+{
+    using System;
+    using VALMEBEX.Common.ClientServerApi.DynamicReports;
+    using VALMEBEX.Core.Repositories;
+
+    /// <summary>
+    /// The contract DynamicReportsCacheWrapper serves; its members are the ones DynamicReportsCacheWrapper offers.
+    /// </summary>
+    public interface ICacheDynamicReports
+    {
+        void SaveReportToCache(ReportInfo report, Guid reportId);
+        void ResetReportCacheTimeout(Guid reportId);
+        ReportInfo GetCachedReport(Guid reportId);
+        void SetCachedReportAsSaved(Guid reportId);
+    }
+}

@@ -1,0 +1,18 @@
+namespace VALMEBEX.Core.AppServer.DynamicReports
+{
+    using System.Threading;
+    using System;
+    using VALMEBEX.Common;
+    using VALMEBEX.Core.Repositories;
+
+    /// <summary>
+    /// The contract CancellationReportGeneration serves; its members are the ones CancellationReportGeneration offers.
+    /// </summary>
+    public interface ICancelReportGeneration
+    {
+        void AddReport(Guid reportId, Thread reportThread);
+        bool Cancel(Guid reportId);
+        void CleanUpAfterCancelling(Guid reportId);
+        void CheckReportCancellation(Guid reportId, bool interruptReportGeneration = true);
+    }
+}
