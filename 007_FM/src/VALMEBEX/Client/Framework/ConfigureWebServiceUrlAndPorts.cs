@@ -4,7 +4,7 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Windows;
-using VALMEBEX.Common.Framework.I18N;
+using FM.Common.Framework.I18N;
 using FM.Common.Framework.Logging;
 using VALMEBEX.Common.Utilities;
 using FM.Common.Framework.Logging;

@@ -8,7 +8,7 @@ using System.Windows.Media;
 using FM.Client.Model.SmartCard;
 using VALMEBEX.Client.ViewModel;
 using VALMEBEX.Common.Framework;
-using VALMEBEX.Common.Framework.I18N;
+using FM.Common.Framework.I18N;
 using FM.Client.Framework;
 using FM.Client.Model.SmartCard;
 namespace VALMEBEX.Client.Framework

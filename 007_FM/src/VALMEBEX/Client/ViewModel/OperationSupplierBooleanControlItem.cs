@@ -1,4 +1,4 @@
-using VALMEBEX.Common.Framework.I18N;
+using FM.Common.Framework.I18N;
 using FM.Client.ViewModel;
 
 namespace VALMEBEX.Client.ViewModel

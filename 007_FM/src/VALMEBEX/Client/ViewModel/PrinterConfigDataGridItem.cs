@@ -2,7 +2,7 @@ using System;
 using System.Collections.ObjectModel;
 using System.Linq;
 using VALMEBEX.Common.ClientServerApi;
-using VALMEBEX.Common.Framework.I18N;
+using FM.Common.Framework.I18N;
 using FM.Client.ViewModel;
 using FM.Common.ClientServerApi;
 

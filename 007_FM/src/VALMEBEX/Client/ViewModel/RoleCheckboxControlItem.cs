@@ -1,5 +1,5 @@
 using System;
-using VALMEBEX.Common.Framework.I18N;
+using FM.Common.Framework.I18N;
 
 namespace VALMEBEX.Client.ViewModel
 {

@@ -5,7 +5,7 @@ using System.Windows.Documents;
 using System.Windows.Markup;
 using VALMEBEX.Client.View.HelperClasses;
 using VALMEBEX.Client.ViewModel;
-using VALMEBEX.Common.Framework.I18N;
+using FM.Common.Framework.I18N;
 
 namespace VALMEBEX.Client.Components.Reporting
 {

@@ -10,7 +10,7 @@ using FM.Client.ViewModel.HelperClasses.S50;
 using VALMEBEX.Common.DataModel;
 using VALMEBEX.Common.DataModel.Warnings;
 using VALMEBEX.Common.Framework;
-using VALMEBEX.Common.Framework.I18N;
+using FM.Common.Framework.I18N;
 using VALMEBEX.Client.Model;
 using FM.Client.Framework;
 using FM.Client.Model;

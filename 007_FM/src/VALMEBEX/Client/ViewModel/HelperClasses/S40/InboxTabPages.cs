@@ -1,6 +1,6 @@
 using System;
 using System.Windows;
-using VALMEBEX.Common.Framework.I18N;
+using FM.Common.Framework.I18N;
 
 namespace VALMEBEX.Client.ViewModel.HelperClasses.S40
 {

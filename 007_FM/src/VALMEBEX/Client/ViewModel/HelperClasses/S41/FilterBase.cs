@@ -3,7 +3,7 @@ using System.ComponentModel;
 using System.Windows.Input;
 using VALMEBEX.Common.ClientServerApi.DynamicReports;
 using VALMEBEX.Common.Framework;
-using VALMEBEX.Common.Framework.I18N;
+using FM.Common.Framework.I18N;
 using FM.Client.ViewModel.HelperClasses.S41;
 using FM.Common.ClientServerApi.DynamicReports;
 using FM.Common.Framework;

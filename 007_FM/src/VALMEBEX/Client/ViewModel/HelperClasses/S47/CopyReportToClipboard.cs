@@ -3,7 +3,7 @@ using FM.Common.DataModel.Reporting;
 using System.Text;
 using System.Windows;
 using VALMEBEX.Common.ClientServerApi.DynamicReports;
-using VALMEBEX.Common.Framework.I18N;
+using FM.Common.Framework.I18N;
 using FM.Client.Framework;
 using FM.Client.ViewModel.HelperClasses.S47;
 
