@@ -3,6 +3,7 @@ using System.Linq;
 using FM.Common.DataModel;
 using FM.Common.DataModel.CodingSystems;
 using FM.Common.DataModel.MsgHead.V2006_05_24;
+using FM.Common.DataModel.Stds;
 
 namespace FM.Client.ViewModel
 {

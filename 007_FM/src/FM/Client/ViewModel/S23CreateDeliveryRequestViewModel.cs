@@ -20,6 +20,7 @@ using ArItem = FM.Common.ClientServerApi.ArItem;
 using Felleskomponent = FM.Common.DataModel.Felleskomponent;
 using Stds = FM.Common.DataModel.Stds;
 using VALMEBEX.Client.Framework;
+using FM.Common.DataModel.Stds;
 
 #endregion
 

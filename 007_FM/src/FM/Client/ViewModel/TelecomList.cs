@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.Linq;
 using DNProperty = FM.Common.DataModel.DNProperty;
 using V = FM.Common.DataModel.V;
+using FM.Common.DataModel.Stds;
 
 
 namespace FM.Client.ViewModel

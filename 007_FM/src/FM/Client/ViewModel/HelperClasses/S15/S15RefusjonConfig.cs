@@ -1,4 +1,5 @@
 using System.Collections;
+using FM.Common.DataModel.Stds;
 
 namespace FM.Client.ViewModel.HelperClasses.S15
 {
