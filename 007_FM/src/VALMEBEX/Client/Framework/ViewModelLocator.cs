@@ -7,7 +7,7 @@ using System.Windows.Controls;
 using VALMEBEX.Common;
 using VALMEBEX.Common.DataModel;
 using VALMEBEX.Common.Utilities;
-using VALMEBEX.Client.Framework.Properties;
+using FM.Client.Properties;
 using StructureMap;
 using StructureMap.Configuration.DSL;
 using MsgHead = VALMEBEX.Common.DataModel.MsgHead;
