@@ -1,4 +1,3 @@
-using FM.Common.Resources;
 
 namespace FM.Common.DataModel
 {

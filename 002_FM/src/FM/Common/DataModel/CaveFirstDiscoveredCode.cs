@@ -1,5 +1,4 @@
 using System.Runtime.Serialization;
-using FM.Common.Resources.Exceptions;
 
 namespace FM.Common.DataModel
 {

@@ -1,5 +1,4 @@
 using System.Runtime.Serialization;
-using FM.Common.Resources;
 
 namespace FM.Common.ClientServerApi.DynamicReports
 {

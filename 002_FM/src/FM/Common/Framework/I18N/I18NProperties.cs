@@ -1,4 +1,5 @@
 using System;
+using FM.Client.Framework;
 
 namespace FM.Common.Framework.I18N
 {

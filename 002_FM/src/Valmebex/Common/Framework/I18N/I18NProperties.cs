@@ -1,6 +1,7 @@
 using System.Collections.Concurrent;
 using System.Resources;
 using FM.Common.Utilities;
+using FM.Client.Framework;
 
 namespace FM.Common.Framework.I18N
 {
