@@ -1,4 +1,4 @@
-using DoseConverter;
+using Alvitia.DoseConverter;
 using FM.Common.DataModel;
 using System;
 using System.Runtime.Serialization;

@@ -12,7 +12,7 @@ namespace VALMEBEX.Common.DataModel.Viewer
     using System.Collections.Generic;
     using System.Globalization;
     using System.Linq;
-    using Thula.DoseConverter;
+    using Alvitia.DoseConverter;
 
     /// <summary>
     /// Wraps XmlResepts with properties useful for WPF's databinding capabilities.
