@@ -221,7 +221,7 @@ namespace FM.Common.DataModel.FmTypedParsing
             return XTypedServices.ToXTypedElement<W, T>(xe, typeManager);
         }
 
-        public static XTypedElement GetCloneIfRooted(XTypedElement innerType)
+        public static T GetCloneIfRooted<T>(T innerType) where T : XTypedElement
         {
             return XTypedServices.GetCloneIfRooted(innerType);
         }
