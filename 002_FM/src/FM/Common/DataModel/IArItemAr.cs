@@ -1,0 +1,9 @@
+namespace FM.Common.DataModel
+{
+	/// <summary>
+	/// An address register entry as fetched from the register.
+	/// </summary>
+	public interface IArItemAr : IArItem
+	{
+	}
+}
