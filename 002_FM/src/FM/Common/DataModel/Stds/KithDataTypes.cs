@@ -111,11 +111,53 @@ namespace FM.Common.DataModel.Stds
 	/// <summary>
 	/// A simple code: value V and its display name DN.
 	/// </summary>
-	public class CS : XTypedElement, IXMetaData
+	public class CS : XTypedElement, IXMetaData, global::FM.Common.DataModel.ICodedString
 	{
 		public static explicit operator CS(XElement xe)
 		{
 			return FmTypedServices.ToXTypedElement<CS>(xe, LinqToXsdTypeManager.Instance);
+		}
+
+		/// <summary>
+		/// Copies the values of the project's plain CodedString; null stays null.
+		/// </summary>
+		public static explicit operator CS(global::FM.Common.DataModel.CodedString value)
+		{
+			if (ReferenceEquals(value, null))
+				return null;
+			return new CS
+			{
+				V = value.V,
+				DN = value.DN,
+			};
+		}
+
+		/// <summary>
+		/// Copies the values of the same data type from the MsgHead schema; null stays null.
+		/// </summary>
+		public static explicit operator CS(global::FM.Common.DataModel.MsgHead.V2006_05_24.CS value)
+		{
+			if (ReferenceEquals(value, null))
+				return null;
+			return new CS
+			{
+				V = value.V,
+				DN = value.DN,
+			};
+		}
+
+		/// <summary>
+		/// Copies the values of the same data type from the AppRec schema; null stays null.
+		/// </summary>
+		public static explicit operator CS(global::FM.Common.DataModel.AppRec.V2004_11_20.CS value)
+		{
+			if (ReferenceEquals(value, null))
+				return null;
+			return new CS
+			{
+				V = value.V,
+				DN = value.DN,
+			};
 		}
 
 		public string V
@@ -183,11 +225,59 @@ namespace FM.Common.DataModel.Stds
 	/// <summary>
 	/// A coded value: value V in code system S (an OID), display name DN and original text OT.
 	/// </summary>
-	public class CV : XTypedElement, IXMetaData
+	public class CV : XTypedElement, IXMetaData, global::FM.Common.DataModel.ICodedValue
 	{
 		public static explicit operator CV(XElement xe)
 		{
 			return FmTypedServices.ToXTypedElement<CV>(xe, LinqToXsdTypeManager.Instance);
+		}
+
+		/// <summary>
+		/// Copies the values of the project's plain CodedValue; null stays null.
+		/// </summary>
+		public static explicit operator CV(global::FM.Common.DataModel.CodedValue value)
+		{
+			if (ReferenceEquals(value, null))
+				return null;
+			return new CV
+			{
+				V = value.V,
+				S = value.S,
+				DN = value.DN,
+				OT = value.OT,
+			};
+		}
+
+		/// <summary>
+		/// Copies the values of the same data type from the MsgHead schema; null stays null.
+		/// </summary>
+		public static explicit operator CV(global::FM.Common.DataModel.MsgHead.V2006_05_24.CV value)
+		{
+			if (ReferenceEquals(value, null))
+				return null;
+			return new CV
+			{
+				V = value.V,
+				S = value.S,
+				DN = value.DN,
+				OT = value.OT,
+			};
+		}
+
+		/// <summary>
+		/// Copies the values of the same data type from the AppRec schema; null stays null.
+		/// </summary>
+		public static explicit operator CV(global::FM.Common.DataModel.AppRec.V2004_11_20.CV value)
+		{
+			if (ReferenceEquals(value, null))
+				return null;
+			return new CV
+			{
+				V = value.V,
+				S = value.S,
+				DN = value.DN,
+				OT = value.OT,
+			};
 		}
 
 		public string V
@@ -400,7 +490,7 @@ namespace FM.Common.DataModel.Stds
 	/// <summary>
 	/// A physical quantity: value V in unit U.
 	/// </summary>
-	public class PQ : XTypedElement, IXMetaData
+	public class PQ : XTypedElement, IXMetaData, global::FM.Common.DataModel.IPhysicalQuantity
 	{
 		public static explicit operator PQ(XElement xe)
 		{
@@ -576,5 +666,18 @@ namespace FM.Common.DataModel.Stds
 		{
 			return ContentModelEntity.Default;
 		}
+	}
+
+	/// <summary>
+	/// The KITH oid simple type (an object identifier as a token); holds only its validator.
+	/// </summary>
+	public sealed class oid
+	{
+		private oid()
+		{
+		}
+
+		[global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]
+		public static SimpleTypeValidator TypeDefinition = new AtomicSimpleTypeValidator(XmlSchemaType.GetBuiltInSimpleType(XmlTypeCode.Token), null);
 	}
 }

@@ -269,7 +269,7 @@ namespace FM.Common.DataModel.MsgHead.V2006_05_24
         /// rebuilding TeleCom. Ident is only added to, never cleared, so existing identities
         /// survive. knownIdents may be null.
         /// </summary>
-        public void UpdateFromPasient(Pasient pasient, IList<MsgHead.V2006_05_24.Ident> knownIdents)
+        public void UpdateFromPasient(Pasient pasient, IList<V2006_05_24.Ident> knownIdents)
         {
             this.Address = pasient.Adresse == null ? new Address() : new V2006_05_24.Address() { City = pasient.Adresse.City ?? string.Empty, Country = (CS)pasient.Adresse.Country, County = (CS)pasient.Adresse.County, PostalCode = pasient.Adresse.PostalCode ?? string.Empty, Postbox = pasient.Adresse.Postbox ?? string.Empty, StreetAdr = pasient.Adresse.StreetAdr ?? string.Empty, Type = (CS)pasient.Adresse.Type };
             this.DateOfBirth = pasient.Fodseldato;

@@ -8,7 +8,7 @@ namespace FM.Common.DataModel.MsgHead.V2006_05_24 {
 		public static explicit operator TeleCom(global::System.Xml.Linq.XElement xe) {
 			// The conversion is delegated to FmTypedServices together with the shared type
 			// manager, so an element of any name can be wrapped. The name is not checked here.
-			return global::FM.Common.DataModel.FmTypedParsing.FmTypedServices.ToXTypedElement<TeleCom>(xe, global::Xml.Schema.Linq.LinqToXsdTypeManager.Instance);
+			return global::FM.Common.DataModel.FmTypedParsing.FmTypedServices.ToXTypedElement<TeleCom>(xe, global::FM.Common.DataModel.MsgHead.V2006_05_24.LinqToXsdTypeManager.Instance);
 		}
 		
 		#region metadata
@@ -83,7 +83,7 @@ namespace FM.Common.DataModel.MsgHead.V2006_05_24 {
 		[System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
 		global::Xml.Schema.Linq.ILinqToXsdTypeManager global::Xml.Schema.Linq.IXMetaData.TypeManager {
 			get {
-				return global::Xml.Schema.Linq.LinqToXsdTypeManager.Instance;
+				return global::FM.Common.DataModel.MsgHead.V2006_05_24.LinqToXsdTypeManager.Instance;
 			}
 		}
 		#endregion
@@ -140,7 +140,7 @@ namespace FM.Common.DataModel.MsgHead.V2006_05_24 {
 	public class URL : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData {
 		
 		public static explicit operator URL(global::System.Xml.Linq.XElement xe) {
-			return global::FM.Common.DataModel.FmTypedParsing.FmTypedServices.ToXTypedElement<URL>(xe, global::Xml.Schema.Linq.LinqToXsdTypeManager.Instance);
+			return global::FM.Common.DataModel.FmTypedParsing.FmTypedServices.ToXTypedElement<URL>(xe, global::FM.Common.DataModel.MsgHead.V2006_05_24.LinqToXsdTypeManager.Instance);
 		}
 		
 		// default constructor -generates <URL xmlns="http://www.kith.no/xmlstds/msghead/2006-05-24">
@@ -179,7 +179,7 @@ namespace FM.Common.DataModel.MsgHead.V2006_05_24 {
 		[System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
 		global::Xml.Schema.Linq.ILinqToXsdTypeManager global::Xml.Schema.Linq.IXMetaData.TypeManager {
 			get {
-				return global::Xml.Schema.Linq.LinqToXsdTypeManager.Instance;
+				return global::FM.Common.DataModel.MsgHead.V2006_05_24.LinqToXsdTypeManager.Instance;
 			}
 		}
 		#endregion
@@ -206,7 +206,7 @@ namespace FM.Common.DataModel.MsgHead.V2006_05_24 {
 
         public static explicit operator Content(global::System.Xml.Linq.XElement xe)
         {
-            return global::FM.Common.DataModel.FmTypedParsing.FmTypedServices.ToXTypedElement<Content>(xe, global::Xml.Schema.Linq.LinqToXsdTypeManager.Instance);
+            return global::FM.Common.DataModel.FmTypedParsing.FmTypedServices.ToXTypedElement<Content>(xe, global::FM.Common.DataModel.MsgHead.V2006_05_24.LinqToXsdTypeManager.Instance);
         }
 
         #region metadata
@@ -255,7 +255,7 @@ namespace FM.Common.DataModel.MsgHead.V2006_05_24 {
         {
             get
             {
-                return global::Xml.Schema.Linq.LinqToXsdTypeManager.Instance;
+                return global::FM.Common.DataModel.MsgHead.V2006_05_24.LinqToXsdTypeManager.Instance;
             }
         }
         #endregion

@@ -1,8 +1,8 @@
 namespace FM.Common.DataModel.Forskrivning.V2013_10_08
 {
     using VALMEBEX = global::FM;
-    using MsgHead = VALMEBEX.Common.DataModel.MsgHead.V2006_05_24;
-    using FmTypedParsing = VALMEBEX.Common.DataModel.FmTypedParsing;
+    using MsgHead = FM.Common.DataModel.MsgHead.V2006_05_24;
+    using FmTypedParsing = FM.Common.DataModel.FmTypedParsing;
         using System.Linq;
         using System.Collections.Generic;
         using System;

@@ -10,7 +10,7 @@ namespace FM.Common.DataModel.M912.V2013_10_08 {
     using System.Xml.Serialization;
     using Xml.Schema.Linq;
     using System.Collections;
-    using LinqToXsdTypeManager = VALMEBEX.Common.DataModel.MsgHead.V2006_05_24.LinqToXsdTypeManager;
+    using LinqToXsdTypeManager = FM.Common.DataModel.MsgHead.V2006_05_24.LinqToXsdTypeManager;
     
     /// <summary>
     /// Typed view of the Multidosepasient element. Its children come from three namespaces: m912

@@ -6,7 +6,7 @@ using System.Xml.Schema;
 using System.Xml.Linq;
 using Xml.Schema.Linq;
 using System.IO;
-using LinqToXsdTypeManager = VALMEBEX.Common.DataModel.MsgHead.V2006_05_24.LinqToXsdTypeManager;
+using LinqToXsdTypeManager = FM.Common.DataModel.MsgHead.V2006_05_24.LinqToXsdTypeManager;
 
 namespace FM.Common.DataModel.M912.V2014_01_21
 {
