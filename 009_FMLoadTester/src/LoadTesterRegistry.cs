@@ -2,6 +2,7 @@ using FM.Client.Framework;
 using FM.LoadTester.Operations;
 using FM.LoadTester.TestData;
 using FM.LoadTester.UseCases;
+using StructureMap;
 using StructureMap.Configuration.DSL;
 
 namespace FM.LoadTester

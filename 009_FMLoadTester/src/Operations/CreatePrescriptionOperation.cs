@@ -11,7 +11,6 @@ using FM.Common.DataModel.Stds;
 using FM.Common.DataModel.Viewer;
 using FM.Common.DataModel.Warnings;
 using FM.Common.Framework;
-using FM.LoadTester.Operations.Interfaces;
 using FM.LoadTester.TestData;
 
 namespace FM.LoadTester.Operations
