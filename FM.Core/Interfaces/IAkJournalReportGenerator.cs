@@ -1,12 +1,9 @@
 namespace FM.Core.AppServer.ReseptReport
 {
     using FM.Common.ClientServerApi;
-    using FM.Common.DataModel.CodingSystems;
     using FM.Common.DataModel.MsgHead.V2006_05_24;
-    using FM.Common.DataModel.PloModule;
     using FM.Common.DataModel;
     using FM.Common.Framework;
-    using FM.Common.Misc;
     using FM.Core.Repositories;
     using System.Collections.Generic;
     using System.Linq;

@@ -2,7 +2,6 @@ namespace VALMEBEX.Core.AppServer.DynamicReports
 {
     using System;
     using VALMEBEX.Common.ClientServerApi.DynamicReports;
-    using VALMEBEX.Core.Repositories;
 
     /// <summary>
     /// The contract DynamicReportsCacheWrapper serves; its members are the ones DynamicReportsCacheWrapper offers.

@@ -3,7 +3,6 @@ namespace VALMEBEX.Core.AppServer.DynamicReports
     using System.Threading;
     using System;
     using VALMEBEX.Common;
-    using VALMEBEX.Core.Repositories;
 
     /// <summary>
     /// The contract CancellationReportGeneration serves; its members are the ones CancellationReportGeneration offers.

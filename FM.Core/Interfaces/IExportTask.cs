@@ -19,7 +19,6 @@ namespace FM.Core.Businesslogic.Export
     using System.Xml.Serialization;
     using System.Xml;
     using System;
-    using Xml.Schema.Linq;
 
     /// <summary>
     /// The contract ExportTask serves; its members are the ones ExportTask offers.

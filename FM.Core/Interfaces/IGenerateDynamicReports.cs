@@ -12,7 +12,6 @@ namespace FM.Core.AppServer.DynamicReports
     using FM.Common.Framework;
     using FM.Common.Sorters;
     using FM.Common;
-    using FM.Core.AppServer.DynamicReports.ColumnConverters;
     using FM.Core.Repositories.Impl;
     using FM.Core.Repositories;
     using FM.Core.Utilities;

@@ -1,17 +1,12 @@
 namespace FM.Core.AppServer.ReseptReport
 {
-    using FM.Common.Api;
     using FM.Common.ClientServerApi.Printing;
     using FM.Common.ClientServerApi;
-    using FM.Common.DataModel.ClientServer.Queries;
-    using FM.Common.DataModel.ClientServer;
     using FM.Common.DataModel;
-    using FM.Common.Exceptions;
     using FM.Common.Framework.I18N;
     using FM.Common.Framework;
     using FM.Common.Sorters;
     using FM.Common.Utilities;
-    using FM.Core.Extensions;
     using FM.Core.Repositories;
     using System.Collections.Generic;
     using System.Linq;

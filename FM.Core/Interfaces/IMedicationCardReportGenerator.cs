@@ -2,7 +2,6 @@ namespace FM.Core.AppServer.ReseptReport
 {
     using FM.Common.ClientServerApi.Printing;
     using FM.Common.ClientServerApi;
-    using FM.Common.DataModel.Extensions;
     using FM.Common.DataModel.MsgHead.V2006_05_24;
     using FM.Common.DataModel.Viewer;
     using FM.Common.DataModel;

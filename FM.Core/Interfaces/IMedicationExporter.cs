@@ -1,7 +1,6 @@
 namespace FM.Core.AppServer.ReseptReport
 {
     using FM.Common.ClientServerApi;
-    using FM.Common.DataModel.CodingSystems;
     using FM.Common.DataModel.EpjApi;
     using FM.Common.DataModel.MsgHead.V2006_05_24;
     using FM.Common.DataModel;

@@ -3,7 +3,6 @@ namespace FM.Core.AppServer.ReseptReport
     using FM.Common.ClientServerApi.Epj;
     using FM.Common.ClientServerApi.Faults;
     using FM.Common.ClientServerApi;
-    using FM.Common.DataModel.CodingSystems;
     using FM.Common.DataModel.EpjApi;
     using FM.Common.DataModel.MsgHead.V2006_05_24;
     using FM.Common.DataModel;
@@ -15,7 +14,6 @@ namespace FM.Core.AppServer.ReseptReport
     using System.Linq;
     using System.ServiceModel;
     using System;
-    using Xml.Schema.Linq;
 
     /// <summary>
     /// The contract MedicationImporter serves; its members are the ones MedicationImporter offers.

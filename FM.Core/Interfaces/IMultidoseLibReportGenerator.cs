@@ -1,9 +1,7 @@
 namespace FM.Core.AppServer.ReseptReport
 {
-    using EnkeltoppforingLIB = FM.Common.DataModel.M25.V2013_10_08.EnkeltoppforingLIB;
     using FM.Common.ClientServerApi.Printing;
     using FM.Common.ClientServerApi;
-    using FM.Common.DataModel.CodingSystems;
     using FM.Common.DataModel.DocumentConverter;
     using FM.Common.DataModel.M1.V2013_10_08;
     using FM.Common.DataModel.M25.V2013_10_08;
@@ -20,9 +18,7 @@ namespace FM.Core.AppServer.ReseptReport
     using LegemidlerIBruk = FM.Common.DataModel.M25.V2013_10_08.LegemidlerIBruk;
     using Pakkeinfo = FM.Common.DataModel.M25.V2013_10_08.Pakkeinfo;
     using Rolle = FM.Common.DataModel.M25.V2013_10_08.Rolle;
-    using Seponering = FM.Common.DataModel.M25.V2013_10_08.Seponering;
     using SisteUtlevering = FM.Common.DataModel.M25.V2013_10_08.SisteUtlevering;
-    using Sporsmal = FM.Common.DataModel.M25.V2013_10_08.Sporsmal;
     using System.Collections.Generic;
     using System.Linq;
     using System.Text;

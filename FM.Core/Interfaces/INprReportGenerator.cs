@@ -1,7 +1,6 @@
 namespace FM.Core.AppServer.ReseptReport
 {
     using FM.Common.ClientServerApi;
-    using FM.Common.DataModel.CodingSystems;
     using FM.Common.DataModel;
     using FM.Common.Framework;
     using FM.Core.Repositories;

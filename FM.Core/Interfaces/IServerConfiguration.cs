@@ -2,7 +2,6 @@ namespace FM.Core
 {
     using FM.Common.ClientServerApi.Admin;
     using FM.Common.ClientServerApi;
-    using FM.Common.DataModel.CodingSystems;
     using FM.Common.DataModel;
     using FM.Common.Framework;
     using FM.Core.Repositories;

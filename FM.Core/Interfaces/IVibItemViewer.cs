@@ -6,7 +6,6 @@ namespace FM.Core.AppServer.ReseptReport
     using FM.Common.DataModel;
     using FM.Common.Framework;
     using FM.Core.Businesslogic.Medication;
-    using FM.Core.Businesslogic_Defensiv;
     using FM.Core.Repositories;
     using System.Collections.Generic;
     using System.Linq;

@@ -3,15 +3,12 @@ namespace VALMEBEX.Core.AppServer.ReseptReport
     using System.Collections.Generic;
     using System.Linq;
     using System;
-    using VALMEBEX.Common.ClientServerApi.Printing;
     using VALMEBEX.Common.ClientServerApi;
     using VALMEBEX.Common.DataModel.MsgHead.V2006_05_24;
     using VALMEBEX.Common.DataModel.Viewer;
     using VALMEBEX.Common.DataModel;
     using VALMEBEX.Common.Framework;
-    using VALMEBEX.Common.Sorters;
     using VALMEBEX.Common;
-    using VALMEBEX.Core.Repositories;
 
     /// <summary>
     /// The contract VibStatusReportGenerator serves; its members are the ones VibStatusReportGenerator offers.

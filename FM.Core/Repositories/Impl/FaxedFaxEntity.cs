@@ -1,0 +1,86 @@
+namespace FM.Core.Repositories.Impl
+{
+    using System;
+    using System.ComponentModel;
+    using System.Data.Linq;
+    using System.Data.Linq.Mapping;
+
+    /// <summary>
+    /// Maps the rows of dbo.FaxedFaxes. Written from the repositories' use of it and from the
+    /// associations the other entity classes declare towards it.
+    /// </summary>
+    [Table(Name = "dbo.FaxedFaxes")]
+    public partial class FaxedFaxEntity : INotifyPropertyChanging, INotifyPropertyChanged
+    {
+        private static readonly PropertyChangingEventArgs emptyChangingEventArgs = new PropertyChangingEventArgs(string.Empty);
+
+        private Guid _Id;
+        private Guid _PatientId;
+        private DateTime _SentTime;
+
+        public FaxedFaxEntity()
+        {
+
+        }
+
+        public event PropertyChangingEventHandler PropertyChanging;
+
+        public event PropertyChangedEventHandler PropertyChanged;
+
+        [Column(Storage = "_Id", DbType = "UniqueIdentifier NOT NULL", IsPrimaryKey = true)]
+        public Guid Id
+        {
+            get { return this._Id; }
+            set
+            {
+                if (this._Id != value)
+                {
+                    this.SendPropertyChanging();
+                    this._Id = value;
+                    this.SendPropertyChanged("Id");
+                }
+            }
+        }
+
+        [Column(Storage = "_PatientId", DbType = "UniqueIdentifier NOT NULL")]
+        public Guid PatientId
+        {
+            get { return this._PatientId; }
+            set
+            {
+                if (this._PatientId != value)
+                {
+                    this.SendPropertyChanging();
+                    this._PatientId = value;
+                    this.SendPropertyChanged("PatientId");
+                }
+            }
+        }
+
+        [Column(Storage = "_SentTime", DbType = "DateTime NOT NULL")]
+        public DateTime SentTime
+        {
+            get { return this._SentTime; }
+            set
+            {
+                if (this._SentTime != value)
+                {
+                    this.SendPropertyChanging();
+                    this._SentTime = value;
+                    this.SendPropertyChanged("SentTime");
+                }
+            }
+        }
+
+
+        protected virtual void SendPropertyChanging()
+        {
+            this.PropertyChanging?.Invoke(this, emptyChangingEventArgs);
+        }
+
+        protected virtual void SendPropertyChanged(string propertyName)
+        {
+            this.PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));
+        }
+    }
+}

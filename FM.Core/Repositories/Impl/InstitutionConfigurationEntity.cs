@@ -1,0 +1,206 @@
+namespace FM.Core.Repositories.Impl
+{
+    using System;
+    using System.ComponentModel;
+    using System.Data.Linq;
+    using System.Data.Linq.Mapping;
+
+    /// <summary>
+    /// Maps the rows of dbo.InstitutionConfiguration. Written from the repositories' use of it and from the
+    /// associations the other entity classes declare towards it.
+    /// </summary>
+    [Table(Name = "dbo.InstitutionConfiguration")]
+    public partial class InstitutionConfigurationEntity : INotifyPropertyChanging, INotifyPropertyChanged
+    {
+        private static readonly PropertyChangingEventArgs emptyChangingEventArgs = new PropertyChangingEventArgs(string.Empty);
+
+        private Guid _Id;
+        private Guid? _LogoId;
+        private bool _ReadStructureFromService;
+        private EntitySet<ConsentGivenByEntity> _ConsentGivenByEntities;
+        private EntityRef<InstitutionLogoEntity> _InstitutionLogoEntity;
+        private EntitySet<M95PeriodsConfigurationEntity> _M95PeriodsConfigurationEntities;
+        private EntitySet<PatientConsentEntity> _PatientConsentEntities;
+        private EntitySet<VibConfirmationEntity> _VibConfirmationEntities;
+
+        public InstitutionConfigurationEntity()
+        {
+            this._ConsentGivenByEntities = new EntitySet<ConsentGivenByEntity>(this.attach_ConsentGivenByEntities, this.detach_ConsentGivenByEntities);
+            this._InstitutionLogoEntity = default(EntityRef<InstitutionLogoEntity>);
+            this._M95PeriodsConfigurationEntities = new EntitySet<M95PeriodsConfigurationEntity>(this.attach_M95PeriodsConfigurationEntities, this.detach_M95PeriodsConfigurationEntities);
+            this._PatientConsentEntities = new EntitySet<PatientConsentEntity>(this.attach_PatientConsentEntities, this.detach_PatientConsentEntities);
+            this._VibConfirmationEntities = new EntitySet<VibConfirmationEntity>(this.attach_VibConfirmationEntities, this.detach_VibConfirmationEntities);
+        }
+
+        public event PropertyChangingEventHandler PropertyChanging;
+
+        public event PropertyChangedEventHandler PropertyChanged;
+
+        [Column(Storage = "_Id", DbType = "UniqueIdentifier NOT NULL", IsPrimaryKey = true)]
+        public Guid Id
+        {
+            get { return this._Id; }
+            set
+            {
+                if (this._Id != value)
+                {
+                    this.SendPropertyChanging();
+                    this._Id = value;
+                    this.SendPropertyChanged("Id");
+                }
+            }
+        }
+
+        [Column(Storage = "_LogoId", DbType = "UniqueIdentifier")]
+        public Guid? LogoId
+        {
+            get { return this._LogoId; }
+            set
+            {
+                if (this._LogoId != value)
+                {
+                    if (this._InstitutionLogoEntity.HasLoadedOrAssignedValue)
+                    {
+                        throw new ForeignKeyReferenceAlreadyHasValueException();
+                    }
+
+                    this.SendPropertyChanging();
+                    this._LogoId = value;
+                    this.SendPropertyChanged("LogoId");
+                }
+            }
+        }
+
+        [Column(Storage = "_ReadStructureFromService", DbType = "Bit NOT NULL")]
+        public bool ReadStructureFromService
+        {
+            get { return this._ReadStructureFromService; }
+            set
+            {
+                if (this._ReadStructureFromService != value)
+                {
+                    this.SendPropertyChanging();
+                    this._ReadStructureFromService = value;
+                    this.SendPropertyChanged("ReadStructureFromService");
+                }
+            }
+        }
+
+        [Association(Name = "InstitutionConfigurationEntity_ConsentGivenByEntity", Storage = "_ConsentGivenByEntities", ThisKey = "Id", OtherKey = "InstitutionId")]
+        public EntitySet<ConsentGivenByEntity> ConsentGivenByEntities
+        {
+            get { return this._ConsentGivenByEntities; }
+            set { this._ConsentGivenByEntities.Assign(value); }
+        }
+
+        [Association(Name = "InstitutionLogoEntity_InstitutionConfigurationEntity", Storage = "_InstitutionLogoEntity", ThisKey = "LogoId", OtherKey = "Id", IsForeignKey = true)]
+        public InstitutionLogoEntity InstitutionLogoEntity
+        {
+            get { return this._InstitutionLogoEntity.Entity; }
+            set
+            {
+                var previousValue = this._InstitutionLogoEntity.Entity;
+                if (previousValue != value || !this._InstitutionLogoEntity.HasLoadedOrAssignedValue)
+                {
+                    this.SendPropertyChanging();
+                    if (previousValue != null)
+                    {
+                        this._InstitutionLogoEntity.Entity = null;
+                        previousValue.InstitutionConfigurationEntities.Remove(this);
+                    }
+
+                    this._InstitutionLogoEntity.Entity = value;
+                    if (value != null)
+                    {
+                        value.InstitutionConfigurationEntities.Add(this);
+                        this._LogoId = value.Id;
+                    }
+                    else
+                    {
+                        this._LogoId = default(Guid?);
+                    }
+                    this.SendPropertyChanged("InstitutionLogoEntity");
+                }
+            }
+        }
+
+        [Association(Name = "InstitutionConfigurationEntity_M95PeriodsConfigurationEntity", Storage = "_M95PeriodsConfigurationEntities", ThisKey = "Id", OtherKey = "InstitutionId")]
+        public EntitySet<M95PeriodsConfigurationEntity> M95PeriodsConfigurationEntities
+        {
+            get { return this._M95PeriodsConfigurationEntities; }
+            set { this._M95PeriodsConfigurationEntities.Assign(value); }
+        }
+
+        [Association(Name = "InstitutionConfigurationEntity_PatientConsentEntity", Storage = "_PatientConsentEntities", ThisKey = "Id", OtherKey = "InstitutionId")]
+        public EntitySet<PatientConsentEntity> PatientConsentEntities
+        {
+            get { return this._PatientConsentEntities; }
+            set { this._PatientConsentEntities.Assign(value); }
+        }
+
+        [Association(Name = "InstitutionConfigurationEntity_VibConfirmationEntity", Storage = "_VibConfirmationEntities", ThisKey = "Id", OtherKey = "InstitutionId")]
+        public EntitySet<VibConfirmationEntity> VibConfirmationEntities
+        {
+            get { return this._VibConfirmationEntities; }
+            set { this._VibConfirmationEntities.Assign(value); }
+        }
+
+        private void attach_ConsentGivenByEntities(ConsentGivenByEntity entity)
+        {
+            this.SendPropertyChanging();
+            entity.InstitutionConfigurationEntity = this;
+        }
+
+        private void detach_ConsentGivenByEntities(ConsentGivenByEntity entity)
+        {
+            this.SendPropertyChanging();
+            entity.InstitutionConfigurationEntity = null;
+        }
+
+        private void attach_M95PeriodsConfigurationEntities(M95PeriodsConfigurationEntity entity)
+        {
+            this.SendPropertyChanging();
+            entity.InstitutionConfigurationEntity = this;
+        }
+
+        private void detach_M95PeriodsConfigurationEntities(M95PeriodsConfigurationEntity entity)
+        {
+            this.SendPropertyChanging();
+            entity.InstitutionConfigurationEntity = null;
+        }
+
+        private void attach_PatientConsentEntities(PatientConsentEntity entity)
+        {
+            this.SendPropertyChanging();
+            entity.InstitutionConfigurationEntity = this;
+        }
+
+        private void detach_PatientConsentEntities(PatientConsentEntity entity)
+        {
+            this.SendPropertyChanging();
+            entity.InstitutionConfigurationEntity = null;
+        }
+
+        private void attach_VibConfirmationEntities(VibConfirmationEntity entity)
+        {
+            this.SendPropertyChanging();
+            entity.InstitutionConfigurationEntity = this;
+        }
+
+        private void detach_VibConfirmationEntities(VibConfirmationEntity entity)
+        {
+            this.SendPropertyChanging();
+            entity.InstitutionConfigurationEntity = null;
+        }
+
+        protected virtual void SendPropertyChanging()
+        {
+            this.PropertyChanging?.Invoke(this, emptyChangingEventArgs);
+        }
+
+        protected virtual void SendPropertyChanged(string propertyName)
+        {
+            this.PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));
+        }
+    }
+}

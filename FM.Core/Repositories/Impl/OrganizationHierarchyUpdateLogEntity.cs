@@ -1,0 +1,102 @@
+namespace FM.Core.Repositories.Impl
+{
+    using System;
+    using System.ComponentModel;
+    using System.Data.Linq;
+    using System.Data.Linq.Mapping;
+
+    /// <summary>
+    /// Maps the rows of dbo.OrganizationHierarchyUpdateLog. Written from the repositories' use of it and from the
+    /// associations the other entity classes declare towards it.
+    /// </summary>
+    [Table(Name = "dbo.OrganizationHierarchyUpdateLog")]
+    public partial class OrganizationHierarchyUpdateLogEntity : INotifyPropertyChanging, INotifyPropertyChanged
+    {
+        private static readonly PropertyChangingEventArgs emptyChangingEventArgs = new PropertyChangingEventArgs(string.Empty);
+
+        private Guid _Id;
+        private Guid _OrganizationHierarchyId;
+        private DateTime _StartTime;
+        private bool? _WasUpdateSuccessful;
+
+        public OrganizationHierarchyUpdateLogEntity()
+        {
+
+        }
+
+        public event PropertyChangingEventHandler PropertyChanging;
+
+        public event PropertyChangedEventHandler PropertyChanged;
+
+        [Column(Storage = "_Id", DbType = "UniqueIdentifier NOT NULL", IsPrimaryKey = true)]
+        public Guid Id
+        {
+            get { return this._Id; }
+            set
+            {
+                if (this._Id != value)
+                {
+                    this.SendPropertyChanging();
+                    this._Id = value;
+                    this.SendPropertyChanged("Id");
+                }
+            }
+        }
+
+        [Column(Storage = "_OrganizationHierarchyId", DbType = "UniqueIdentifier NOT NULL")]
+        public Guid OrganizationHierarchyId
+        {
+            get { return this._OrganizationHierarchyId; }
+            set
+            {
+                if (this._OrganizationHierarchyId != value)
+                {
+                    this.SendPropertyChanging();
+                    this._OrganizationHierarchyId = value;
+                    this.SendPropertyChanged("OrganizationHierarchyId");
+                }
+            }
+        }
+
+        [Column(Storage = "_StartTime", DbType = "DateTime NOT NULL")]
+        public DateTime StartTime
+        {
+            get { return this._StartTime; }
+            set
+            {
+                if (this._StartTime != value)
+                {
+                    this.SendPropertyChanging();
+                    this._StartTime = value;
+                    this.SendPropertyChanged("StartTime");
+                }
+            }
+        }
+
+        [Column(Storage = "_WasUpdateSuccessful", DbType = "Bit")]
+        public bool? WasUpdateSuccessful
+        {
+            get { return this._WasUpdateSuccessful; }
+            set
+            {
+                if (this._WasUpdateSuccessful != value)
+                {
+                    this.SendPropertyChanging();
+                    this._WasUpdateSuccessful = value;
+                    this.SendPropertyChanged("WasUpdateSuccessful");
+                }
+            }
+        }
+
+
+        protected virtual void SendPropertyChanging()
+        {
+            this.PropertyChanging?.Invoke(this, emptyChangingEventArgs);
+        }
+
+        protected virtual void SendPropertyChanged(string propertyName)
+        {
+            this.PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));
+        }
+    }
+}
