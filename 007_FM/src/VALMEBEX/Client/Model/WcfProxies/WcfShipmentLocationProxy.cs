@@ -4,6 +4,10 @@ using VALMEBEX.Client.Framework.Wcf;
 using VALMEBEX.Common.ClientServerApi;
 using VALMEBEX.Common.DataModel;
 using VALMEBEX.Common.Framework;
+using FM.Common.ClientServerApi;
+using FM.Common.DataModel;
+using FM.Common.Framework;
+using FM.Client.Framework.Wcf;
 
 namespace VALMEBEX.Client.Model.WcfProxies
 {
