@@ -14,6 +14,8 @@ using Hl7.Fhir.Serialization;
 using Hl7.Fhir.Specification.Source;
 using Hl7.Fhir.Validation;
 using Newtonsoft.Json;
+using VALMEBEX.FhirDataExporter;
+using ServiceManager = FM.DataExporter.ServiceManager;
 
 namespace FM.FhirDataExporter
 {

@@ -1,7 +1,8 @@
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
-using VALMEBEX.Common.Framework;
+using FM.Common.Framework;
+using FM.FhirDataExporter;
 using StructureMap;
 
 namespace VALMEBEX.FhirDataExporter

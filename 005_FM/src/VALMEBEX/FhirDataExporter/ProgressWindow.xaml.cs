@@ -1,7 +1,7 @@
 using System;
 using System.Threading.Tasks;
 using System.Windows;
-using VALMEBEX.Common.Framework;
+using FM.Common.Framework;
 
 namespace VALMEBEX.FhirDataExporter
 {

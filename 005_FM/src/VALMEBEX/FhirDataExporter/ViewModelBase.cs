@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Runtime.CompilerServices;
+using FM.FhirDataExporter;
 
 namespace VALMEBEX.FhirDataExporter
 {

@@ -3,7 +3,6 @@ using System.Data.Linq;
 using System.Linq;
 using FM.Core;
 using FM.Core.Repositories.Impl;
-using FM.FhirClient.Constants;
 
 namespace FM.FhirDataExporter.ExportLogic
 {

@@ -23,7 +23,7 @@ using FM.FhirDataExporter.Builders;
 using FM.FhirDataExporter.ExportLogic.Cache;
 using FM.FhirDataExporter.ExportTests;
 using FM.FhirDataExporter.Framework;
-using FM.FhirDataExporter.HelperClasses;
+using FM.HelperClasses;
 using FM.FhirDataExporter.Repositories;
 using FM.FhirDataExporter.SQL;
 using Patient = dordetor.xmlstds.eresept.forskrivningsmodul.export._2019_11_13.PasientExport.Pasient;

@@ -22,7 +22,7 @@ namespace FM.FhirDataExporter.ExportLogic
     /// id and document id used between logic that crafts messages and
     /// file handling.
     /// </summary>
-    public class ExportPatientMessage : TwoIds
+    public partial class ExportPatientMessage : TwoIds
     {
         public string RawMessage { get; set; }
         public Guid PrescriptionId { get; set; }

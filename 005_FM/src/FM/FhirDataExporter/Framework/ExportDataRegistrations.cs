@@ -3,7 +3,6 @@ namespace FM.FhirDataExporter.Framework
     using System.Collections.Generic;
     using System.Linq;
 
-    using FM.FhirDataExporter.Registration;
 
     using Microsoft.Win32;
 

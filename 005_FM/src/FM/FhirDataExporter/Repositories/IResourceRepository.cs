@@ -1,5 +1,6 @@
 using System.Threading.Tasks;
 using Hl7.Fhir.Model;
+using Task = System.Threading.Tasks.Task;
 
 namespace FM.FhirDataExporter.Repositories
 {

@@ -1,3 +1,4 @@
+using FM.FhirDataExporter.ExportLogic;
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;

@@ -1,3 +1,4 @@
+using FM.FhirDataExporter.ExportLogic;
 namespace FM.DataExporter.ExportTests 
 {
     using System;

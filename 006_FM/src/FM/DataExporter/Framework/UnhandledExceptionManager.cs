@@ -3,7 +3,6 @@ namespace FM.DataExporter.Framework
     using System.Collections.Generic;
     using System.Diagnostics.CodeAnalysis;
     using System.Windows;
-    using Core.Application;
 
     [SuppressMessage("StyleCop.CSharp.OrderingRules",
         "SA1201:ElementsMustAppearInTheCorrectOrder",

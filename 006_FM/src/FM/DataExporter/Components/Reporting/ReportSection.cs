@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media;
+using VALMEBEX.DataExporter.Components.Reporting;
 
 namespace FM.DataExporter.Components.Reporting
 {

@@ -7,6 +7,7 @@ namespace VALMEBEX.DataExporter.Components.Reporting
     using System.Linq;
     using System.Reflection;
     using System.Windows;
+    using FM.DataExporter.Components.Reporting;
     using System.Windows.Controls;
     using System.Windows.Media;
 

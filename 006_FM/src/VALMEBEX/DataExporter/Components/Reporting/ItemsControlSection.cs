@@ -6,6 +6,7 @@ namespace VALMEBEX.DataExporter.Components.Reporting
     using System.ComponentModel;
     using System.Linq;
     using System.Windows;
+    using FM.DataExporter.Components.Reporting;
     using System.Windows.Controls;
     using System.Windows.Controls.Primitives;
     using System.Windows.Data;

@@ -1,4 +1,3 @@
-using VALMEBEX.Core.eReseptExport;
 using System;
 using System.Xml.Linq;
 using System.Collections.Generic;

@@ -261,7 +261,7 @@ namespace dordetor.xmlstds.eresept.forskrivningsmodul.export._2019_11_13
         /// Converts the 2013-10-08 data model record into this export element. A null input gives
         /// null, so callers can map optional parts of a prescription without checking first.
         /// </summary>
-        public static LegemiddelVirkestoff FromLegemiddelVirkestoff(VALMEBEX.Common.DataModel.Forskrivning.V2013_10_08.LegemiddelVirkestoff legemiddelVirkestoff)
+        public static LegemiddelVirkestoff FromLegemiddelVirkestoff(FM.Common.DataModel.Forskrivning.V2013_10_08.LegemiddelVirkestoff legemiddelVirkestoff)
         {
             if (legemiddelVirkestoff == null)
             {

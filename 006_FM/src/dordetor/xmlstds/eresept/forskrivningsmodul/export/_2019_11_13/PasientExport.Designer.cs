@@ -38,7 +38,6 @@ namespace dordetor.xmlstds.eresept.forskrivningsmodul.export._2019_11_13 {
                     /// <summary>
                     ///Handelsvare</summary>
                     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml.Linq", "2.9.27.0")]
-                    [global::System.Diagnostics.DebuggerStepThroughAttribute()]
                     [global::System.Xml.Serialization.XmlElementAttribute(typeof(HandelsvareForskrivningsInfo), ElementName="HandelsvareForskrivningsInfo")]
                     public global::System.Collections.Generic.IList<HandelsvareForskrivningsInfo> HandelsvareForskrivningsInfo {
                         get {
@@ -179,7 +178,6 @@ namespace dordetor.xmlstds.eresept.forskrivningsmodul.export._2019_11_13 {
                 }
                 
                 [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml.Linq", "2.9.27.0")]
-                [global::System.Diagnostics.DebuggerStepThroughAttribute()]
                 [global::System.Xml.Serialization.XmlElementAttribute(ElementName="Seponering")]
                 public Seponering Seponering {
                     get {
@@ -191,7 +189,6 @@ namespace dordetor.xmlstds.eresept.forskrivningsmodul.export._2019_11_13 {
                 }
                 
                 [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml.Linq", "2.9.27.0")]
-                [global::System.Diagnostics.DebuggerStepThroughAttribute()]
                 [global::System.Xml.Serialization.XmlElementAttribute(typeof(Prescription), ElementName="Prescription")]
                 public global::System.Collections.Generic.IList<Prescription> Prescription {
                     get {
@@ -217,7 +214,6 @@ namespace dordetor.xmlstds.eresept.forskrivningsmodul.export._2019_11_13 {
                 }
                 
                 [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml.Linq", "2.9.27.0")]
-                [global::System.Diagnostics.DebuggerStepThroughAttribute()]
                 [global::System.Xml.Serialization.XmlElementAttribute(ElementName="PrescriptionDetails")]
                 public PrescriptionDetailsLocalType PrescriptionDetails {
                     get {
@@ -229,7 +225,6 @@ namespace dordetor.xmlstds.eresept.forskrivningsmodul.export._2019_11_13 {
                 }
                 
                 [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml.Linq", "2.9.27.0")]
-                [global::System.Diagnostics.DebuggerStepThroughAttribute()]
                 [global::System.Xml.Serialization.XmlElementAttribute(typeof(Utlevering), ElementName="Utlevering")]
                 public global::System.Collections.Generic.IList<Utlevering> Utlevering {
                     get {
@@ -374,7 +369,6 @@ namespace dordetor.xmlstds.eresept.forskrivningsmodul.export._2019_11_13 {
                     /// <summary>
                     ///Handelsvare (kun for resepter og utleveringer)</summary>
                     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml.Linq", "2.9.27.0")]
-                    [global::System.Diagnostics.DebuggerStepThroughAttribute()]
                     [global::System.Xml.Serialization.XmlElementAttribute(typeof(HandelsvareForskrivningsInfo), ElementName="HandelsvareForskrivningsInfo")]
                     public global::System.Collections.Generic.IList<HandelsvareForskrivningsInfo> HandelsvareForskrivningsInfo {
                         get {
@@ -521,7 +515,6 @@ namespace dordetor.xmlstds.eresept.forskrivningsmodul.export._2019_11_13 {
                 }
                 
                 [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml.Linq", "2.9.27.0")]
-                [global::System.Diagnostics.DebuggerStepThroughAttribute()]
                 [global::System.Xml.Serialization.XmlElementAttribute(typeof(Prescription), ElementName="Prescription")]
                 public global::System.Collections.Generic.IList<Prescription> Prescription {
                     get {
@@ -547,7 +540,6 @@ namespace dordetor.xmlstds.eresept.forskrivningsmodul.export._2019_11_13 {
                 }
                 
                 [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml.Linq", "2.9.27.0")]
-                [global::System.Diagnostics.DebuggerStepThroughAttribute()]
                 [global::System.Xml.Serialization.XmlElementAttribute(ElementName="PrescriptionDetails")]
                 public PrescriptionDetailsLocalType PrescriptionDetails {
                     get {
