@@ -16,6 +16,7 @@ using FM.Client.Model;
 using FM.Client.View.Presenters;
 using FM.Client.ViewModel;
 using FM.Common.Framework;
+using FM.Common.DataModel;
 
 namespace VALMEBEX.Client.ViewModel
 {
