@@ -491,6 +491,8 @@ namespace FM.Client
 
             // Sets the process-wide instance kind when the registry is built. Shared code that
             // checks WhoAmI runs client paths only after this constructor has run.
+            IncludeRegistry<ClientViewRegistry>();
+
             WhoAmI.IAm = InstaceOf.Client; //Registrere instans spesifikk kode her
         }
     }
