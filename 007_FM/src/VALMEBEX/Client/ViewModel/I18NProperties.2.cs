@@ -1,7 +1,7 @@
 using VALMEBEX.Client.Framework;
 using FM.Client.Framework;
 
-namespace VALMEBEX.Client.ViewModel
+namespace FM.Client.ViewModel
 {
     public partial class I18NProperties : I18NPropertiesBase
     {

@@ -5,7 +5,7 @@ using FM.Client.Framework;
 
 #endregion
 
-namespace VALMEBEX.Client.ViewModel
+namespace FM.Client.ViewModel
 {
     /// <summary>
     /// This class is to support I18N - internalization for the VALMEBEX.Client application.
