@@ -1,5 +1,9 @@
 namespace FM.Common
 {
+    using System;
+    using System.Linq;
+    using FM.Common.DataModel.DocumentConverter;
+    using FM.Common.DataModel.EpjApiDocumentConverters;
     using FM.Common.Framework;
     using FM.Common.Framework.Logging;
     using StructureMap;
@@ -30,6 +34,35 @@ namespace FM.Common
                 : new SystemClock());
 
             ForSingletonOf<ILog>().Use<Log>();
+
+            // The document converters are found by the namespace they convert from: each is named by
+            // its DocumentConverterAttribute, which is how DocumentConverterBase and
+            // EpjApiDocumentConverterBase look them up. The root converters, which walk a document
+            // through them version by version, are the defaults of their interfaces.
+            foreach (var type in typeof(CommonRegistry).Assembly.GetTypes().Where(t => t.IsClass && !t.IsAbstract))
+            {
+                var messageConverter = (DataModel.DocumentConverter.DocumentConverterAttribute)Attribute.GetCustomAttribute(type, typeof(DataModel.DocumentConverter.DocumentConverterAttribute));
+                if (messageConverter != null && typeof(IDocumentConverter).IsAssignableFrom(type))
+                {
+                    For(typeof(IDocumentConverter)).Add(type).Named(messageConverter.ConverterName);
+                }
+
+                var epjApiConverter = (DataModel.EpjApiDocumentConverters.DocumentConverterAttribute)Attribute.GetCustomAttribute(type, typeof(DataModel.EpjApiDocumentConverters.DocumentConverterAttribute));
+                if (epjApiConverter != null && typeof(IEpjApiDocumentConverter).IsAssignableFrom(type))
+                {
+                    For(typeof(IEpjApiDocumentConverter)).Add(type).Named(epjApiConverter.ConverterName);
+                }
+
+                if (typeof(IRootDocumentConverter).IsAssignableFrom(type))
+                {
+                    For(typeof(IRootDocumentConverter)).Use(type);
+                }
+
+                if (typeof(IEpjApiRootDocumentConverter).IsAssignableFrom(type))
+                {
+                    For(typeof(IEpjApiRootDocumentConverter)).Use(type);
+                }
+            }
         }
     }
 }
