@@ -168,7 +168,7 @@ namespace FM.Common.DataModel.M251.V2013_10_08
         /// Builds an organisation from a PloUnit, which has only a registry id and a name. Dept and
         /// InstitusjonsID stay unset.
         /// </summary>
-        public Organisasjon(M28.V2013_10_08.PloUnit ploUnit)
+        public Organisasjon(PloUnit ploUnit)
         {
             // The raw id is wrapped in an Ident typed with the Her code from the organisation id
             // types, since HerId needs both value and id type.

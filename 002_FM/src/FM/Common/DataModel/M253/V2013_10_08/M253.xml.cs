@@ -1,4 +1,6 @@
 namespace FM.Common.DataModel.M253.V2013_10_08 {
+    using M255 = global::FM.Common.DataModel.M253;
+    using M256 = global::FM.Common.DataModel.M253;
     
     
     /// <summary>

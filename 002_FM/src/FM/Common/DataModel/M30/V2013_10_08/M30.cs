@@ -206,7 +206,7 @@ namespace FM.Common.DataModel.M30.V2013_10_08 {
         /// Returns the branded-medicine element as ILegemiddel. The value is null-equivalent
         /// whenever that element is absent.
         /// </summary>
-        public global::FM.Common.DataModel.M30.V2013_10_08.ILegemiddel Legemiddel {
+        public global::FM.Common.DataModel.ILegemiddel Legemiddel {
             get {
                 return this.LegemiddelMerkevare;
             }
@@ -459,7 +459,7 @@ namespace FM.Common.DataModel.M30.V2013_10_08 {
         /// Exposes LegemiddelVirkestoff through the common ILegemiddel interface, so callers do not
         /// need to know which medicine variant the entry holds.
         /// </summary>
-        public global::FM.Common.DataModel.M30.V2013_10_08.ILegemiddel Legemiddel {
+        public global::FM.Common.DataModel.ILegemiddel Legemiddel {
             get {
                 return this.LegemiddelVirkestoff;
             }

@@ -2,7 +2,7 @@ namespace FM.Common.DataModel.M41.V2006_10_06 {
     /// <summary>
     /// Typed binding for the M41 message, whose content is one Antall element of type xs:int.
     /// </summary>
-    public class M41 : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData, FM.Common.DataModel.MsgHead.V2006_05_24.IMessage {
+    public class M41 : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData, FM.Common.DataModel.IMessage {
         
         [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
         private static System.Collections.Generic.Dictionary<System.Xml.Linq.XName, System.Type> localElementDictionary;

@@ -2,7 +2,7 @@ namespace FM.Common.DataModel.M42.V2006_10_06 {
     /// <summary>
     /// Typed binding for the M42 message, whose content is a sequence of RefNr string elements.
     /// </summary>
-    public class M42 : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData, FM.Common.DataModel.MsgHead.V2006_05_24.IMessage {
+    public class M42 : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData, FM.Common.DataModel.IMessage {
         
         [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
         private Xml.Schema.Linq.XSimpleList<string> RefNrField;

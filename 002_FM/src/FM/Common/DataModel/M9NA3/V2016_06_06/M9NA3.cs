@@ -7,9 +7,6 @@ using System.Xml.Linq;
 using Xml.Schema.Linq;
 using FM.Common.DataModel.MsgHead.V2006_05_24;
 using FM.Common.DataModel.Felleskomponent.V1;
-using FM.Common.DataModel.Helseopplysningerarkivering.V1;
-using FM.Common.DataModel.BasisStandarder.V1;
-using FM.Common.DataModel.eResept.V1;
 
 namespace FM.Common.DataModel.M9NA3.V2016_06_06
 {

@@ -312,22 +312,22 @@ namespace FM.Common.DataModel.MsgHead.V2006_05_24 {
             elementDictionary.Add(System.Xml.Linq.XName.Get("Organisasjon", "http://www.ehelse.no/xmlstds/eresept/m2/2017-12-01"), typeof(FM.Common.DataModel.M2.V2017_12_01.Organisasjon));
             elementDictionary.Add(System.Xml.Linq.XName.Get("Helseperson", "http://www.ehelse.no/xmlstds/eresept/m2/2017-12-01"), typeof(FM.Common.DataModel.M2.V2017_12_01.Helseperson));
             elementDictionary.Add(System.Xml.Linq.XName.Get("Instituert", "http://www.ehelse.no/xmlstds/eresept/m2/2017-12-01"), typeof(FM.Common.DataModel.M2.V2017_12_01.Instituert));
-            elementDictionary.Add(System.Xml.Linq.XName.Get("Tilbakekalling", "http://www.kith.no/xmlstds/eresept/m5/2013-04-16"), typeof(FM.Common.DataModel.M5.V2013_04_16.Tilbakekalling));
-            elementDictionary.Add(System.Xml.Linq.XName.Get("KvitteringTilbakekalling", "http://www.kith.no/xmlstds/eresept/m52/2013-12-01"), typeof(FM.Common.DataModel.M52.V2013_12_01.KvitteringTilbakekalling));
-            elementDictionary.Add(System.Xml.Linq.XName.Get("UtleveringsrapportRekvirent", "http://www.kith.no/xmlstds/eresept/m6/2013-10-08"), typeof(FM.Common.DataModel.M6.V2013_10_08.UtleveringsrapportRekvirent));
-            elementDictionary.Add(System.Xml.Linq.XName.Get("Utlevering", "http://www.kith.no/xmlstds/eresept/utlevering/2013-10-08"), typeof(FM.Common.DataModel.Utlevering.V2013_10_08.Utlevering));
-            elementDictionary.Add(System.Xml.Linq.XName.Get("Intervensjon", "http://www.kith.no/xmlstds/eresept/utlevering/2013-10-08"), typeof(FM.Common.DataModel.Utlevering.V2013_10_08.Intervensjon));
+            // (class not among the sources yet) elementDictionary.Add(System.Xml.Linq.XName.Get("Tilbakekalling", "http://www.kith.no/xmlstds/eresept/m5/2013-04-16"), typeof(FM.Common.DataModel.M5.V2013_04_16.Tilbakekalling));
+            // (class not among the sources yet) elementDictionary.Add(System.Xml.Linq.XName.Get("KvitteringTilbakekalling", "http://www.kith.no/xmlstds/eresept/m52/2013-12-01"), typeof(FM.Common.DataModel.M52.V2013_12_01.KvitteringTilbakekalling));
+            // (class not among the sources yet) elementDictionary.Add(System.Xml.Linq.XName.Get("UtleveringsrapportRekvirent", "http://www.kith.no/xmlstds/eresept/m6/2013-10-08"), typeof(FM.Common.DataModel.M6.V2013_10_08.UtleveringsrapportRekvirent));
+            // (class not among the sources yet) elementDictionary.Add(System.Xml.Linq.XName.Get("Utlevering", "http://www.kith.no/xmlstds/eresept/utlevering/2013-10-08"), typeof(FM.Common.DataModel.Utlevering.V2013_10_08.Utlevering));
+            // (class not among the sources yet) elementDictionary.Add(System.Xml.Linq.XName.Get("Intervensjon", "http://www.kith.no/xmlstds/eresept/utlevering/2013-10-08"), typeof(FM.Common.DataModel.Utlevering.V2013_10_08.Intervensjon));
             elementDictionary.Add(System.Xml.Linq.XName.Get("Utleverer", "http://www.kith.no/xmlstds/eresept/utlevering/2013-10-08"), typeof(FM.Common.DataModel.Utlevering.V2013_10_08.Utleverer));
             elementDictionary.Add(System.Xml.Linq.XName.Get("RekvirentPapir", "http://www.kith.no/xmlstds/eresept/utlevering/2013-10-08"), typeof(FM.Common.DataModel.Utlevering.V2013_10_08.RekvirentPapir));
-            elementDictionary.Add(System.Xml.Linq.XName.Get("SlettetReseptRF", "http://www.kith.no/xmlstds/eresept/m7/2008-05-01"), typeof(FM.Common.DataModel.M7.V2008_05_01.SlettetReseptRF));
-            elementDictionary.Add(System.Xml.Linq.XName.Get("UtleveringsrapportFastlege", "http://www.kith.no/xmlstds/eresept/m8/2013-10-08"), typeof(FM.Common.DataModel.M8.V2013_10_08.UtleveringsrapportFastlege));
-            elementDictionary.Add(System.Xml.Linq.XName.Get("Soknadssvar", "http://www.ehelse.no/xmlstds/eresept/m12/2017-12-01"), typeof(FM.Common.DataModel.M12.V2017_12_01.Soknadssvar));
-            elementDictionary.Add(System.Xml.Linq.XName.Get("VedtaketOmfatter", "http://www.ehelse.no/xmlstds/eresept/m12/2017-12-01"), typeof(FM.Common.DataModel.M12.V2017_12_01.VedtaketOmfatter));
-            elementDictionary.Add(System.Xml.Linq.XName.Get("SvarSLV", "http://www.kith.no/xmlstds/eresept/m15/2006-10-06"), typeof(FM.Common.DataModel.M15.V2006_07_01.SvarSLV));
-            elementDictionary.Add(System.Xml.Linq.XName.Get("Samtykke", "http://www.kith.no/xmlstds/eresept/m241/2009-02-20"), typeof(FM.Common.DataModel.M241.V2009_02_20.Samtykke));
-            elementDictionary.Add(System.Xml.Linq.XName.Get("SvarSamtykke", "http://www.kith.no/xmlstds/eresept/m242/2008-10-03"), typeof(FM.Common.DataModel.M242.V2008_09_01.SvarSamtykke));
-            elementDictionary.Add(System.Xml.Linq.XName.Get("SamtykkeFlytting", "http://www.kith.no/xmlstds/eresept/m243/2013-10-15"), typeof(FM.Common.DataModel.M243.V2013_10_15.SamtykkeFlytting));
-            elementDictionary.Add(System.Xml.Linq.XName.Get("SamtykkeEndring", "http://www.kith.no/xmlstds/eresept/m244/2013-10-15"), typeof(FM.Common.DataModel.M244.V2013_10_15.SamtykkeEndring));
+            // (class not among the sources yet) elementDictionary.Add(System.Xml.Linq.XName.Get("SlettetReseptRF", "http://www.kith.no/xmlstds/eresept/m7/2008-05-01"), typeof(FM.Common.DataModel.M7.V2008_05_01.SlettetReseptRF));
+            // (class not among the sources yet) elementDictionary.Add(System.Xml.Linq.XName.Get("UtleveringsrapportFastlege", "http://www.kith.no/xmlstds/eresept/m8/2013-10-08"), typeof(FM.Common.DataModel.M8.V2013_10_08.UtleveringsrapportFastlege));
+            // (class not among the sources yet) elementDictionary.Add(System.Xml.Linq.XName.Get("Soknadssvar", "http://www.ehelse.no/xmlstds/eresept/m12/2017-12-01"), typeof(FM.Common.DataModel.M12.V2017_12_01.Soknadssvar));
+            // (class not among the sources yet) elementDictionary.Add(System.Xml.Linq.XName.Get("VedtaketOmfatter", "http://www.ehelse.no/xmlstds/eresept/m12/2017-12-01"), typeof(FM.Common.DataModel.M12.V2017_12_01.VedtaketOmfatter));
+            // (class not among the sources yet) elementDictionary.Add(System.Xml.Linq.XName.Get("SvarSLV", "http://www.kith.no/xmlstds/eresept/m15/2006-10-06"), typeof(FM.Common.DataModel.M15.V2006_07_01.SvarSLV));
+            // (class not among the sources yet) elementDictionary.Add(System.Xml.Linq.XName.Get("Samtykke", "http://www.kith.no/xmlstds/eresept/m241/2009-02-20"), typeof(FM.Common.DataModel.M241.V2009_02_20.Samtykke));
+            // (class not among the sources yet) elementDictionary.Add(System.Xml.Linq.XName.Get("SvarSamtykke", "http://www.kith.no/xmlstds/eresept/m242/2008-10-03"), typeof(FM.Common.DataModel.M242.V2008_09_01.SvarSamtykke));
+            // (class not among the sources yet) elementDictionary.Add(System.Xml.Linq.XName.Get("SamtykkeFlytting", "http://www.kith.no/xmlstds/eresept/m243/2013-10-15"), typeof(FM.Common.DataModel.M243.V2013_10_15.SamtykkeFlytting));
+            // (class not among the sources yet) elementDictionary.Add(System.Xml.Linq.XName.Get("SamtykkeEndring", "http://www.kith.no/xmlstds/eresept/m244/2013-10-15"), typeof(FM.Common.DataModel.M244.V2013_10_15.SamtykkeEndring));
             elementDictionary.Add(System.Xml.Linq.XName.Get("GetAvailableVersionsRequest", "http://slv.no/fest/2.0/messages"), typeof(FM.Common.DataModel.Fest.WebService.V20.Messages.GetAvailableVersionsRequest));
             elementDictionary.Add(System.Xml.Linq.XName.Get("GetAvailableVersionsResponse", "http://slv.no/fest/2.0/messages"), typeof(FM.Common.DataModel.Fest.WebService.V20.Messages.GetAvailableVersionsResponse));
             elementDictionary.Add(System.Xml.Linq.XName.Get("GetAvailableFiltersRequest", "http://slv.no/fest/2.0/messages"), typeof(FM.Common.DataModel.Fest.WebService.V20.Messages.GetAvailableFiltersRequest));
@@ -352,7 +352,7 @@ namespace FM.Common.DataModel.MsgHead.V2006_05_24 {
             elementDictionary.Add(System.Xml.Linq.XName.Get("Tilbakekalling", "http://www.ehelse.no/xmlstds/eresept/m96/2021-02-01"), typeof(FM.Common.DataModel.M96.V2021_02_01.Tilbakekalling));
             elementDictionary.Add(System.Xml.Linq.XName.Get("Utleveringsrapport", "http://www.kith.no/xmlstds/eresept/m10/2013-10-08"), typeof(FM.Common.DataModel.M10.V2013_10_08.Utleveringsrapport));
             elementDictionary.Add(System.Xml.Linq.XName.Get("Egenandel", "http://www.kith.no/xmlstds/eresept/m10/2013-10-08"), typeof(FM.Common.DataModel.M10.V2013_10_08.Egenandel));
-            elementDictionary.Add(System.Xml.Linq.XName.Get("UtleveringsrapportKjernejournal", "http://www.kith.no/xmlstds/eresept/m81/2013-10-08"), typeof(FM.Common.DataModel.M81.V2013_10_08.UtleveringsrapportKjernejournal));
+            // (class not among the sources yet) elementDictionary.Add(System.Xml.Linq.XName.Get("UtleveringsrapportKjernejournal", "http://www.kith.no/xmlstds/eresept/m81/2013-10-08"), typeof(FM.Common.DataModel.M81.V2013_10_08.UtleveringsrapportKjernejournal));
             elementDictionary.Add(System.Xml.Linq.XName.Get("FEST", "http://www.kith.no/xmlstds/eresept/m30/2013-10-08"), typeof(FM.Common.DataModel.M30.V2013_10_08.FEST));
             elementDictionary.Add(System.Xml.Linq.XName.Get("KatLegemiddelMerkevare", "http://www.kith.no/xmlstds/eresept/m30/2013-10-08"), typeof(FM.Common.DataModel.M30.V2013_10_08.KatLegemiddelMerkevare));
             elementDictionary.Add(System.Xml.Linq.XName.Get("KatHandelsvare", "http://www.kith.no/xmlstds/eresept/m30/2013-10-08"), typeof(FM.Common.DataModel.M30.V2013_10_08.KatHandelsvare));
@@ -443,7 +443,7 @@ namespace FM.Common.DataModel.MsgHead.V2006_05_24 {
             elementDictionary.Add(System.Xml.Linq.XName.Get("Reseptinfo", "http://www.kith.no/xmlstds/eresept/m92/2013-10-08"), typeof(FM.Common.DataModel.M92.V2013_10_08.Reseptinfo));
             elementDictionary.Add(System.Xml.Linq.XName.Get("M921", "http://www.ehelse.no/xmlstds/eresept/m921/2019-03-01"), typeof(FM.Common.DataModel.M921.V2019_03_01.M921));
             elementDictionary.Add(System.Xml.Linq.XName.Get("M922", "http://www.ehelse.no/xmlstds/eresept/m922/2019-03-01"), typeof(FM.Common.DataModel.M922.V2019_03_01.M922));
-            elementDictionary.Add(System.Xml.Linq.XName.Get("ForesporselReseptUtleverer", "http://www.kith.no/xmlstds/eresept/m91/2013-10-08"), typeof(FM.Common.DataModel.M91.V2013_10_08.ForesporselReseptUtleverer));
+            // (class not among the sources yet) elementDictionary.Add(System.Xml.Linq.XName.Get("ForesporselReseptUtleverer", "http://www.kith.no/xmlstds/eresept/m91/2013-10-08"), typeof(FM.Common.DataModel.M91.V2013_10_08.ForesporselReseptUtleverer));
             elementDictionary.Add(System.Xml.Linq.XName.Get("M93", "http://www.kith.no/xmlstds/eresept/m93/2010-06-04"), typeof(FM.Common.DataModel.M93.V2010_06_04.M93));
             elementDictionary.Add(System.Xml.Linq.XName.Get("ReseptNedlasting", "http://www.kith.no/xmlstds/eresept/m94/2010-07-01"), typeof(FM.Common.DataModel.M94.V2010_07_01.ReseptNedlasting));
             elementDictionary.Add(System.Xml.Linq.XName.Get("Egenandel", "http://www.kith.no/xmlstds/eresept/m94/2010-07-01"), typeof(FM.Common.DataModel.M94.V2010_07_01.Egenandel));
@@ -456,7 +456,7 @@ namespace FM.Common.DataModel.MsgHead.V2006_05_24 {
             elementDictionary.Add(System.Xml.Linq.XName.Get("Egenandel", "http://www.kith.no/xmlstds/eresept/m9na4/2016-06-06"), typeof(FM.Common.DataModel.M9NA4.V2016_06_06.Egenandel));
             // The input and output namespaces share local names (atcCode, dosageUnit, dosageValue,
             // frequency, epjId, medication). Each maps to its own Input or Output class.
-            elementDictionary.Add(System.Xml.Linq.XName.Get("lib", "http://www.sybevel.no/epjloeftet/input/2012/10/10"), typeof(FM.Common.DataModel.Sybevel.Input.lib));
+            // (class not among the sources yet) elementDictionary.Add(System.Xml.Linq.XName.Get("lib", "http://www.sybevel.no/epjloeftet/input/2012/10/10"), typeof(FM.Common.DataModel.Sybevel.Input.lib));
             elementDictionary.Add(System.Xml.Linq.XName.Get("libItem", "http://www.sybevel.no/epjloeftet/input/2012/10/10"), typeof(FM.Common.DataModel.Sybevel.Input.libItem));
             elementDictionary.Add(System.Xml.Linq.XName.Get("libOverlap", "http://www.sybevel.no/epjloeftet/output/2012/10/10"), typeof(FM.Common.DataModel.Sybevel.Output.libOverlap));
             elementDictionary.Add(System.Xml.Linq.XName.Get("matches", "http://www.sybevel.no/epjloeftet/output/2012/10/10"), typeof(FM.Common.DataModel.Sybevel.Output.matches));

@@ -7,7 +7,7 @@ using Xml.Schema.Linq;
 using System.Collections.Generic;
 using System.Diagnostics;
 using FM.Common.DataModel.FmTypedParsing;
-using VALMEBEX.Common.Framework;
+using FM.Common.Framework;
 
 namespace FM.Common.DataModel.M25.V2013_10_08
 {

@@ -425,7 +425,6 @@ namespace FM.Common.DataModel.Forskrivning.DEPRECATED.V2010_04_01
 			}
 		}
 		
-		[DebuggerBrowsable(DebuggerBrowsableState.Never)]
 		ContentModelEntity IXMetaData.GetContentModel() {
 			return contentModel;
 		}

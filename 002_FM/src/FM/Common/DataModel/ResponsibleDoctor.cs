@@ -1,0 +1,22 @@
+namespace FM.Common.DataModel
+{
+    /// <summary>
+    /// A doctor responsible for a patient (general practitioner, multidose doctor, ...), as the
+    /// patient element copies it into the record's AnsvarligLege list.
+    /// </summary>
+    public class ResponsibleDoctor
+    {
+        public string FamilyName { get; set; }
+
+        public string GivenName { get; set; }
+
+        public string HprId { get; set; }
+
+        /// <summary>
+        /// The doctor's role towards the patient (code system RoleToPatientM25).
+        /// </summary>
+        public CodedString Role { get; set; }
+
+        public CodedValue Speciality { get; set; }
+    }
+}
