@@ -17,6 +17,7 @@ namespace Xml.Schema.Linq
         Global,
         Xsd,
         XSD,
+        XSD_Root,
         Annotation,
         CLR,
         ClrAssembly,

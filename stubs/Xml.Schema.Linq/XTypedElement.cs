@@ -4,12 +4,14 @@ using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Linq;
+using System.Xml;
 using System.Xml.Linq;
 using System.Xml.Schema;
+using System.Xml.Serialization;
 
 namespace Xml.Schema.Linq
 {
-    public class XTypedElement : IXMetaData
+    public class XTypedElement : IXMetaData, IXmlSerializable
     {
         private static readonly ConcurrentDictionary<Type, Dictionary<XName, int>> orderCache =
             new ConcurrentDictionary<Type, Dictionary<XName, int>>();
@@ -243,6 +245,32 @@ namespace Xml.Schema.Linq
             }
             orderCache[key] = order;
             return order;
+        }
+
+        // ---- IXmlSerializable: the XmlSerializer (and WCF) write and read the wrapped element ----
+
+        public XmlSchema GetSchema()
+        {
+            return null;
+        }
+
+        /// <summary>Reads the element the reader stands on into this object (its name, attributes and content).</summary>
+        public void ReadXml(XmlReader reader)
+        {
+            Untyped = (XElement)XNode.ReadFrom(reader);
+        }
+
+        /// <summary>Writes the attributes and content of the wrapped element; the serializer writes the element itself.</summary>
+        public void WriteXml(XmlWriter writer)
+        {
+            XElement xe = Untyped;
+            foreach (XAttribute attribute in xe.Attributes())
+            {
+                if (!attribute.IsNamespaceDeclaration)
+                    writer.WriteAttributeString(attribute.Name.LocalName, attribute.Name.NamespaceName, attribute.Value);
+            }
+            foreach (XNode node in xe.Nodes())
+                node.WriteTo(writer);
         }
 
         // ---- IXMetaData defaults (generated classes re-implement what they know) ----

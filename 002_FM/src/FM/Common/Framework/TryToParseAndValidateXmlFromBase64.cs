@@ -39,7 +39,7 @@ namespace FM.Common.Framework
 
             // Finds the global root element name registered for T. A type with no global element
             // fails before any parsing.
-            XName typeRootName = LinqToXsdTypeManager.Instance.GlobalElementDictionary
+            XName typeRootName = ((ILinqToXsdTypeManager)LinqToXsdTypeManager.Instance).GlobalElementDictionary
                 .Where(el => el.Value == typeof(T))
                 .Select(el => el.Key)
                 .FirstOrDefault();

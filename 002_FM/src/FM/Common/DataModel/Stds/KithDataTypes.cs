@@ -135,7 +135,7 @@ namespace FM.Common.DataModel.Stds
 		/// <summary>
 		/// Copies the values of the same data type from the MsgHead schema; null stays null.
 		/// </summary>
-		public static explicit operator CS(global::FM.Common.DataModel.MsgHead.V2006_05_24.CS value)
+		public static implicit operator CS(global::FM.Common.DataModel.MsgHead.V2006_05_24.CS value)
 		{
 			if (ReferenceEquals(value, null))
 				return null;
@@ -149,7 +149,7 @@ namespace FM.Common.DataModel.Stds
 		/// <summary>
 		/// Copies the values of the same data type from the AppRec schema; null stays null.
 		/// </summary>
-		public static explicit operator CS(global::FM.Common.DataModel.AppRec.V2004_11_20.CS value)
+		public static implicit operator CS(global::FM.Common.DataModel.AppRec.V2004_11_20.CS value)
 		{
 			if (ReferenceEquals(value, null))
 				return null;
@@ -251,7 +251,7 @@ namespace FM.Common.DataModel.Stds
 		/// <summary>
 		/// Copies the values of the same data type from the MsgHead schema; null stays null.
 		/// </summary>
-		public static explicit operator CV(global::FM.Common.DataModel.MsgHead.V2006_05_24.CV value)
+		public static implicit operator CV(global::FM.Common.DataModel.MsgHead.V2006_05_24.CV value)
 		{
 			if (ReferenceEquals(value, null))
 				return null;
@@ -267,7 +267,7 @@ namespace FM.Common.DataModel.Stds
 		/// <summary>
 		/// Copies the values of the same data type from the AppRec schema; null stays null.
 		/// </summary>
-		public static explicit operator CV(global::FM.Common.DataModel.AppRec.V2004_11_20.CV value)
+		public static implicit operator CV(global::FM.Common.DataModel.AppRec.V2004_11_20.CV value)
 		{
 			if (ReferenceEquals(value, null))
 				return null;

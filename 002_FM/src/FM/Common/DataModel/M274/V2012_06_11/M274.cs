@@ -2,6 +2,7 @@ namespace FM.Common.DataModel.M274.V2012_06_11
 {
     using System.Xml.Linq;
     using Xml.Schema.Linq;
+    using System.Xml.Schema;
     using System.Collections.Generic;
     using System.Linq;
     using System.Diagnostics;

@@ -607,7 +607,7 @@ namespace FM.Common.DataModel.M30.V2013_10_08
         {
             // The class must be set before RefElement so that the elements come out in the order
             // the content model requires: class first, then references.
-            this.Klasse    = ConvertKlasse(referanseelement.Klasse);
+            this.Klasse    = (FM.Common.DataModel.Stds.CS)ConvertKlasse(referanseelement.Klasse);
             this.RefElement = referanseelement.RefElement;
         }
 

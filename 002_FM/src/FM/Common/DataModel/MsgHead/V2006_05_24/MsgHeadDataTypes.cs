@@ -45,6 +45,20 @@ namespace FM.Common.DataModel.MsgHead.V2006_05_24
 			};
 		}
 
+		/// <summary>
+		/// Copies the values of the same data type from the AppRec schema; null stays null.
+		/// </summary>
+		public static implicit operator CS(global::FM.Common.DataModel.AppRec.V2004_11_20.CS value)
+		{
+			if (ReferenceEquals(value, null))
+				return null;
+			return new CS
+			{
+				V = value.V,
+				DN = value.DN,
+			};
+		}
+
 		public string V
 		{
 			get
@@ -137,6 +151,22 @@ namespace FM.Common.DataModel.MsgHead.V2006_05_24
 		/// Copies the values of the same data type from the Stds schema; null stays null.
 		/// </summary>
 		public static explicit operator CV(global::FM.Common.DataModel.Stds.CV value)
+		{
+			if (ReferenceEquals(value, null))
+				return null;
+			return new CV
+			{
+				V = value.V,
+				S = value.S,
+				DN = value.DN,
+				OT = value.OT,
+			};
+		}
+
+		/// <summary>
+		/// Copies the values of the same data type from the AppRec schema; null stays null.
+		/// </summary>
+		public static implicit operator CV(global::FM.Common.DataModel.AppRec.V2004_11_20.CV value)
 		{
 			if (ReferenceEquals(value, null))
 				return null;

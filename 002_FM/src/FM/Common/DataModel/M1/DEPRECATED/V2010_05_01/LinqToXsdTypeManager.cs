@@ -229,15 +229,15 @@ namespace FM.Common.DataModel.M1.DEPRECATED.V2010_05_01 {
             elementDictionary.Add(System.Xml.Linq.XName.Get("Lenke", "http://www.kith.no/xmlstds/eresept/forskrivning/2010-04-01"), typeof(FM.Common.DataModel.Forskrivning.DEPRECATED.V2010_04_01.Lenke));
             // Each of the following entries comes from a different message schema with its own
             // dated namespace, and each is bound to the class folder with the matching date.
-            elementDictionary.Add(System.Xml.Linq.XName.Get("Tilbakekalling", "http://www.kith.no/xmlstds/eresept/m5/2009-02-20"), typeof(FM.Common.DataModel.M5.DEPRECATED.V2009_02_20.Tilbakekalling));
-            elementDictionary.Add(System.Xml.Linq.XName.Get("UtleveringsrapportRekvirent", "http://www.kith.no/xmlstds/eresept/m6/2010-05-01"), typeof(FM.Common.DataModel.M6.DEPRECATED.V2010_05_01.UtleveringsrapportRekvirent));
+            // (class not among the sources yet) elementDictionary.Add(System.Xml.Linq.XName.Get("Tilbakekalling", "http://www.kith.no/xmlstds/eresept/m5/2009-02-20"), typeof(FM.Common.DataModel.M5.DEPRECATED.V2009_02_20.Tilbakekalling));
+            // (class not among the sources yet) elementDictionary.Add(System.Xml.Linq.XName.Get("UtleveringsrapportRekvirent", "http://www.kith.no/xmlstds/eresept/m6/2010-05-01"), typeof(FM.Common.DataModel.M6.DEPRECATED.V2010_05_01.UtleveringsrapportRekvirent));
             elementDictionary.Add(System.Xml.Linq.XName.Get("Utlevering", "http://www.kith.no/xmlstds/eresept/utlevering/2010-05-01"), typeof(FM.Common.DataModel.Utlevering.DEPRECATED.V2010_05_01.Utlevering));
             elementDictionary.Add(System.Xml.Linq.XName.Get("Intervensjon", "http://www.kith.no/xmlstds/eresept/utlevering/2010-05-01"), typeof(FM.Common.DataModel.Utlevering.DEPRECATED.V2010_05_01.Intervensjon));
             elementDictionary.Add(System.Xml.Linq.XName.Get("Utleverer", "http://www.kith.no/xmlstds/eresept/utlevering/2010-05-01"), typeof(FM.Common.DataModel.Utlevering.DEPRECATED.V2010_05_01.Utleverer));
-            elementDictionary.Add(System.Xml.Linq.XName.Get("UtleveringsrapportFastlege", "http://www.kith.no/xmlstds/eresept/m8/2010-06-07"), typeof(FM.Common.DataModel.M8.DEPRECATED.V2010_06_07.UtleveringsrapportFastlege));
-            elementDictionary.Add(System.Xml.Linq.XName.Get("Soknadssvar", "http://www.kith.no/xmlstds/eresept/m12/2010-07-01"), typeof(FM.Common.DataModel.M12.DEPRECATED.V2010_07_01.Soknadssvar));
-            elementDictionary.Add(System.Xml.Linq.XName.Get("VedtaketOmfatter", "http://www.kith.no/xmlstds/eresept/m12/2010-07-01"), typeof(FM.Common.DataModel.M12.DEPRECATED.V2010_07_01.VedtaketOmfatter));
-            elementDictionary.Add(System.Xml.Linq.XName.Get("UtleveringsrapportKjernejournal", "http://www.kith.no/xmlstds/eresept/m81/2012-10-10"), typeof(FM.Common.DataModel.M81.DEPRECATED.V2012_10_10.UtleveringsrapportKjernejournal));
+            // (class not among the sources yet) elementDictionary.Add(System.Xml.Linq.XName.Get("UtleveringsrapportFastlege", "http://www.kith.no/xmlstds/eresept/m8/2010-06-07"), typeof(FM.Common.DataModel.M8.DEPRECATED.V2010_06_07.UtleveringsrapportFastlege));
+            // (class not among the sources yet) elementDictionary.Add(System.Xml.Linq.XName.Get("Soknadssvar", "http://www.kith.no/xmlstds/eresept/m12/2010-07-01"), typeof(FM.Common.DataModel.M12.DEPRECATED.V2010_07_01.Soknadssvar));
+            // (class not among the sources yet) elementDictionary.Add(System.Xml.Linq.XName.Get("VedtaketOmfatter", "http://www.kith.no/xmlstds/eresept/m12/2010-07-01"), typeof(FM.Common.DataModel.M12.DEPRECATED.V2010_07_01.VedtaketOmfatter));
+            // (class not among the sources yet) elementDictionary.Add(System.Xml.Linq.XName.Get("UtleveringsrapportKjernejournal", "http://www.kith.no/xmlstds/eresept/m81/2012-10-10"), typeof(FM.Common.DataModel.M81.DEPRECATED.V2012_10_10.UtleveringsrapportKjernejournal));
             // The m30 elements, starting with the FEST document element followed by its Kat*
             // catalogue sections.
             elementDictionary.Add(System.Xml.Linq.XName.Get("FEST", "http://www.kith.no/xmlstds/eresept/m30/2011-01-01"), typeof(FM.Common.DataModel.M30.DEPRECATED.V2011_01_01.FEST));
