@@ -1,8 +1,8 @@
 namespace FM.Common.DataModel
 {
     /// <summary>
-    /// Marks the typed root of a message (M1, M25, AppRec, MsgHead, ...) so the message pipeline and
-    /// its handlers can take any of them.
+    /// Marks a message document type (M1, M95, M96, AppRec, MsgHead, ...) so the message pipeline and its
+    /// handlers can take it; it has no members.
     /// </summary>
     public interface IMessage
     {

@@ -1,8 +1,7 @@
 namespace FM.Common.DataModel.EpjApiDocumentConverters
 {
     /// <summary>
-    /// The converter at the root of the patient-record API chain, taken by this name so the
-    /// container gives callers the root converter.
+    /// Brings an EPJ API request of any version to the current one, and an answer back to the version asked for.
     /// </summary>
     public interface IEpjApiRootDocumentConverter : IEpjApiDocumentConverter
     {
