@@ -1,4 +1,4 @@
-namespace FM.Common.DataModel
+﻿namespace FM.Common.DataModel
 {
    using System;
    using System.Collections.Generic;
@@ -65,10 +65,11 @@ namespace FM.Common.DataModel
       /// Only the identity code values listed here count as person identifier types. A new type
       /// needs adding here as well as being declared.
       /// </summary>
-      public static readonly IList<CodedValue> AllIdentities = new List<CodedValue>
-      {
-        Fnr, Dnr, Hnr, Hpr, Her, Pnr, Sef, Dkf, Ssn, Fpn, Uid, Duf, Fhn, Xxx
-      };
+      // The same list stands in CodingSystems.cs, the other piece of Identity.
+      //public static readonly IList<CodedValue> AllIdentities = new List<CodedValue>
+      //{
+      //  Fnr, Dnr, Hnr, Hpr, Her, Pnr, Sef, Dkf, Ssn, Fpn, Uid, Duf, Fhn, Xxx
+      //};
 
       }
 

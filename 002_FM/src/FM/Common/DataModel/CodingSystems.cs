@@ -1,4 +1,4 @@
-using System;
+﻿using System;
 using System.Collections.Generic;
 using System.Linq;
 using FM.Common.DataModel.MsgHead.V2006_05_24;
@@ -1034,7 +1034,7 @@ namespace FM.Common.DataModel {
         /// <summary>
         /// Each getter returns a new CodedValue on every access, tagged with Oid, which holds 8116.
         /// </summary>
-        public static class Identity {
+        public static partial class Identity {
             public const string Oid = "2.16.578.1.12.4.1.1.8116";
 
             public static CodedValue Fnr {

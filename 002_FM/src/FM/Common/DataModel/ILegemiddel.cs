@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using FM.Common.DataModel.Forskrivning.V2013_10_08;
 using FM.Common.DataModel.Stds;
-using M3 = FM.Common.DataModel.M3.V2013_10_08;
 
 namespace FM.Common.DataModel
 {

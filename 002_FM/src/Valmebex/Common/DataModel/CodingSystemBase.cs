@@ -4,7 +4,7 @@ using System.Reflection;
 using System.Resources;
 using System.Xml.Linq;
 
-using VALMEBEX.Common.DataModel.M30.V2013_10_08;
+using FM.Common.DataModel.M30.V2013_10_08;
 using FM.Common.DataModel;
 
 namespace VALMEBEX.Common.DataModel

@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Linq;
 using FM.Common.DataModel;
+using M30 = FM.Common.DataModel.M30;
 
 namespace VALMEBEX.Common.DataModel
 {

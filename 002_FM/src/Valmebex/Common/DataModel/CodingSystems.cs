@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Xml.Linq;
 using VALMEBEX.Common;
-using VALMEBEX.Common.DataModel.MsgHead.V2006_05_24;
+using FM.Common.DataModel.MsgHead.V2006_05_24;
 using FM.Common.DataModel;
 
 namespace FM.Common.DataModel
@@ -357,7 +357,7 @@ namespace FM.Common.DataModel
             /// A null cs or a blank V yields null without a lookup, so callers must handle null for
             /// both missing and unknown codes.
             /// </summary>
-            public static CodedString FromCs(VALMEBEX.Common.DataModel.MsgHead.V2006_05_24.CS cs)
+            public static CodedString FromCs(FM.Common.DataModel.MsgHead.V2006_05_24.CS cs)
             {
                 CodedString result = null;
                 if (!string.IsNullOrWhiteSpace(cs?.V))

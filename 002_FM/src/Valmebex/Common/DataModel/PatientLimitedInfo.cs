@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Runtime.Serialization;
-using VALMEBEX.Common.DataModel.Stds;
+using FM.Common.DataModel.Stds;
 using VALMEBEX.Common.Utilities;
 using FM.Common.DataModel;
 

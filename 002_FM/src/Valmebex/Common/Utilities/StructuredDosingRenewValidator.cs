@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using VALMEBEX.Common.DataModel;
-using VALMEBEX.Common.DataModel.Forskrivning.V2013_10_08;
+using FM.Common.DataModel.Forskrivning.V2013_10_08;
 using FM.Common.Utilities;
 
 namespace VALMEBEX.Common.Utilities

@@ -1,9 +1,9 @@
 using System;
 using VALMEBEX.Common.ClientServerApi;
 using VALMEBEX.Common.DataModel;
-using VALMEBEX.Common.DataModel.Forskrivning.V2013_10_08;
+using FM.Common.DataModel.Forskrivning.V2013_10_08;
 
-using Forskrivning = VALMEBEX.Common.DataModel.Forskrivning.V2013_10_08.Forskrivning;
+using Forskrivning = FM.Common.DataModel.Forskrivning.V2013_10_08.Forskrivning;
 using FM.Common.Utilities;
 using FM.Common.DataModel;
 using FM.Common.ClientServerApi;

@@ -2,9 +2,9 @@ using FM.Common.DataModel.Viewer;
 using FM.Common.DataModel;
 namespace VALMEBEX.Common.DataModel.Viewer
 {
-    using VALMEBEX.Common.DataModel.Forskrivning.V2013_10_08;
-    using VALMEBEX.Common.DataModel.M1.V2013_10_08;
-    using VALMEBEX.Common.DataModel.Stds;
+    using FM.Common.DataModel.Forskrivning.V2013_10_08;
+    using FM.Common.DataModel.M1.V2013_10_08;
+    using FM.Common.DataModel.Stds;
     using FM.Common.Framework.I18N;
     using FM.Common.Utilities.DoseConverter;
     using Helpers;

@@ -4,11 +4,11 @@ using System.Xml.Linq;
 using VALMEBEX.Common.DataModel.DocumentConverter.V25ToV24;
 using VALMEBEX.Common.DataModel.FastlegeNoReceive;
 using VALMEBEX.Common.DataModel.Flash.DEPRECATED.V2010_04_01;
-using VALMEBEX.Common.DataModel.Forskrivning.DEPRECATED.V2010_04_01;
-using VALMEBEX.Common.DataModel.Forskrivning.V2013_10_08;
+using FM.Common.DataModel.Forskrivning.DEPRECATED.V2010_04_01;
+using FM.Common.DataModel.Forskrivning.V2013_10_08;
 using VALMEBEX.Common.DataModel.Slv.DEPRECATED.V2010_04_01;
 using VALMEBEX.Common.Framework;
-using Preparatomtaleavsnitt = VALMEBEX.Common.DataModel.Forskrivning.DEPRECATED.V2010_04_01.Preparatomtaleavsnitt;
+using Preparatomtaleavsnitt = FM.Common.DataModel.Forskrivning.DEPRECATED.V2010_04_01.Preparatomtaleavsnitt;
 using FM.Common.Framework;
 using FM.Common.DataModel.DocumentConverter;
 
