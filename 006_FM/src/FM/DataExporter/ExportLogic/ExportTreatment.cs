@@ -37,7 +37,7 @@ using SlvSvar = dordetor.xmlstds.eresept.forskrivningsmodul.export._2019_11_13.S
 using UserEntity = FM.Core.Repositories.Impl.UserEntity;
 using Utlevering = dordetor.xmlstds.eresept.forskrivningsmodul.export._2019_11_13.Utlevering;
 using FM.Common.ClientServerApi;
-using FM.DataExporter.ExportLogic.Cache;
+using FM.FhirDataExporter.ExportLogic.Cache;
 
 namespace FM.DataExporter.ExportLogic
 {

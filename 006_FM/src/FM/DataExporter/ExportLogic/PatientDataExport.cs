@@ -32,7 +32,7 @@ using FM.Common.Utilities;
 using FM.Core.DocumentUtils;
 using FM.Core.Repositories;
 using FM.Core.Repositories.Impl;
-using FM.DataExporter.ExportLogic.Cache;
+using FM.FhirDataExporter.ExportLogic.Cache;
 using FM.DataExporter.Framework;
 using FM.DataExporter.ExportTests;
 
