@@ -1,5 +1,7 @@
 using System.Windows;
 using System.Windows.Threading;
+using VALMEBEX.FhirDataExporter;
+using ExporterMessageBox = FM.DataExporter.ExporterMessageBox;
 
 namespace FM.FhirDataExporter.ExportLogic
 {

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data.SqlClient;
 using System.Net;
+using FM.FhirDataExporter.ExportLogic;
 
 namespace FM.FhirDataExporter.Framework
 {
