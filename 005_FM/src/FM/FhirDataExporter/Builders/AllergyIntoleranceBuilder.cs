@@ -98,7 +98,7 @@ namespace FM.FhirDataExporter.Builders
 
             if (!string.IsNullOrEmpty(caveItem.Description))
             {
-                allergyIntolerance.Note.Add(new Annotation { Text = new Markdown(caveItem.Description) });
+                allergyIntolerance.Note.Add(new Annotation { TextElement = new Markdown(caveItem.Description) });
             }
 
             // Clinical status (cave active)

@@ -175,13 +175,13 @@ namespace FM.FhirDataExporter.ExportLogic
                 // chain entry, which wins over a stop date before today. A stop date of today
                 // leaves the statement Active. A null stop date compares as false, so it never
                 // triggers Stopped.
-                var medicationStatementStatus = MedicationStatement.MedicationStatusCodes.Active;
+                var medicationStatementStatus = MedicationStatement.MedicationStatementStatusCodes.Active;
                 if (prescription.IsDeleted == true || prescription.IsDiscarded == true)
-                    medicationStatementStatus = MedicationStatement.MedicationStatusCodes.EnteredInError;
+                    medicationStatementStatus = MedicationStatement.MedicationStatementStatusCodes.EnteredInError;
                 else if (!prescription.IsHeadOfHistoryChain)
-                    medicationStatementStatus = MedicationStatement.MedicationStatusCodes.Completed;
+                    medicationStatementStatus = MedicationStatement.MedicationStatementStatusCodes.Completed;
                 else if (version.TreatmentStopDate < DateTime.Today || version.TreatmentStopActionTime < DateTime.Today)
-                    medicationStatementStatus = MedicationStatement.MedicationStatusCodes.Stopped;
+                    medicationStatementStatus = MedicationStatement.MedicationStatementStatusCodes.Stopped;
 
                 fhirMedicationStatement.Status = medicationStatementStatus;
 
@@ -457,7 +457,7 @@ namespace FM.FhirDataExporter.ExportLogic
                 {
                     new Annotation
                     {
-                        Text = new Markdown(version.Comment)
+                        TextElement = new Markdown(version.Comment)
                     }
                 };
 
@@ -1065,13 +1065,13 @@ namespace FM.FhirDataExporter.ExportLogic
                     Type = ResourceType.Patient.ToString()
                 };
 
-                var medicationStatementStatus = MedicationStatement.MedicationStatusCodes.Active;
+                var medicationStatementStatus = MedicationStatement.MedicationStatementStatusCodes.Active;
                 if (prescription.IsDeleted == true || prescription.IsDiscarded == true)
-                    medicationStatementStatus = MedicationStatement.MedicationStatusCodes.EnteredInError;
+                    medicationStatementStatus = MedicationStatement.MedicationStatementStatusCodes.EnteredInError;
                 else if (!prescription.IsHeadOfHistoryChain)
-                    medicationStatementStatus = MedicationStatement.MedicationStatusCodes.Completed;
+                    medicationStatementStatus = MedicationStatement.MedicationStatementStatusCodes.Completed;
                 else if (version.TreatmentStopDate < DateTime.Today || version.TreatmentStopActionTime < DateTime.Today)
-                    medicationStatementStatus = MedicationStatement.MedicationStatusCodes.Stopped;
+                    medicationStatementStatus = MedicationStatement.MedicationStatementStatusCodes.Stopped;
 
                 fhirNutritionStatement.Status = medicationStatementStatus;
 

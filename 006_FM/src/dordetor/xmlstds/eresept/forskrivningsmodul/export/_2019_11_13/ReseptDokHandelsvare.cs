@@ -18,7 +18,7 @@ namespace dordetor.xmlstds.eresept.forskrivningsmodul.export._2019_11_13 {
         public static explicit operator ReseptDokHandelsvare(global::System.Xml.Linq.XElement xe) {
             // Wraps an existing XElement as this type through the shared LinqToXsdTypeManager
             // instance, so the typed view and the element refer to the same XML.
-            return global::Xml.Schema.Linq.XTypedServices.ToXTypedElement<ReseptDokHandelsvare>(xe, global::Xml.Schema.Linq.LinqToXsdTypeManager.Instance);
+            return global::Xml.Schema.Linq.XTypedServices.ToXTypedElement<ReseptDokHandelsvare>(xe, LinqToXsdTypeManager.Instance);
         }
         
         /// <summary>static ctor</summary>
@@ -173,7 +173,7 @@ namespace dordetor.xmlstds.eresept.forskrivningsmodul.export._2019_11_13 {
             get {
                 // The same singleton type manager is used by the cast operator, so loading,
                 // casting and metadata agree on type resolution.
-                return global::Xml.Schema.Linq.LinqToXsdTypeManager.Instance;
+                return LinqToXsdTypeManager.Instance;
             }
         }
         
