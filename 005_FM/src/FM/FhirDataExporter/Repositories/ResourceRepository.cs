@@ -192,7 +192,7 @@ namespace FM.FhirDataExporter.Repositories
                 }
             }
 
-            var resourceTypeName = resource.ResourceType.ToString();
+            var resourceTypeName = resource.TypeName;
 
             if (this.ResourceTypes.ContainsKey(resourceTypeName.ToLower()))
             {
