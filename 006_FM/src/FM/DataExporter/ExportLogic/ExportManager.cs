@@ -7,7 +7,6 @@ using System.Data.SqlTypes;
 using System.Threading;
     using FM.Common.Framework;
     using FM.DataExporter.Framework;
-    using FM.DataExporter.Views;
 
     public class ExportManager : IManageExport {
         /// <summary>
