@@ -23,6 +23,7 @@ namespace FM.DataExporter
             });
 
             For<IBaseViewModel>().Use<DataExportViewModel>();
+            ForSingletonOf<IEncryptionKeys>().Use<EncryptionKeys>();
             ForSingletonOf<IDatabaseExportConfiguration>().Use<DatabaseExportConfiguration>();
             ForSingletonOf<IManageExport>().Use<ExportManager>();
             ForSingletonOf<IUnhandledExceptionManager>().Use<UnhandledExceptionManager>();
