@@ -1,8 +1,7 @@
 namespace FM.Common.DataModel.DocumentConverter
 {
     /// <summary>
-    /// The converter at the root of the chain: it brings a document of any known version to the
-    /// current one. Callers take it by this name so the container gives them the root converter.
+    /// Brings a message document of any older version up to the version the program works with.
     /// </summary>
     public interface IRootDocumentConverter : IDocumentConverter
     {
