@@ -3,12 +3,10 @@ using System.Xml.Linq;
 using FM.Common.DataModel.M28.V2012_06_11;
 using FM.Common.DataModel.MsgHead.V2006_05_24;
 using FM.Common.DataModel.Stds.Base64;
-using FM.Core.DataModel.MessageContainer;
 using System.Xml.Schema;
 using Xml.Schema.Linq;
 using FM.Common.DataModel.AppRec.V2004_11_20;
 using FM.Common.Framework;
-using FM.Common.Logging;
 using M6_DEPRECATED = FM.Common.DataModel.M6.DEPRECATED;
 using M8_DEPRECATED = FM.Common.DataModel.M8.DEPRECATED;
 using M12_DEPRECATED = FM.Common.DataModel.M12.DEPRECATED;
@@ -22,7 +20,6 @@ using M252 = FM.Common.DataModel.M252;
 using M253 = FM.Common.DataModel.M253;
 using MV = FM.Common.DataModel.MV;
 using FM.Core.Framework;
-using FM.Common.Helpers;
 using FM.Common.DataModel.M1.V2013_10_08;
 
 namespace FM.Core

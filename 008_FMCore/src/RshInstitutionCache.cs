@@ -1,6 +1,5 @@
 using FM.Common.DataModel;
 using FM.Common.Framework;
-using FM.Common.Logging;
 using FM.Common.Utilities;
 
 namespace FM.Core

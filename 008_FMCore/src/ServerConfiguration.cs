@@ -9,7 +9,7 @@ namespace FM.Core {
     using FM.Common.ClientServerApi;
     using FM.Common.ClientServerApi.Admin;
     using FM.Common.DataModel;
-    using FM.Common.DataModel.CodingSystems;
+    using static FM.Common.DataModel.CodingSystems;
     using FM.Common.Framework;
     using FM.Core.Repositories;
 

@@ -2,15 +2,11 @@ namespace FM.Core.Exceptions
 {
     using System;
     using System.ServiceModel;
-
     using FM.Common.ClientServerApi.Faults;
-    using FM.Common.DataModel;
-    using FM.Common.DataModel.AppRec.V2004_11_20;
 
     // The server's exceptions. Those that cross the service boundary are FaultExceptions typed by
     // the fault contracts in FM.Common.ClientServerApi.Faults, so the client receives the fault
     // with its data; the others stay on the server.
-
     /// <summary>
     /// An argument from the caller, or data the server read, breaks a rule of the operation.
     /// </summary>
@@ -99,17 +95,6 @@ namespace FM.Core.Exceptions
     }
 
     /// <summary>
-    /// The prescription cannot be removed in its current state.
-    /// </summary>
-    public class VibItemRemoveException : FaultException<VibItemRemoveFault>
-    {
-        public VibItemRemoveException(Guid vibItemId, CodedString vibItemState)
-            : base(new VibItemRemoveFault(vibItemId, vibItemState), new FaultReason($"Prescription {vibItemId} cannot be removed in state {vibItemState?.V}."))
-        {
-        }
-    }
-
-    /// <summary>
     /// The prescription was imported before; the fault carries the id of the earlier import.
     /// </summary>
     public class VibItemAlreadyImportedException : FaultException<VibItemImportFault>
@@ -145,59 +130,6 @@ namespace FM.Core.Exceptions
             : base(new DocumentSignatureFault(message), new FaultReason(message))
         {
         }
-    }
-
-    /// <summary>
-    /// SkrivPasient (the EPJ API) failed; the fault carries the answer for the EPJ.
-    /// </summary>
-    public class SkrivPasientException : FaultException<SkrivPasientFault>
-    {
-        public SkrivPasientException(FM.Common.DataModel.EpjApi.SkrivPasientSvar svar)
-            : base(new SkrivPasientFault(svar), new FaultReason(svar.Feilmelding ?? "SkrivPasient failed"))
-        {
-        }
-    }
-
-    /// <summary>
-    /// SkrivKorrespondanseInfo (the EPJ API) failed; the fault carries the answer for the EPJ.
-    /// </summary>
-    public class SkrivKorrespondanseInfoException : FaultException<SkrivKorrespondanseInfoFault>
-    {
-        public SkrivKorrespondanseInfoException(FM.Common.DataModel.EpjApi.SkrivKorrespondanseInfoSvar svar)
-            : base(new SkrivKorrespondanseInfoFault(svar), new FaultReason(svar.Feilmelding ?? "SkrivKorrespondanseInfo failed"))
-        {
-        }
-    }
-
-    /// <summary>
-    /// LesVarerIBruk (the EPJ API) failed; the fault carries the answer for the EPJ.
-    /// </summary>
-    public class LesVarerIBrukException : FaultException<LesVarerIBrukFault>
-    {
-        public LesVarerIBrukException(FM.Common.DataModel.EpjApi.LesVarerIBrukSvar svar)
-            : base(new LesVarerIBrukFault(svar), new FaultReason(svar.Feilmelding ?? "LesVarerIBruk failed"))
-        {
-        }
-    }
-
-    /// <summary>
-    /// A business rule stops the processing of a message or request. When the cause is a negative
-    /// application receipt, AppRec holds it.
-    /// </summary>
-    public class BusinessLogicException : Exception
-    {
-        public BusinessLogicException(string message)
-            : base(message)
-        {
-        }
-
-        public BusinessLogicException(string message, AppRec appRec)
-            : base(message)
-        {
-            AppRec = appRec;
-        }
-
-        public AppRec AppRec { get; }
     }
 
     /// <summary>

@@ -7,7 +7,6 @@ using FM.Common.ClientServerApi.Anonymous;
 using FM.Common.ClientServerApi.StagingModeOnly.Anonymous;
 using FM.Core.Framework;
 using FM.Common;
-using FM.Core.Server.Messaging;
 
 namespace FM.Core.AppServer
 {

@@ -6,10 +6,9 @@ namespace FM.Core.AppServer
 
     using FM.Common;
     using FM.Common.DataModel;
-    using FM.Common.DataModel.CodingSystems;
+    using static FM.Common.DataModel.CodingSystems;
     using FM.Common.DataModel.Viewer;
     using FM.Common.ClientServerApi;
-    using FM.Common.Factories;
     using FM.Common.Utilities;
     using FM.Core.Repositories;
 

@@ -2,7 +2,6 @@ using FM.Common;
 using FM.Common.ClientServerApi.Anonymous;
 using FM.Common.Framework;
 using FM.Common.Utilities;
-using FM.Core.Constants;
 using FM.Core.Exceptions;
 using FM.Core.Repositories;
 using System;

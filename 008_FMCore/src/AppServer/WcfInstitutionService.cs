@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using FM.Common.ClientServerApi;
 using FM.Common.DataModel;
-using FM.Common.Framework.OpenIdConnect.DCR.Client;
 using FM.Core.Repositories;
 using FM.Core.Repositories.Kjernejournal;
 using FM.Core.Repositories.Kjernejournal.Api;

@@ -2,7 +2,6 @@ using System;
 using FM.Common.ClientServerApi;
 using FM.Common.DataModel;
 using FM.Common.DataModel.MsgHead.V2006_05_24;
-using FM.Common.Exceptions;
 using FM.Common.Framework;
 using FM.Core.Businesslogic.Kjernejournal;
 using FM.Core.Businesslogic.Samstemming;

@@ -3,11 +3,9 @@ using System.Linq;
 using System.ServiceModel;
 using FM.Common.ClientServerApi;
 using FM.Common.DataModel;
-using FM.Common.DataModel.VariousDataTypes;
 using FM.Common.Framework;
 using FM.Core.AppServer.ScheduledTasks;
 using FM.Core.Framework;
-using FM.Common.DataModel.M8.V2013_10_08;
 using FM.Common.DataModel.MsgHead.V2006_05_24;
 using FM.Core.Repositories;
 

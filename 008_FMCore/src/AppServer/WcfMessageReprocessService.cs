@@ -4,7 +4,6 @@ using FM.Common.ClientServerApi;
 using FM.Common.Framework;
 using FM.Core.Framework;
 using FM.Core.Repositories;
-using FM.Common.DataModel.M8.V2013_10_08;
 using FM.Common.DataModel.MsgHead.V2006_05_24;
 using FM.Common.DataModel;
 

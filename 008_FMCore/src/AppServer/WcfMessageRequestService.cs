@@ -8,7 +8,6 @@ using FM.Core.Businesslogic.ReseptFormidler;
 using FM.Core.Repositories;
 using System;
 using System.Linq;
-using FM.Common.Logging;
 
 namespace FM.Core.AppServer
 {

@@ -12,7 +12,6 @@ using FM.Common.ClientServerApi.Epj;
 using FM.Common.ClientServerApi.Faults;
 using FM.Common.DataModel;
 using FM.Common.DataModel.EpjApi;
-using FM.Common.DataModel.EpjApi.Persistence;
 using FM.Common.DataModel.EpjApi.ValidatorHelpers;
 using FM.Common.DataModel.MsgHead.V2006_05_24;
 using FM.Core.Exceptions;

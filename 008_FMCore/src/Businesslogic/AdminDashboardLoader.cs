@@ -1,15 +1,9 @@
 using FM.Common.ClientServerApi;
 using FM.Common.ClientServerApi.Admin;
 using FM.Common.DataModel.Felleskomponent.V1;
-using FM.Common.DataModel.Hpr.V1;
 using FM.Common.DataModel.MsgHead.V2006_05_24;
-using FM.Common.DataModel.MsgHead.V2006_05_24.HelseVendor;
-using FM.Common.DataModel.PlatformApi;
-using FM.Common.DataModel.VitalSignsCatalog.V2012_11_26;
 using FM.Common.Framework;
 using FM.Core.AppServer;
-using FM.Core.EdiToTelsalia.AvstemmingLib;
-using FM.Core.Felleskomponent;
 using FM.Core.Framework.ScheduleManager;
 using FM.Core.Repositories;
 using System;

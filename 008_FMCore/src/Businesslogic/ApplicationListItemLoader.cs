@@ -1,7 +1,5 @@
 using FM.Common.ClientServerApi;
 using FM.Common.DataModel;
-using FM.Common.DataModel.M12.V2017_12_01;
-using FM.Common.DataModel.M15.V2006_07_01;
 using FM.Common.DataModel.M30.V2013_10_08;
 using FM.Common.DataModel.MsgHead.V2006_05_24;
 using FM.Common.DataModel.Viewer;

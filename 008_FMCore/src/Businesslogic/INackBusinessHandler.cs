@@ -1,5 +1,4 @@
 using System;
-using FM.Common.DataModel.ErrorHandling;
 
 namespace FM.Core.Businesslogic
 {

@@ -6,7 +6,7 @@ namespace FM.Core.Businesslogic
 
     using FM.Common;
     using FM.Common.DataModel;
-    using FM.Common.DataModel.CodingSystems;
+    using static FM.Common.DataModel.CodingSystems;
     using FM.Common.DataModel.M1.V2013_10_08;
     using FM.Common.DataModel.M30.V2013_10_08;
     using FM.Common.DataModel.M96.V2021_02_01;

@@ -5,9 +5,7 @@ using System.Data.SqlClient;
 using System.Linq;
 using FM.Common.DataModel;
 using FM.Common.Framework.I18N;
-using FM.Core.OurLibrary;
 using FM.Core.Repositories.Impl;
-using FM.Core.Services;
 
 namespace FM.Core.Repositories
 {

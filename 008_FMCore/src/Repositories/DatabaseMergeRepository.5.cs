@@ -1,11 +1,7 @@
 using FM.Common.DataModel;
-using FM.Common.Exceptions;
 using FM.Common.Framework;
-using FM.Common.Framework.Diagnostics;
 using FM.Common.Framework.I18N;
-using FM.Common.SqlHelper;
 using FM.Core.Repositories.Impl;
-using FM.Core.Repositories.QueryMapper;
 using System;
 
 namespace FM.Core.Repositories

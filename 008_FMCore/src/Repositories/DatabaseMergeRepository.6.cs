@@ -1,4 +1,3 @@
-using FM.Core.DataModel;
 using FM.Core.Repositories.Impl;
 using System.Collections.Generic;
 using System;
@@ -6,7 +5,6 @@ using System.Data.Linq;
 using System.Linq;
 using FM.Common.DataModel;
 using FM.Common.Framework.I18N;
-using static FM.Core.Repositories.LinqToSqlExtension;
 
 namespace FM.Core.Repositories
 {

@@ -5,7 +5,7 @@ using System.Data.Linq;
 using System.Data.SqlClient;
 using System.Linq;
 using FM.Common.DataModel;
-using FM.Common.DataModel.CodingSystems;
+using static FM.Common.DataModel.CodingSystems;
 using FM.Common.Framework;
 using FM.Common.Framework.I18N;
 using FM.Core.Repositories.Impl;

@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using FM.Common.ExtensionMethods;
 using FM.Common.Utilities;
 using FM.Core.Repositories.Impl;
 using Xml.Schema.Linq;

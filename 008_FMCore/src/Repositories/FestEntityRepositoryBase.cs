@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using FM.Common.DataModel.M30.V2013_10_08;
-using FM.Common.DataModel.CodingSystems;
+using static FM.Common.DataModel.CodingSystems;
 
 namespace FM.Core.Repositories
 {

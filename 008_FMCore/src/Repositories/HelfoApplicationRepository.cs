@@ -7,11 +7,9 @@ namespace FM.Core.Repositories
     using System.Xml.Linq;
 
     using FM.Common.DataModel;
-    using FM.Common.DataModel.Availability;
-    using FM.Common.DataModel.CodingSystems;
+    using static FM.Common.DataModel.CodingSystems;
     using FM.Common.DataModel.DocumentConverter;
     using FM.Common.DataModel.M2.V2017_12_01;
-    using FM.Common.DataModel.M12.V2017_12_01;
     using FM.Common.DataModel.M30.V2013_10_08;
     using FM.Common.DataModel.MsgHead.V2006_05_24;
     using FM.Common.DataModel.Stds;

@@ -1,6 +1,4 @@
 using System;
-using FM.Common.ClientServerApi.Datadukerrespons;
-using FM.Common.ClientServerApi.Helsepersonell;
 using FM.Common.DataModel.M30.V2013_10_08;
 
 namespace FM.Core.Repositories

@@ -1,5 +1,4 @@
 using System;
-using FM.Core.Communications;
 
 namespace FM.Core.Repositories
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using FM.Common.ClientServerApi.DynamicReports;
-using FM.Common.ClientServerApi.HealthInstitution;
 using FM.Common.DataModel;
 using FM.Common.DataModel.EpjApi;
 using FM.Common.DataModel.M30.V2013_10_08;

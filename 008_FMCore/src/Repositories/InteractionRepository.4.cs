@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using System.Xml.Serialization;
-using FM.Core.Extensions;
-using FM.SharedUtils;
 using log4net;
 
 namespace FM.Core.Repositories

@@ -6,13 +6,12 @@ using FM.Common;
 using FM.Common.ClientServerApi;
 using FM.Common.DataModel;
 using FM.Common.DataModel.AppRec.V2004_11_20;
-using FM.Common.DataModel.CodingSystems;
+using static FM.Common.DataModel.CodingSystems;
 using FM.Common.DataModel.M95.V2021_02_01;
 using FM.Common.DataModel.M96.V2021_02_01;
 using FM.Common.DataModel.MsgHead.V2006_05_24;
 using FM.Common.Framework;
 using FM.Common.Framework.Logging;
-using FM.Common.UpdateFormat;
 using FM.Core.Businesslogic.ReseptFormidler;
 using FM.Core.Repositories.Impl;
 

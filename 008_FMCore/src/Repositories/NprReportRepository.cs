@@ -1,8 +1,6 @@
 using System;
 using System.Transactions;
-using FM.Core.Contracts.Nhs;
 using FM.Core.Repositories.Impl;
-using FM.Core.Util;
 
 namespace FM.Core.Repositories
 {

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Data.Linq.SqlClient;
 using System.Linq;
 using FM.Common.DataModel;
-using FM.Common.DataModel.CodingSystems;
+using static FM.Common.DataModel.CodingSystems;
 using FM.Common.DataModel.Felleskomponent.V1;
 using FM.Common.DataModel.MsgHead.V2006_05_24;
 using FM.Common.Framework.I18N;

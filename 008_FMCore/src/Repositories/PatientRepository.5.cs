@@ -5,18 +5,9 @@ using System.Text.RegularExpressions;
 using FM.Core.Exceptions;
 using FM.Core.Repositories.Impl;
 using FM.Common.DataModel;
-using FM.Common.Messaging.Impl;
 using FM.Common.Utilities;
-using FM.Core.Queries;
-using FM.Core.Services;
 using System.Transactions;
 using FM.Common;
-using FM.Common.ImportDataDecXml;
-using FM.Common.Validators;
-using FM.Core.Mapping;
-using FM.Core.Mapping.Shared;
-using FM.Core.Services.Impl;
-using FM.Core.Services.Impl.Em2014;
 
 
 namespace FM.Core.Repositories

@@ -1,8 +1,6 @@
 using FM.Common.DataModel;
 using FM.Common.DataModel.MsgHead.V2006_05_24;
-using FM.Common.Patient;
 using FM.Common.Utilities;
-using FM.Core.Extensions;
 using FM.Core.Repositories.Impl;
 using Xml.Schema.Linq;
 using System;
@@ -10,7 +8,7 @@ using System.Collections.Generic;
 using System.Data.Linq;
 using System.Data.Linq.Mapping;
 using System.Linq;
-using FM.Common.DataModel.CodingSystems;
+using static FM.Common.DataModel.CodingSystems;
 using Name = FM.Common.DataModel.MsgHead.V2006_05_24.Name;
 using Identification = FM.Common.DataModel.MsgHead.V2006_05_24.Identification;
 using Address = FM.Common.DataModel.MsgHead.V2006_05_24.Address;

@@ -5,17 +5,11 @@ using System.Linq;
 using System.Linq.Expressions;
 using FM.Common;
 using FM.Common.Framework;
-using FM.Common.Framework.Config;
-using FM.Common.Security;
 using FM.Common.DataModel;
 using FM.Common.DataModel.M30;
 using FM.Common.DataModel.Stds;
 using FM.Core.MessageHandlers;
-using FM.Core.Model.GPDataService;
 using FM.Core.Repositories.Impl;
-using FM.Xsd.MivaRelMessage.V2006.PatientAdminMessage;
-using FM.Common.Ccd;
-using FM.Common.Workflow;
 
 namespace FM.Core.Repositories
 {

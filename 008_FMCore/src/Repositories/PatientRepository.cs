@@ -7,12 +7,8 @@ using FM.Common;
 using FM.Common.ClientServerApi.DynamicReports;
 using FM.Common.DataModel;
 using FM.Common.DataModel.MsgHead.V2006_05_24;
-using FM.Common.PatientFilter;
 using FM.Common.Utilities;
-using FM.Common.Utilities.Extensions;
 using FM.Core.Repositories.Impl;
-using FM.Core.Repositories.Impl.Exceptions;
-using FM.Core.Repositories.Impl.Query;
 
 namespace FM.Core.Repositories
 {

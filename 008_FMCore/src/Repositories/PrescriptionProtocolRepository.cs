@@ -8,7 +8,7 @@ using FM.Common.ClientServerApi;
 using FM.Common.DataModel;
 using FM.Common.Framework;
 using FM.Common.Utilities;
-using FM.Common.DataModel.CodingSystems;
+using static FM.Common.DataModel.CodingSystems;
 using FM.Core.Businesslogic.MedicationWarningCheckers;
 using FM.Core.Repositories.Impl;
 using CodedValue = FM.Common.DataModel.CodedValue;

@@ -5,7 +5,6 @@ using System.Linq;
 using System.Xml.Linq;
 using FM.Common.DataModel;
 using FM.Common.DataModel.MsgHead.V2006_05_24;
-using FM.Common.DataModel.StartReader;
 using FM.Common.Framework;
 using FM.Common.Utilities;
 using FM.Core.Exceptions;

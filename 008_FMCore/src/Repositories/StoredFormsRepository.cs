@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using System.Linq;
 using FM.Common.DataModel;
-using FM.Common.DataModel.CodingSystems;
+using static FM.Common.DataModel.CodingSystems;
 using FM.Core.Repositories.Impl;
 namespace FM.Core.Repositories
 {

@@ -2,9 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data.Linq;
 using System.Linq;
-using FM.Common.Cache;
 using FM.Core.Repositories.Impl;
-using FM.ModelCommon.Models;
 
 namespace FM.Core.Repositories
 {

@@ -4,10 +4,8 @@ namespace FM.Core.Repositories
     using System.Collections.Generic;
     using System.Data.Linq;
     using System.Linq;
-    using FM.Common.Configuration;
     using FM.Common.DataModel;
     using FM.Common.DataModel.MsgHead.V2006_05_24;
-    using FM.Common.DomainModel.Common;
     using FM.Common.Framework;
     using FM.Common.Utilities;
     using FM.Core.Framework;

@@ -5,18 +5,12 @@ namespace FM.Core.Repositories
 	using System.Globalization;
 	using System.Linq;
 	using FM.Common.DataModel;
-	using FM.Common.DataModel.CodingSystems;
+	using static FM.Common.DataModel.CodingSystems;
 	using FM.Common.DataModel.MsgHead.V2006_05_24;
-	using FM.Common.DataModel.Prisme;
-	using FM.Common.DataModel.Search;
-	using FM.Common.Filters;
-	using FM.Common.Platform.DebugTracing;
 	using FM.Common.Utilities;
-	using FM.Common.XmlSettings;
 	using FM.Core.Framework;
 	using FM.Core.Repositories.Cache;
 	using FM.Core.Repositories.Impl;
-	using FM.Core.Repositories.Impl.DataViews;
 
 	/// <summary>
 	/// User repository

@@ -8,15 +8,11 @@ namespace FM.Core.Repositories
     using System.ServiceModel;
     using System.Threading;
 
-    using FM.Common.AuditTrail;
     using FM.Common.DataModel.MsgHead.V2006_05_24;
-    using FM.Common.DataModel.New;
     using FM.Common.Framework;
     using FM.Core.Framework;
     using FM.Core.Repositories.Cache;
-    using FM.Core.Repositories.EPrescription.Epj_New;
     using FM.Core.Repositories.Impl;
-    using FM.LocalService.CoreData;
 
     using StructureMap;
 

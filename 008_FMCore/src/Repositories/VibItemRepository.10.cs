@@ -5,11 +5,9 @@ using System.Data.Linq;
 using System.Data.SqlClient;
 using System.Linq;
 using FM.Common.DataModel;
-using FM.Common.DataModel.CodingSystems;
-using FM.Common.Extensions;
+using static FM.Common.DataModel.CodingSystems;
 using FM.Common.Utilities;
 using FM.Core.Repositories.Impl;
-using FM.Common.DataModel.Views;
 using RemoveLocalLibResult = FM.Common.DataModel.RemoveLocalLibResult;
 
 namespace FM.Core.Repositories

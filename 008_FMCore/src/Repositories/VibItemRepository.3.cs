@@ -6,14 +6,7 @@ using System.Linq.Expressions;
 using FM.Common.ClientServerApi;
 using FM.Common.DataModel;
 using FM.Common.DataModel.DocumentConverter;
-using FM.Common.DataModel.ElementTypes;
-using FM.Common.DataModel.M1.M007;
-using FM.Common.DataModel.M1.V2006_09_01;
-using FM.Common.DataModel.M5.Document;
-using FM.Common.DateTimeConvert;
-using FM.Common.Domain;
 using FM.Common.Framework;
-using FM.Common.Internationalization;
 using FM.Common.Utilities;
 using FM.Core.Repositories.Impl;
 

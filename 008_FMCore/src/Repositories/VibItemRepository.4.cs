@@ -2,19 +2,13 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using FM.Common.DataModel;
-using FM.Common.DataModel.AuditTrail;
-using FM.Common.DataModel.CodingSystems;
+using static FM.Common.DataModel.CodingSystems;
 using FM.Common.DataModel.MsgHead.V2006_05_24;
 using FM.Core.Businesslogic.StateMachine;
 using FM.Core.Repositories.Impl;
 using FM.Common;
 using FM.Common.DataModel.Utlevering.V2013_10_08;
 using Microsoft.CSharp.RuntimeBinder;
-using FM.Common.DataModel.Settings;
-using FM.Common.DataModel.Webdata;
-using FM.Core.CQueryRepo;
-using FM.Core.CQueryRepo.CommandHandlers;
-using FM.Core.CQueryRepo.Queries;
 
 namespace FM.Core.Repositories
 {

@@ -5,17 +5,10 @@ using System.Data.SqlClient;
 using System.Linq;
 using FM.Common.DataModel;
 using FM.Common.Framework;
-using FM.Common.Services.Core.DataModel;
 using FM.Core.Businesslogic;
-using FM.Core.Businesslogic.Logging;
 using FM.Core.Businesslogic.StateMachine;
-using FM.Core.Messages.GenerateMessage;
 using FM.Core.Repositories.Impl;
-using FM.Core.System;
-using FM.Core.System.Services.ChangeImpl;
 using FM.Core.Exceptions;
-using FM.Core.System.Cryptography;
-using FM.Common.Utils;
 using Newtonsoft.Json;
 
 namespace FM.Core.Repositories

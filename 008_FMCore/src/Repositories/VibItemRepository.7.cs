@@ -6,12 +6,10 @@ using System.Xml.Linq;
 using System.Xml.Serialization;
 using FM.Common.ClientServerApi;
 using FM.Common.DataModel;
-using FM.Common.DataModel.CodingSystems;
-using FM.Common.Messaging.Interfaces;
+using static FM.Common.DataModel.CodingSystems;
 using FM.Common.Utilities;
 using PrescriptionQuestion = FM.Common.ClientServerApi.PrescriptionQuestion;
 using FM.Core.Repositories.Impl;
-using FM.Core.Services;
 
 namespace FM.Core.Repositories
 {

@@ -4,15 +4,12 @@ using System.Data.Linq;
 using System.Linq;
 using System.Linq.Expressions;
 using FM.Common.DataModel;
-using FM.Common.DataModel.Exceptions;
 using FM.Common.DataModel.M253;
 using FM.Common.Framework;
 using FM.Common.Utilities;
 using FM.Core.Businesslogic;
 using FM.Core.Businesslogic.Medication.SearchIndexing;
-using FM.Core.Messaging.Documents;
 using FM.Core.Repositories.Impl;
-using FM.Core.Service;
 using Helpers = FM.Core.Common.Helpers;
 
 namespace FM.Core.Repositories

@@ -4,7 +4,7 @@ using System.Data.Linq;
 using System.Diagnostics;
 using System.Linq;
 using FM.Common.DataModel;
-using FM.Common.DataModel.CodingSystems;
+using static FM.Common.DataModel.CodingSystems;
 using FM.Common.Framework;
 using FM.Common.Framework.Logging;
 using FM.Core.Repositories.Impl;

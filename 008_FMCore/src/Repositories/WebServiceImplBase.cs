@@ -9,7 +9,6 @@ namespace FM.Core.Repositories
     using System.Xml.Linq;
 
     using FM.Common.ClientServerApi.Faults;
-    using FM.Common.Framework.Extensions;
     using FM.Common.Framework.Logging;
     using FM.Core.Exceptions;
     using AddressRegisterService = Repositories.AdressRegisterWebService;

@@ -1,9 +1,8 @@
 using System;
 using System.Collections.Generic;
 using FM.Common.DataModel;
-using FM.Common.DataModel.CodingSystems;
+using static FM.Common.DataModel.CodingSystems;
 using FM.Common.DataModel.EpjApi;
-using FM.Common.Extensions;
 using FM.Core.Repositories;
 
 namespace FM.Core.Utilities

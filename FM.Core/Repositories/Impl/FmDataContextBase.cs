@@ -8,7 +8,7 @@ namespace FM.Core.Repositories.Impl
     /// The LINQ to SQL context over the FM database: one table property for each mapped entity
     /// class the repositories query. The mapping comes from the entity classes' attributes.
     /// </summary>
-    public class FmDataContextBase : DataContext
+    public partial class FmDataContextBase : DataContext
     {
         private static readonly MappingSource mappingSource = new AttributeMappingSource();
 
@@ -43,8 +43,6 @@ namespace FM.Core.Repositories.Impl
         public Table<DocumentLinkEntity> DocumentLinkEntities => GetTable<DocumentLinkEntity>();
 
         public Table<DoubleMedicationsHandledEntity> DoubleMedicationsHandledEntities => GetTable<DoubleMedicationsHandledEntity>();
-
-        public Table<DynamicReportsViewEntity> DynamicReportsViewEntities => GetTable<DynamicReportsViewEntity>();
 
         public Table<ElectronicAddressEntity> ElectronicAddressEntities => GetTable<ElectronicAddressEntity>();
 
@@ -181,8 +179,6 @@ namespace FM.Core.Repositories.Impl
         public Table<PatientUnstructuredHistoryEntity> PatientUnstructuredHistoryEntities => GetTable<PatientUnstructuredHistoryEntity>();
 
         public Table<PhysicalAddressEntity> PhysicalAddressEntities => GetTable<PhysicalAddressEntity>();
-
-        public Table<PredefinedReportColumnEntity> PredefinedReportColumnEntities => GetTable<PredefinedReportColumnEntity>();
 
         public Table<PredefinedReportEntity> PredefinedReportEntities => GetTable<PredefinedReportEntity>();
 

@@ -1,10 +1,9 @@
 using FM.Common.ClientServerApi.DynamicReports;
 using FM.Common.DataModel;
-using FM.Common.DataModel.CodingSystems;
+using static FM.Common.DataModel.CodingSystems;
 using FM.Common.DataModel.DocumentConverter;
 using FM.Common.DataModel.Forskrivning.V2013_10_08;
 using FM.Common.DataModel.M1.V2013_10_08;
-using FM.Common.DataModel.M8.V2013_10_08;
 using FM.Common.DataModel.MsgHead.V2006_05_24;
 using FM.Common.DataModel.Reporting;
 using FM.Common.DataModel.Stds;

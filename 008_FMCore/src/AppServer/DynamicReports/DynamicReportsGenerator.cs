@@ -19,7 +19,6 @@ using FM.Common.DataModel.Reporting;
 using FM.Common.Framework;
 using FM.Common.Framework.I18N;
 using FM.Common.Sorters;
-using FM.Core.AppServer.DynamicReports.ColumnConverters;
 using FM.Core.Repositories;
 using FM.Core.Repositories.Impl;
 using FM.Core.Utilities;

@@ -3,11 +3,9 @@ using System.Collections.Generic;
 using System.Linq;
 using FM.Common.ClientServerApi;
 using FM.Common.DataModel;
-using FM.Common.DataModel.CodingSystems;
+using static FM.Common.DataModel.CodingSystems;
 using FM.Common.DataModel.MsgHead.V2006_05_24;
-using FM.Common.DataModel.PloModule;
 using FM.Common.Framework;
-using FM.Common.Misc;
 using FM.Core.Repositories;
 
 namespace FM.Core.AppServer.ReseptReport

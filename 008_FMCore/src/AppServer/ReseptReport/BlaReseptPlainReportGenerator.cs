@@ -3,7 +3,6 @@ using FM.Common.ClientServerApi.Printing;
 using FM.Common.DataModel;
 using FM.Common.DataModel.Viewer;
 using FM.Common.Framework;
-using FM.Common.Framework.Reports;
 using FM.Core.Repositories;
 
 namespace FM.Core.AppServer.ReseptReport

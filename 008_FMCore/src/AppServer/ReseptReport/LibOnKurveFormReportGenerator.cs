@@ -1,18 +1,13 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using FM.Common.Api;
 using FM.Common.ClientServerApi;
 using FM.Common.ClientServerApi.Printing;
 using FM.Common.DataModel;
-using FM.Common.DataModel.ClientServer;
-using FM.Common.DataModel.ClientServer.Queries;
-using FM.Common.Exceptions;
 using FM.Common.Framework;
 using FM.Common.Framework.I18N;
 using FM.Common.Sorters;
 using FM.Common.Utilities;
-using FM.Core.Extensions;
 using FM.Core.Repositories;
 using static FM.Common.ClientServerApi.Printing.KurveReportType;
 

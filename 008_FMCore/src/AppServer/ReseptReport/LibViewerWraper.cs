@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
 using FM.Core.Businesslogic.Medication;
-using FM.Core.Businesslogic_Defensiv;
 using FM.Core.Repositories;
 using FM.Common.DataModel;
 using FM.Common.DataModel.Forskrivning.V2013_10_08;

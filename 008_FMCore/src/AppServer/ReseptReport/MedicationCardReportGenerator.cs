@@ -4,7 +4,6 @@ using System.Linq;
 using FM.Common.ClientServerApi;
 using FM.Common.ClientServerApi.Printing;
 using FM.Common.DataModel;
-using FM.Common.DataModel.Extensions;
 using FM.Common.DataModel.MsgHead.V2006_05_24;
 using FM.Common.DataModel.Viewer;
 using FM.Common.Framework;

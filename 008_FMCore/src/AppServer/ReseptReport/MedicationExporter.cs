@@ -1,6 +1,6 @@
 using FM.Common.ClientServerApi;
 using FM.Common.DataModel;
-using FM.Common.DataModel.CodingSystems;
+using static FM.Common.DataModel.CodingSystems;
 using FM.Common.DataModel.EpjApi;
 using FM.Common.DataModel.MsgHead.V2006_05_24;
 using FM.Common.Framework;

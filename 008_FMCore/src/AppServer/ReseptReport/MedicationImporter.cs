@@ -7,7 +7,7 @@ using FM.Common.ClientServerApi;
 using FM.Common.ClientServerApi.Epj;
 using FM.Common.ClientServerApi.Faults;
 using FM.Common.DataModel;
-using FM.Common.DataModel.CodingSystems;
+using static FM.Common.DataModel.CodingSystems;
 using FM.Common.DataModel.EpjApi;
 using FM.Common.DataModel.MsgHead.V2006_05_24;
 using FM.Common.Framework;

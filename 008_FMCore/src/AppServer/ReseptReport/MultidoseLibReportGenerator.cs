@@ -6,7 +6,7 @@ using System.Xml.Linq;
 using FM.Common.ClientServerApi;
 using FM.Common.ClientServerApi.Printing;
 using FM.Common.DataModel;
-using FM.Common.DataModel.CodingSystems;
+using static FM.Common.DataModel.CodingSystems;
 using FM.Common.DataModel.DocumentConverter;
 using FM.Common.DataModel.M1.V2013_10_08;
 using FM.Common.DataModel.M25.V2013_10_08;

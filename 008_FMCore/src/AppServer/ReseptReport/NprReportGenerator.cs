@@ -5,7 +5,7 @@ using System.Linq;
 using System.Text;
 using FM.Common.ClientServerApi;
 using FM.Common.DataModel;
-using FM.Common.DataModel.CodingSystems;
+using static FM.Common.DataModel.CodingSystems;
 using FM.Common.Framework;
 using FM.Core.Repositories;
 

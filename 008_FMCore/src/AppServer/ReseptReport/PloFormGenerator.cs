@@ -7,7 +7,6 @@ namespace FM.Core.AppServer.ReseptReport
     using FM.Common;
     using FM.Common.ClientServerApi;
     using FM.Common.DataModel;
-    using FM.Common.DataModel.DoseringModel;
     using FM.Common.DataModel.Forskrivning.V2013_10_08;
     using FM.Common.DataModel.MsgHead.V2006_05_24;
     using FM.Common.Framework;

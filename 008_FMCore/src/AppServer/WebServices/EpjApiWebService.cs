@@ -1,11 +1,9 @@
 using System;
 
 using FM.Common.ClientServerApi;
-using FM.Common.DataAccess;
 using FM.Common.DataModel;
 using FM.Common.DataModel.EpjApi;
 using FM.Common.Framework;
-using FM.Common.LogModel;
 using DataModel = FM.Common.DataModel;
 
 namespace FM.Core.AppServer.WebServices

@@ -3,7 +3,7 @@ using System.Linq;
 using FM.Common.ClientServerApi;
 using FM.Common.ConditionValidators;
 using FM.Common.DataModel;
-using FM.Common.DataModel.CodingSystems;
+using static FM.Common.DataModel.CodingSystems;
 using FM.Common.DataModel.EpjApi;
 using FM.Common.DataModel.Felleskomponent.V1;
 using FM.Common.DataModel.Stds;

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using FM.Common.DataModel;
 using FM.Common.DataModel.Forskrivning.V2013_10_08;
-using FM.Common.DataModel.M12.V2017_12_01;
 using FM.Common.DataModel.Viewer;
 using FM.Common.Framework;
 using FM.Core.Repositories;

@@ -9,7 +9,6 @@ using FM.Common;
 using FM.Common.ClientServerApi;
 using FM.Common.DataModel;
 using FM.Common.DataModel.DocumentConverter;
-using FM.Common.DataModel.M81.V2013_10_08;
 using FM.Common.DataModel.MsgHead.V2006_05_24;
 using FM.Common.Framework;
 using FM.Common.Framework.I18N;

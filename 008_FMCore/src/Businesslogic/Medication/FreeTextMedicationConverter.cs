@@ -5,7 +5,6 @@ using FM.Core.Repositories.Impl;
 using FM.Common.DataModel.Forskrivning.V2013_10_08;
 using System;
 using System.Linq;
-using FM.Common.DataModel.M12.V2013_10_08;
 using FM.Common.DataModel.Stds;
 using System.Collections.Generic;
 

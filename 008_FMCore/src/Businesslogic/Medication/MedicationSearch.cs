@@ -6,8 +6,6 @@ using System.Linq.Expressions;
 using System.Text.RegularExpressions;
 using FM.Common.DataModel;
 using FM.Core.Repositories.Impl;
-using FM.Module.Forskrivning.Businesslogic.DTO;
-using FM.Module.Forskrivning.Businesslogic.Services;
 using Virkestoff = FM.Common.DataModel.Forskrivning.V2013_10_08.Virkestoff;
 
 namespace FM.Core.Businesslogic.Medication

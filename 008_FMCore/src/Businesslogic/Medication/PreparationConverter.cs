@@ -3,7 +3,6 @@ namespace FM.Core.Businesslogic.Medication
     using System;
     using System.Globalization;
     using FM.Common.ClientServerApi;
-    using FM.Common.DataModel.Forskrivning.V2010_04_01;
     using FM.Common.DataModel.Stds;
     using FM.Core.Exceptions;
     using FM.Core.Repositories;

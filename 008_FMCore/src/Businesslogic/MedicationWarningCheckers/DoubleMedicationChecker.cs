@@ -7,7 +7,6 @@ namespace FM.Core.Businesslogic.MedicationWarningCheckers
     using FM.Common.ClientServerApi;
     using FM.Common.DataModel;
     using FM.Common.DataModel.Warnings;
-    using FM.Common.ServerConfiguration.Interface;
 
     /// <summary>
     /// Finds duplicate medications three ways: shared active ingredient, identical product id, and

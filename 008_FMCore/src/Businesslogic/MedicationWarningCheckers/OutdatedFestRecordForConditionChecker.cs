@@ -1,6 +1,5 @@
 using FM.Common.ConditionValidators;
 using FM.Common.DataModel;
-using FM.Common.DataModel.Extensions;
 using FM.Common.DataModel.Warnings;
 using FM.Common.DataModel.M30.V2013_10_08;
 using FM.Core.Businesslogic.VibItems;
@@ -9,7 +8,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using FM.Common.ClientServerApi;
-using FM.Common.DataModel.PrescriptionProperties;
 
 namespace FM.Core.Businesslogic.MedicationWarningCheckers
 {

@@ -4,7 +4,7 @@ using System.Linq;
 using System.Text.RegularExpressions;
 using FM.Common.DataModel;
 using FM.Common.DataModel.Warnings;
-using FM.Common.DataModel.CodingSystems;
+using static FM.Common.DataModel.CodingSystems;
 using FM.Common.DataModel.Forskrivning.V2013_10_08;
 using FM.Common.DataModel.M30.V2013_10_08;
 using FM.Common.DataModel.Stds;

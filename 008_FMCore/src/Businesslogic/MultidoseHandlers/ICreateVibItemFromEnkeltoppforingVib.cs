@@ -1,5 +1,4 @@
 using FM.Common.DataModel;
-using FM.Common.DataModel.Common.V2013_10_08;
 using FM.Common.DataModel.M25.V2013_10_08;
 using System;
 using System.Collections.Generic;

@@ -2,10 +2,9 @@ using System;
 using System.Collections.Generic;
 using FM.Common.ClientServerApi;
 using FM.Common.DataModel;
-using FM.Common.DataModel.CodingSystems;
+using static FM.Common.DataModel.CodingSystems;
 using FM.Common.DataModel.EpjApi;
 using FM.Common.Framework;
-using FM.Common.Logging;
 using FM.Common.Utilities;
 using FM.Core.Repositories;
 

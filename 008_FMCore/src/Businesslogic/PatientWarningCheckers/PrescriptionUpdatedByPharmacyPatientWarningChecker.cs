@@ -2,13 +2,11 @@ using System;
 using System.Collections.Generic;
 using FM.Common.ClientServerApi;
 using FM.Common.DataModel;
-using FM.Common.DataModel.CodingSystems;
+using static FM.Common.DataModel.CodingSystems;
 using FM.Common.DataModel.Utlevering.V2013_10_08;
 using FM.Common.DataModel.Warnings;
-using FM.Common.Logging;
 using FM.Core.AppServer;
 using FM.Core.Businesslogic.MedicationWarningCheckers;
-using FM.Core.Businesslogic.Presentation;
 using FM.Core.Businesslogic.StateMachine;
 using FM.Core.Repositories;
 

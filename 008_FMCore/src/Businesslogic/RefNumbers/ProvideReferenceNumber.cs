@@ -1,6 +1,6 @@
 using System;
 using FM.Common.DataModel;
-using FM.Common.DataModel.CodingSystems;
+using static FM.Common.DataModel.CodingSystems;
 using FM.Common.Framework.I18N;
 using FM.Core.Repositories;
 using System.ServiceModel;

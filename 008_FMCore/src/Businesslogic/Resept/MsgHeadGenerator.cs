@@ -4,7 +4,7 @@ using System.Linq;
 using System.Xml.Linq;
 using Xml.Schema.Linq;
 using FM.Common.DataModel;
-using FM.Common.DataModel.CodingSystems;
+using static FM.Common.DataModel.CodingSystems;
 using V2006_05_24 = FM.Common.DataModel.MsgHead.V2006_05_24;
 using V2010_05_01 = FM.Common.DataModel.M1.DEPRECATED.V2010_05_01;
 using V2013_10_08 = FM.Common.DataModel.M1.V2013_10_08;
@@ -12,7 +12,6 @@ using V2013_04_16 = FM.Common.DataModel.M5.V2013_04_16;
 using FM.Common.Framework;
 using FM.Common.Utilities;
 using FM.Core.Repositories;
-using FM.Resources;
 
 namespace FM.Core.Businesslogic.Resept
 {

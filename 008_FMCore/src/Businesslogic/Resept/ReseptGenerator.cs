@@ -7,7 +7,6 @@ using FM.Common.ClientServerApi.Epj;
 using FM.Common.DataModel;
 using FM.Common.DataModel.DocumentConverter.V24ToV25;
 using FM.Common.DataModel.DocumentConverter.V25ToV24;
-using FM.Common.DataModel.DocumentConverter.V26ToV24;
 using FM.Common.DataModel.Forskrivning;
 using FM.Common.DataModel.Forskrivning.V2013_10_08;
 using FM.Common.DataModel.M1.V2013_10_08;

@@ -1,6 +1,5 @@
 using System;
 using FM.Common.DataModel;
-using FM.Common.DataModel.M241.V2009_02_20;
 using FM.Common.DataModel.MsgHead.V2006_05_24;
 using FM.Common.DataModel.Stds;
 using FM.Common.Framework;

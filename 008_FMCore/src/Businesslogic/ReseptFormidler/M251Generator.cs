@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using FM.Common.ClientServerApi;
 using FM.Common.DataModel;
-using FM.Common.DataModel.CodingSystems;
+using static FM.Common.DataModel.CodingSystems;
 using FM.Common.DataModel.DocumentConverter;
 using FM.Common.DataModel.DocumentConverter.V25ToV24;
 using FM.Common.DataModel.EpjApi;

@@ -4,7 +4,7 @@ using System.Linq;
 using FM.Common.ClientServerApi;
 using FM.Common.DataModel;
 using FM.Common.DataModel.AppRec.V2004_11_20;
-using FM.Common.DataModel.CodingSystems;
+using static FM.Common.DataModel.CodingSystems;
 using FM.Common.DataModel.M251.V2013_10_08;
 using FM.Common.DataModel.MsgHead.V2006_05_24;
 using FM.Common.Utilities;

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
 using FM.Common.DataModel.M25.V2013_10_08;
-using FM.Common.DataModel.M25.V2016_10_01;
 
 namespace FM.Core.Businesslogic.ReseptFormidler
 {

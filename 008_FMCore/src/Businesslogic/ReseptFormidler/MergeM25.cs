@@ -5,7 +5,7 @@ using FM.Common;
 using FM.Common.Framework;
 using FM.Common.DataModel;
 using FM.Common.DataModel.M25.V2013_10_08;
-using FM.Common.DataModel.CodingSystems;
+using static FM.Common.DataModel.CodingSystems;
 using FM.Common.DataModel.KritiskInformasjon.V2013_04_25;
 using M251 = FM.Common.DataModel.M251.V2013_10_08;
 using M252 = FM.Common.DataModel.M252.V2013_10_08;

@@ -3,7 +3,7 @@ using System.Linq;
 using FM.Common;
 using FM.Common.ClientServerApi;
 using FM.Common.DataModel;
-using FM.Common.DataModel.CodingSystems;
+using static FM.Common.DataModel.CodingSystems;
 using FM.Common.DataModel.M25.V2013_10_08;
 using FM.Common.Framework;
 using FM.Common.Framework.I18N;

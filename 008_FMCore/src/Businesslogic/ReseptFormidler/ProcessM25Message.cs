@@ -5,14 +5,12 @@ using FM.Common.ClientServerApi;
 using FM.Common.DataModel;
 using FM.Common.DataModel.M25.V2013_10_08;
 using FM.Common.DataModel.Stds;
-using FM.Common.Exceptions;
 using FM.Common.Framework;
 using FM.Common.Framework.I18N;
 using FM.Common.Utilities;
 using FM.Core.Businesslogic.MultidoseHandlers;
 using FM.Core.Businesslogic.Samstemming;
 using FM.Core.Repositories;
-using FM.Core.Repositories.Logging;
 using static FM.Common.DataModel.CodingSystems;
 
 namespace FM.Core.Businesslogic.ReseptFormidler

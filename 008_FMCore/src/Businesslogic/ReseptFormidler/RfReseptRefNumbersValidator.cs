@@ -1,7 +1,7 @@
 using System;
 using FM.Common.ClientServerApi;
 using FM.Common.DataModel;
-using FM.Common.DataModel.CodingSystems;
+using static FM.Common.DataModel.CodingSystems;
 using FM.Common.DataModel.MsgHead.V2006_05_24;
 using System.Collections.Generic;
 using System.Linq;

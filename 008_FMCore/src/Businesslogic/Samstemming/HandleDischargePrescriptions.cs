@@ -7,7 +7,6 @@ using FM.Common.DataModel.EpjApi;
 using FM.Common.Framework;
 using FM.Common.Utilities;
 using FM.Core.Businesslogic.Epj;
-using FM.Core.Businesslogic.Modules.History;
 using FM.Core.Businesslogic.StateMachine;
 using FM.Core.Businesslogic.VibItems;
 using FM.Core.Repositories;

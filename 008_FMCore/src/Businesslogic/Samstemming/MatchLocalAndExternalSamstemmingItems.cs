@@ -7,8 +7,7 @@ using FM.Core.Repositories;
 using FM.Common.Utilities;
 using FM.Common.ClientServerApi;
 using FM.Common.DataModel.M25.V2013_10_08;
-using FM.Common.DataModel.CodingSystems;
-using FM.Common.DataModel.VIS;
+using static FM.Common.DataModel.CodingSystems;
 
 namespace FM.Core.Businesslogic.Samstemming
 {

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using FM.Common.ClientServerApi;
 using FM.Common.DataModel;
-using FM.Common.DataModel.CodingSystems;
+using static FM.Common.DataModel.CodingSystems;
 using FM.Common.DataModel.Stds;
 using FM.Common.Framework;
 using FM.Core.Repositories;

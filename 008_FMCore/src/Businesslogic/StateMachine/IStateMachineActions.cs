@@ -2,8 +2,6 @@ using System;
 using FM.Common.ClientServerApi;
 using FM.Common.DataModel;
 using FM.Common.DataModel.M1.V2013_10_08;
-using FM.Common.DataModel.M5.V2013_04_16;
-using FM.Common.DataModel.M6.V2013_10_08;
 using FM.Common.DataModel.M96.V2021_02_01;
 using FM.Common.DataModel.MsgHead.V2006_05_24;
 using FM.Common.DataModel.Utlevering.V2013_10_08;

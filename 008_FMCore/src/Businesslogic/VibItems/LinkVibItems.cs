@@ -5,34 +5,18 @@ using System.Security.Principal;
 using FM.Common;
 using FM.Common.ClientServerApi;
 using FM.Common.DataModel;
-using FM.Common.DataModel.CodingSystems;
+using static FM.Common.DataModel.CodingSystems;
 using FM.Common.DataModel.M25.V2013_10_08;
 using FM.Common.DataModel.MsgHead.V2006_05_24;
 using FM.Common.DataModel.Stds;
-using FM.Common.DataModel.Stds.HMF1;
 using FM.Common.Framework;
 using FM.Common.Utilities;
 using FM.Core.Businesslogic.MultidoseHandlers;
-using FM.Core.Businesslogic.M8Handler;
 using FM.Core.Businesslogic.Samstemming;
 using FM.Core.Businesslogic.StateMachine;
-using FM.Core.Businesslogic.SystemManagement;
 using FM.Core.Businesslogic.VibItems;
-using FM.Core.Businesslogic.VibItems.Signing;
-using FM.Core.Configuration;
-using FM.Core.Identities;
-using FM.Core.LoginProcessor;
-using FM.Core.Models;
-using FM.Core.M9Handler;
-using FM.Core.PrescriptionCompatibilityHandler;
 using FM.Core.Repositories;
-using FM.Core.Security;
-using FM.Core.Security.Authorization;
-using FM.Core.UserContextHandler;
-using FM.Common.ClientServerApi.Samstemming;
 using ValidationResult = FM.Common.ClientServerApi.ValidationResult;
-using FM.Common.Extensions;
-using FM.Common.Validation;
 
 namespace FM.Core.Businesslogic.VibItems
 {

@@ -3,7 +3,6 @@ using System.Linq;
 
 using FM.Common.DataModel;
 using FM.Common.DataModel.DocumentConverter;
-using FM.Common.DataModel.M12.V2017_12_01;
 using FM.Common.DataModel.MsgHead.V2006_05_24;
 using FM.Core.Framework;
 using FM.Core.MailBox;

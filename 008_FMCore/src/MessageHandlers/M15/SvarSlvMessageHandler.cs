@@ -1,8 +1,7 @@
 using System;
 
 using FM.Common.DataModel;
-using FM.Common.DataModel.CodingSystems;
-using FM.Common.DataModel.M15.V2006_07_01;
+using static FM.Common.DataModel.CodingSystems;
 using FM.Common.DataModel.MsgHead.V2006_05_24;
 using FM.Core.Framework;
 using FM.Core.MailBox;

@@ -8,7 +8,7 @@ using FM.Common.DataModel;
 using M28Message = FM.Common.DataModel.M28.V2012_06_11.M28;
 using FM.Core.MailBox;
 using FM.Common.Utilities;
-using FM.Common.DataModel.CodingSystems;
+using static FM.Common.DataModel.CodingSystems;
 
 namespace FM.Core.MessageHandlers.M28
 {

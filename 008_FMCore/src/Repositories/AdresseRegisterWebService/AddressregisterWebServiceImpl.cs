@@ -11,7 +11,7 @@ namespace FM.Core.Repositories.AdresseRegisterWebService
     using AdressRegisterWebService;
     using FM.Common.ClientServerApi.Faults;
     using FM.Common.DataModel;
-    using FM.Common.DataModel.CodingSystems;
+    using static FM.Common.DataModel.CodingSystems;
     using FM.Common.Framework.Logging;
     using FM.Core.Exceptions;
     using FM.Core.Repositories.AdressRegisterWebService;

@@ -1,15 +1,12 @@
 using System;
 using System.Data.Linq;
 using System.Data.Linq.Mapping;
-using FM.Core.ErrorManagement;
 using FM.Core.Exceptions;
 using System.Transactions;
 using System.IO.Compression;
-using DoseConverter;
-using FM.Core.Common.Enum;
+using Alvitia.DoseConverter;
 using FM.Common.DataModel;
 using System.Collections.Generic;
-using FM.Helpers;
 
 namespace FM.Core.Repositories.Impl
 {

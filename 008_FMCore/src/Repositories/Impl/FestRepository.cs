@@ -4,7 +4,6 @@ using System.Data;
 using System.Data.SqlClient;
 using System.Linq;
 using FM.Common;
-using FM.Common.Configuration;
 using FM.Common.DataModel;
 
 namespace FM.Core.Repositories.Impl

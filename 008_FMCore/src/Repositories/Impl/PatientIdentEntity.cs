@@ -4,8 +4,6 @@ using System.ComponentModel;
 using System.Data.Linq;
 using System.Data.Linq.Mapping;
 using System.Linq.Expressions;
-using FM.Common.Repositories.Impl;
-using FM.Core.Domain;
 
 namespace FM.Core.Repositories.Impl
 {

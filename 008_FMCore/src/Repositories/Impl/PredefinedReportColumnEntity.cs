@@ -3,12 +3,9 @@ using System.Collections.Generic;
 using System.Data.Linq;
 using System.Data.Linq.Mapping;
 using System.Transactions;
-using FM.Core.ErrorManagement;
 using FM.Core.Exceptions;
 using System.ComponentModel;
-using FM.Core.Common.Enum;
-using DoseConverter;
-using FM.Helpers;
+using Alvitia.DoseConverter;
 
 namespace FM.Core.Repositories.Impl
 {

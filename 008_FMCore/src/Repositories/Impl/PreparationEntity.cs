@@ -10,7 +10,7 @@ using System.ComponentModel.DataAnnotations;
 namespace FM.Core.Repositories.Impl
 {
 	[global::System.Data.Linq.Mapping.TableAttribute(Name="dbo.Preparations")]
-	public class PreparationEntity : INotifyPropertyChanging, INotifyPropertyChanged
+	public partial class PreparationEntity : INotifyPropertyChanging, INotifyPropertyChanged
 	{
 		
 		/// <summary>

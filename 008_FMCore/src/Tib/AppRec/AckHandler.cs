@@ -1,6 +1,6 @@
 using FM.Common.DataModel;
 using FM.Common.DataModel.AppRec.V2004_11_20;
-using FM.Common.DataModel.CodingSystems;
+using static FM.Common.DataModel.CodingSystems;
 using FM.Common.Framework.Logging;
 using FM.Common.Utilities;
 using FM.Core.Framework.Logging;

@@ -1,8 +1,6 @@
 using System;
 using System.Xml.Linq;
 using FM.Common.Framework.Logging;
-using FM.Common.Framework.Messaging;
-using FM.Common.Messages.Tib.Dispatch.bit;
 using FM.Core.Framework.Tib;
 using FM.Core.Framework.Tib.bit;
 using FM.Core.Framework.Tib.Persistence;

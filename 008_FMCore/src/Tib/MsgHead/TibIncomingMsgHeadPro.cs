@@ -8,7 +8,7 @@ using FM.Core.Framework.Tib.bit;
 using FM.Core.Framework.Tib.pro;
 using FM.Common.Framework;
 using FM.Common.DataModel.AppRec.V2004_11_20;
-using FM.Common.DataModel.CodingSystems;
+using static FM.Common.DataModel.CodingSystems;
 using FM.Core.Framework.Tib.Persistence;
 using FM.Core.Tib.AppRec;
 using FM.Core.Businesslogic;

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using System.Threading;
 using FM.Core.Repositories;
-using VALMEBEX.Common.DataModel.CodingSystems;
+using static FM.Common.DataModel.CodingSystems;
 
 namespace FM.Core
 {

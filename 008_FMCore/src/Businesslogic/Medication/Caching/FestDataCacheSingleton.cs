@@ -5,7 +5,6 @@ namespace FM.Core.Businesslogic.Medication.Caching
     using FM.Common.DataModel.M30.V2011_01_01;
     using FM.Common.Framework;
     using FM.Core.Framework;
-    using FM.Common.DataModel.Forskrivning.V2010_04_01;
     using System.Collections;
 
     /// <summary>

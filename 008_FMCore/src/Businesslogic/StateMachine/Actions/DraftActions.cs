@@ -2,15 +2,12 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using FM.Common.ClientServerApi;
-using FM.Common.ClientServerDTO;
 using FM.Common.DataModel;
 using FM.Common.DataModel.M1.V2013_10_08;
-using FM.Common.DataModel.M8.V2013_10_08;
 using FM.Common.DataModel.Utlevering.V2013_10_08;
 using FM.Common.Framework;
 using FM.Core.Businesslogic.Resept;
 using FM.Core.Businesslogic.StateMachine.Actions.Shared;
-using FM.Core.Businesslogic.StateMachine.InformationBuilders;
 using FM.Core.MailBox;
 using FM.Core.Repositories;
 

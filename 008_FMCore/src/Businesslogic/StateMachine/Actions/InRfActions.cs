@@ -1,11 +1,9 @@
 using System;
 using FM.Common.DataModel;
-using FM.Common.DataModel.CodingSystems;
+using static FM.Common.DataModel.CodingSystems;
 using FM.Common.Framework;
 using FM.Common.Framework.I18N;
 using FM.Common.Utilities;
-using FM.Core.Businesslogic.Factories;
-using FM.Core.Businesslogic.PatientQueries;
 using FM.Core.Businesslogic.Resept;
 using FM.Core.Businesslogic.StateMachine.Actions.Shared;
 using FM.Core.MailBox;

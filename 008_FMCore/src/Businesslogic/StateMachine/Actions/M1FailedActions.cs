@@ -4,7 +4,7 @@ using System.Collections.Generic;
 using DoseConverter.Cache;
 using DoseConverter.Validation;
 using FM.Common.DataModel;
-using FM.Common.DataModel.CodingSystems;
+using static FM.Common.DataModel.CodingSystems;
 using FM.Core.Businesslogic.StateMachine.Actions.Shared;
 using FM.Core.Repositories;
 

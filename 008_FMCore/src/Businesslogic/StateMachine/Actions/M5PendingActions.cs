@@ -2,7 +2,7 @@ using System;
 using System.Linq;
 using DoseConverter.Cache;
 using DoseConverter.Validation;
-using FM.Common.DataModel.CodingSystems;
+using static FM.Common.DataModel.CodingSystems;
 using FM.Core.Businesslogic.StateMachine.Actions.Shared;
 using FM.Core.Repositories;
 

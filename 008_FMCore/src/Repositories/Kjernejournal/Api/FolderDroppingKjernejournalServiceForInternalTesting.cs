@@ -1,5 +1,3 @@
-using FM.Common.Enums;
-using FM.Common.Framework.OpenIdConnect.Helpers;
 using FM.Core.Utilities;
 
 using System;

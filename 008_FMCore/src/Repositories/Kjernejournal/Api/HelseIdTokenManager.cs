@@ -5,8 +5,6 @@ using FM.Common.DataModel;
 using FM.Common.Framework;
 using FM.Common.Framework.Logging;
 using FM.Common.Framework.OpenIdConnect;
-using FM.Common.Framework.OpenIdConnect.Clients;
-using FM.Common.Framework.OpenIdConnect.Helpers;
 using FM.Common.Utilities;
 using FM.Core.Framework.Logging;
 using Newtonsoft.Json;

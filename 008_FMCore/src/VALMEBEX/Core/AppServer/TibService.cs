@@ -8,7 +8,7 @@ using System.Timers;
 using VALMEBEX.Common;
 using FM.Common;
 using FM.Common.Framework;
-using DoseConverter;
+using Alvitia.DoseConverter;
 
 namespace FM.Core.AppServer
 {

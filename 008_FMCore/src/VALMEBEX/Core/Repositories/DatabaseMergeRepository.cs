@@ -5,7 +5,6 @@ using System.Linq;
 using VALMEBEX.Common.DataModel;
 using FM.Common.DataModel;
 using FM.Common.Framework;
-using VALMEBEX.Common.Framework.I18N;
 using FM.Common.Framework.I18N;
 using FM.Core.Businesslogic.DatabaseMerge;
 using FM.Core.Repositories.Impl;

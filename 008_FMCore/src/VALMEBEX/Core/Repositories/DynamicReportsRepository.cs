@@ -13,7 +13,6 @@ namespace FM.Core.Repositories
     using VALMEBEX.Common.DataModel;
     using FM.Common.DataModel;
     using FM.Common.DataModel.Reporting;
-    using VALMEBEX.Common.DataModel.Stub;
     using VALMEBEX.Common.Utilities;
     using FM.Common.Utilities;
     using FM.Core.AppServer.DynamicReports;

@@ -1,4 +1,3 @@
-using VALMEBEX.Common.DataModel.Dose;
 using VALMEBEX.Common.DataModel.Warnings;
 using FM.Common.DataModel.Warnings;
 using VALMEBEX.Common.ClientServerApi;
@@ -7,8 +6,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using FM.Core.Repositories.Impl;
-using VALMEBEX.Common.Utility;
-using VALMEBEX.Common.Interfaces.Dose;
 using System.Data.Linq;
 
 namespace FM.Core.Repositories

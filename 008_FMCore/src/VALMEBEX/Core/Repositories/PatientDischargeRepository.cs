@@ -6,7 +6,6 @@ namespace FM.Core.Repositories
     using System.Xml.Linq;
     using VALMEBEX.Common.DataModel;
     using FM.Common.DataModel;
-    using VALMEBEX.Common.DataModel.Stub;
     using VALMEBEX.Common.Utilities;
     using FM.Common.Utilities;
     using FM.Core.Repositories.Impl;

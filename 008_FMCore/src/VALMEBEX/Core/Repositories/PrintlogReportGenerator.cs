@@ -1,7 +1,6 @@
 using System.Linq;
 using System.Text;
 using System.Xml.Linq;
-using VALMEBEX.Common.Framework.I18N;
 using FM.Common.Framework.I18N;
 
 namespace FM.Core.Repositories

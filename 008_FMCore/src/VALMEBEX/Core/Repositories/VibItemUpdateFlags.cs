@@ -1,9 +1,3 @@
-using VALMEBEX.Common.Services.Dto;
-using FM.Core.Extensions;
-using FM.Core.Model;
-using FM.Core.Model.Cache;
-using FM.Core.Repositories.Interfaces;
-using FM.Core.Utility;
 
 namespace FM.Core.Repositories
 {

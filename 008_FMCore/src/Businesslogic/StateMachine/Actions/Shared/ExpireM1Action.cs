@@ -2,7 +2,7 @@ using System;
 using FM.Core.MailBox;
 using FM.Core.Repositories;
 using FM.Common.DataModel;
-using FM.Common.DataModel.CodingSystems;
+using static FM.Common.DataModel.CodingSystems;
 using FM.Common.Framework;
 
 namespace FM.Core.Businesslogic.StateMachine.Actions.Shared

@@ -1,5 +1,4 @@
 using FM.Common.DataModel;
-using FM.Common.DataModel.M5.V2013_04_16;
 using FM.Common.DataModel.MsgHead.V2006_05_24;
 using System;
 

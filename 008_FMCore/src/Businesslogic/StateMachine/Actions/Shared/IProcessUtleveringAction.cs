@@ -1,6 +1,4 @@
 using FM.Common.DataModel;
-using FM.Common.DataModel.M6.V2013_10_08;
-using FM.Common.DataModel.M8.V2013_10_08;
 using FM.Common.DataModel.Utlevering.V2013_10_08;
 using System;
 

@@ -1,15 +1,12 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using FM.Core.Extensions;
 using FM.Core.MailBox;
 using FM.Core.Repositories;
 using FM.Common.ClientServerApi;
 using FM.Common.DataModel;
-using FM.Common.DataModel.CodingSystems;
+using static FM.Common.DataModel.CodingSystems;
 using FM.Common.DataModel.M1.V2013_10_08;
-using FM.Common.DataModel.M6;
-using FM.Common.DataModel.M8;
 using FM.Common.Framework;
 using FM.Common.Utilities;
 

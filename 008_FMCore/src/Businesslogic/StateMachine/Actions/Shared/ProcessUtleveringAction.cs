@@ -1,5 +1,5 @@
 using FM.Common.DataModel;
-using FM.Common.DataModel.CodingSystems;
+using static FM.Common.DataModel.CodingSystems;
 using FM.Common.DataModel.Utlevering.V2013_10_08;
 using FM.Core.Repositories;
 

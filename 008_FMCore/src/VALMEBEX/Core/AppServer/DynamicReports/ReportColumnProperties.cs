@@ -6,7 +6,6 @@ namespace FM.Core.AppServer.DynamicReports
     using VALMEBEX.Common.ClientServerApi.DynamicReports;
 
     using FM.Common.ClientServerApi.DynamicReports;
-    using FM.Core.AppServer.DynamicReports.ComputedColumn;
     using FM.Core.Repositories.Impl;
 
     /// <summary>

@@ -8,7 +8,6 @@ using FM.Common.ClientServerApi;
 using FM.Common.ClientServerApi.Printing;
 using VALMEBEX.Common.DataModel;
 using FM.Common.DataModel;
-using VALMEBEX.Common.DataModel.MsgHead.V2006_05_24;
 using FM.Common.DataModel.MsgHead.V2006_05_24;
 using VALMEBEX.Common.DataModel.Viewer;
 using FM.Common.DataModel.Viewer;

@@ -6,11 +6,9 @@ namespace FM.Core.Businesslogic.MultidoseHandlers
     using VALMEBEX.Common.DataModel;
 
     using FM.Common.DataModel;
-    using VALMEBEX.Common.DataModel.M912.V2018_07_01;
     using FM.Common.DataModel.M912.V2018_07_01;
     using FM.Common.Framework;
     using FM.Core.Repositories;
-    using FM.Core.Services;
 
     /// <summary>
     /// Class for compare addresses between M12 and M25 and update patient if different.

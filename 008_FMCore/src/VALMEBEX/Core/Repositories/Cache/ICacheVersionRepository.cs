@@ -1,4 +1,3 @@
-using FM.Core.Utility;
 using System.Data.Linq;
 
 namespace FM.Core.Repositories.Cache

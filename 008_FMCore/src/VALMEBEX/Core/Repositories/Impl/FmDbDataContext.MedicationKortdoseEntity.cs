@@ -332,10 +332,10 @@ namespace FM.Core.Repositories.Impl
         /// Has no column mapping, so it is evaluated in memory only. LINQ to SQL cannot translate
         /// it inside a query sent to the database.
         /// </summary>
-        public bool IsLegemiddelMerkevare => MedicationType == VALMEBEX.Common.DataModel.MedicationTypeConverter.ToChar(VALMEBEX.Common.DataModel.MedicationType.Legemiddelmerkevare);
+        public bool IsLegemiddelMerkevare => MedicationType == FM.Common.DataModel.MedicationTypeConverter.ToChar(FM.Common.DataModel.MedicationType.Merkevare);
 
-        public bool IsLegemiddelpakning => MedicationType == VALMEBEX.Common.DataModel.MedicationTypeConverter.ToChar(VALMEBEX.Common.DataModel.MedicationType.Legemiddelpakning);
+        public bool IsLegemiddelpakning => MedicationType == FM.Common.DataModel.MedicationTypeConverter.ToChar(FM.Common.DataModel.MedicationType.Pakning);
 
-        public bool IsVirkestoff => MedicationType == VALMEBEX.Common.DataModel.MedicationTypeConverter.ToChar(VALMEBEX.Common.DataModel.MedicationType.Virkestoff);
+        public bool IsVirkestoff => MedicationType == FM.Common.DataModel.MedicationTypeConverter.ToChar(FM.Common.DataModel.MedicationType.Virkestoff);
     }
 }

@@ -1,13 +1,8 @@
-using VALMEBEX.Common.ClientServerApi.V2;
 using VALMEBEX.Common.DataModel;
 using FM.Common.DataModel;
-using VALMEBEX.Common.DataModel.BasicTypes;
 using FM.Common.Framework;
 using FM.Common.Framework.OpenIdConnect;
-using VALMEBEX.Common.Models;
-using VALMEBEX.Common.Patient;
 using FM.Core.Businesslogic.Kjernejournal;
-using FM.Core.Int.Kjernejournal;
 using FM.Core.Repositories.Kjernejournal.Api;
 using IdentityModel.Client;
 using Newtonsoft.Json;

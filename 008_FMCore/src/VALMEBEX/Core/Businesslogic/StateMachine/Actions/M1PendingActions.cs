@@ -5,7 +5,7 @@ using VALMEBEX.Common.ClientServerApi;
 using FM.Common.ClientServerApi;
 using VALMEBEX.Common.DataModel;
 using FM.Common.DataModel;
-using VALMEBEX.Common.DataModel.CodingSystems;
+using static FM.Common.DataModel.CodingSystems;
 using FM.Common.DataModel.M1.V2013_10_08;
 using FM.Common.DataModel.Utlevering.V2013_10_08;
 using FM.Common.Framework;

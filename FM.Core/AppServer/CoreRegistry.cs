@@ -1,0 +1,34 @@
+namespace FM.Core.AppServer
+{
+    using FM.Common.Framework;
+    using FM.Core.Repositories.Impl;
+
+    using StructureMap;
+
+    /// <summary>
+    /// The application server's registrations, added after CommonRegistry by
+    /// ApplicationServerBootstrapper. Every interface I{Name} of FM.Core resolves to its class
+    /// {Name}, an interface with one class only to that class; every IService is registered so the
+    /// application server can start them all. The data context provider lives for one request
+    /// scope, as the repositories of one request share its connection; the server-wide state
+    /// (the application server itself, the TIB runner, the host name) is single.
+    /// </summary>
+    public class CoreRegistry : Registry
+    {
+        public CoreRegistry()
+        {
+            Scan(scan =>
+            {
+                scan.AssemblyContainingType<CoreRegistry>();
+                scan.WithDefaultConventions();
+                scan.SingleImplementationsOfInterface();
+                scan.AddAllTypesOf<IService>();
+            });
+
+            ForSingletonOf<IApplicationServer>().Use<ApplicationServer>();
+            ForSingletonOf<IResolveHostName>().Use<ResolveHostName>();
+
+            For<IDataContextProvider>().LifecycleIs(new RequestScopeLifecycle()).Use<DataContextProvider>();
+        }
+    }
+}
