@@ -21,6 +21,7 @@ using FM.Common.Framework.I18N;
 using FM.Common.Framework.Wcf;
 using StructureMap;
 using Environment = System.Environment;
+using I18NProperties = FM.Client.ViewModel.I18NProperties;
 using PropertyMetadata = System.Windows.PropertyMetadata;
 
 namespace FM.Client.App

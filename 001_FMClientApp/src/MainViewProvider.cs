@@ -15,6 +15,7 @@ using System.ComponentModel;
 using System.Linq;
 using System.Runtime.InteropServices;
 using System.Windows;
+using I18NProperties = FM.Client.ViewModel.I18NProperties;
 
 namespace FM.Client.App
 {
