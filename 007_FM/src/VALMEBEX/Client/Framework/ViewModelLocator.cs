@@ -107,9 +107,9 @@ namespace VALMEBEX.Client.Framework
                 InitializeStructureMapForDesignMode();
 
                 //Resolves all view model classes and injects all dependents.            
-                var viewModelType = Type.GetType("VALMEBEX.Client.ViewModel." + name, false);
-                // The name must be a type name in the VALMEBEX.Client.ViewModel namespace,
-                // resolvable from this assembly's context; an unknown name falls through to the
+                var viewModelType = Type.GetType("FM.Client.ViewModel." + name, false) ?? Type.GetType("VALMEBEX.Client.ViewModel." + name, false);
+                // The name must be a type name in the FM.Client.ViewModel or VALMEBEX.Client.ViewModel
+                // namespace, resolvable from this assembly's context; an unknown name falls through to the
                 // exception below.
                 if (viewModelType != null) {
                     try {
