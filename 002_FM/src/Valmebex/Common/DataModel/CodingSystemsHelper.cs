@@ -1,4 +1,4 @@
-using VALMEBEX.Common.Framework;
+using FM.Common.Framework;
 
 using StructureMap;
 using FM.Common.DataModel;
