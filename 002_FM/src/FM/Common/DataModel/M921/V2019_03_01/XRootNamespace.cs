@@ -30,9 +30,9 @@ namespace FM.Common.DataModel.M921.V2019_03_01 {
         /// Null when the parsed root is not an M921 element; the cast uses "as", so a root of
         /// another type yields null here rather than an exception.
         /// </summary>
-        public FM.Common.DataModel.M921.M921 M921 {
+        public FM.Common.DataModel.M921.V2019_03_01.M921 M921 {
             get {
-                return rootObject as FM.Common.DataModel.M921.M921;
+                return rootObject as FM.Common.DataModel.M921.V2019_03_01.M921;
             }
         }
 
@@ -48,7 +48,7 @@ namespace FM.Common.DataModel.M921.V2019_03_01 {
         /// <param name="root">
         /// The XRootNamespace content in memory.
         /// </param>
-        public XRootNamespace(FM.Common.DataModel.M921.M921 root) {
+        public XRootNamespace(FM.Common.DataModel.M921.V2019_03_01.M921 root) {
             // The typed root's untyped element becomes the document root, so edits made through
             // the typed object show up in XDocument and in Save.
             this.doc = new System.Xml.Linq.XDocument(root.Untyped);

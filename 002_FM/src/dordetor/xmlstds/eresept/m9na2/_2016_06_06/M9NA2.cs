@@ -1,4 +1,5 @@
 namespace dordetor.xmlstds.eresept.m9na2._2016_06_06 {
+    using VALMEBEX = global::FM;
     
     
     /// <summary>

@@ -1,4 +1,5 @@
 namespace dordetor.xmlstds.eresept.m9na2._2016_06_06 {
+    using VALMEBEX = global::FM;
     
     
     /// <xs:element xmlns:xs="http://www.w3.org/2001/XMLSchema" name="Reseptinfo" type="Reseptinfo" />
@@ -17,7 +18,7 @@ namespace dordetor.xmlstds.eresept.m9na2._2016_06_06 {
             // The cast wraps an existing XElement rather than copying it, using the MsgHead type
             // manager so that nested children map to their typed classes. Changes made through the
             // returned object are made to that same XElement.
-            return Xml.Schema.Linq.XTypedServices.ToXTypedElement<Reseptinfo>(xe, global::VALMEBEX.Common.DataModel.MsgHead.V2006_05_24.LinqToXsdTypeManager.Instance);
+            return Xml.Schema.Linq.XTypedServices.ToXTypedElement<Reseptinfo>(xe, global::FM.Common.DataModel.MsgHead.V2006_05_24.LinqToXsdTypeManager.Instance);
         }
 
         static Reseptinfo() {
@@ -198,12 +199,12 @@ namespace dordetor.xmlstds.eresept.m9na2._2016_06_06 {
         /// <summary>
         /// Defines the ProdGruppe element content property
         /// </summary>
-        public global::VALMEBEX.Common.DataModel.Stds.CV ProdGruppe {
+        public global::FM.Common.DataModel.Stds.CV ProdGruppe {
             get {
                 global::System.Xml.Linq.XElement el = base.GetElement(global::System.Xml.Linq.XName.Get("ProdGruppe", "http://www.kith.no/xmlstds/eresept/m9na2/2016-06-06"));
                 // The cast returns null when the element is absent, so callers must check for null
                 // before reading members of the CV. A present element is wrapped, not copied.
-                return ((global::VALMEBEX.Common.DataModel.Stds.CV)(el));
+                return ((global::FM.Common.DataModel.Stds.CV)(el));
             }
             set {
                 // Passing null removes the child element; otherwise the typed value's element is
@@ -250,11 +251,11 @@ namespace dordetor.xmlstds.eresept.m9na2._2016_06_06 {
         /// <summary>
         /// Defines the Mengde element content property
         /// </summary>
-        public global::VALMEBEX.Common.DataModel.Stds.PQ Mengde {
+        public global::FM.Common.DataModel.Stds.PQ Mengde {
             get {
                 global::System.Xml.Linq.XElement el = base.GetElement(global::System.Xml.Linq.XName.Get("Mengde", "http://www.kith.no/xmlstds/eresept/m9na2/2016-06-06"));
                 // Null when Mengde is absent; the PQ wraps the existing child element.
-                return ((global::VALMEBEX.Common.DataModel.Stds.PQ)(el));
+                return ((global::FM.Common.DataModel.Stds.PQ)(el));
             }
             set {
                 base.SetElement(global::System.Xml.Linq.XName.Get("Mengde", "http://www.kith.no/xmlstds/eresept/m9na2/2016-06-06"), value);
@@ -325,12 +326,12 @@ namespace dordetor.xmlstds.eresept.m9na2._2016_06_06 {
         /// <summary>
         /// Defines the Status element content property
         /// </summary>
-        public global::VALMEBEX.Common.DataModel.Stds.CS Status {
+        public global::FM.Common.DataModel.Stds.CS Status {
             get {
                 global::System.Xml.Linq.XElement el = base.GetElement(global::System.Xml.Linq.XName.Get("Status", "http://www.kith.no/xmlstds/eresept/m9na2/2016-06-06"));
                 // Null when Status is absent; the same holds for the other CS-typed children
                 // below.
-                return ((global::VALMEBEX.Common.DataModel.Stds.CS)(el));
+                return ((global::FM.Common.DataModel.Stds.CS)(el));
             }
             set {
                 base.SetElement(global::System.Xml.Linq.XName.Get("Status", "http://www.kith.no/xmlstds/eresept/m9na2/2016-06-06"), value);
@@ -340,10 +341,10 @@ namespace dordetor.xmlstds.eresept.m9na2._2016_06_06 {
         /// <summary>
         /// Defines the StatusSoknadSlv element content property
         /// </summary>
-        public global::VALMEBEX.Common.DataModel.Stds.CS StatusSoknadSlv {
+        public global::FM.Common.DataModel.Stds.CS StatusSoknadSlv {
             get {
                 global::System.Xml.Linq.XElement el = base.GetElement(global::System.Xml.Linq.XName.Get("StatusSoknadSlv", "http://www.kith.no/xmlstds/eresept/m9na2/2016-06-06"));
-                return ((global::VALMEBEX.Common.DataModel.Stds.CS)(el));
+                return ((global::FM.Common.DataModel.Stds.CS)(el));
             }
             set {
                 base.SetElement(global::System.Xml.Linq.XName.Get("StatusSoknadSlv", "http://www.kith.no/xmlstds/eresept/m9na2/2016-06-06"), value);
@@ -370,10 +371,10 @@ namespace dordetor.xmlstds.eresept.m9na2._2016_06_06 {
         /// <summary>
         /// Defines the MetodeEkspedering element content property
         /// </summary>
-        public global::VALMEBEX.Common.DataModel.Stds.CS MetodeEkspedering {
+        public global::FM.Common.DataModel.Stds.CS MetodeEkspedering {
             get {
                 global::System.Xml.Linq.XElement el = base.GetElement(global::System.Xml.Linq.XName.Get("MetodeEkspedering", "http://www.kith.no/xmlstds/eresept/m9na2/2016-06-06"));
-                return ((global::VALMEBEX.Common.DataModel.Stds.CS)(el));
+                return ((global::FM.Common.DataModel.Stds.CS)(el));
             }
             set {
                 base.SetElement(global::System.Xml.Linq.XName.Get("MetodeEkspedering", "http://www.kith.no/xmlstds/eresept/m9na2/2016-06-06"), value);
@@ -383,10 +384,10 @@ namespace dordetor.xmlstds.eresept.m9na2._2016_06_06 {
         /// <summary>
         /// Defines the RefHjemmel element content property
         /// </summary>
-        public global::VALMEBEX.Common.DataModel.Stds.CV RefHjemmel {
+        public global::FM.Common.DataModel.Stds.CV RefHjemmel {
             get {
                 global::System.Xml.Linq.XElement el = base.GetElement(global::System.Xml.Linq.XName.Get("RefHjemmel", "http://www.kith.no/xmlstds/eresept/m9na2/2016-06-06"));
-                return ((global::VALMEBEX.Common.DataModel.Stds.CV)(el));
+                return ((global::FM.Common.DataModel.Stds.CV)(el));
             }
             set {
                 base.SetElement(global::System.Xml.Linq.XName.Get("RefHjemmel", "http://www.kith.no/xmlstds/eresept/m9na2/2016-06-06"), value);
@@ -475,19 +476,19 @@ namespace dordetor.xmlstds.eresept.m9na2._2016_06_06 {
             // here is not treated as a known local element of this type. Dictionary.Add throws on
             // a duplicate name, which would fail the static constructor and leave the whole type
             // unusable for the life of the AppDomain.
-            localElementDictionary.Add(global::System.Xml.Linq.XName.Get("ProdGruppe", "http://www.kith.no/xmlstds/eresept/m9na2/2016-06-06"), typeof(global::VALMEBEX.Common.DataModel.Stds.CV));
+            localElementDictionary.Add(global::System.Xml.Linq.XName.Get("ProdGruppe", "http://www.kith.no/xmlstds/eresept/m9na2/2016-06-06"), typeof(global::FM.Common.DataModel.Stds.CV));
             localElementDictionary.Add(global::System.Xml.Linq.XName.Get("Bruksomrade", "http://www.kith.no/xmlstds/eresept/m9na2/2016-06-06"), typeof(string));
             localElementDictionary.Add(global::System.Xml.Linq.XName.Get("Antall", "http://www.kith.no/xmlstds/eresept/m9na2/2016-06-06"), typeof(decimal));
-            localElementDictionary.Add(global::System.Xml.Linq.XName.Get("Mengde", "http://www.kith.no/xmlstds/eresept/m9na2/2016-06-06"), typeof(global::VALMEBEX.Common.DataModel.Stds.PQ));
+            localElementDictionary.Add(global::System.Xml.Linq.XName.Get("Mengde", "http://www.kith.no/xmlstds/eresept/m9na2/2016-06-06"), typeof(global::FM.Common.DataModel.Stds.PQ));
             localElementDictionary.Add(global::System.Xml.Linq.XName.Get("Reiterasjon", "http://www.kith.no/xmlstds/eresept/m9na2/2016-06-06"), typeof(int));
             localElementDictionary.Add(global::System.Xml.Linq.XName.Get("TidligsteUtlevering", "http://www.kith.no/xmlstds/eresept/m9na2/2016-06-06"), typeof(global::System.DateTime));
             localElementDictionary.Add(global::System.Xml.Linq.XName.Get("RekvirentId", "http://www.kith.no/xmlstds/eresept/m9na2/2016-06-06"), typeof(string));
             localElementDictionary.Add(global::System.Xml.Linq.XName.Get("NavnRekvirent", "http://www.kith.no/xmlstds/eresept/m9na2/2016-06-06"), typeof(string));
-            localElementDictionary.Add(global::System.Xml.Linq.XName.Get("Status", "http://www.kith.no/xmlstds/eresept/m9na2/2016-06-06"), typeof(global::VALMEBEX.Common.DataModel.Stds.CS));
-            localElementDictionary.Add(global::System.Xml.Linq.XName.Get("StatusSoknadSlv", "http://www.kith.no/xmlstds/eresept/m9na2/2016-06-06"), typeof(global::VALMEBEX.Common.DataModel.Stds.CS));
+            localElementDictionary.Add(global::System.Xml.Linq.XName.Get("Status", "http://www.kith.no/xmlstds/eresept/m9na2/2016-06-06"), typeof(global::FM.Common.DataModel.Stds.CS));
+            localElementDictionary.Add(global::System.Xml.Linq.XName.Get("StatusSoknadSlv", "http://www.kith.no/xmlstds/eresept/m9na2/2016-06-06"), typeof(global::FM.Common.DataModel.Stds.CS));
             localElementDictionary.Add(global::System.Xml.Linq.XName.Get("SisteUtlevering", "http://www.kith.no/xmlstds/eresept/m9na2/2016-06-06"), typeof(global::System.DateTime));
-            localElementDictionary.Add(global::System.Xml.Linq.XName.Get("MetodeEkspedering", "http://www.kith.no/xmlstds/eresept/m9na2/2016-06-06"), typeof(global::VALMEBEX.Common.DataModel.Stds.CS));
-            localElementDictionary.Add(global::System.Xml.Linq.XName.Get("RefHjemmel", "http://www.kith.no/xmlstds/eresept/m9na2/2016-06-06"), typeof(global::VALMEBEX.Common.DataModel.Stds.CV));
+            localElementDictionary.Add(global::System.Xml.Linq.XName.Get("MetodeEkspedering", "http://www.kith.no/xmlstds/eresept/m9na2/2016-06-06"), typeof(global::FM.Common.DataModel.Stds.CS));
+            localElementDictionary.Add(global::System.Xml.Linq.XName.Get("RefHjemmel", "http://www.kith.no/xmlstds/eresept/m9na2/2016-06-06"), typeof(global::FM.Common.DataModel.Stds.CV));
         }
         
         global::Xml.Schema.Linq.ContentModelEntity Xml.Schema.Linq.IXMetaData.GetContentModel() {

@@ -4,11 +4,12 @@ using System.Xml.Linq;
 using System.Xml.Schema;
 using System.IO;
 using System.Collections.Generic;
-using VALMEBEX.Common.DataModel.MsgHead.V2006_05_24;
+using FM.Common.DataModel.MsgHead.V2006_05_24;
 using Xml.Schema.Linq;
 using System.CodeDom.Compiler;
 
 namespace dordetor.xmlstds.eresept.m9na4._2016_06_06 {
+    using VALMEBEX = global::FM;
 	/// <summary>
 	/// A co-payment entry that pairs the start of a co-payment period with the amount paid. It
 	/// appears as a repeated child of M9NA4.

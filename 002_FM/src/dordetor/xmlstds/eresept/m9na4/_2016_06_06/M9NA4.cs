@@ -4,11 +4,12 @@ using System.Xml.Linq;
 using System.Xml.Schema;
 using System.IO;
 using System.Collections.Generic;
-using VALMEBEX.Common.DataModel.MsgHead.V2006_05_24;
+using FM.Common.DataModel.MsgHead.V2006_05_24;
 using Xml.Schema.Linq;
 using System.CodeDom.Compiler;
 
 namespace dordetor.xmlstds.eresept.m9na4._2016_06_06 {
+    using VALMEBEX = global::FM;
 	/// <summary>
 	/// Typed wrapper for the M9NA4 root element. Each property reads or writes a child element in
 	/// the 2016-06-06 eresept namespace, so the namespace string must match the schema exactly or

@@ -4,11 +4,12 @@ using System.Xml.Linq;
 using System.Xml.Schema;
 using System.IO;
 using System.Collections.Generic;
-using VALMEBEX.Common.DataModel.MsgHead.V2006_05_24;
+using FM.Common.DataModel.MsgHead.V2006_05_24;
 using Xml.Schema.Linq;
 using System.CodeDom.Compiler;
 
 namespace dordetor.xmlstds.eresept.m9na4._2016_06_06 {
+    using VALMEBEX = global::FM;
 	/// <summary>
 	/// One dispensing record. It holds the item number, product name/form/strength, package size,
 	/// package counts and the time of the last dispensing.

@@ -19,13 +19,13 @@ public class XRootNamespace
     [DebuggerBrowsable(DebuggerBrowsableState.Never)]
     private XTypedElement rootObject;
 
-        public M96 M96
+        public FM.Common.DataModel.M96.V2015_05_01.M96 M96
         {
             get
             {
                 // Returns null when the root element maps to a typed class other than M96, since
                 // the type manager used for loading resolves more than this one class.
-                return rootObject as M96;
+                return rootObject as FM.Common.DataModel.M96.V2015_05_01.M96;
             }
         }
 
@@ -34,7 +34,7 @@ public class XRootNamespace
     {
     }
 
-    public XRootNamespace(M96 root)
+    public XRootNamespace(FM.Common.DataModel.M96.V2015_05_01.M96 root)
         : base()
     {
         // The document is built around root.Untyped, so edits made through the typed object appear
