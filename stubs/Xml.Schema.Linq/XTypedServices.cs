@@ -265,7 +265,14 @@ namespace Xml.Schema.Linq
             if (type == typeof(float))
                 return XmlConvert.ToSingle(s);
             if (type == typeof(DateTime))
+            {
+                // An xs:date is a calendar day: a time-zone suffix does not move it to another day.
+                DateTime day;
+                if (code == XmlTypeCode.Date && s.Length >= 10 &&
+                    DateTime.TryParseExact(s.Substring(0, 10), "yyyy-MM-dd", CultureInfo.InvariantCulture, DateTimeStyles.None, out day))
+                    return day;
                 return XmlConvert.ToDateTime(s, XmlDateTimeSerializationMode.RoundtripKind);
+            }
             if (type == typeof(DateTimeOffset))
                 return XmlConvert.ToDateTimeOffset(s);
             if (type == typeof(TimeSpan))
