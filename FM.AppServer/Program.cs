@@ -9,26 +9,37 @@ namespace FM.AppServer
     using Microsoft.Win32;
 
     /// <summary>
-    /// Starts the application server on this machine: writes the server's registry settings so
-    /// that it listens on localhost and keeps its folders under the directory given as argument,
+    /// Starts the application server on this machine: writes the registry settings of the server
+    /// instance named by the first argument so that it listens on localhost and keeps its folders
+    /// under the directory given as second argument,
     /// bootstraps the container and starts the services that serve this server's role, in the
     /// order of their priorities. Runs until Ctrl+C (or SIGTERM), then stops them.
     /// </summary>
     internal static class Program
     {
-        private const string ServerKey = @"HKEY_LOCAL_MACHINE\Software\Torsaria\eResept Forskrivningsmodul\Server";
+        private const string BaseKey = @"Software\Torsaria\eResept Forskrivningsmodul\";
 
         private static int Main(string[] args)
         {
-            if (args.Length < 1)
+            if (args.Length < 2)
             {
-                Console.Error.WriteLine("usage: FM.AppServer.exe <directory> [port]");
+                Console.Error.WriteLine("usage: FM.AppServer.exe <instance name> <directory> [port]");
                 return 2;
             }
 
-            var directory = Path.GetFullPath(args[0]);
-            var port = args.Length > 1 ? args[1] : "8903";
-            PointSettingsAtThisMachine(directory, port);
+            var directory = Path.GetFullPath(args[1]);
+            var port = args.Length > 2 ? args[2] : "8903";
+
+            // Mono keeps the registry in files; those of this server go under the directory too.
+            if (Type.GetType("Mono.Runtime") != null && Environment.GetEnvironmentVariable("MONO_REGISTRY_PATH") == null)
+            {
+                Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", Path.Combine(directory, "registry"));
+            }
+
+            // The server reads its settings under the key of its instance: run as a service (not
+            // interactive, as always under Mono) the instance is named by the first argument.
+            var serverKey = Environment.UserInteractive ? BaseKey + "Server" : BaseKey + args[0] + @"\";
+            PointSettingsAtThisMachine(serverKey, directory, port);
 
             var serviceLocator = ApplicationServerBootstrapper.Bootstrap();
             var server = serviceLocator.Get<IApplicationServer>();
@@ -61,7 +72,7 @@ namespace FM.AppServer
         /// localhost, the master role, this host's name, a database on this machine, and the folder
         /// dropping of RF messages under the given directory.
         /// </summary>
-        private static void PointSettingsAtThisMachine(string directory, string port)
+        private static void PointSettingsAtThisMachine(string serverKey, string directory, string port)
         {
             var rfIn = Path.Combine(directory, "rf", "incoming");
             var rfOut = Path.Combine(directory, "rf", "outgoing");
@@ -71,14 +82,23 @@ namespace FM.AppServer
                 Directory.CreateDirectory(folder);
             }
 
-            Registry.SetValue(ServerKey, "ApiServicePort", port);
-            Registry.SetValue(ServerKey, "Role", "Master");
-            Registry.SetValue(ServerKey, "HostName", "localhost");
-            Registry.SetValue(ServerKey, "DatabaseConnectionString", "Data Source=127.0.0.1;Initial Catalog=FM;Integrated Security=True;Connect Timeout=5");
-            Registry.SetValue(ServerKey + @"\DevTest", "RfFolderDroppingEnabled", 1, RegistryValueKind.DWord);
-            Registry.SetValue(ServerKey + @"\DevTest", "RfFolderDroppingIncomingFolder", rfIn);
-            Registry.SetValue(ServerKey + @"\DevTest", "RfFolderDroppingOutgoingFolder", rfOut);
-            Registry.SetValue(ServerKey + @"\DevTest", "M30LogFolder", m30Log);
+            using (var key = Registry.LocalMachine.CreateSubKey(serverKey))
+            {
+                key.SetValue("ApiServicePort", port);
+                key.SetValue("Role", "Master");
+                key.SetValue("HostName", "localhost");
+                key.SetValue("DatabaseConnectionString", "Data Source=127.0.0.1;Initial Catalog=FM;Integrated Security=True;Connect Timeout=5");
+                key.Flush();
+            }
+
+            using (var key = Registry.LocalMachine.CreateSubKey(serverKey + @"\DevTest"))
+            {
+                key.SetValue("RfFolderDroppingEnabled", 1, RegistryValueKind.DWord);
+                key.SetValue("RfFolderDroppingIncomingFolder", rfIn);
+                key.SetValue("RfFolderDroppingOutgoingFolder", rfOut);
+                key.SetValue("M30LogFolder", m30Log);
+                key.Flush();
+            }
         }
     }
 }
