@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using FM.Common.Framework;
-using FM.Core.Repositories;
+using FM.Core.Repositories.Impl;
 
 namespace FM.WebReports.FmDataAccess
 {
@@ -27,15 +27,19 @@ namespace FM.WebReports.FmDataAccess
         }
 
         /// <summary>
-        /// Reads the institutions with a HER id from the database the configuration points at now.
+        /// Reads the institutions with a HER id from the database the configuration points at now;
+        /// an institution's name is that of its organisation hierarchy's root.
         /// </summary>
         public IEnumerable<Tuple<string, string>> LoadInstitutions()
         {
             using (new RequestScope())
+            using (var context = locator.Get<IDataContextProvider>().GetNewDataContext())
             {
-                return locator.Get<IInstitutionRepository>()
-                    .GetAllInstitutions()
-                    .Where(x => !string.IsNullOrEmpty(x.HerId))
+                return (from i in context.InstitutionConfigurationEntities
+                        join o in context.OrganizationHierarchyEntities on i.OrganizationHierarchyId equals o.Id
+                        where i.HerId != null
+                        select new { i.HerId, o.Name })
+                    .ToList()
                     .Select(x => Tuple.Create(x.HerId, x.Name))
                     .ToList();
             }
