@@ -1,3 +1,4 @@
+using FM.FhirDataExporter.ExportLogic;
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
@@ -31,7 +32,7 @@ using FM.Common.Utilities;
 using FM.Core.DocumentUtils;
 using FM.Core.Repositories;
 using FM.Core.Repositories.Impl;
-using FM.DataExporter.ExportLogic.Cache;
+using FM.FhirDataExporter.ExportLogic.Cache;
 using FM.DataExporter.Framework;
 using FM.DataExporter.ExportTests;
 

@@ -1,10 +1,11 @@
 #region Usings
 
 using VALMEBEX.Client.Framework;
+using FM.Client.Framework;
 
 #endregion
 
-namespace VALMEBEX.Client.ViewModel
+namespace FM.Client.ViewModel
 {
     /// <summary>
     /// This class is to support I18N - internalization for the VALMEBEX.Client application.

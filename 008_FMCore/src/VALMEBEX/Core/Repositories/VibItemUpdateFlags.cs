@@ -1,11 +1,5 @@
-using VALMEBEX.Common.Services.Dto;
-using VALMEBEX.Core.Extensions;
-using VALMEBEX.Core.Model;
-using VALMEBEX.Core.Model.Cache;
-using VALMEBEX.Core.Repositories.Interfaces;
-using VALMEBEX.Core.Utility;
 
-namespace VALMEBEX.Core.Repositories
+namespace FM.Core.Repositories
 {
     /// <summary>
     /// Values are distinct bits and can be combined; None (zero) means no option set, so test bits

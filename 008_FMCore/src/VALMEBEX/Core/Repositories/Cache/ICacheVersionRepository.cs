@@ -1,7 +1,6 @@
-using VALMEBEX.Core.Utility;
 using System.Data.Linq;
 
-namespace VALMEBEX.Core.Repositories.Cache
+namespace FM.Core.Repositories.Cache
 {
     public interface ICacheVersionRepository
     {
