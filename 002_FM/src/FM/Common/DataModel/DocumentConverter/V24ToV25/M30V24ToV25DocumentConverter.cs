@@ -2,10 +2,8 @@ using System;
 using System.Linq;
 using System.Xml.Linq;
 using Xml.Schema.Linq;
-using FM.Common.DataModel.DocumentConverter.V18ToV19;
 using FM.Common.DataModel.M30.DEPRECATED.V2011_01_01;
 using FM.Common.Framework;
-using FM.Common.Framework.Extensions;
 
 namespace FM.Common.DataModel.DocumentConverter.V24ToV25
 {
