@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using System.Runtime.Serialization;
-using FM.Common.DataModel.Forskrivning.V2010_04_01;
+using FM.Common.DataModel.Forskrivning.DEPRECATED.V2010_04_01;
 
 namespace FM.Common.ClientServerApi
 {

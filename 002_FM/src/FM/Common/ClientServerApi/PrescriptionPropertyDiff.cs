@@ -1,7 +1,6 @@
 using System.Runtime.Serialization;
 using FM.Common.DataModel;
 using FM.Common.DataModel.Viewer;
-using FM.Common.Logging;
 using static FM.Common.DataModel.CodingSystems;
 using VALMEBEX.Common.DataModel.Viewer;
 

@@ -3,7 +3,6 @@ using System.Runtime.Serialization;
 using FM.Common.DataModel;
 using FM.Common.DataModel.M251.V2013_10_08;
 using FM.Common.DataModel.M252.V2013_10_08;
-using FM.Common.DataModel.Utilities;
 using FM.Common.Framework;
 using FM.Common.Utilities;
 

@@ -6,7 +6,6 @@ namespace FM.Common.ClientServerApi
     using System.Runtime.Serialization;
     using System.Xml.Linq;
     using FM.Common.DataModel;
-    using FM.Common.DataModel.Elperpost;
     using FM.Common.DataModel.M1.V2013_10_08;
     using FM.Common.DataModel.MsgHead.V2006_05_24;
     using FM.Common.DataModel.Stds;

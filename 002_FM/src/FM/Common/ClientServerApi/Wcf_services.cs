@@ -3,19 +3,11 @@ using System.Collections.Generic;
 using System.ServiceModel;
 using System.Xml.Linq;
 using FM.Common.DataModel;
-using FM.Common.DataModel.Importstatus;
 using FM.Common.DataModel.M30;
-using FM.Common.DataModel.M30.V2007_08_31;
-using FM.Common.DataModel.M30.V2008_09_30;
 using FM.Common.DataModel.M30.V2013_10_08;
-using FM.Common.DataModel.MessageLog;
 using FM.Common.DataModel.Viewer;
 using FM.Common.DataModel.Warnings;
-using FM.Common.FmService;
 using FM.Common.ClientServerApi.Printing;
-using FM.Common.Exceptions;
-using FM.Common.Logging;
-using FM.Common.Utils;
 using VALMEBEX.Common.DataModel;
 
 namespace FM.Common.ClientServerApi

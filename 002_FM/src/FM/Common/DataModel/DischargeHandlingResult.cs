@@ -1,5 +1,4 @@
 using System.Data.Linq;
-using Priroto4Base;
 using FM.Common.DataModel.EpjApi;
 
 namespace FM.Common.DataModel

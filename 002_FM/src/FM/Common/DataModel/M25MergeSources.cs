@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.Serialization;
 using System.Xml.Serialization;
-using PrirotoFybCommon;
 using FM.Common.DataModel.M25.V2013_10_08;
 using StructureMap;
 

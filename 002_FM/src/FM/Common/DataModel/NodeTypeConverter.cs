@@ -1,6 +1,5 @@
 using System;
 
-using Priroto4Base;
 
 namespace FM.Common.DataModel
 {

@@ -1,6 +1,3 @@
-using FM.Common.Constants;
-using FM.Security.Interface;
-using FM.Security;
 using System.Runtime.Serialization;
 
 namespace FM.Common.DataModel

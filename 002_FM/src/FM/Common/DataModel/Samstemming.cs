@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.Serialization;
-using FM.Common.DataModel.M30.V2014_05_01;
 using FM.Common.DataModel.Forskrivning.V2013_10_08;
 using FM.Common.DataModel.M25.V2013_10_08;
 using FM.Common.ClientServerApi;

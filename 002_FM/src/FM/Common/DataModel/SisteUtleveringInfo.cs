@@ -4,7 +4,6 @@ using System.Xml.Linq;
 using FM.Common.DataModel.DocumentConverter;
 using FM.Common.DataModel.M25.V2013_10_08;
 using FM.Common.DataModel.Utlevering.V2013_10_08;
-using FM.Common.DataModelExtensions;
 using StructureMap;
 
 namespace FM.Common.DataModel

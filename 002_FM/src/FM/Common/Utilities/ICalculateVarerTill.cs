@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using FM.Common.DataModel;
-using FM.Common.DataModel.Forskrivning.V2010_04_01;
+using FM.Common.DataModel.Forskrivning.DEPRECATED.V2010_04_01;
 
 namespace FM.Common.Utilities
 {

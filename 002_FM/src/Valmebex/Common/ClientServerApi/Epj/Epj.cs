@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Runtime.Serialization;
 using VALMEBEX.Common.DataModel;
 using System.ServiceModel;
-using VALMEBEX.Common.Utils;
 using FM.Common.DataModel;
 
 namespace VALMEBEX.Common.ClientServerApi.Epj

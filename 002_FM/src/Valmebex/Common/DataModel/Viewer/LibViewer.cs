@@ -7,7 +7,6 @@ namespace VALMEBEX.Common.DataModel.Viewer
     using FM.Common.DataModel.Stds;
     using FM.Common.Framework.I18N;
     using FM.Common.Utilities.DoseConverter;
-    using Helpers;
     using System;
     using System.Collections.Generic;
     using System.Globalization;

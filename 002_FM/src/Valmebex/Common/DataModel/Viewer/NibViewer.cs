@@ -4,7 +4,7 @@ namespace VALMEBEX.Common.DataModel.Viewer
 {
     using FM.Common.DataModel.Forskrivning.V2013_10_08;
     using FM.Common.DataModel.M1.V2013_10_08;
-    using Stds;
+    using FM.Common.DataModel.Stds;
 
     /// <summary>
     /// Wraps XmlResept with properties useful for WPF databindingcapabilities.

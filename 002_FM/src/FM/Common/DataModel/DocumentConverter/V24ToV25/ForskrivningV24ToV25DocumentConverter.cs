@@ -6,7 +6,6 @@ namespace FM.Common.DataModel.DocumentConverter.V24ToV25
 	using DataModel.Forskrivning.DEPRECATED.V2010_04_01;
 	using Forskrivning.V2013_10_08;
 	using Framework;
-	using ServiceLayer;
 	using AdministreringLegemiddel = Forskrivning.V2013_10_08.AdministreringLegemiddel;
 	using BestanddelAnnet = Forskrivning.V2013_10_08.BestanddelAnnet;
 	using BestanddelLegemiddel = Forskrivning.V2013_10_08.BestanddelLegemiddel;

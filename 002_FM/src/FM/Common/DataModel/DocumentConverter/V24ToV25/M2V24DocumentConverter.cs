@@ -5,7 +5,6 @@ using System.Text;
 using System.Xml;
 using System.Xml.Linq;
 using System.Xml.XPath;
-using FM.Common.DataModel.Extensions.XPath;
 using FM.Common.DataModel.M2.DEPRECATED.V2013_05_30;
 using FM.Common.DataModel.Xsd;
 using FM.Common.Framework;

@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using System.Xml.Linq;
-using FM.Common.DataModel.Common.V2013_10_08;
 using FM.Common.DataModel.Felleskomponent.V1;
 using FM.Common.DataModel.M81.DEPRECATED.V2012_10_10;
 using FM.Common.DataModel.M81.V2013_10_08;

@@ -1,6 +1,5 @@
 using FM.Common.Framework.I18N;
 using FM.Common.ClientServerApi;
-using FM.Common.ClientServerApi.Context;
 using System;
 
 namespace FM.Common.DataModel.EpjApi.ValidatorHelpers

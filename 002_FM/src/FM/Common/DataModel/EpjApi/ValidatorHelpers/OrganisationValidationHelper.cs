@@ -3,7 +3,6 @@ using System.Linq;
 using FM.Common.Framework.I18N;
 using FM.Common.DataModel.MsgHead.V2006_05_24;
 using FM.Common.ClientServerApi;
-using FM.Common.ClientServerApi.Context;
 
 
 namespace FM.Common.DataModel.EpjApi.ValidatorHelpers

@@ -2,9 +2,6 @@
 
 using System;
 using IdentityModel.Client;
-using VALMEBEX.Common.Framework.Extentions;
-using VALMEBEX.Common.Framework.Logging;
-using VALMEBEX.Common.Framework.OpenIdConnect.Helpers;
 using System.Threading.Tasks;
 using IClock = VALMEBEX.Common.Framework.OpenIdConnect.Helpers.IClock;
 using FM.Common.Framework.OpenIdConnect;
