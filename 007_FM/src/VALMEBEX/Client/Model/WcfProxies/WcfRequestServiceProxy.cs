@@ -7,6 +7,7 @@ using FM.Common.Framework.Wcf;
 using FM.Client;
 using FM.Common.ClientServerApi;
 using FM.Client.Framework.Wcf;
+using FM.Common.ClientServerApi.Admin;
 
 namespace VALMEBEX.Client.Model.WcfProxies
 {
