@@ -17,4 +17,5 @@ if [ ! -f "$out/Mono.Security.dll" ]; then
   cp /usr/lib/mono/4.5/xsp4.exe /usr/lib/mono/4.5/Mono.WebServer2.dll "$out/"
 fi
 cp "$out/Mono.Security.dll" "$site/bin/"
+cd "$site"
 exec mono "$out/xsp4.exe" --root "$site" --address 127.0.0.1 --port "${1:-8080}" --nonstop
