@@ -17,7 +17,7 @@ namespace FM.Core {
     /// Exposes stored server settings as typed values. Every property reads the store again on each
     /// access and nothing is cached, so a saved change shows up on the next read.
     /// </summary>
-    public class ServerConfiguration : IServerConfiguration {
+    public partial class ServerConfiguration : IServerConfiguration {
 
         private const string Buypass = "BUYPASS";
 

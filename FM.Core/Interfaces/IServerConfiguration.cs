@@ -177,5 +177,11 @@ namespace FM.Core
         void UpdateLastTimeOperationSupplierWarningWasShowed();
         bool ShowStructuredDosingTabByDefault { get; }
         bool IgnorePllCave { get; }
+        string FestWebServiceUrl { get; }
+        string LocalOrganizationHerId { get; }
+        int M95TimeoutMinutes { get; }
+        bool M96DeleteScheduledJobEnabled { get; }
+        bool RfPersistPatientsConsent { get; }
+        bool TruncateLogFiles { get; }
     }
 }
