@@ -16,7 +16,7 @@ namespace FM.Core.Repositories.Impl
 
         private Guid _Id;
         private Guid _PatientId;
-        private DateTime _SentTime;
+        private DateTime? _TransmitStatusTimeReceived;
 
         public FaxedFaxEntity()
         {
@@ -57,17 +57,17 @@ namespace FM.Core.Repositories.Impl
             }
         }
 
-        [Column(Storage = "_SentTime", DbType = "DateTime NOT NULL")]
-        public DateTime SentTime
+        [Column(Storage = "_TransmitStatusTimeReceived", DbType = "DateTime")]
+        public DateTime? TransmitStatusTimeReceived
         {
-            get { return this._SentTime; }
+            get { return this._TransmitStatusTimeReceived; }
             set
             {
-                if (this._SentTime != value)
+                if (this._TransmitStatusTimeReceived != value)
                 {
                     this.SendPropertyChanging();
-                    this._SentTime = value;
-                    this.SendPropertyChanged("SentTime");
+                    this._TransmitStatusTimeReceived = value;
+                    this.SendPropertyChanged("TransmitStatusTimeReceived");
                 }
             }
         }

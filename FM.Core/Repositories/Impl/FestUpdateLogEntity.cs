@@ -16,8 +16,11 @@ namespace FM.Core.Repositories.Impl
 
         private Guid _Id;
         private DateTime _StartTime;
-        private DateTime? _EndTime;
+        private Guid _UserId;
+        private DateTime? _FestUpdateTime;
+        private string _ProgressText;
         private bool _IsIncrementalUpdate;
+        private bool _IsAutomaticUpdate;
         private bool? _WasUpdateSuccessful;
 
         public FestUpdateLogEntity()
@@ -59,17 +62,47 @@ namespace FM.Core.Repositories.Impl
             }
         }
 
-        [Column(Storage = "_EndTime", DbType = "DateTime")]
-        public DateTime? EndTime
+        [Column(Storage = "_UserId", DbType = "UniqueIdentifier NOT NULL")]
+        public Guid UserId
         {
-            get { return this._EndTime; }
+            get { return this._UserId; }
             set
             {
-                if (this._EndTime != value)
+                if (this._UserId != value)
                 {
                     this.SendPropertyChanging();
-                    this._EndTime = value;
-                    this.SendPropertyChanged("EndTime");
+                    this._UserId = value;
+                    this.SendPropertyChanged("UserId");
+                }
+            }
+        }
+
+        [Column(Storage = "_FestUpdateTime", DbType = "DateTime")]
+        public DateTime? FestUpdateTime
+        {
+            get { return this._FestUpdateTime; }
+            set
+            {
+                if (this._FestUpdateTime != value)
+                {
+                    this.SendPropertyChanging();
+                    this._FestUpdateTime = value;
+                    this.SendPropertyChanged("FestUpdateTime");
+                }
+            }
+        }
+
+        [Column(Storage = "_ProgressText", DbType = "NVarChar(MAX)")]
+        public string ProgressText
+        {
+            get { return this._ProgressText; }
+            set
+            {
+                if (this._ProgressText != value)
+                {
+                    this.SendPropertyChanging();
+                    this._ProgressText = value;
+                    this.SendPropertyChanged("ProgressText");
                 }
             }
         }
@@ -85,6 +118,21 @@ namespace FM.Core.Repositories.Impl
                     this.SendPropertyChanging();
                     this._IsIncrementalUpdate = value;
                     this.SendPropertyChanged("IsIncrementalUpdate");
+                }
+            }
+        }
+
+        [Column(Storage = "_IsAutomaticUpdate", DbType = "Bit NOT NULL")]
+        public bool IsAutomaticUpdate
+        {
+            get { return this._IsAutomaticUpdate; }
+            set
+            {
+                if (this._IsAutomaticUpdate != value)
+                {
+                    this.SendPropertyChanging();
+                    this._IsAutomaticUpdate = value;
+                    this.SendPropertyChanged("IsAutomaticUpdate");
                 }
             }
         }

@@ -17,6 +17,9 @@ namespace FM.Core.Repositories.Impl
         private Guid _Id;
         private Guid? _LogoId;
         private bool _ReadStructureFromService;
+        private string _Name;
+        private Guid _OrganizationHierarchyId;
+        private int? _MaxLengthOfM95Period;
         private EntitySet<ConsentGivenByEntity> _ConsentGivenByEntities;
         private EntityRef<InstitutionLogoEntity> _InstitutionLogoEntity;
         private EntitySet<M95PeriodsConfigurationEntity> _M95PeriodsConfigurationEntities;
@@ -82,6 +85,51 @@ namespace FM.Core.Repositories.Impl
                     this.SendPropertyChanging();
                     this._ReadStructureFromService = value;
                     this.SendPropertyChanged("ReadStructureFromService");
+                }
+            }
+        }
+
+        [Column(Storage = "_Name", DbType = "NVarChar(MAX)")]
+        public string Name
+        {
+            get { return this._Name; }
+            set
+            {
+                if (this._Name != value)
+                {
+                    this.SendPropertyChanging();
+                    this._Name = value;
+                    this.SendPropertyChanged("Name");
+                }
+            }
+        }
+
+        [Column(Storage = "_OrganizationHierarchyId", DbType = "UniqueIdentifier NOT NULL")]
+        public Guid OrganizationHierarchyId
+        {
+            get { return this._OrganizationHierarchyId; }
+            set
+            {
+                if (this._OrganizationHierarchyId != value)
+                {
+                    this.SendPropertyChanging();
+                    this._OrganizationHierarchyId = value;
+                    this.SendPropertyChanged("OrganizationHierarchyId");
+                }
+            }
+        }
+
+        [Column(Storage = "_MaxLengthOfM95Period", DbType = "Int")]
+        public int? MaxLengthOfM95Period
+        {
+            get { return this._MaxLengthOfM95Period; }
+            set
+            {
+                if (this._MaxLengthOfM95Period != value)
+                {
+                    this.SendPropertyChanging();
+                    this._MaxLengthOfM95Period = value;
+                    this.SendPropertyChanged("MaxLengthOfM95Period");
                 }
             }
         }

@@ -17,6 +17,9 @@ namespace FM.Core.Repositories.Impl
         private Guid _Id;
         private Guid _OrganizationHierarchyId;
         private DateTime _StartTime;
+        private Guid _UserId;
+        private string _ProgressText;
+        private bool _IsAutomaticUpdate;
         private bool? _WasUpdateSuccessful;
 
         public OrganizationHierarchyUpdateLogEntity()
@@ -69,6 +72,51 @@ namespace FM.Core.Repositories.Impl
                     this.SendPropertyChanging();
                     this._StartTime = value;
                     this.SendPropertyChanged("StartTime");
+                }
+            }
+        }
+
+        [Column(Storage = "_UserId", DbType = "UniqueIdentifier NOT NULL")]
+        public Guid UserId
+        {
+            get { return this._UserId; }
+            set
+            {
+                if (this._UserId != value)
+                {
+                    this.SendPropertyChanging();
+                    this._UserId = value;
+                    this.SendPropertyChanged("UserId");
+                }
+            }
+        }
+
+        [Column(Storage = "_ProgressText", DbType = "NVarChar(MAX)")]
+        public string ProgressText
+        {
+            get { return this._ProgressText; }
+            set
+            {
+                if (this._ProgressText != value)
+                {
+                    this.SendPropertyChanging();
+                    this._ProgressText = value;
+                    this.SendPropertyChanged("ProgressText");
+                }
+            }
+        }
+
+        [Column(Storage = "_IsAutomaticUpdate", DbType = "Bit NOT NULL")]
+        public bool IsAutomaticUpdate
+        {
+            get { return this._IsAutomaticUpdate; }
+            set
+            {
+                if (this._IsAutomaticUpdate != value)
+                {
+                    this.SendPropertyChanging();
+                    this._IsAutomaticUpdate = value;
+                    this.SendPropertyChanged("IsAutomaticUpdate");
                 }
             }
         }

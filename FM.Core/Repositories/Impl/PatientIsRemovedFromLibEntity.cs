@@ -16,7 +16,8 @@ namespace FM.Core.Repositories.Impl
 
         private Guid _Id;
         private Guid _PatientId;
-        private DateTime _RemovedTime;
+        private DateTime _LibRemovedDate;
+        private DateTime? _CreateTimePrescriptionUpdateTriggered;
 
         public PatientIsRemovedFromLibEntity()
         {
@@ -57,17 +58,32 @@ namespace FM.Core.Repositories.Impl
             }
         }
 
-        [Column(Storage = "_RemovedTime", DbType = "DateTime NOT NULL")]
-        public DateTime RemovedTime
+        [Column(Storage = "_LibRemovedDate", DbType = "DateTime NOT NULL")]
+        public DateTime LibRemovedDate
         {
-            get { return this._RemovedTime; }
+            get { return this._LibRemovedDate; }
             set
             {
-                if (this._RemovedTime != value)
+                if (this._LibRemovedDate != value)
                 {
                     this.SendPropertyChanging();
-                    this._RemovedTime = value;
-                    this.SendPropertyChanged("RemovedTime");
+                    this._LibRemovedDate = value;
+                    this.SendPropertyChanged("LibRemovedDate");
+                }
+            }
+        }
+
+        [Column(Storage = "_CreateTimePrescriptionUpdateTriggered", DbType = "DateTime")]
+        public DateTime? CreateTimePrescriptionUpdateTriggered
+        {
+            get { return this._CreateTimePrescriptionUpdateTriggered; }
+            set
+            {
+                if (this._CreateTimePrescriptionUpdateTriggered != value)
+                {
+                    this.SendPropertyChanging();
+                    this._CreateTimePrescriptionUpdateTriggered = value;
+                    this.SendPropertyChanged("CreateTimePrescriptionUpdateTriggered");
                 }
             }
         }

@@ -16,7 +16,7 @@ namespace FM.Core.Repositories.Impl
 
         private Guid _Id;
         private Guid _PatientId;
-        private DateTime _ImportTime;
+        private DateTime _CreatedTime;
 
         public PrescriptionImportEntity()
         {
@@ -57,17 +57,17 @@ namespace FM.Core.Repositories.Impl
             }
         }
 
-        [Column(Storage = "_ImportTime", DbType = "DateTime NOT NULL")]
-        public DateTime ImportTime
+        [Column(Storage = "_CreatedTime", DbType = "DateTime NOT NULL")]
+        public DateTime CreatedTime
         {
-            get { return this._ImportTime; }
+            get { return this._CreatedTime; }
             set
             {
-                if (this._ImportTime != value)
+                if (this._CreatedTime != value)
                 {
                     this.SendPropertyChanging();
-                    this._ImportTime = value;
-                    this.SendPropertyChanged("ImportTime");
+                    this._CreatedTime = value;
+                    this.SendPropertyChanged("CreatedTime");
                 }
             }
         }

@@ -17,7 +17,16 @@ namespace FM.Core.Repositories.Impl
         private Guid _Id;
         private Guid _UserId;
         private Guid? _PredefinedReportId;
+        private Guid? _PatientId;
+        private Guid? _InstitutionId;
+        private Guid? _DocumentId;
+        private string _Title;
+        private string _Query;
+        private string _ReportRowInfo;
+        private short _Status;
+        private string _ErrorMessage;
         private DateTime _CreatedDate;
+        private DateTime? _EndDate;
         private bool _Saved;
         private EntityRef<PredefinedReportEntity> _PredefinedReportEntity;
 
@@ -80,6 +89,126 @@ namespace FM.Core.Repositories.Impl
             }
         }
 
+        [Column(Storage = "_PatientId", DbType = "UniqueIdentifier")]
+        public Guid? PatientId
+        {
+            get { return this._PatientId; }
+            set
+            {
+                if (this._PatientId != value)
+                {
+                    this.SendPropertyChanging();
+                    this._PatientId = value;
+                    this.SendPropertyChanged("PatientId");
+                }
+            }
+        }
+
+        [Column(Storage = "_InstitutionId", DbType = "UniqueIdentifier")]
+        public Guid? InstitutionId
+        {
+            get { return this._InstitutionId; }
+            set
+            {
+                if (this._InstitutionId != value)
+                {
+                    this.SendPropertyChanging();
+                    this._InstitutionId = value;
+                    this.SendPropertyChanged("InstitutionId");
+                }
+            }
+        }
+
+        [Column(Storage = "_DocumentId", DbType = "UniqueIdentifier")]
+        public Guid? DocumentId
+        {
+            get { return this._DocumentId; }
+            set
+            {
+                if (this._DocumentId != value)
+                {
+                    this.SendPropertyChanging();
+                    this._DocumentId = value;
+                    this.SendPropertyChanged("DocumentId");
+                }
+            }
+        }
+
+        [Column(Storage = "_Title", DbType = "NVarChar(MAX)")]
+        public string Title
+        {
+            get { return this._Title; }
+            set
+            {
+                if (this._Title != value)
+                {
+                    this.SendPropertyChanging();
+                    this._Title = value;
+                    this.SendPropertyChanged("Title");
+                }
+            }
+        }
+
+        [Column(Storage = "_Query", DbType = "NVarChar(MAX)")]
+        public string Query
+        {
+            get { return this._Query; }
+            set
+            {
+                if (this._Query != value)
+                {
+                    this.SendPropertyChanging();
+                    this._Query = value;
+                    this.SendPropertyChanged("Query");
+                }
+            }
+        }
+
+        [Column(Storage = "_ReportRowInfo", DbType = "NVarChar(MAX)")]
+        public string ReportRowInfo
+        {
+            get { return this._ReportRowInfo; }
+            set
+            {
+                if (this._ReportRowInfo != value)
+                {
+                    this.SendPropertyChanging();
+                    this._ReportRowInfo = value;
+                    this.SendPropertyChanged("ReportRowInfo");
+                }
+            }
+        }
+
+        [Column(Storage = "_Status", DbType = "SmallInt NOT NULL")]
+        public short Status
+        {
+            get { return this._Status; }
+            set
+            {
+                if (this._Status != value)
+                {
+                    this.SendPropertyChanging();
+                    this._Status = value;
+                    this.SendPropertyChanged("Status");
+                }
+            }
+        }
+
+        [Column(Storage = "_ErrorMessage", DbType = "NVarChar(MAX)")]
+        public string ErrorMessage
+        {
+            get { return this._ErrorMessage; }
+            set
+            {
+                if (this._ErrorMessage != value)
+                {
+                    this.SendPropertyChanging();
+                    this._ErrorMessage = value;
+                    this.SendPropertyChanged("ErrorMessage");
+                }
+            }
+        }
+
         [Column(Storage = "_CreatedDate", DbType = "DateTime NOT NULL")]
         public DateTime CreatedDate
         {
@@ -91,6 +220,21 @@ namespace FM.Core.Repositories.Impl
                     this.SendPropertyChanging();
                     this._CreatedDate = value;
                     this.SendPropertyChanged("CreatedDate");
+                }
+            }
+        }
+
+        [Column(Storage = "_EndDate", DbType = "DateTime")]
+        public DateTime? EndDate
+        {
+            get { return this._EndDate; }
+            set
+            {
+                if (this._EndDate != value)
+                {
+                    this.SendPropertyChanging();
+                    this._EndDate = value;
+                    this.SendPropertyChanged("EndDate");
                 }
             }
         }

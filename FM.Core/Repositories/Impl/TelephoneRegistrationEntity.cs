@@ -16,7 +16,7 @@ namespace FM.Core.Repositories.Impl
 
         private Guid _Id;
         private Guid _PatientId;
-        private DateTime _RegistrationTime;
+        private DateTime _LastSaved;
 
         public TelephoneRegistrationEntity()
         {
@@ -57,17 +57,17 @@ namespace FM.Core.Repositories.Impl
             }
         }
 
-        [Column(Storage = "_RegistrationTime", DbType = "DateTime NOT NULL")]
-        public DateTime RegistrationTime
+        [Column(Storage = "_LastSaved", DbType = "DateTime NOT NULL")]
+        public DateTime LastSaved
         {
-            get { return this._RegistrationTime; }
+            get { return this._LastSaved; }
             set
             {
-                if (this._RegistrationTime != value)
+                if (this._LastSaved != value)
                 {
                     this.SendPropertyChanging();
-                    this._RegistrationTime = value;
-                    this.SendPropertyChanged("RegistrationTime");
+                    this._LastSaved = value;
+                    this.SendPropertyChanged("LastSaved");
                 }
             }
         }

@@ -17,6 +17,9 @@ namespace FM.Core.Repositories.Impl
         private Guid _Id;
         private Guid _UserId;
         private string _Thumbprint;
+        private string _SubjectName;
+        private DateTime _ValidFrom;
+        private DateTime _ValidTo;
         private EntityRef<UserEntity> _UserEntity;
 
         public UserCertificateEntity()
@@ -74,6 +77,51 @@ namespace FM.Core.Repositories.Impl
                     this.SendPropertyChanging();
                     this._Thumbprint = value;
                     this.SendPropertyChanged("Thumbprint");
+                }
+            }
+        }
+
+        [Column(Storage = "_SubjectName", DbType = "NVarChar(MAX)")]
+        public string SubjectName
+        {
+            get { return this._SubjectName; }
+            set
+            {
+                if (this._SubjectName != value)
+                {
+                    this.SendPropertyChanging();
+                    this._SubjectName = value;
+                    this.SendPropertyChanged("SubjectName");
+                }
+            }
+        }
+
+        [Column(Storage = "_ValidFrom", DbType = "DateTime NOT NULL")]
+        public DateTime ValidFrom
+        {
+            get { return this._ValidFrom; }
+            set
+            {
+                if (this._ValidFrom != value)
+                {
+                    this.SendPropertyChanging();
+                    this._ValidFrom = value;
+                    this.SendPropertyChanged("ValidFrom");
+                }
+            }
+        }
+
+        [Column(Storage = "_ValidTo", DbType = "DateTime NOT NULL")]
+        public DateTime ValidTo
+        {
+            get { return this._ValidTo; }
+            set
+            {
+                if (this._ValidTo != value)
+                {
+                    this.SendPropertyChanging();
+                    this._ValidTo = value;
+                    this.SendPropertyChanged("ValidTo");
                 }
             }
         }
