@@ -14,8 +14,29 @@ namespace FM.Common.DataModel
     [DataContract]
     public class User
     {
+        /// <summary>The role names a user can have (the values of Role).</summary>
+        public static class Roles
+        {
+            public const string Admin = "Admin";
+            public const string Doctor = "Doctor";
+            public const string Assistant = "Assistant";
+            public const string ReadOnly = "ReadOnly";
+            public const string Nurse = "Nurse";
+            public const string Dentist = "Dentist";
+            public const string Midwife = "Midwife";
+            public const string Helsesoster = "Helsesoster";
+
+            public static readonly IList<string> All = new[] { Admin, Doctor, Assistant, ReadOnly, Nurse, Dentist, Midwife, Helsesoster };
+
+            /// <summary>The role with this name, or null when no role has it.</summary>
+            public static string FromValue(string value)
+            {
+                return All.FirstOrDefault(role => role == value);
+            }
+        }
+
         /// <summary>Role names in the order GetBestRole prefers them.</summary>
-        private static readonly string[] RolesByPreference = { "Doctor", "Dentist", "Midwife", "Helsesoster", "Nurse", "Assistant" };
+        private static readonly string[] RolesByPreference = { Roles.Doctor, Roles.Dentist, Roles.Midwife, Roles.Helsesoster, Roles.Nurse, Roles.Assistant };
 
         [DataMember]
         public Guid Id { get; set; }
