@@ -1,5 +1,12 @@
 // Service contract written from its client proxy (007_FM/src/FM/Client/Model/WcfProxies/WcfConfigurationServiceProxy.cs), which implements every operation.
+using FM.Common.ClientServerApi.Admin;
+using FM.Common.ClientServerApi;
+using FM.Common.DataModel;
+using FM.Common.Framework;
+using System.Collections.Generic;
 using System.ServiceModel;
+using System.Xml.Linq;
+using System;
 
 namespace FM.Common.ClientServerApi
 {

@@ -2,6 +2,9 @@
 using FM.Common.ClientServerApi;
 using FM.Common.Framework;
 using System.ServiceModel;
+using System;
+using VALMEBEX.Common.ClientServerApi;
+using VALMEBEX.Common.Framework;
 
 namespace FM.Common.ClientServerApi
 {

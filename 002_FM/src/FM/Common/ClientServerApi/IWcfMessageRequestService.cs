@@ -1,6 +1,5 @@
 // Service contract written from its client proxy (007_FM/src/FM/Client/Model/WcfProxies/WcfMessageRequestServiceProxy.cs), which implements every operation.
 using FM.Common.ClientServerApi;
-using FM.Common.Constants;
 using FM.Common.DataModel;
 using FM.Common.Framework;
 using System.Collections.Generic;

@@ -2,9 +2,7 @@
 using FM.Common.ClientServerApi.Epj;
 using FM.Common.ClientServerApi;
 using FM.Common.DataModel;
-using FM.Common.Diagnostics.FileLog;
 using FM.Common.Framework;
-using FM.Common.Security;
 using System.Collections.Generic;
 using System.ServiceModel;
 using System.Windows;
@@ -131,7 +129,7 @@ namespace FM.Common.ClientServerApi
         System.Collections.Generic.IList<FM.Common.ClientServerApi.LibItemInfo> PerformCaveCheck(System.Guid patientId, System.Collections.Generic.IList<FM.Common.ClientServerApi.LibItemInfo> items, bool groupByLegemiddelId = false);
 
         [OperationContract]
-        System.Collections.Generic.IList<FM.Common.ClientServerApi.VibItemInfoBase> GetPrescriptionTemplates(FM.Common.DataModel.BaseTemplateSearchCriteria criteria);
+        System.Collections.Generic.IList<FM.Common.ClientServerApi.VibItemInfoBase> GetPrescriptionTemplates(VALMEBEX.Common.DataModel.BaseTemplateSearchCriteria criteria);
 
         [OperationContract]
         void UpdateTemplateName(string templateId, string templateName);
