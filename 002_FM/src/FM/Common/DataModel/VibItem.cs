@@ -1,3 +1,5 @@
+using VALMEBEX.Common.DataModel;
+
 namespace FM.Common.DataModel
 {
     using System;
@@ -10,6 +12,8 @@ namespace FM.Common.DataModel
     using Framework;
     using M1.V2013_10_08;
     using MsgHead.V2006_05_24;
+    using Utilities;
+    using M1Head = MsgHead.V2006_05_24.MsgHead;
     using StructureMap;
     using Xml.Schema.Linq;
 
@@ -25,24 +29,24 @@ namespace FM.Common.DataModel
         /// The stored (local) M1 message head. The typed head is not a data contract, so it travels
         /// as raw XML.
         /// </summary>
-        private MsgHead localMsgHead;
+        private M1Head localMsgHead;
 
         /// <summary>
         /// The public version of the M1 (the one shown to others) when the local one holds content
         /// that is not sent; null when there is none.
         /// </summary>
-        private MsgHead publicMsgHead;
+        private M1Head publicMsgHead;
 
         /// <summary>
         /// The outgoing head is taken from the local head by OutgoingUpdated, so a change to the local
         /// head reaches the outgoing one only when the owner says so.
         /// </summary>
-        private MsgHead outgoingMsgHead;
+        private M1Head outgoingMsgHead;
 
         /// <summary>
         /// Converted lazily and cached; dropped when the message changes.
         /// </summary>
-        private MsgHead m1ConvertedClone;
+        private M1Head m1ConvertedClone;
 
         [DataMember]
         private bool hasAkJournal;
@@ -55,7 +59,7 @@ namespace FM.Common.DataModel
         /// Used when a stored prescription is loaded: whether its version has an anticoagulant
         /// journal, its M1 and its public M1 (null when it has none).
         /// </summary>
-        public VibItem(bool? hasAkJournal, MsgHead m1, MsgHead publicM1)
+        public VibItem(bool? hasAkJournal, M1Head m1, M1Head publicM1)
         {
             this.hasAkJournal = hasAkJournal ?? false;
             this.publicMsgHead = publicM1;
@@ -66,21 +70,21 @@ namespace FM.Common.DataModel
         private XElement LocalMsgHeadXml
         {
             get { return this.localMsgHead?.Untyped; }
-            set { this.localMsgHead = value == null ? null : (MsgHead)value; }
+            set { this.localMsgHead = value == null ? null : (M1Head)value; }
         }
 
         [DataMember]
         private XElement OutgoingMsgHeadXml
         {
             get { return this.outgoingMsgHead?.Untyped; }
-            set { this.outgoingMsgHead = value == null ? null : (MsgHead)value; }
+            set { this.outgoingMsgHead = value == null ? null : (M1Head)value; }
         }
 
         [DataMember]
         private XElement PublicMsgHeadXml
         {
             get { return this.publicMsgHead?.Untyped; }
-            set { this.publicMsgHead = value == null ? null : (MsgHead)value; }
+            set { this.publicMsgHead = value == null ? null : (M1Head)value; }
         }
 
         [DataMember]
@@ -395,14 +399,14 @@ namespace FM.Common.DataModel
         /// The stored M1 passed through the registered root converter (up to the current message
         /// version). The converter works on a copy, so the stored head is never changed.
         /// </summary>
-        public MsgHead M1ConvertedClone
+        public M1Head M1ConvertedClone
         {
             get
             {
                 if (this.m1ConvertedClone == null && this.localMsgHead != null)
                 {
                     var converter = ObjectFactory.GetInstance<IRootDocumentConverter>();
-                    this.m1ConvertedClone = (MsgHead)converter.ConvertDocument(new XElement(this.localMsgHead.Untyped));
+                    this.m1ConvertedClone = (M1Head)converter.ConvertDocument(new XElement(this.localMsgHead.Untyped));
                 }
 
                 return this.m1ConvertedClone;
@@ -412,11 +416,11 @@ namespace FM.Common.DataModel
         /// <summary>
         /// The message as sent to RF: the local head as it stood at the last OutgoingUpdated.
         /// </summary>
-        public MsgHead OutgoingMsgHead => this.outgoingMsgHead ?? this.localMsgHead;
+        public M1Head OutgoingMsgHead => this.outgoingMsgHead ?? this.localMsgHead;
 
-        public MsgHead LocalMsgHead => this.localMsgHead;
+        public M1Head LocalMsgHead => this.localMsgHead;
 
-        public MsgHead PublicMsgHead => this.publicMsgHead;
+        public M1Head PublicMsgHead => this.publicMsgHead;
 
         public XTypedElement OutgoingResept => FindResept(this.OutgoingMsgHead);
 
@@ -465,7 +469,7 @@ namespace FM.Common.DataModel
                     return MedicationType.Blanding;
                 }
 
-                return forskrivning.Legemiddel?.MedicationType ?? MedicationType.Undefined;
+                return this.Prescription.Legemiddel?.MedicationType ?? MedicationType.Undefined;
             }
         }
 
@@ -515,9 +519,19 @@ namespace FM.Common.DataModel
                 }
 
                 var handelsvare = this.Prescription?.ReseptDokHandelsvare;
-                if (handelsvare != null)
+                if (handelsvare?.Naringsmiddel != null)
                 {
-                    return new Tuple<bool, Type, string>(true, handelsvare.GetType(), handelsvare.Navn);
+                    return new Tuple<bool, Type, string>(true, handelsvare.Naringsmiddel.GetType(), handelsvare.Naringsmiddel.Navn);
+                }
+
+                if (handelsvare?.MedForbMatr != null)
+                {
+                    return new Tuple<bool, Type, string>(true, handelsvare.MedForbMatr.GetType(), handelsvare.MedForbMatr.Navn);
+                }
+
+                if (handelsvare?.Brystprotese != null)
+                {
+                    return new Tuple<bool, Type, string>(true, handelsvare.Brystprotese.GetType(), handelsvare.Brystprotese.Navn);
                 }
 
                 return new Tuple<bool, Type, string>(false, null, null);
@@ -552,14 +566,14 @@ namespace FM.Common.DataModel
 
                 if (institutedBy.Helseperson != null)
                 {
-                    return FormatFullName.GetFullName(institutedBy.Helseperson.Fornavn, institutedBy.Helseperson.Mellomnavn, institutedBy.Helseperson.Etternavn, false);
+                    return FormatFullName.GetFullName(institutedBy.Helseperson.Fornavn, null, institutedBy.Helseperson.Etternavn, false);
                 }
 
-                return institutedBy.Organisasjon?.Navn ?? institutedBy.FreeText;
+                return institutedBy.Organisasjon?.Inst ?? institutedBy.FreeText;
             }
         }
 
-        public string InstitutedByHprId => this.PrescriptionProperties?.InstitutedBy?.Helseperson?.HprNr;
+        public string InstitutedByHprId => this.PrescriptionProperties?.InstitutedBy?.Helseperson?.HprId?.Id;
 
         /// <summary>
         /// The HPR id of the sender of the stored M1; null for an item that came in the last incoming
@@ -606,7 +620,7 @@ namespace FM.Common.DataModel
         /// Replaces the stored message; derived heads change with it. The first message read fixes
         /// OriginalReseptVersion.
         /// </summary>
-        public void UpdateM1(MsgHead m1)
+        public void UpdateM1(M1Head m1)
         {
             if (this.localMsgHead == null && m1 != null)
             {
@@ -622,7 +636,7 @@ namespace FM.Common.DataModel
         /// </summary>
         public void OutgoingUpdated()
         {
-            this.outgoingMsgHead = this.localMsgHead == null ? null : (MsgHead)new XElement(this.localMsgHead.Untyped);
+            this.outgoingMsgHead = this.localMsgHead == null ? null : (M1Head)new XElement(this.localMsgHead.Untyped);
         }
 
         /// <summary>
@@ -711,7 +725,7 @@ namespace FM.Common.DataModel
             this.m1ConvertedClone = null;
         }
 
-        private static Resept FindResept(MsgHead msgHead)
+        private static Resept FindResept(M1Head msgHead)
         {
             return msgHead != null && msgHead.ExistsSingleDocumentOfType<Resept>() ? msgHead.FindSingleDocument<Resept>() : null;
         }
@@ -719,7 +733,7 @@ namespace FM.Common.DataModel
         /// <summary>
         /// The message version is read from the namespace of the prescription document in the M1.
         /// </summary>
-        private static ReseptVersion GetReseptVersion(MsgHead msgHead)
+        private static ReseptVersion GetReseptVersion(M1Head msgHead)
         {
             var content = msgHead.Untyped.Descendants().FirstOrDefault(x => x.Name.LocalName == "Resept");
             var ns = content?.Name.NamespaceName ?? string.Empty;
