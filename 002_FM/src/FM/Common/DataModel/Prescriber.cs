@@ -6,122 +6,48 @@ using FM.Common.Utilities;
 namespace FM.Common.DataModel
 {
     /// <summary>
-    /// The doctor a prescription is written for: a local user of the system, or only a name and an
-    /// HPR number (a prescriber from outside, e.g. read from a received message).
+    /// Who prescribed: a local user (with user id and user name) or a health care professional known only
+    /// by name and HPR number.
     /// </summary>
     [DataContract]
     public class Prescriber
     {
-        /// <summary>
-        /// An empty prescriber: no user, no name, no HPR number.
-        /// </summary>
-        public Prescriber()
-        {
-        }
-
-        /// <summary>
-        /// A local user as prescriber; null gives an empty prescriber.
-        /// </summary>
         public Prescriber(User user)
         {
-            if (user == null)
-            {
-                return;
-            }
-
-            User = user;
             Id = user.Id;
             Username = user.UserName;
             Name = user.FullName;
             Hpr = user.HprId;
-            Role = user.GetBestRole();
-            Initials = FormatFullName.GetInitials(user.HealthcareProfessional?.GivenName, user.HealthcareProfessional?.MiddleName, user.HealthcareProfessional?.FamilyName);
+            Initials = FormatFullName.GetInitials(user.GivenName, user.HealthcareProfessional?.MiddleName, user.FamilyName);
         }
 
-        /// <summary>
-        /// A prescriber known only by name and HPR number; not a local user.
-        /// </summary>
         public Prescriber(string name, string hpr)
         {
             Name = name;
             Hpr = hpr;
-            Initials = GetInitials(name);
+            // The first letter of every part of the name, e.g. "Ola Johan Nordmann" gives "OJN".
+            Initials = string.Concat((name ?? string.Empty).Split(new[] { ' ', ',' }, StringSplitOptions.RemoveEmptyEntries).Select(part => part.Substring(0, 1)));
         }
 
-        /// <summary>
-        /// The local user's id; null when the prescriber is no local user.
-        /// </summary>
         [DataMember]
-        public Guid? Id { get; set; }
+        public Guid? Id { get; private set; }
 
         [DataMember]
-        public string Username { get; set; }
+        public string Username { get; private set; }
 
         [DataMember]
-        public string Name { get; set; }
+        public string Name { get; private set; }
 
         [DataMember]
-        public string Hpr { get; set; }
+        public string Hpr { get; private set; }
 
         [DataMember]
-        public string Initials { get; set; }
+        public string Initials { get; private set; }
 
-        /// <summary>
-        /// The local user's best prescribing role (see User.GetBestRole); null for others.
-        /// </summary>
-        [DataMember]
-        public string Role { get; set; }
-
-        [DataMember]
-        public User User { get; set; }
-
-        /// <summary>
-        /// True when the prescriber is a local user.
-        /// </summary>
+        /// <summary>True when the prescriber is a user of this installation.</summary>
         public bool IsLocal => Id.HasValue;
 
-        /// <summary>
-        /// True when nothing names the prescriber.
-        /// </summary>
-        public bool IsEmpty => !Id.HasValue && string.IsNullOrWhiteSpace(Name) && string.IsNullOrWhiteSpace(Hpr) && string.IsNullOrWhiteSpace(Username);
-
-        /// <summary>
-        /// Two prescribers are the same when they are the same local user, or (not being local
-        /// users) have the same name and HPR number. Instances come over WCF, so reference equality
-        /// would never hold.
-        /// </summary>
-        public override bool Equals(object obj)
-        {
-            var other = obj as Prescriber;
-            if (other == null)
-            {
-                return false;
-            }
-
-            if (Id.HasValue || other.Id.HasValue)
-            {
-                return Id == other.Id;
-            }
-
-            return string.Equals(Name, other.Name) && string.Equals(Hpr, other.Hpr);
-        }
-
-        public override int GetHashCode()
-        {
-            return Id.HasValue ? Id.Value.GetHashCode() : ((Name ?? string.Empty) + "|" + (Hpr ?? string.Empty)).GetHashCode();
-        }
-
-        /// <summary>
-        /// First letters of the words of a full name, in the order written.
-        /// </summary>
-        private static string GetInitials(string name)
-        {
-            if (string.IsNullOrWhiteSpace(name))
-            {
-                return string.Empty;
-            }
-
-            return string.Concat(name.Split(new[] { ' ', ',' }, StringSplitOptions.RemoveEmptyEntries).Select(part => part.Substring(0, 1)));
-        }
+        /// <summary>True when neither a name nor an HPR number is known.</summary>
+        public bool IsEmpty => string.IsNullOrWhiteSpace(Name) && string.IsNullOrWhiteSpace(Hpr);
     }
 }

@@ -583,7 +583,11 @@ namespace FM.Common.DataModel
 
         public bool IsDraft => this.CurrentState == VibItemStates.Draft;
 
-        public bool HasDeliveryInfo => this.DeliveryInfo != null && this.DeliveryInfo.Any();
+        /// <summary>
+        /// A dispensing report (M6/M8) or a last dispensing (M25) is recorded for the prescription.
+        /// </summary>
+        public bool HasDeliveryInfo => this.DeliveryInfo != null &&
+            ((this.DeliveryInfo.M6Items?.Any() ?? false) || (this.DeliveryInfo.M8Items?.Any() ?? false) || (this.DeliveryInfo.SisteUtlevering?.Any() ?? false));
 
         public bool HasDeliverySummary => this.DeliverySummaries != null && this.DeliverySummaries.Any();
 
