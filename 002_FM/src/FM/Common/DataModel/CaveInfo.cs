@@ -198,6 +198,21 @@ namespace FM.Common.DataModel
         public Guid? DeletedByUserId { get; set; }
 
         /// <summary>
+        /// The treatments for which a warning of this CAVE was marked as handled.
+        /// </summary>
+        [DataMember]
+        public IList<HandledCave> HandledTreatments { get; set; }
+
+        /// <summary>
+        /// True for an active entry that lacks a value the patient's medication list (M25) needs:
+        /// reaction, source, seriousness or likelihood.
+        /// </summary>
+        public bool MissingValuesAndActive()
+        {
+            return IsActive && (Reaksjon == null || Kilde == null || Seriousness == null || Likelihood == null);
+        }
+
+        /// <summary>
         /// A copy to edit: the details list is copied, the coded values and users are shared.
         /// </summary>
         public CaveInfo Clone()

@@ -375,7 +375,7 @@ namespace FM.Common.DataModel
         public PrescriptionPropertyDiff DraftDiff { get; set; }
 
         [DataMember]
-        public PrescriptionPropertyDiff LocalPublicDiff { get; set; }
+        public ReseptComparison LocalPublicDiff { get; set; }
 
         /// <summary>
         /// Another history chain of the same treatment has a head.
