@@ -40,7 +40,7 @@ namespace FM.WebReports.FmDataAccess
             using (var context = locator.Get<IDataContextProvider>().GetNewDataContext())
             {
                 var wards = (from o in context.OrganizationHierarchyEntities
-                             join i in context.InstitutionConfigurationEntities on o.RootId equals i.OrganizationHierarchyId
+                             join i in context.InstitutionConfigurationEntities on o.RootId equals (Guid?)i.OrganizationHierarchyId
                              where i.HerId != null
                              select new { i.HerId, o.Id, o.Name }).ToList();
 
