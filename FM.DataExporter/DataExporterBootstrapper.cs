@@ -1,6 +1,6 @@
 using FM.Common;
 using FM.Common.Framework;
-using FM.Core;
+using FM.Core.AppServer;
 using StructureMap;
 
 namespace FM.DataExporter

@@ -1,5 +1,5 @@
 using FM.Common;
-using FM.Core;
+using FM.Core.AppServer;
 using StructureMap;
 
 namespace FM.FhirDataExporter

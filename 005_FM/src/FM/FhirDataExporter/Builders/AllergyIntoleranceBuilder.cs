@@ -23,7 +23,7 @@ namespace FM.FhirDataExporter.Builders
             {
                 Id = caveItem.Id.ToString(),
                 Patient = new ResourceReference(patientRef),
-                RecordedDate = caveItem.RegistrationDate.ToFhirDateTime(),
+                RecordedDate = ((DateTimeOffset)caveItem.RegistrationDate).ToFhirDateTime(),
 
             };
             allergyIntolerance.UpdatedDateTime(caveItem.UpdatedTimestamp);
