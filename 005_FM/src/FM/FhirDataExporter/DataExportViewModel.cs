@@ -16,6 +16,7 @@ using Hl7.Fhir.Validation;
 using Newtonsoft.Json;
 using VALMEBEX.FhirDataExporter;
 using ServiceManager = FM.DataExporter.ServiceManager;
+using ExporterMessageBox = FM.DataExporter.ExporterMessageBox;
 
 namespace FM.FhirDataExporter
 {
