@@ -2,11 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using FM.Common.Framework;
-using FM.Common.Framework.Extensions;
 using FM.Common.Utilities;
 using FM.Core.Repositories.Impl;
 using FM.FhirDataExporter.ExportLogic.Cache;
-using FM.FhirDataExporter.Extensions;
 using Hl7.Fhir.Model;
 using Hl7.Fhir.Rest;
 using SFM.Fhir.Model.Extensions;
@@ -223,7 +221,7 @@ namespace FM.FhirDataExporter.Builders
                 Subject = new ResourceReference(patienRef, "sfm-Patient"),
                 Date = new FhirDateTime(clock.Now).ToString(),
                 Title = "Medication summary",
-                Confidentiality = Composition.v3_ConfidentialityClassification.N
+                Confidentiality = Composition.ConfidentialityCode.N
             };
 
             var medSection = new Composition.SectionComponent();

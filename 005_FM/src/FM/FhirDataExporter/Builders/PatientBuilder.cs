@@ -1,8 +1,7 @@
 using System.Collections.Generic;
 using System.Linq;
-using FM.Common.DataModel.CodingSystems;
+using static FM.Common.DataModel.CodingSystems;
 using FM.Common.DataModel.MsgHead.V2006_05_24;
-using FM.Common.Extensions;
 using FM.Core.Repositories.Impl;
 using Hl7.Fhir.Model;
 using SFM.Fhir.Model.Extensions;

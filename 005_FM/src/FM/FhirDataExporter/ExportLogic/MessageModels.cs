@@ -1,4 +1,4 @@
-using FM.Common.DataModel.CodingSystems;
+using static FM.Common.DataModel.CodingSystems;
 using System;
 using System.IO;
 

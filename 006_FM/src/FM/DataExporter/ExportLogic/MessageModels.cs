@@ -1,7 +1,7 @@
 using System;
 using System.IO;
 using FM.Common.DataModel;
-using FM.Common.DataModel.CodingSystems;
+using static FM.Common.DataModel.CodingSystems;
 
 namespace FM.DataExporter.ExportLogic
 {

@@ -17,7 +17,7 @@ using ProtocolEntity = FM.Core.Repositories.Impl.PrescriptionProtocolEntity;
 using ExportImport = dordetor.xmlstds.eresept.forskrivningsmodul.export._2019_11_13.ExportImport;
 using LocalType = dordetor.xmlstds.eresept.forskrivningsmodul.export._2019_11_13.ExportImport.ProtokollerLocalType;
 using ProtokollLocalType = dordetor.xmlstds.eresept.forskrivningsmodul.export._2019_11_13.ExportImport.ProtokollerLocalType.ProtokollLocalType;
-using FM.Common.DataModel.CodingSystems;
+using static FM.Common.DataModel.CodingSystems;
 using FM.Common.Framework;
 using MalLocalType = dordetor.xmlstds.eresept.forskrivningsmodul.export._2019_11_13.ExportImport.ProtokollerLocalType.ProtokollLocalType.MalerLocalType;
 
