@@ -17,7 +17,7 @@ namespace FM.Core.Repositories
     using FM.Common.Utilities;
     using FM.Core.AppServer.DynamicReports;
     using FM.Core.Repositories.Impl;
-    using ReportEntity = VALMEBEX.Core.Repositories.Impl.ReportEntity;
+    using ReportEntity = FM.Core.Repositories.Impl.ReportEntity;
     using System.Collections.ObjectModel;
 
     public class DynamicReportsRepository : IDynamicReportsRepository

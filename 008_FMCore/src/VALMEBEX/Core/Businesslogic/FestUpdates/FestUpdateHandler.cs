@@ -84,13 +84,13 @@ namespace FM.Core.Businesslogic.FestUpdates
 			};
 		}
 
-		public VALMEBEX.Core.Framework.ScheduleManager.FixedTimeScheduleConfiguration LoadConfiguration()
+		public FM.Core.Framework.ScheduleManager.FixedTimeScheduleConfiguration LoadConfiguration()
 		{
 			// A null or empty weekday list means no schedule was saved; both the days and the time
 			// of day then fall back to the defaults together.
 			bool usesDefaultSchedule = this.serverConfig.FestUpdateWeekDays == null || !this.serverConfig.FestUpdateWeekDays.Any();
 
-			return new VALMEBEX.Core.Framework.ScheduleManager.FixedTimeScheduleConfiguration
+			return new FM.Core.Framework.ScheduleManager.FixedTimeScheduleConfiguration
 		    {
 			    WeekDays = usesDefaultSchedule ? DefaultDaysOfWeek : this.serverConfig.FestUpdateWeekDays,
 			    UpdateTimeOfDay = usesDefaultSchedule ? this.defaultUpdateTimeOfDay : this.serverConfig.FestUpdateTime,

@@ -24,7 +24,7 @@ using FM.Core.MessageHandlers.M30;
 using FM.Core.Repositories;
 using FM.Core.Repositories.Cache;
 using DataModel = VALMEBEX.Common.DataModel.M30.V2013_10_08;
-using ITransactionWrapper = VALMEBEX.Core.Repositories.ITransactionWrapper;
+using ITransactionWrapper = FM.Core.Repositories.ITransactionWrapper;
 
 namespace FM.Core.Businesslogic.FestUpdates
 {

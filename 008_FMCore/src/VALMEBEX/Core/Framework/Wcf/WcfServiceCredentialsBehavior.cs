@@ -13,7 +13,7 @@ namespace FM.Core.Framework.Wcf
 
         public WcfServiceCredentialsBehavior(bool allowAnonymousAccess, string serviceName)
         {
-            using (Stream certFile = Assembly.GetExecutingAssembly().GetManifestResourceStream("VALMEBEX.Core.Framework.Wcf.ServerKey.pfx"))
+            using (Stream certFile = Assembly.GetExecutingAssembly().GetManifestResourceStream("FM.Core.Framework.Wcf.ServerKey.pfx"))
             {
                 if (certFile != null)
                 {

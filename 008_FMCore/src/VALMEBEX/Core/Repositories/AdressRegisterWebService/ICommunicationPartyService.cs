@@ -3,7 +3,7 @@ namespace FM.Core.Repositories.AdressRegisterWebService {
     
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
-    [ServiceContractAttribute(Namespace="http://register.nhn.no/CommunicationParty", ConfigurationName="VALMEBEX.Core.Repositories.AdressRegisterWebService.ICommunicationPartyService")]
+    [ServiceContractAttribute(Namespace="http://register.nhn.no/CommunicationParty", ConfigurationName="FM.Core.Repositories.AdressRegisterWebService.ICommunicationPartyService")]
     public interface ICommunicationPartyService {
         
         [OperationContractAttribute(Action="http://register.nhn.no/CommunicationParty/ICommunicationPartyService/Ping", ReplyAction="http://register.nhn.no/CommunicationParty/ICommunicationPartyService/PingRespo" +
@@ -59,55 +59,55 @@ namespace FM.Core.Repositories.AdressRegisterWebService {
             "anizationPersonDetailsGenericFaultFault", Name="GenericFault", Namespace="http://register.nhn.no/Common")]
         [OperationContractAttribute(Action="http://register.nhn.no/CommunicationParty/ICommunicationPartyService/UpdateOrganizationPersonDetails", ReplyAction="http://register.nhn.no/CommunicationParty/ICommunicationParty" +
             "Service/UpdateOrganizationPersonDetailsResponse")]
-        void UpdateOrganizationPersonDetails(VALMEBEX.Core.Repositories.AdressRegisterWebService.OrganizationPersonUpdate p);
+        void UpdateOrganizationPersonDetails(FM.Core.Repositories.AdressRegisterWebService.OrganizationPersonUpdate p);
         
         [FaultContractAttribute(typeof(GenericFault), Action="http://register.nhn.no/CommunicationParty/ICommunicationPartyService/UpdateServi" +
             "ceDetailsGenericFaultFault", Name="GenericFault", Namespace="http://register.nhn.no/Common")]
         [OperationContractAttribute(Action="http://register.nhn.no/CommunicationParty/ICommunicationPartyService/UpdateServiceDetails", ReplyAction="http://register.nhn.no/CommunicationParty/ICommunicationParty" +
             "Service/UpdateServiceDetailsResponse")]
-        void UpdateServiceDetails(VALMEBEX.Core.Repositories.AdressRegisterWebService.ServiceUpdate t);
+        void UpdateServiceDetails(FM.Core.Repositories.AdressRegisterWebService.ServiceUpdate t);
         
         [FaultContractAttribute(typeof(GenericFault), Action="http://register.nhn.no/CommunicationParty/ICommunicationPartyService/UpdateOrg" +
             "anizationDetailsGenericFaultFault", Name="GenericFault", Namespace="http://register.nhn.no/Common")]
         [OperationContractAttribute(Action="http://register.nhn.no/CommunicationParty/ICommunicationPartyService/UpdateOrganizationDetails", ReplyAction="http://register.nhn.no/CommunicationParty/ICommunicationParty" +
             "Service/UpdateOrganizationDetailsResponse")]
-        void UpdateOrganizationDetails(VALMEBEX.Core.Repositories.AdressRegisterWebService.OrganizationUpdate org);
+        void UpdateOrganizationDetails(FM.Core.Repositories.AdressRegisterWebService.OrganizationUpdate org);
         
         [FaultContractAttribute(typeof(GenericFault), Action="http://register.nhn.no/CommunicationParty/ICommunicationPartyService/UpdateDepa" +
             "rtmentDetailsGenericFaultFault", Name="GenericFault", Namespace="http://register.nhn.no/Common")]
         [OperationContractAttribute(Action="http://register.nhn.no/CommunicationParty/ICommunicationPartyService/UpdateDepartmentDetails", ReplyAction="http://register.nhn.no/CommunicationParty/ICommunicationParty" +
             "Service/UpdateDepartmentDetailsResponse")]
-        void UpdateDepartmentDetails(VALMEBEX.Core.Repositories.AdressRegisterWebService.DepartmentUpdate org);
+        void UpdateDepartmentDetails(FM.Core.Repositories.AdressRegisterWebService.DepartmentUpdate org);
         
         [FaultContractAttribute(typeof(GenericFault), Action="http://register.nhn.no/CommunicationParty/ICommunicationPartyService/CreateOrga" +
             "nizationPersonGenericFaultFault", Name="GenericFault", Namespace="http://register.nhn.no/Common")]
         [OperationContractAttribute(Action="http://register.nhn.no/CommunicationParty/ICommunicationPartyService/CreateOrganizationPerson", ReplyAction="http://register.nhn.no/CommunicationParty/ICommunicationParty" +
             "Service/CreateOrganizationPersonResponse")]
-        VALMEBEX.Core.Repositories.AdressRegisterWebService.OrganizationPerson CreateOrganizationPerson(VALMEBEX.Core.Repositories.AdressRegisterWebService.OrganizationPersonCreate p);
+        FM.Core.Repositories.AdressRegisterWebService.OrganizationPerson CreateOrganizationPerson(FM.Core.Repositories.AdressRegisterWebService.OrganizationPersonCreate p);
         
         [FaultContractAttribute(typeof(GenericFault), Action="http://register.nhn.no/CommunicationParty/ICommunicationPartyService/CreateServi" +
             "ceGenericFaultFault", Name="GenericFault", Namespace="http://register.nhn.no/Common")]
         [OperationContractAttribute(Action="http://register.nhn.no/CommunicationParty/ICommunicationPartyService/CreateService", ReplyAction="http://register.nhn.no/CommunicationParty/ICommunicationParty" +
             "Service/CreateServiceResponse")]
-        VALMEBEX.Core.Repositories.AdressRegisterWebService.Service CreateService(VALMEBEX.Core.Repositories.AdressRegisterWebService.ServiceCreate t);
+        FM.Core.Repositories.AdressRegisterWebService.Service CreateService(FM.Core.Repositories.AdressRegisterWebService.ServiceCreate t);
         
         [FaultContractAttribute(typeof(GenericFault), Action="http://register.nhn.no/CommunicationParty/ICommunicationPartyService/CreateOrga" +
             "nizationGenericFaultFault", Name="GenericFault", Namespace="http://register.nhn.no/Common")]
         [OperationContractAttribute(Action="http://register.nhn.no/CommunicationParty/ICommunicationPartyService/CreateOrganization", ReplyAction="http://register.nhn.no/CommunicationParty/ICommunicationParty" +
             "Service/CreateOrganizationResponse")]
-        VALMEBEX.Core.Repositories.AdressRegisterWebService.Organization CreateOrganization(VALMEBEX.Core.Repositories.AdressRegisterWebService.OrganizationCreate org);
+        FM.Core.Repositories.AdressRegisterWebService.Organization CreateOrganization(FM.Core.Repositories.AdressRegisterWebService.OrganizationCreate org);
         
         [FaultContractAttribute(typeof(GenericFault), Action="http://register.nhn.no/CommunicationParty/ICommunicationPartyService/CreateDepar" +
             "tmentGenericFaultFault", Name="GenericFault", Namespace="http://register.nhn.no/Common")]
         [OperationContractAttribute(Action="http://register.nhn.no/CommunicationParty/ICommunicationPartyService/CreateDepartment", ReplyAction="http://register.nhn.no/CommunicationParty/ICommunicationParty" +
             "Service/CreateDepartmentResponse")]
-        VALMEBEX.Core.Repositories.AdressRegisterWebService.Department CreateDepartment(VALMEBEX.Core.Repositories.AdressRegisterWebService.DepartmentCreate org);
+        FM.Core.Repositories.AdressRegisterWebService.Department CreateDepartment(FM.Core.Repositories.AdressRegisterWebService.DepartmentCreate org);
         
         [FaultContractAttribute(typeof(GenericFault), Action="http://register.nhn.no/CommunicationParty/ICommunicationPartyService/SetCommun" +
             "icationPartyValidGenericFaultFault", Name="GenericFault", Namespace="http://register.nhn.no/Common")]
         [OperationContractAttribute(Action="http://register.nhn.no/CommunicationParty/ICommunicationPartyService/SetCommunicationPartyValid" +
             "", ReplyAction="http://register.nhn.no/CommunicationParty/ICommunicationPartyService/SetComm" +
             "unicationPartyValidResponse")]
-        void SetCommunicationPartyValid(int herId, VALMEBEX.Core.Repositories.AdressRegisterWebService.Period period);
+        void SetCommunicationPartyValid(int herId, FM.Core.Repositories.AdressRegisterWebService.Period period);
     }
 }

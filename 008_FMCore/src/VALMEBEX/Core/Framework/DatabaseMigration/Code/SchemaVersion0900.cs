@@ -10,13 +10,13 @@ namespace FM.Core.Framework.DatabaseMigration.Code
     [DatabaseSchemaMigrationForVersion(900)]
     public class SchemaVersion0900 : DatabaseSchemaMigrationTaskBase
     {
-        private readonly VALMEBEX.Core.Repositories.Impl.IDataContextProvider dataContextProvider;
+        private readonly FM.Core.Repositories.Impl.IDataContextProvider dataContextProvider;
 
         /// <summary>
         /// The description names the table this step fills. The data context provider is kept so
         /// Execute can open a context when the step runs.
         /// </summary>
-        public SchemaVersion0900(VALMEBEX.Core.Repositories.Impl.IDataContextProvider dataContextProvider) :
+        public SchemaVersion0900(FM.Core.Repositories.Impl.IDataContextProvider dataContextProvider) :
              base("Initialize Kortdose Encoding Periods table [Schema Update #900]", 200)
         {
             this.dataContextProvider = dataContextProvider;
