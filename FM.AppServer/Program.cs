@@ -51,7 +51,7 @@ namespace FM.AppServer
                 Console.WriteLine($"  {service.Priority,4} {service.Name}: {service.State}{(service.ErrorMessage != null ? " - " + service.ErrorMessage : string.Empty)}");
             }
 
-            Console.WriteLine($"Server state: {server.State}. Ctrl+C stops it.");
+            Console.WriteLine($"Server state: {server.State}{(server.ErrorMessage != null ? " - " + server.ErrorMessage : string.Empty)}. Ctrl+C stops it.");
 
             var stop = new ManualResetEvent(false);
             Console.CancelKeyPress += (sender, e) =>

@@ -83,11 +83,21 @@ namespace FM.Core.AppServer
             var role = serverRegistryProvider.ServerRole;
             var configured = HasBeenConfigured;
 
-            Services = serviceLocator.GetAll<IService>()
-                .Where(service => service.SupportedRoles.Contains(role))
-                .Where(service => configured || service.CanRunWithoutConfiguration)
-                .OrderBy(service => service.Priority)
-                .ToList();
+            try
+            {
+                Services = serviceLocator.GetAll<IService>()
+                    .Where(service => service.SupportedRoles.Contains(role))
+                    .Where(service => configured || service.CanRunWithoutConfiguration)
+                    .OrderBy(service => service.Priority)
+                    .ToList();
+            }
+            catch (Exception e)
+            {
+                // A service whose dependencies cannot be built stops them all from being created.
+                ErrorMessage = "The services could not be created: " + e.Message;
+                State = ServiceState.Error;
+                return;
+            }
 
             var failures = new List<string>();
             foreach (var service in Services)
