@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using System.Collections.ObjectModel;
+using System.IO;
 using System.Linq;
 using System.Runtime.Serialization;
 
@@ -29,7 +29,7 @@ namespace FM.Common.DataModel
             this.IsDeleted = isDeleted;
             this.Children = children ?? new List<OrganizationHierarchy>();
             this.DefaultPrescriptionType = defaultPrescriptionType;
-            this.Hyperlinks = new ObservableCollection<Hyperlink>();
+            this.Hyperlinks = new List<Hyperlink>();
         }
 
         [DataMember]
@@ -69,7 +69,7 @@ namespace FM.Common.DataModel
         public Institution Institution { get; set; }
 
         [DataMember]
-        public ObservableCollection<Hyperlink> Hyperlinks { get; set; }
+        public IList<Hyperlink> Hyperlinks { get; set; }
 
         public bool HasLinks => this.Hyperlinks != null && this.Hyperlinks.Any();
 
@@ -116,8 +116,8 @@ namespace FM.Common.DataModel
 
         /// <summary>
         /// A deep copy of this node and its sub nodes (the sub nodes' parent is the copy; the
-        /// copy keeps this node's parent). Links are copied, so editing the copy leaves this
-        /// node as it was.
+        /// copy keeps this node's parent). Institution settings and links are copied, so editing
+        /// the copy leaves this node as it was.
         /// </summary>
         public OrganizationHierarchy Clone()
         {
@@ -128,16 +128,16 @@ namespace FM.Common.DataModel
         {
             var copy = new OrganizationHierarchy(this.Name, this.ReshId, this.Id, this.Type, this.NodeType, parent, this.IsDeleted, null, this.DefaultPrescriptionType)
             {
-                Institution = this.Institution,
+                Institution = CloneInstitution(this.Institution),
                 Hyperlinks = this.Hyperlinks == null
                     ? null
-                    : new ObservableCollection<Hyperlink>(this.Hyperlinks.Select(link => new Hyperlink
+                    : new List<Hyperlink>(this.Hyperlinks.Select(link => new Hyperlink
                     {
                         Id = link.Id,
                         Name = link.Name,
                         Url = link.Url,
                         OrganizationHierarchyId = link.OrganizationHierarchyId
-                    }))
+                    }).ToList())
             };
 
             if (this.Children != null)
@@ -159,8 +159,8 @@ namespace FM.Common.DataModel
                 return false;
             }
 
-            var mine = this.Hyperlinks ?? new ObservableCollection<Hyperlink>();
-            var theirs = other.Hyperlinks ?? new ObservableCollection<Hyperlink>();
+            var mine = this.Hyperlinks ?? new List<Hyperlink>();
+            var theirs = other.Hyperlinks ?? new List<Hyperlink>();
             if (mine.Count != theirs.Count ||
                 !mine.All(link => theirs.Any(o => o.Id == link.Id && o.Name == link.Name && o.Url == link.Url)))
             {
@@ -173,6 +173,105 @@ namespace FM.Common.DataModel
                     var otherChild = other.FindSubNodeById(child.Id);
                     return otherChild == null || child.EqualsHyperlinks(otherChild);
                 });
+        }
+
+        /// <summary>
+        /// True when the other node has the same name, RESH id, type, node type, deleted flag and
+        /// default prescription type, the same institution data (apart from printing, VIB
+        /// confirmation and links, which the other comparisons cover), and equal sub nodes in the
+        /// same order.
+        /// </summary>
+        public bool EqualsHierarchies(OrganizationHierarchy other)
+        {
+            if (other == null)
+            {
+                return false;
+            }
+
+            if (this.Name != other.Name || this.ReshId != other.ReshId || this.Type != other.Type ||
+                this.NodeType != other.NodeType || this.IsDeleted != other.IsDeleted ||
+                this.DefaultPrescriptionType?.V != other.DefaultPrescriptionType?.V)
+            {
+                return false;
+            }
+
+            if (!EqualsInstitution(this.Institution, other.Institution, (a, b) =>
+                    a.InstitutionId == b.InstitutionId && a.Name == b.Name && a.RshId == b.RshId &&
+                    a.PhoneNumber == b.PhoneNumber && a.EMailAddress == b.EMailAddress &&
+                    a.StreetAddress == b.StreetAddress && a.PostalCode == b.PostalCode && a.City == b.City &&
+                    a.EnhId == b.EnhId && a.HerId == b.HerId && a.RfEnabled == b.RfEnabled &&
+                    a.EncryptionCertificateThumbprint == b.EncryptionCertificateThumbprint &&
+                    a.SigningCertificateThumbprint == b.SigningCertificateThumbprint &&
+                    a.ReadStructureFromService == b.ReadStructureFromService &&
+                    a.IsReasonMandatoryWhenStopping == b.IsReasonMandatoryWhenStopping &&
+                    a.PatientDischargeTimeout == b.PatientDischargeTimeout &&
+                    a.PllAvailability == b.PllAvailability &&
+                    a.HelseIdClientId == b.HelseIdClientId && a.HelseIdRedirectUri == b.HelseIdRedirectUri))
+            {
+                return false;
+            }
+
+            var mine = this.Children ?? new List<OrganizationHierarchy>();
+            var theirs = other.Children ?? new List<OrganizationHierarchy>();
+            return mine.Count == theirs.Count && mine.Zip(theirs, (a, b) => a.EqualsHierarchies(b)).All(equal => equal);
+        }
+
+        /// <summary>
+        /// True when the institutions print alike: logo, chart printout variant, duplex and the
+        /// FENBENOR variants of the medication list and its history.
+        /// </summary>
+        public bool EqualsPrinting(OrganizationHierarchy other)
+        {
+            return other != null && EqualsInstitution(this.Institution, other.Institution, (a, b) =>
+                a.Logo?.Id == b.Logo?.Id && a.KurvePrintoutVariant == b.KurvePrintoutVariant &&
+                a.IsKurvePrintModeDuplex == b.IsKurvePrintModeDuplex &&
+                a.UseFENBENORVariantOfLibVib == b.UseFENBENORVariantOfLibVib &&
+                a.UseFENBENORVariantOfLibHistorikk == b.UseFENBENORVariantOfLibHistorikk);
+        }
+
+        /// <summary>
+        /// True when the institutions have the same VIB confirmation settings.
+        /// </summary>
+        public bool EqualsVibConfirmation(OrganizationHierarchy other)
+        {
+            return other != null && EqualsInstitution(this.Institution, other.Institution, (a, b) =>
+                a.IsVibConfirmationEnabled == b.IsVibConfirmationEnabled &&
+                a.HasPreliminaryAdmissionVibConfirmation == b.HasPreliminaryAdmissionVibConfirmation &&
+                a.HasAdmissionVibConfirmation == b.HasAdmissionVibConfirmation &&
+                a.HasDischargeVibConfirmation == b.HasDischargeVibConfirmation &&
+                a.HasOtherChangesVibConfirmation == b.HasOtherChangesVibConfirmation);
+        }
+
+        /// <summary>
+        /// Two missing institutions are equal; one missing is not.
+        /// </summary>
+        private static bool EqualsInstitution(Institution a, Institution b, Func<Institution, Institution, bool> equalFields)
+        {
+            if (a == null || b == null)
+            {
+                return a == null && b == null;
+            }
+
+            return equalFields(a, b);
+        }
+
+        /// <summary>
+        /// A copy of all the institution's data members, made by the data contract serializer.
+        /// </summary>
+        private static Institution CloneInstitution(Institution institution)
+        {
+            if (institution == null)
+            {
+                return null;
+            }
+
+            var serializer = new DataContractSerializer(typeof(Institution));
+            using (var stream = new MemoryStream())
+            {
+                serializer.WriteObject(stream, institution);
+                stream.Position = 0;
+                return (Institution)serializer.ReadObject(stream);
+            }
         }
     }
 }
