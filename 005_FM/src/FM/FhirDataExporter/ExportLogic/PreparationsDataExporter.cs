@@ -19,7 +19,6 @@ using System.Threading;
 using System.Threading.Tasks;
 using System.Threading.Tasks.Dataflow;
 using dordetor.xmlstds.eresept.forskrivningsmodul.export._2019_11_13;
-using static Enums.DataContext;
 using MedicationStatus = Hl7.Fhir.Model.Medication.MedicationStatusCodes;
 using Task = System.Threading.Tasks.Task;
 

@@ -10,13 +10,10 @@ using System.Threading.Tasks;
 using System.Threading.Tasks.Dataflow;
 
 using FM.Common.DataModel;
-using FM.Common.Exceptions;
 using FM.Common.Framework;
-using FM.Common.Utils;
 using FM.Core.Businesslogic.Medication;
 using FM.Core.Repositories;
 using FM.Core.Repositories.Impl;
-using FM.Core.Utils;
 using FM.DataExporter.Framework;
 using dordetor.xmlstds.eresept.forskrivningsmodul.export._2019_11_13;
 

@@ -6,7 +6,6 @@ namespace FM.DataExporter.ExportLogic
     using System.Threading.Tasks;
     using System.Threading.Tasks.Dataflow;
     using FM.DataExporter.Framework;
-    using FM.DataExporter.Framework.ExportToXml;
     using FM.Common.DataModel.DocumentConverter;
     using System.Data.SqlClient;
     using System.Runtime.InteropServices;

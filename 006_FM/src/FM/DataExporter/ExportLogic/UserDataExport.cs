@@ -8,7 +8,6 @@ using System.Threading;
 using System.Threading.Tasks;
 using System.Threading.Tasks.Dataflow;
 using static FM.Common.DataModel.CodingSystems;
-using FM.Common.DataTypes;
 using FM.Core.Repositories.Impl;
 using FM.DataExporter.Framework;
 using UserRoleEntity = FM.Core.Repositories.Impl.UserRoleEntity;
