@@ -3,6 +3,7 @@ using System.Data.Linq;
 using System.Linq;
 using FM.Core;
 using FM.Core.Repositories.Impl;
+using AuditOperationType = FM.Common.DataModel.PrescriptionOperation;
 
 namespace FM.FhirDataExporter.ExportLogic
 {
