@@ -1,98 +1,52 @@
-using System.Collections.Generic;
 using System.Linq;
 using FM.Common.DataModel;
 
 namespace FM.Common.Framework
 {
     /// <summary>
-    /// Role checks on a user, and the role names (User.Role holds "Doctor", "Nurse", "Admin", ...)
-    /// in the display form of the user type code list (CodingSystems.UserType: "Lege",
-    /// "Sykepleier", ...). A user who is not authenticated has no role.
+    /// Answers which roles a user has. A role that needs the user to be signed in properly (isAuthenticated
+    /// false) does not count; role names are shown as the user types of CodingSystems.UserType name them.
     /// </summary>
     public class CheckUserRoles : ICheckUserRoles
     {
-        public bool IsAdmin(User user, bool isAuthenticated = true)
-        {
-            return HasRole(user, nameof(CodingSystems.UserType.Admin), isAuthenticated);
-        }
+        public bool IsAdmin(User user, bool isAuthenticated = true) => HasRole(user, User.Roles.Admin, isAuthenticated);
 
-        public bool IsNurse(User user, bool isAuthenticated = true)
-        {
-            return HasRole(user, nameof(CodingSystems.UserType.Nurse), isAuthenticated);
-        }
+        public bool IsNurse(User user, bool isAuthenticated = true) => HasRole(user, User.Roles.Nurse, isAuthenticated);
 
-        public bool IsDoctor(User user, bool isAuthenticated = true)
-        {
-            return HasRole(user, nameof(CodingSystems.UserType.Doctor), isAuthenticated);
-        }
+        public bool IsDoctor(User user, bool isAuthenticated = true) => HasRole(user, User.Roles.Doctor, isAuthenticated);
 
-        public bool IsAssistant(User user, bool isAuthenticated = true)
-        {
-            return HasRole(user, nameof(CodingSystems.UserType.Assistant), isAuthenticated);
-        }
+        public bool IsAssistant(User user, bool isAuthenticated = true) => HasRole(user, User.Roles.Assistant, isAuthenticated);
 
-        public bool IsDentist(User user, bool isAuthenticated = true)
-        {
-            return HasRole(user, nameof(CodingSystems.UserType.Dentist), isAuthenticated);
-        }
+        public bool IsDentist(User user, bool isAuthenticated = true) => HasRole(user, User.Roles.Dentist, isAuthenticated);
 
-        /// <summary>
-        /// The user's best role (the one GetBestRole prefers) translated; an empty string when the
-        /// user has none of the clinical roles.
-        /// </summary>
+        /// <summary>The display name of the user's best role (see User.GetBestRole); empty when there is none.</summary>
         public string GetUserRoleDescription(User user)
         {
-            var role = user?.GetBestRole();
-            return role == null ? string.Empty : TranslateUserRole(role);
+            return TranslateUserRole(user?.GetBestRole()) ?? string.Empty;
         }
 
-        /// <summary>
-        /// All the user's roles translated, separated by ", ".
-        /// </summary>
+        /// <summary>The display names of all the user's roles, separated by ", ".</summary>
         public string TranslateAllRoles(User user)
         {
-            if (user?.Role == null)
-            {
-                return string.Empty;
-            }
-
-            return string.Join(", ", user.Role.Where(role => !string.IsNullOrWhiteSpace(role)).Select(TranslateUserRole));
+            return user?.Role == null ? string.Empty : string.Join(", ", user.Role.Select(TranslateUserRole));
         }
 
-        /// <summary>
-        /// "Doctor" gives "Lege", "Nurse" "Sykepleier", and so on (CodingSystems.UserType); a role
-        /// the list does not know is returned as given, null as null.
-        /// </summary>
+        /// <summary>The display name of a role name ("Doctor" gives "Lege"); a name that is no role is returned as it is.</summary>
         public static string TranslateUserRole(string role)
         {
-            if (role == null)
+            switch (role)
             {
-                return null;
+                case User.Roles.Admin: return CodingSystems.UserType.Admin.DN;
+                case User.Roles.Doctor: return CodingSystems.UserType.Doctor.DN;
+                case User.Roles.Assistant: return CodingSystems.UserType.Assistant.DN;
+                case User.Roles.ReadOnly: return CodingSystems.UserType.ReadOnly.DN;
+                case User.Roles.Nurse: return CodingSystems.UserType.Nurse.DN;
+                case User.Roles.Dentist: return CodingSystems.UserType.Dentist.DN;
+                case User.Roles.Midwife: return CodingSystems.UserType.Midwife.DN;
+                case User.Roles.Helsesoster: return CodingSystems.UserType.Helsesoster.DN;
+                default: return role;
             }
-
-            CodedString userType;
-            return RoleTypes.TryGetValue(role, out userType) ? userType.DN : role;
         }
-
-        /// <summary>
-        /// A role given as its user type code: its display name.
-        /// </summary>
-        public static string TranslateUserRole(CodedString role)
-        {
-            return role?.DN;
-        }
-
-        private static readonly Dictionary<string, CodedString> RoleTypes = new Dictionary<string, CodedString>
-        {
-            { nameof(CodingSystems.UserType.Admin), CodingSystems.UserType.Admin },
-            { nameof(CodingSystems.UserType.Doctor), CodingSystems.UserType.Doctor },
-            { nameof(CodingSystems.UserType.Assistant), CodingSystems.UserType.Assistant },
-            { nameof(CodingSystems.UserType.ReadOnly), CodingSystems.UserType.ReadOnly },
-            { nameof(CodingSystems.UserType.Nurse), CodingSystems.UserType.Nurse },
-            { nameof(CodingSystems.UserType.Dentist), CodingSystems.UserType.Dentist },
-            { nameof(CodingSystems.UserType.Midwife), CodingSystems.UserType.Midwife },
-            { nameof(CodingSystems.UserType.Helsesoster), CodingSystems.UserType.Helsesoster }
-        };
 
         private static bool HasRole(User user, string role, bool isAuthenticated)
         {
