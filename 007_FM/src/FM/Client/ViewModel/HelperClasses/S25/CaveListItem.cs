@@ -1,3 +1,4 @@
+using FM.Common.DataModel;
 namespace FM.Client.ViewModel.HelperClasses.S25
 {
     using System;
