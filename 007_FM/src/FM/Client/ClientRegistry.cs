@@ -457,12 +457,12 @@ namespace FM.Client
             // and channel belong to that request. Code that takes IWcfRequestService therefore
             // behaves differently depending on where it is resolved. A singleton that captures
             // this interface while a scope is active keeps that scope's proxy.
-            For<IWcfRequestService>().Use(ctx => (RequestScope.Current == null ? ctx.GetInstance<INonScopedWcfRequestService>() : ctx.GetInstance<IRequestScopedWcfRequestService>()));
+            For<IWcfRequestService>().Use(ctx => (RequestScope.Current == null ? (IWcfRequestService)ctx.GetInstance<INonScopedWcfRequestService>() : ctx.GetInstance<IRequestScopedWcfRequestService>()));
             // The same scope switch for the admin request service. The alias keeps the Admin
             // request-scoped interface apart from its namesake in the other namespaces.
-            For<IWcfAdminRequestService>().Use(ctx => (RequestScope.Current == null ? ctx.GetInstance<INonScopedWcfAdminRequestService>() : ctx.GetInstance<Admin.IRequestScopedWcfAdminRequestService>()));
+            For<IWcfAdminRequestService>().Use(ctx => (RequestScope.Current == null ? (IWcfAdminRequestService)ctx.GetInstance<INonScopedWcfAdminRequestService>() : ctx.GetInstance<Admin.IRequestScopedWcfAdminRequestService>()));
             // The same scope switch for the anonymous request service, using the Anonymous alias.
-            For<IWcfAnonymousRequestService>().Use(ctx => (RequestScope.Current == null ? ctx.GetInstance<INonScopedWcfAnonymousRequestService>() : ctx.GetInstance<Anonymous.IRequestScopedWcfAnonymousRequestService>()));
+            For<IWcfAnonymousRequestService>().Use(ctx => (RequestScope.Current == null ? (IWcfAnonymousRequestService)ctx.GetInstance<INonScopedWcfAnonymousRequestService>() : ctx.GetInstance<Anonymous.IRequestScopedWcfAnonymousRequestService>()));
 
             // Every concrete type in this assembly that implements
             // IWantToBeNotifiedWhenMainViewIsClosing is registered. A new listener is picked up
