@@ -212,6 +212,12 @@ namespace FM.Common.ClientServerApi
         [DataMember]
         public bool M8ForPaperPrescription { get; set; }
 
+        /// <summary>
+        /// The treatment was stopped from outside (a pharmacy's list or the exchange).
+        /// </summary>
+        [DataMember]
+        public bool TreatmentStoppedRemotely { get; set; }
+
         [DataMember]
         public LibCommentItem LibComment { get; set; }
 
@@ -323,6 +329,7 @@ namespace FM.Common.ClientServerApi
             this.CanPause = canPause;
             this.IsPaused = isPaused;
             this.PauseReason = pauseReason;
+            this.TreatmentStoppedRemotely = vibItem.TreatmentStoppedRemotely;
 
             var dosings = vibItem.Prescription?.ReseptDokLegemiddel?.Forskrivning?.Dosering;
             DateTime? dosingEnd = dosings != null && dosings.Any() ? dosings.Last().Sluttidspunkt.ToDateTime() : null;

@@ -100,6 +100,11 @@ namespace FM.Common.DataModel
         [DataMember]
         public string ConfirmedByUserName { get; set; }
 
+        /// <summary>
+        /// The first line of the confirmation's description: who confirmed it.
+        /// </summary>
+        public string DescriptionLine1 => this.ConfirmedByUserName;
+
         [DataMember]
         public Guid ConfirmedForPatientId { get; set; }
 
