@@ -17,6 +17,7 @@ namespace FM.Common.ClientServerApi
     /// double medication) are filled afterwards by the server's checkers.
     /// </summary>
     [DataContract]
+    [KnownType(typeof(ActiveIngredient))]
     public class LibItemInfo : VibItemInfoBase
     {
         /// <summary>
