@@ -98,7 +98,7 @@ namespace FM.LoadTester.Operations
             // id. The id is changed on the object returned by the test data.
             var message = m2TestData.GetSignedM2Message();
             ((MsgHead)message).MsgInfo.MsgId = Guid.NewGuid().ToString();
-            applicationService.SendHelfoApplication(message, patientId, false, null);
+            applicationService.SendHelfoApplication(message, patientId, false, null, null);
 
             FetchRelatedMedication(legemiddel);
 

@@ -118,7 +118,7 @@ namespace FM.LoadTester.Operations
 
             // These two calls follow creation so the signing queue and history are read after the
             // new item exists.
-            this.patientService.GetSigningQueueMessageInfo(patient.Id);
+            this.patientService.GetSigningQueueMessageInfo(patient.Id, null, null);
             this.vibService.LoadHistoryLibItemInfoForPatient(patient.Id);
         }
 
@@ -342,7 +342,9 @@ namespace FM.LoadTester.Operations
                     this.searchResultItems = this.medicationSearchService.Search(
                         "par",
                         false,
-                        patientTestData.GetPatient().Id)
+                        patientTestData.GetPatient().Id,
+                        new List<InteractionMedication>(),
+                        null)
                         .Where(
                             item =>
                                 item.Type == MedicineSearchResultItemType.LegemiddelVirkestoff ||

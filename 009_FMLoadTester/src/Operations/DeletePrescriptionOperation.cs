@@ -25,7 +25,7 @@ namespace FM.LoadTester.Operations
         public void Run()
         {
             var vibItemInfo = vibItemTestData.GetVibItemInfo();
-            vibService.GetVibItem(vibItemInfo.VibItemId);
+            vibService.GetVibItem(vibItemInfo.VibItemId, false);
             vibService.DeleteFromVib(vibItemInfo.VibItemId, null);
         }
     }

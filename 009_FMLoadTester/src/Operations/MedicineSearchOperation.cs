@@ -38,7 +38,7 @@ namespace FM.LoadTester.Operations
                 // characters long.
                 searchString = temp.Substring(0, RandomHelper.GetInteger(3, temp.Length));
             }
-            medicationSearchService.Search(searchString, false, patientTestData.GetPatient().Id);
+            medicationSearchService.Search(searchString, false, patientTestData.GetPatient().Id, new System.Collections.Generic.List<FM.Common.DataModel.Warnings.InteractionMedication>(), null);
         }
 
         /// <summary>

@@ -89,7 +89,7 @@ namespace FM.LoadTester.Operations
 
             // The returned item is used further down: its prescription supplies the medicine that
             // later calls are based on.
-            var vibItem = this.vibService.GetVibItem(vibItemId);
+            var vibItem = this.vibService.GetVibItem(vibItemId, false);
             this.vibService.ClonePrescriptionForRenewal(vibItemId, false);
             this.GetMedicine(defaultVibItem);
             this.configurationService.ForceReasonForStopPrescription();
@@ -117,7 +117,7 @@ namespace FM.LoadTester.Operations
             // same medicine that the earlier calls used.
             this.vibService.CreateNewVibItem(patientId, legemiddel.UnTyped, this.GetVibItemData(patient, legemiddel), new List<Guid>(), null);
 
-            this.patientService.GetSigningQueueMessageInfo(patientId);
+            this.patientService.GetSigningQueueMessageInfo(patientId, null, null);
 
             this.vibService.LoadHistoryLibItemInfoForPatient(patientId);
         }

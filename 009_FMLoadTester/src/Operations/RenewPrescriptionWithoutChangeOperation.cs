@@ -49,17 +49,17 @@ namespace FM.LoadTester.Operations {
             var vibItemId = renewableVibItem.VibItemId;
             // Results are discarded; these calls only reproduce the server load a client makes
             // before renewing.
-            vibService.GetVibItem(vibItemId);
+            vibService.GetVibItem(vibItemId, false);
             warningService.GetMedicationWarningsForVibItemById(vibItemId, false, null, null, null, false);
 
-            vibService.RenewPrescriptionWithoutChange(renewableVibItem, false, null, "", null, null, null, patientId);
+            vibService.RenewPrescriptionWithoutChange(renewableVibItem, false, null, "", null, null, null, patientId, false, null, null, false);
 
             // Mirrors a client refreshing after a renewal: active list, signing queue, history,
             // then an interaction check.
             if (reloadVib) {
                 var vibItems = vibService.LoadActiveAndFutureStoppedAndPendingRecallVibItemInfoForPatient(patientId);
 
-                patientService.GetSigningQueueMessageInfo(patientId);
+                patientService.GetSigningQueueMessageInfo(patientId, null, null);
                 vibService.LoadHistoryLibItemInfoForPatient(patientId);
 
                 // Only Lib entries feed the interaction check; other info types are dropped.

@@ -36,7 +36,7 @@ namespace FM.LoadTester.TestData
                 // Only the first call queries the service; later calls keep the same list.
                 if (patients == null)
                 {
-                    patients = patientService.GetPatients(100);
+                    patients = patientService.GetPatients(string.Empty, 100);
                 }
             }
         }

@@ -69,12 +69,12 @@ namespace FM.LoadTester.TestData
                 // Fetches at most ten full items, e.g. 3 infos give 3 calls and 150 infos give 10.
                 for (int i = 0; i < Math.Min(10, vibItemInfoItems.Count); i++)
                 {
-                    vibItems.Add(vibService.GetVibItem(vibItemInfoItems[i].VibItemId));
+                    vibItems.Add(vibService.GetVibItem(vibItemInfoItems[i].VibItemId, false));
                 }
 
                 // Always the first info, so the signed-message clones are all based on one fixed
                 // prescription.
-                vibItem = vibService.GetVibItem(vibItemInfoItems[0].VibItemId);
+                vibItem = vibService.GetVibItem(vibItemInfoItems[0].VibItemId, false);
                 signedM1 = (MsgHead) LoadXmlResource("M1Signed.xml");
                 signedM5 = (MsgHead) LoadXmlResource("M5Signed.xml");
             }
