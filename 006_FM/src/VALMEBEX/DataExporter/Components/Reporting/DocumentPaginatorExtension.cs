@@ -5,8 +5,8 @@ namespace VALMEBEX.DataExporter.Components.Reporting
     using System.Windows.Data;
     using System.Windows.Documents;
 
-    using VALMEBEX.Common.Framework.I18N;
-    using VALMEBEX.DataExporter.VisualHelpers;
+    using FM.Common.Framework.I18N;
+    using FM.Client.View.HelperClasses;
 
     public sealed class DocumentPaginatorExtension
     {

@@ -5,6 +5,7 @@ namespace VALMEBEX.DataExporter.Components.Reporting
     using System.Windows.Controls;
     using System.Windows.Controls.Primitives;
     using System.Windows.Documents;
+    using Section = FM.DataExporter.Components.Reporting.Section;
 
     public class Report : ItemsControl
     {
