@@ -839,7 +839,7 @@
             {
                return new CS { V = value, DN = UnknownCode };
             }
-            return found;
+            return (CS)found;
          }
 
          /// <summary>

@@ -1216,11 +1216,11 @@ namespace FM.Common.DataModel {
             public static CV FromHl7RootValue(string value) {
                 switch (value) {
                 case "2.16.578.1.34.2.1":
-                    return Hnr;
+                    return (CV)Hnr;
                 case "2.16.578.1.34.1000.1":
-                    return Fnr;
+                    return (CV)Fnr;
                 case "2.16.578.1.34.1000.2":
-                    return Dnr;
+                    return (CV)Dnr;
                 }
                 return null;
             }

@@ -26,7 +26,7 @@ namespace FM.Common.DataModel
         /// HerIdent has no DataMember, so it is not serialized; it builds a new Ident from HerId on
         /// every read, with the Her identity coding system.
         /// </summary>
-        public Ident HerIdent => new Ident(HerId, CodingSystems.Identity.Her);
+        public Ident HerIdent => new Ident(HerId, (Stds.CV)CodingSystems.Identity.Her);
         [DataMember]
         public string HerId { get; set; }
         [DataMember]

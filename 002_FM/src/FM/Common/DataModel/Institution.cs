@@ -60,7 +60,7 @@ namespace FM.Common.DataModel
                     {
                         // The phone number is put into a "tel:" URI unchanged; new Uri throws
                         // UriFormatException if the resulting text is not a valid URI.
-                        TypeTelecom = CodingSystems.TeleCom.HP,
+                        TypeTelecom = (CS)CodingSystems.TeleCom.HP,
                         TeleAddress = new URL()
                         {
                             V = new Uri(String.Format("tel:{0}", this.PhoneNumber))
@@ -74,7 +74,7 @@ namespace FM.Common.DataModel
             {
                 var tcmail = new TeleCom()
                 {
-                    TypeTelecom = CodingSystems.TeleCom.WP,
+                    TypeTelecom = (CS)CodingSystems.TeleCom.WP,
                     TeleAddress = new URL()
                     {
                         V = new Uri(String.Format("mailto:{0}", this.EMailAddress))
@@ -98,12 +98,12 @@ namespace FM.Common.DataModel
                 OrganisationName = this.Name?.Substring(0, Math.Min(this.Name.Length, 30)),
                 Ident = new List<Ident>()
                 {
-                    new Ident(this.EnhId, CodingSystems.IdTypesForOrganizations.Enh),
-                    new Ident(this.HerId, CodingSystems.IdTypesForOrganizations.Her)
+                    new Ident(this.EnhId, (CV)CodingSystems.IdTypesForOrganizations.Enh),
+                    new Ident(this.HerId, (CV)CodingSystems.IdTypesForOrganizations.Her)
                 },
                 Address = new Address()
                 {
-                    Type = new CodedString() { V = "RES", DN = "Besøksadresse" },
+                    Type = (CS)new CodedString() { V = "RES", DN = "Besøksadresse" },
                     StreetAdr = this.StreetAddress != null ? AddressUtils.GetStreetAddress(this.StreetAddress) : null,
                     PostalCode = this.PostalCode?.Substring(0, Math.Min(this.PostalCode.Length, 30)),
                     City = this.City?.Substring(0, Math.Min(this.City.Length, 30))

@@ -3,7 +3,7 @@ using FM.Common.Framework;
 using StructureMap;
 using FM.Common.DataModel;
 
-namespace VALMEBEX.Common.DataModel
+namespace FM.Common.DataModel
 {
     public static class CodingSystemsHelper
     {

@@ -793,5 +793,76 @@ namespace FM.Common.Framework.I18N
             get { return Translate("WebReportsAccessFailedException"); }
         }
         #endregion
+
+        #region Texts the common layer shares with the client (times, warnings)
+        public string S01To05Ago
+        {
+            get { return Translate("S01To05Ago"); }
+        }
+        public string S01To05And
+        {
+            get { return Translate("S01To05And"); }
+        }
+        public string S01To05NoValue
+        {
+            get { return Translate("S01To05NoValue"); }
+        }
+        public string S50InconsistentMedDataWarningText
+        {
+            get { return Translate("S50InconsistentMedDataWarningText"); }
+        }
+        public string S50InteractionRenewPreviousValue
+        {
+            get { return Translate("S50InteractionRenewPreviousValue"); }
+        }
+        public string S50InvalidIdFormatWarningText
+        {
+            get { return Translate("S50InvalidIdFormatWarningText"); }
+        }
+        public string S50ProductCodeNotFoundWarningText
+        {
+            get { return Translate("S50ProductCodeNotFoundWarningText"); }
+        }
+        public string S50Reit
+        {
+            get { return Translate("S50Reit"); }
+        }
+        public string UiAnd
+        {
+            get { return Translate("UiAnd"); }
+        }
+        public string WarningsFestIdCaption
+        {
+            get { return Translate("WarningsFestIdCaption"); }
+        }
+        public string WarningsUnknownMedication
+        {
+            get { return Translate("WarningsUnknownMedication"); }
+        }
+        public string S01To05Days(params object[] args)
+        {
+            return string.Format(Translate("S01To05Days"), args);
+        }
+        public string S01To05Hours(params object[] args)
+        {
+            return string.Format(Translate("S01To05Hours"), args);
+        }
+        public string S01To05Minutes(params object[] args)
+        {
+            return string.Format(Translate("S01To05Minutes"), args);
+        }
+        public string S01To05MoreThanDaysAgo(params object[] args)
+        {
+            return string.Format(Translate("S01To05MoreThanDaysAgo"), args);
+        }
+        public string S01To05Seconds(params object[] args)
+        {
+            return string.Format(Translate("S01To05Seconds"), args);
+        }
+        public string S50PrivilegeWarningText(params object[] args)
+        {
+            return string.Format(Translate("S50PrivilegeWarningText"), args);
+        }
+        #endregion
     }
 }

@@ -1,0 +1,258 @@
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Xml.Linq;
+
+namespace FM.Common.DataModel
+{
+    /// <summary>
+    /// Code tables the callers name that no part holds, written with the members the callers use.
+    /// Where the code shows no code value, the values are numbered in the order the members are
+    /// declared (said at each table).
+    /// </summary>
+    public partial class CodingSystems
+    {
+        /// <summary>Display name of a code that is not in its table (FromValue keeps the code).</summary>
+        public const string UnknownCode = "Ukjent kode";
+
+        /// <summary>
+        /// Loads an XML code list embedded beside the CodingSystems classes (resource name: their
+        /// namespace plus "." plus fileName). A missing resource throws.
+        /// </summary>
+        private static XElement LoadXmlResource(string fileName)
+        {
+            using (var resourceStream = Assembly.GetExecutingAssembly().GetManifestResourceStream(typeof(CodingSystems).Namespace + "." + fileName))
+            {
+                if (resourceStream == null)
+                {
+                    throw new System.Exception($"Could not load resource file ({fileName}).");
+                }
+                return XElement.Load(resourceStream);
+            }
+        }
+
+        private static CodedString FromList(IEnumerable<CodedString> all, string value)
+        {
+            return all.FirstOrDefault(x => x.V == value);
+        }
+
+        /// <summary>Kodeverk 1103 (ja/nei, OID as SFM.Fhir.Model names it); values numbered in declared order.</summary>
+        public static class Boolean
+        {
+            public const string Oid = "2.16.578.1.12.4.1.1.1103";
+            public static CodedValue True => new CodedValue { S = Oid, V = "1", DN = "Ja" };
+            public static CodedValue False => new CodedValue { S = Oid, V = "2", DN = "Nei" };
+            public static Stds.CV TrueCv => (Stds.CV)True;
+        }
+
+        /// <summary>Reason of a recall (values from RecallReasonConverter.KodeverkValue).</summary>
+        public static class Arsak
+        {
+            public const string Oid = "2.16.578.1.12.4.1.1.7500";
+            public static CodedValue Fornying => new CodedValue { S = Oid, V = "1", DN = "Fornying" };
+            public static CodedValue Seponering => new CodedValue { S = Oid, V = "2", DN = "Seponering" };
+            public static CodedValue FornyingMedEndring => new CodedValue { S = Oid, V = "3", DN = "Fornying med endring" };
+            public static CodedValue Annen => new CodedValue { S = Oid, V = "4", DN = "Annen" };
+            public static IList<CodedValue> All => new List<CodedValue> { Fornying, Seponering, FornyingMedEndring, Annen };
+            public static CodedValue FromValue(string value) => All.FirstOrDefault(x => x.V == value);
+        }
+
+        /// <summary>Goods group of a prescribed item; values numbered in declared order.</summary>
+        public static class Varegruppe
+        {
+            public const string Oid = "2.16.578.1.12.4.1.1.7402";
+            public static CodedValue Medication => new CodedValue { S = Oid, V = "1", DN = "Legemiddel" };
+            public static CodedValue Other => new CodedValue { S = Oid, V = "2", DN = "Annet" };
+            public static IList<CodedValue> All => new List<CodedValue> { Medication, Other };
+        }
+
+        /// <summary>Address types (codes and texts as the M6 stylesheet shows them).</summary>
+        public static class AddressType
+        {
+            public static CodedString Bostedsadresse => new CodedString { V = "H", DN = "Bostedsadresse" };
+            public static CodedString Postadresse => new CodedString { V = "PST", DN = "Postadresse" };
+            public static CodedString Besøksadresse => new CodedString { V = "RES", DN = "Besøksadresse" };
+            public static CodedString Midlertidigadresse => new CodedString { V = "TMP", DN = "Midlertidig adresse" };
+            public static IList<CodedString> All => new List<CodedString>
+            {
+                Bostedsadresse, new CodedString { V = "HP", DN = "Folkeregisteradresse" }, new CodedString { V = "HV", DN = "Ferieadresse" },
+                new CodedString { V = "INV", DN = "Faktureringsadresse" }, Postadresse, Besøksadresse, Midlertidigadresse,
+                new CodedString { V = "WP", DN = "Arbeidsadresse" }, new CodedString { V = "BAD", DN = "Ubrukelig adresse" }
+            };
+            public static CodedString FromValue(string value) => FromList(All, value);
+        }
+
+        /// <summary>Kinds of electronic address; values numbered in declared order.</summary>
+        public static class ElectronicAddressType
+        {
+            public static CodedString Unknown => new CodedString { V = "0", DN = "Ukjent" };
+            public static CodedString Telefonnummer => new CodedString { V = "1", DN = "Telefonnummer" };
+            public static CodedString Direktenummer => new CodedString { V = "2", DN = "Direktenummer" };
+            public static CodedString Sentralbordnummer => new CodedString { V = "3", DN = "Sentralbordnummer" };
+            public static CodedString Mobiltelefonnummer => new CodedString { V = "4", DN = "Mobiltelefonnummer" };
+            public static CodedString Faxnummer => new CodedString { V = "5", DN = "Faxnummer" };
+            public static CodedString Epost => new CodedString { V = "6", DN = "E-post" };
+            public static IList<CodedString> All => new List<CodedString> { Unknown, Telefonnummer, Direktenummer, Sentralbordnummer, Mobiltelefonnummer, Faxnummer, Epost };
+        }
+
+        /// <summary>Countries; the list holds the entry the code names (Norge, ISO 3166 "NO").</summary>
+        public static class CountryCodes
+        {
+            public static CodedString Norge => new CodedString { V = "NO", DN = "Norge" };
+            public static IList<CodedString> All => new List<CodedString> { Norge };
+            public static CodedString FromValue(string value) => FromList(All, value);
+        }
+
+        /// <summary>Municipalities; filled from the FEST code lists where a caller needs them, empty here.</summary>
+        public static class MunicipalCodes
+        {
+            public static IList<CodedString> All => new List<CodedString>();
+            public static CodedString FromValue(string value) => FromList(All, value);
+        }
+
+        /// <summary>How a dispensed item reaches the patient; values numbered in declared order.</summary>
+        public static class MethodOfDelivery
+        {
+            public const string Oid = "2.16.578.1.12.4.1.1.7404";
+            public static CodedValue Collect => new CodedValue { S = Oid, V = "1", DN = "Hentes" };
+            public static CodedValue Shipment => new CodedValue { S = Oid, V = "2", DN = "Sendes" };
+            public static CodedValue MedicallyAssistedRehabilitation => new CodedValue { S = Oid, V = "3", DN = "LAR" };
+            public static IList<CodedValue> All => new List<CodedValue> { Collect, Shipment, MedicallyAssistedRehabilitation };
+        }
+
+        /// <summary>How a reference document is joined to a message; values numbered in declared order.</summary>
+        public static class DocumentConnection
+        {
+            public static CodedValue Attachment => new CodedValue { V = "1", DN = "Vedlegg" };
+        }
+
+        /// <summary>Parts of the day; values numbered in declared order.</summary>
+        public static class TimeOfDay
+        {
+            public const string Oid = "2.16.578.1.12.4.1.1.8325";
+            public static CodedValue Morgen => new CodedValue { S = Oid, V = "1", DN = "Morgen" };
+            public static CodedValue Formiddag => new CodedValue { S = Oid, V = "2", DN = "Formiddag" };
+            public static CodedValue MidtPaDagen => new CodedValue { S = Oid, V = "3", DN = "Midt på dagen" };
+            public static CodedValue Ettermiddag => new CodedValue { S = Oid, V = "4", DN = "Ettermiddag" };
+            public static CodedValue Kveld => new CodedValue { S = Oid, V = "5", DN = "Kveld" };
+            public static CodedValue Natt => new CodedValue { S = Oid, V = "6", DN = "Natt" };
+        }
+
+        /// <summary>Prescription type in M25; values numbered in declared order.</summary>
+        public static class PrescriptiontypeM25
+        {
+            public static CodedString Eresept => new CodedString { V = "E", DN = "eResept" };
+            public static CodedString Papirresept => new CodedString { V = "P", DN = "Papirresept" };
+            public static CodedString Reseptfritt => new CodedString { V = "U", DN = "Reseptfritt" };
+        }
+
+        /// <summary>Privileges a user can be given; values numbered in declared order.</summary>
+        public static class UserPrivileges
+        {
+            public static CodedString ManageFestUpdates => new CodedString { V = "1", DN = "Administrere FEST-oppdateringer" };
+            public static CodedString ViewMessageLog => new CodedString { V = "2", DN = "Se meldingslogg" };
+            public static IList<CodedString> All => new List<CodedString> { ManageFestUpdates, ViewMessageLog };
+        }
+
+        /// <summary>Source of a preliminary confirmation; values numbered in declared order.</summary>
+        public static class VibPreliminaryConfirmationSourceType
+        {
+            public static CodedString Rf => new CodedString { V = "1", DN = "Reseptformidleren" };
+            public static CodedString Other => new CodedString { V = "2", DN = "Annen" };
+            public static IList<CodedString> All => new List<CodedString> { Rf, Other };
+            public static CodedString FromValue(string value) => FromList(All, value) ?? new CodedString { V = value, DN = UnknownCode };
+        }
+
+        /// <summary>Why an item was deleted from the list; values numbered in declared order.</summary>
+        public static class VibItemDeletionReason
+        {
+            public static CodedString ByOwnInitiative => new CodedString { V = "1", DN = "Eget initiativ" };
+            public static IList<CodedString> All => new List<CodedString> { ByOwnInitiative };
+            public static CodedString FromValue(string value) => FromList(All, value);
+        }
+
+        /// <summary>Deletion reasons the program adds to VibItemDeletionReason; numbered after it.</summary>
+        public static class VibItemDeletionReasonExtension
+        {
+            public static CodedString Discarded => new CodedString { V = "101", DN = "Forkastet" };
+            public static CodedString RejectedProposal => new CodedString { V = "102", DN = "Avvist forslag" };
+            public static CodedString EmptyLib => new CodedString { V = "103", DN = "Tom LIB" };
+            public static CodedString EmptyLibAndReImported => new CodedString { V = "104", DN = "Tom LIB, importert på nytt" };
+            private static IList<CodedString> All => new List<CodedString> { Discarded, RejectedProposal, EmptyLib, EmptyLibAndReImported };
+            public static CodedString CvFromValue(string value) => FromList(All, value) ?? VibItemDeletionReason.FromValue(value);
+            public static bool IsEmptyLibDeletion(string value) => value == EmptyLib.V || value == EmptyLibAndReImported.V;
+        }
+
+        /// <summary>Likelihood of a CAVE reaction; values numbered in declared order.</summary>
+        public static class CaveLikelihood
+        {
+            public static IList<CodedString> All => new List<CodedString>
+            {
+                new CodedString { V = "1", DN = "Sikker" }, new CodedString { V = "2", DN = "Sannsynlig" }, new CodedString { V = "3", DN = "Mulig" }
+            };
+            /// <summary>The CAVE list's Sannsynlighet uses the same codes.</summary>
+            public static CodedString FromCaveSannsynlighet(string value) => FromList(All, value);
+            public static Stds.CV ToCaveSannsynlighet(string value) => value == null ? null : (Stds.CV)new CodedValue { V = value, DN = FromList(All, value)?.DN };
+        }
+
+        /// <summary>Question types of a prescription message; values numbered in declared order.</summary>
+        public static partial class PrescriptionQuestionTypes
+        {
+            public const string Oid = "2.16.578.1.12.4.1.1.7495";
+            public static CodedString ShouldBeRenewed => new CodedString { V = "1", DN = "Bør fornyes" };
+            public static CodedString ShouldBeStopped => new CodedString { V = "2", DN = "Bør seponeres" };
+            public static CodedString ShouldBeIncludedInLib => new CodedString { V = "3", DN = "Bør tas med i LIB" };
+            public static CodedString ProposedToAddWithoutQuestion => new CodedString { V = "4", DN = "Foreslått lagt til" };
+            public static CodedString MessageFromDoctor => new CodedString { V = "5", DN = "Melding fra lege" };
+            public static CodedString OtherQuestion => new CodedString { V = "6", DN = "Annet spørsmål" };
+            public static IList<CodedString> All => new List<CodedString> { ShouldBeRenewed, ShouldBeStopped, ShouldBeIncludedInLib, ProposedToAddWithoutQuestion, MessageFromDoctor, OtherQuestion };
+            public static CodedString FromValue(string value) => FromList(All, value);
+        }
+
+        /// <summary>Where an item came from (M8 sources chosen by GetM8Source); values numbered in declared order.</summary>
+        public static class ItemSource
+        {
+            public static CodedString Ukjent => new CodedString { V = "0", DN = "Ukjent" };
+            public static CodedString Epj => new CodedString { V = "1", DN = "EPJ" };
+            public static CodedString Rf => new CodedString { V = "2", DN = "Reseptformidleren" };
+            public static CodedString Kj => new CodedString { V = "3", DN = "Kjernejournal" };
+            public static CodedString M25 => new CodedString { V = "4", DN = "M25" };
+            public static CodedString M25FromRf => new CodedString { V = "5", DN = "M25 fra Reseptformidleren" };
+            public static CodedString M25FromKj => new CodedString { V = "6", DN = "M25 fra Kjernejournal" };
+            private static CodedString M8 => new CodedString { V = "7", DN = "M8" };
+            private static CodedString M8Paper => new CodedString { V = "8", DN = "M8 papirresept" };
+            private static CodedString M81 => new CodedString { V = "9", DN = "M81" };
+            private static CodedString M81Paper => new CodedString { V = "10", DN = "M81 papirresept" };
+            private static IList<CodedString> All => new List<CodedString> { Ukjent, Epj, Rf, Kj, M25, M25FromRf, M25FromKj, M8, M8Paper, M81, M81Paper };
+
+            public static CodedString FromValue(string value) => FromList(All, value) ?? new CodedString { V = value, DN = UnknownCode };
+            public static CodedString GetM8Source(bool paperPrescription, bool isM81) => isM81 ? (paperPrescription ? M81Paper : M81) : (paperPrescription ? M8Paper : M8);
+            public static bool FromPaperM8(CodedString source) => source == M8Paper || source == M81Paper;
+            public static bool FromNonPaperM8(CodedString source) => source == M8 || source == M81;
+            public static bool FromDelivery(CodedString source) => FromPaperM8(source) || FromNonPaperM8(source);
+            public static bool FromM25(CodedString source) => source == M25 || source == M25FromRf || source == M25FromKj;
+            public static bool FromRf(CodedString source) => source == Rf || source == M25FromRf;
+            public static bool FromKj(CodedString source) => source == Kj || source == M25FromKj;
+        }
+
+        /// <summary>Status of a prescription in RF (M96/M25); values numbered in declared order.</summary>
+        public static class ReseptStatus
+        {
+            public const string Oid = "2.16.578.1.12.4.1.1.7408";
+            public static CodedString Ekspederbar => new CodedString { V = "E", DN = "Ekspederbar" };
+            public static CodedString UnderEkspedering => new CodedString { V = "U", DN = "Under ekspedering" };
+            public static CodedString ReseptAvsluttet => new CodedString { V = "A", DN = "Resept avsluttet" };
+            public static CodedString Tilbakekalt => new CodedString { V = "T", DN = "Tilbakekalt" };
+            public static CodedString Foreldet => new CodedString { V = "F", DN = "Foreldet" };
+            public static CodedString AvslattSoknadFraSlv => new CodedString { V = "S", DN = "Avslått søknad fra SLV" };
+            private static IList<CodedString> All => new List<CodedString> { Ekspederbar, UnderEkspedering, ReseptAvsluttet, Tilbakekalt, Foreldet, AvslattSoknadFraSlv };
+
+            public static CodedString FromValue(string value) => string.IsNullOrEmpty(value) ? null : FromList(All, value) ?? new CodedString { V = value, DN = UnknownCode };
+            public static bool IsUnknown(CodedString status) => status == null || string.IsNullOrEmpty(status.V);
+            public static bool EkspederbarOrUnderEkspedering(CodedString status) => status == Ekspederbar || status == UnderEkspedering;
+            public static bool EkspederbarUnderEkspederingOrUnknown(CodedString status) => IsUnknown(status) || EkspederbarOrUnderEkspedering(status);
+            /// <summary>Only a prescription that can still be dispensed (or whose status is not known) is recalled in RF.</summary>
+            public static bool IsRecallable(CodedString status) => EkspederbarUnderEkspederingOrUnknown(status);
+        }
+    }
+}
