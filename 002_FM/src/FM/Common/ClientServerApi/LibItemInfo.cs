@@ -17,6 +17,7 @@ namespace FM.Common.ClientServerApi
     /// double medication) are filled afterwards by the server's checkers.
     /// </summary>
     [DataContract]
+    [KnownType(typeof(ActiveIngredient))]
     public class LibItemInfo : VibItemInfoBase
     {
         /// <summary>
@@ -212,6 +213,12 @@ namespace FM.Common.ClientServerApi
         [DataMember]
         public bool M8ForPaperPrescription { get; set; }
 
+        /// <summary>
+        /// The treatment was stopped from outside (a pharmacy's list or the exchange).
+        /// </summary>
+        [DataMember]
+        public bool TreatmentStoppedRemotely { get; set; }
+
         [DataMember]
         public LibCommentItem LibComment { get; set; }
 
@@ -323,6 +330,7 @@ namespace FM.Common.ClientServerApi
             this.CanPause = canPause;
             this.IsPaused = isPaused;
             this.PauseReason = pauseReason;
+            this.TreatmentStoppedRemotely = vibItem.TreatmentStoppedRemotely;
 
             var dosings = vibItem.Prescription?.ReseptDokLegemiddel?.Forskrivning?.Dosering;
             DateTime? dosingEnd = dosings != null && dosings.Any() ? dosings.Last().Sluttidspunkt.ToDateTime() : null;
