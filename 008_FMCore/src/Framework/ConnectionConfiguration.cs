@@ -1,5 +1,5 @@
 using System;
-using DoseConverter = Evlafen.GCS.FM.Shared.Application.ValueConversion.DoseConverter;
+using DoseConverter = Alvitia.DoseConverter.DoseConverter;
 
 namespace FM.Core.Framework
 {
