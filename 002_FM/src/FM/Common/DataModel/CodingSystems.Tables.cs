@@ -254,5 +254,120 @@ namespace FM.Common.DataModel
             /// <summary>Only a prescription that can still be dispensed (or whose status is not known) is recalled in RF.</summary>
             public static bool IsRecallable(CodedString status) => EkspederbarUnderEkspederingOrUnknown(status);
         }
+
+        /// <summary>Answers to a prescription question (kodeverk 7493); values numbered in declared order.</summary>
+        public static class PrescriptionAnswerTypes
+        {
+            public const string Oid = "2.16.578.1.12.4.1.1.7493";
+            public static CodedValue ItemRenewed => new CodedValue { S = Oid, V = "1", DN = "Fornyet" };
+            public static CodedValue ItemNotRenewed => new CodedValue { S = Oid, V = "2", DN = "Ikke fornyet" };
+            public static CodedValue ItemStopped => new CodedValue { S = Oid, V = "3", DN = "Seponert" };
+            public static CodedValue ItemAddedToVib => new CodedValue { S = Oid, V = "4", DN = "Lagt til i listen" };
+            public static CodedValue ItemNotAddedToVib => new CodedValue { S = Oid, V = "5", DN = "Ikke lagt til i listen" };
+            public static CodedValue OtherAnswer => new CodedValue { S = Oid, V = "6", DN = "Annet svar" };
+            private static IList<CodedValue> All => new List<CodedValue> { ItemRenewed, ItemNotRenewed, ItemStopped, ItemAddedToVib, ItemNotAddedToVib, OtherAnswer };
+            public static CodedValue FromValue(string value) => All.FirstOrDefault(x => x.V == value);
+        }
+
+        /// <summary>Answers the program gives to questions it makes itself; numbered after PrescriptionAnswerTypes.</summary>
+        public static class PrescriptionAnswerTypesForFakeQuestions
+        {
+            public static CodedValue StopQuestionAnswered => new CodedValue { S = PrescriptionAnswerTypes.Oid, V = "101", DN = "Spørsmål om seponering besvart" };
+        }
+
+        /// <summary>The question types of kodeverk 7495 as CodedValue (same values as PrescriptionQuestionTypes).</summary>
+        public static class PrescriptionQuestionTypesKodeverk
+        {
+            public static CodedValue MessageFromDoctor => new CodedValue { S = PrescriptionQuestionTypes.Oid, V = PrescriptionQuestionTypes.MessageFromDoctor.V, DN = PrescriptionQuestionTypes.MessageFromDoctor.DN };
+            public static IList<CodedValue> All => PrescriptionQuestionTypes.All.Select(x => new CodedValue { S = PrescriptionQuestionTypes.Oid, V = x.V, DN = x.DN }).ToList();
+        }
+
+        /// <summary>Days of the week (kodeverk 9082, OID as SFM.Fhir.Model names it); Monday = 1.</summary>
+        public static class WeekDays
+        {
+            public const string Oid = "2.16.578.1.12.4.1.1.9082";
+            public static CodedValue Monday => new CodedValue { S = Oid, V = "1", DN = "Mandag" };
+            public static CodedValue Tuesday => new CodedValue { S = Oid, V = "2", DN = "Tirsdag" };
+            public static CodedValue Wednesday => new CodedValue { S = Oid, V = "3", DN = "Onsdag" };
+            public static CodedValue Thursday => new CodedValue { S = Oid, V = "4", DN = "Torsdag" };
+            public static CodedValue Friday => new CodedValue { S = Oid, V = "5", DN = "Fredag" };
+            public static CodedValue Saturday => new CodedValue { S = Oid, V = "6", DN = "Lørdag" };
+            public static CodedValue Sunday => new CodedValue { S = Oid, V = "7", DN = "Søndag" };
+        }
+
+        /// <summary>Time units (kodeverk 9088, OID as SFM.Fhir.Model names it); values numbered in declared order.</summary>
+        public static class TimeUnit
+        {
+            public const string Oid = "2.16.578.1.12.4.1.1.9088";
+            public static CodedValue Day => new CodedValue { S = Oid, V = "1", DN = "Dag" };
+        }
+
+        /// <summary>Source of a CAVE entry; Cnn has the code value nn.</summary>
+        public static class CaveKilde
+        {
+            public static CodedValue C6 => new CodedValue { V = "6", DN = "Annen kilde" };
+            public static List<CodedValue> AllValues => new List<CodedValue> { C6 };
+        }
+
+        /// <summary>Kinds of CAVE reaction; Cnn has the code value nn.</summary>
+        public static class CaveReactionTypes
+        {
+            public static CodedValue C20 => new CodedValue { V = "20", DN = "Annen reaksjon" };
+            private static IList<CodedValue> All => new List<CodedValue> { C20 };
+            /// <summary>The entry with the value of the given code, else the fallback.</summary>
+            public static CodedValue GetByValueOrNull(ICodedValue value, CodedValue fallback = null) =>
+                value == null ? fallback : All.FirstOrDefault(x => x.V == value.V) ?? fallback;
+        }
+
+        /// <summary>Seriousness of a CAVE reaction; values numbered in declared order.</summary>
+        public static class CaveSeriousness
+        {
+            public static CodedValue Serious => new CodedValue { V = "1", DN = "Alvorlig" };
+            public static CodedValue LessSerious => new CodedValue { V = "2", DN = "Mindre alvorlig" };
+            public static IList<CodedValue> All => new List<CodedValue> { Serious, LessSerious };
+        }
+
+        /// <summary>Level of a patient's multidose agreement; values numbered in declared order.</summary>
+        public static class MultidoseAgreement
+        {
+            public static CodedString Nei => new CodedString { V = "1", DN = "Nei" };
+            public static CodedString PLO => new CodedString { V = "2", DN = "PLO" };
+            public static CodedString Private => new CodedString { V = "3", DN = "Privat" };
+        }
+
+        /// <summary>Work waiting for a patient; values numbered in declared order.</summary>
+        public static class PatientPendingActions
+        {
+            public static CodedString RfLookup => new CodedString { V = "1", DN = "Oppslag i Reseptformidleren" };
+            public static CodedString LibRefresh => new CodedString { V = "2", DN = "Oppdatering av LIB" };
+            public static CodedString LibSamstemming => new CodedString { V = "3", DN = "Samstemming av LIB" };
+            public static CodedString CaveSamstemming => new CodedString { V = "4", DN = "Samstemming av CAVE" };
+            public static IList<CodedString> All => new List<CodedString> { RfLookup, LibRefresh, LibSamstemming, CaveSamstemming };
+        }
+
+        /// <summary>Ad or q.s. amount of a preparation part; values numbered in declared order.</summary>
+        public static class PreparationItemIsAdQs
+        {
+            public static CodedString Ad => new CodedString { V = "1", DN = "ad" };
+            public static CodedString Qs => new CodedString { V = "2", DN = "q.s." };
+        }
+
+        /// <summary>Status of a registration as multidose doctor; values numbered in declared order.</summary>
+        public static class RegisterMultidoseDoctorStatus
+        {
+            public static CodedValue Register => new CodedValue { V = "1", DN = "Registrer" };
+            public static CodedValue DeRegister => new CodedValue { V = "2", DN = "Avregistrer" };
+        }
+
+        /// <summary>Why a pre-approved drug cannot be used; Lnn has the code value Lnn.</summary>
+        public static class ReasonForPreApprovedDrugCannotBeUsed
+        {
+            public static CodedValue L1 => new CodedValue { V = "L1", DN = "L1" };
+            public static CodedValue L3 => new CodedValue { V = "L3", DN = "L3" };
+            public static CodedValue L5 => new CodedValue { V = "L5", DN = "L5" };
+            public static CodedValue L9 => new CodedValue { V = "L9", DN = "L9" };
+            public static CodedValue L10 => new CodedValue { V = "L10", DN = "L10" };
+            public static CodedValue L11 => new CodedValue { V = "L11", DN = "L11" };
+        }
     }
 }

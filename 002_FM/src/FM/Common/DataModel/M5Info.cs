@@ -13,13 +13,13 @@ namespace FM.Common.DataModel
     [DataContract]
     public class M5Info
     {
-        private MsgHead m5ConvertedClone;
+        private MsgHead.V2006_05_24.MsgHead m5ConvertedClone;
 
         public M5Info()
         {
         }
 
-        public M5Info(MsgHead message)
+        public M5Info(MsgHead.V2006_05_24.MsgHead message)
         {
             this.MsgHead = message;
         }
@@ -38,15 +38,15 @@ namespace FM.Common.DataModel
         [DataMember]
         public string DocumentId { get; set; }
 
-        private MsgHead MsgHead { get; set; }
+        private MsgHead.V2006_05_24.MsgHead MsgHead { get; set; }
 
-        public MsgHead OutgoingMsgHead => this.MsgHead;
+        public MsgHead.V2006_05_24.MsgHead OutgoingMsgHead => this.MsgHead;
 
         /// <summary>
         /// Clears the cached converted clone so the next read converts the new head rather than the
         /// old one.
         /// </summary>
-        public void UpdateM5(MsgHead m5)
+        public void UpdateM5(MsgHead.V2006_05_24.MsgHead m5)
         {
             this.MsgHead = m5;
             this.m5ConvertedClone = null;
@@ -56,7 +56,7 @@ namespace FM.Common.DataModel
         /// Converted lazily and cached; the converter works on a copy of the XML, so the stored
         /// head is never changed.
         /// </summary>
-        public MsgHead M5ConvertedClone
+        public MsgHead.V2006_05_24.MsgHead M5ConvertedClone
         {
             get
             {

@@ -18,6 +18,6 @@ namespace FM.Common.DataModel
             set { this.AppRec = (value == null) ? null : (AppRec)value; }
         }
 
-        public AppRec AppRec { get; set; }
+        public AppRec.V2004_11_20.AppRec AppRec { get; set; }
     }
 }

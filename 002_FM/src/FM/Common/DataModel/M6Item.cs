@@ -26,7 +26,7 @@ namespace FM.Common.DataModel
         /// Cached converted copy. It is not a data member, so each deserialized instance converts
         /// again on first use.
         /// </summary>
-        MsgHead msgHeadConvertedClone;
+        MsgHead.V2006_05_24.MsgHead msgHeadConvertedClone;
 
         /// <summary>
         /// These accessors go through MessageClone and the single UtleveringsrapportRekvirent
@@ -42,7 +42,7 @@ namespace FM.Common.DataModel
         /// Converts a clone of Message, so conversion never changes the serialized element. Stays
         /// null while Message is null.
         /// </summary>
-        public MsgHead MessageClone
+        public MsgHead.V2006_05_24.MsgHead MessageClone
         {
             get
             {

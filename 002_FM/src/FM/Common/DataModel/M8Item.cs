@@ -24,7 +24,7 @@ namespace FM.Common.DataModel
     [DataContract]
     public class M8Item : IGetProcessedForDeliveryInfo
     {
-        private MsgHead msgHeadConvertedClone;
+        private MsgHead.V2006_05_24.MsgHead msgHeadConvertedClone;
 
         public M8Item(XElement msgHead)
         {
@@ -53,7 +53,7 @@ namespace FM.Common.DataModel
 
         public RekvirentPapir RekvirentPapir => this.UtleveringsrapportFastlege?.RekvirentPapir ?? this.UtleveringsrapportKjernejournal?.RekvirentPapir;
 
-        public Utlevering Utlevering => this.UtleveringsrapportFastlege?.Utlevering ?? this.UtleveringsrapportKjernejournal?.Utlevering;
+        public Utlevering.V2013_10_08.Utlevering Utlevering => this.UtleveringsrapportFastlege?.Utlevering ?? this.UtleveringsrapportKjernejournal?.Utlevering;
 
         public UtleveringsrapportFastlege UtleveringsrapportFastlege => this.MessageClone.FindSingleDocumentOrNone<UtleveringsrapportFastlege>();
 
@@ -67,7 +67,7 @@ namespace FM.Common.DataModel
         /// <summary>
         /// Converted lazily and cached from a clone, so the serialized Message stays unchanged.
         /// </summary>
-        public MsgHead MessageClone
+        public MsgHead.V2006_05_24.MsgHead MessageClone
         {
             get
             {

@@ -49,7 +49,7 @@ namespace FM.Common.DataModel
         /// <summary>
         /// This has no DataMember, so it never crosses the service boundary.
         /// </summary>
-        public Utlevering Delivery { get; set; }
+        public Utlevering.V2013_10_08.Utlevering Delivery { get; set; }
 
         /// <summary>
         /// The same raw-XML caching as MessagePreviewInfo: only the XElement is serialized, and the
@@ -57,13 +57,13 @@ namespace FM.Common.DataModel
         /// </summary>
         [DataMember]
         XElement untypedMessage;
-        MsgHead message;
+        MsgHead.V2006_05_24.MsgHead message;
 
         [DataMember]
         XElement untypedPublicMessage;
-        MsgHead publicMessage;
+        MsgHead.V2006_05_24.MsgHead publicMessage;
        
-        public MsgHead Message
+        public MsgHead.V2006_05_24.MsgHead Message
         {
             get
             {
@@ -80,7 +80,7 @@ namespace FM.Common.DataModel
             }    
         }
 
-        public MsgHead PublicMessage
+        public MsgHead.V2006_05_24.MsgHead PublicMessage
         {
             get
             {
@@ -121,7 +121,7 @@ namespace FM.Common.DataModel
         /// A head that is null or has a blank Id is ignored, which leaves Id, Date or PublicId at
         /// their defaults.
         /// </summary>
-        public PrescriptionNode(MsgHead localMsgHead, MsgHead publicMsgHead, bool? isComplete)
+        public PrescriptionNode(MsgHead.V2006_05_24.MsgHead localMsgHead, MsgHead.V2006_05_24.MsgHead publicMsgHead, bool? isComplete)
             : base()
         {
             if ((localMsgHead != null) && (!string.IsNullOrWhiteSpace(localMsgHead.Id)))

@@ -13,11 +13,11 @@ namespace FM.Common.DataModel
     {
         [DataMember]
         XElement untypedMessage;
-        MsgHead message;
+        MsgHead.V2006_05_24.MsgHead message;
 
         [DataMember]
         XElement untypedPublicMessage;
-        MsgHead publicMessage;
+        MsgHead.V2006_05_24.MsgHead publicMessage;
         
         /// <summary>
         /// Either document may be null, and the matching property then returns null.
@@ -28,7 +28,7 @@ namespace FM.Common.DataModel
             this.untypedPublicMessage = publicDoc;
         }
 
-        public MsgHead Message
+        public MsgHead.V2006_05_24.MsgHead Message
         {
             get
             {
@@ -47,7 +47,7 @@ namespace FM.Common.DataModel
             }    
         }
 
-        public MsgHead PublicMessage
+        public MsgHead.V2006_05_24.MsgHead PublicMessage
         {
             get
             {

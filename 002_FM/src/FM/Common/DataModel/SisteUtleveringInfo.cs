@@ -66,7 +66,7 @@ namespace FM.Common.DataModel
         /// Parses the bytes again on every call, so each call returns a new object and callers
         /// should keep the result when reading several fields.
         /// </summary>
-        public Utlevering Utlevering => (Utlevering)XElement.Parse(System.Text.Encoding.UTF8.GetString(SisteUtleveringDocumentClone.UtleveringB64));
+        public Utlevering.V2013_10_08.Utlevering Utlevering => (Utlevering)XElement.Parse(System.Text.Encoding.UTF8.GetString(SisteUtleveringDocumentClone.UtleveringB64));
 
         public string Id => Utlevering.ReseptId;
 

@@ -45,27 +45,27 @@ namespace VALMEBEX.Common.DataModel.DocumentConverter.V25ToV24
             // works only while each typed class is named exactly after its schema element, so
             // renaming a generated type would silently send documents to the
             // NotImplementedException branch.
-            if (document.Name.LocalName == typeof(Common.DataModel.Forskrivning.V2013_10_08.Forskrivning).Name)
+            if (document.Name.LocalName == typeof(FM.Common.DataModel.Forskrivning.V2013_10_08.Forskrivning).Name)
             {
                 // The explicit cast wraps the untyped element in the newer typed model. Untyped
                 // then exposes the newly built older-version element as plain XML for the caller.
-                result = ConvertForskrivning((Common.DataModel.Forskrivning.V2013_10_08.Forskrivning)document).Untyped;
+                result = ConvertForskrivning((FM.Common.DataModel.Forskrivning.V2013_10_08.Forskrivning)document).Untyped;
             }
-            else if (document.Name.LocalName == typeof(Common.DataModel.Forskrivning.V2013_10_08.Brystprotese).Name)
+            else if (document.Name.LocalName == typeof(FM.Common.DataModel.Forskrivning.V2013_10_08.Brystprotese).Name)
             {
-                result = ConvertBrystprotese((Common.DataModel.Forskrivning.V2013_10_08.Brystprotese)document).Untyped;
+                result = ConvertBrystprotese((FM.Common.DataModel.Forskrivning.V2013_10_08.Brystprotese)document).Untyped;
             }
-            else if (document.Name.LocalName == typeof(Common.DataModel.Forskrivning.V2013_10_08.Naringsmiddel).Name)
+            else if (document.Name.LocalName == typeof(FM.Common.DataModel.Forskrivning.V2013_10_08.Naringsmiddel).Name)
             {
-                result = ConvertNaringsmiddel((Common.DataModel.Forskrivning.V2013_10_08.Naringsmiddel)document).Untyped;
+                result = ConvertNaringsmiddel((FM.Common.DataModel.Forskrivning.V2013_10_08.Naringsmiddel)document).Untyped;
             }
-            else if (document.Name.LocalName == typeof(Common.DataModel.Forskrivning.V2013_10_08.MedForbMatr).Name)
+            else if (document.Name.LocalName == typeof(FM.Common.DataModel.Forskrivning.V2013_10_08.MedForbMatr).Name)
             {
-                result = ConvertMedForbMatr((Common.DataModel.Forskrivning.V2013_10_08.MedForbMatr)document).Untyped;
+                result = ConvertMedForbMatr((FM.Common.DataModel.Forskrivning.V2013_10_08.MedForbMatr)document).Untyped;
             }
-            else if (document.Name.LocalName == typeof(Common.DataModel.Forskrivning.V2013_10_08.Dosering).Name)
+            else if (document.Name.LocalName == typeof(FM.Common.DataModel.Forskrivning.V2013_10_08.Dosering).Name)
             {
-                result = ConvertDosering((Common.DataModel.Forskrivning.V2013_10_08.Dosering)document).Untyped;
+                result = ConvertDosering((FM.Common.DataModel.Forskrivning.V2013_10_08.Dosering)document).Untyped;
             }
             else
             {
@@ -82,7 +82,7 @@ namespace VALMEBEX.Common.DataModel.DocumentConverter.V25ToV24
         /// through its own converter, and each of those returns null for a missing input, so any
         /// absent branch stays absent in the output.
         /// </summary>
-        private static Common.DataModel.Forskrivning.DEPRECATED.V2010_04_01.Forskrivning ConvertForskrivning(Common.DataModel.Forskrivning.V2013_10_08.Forskrivning document)
+        private static FM.Common.DataModel.Forskrivning.DEPRECATED.V2010_04_01.Forskrivning ConvertForskrivning(FM.Common.DataModel.Forskrivning.V2013_10_08.Forskrivning document)
         {
             if (document == null)
                 return null;
@@ -109,7 +109,7 @@ namespace VALMEBEX.Common.DataModel.DocumentConverter.V25ToV24
         /// administration and product info are copied one to one. Every repeated list is emitted as
         /// null when the source list is null or empty.
         /// </summary>
-        private static Common.DataModel.Forskrivning.DEPRECATED.V2010_04_01.LegemiddelMerkevare ConvertLegemiddelMerkevare(Common.DataModel.Forskrivning.V2013_10_08.LegemiddelMerkevare legemiddelMerkevare)
+        private static FM.Common.DataModel.Forskrivning.DEPRECATED.V2010_04_01.LegemiddelMerkevare ConvertLegemiddelMerkevare(FM.Common.DataModel.Forskrivning.V2013_10_08.LegemiddelMerkevare legemiddelMerkevare)
         {
             if (legemiddelMerkevare == null)
                 return null;
@@ -124,7 +124,7 @@ namespace VALMEBEX.Common.DataModel.DocumentConverter.V25ToV24
                 Preparattype = legemiddelMerkevare.Preparattype,
                 TypeSoknadSlv = legemiddelMerkevare.TypeSoknadSlv,
                 Opioidsoknad = legemiddelMerkevare.Opioidsoknad,
-                Refusjon = legemiddelMerkevare.Refusjon != null && legemiddelMerkevare.Refusjon.Count > 0 ? new Common.DataModel.Forskrivning.DEPRECATED.V2010_04_01.Refusjon
+                Refusjon = legemiddelMerkevare.Refusjon != null && legemiddelMerkevare.Refusjon.Count > 0 ? new FM.Common.DataModel.Forskrivning.DEPRECATED.V2010_04_01.Refusjon
                 {
                     RefRefusjonsgruppe = legemiddelMerkevare.Refusjon[0].RefRefusjonsgruppe,
                     GyldigFraDato = legemiddelMerkevare.Refusjon[0].GyldigFraDato,
@@ -167,12 +167,12 @@ namespace VALMEBEX.Common.DataModel.DocumentConverter.V25ToV24
                     Vaksinestandard = legemiddelMerkevare.ProduktInfo.Vaksinestandard,
                     Produsent = legemiddelMerkevare.ProduktInfo.Produsent,
                 },
-                Reseptgyldighet = legemiddelMerkevare.Reseptgyldighet != null && legemiddelMerkevare.Reseptgyldighet.Any() ? legemiddelMerkevare.Reseptgyldighet.Select(reseptgyldighet => new Common.DataModel.Forskrivning.DEPRECATED.V2010_04_01.Reseptgyldighet
+                Reseptgyldighet = legemiddelMerkevare.Reseptgyldighet != null && legemiddelMerkevare.Reseptgyldighet.Any() ? legemiddelMerkevare.Reseptgyldighet.Select(reseptgyldighet => new FM.Common.DataModel.Forskrivning.DEPRECATED.V2010_04_01.Reseptgyldighet
                 {
                     Kjonn = reseptgyldighet.Kjonn,
                     Varighet = reseptgyldighet.Varighet,
                 }).ToList() : null,
-                Hjelpestoff = legemiddelMerkevare.Hjelpestoff != null && legemiddelMerkevare.Hjelpestoff.Any() ? legemiddelMerkevare.Hjelpestoff.Select(hjelpestoff => new Common.DataModel.Forskrivning.DEPRECATED.V2010_04_01.Hjelpestoff
+                Hjelpestoff = legemiddelMerkevare.Hjelpestoff != null && legemiddelMerkevare.Hjelpestoff.Any() ? legemiddelMerkevare.Hjelpestoff.Select(hjelpestoff => new FM.Common.DataModel.Forskrivning.DEPRECATED.V2010_04_01.Hjelpestoff
                 {
                     Navn = hjelpestoff.Navn,
                 }).ToList() : null,
@@ -194,7 +194,7 @@ namespace VALMEBEX.Common.DataModel.DocumentConverter.V25ToV24
         /// drug, and adds package numbers, package info, prescription package info, prices and
         /// marketing info.
         /// </summary>
-        private static Common.DataModel.Forskrivning.DEPRECATED.V2010_04_01.Legemiddelpakning ConvertLegemiddelpakning(Common.DataModel.Forskrivning.V2013_10_08.Legemiddelpakning legemiddelpakning)
+        private static FM.Common.DataModel.Forskrivning.DEPRECATED.V2010_04_01.Legemiddelpakning ConvertLegemiddelpakning(FM.Common.DataModel.Forskrivning.V2013_10_08.Legemiddelpakning legemiddelpakning)
         {
             if (legemiddelpakning == null)
                 return null;
@@ -209,7 +209,7 @@ namespace VALMEBEX.Common.DataModel.DocumentConverter.V25ToV24
                 Preparattype = legemiddelpakning.Preparattype,
                 TypeSoknadSlv = legemiddelpakning.TypeSoknadSlv,
                 Opioidsoknad = legemiddelpakning.Opioidsoknad,
-                Refusjon = legemiddelpakning.Refusjon != null && legemiddelpakning.Refusjon.Count > 0 ? new Common.DataModel.Forskrivning.DEPRECATED.V2010_04_01.Refusjon
+                Refusjon = legemiddelpakning.Refusjon != null && legemiddelpakning.Refusjon.Count > 0 ? new FM.Common.DataModel.Forskrivning.DEPRECATED.V2010_04_01.Refusjon
                 {
                     RefRefusjonsgruppe = legemiddelpakning.Refusjon[0].RefRefusjonsgruppe,
                     GyldigFraDato = legemiddelpakning.Refusjon[0].GyldigFraDato,
@@ -239,7 +239,7 @@ namespace VALMEBEX.Common.DataModel.DocumentConverter.V25ToV24
                 Varenr = legemiddelpakning.Varenr,
                 Ean = legemiddelpakning.Ean,
                 IkkeKonservering = legemiddelpakning.IkkeKonservering,
-                Pakningsinfo = legemiddelpakning.Pakningsinfo != null && legemiddelpakning.Pakningsinfo.Any() ? legemiddelpakning.Pakningsinfo.Select(pakningsinfo => new Common.DataModel.Forskrivning.DEPRECATED.V2010_04_01.Pakningsinfo
+                Pakningsinfo = legemiddelpakning.Pakningsinfo != null && legemiddelpakning.Pakningsinfo.Any() ? legemiddelpakning.Pakningsinfo.Select(pakningsinfo => new FM.Common.DataModel.Forskrivning.DEPRECATED.V2010_04_01.Pakningsinfo
                 {
                     RefLegemiddelMerkevare = pakningsinfo.RefLegemiddelMerkevare,
                     Pakningsstr = pakningsinfo.Pakningsstr,
@@ -249,13 +249,13 @@ namespace VALMEBEX.Common.DataModel.DocumentConverter.V25ToV24
                     Antall = pakningsinfo.Antall,
                     Mengde = pakningsinfo.Mengde,
                 }).ToList() : null,
-                PakningsinfoResept = legemiddelpakning.PakningsinfoResept != null && legemiddelpakning.PakningsinfoResept.Any() ? legemiddelpakning.PakningsinfoResept.Select(pakningsinfoResept => new Common.DataModel.Forskrivning.DEPRECATED.V2010_04_01.PakningsinfoResept
+                PakningsinfoResept = legemiddelpakning.PakningsinfoResept != null && legemiddelpakning.PakningsinfoResept.Any() ? legemiddelpakning.PakningsinfoResept.Select(pakningsinfoResept => new FM.Common.DataModel.Forskrivning.DEPRECATED.V2010_04_01.PakningsinfoResept
                 {
                     Varenavn = pakningsinfoResept.Varenavn,
                     Pakningsstr = pakningsinfoResept.Pakningsstr,
                     EnhetPakning = pakningsinfoResept.EnhetPakning,
                 }).ToList() : null,
-                PrisVare = legemiddelpakning.PrisVare != null && legemiddelpakning.PrisVare.Any() ? legemiddelpakning.PrisVare.Select(prisVare => new Common.DataModel.Forskrivning.DEPRECATED.V2010_04_01.PrisVare
+                PrisVare = legemiddelpakning.PrisVare != null && legemiddelpakning.PrisVare.Any() ? legemiddelpakning.PrisVare.Select(prisVare => new FM.Common.DataModel.Forskrivning.DEPRECATED.V2010_04_01.PrisVare
                 {
                     Type = prisVare.Type,
                     Pris = prisVare.Pris,
@@ -286,7 +286,7 @@ namespace VALMEBEX.Common.DataModel.DocumentConverter.V25ToV24
         /// Converts one dosing block. It is used both for a Dosering document root and for every
         /// entry of a prescription's dosing list, so changes here affect both paths.
         /// </summary>
-        private static Common.DataModel.Forskrivning.DEPRECATED.V2010_04_01.Dosering ConvertDosering(Common.DataModel.Forskrivning.V2013_10_08.Dosering dosering)
+        private static FM.Common.DataModel.Forskrivning.DEPRECATED.V2010_04_01.Dosering ConvertDosering(FM.Common.DataModel.Forskrivning.V2013_10_08.Dosering dosering)
         {
             if (dosering == null)
                 return null;
@@ -295,16 +295,16 @@ namespace VALMEBEX.Common.DataModel.DocumentConverter.V25ToV24
             {
                 Starttidspunkt = dosering.Starttidspunkt,
                 Sluttidspunkt = dosering.Sluttidspunkt,
-                Doseringsregel = dosering.Doseringsregel == null ? null : new Common.DataModel.Forskrivning.DEPRECATED.V2010_04_01.Doseringsregel
+                Doseringsregel = dosering.Doseringsregel == null ? null : new FM.Common.DataModel.Forskrivning.DEPRECATED.V2010_04_01.Doseringsregel
                 {
                     DoseresEtter = dosering.Doseringsregel.DoseresEtter,
                     Merknad = dosering.Doseringsregel.Merknad,
                 },
-                DoseFastTidspunkt = dosering.DoseFastTidspunkt != null && dosering.DoseFastTidspunkt.Any() ? dosering.DoseFastTidspunkt.Select(doseFastTidspunkt => new Common.DataModel.Forskrivning.DEPRECATED.V2010_04_01.DoseFastTidspunkt
+                DoseFastTidspunkt = dosering.DoseFastTidspunkt != null && dosering.DoseFastTidspunkt.Any() ? dosering.DoseFastTidspunkt.Select(doseFastTidspunkt => new FM.Common.DataModel.Forskrivning.DEPRECATED.V2010_04_01.DoseFastTidspunkt
                 {
                     Mengde = doseFastTidspunkt.Mengde,
                     Intervall = doseFastTidspunkt.Intervall,
-                    Infusjonshastighet = doseFastTidspunkt.Infusjonshastighet == null ? null : new Common.DataModel.Forskrivning.DEPRECATED.V2010_04_01.Infusjonshastighet
+                    Infusjonshastighet = doseFastTidspunkt.Infusjonshastighet == null ? null : new FM.Common.DataModel.Forskrivning.DEPRECATED.V2010_04_01.Infusjonshastighet
                     {
                         Volum = doseFastTidspunkt.Infusjonshastighet.Volum,
                         Tidsenhet = doseFastTidspunkt.Infusjonshastighet.Tidsenhet,
@@ -312,18 +312,18 @@ namespace VALMEBEX.Common.DataModel.DocumentConverter.V25ToV24
                     Klokkeslett = doseFastTidspunkt.Klokkeslett,
                     Tidsomrade = doseFastTidspunkt.Tidsomrade,
                     GisEksakt = doseFastTidspunkt.GisEksakt,
-                    FastDose = doseFastTidspunkt.FastDose == null ? null : new Common.DataModel.Forskrivning.DEPRECATED.V2010_04_01.FastDose
+                    FastDose = doseFastTidspunkt.FastDose == null ? null : new FM.Common.DataModel.Forskrivning.DEPRECATED.V2010_04_01.FastDose
                     {
                         FasteUkedager = doseFastTidspunkt.FastDose.FasteUkedager,
                         DagerPa = doseFastTidspunkt.FastDose.DagerPa,
                         DagerAv = doseFastTidspunkt.FastDose.DagerAv,
                     },
                 }).ToList() : null,
-                DoseEtterBehov = dosering.DoseEtterBehov != null && dosering.DoseEtterBehov.Any() ? dosering.DoseEtterBehov.Select(doseEtterBehov => new Common.DataModel.Forskrivning.DEPRECATED.V2010_04_01.DoseEtterBehov
+                DoseEtterBehov = dosering.DoseEtterBehov != null && dosering.DoseEtterBehov.Any() ? dosering.DoseEtterBehov.Select(doseEtterBehov => new FM.Common.DataModel.Forskrivning.DEPRECATED.V2010_04_01.DoseEtterBehov
                 {
                     Mengde = doseEtterBehov.Mengde,
                     Intervall = doseEtterBehov.Intervall,
-                    Infusjonshastighet = doseEtterBehov.Infusjonshastighet == null ? null : new Common.DataModel.Forskrivning.DEPRECATED.V2010_04_01.Infusjonshastighet
+                    Infusjonshastighet = doseEtterBehov.Infusjonshastighet == null ? null : new FM.Common.DataModel.Forskrivning.DEPRECATED.V2010_04_01.Infusjonshastighet
                     {
                         Volum = doseEtterBehov.Infusjonshastighet.Volum,
                         Tidsenhet = doseEtterBehov.Infusjonshastighet.Tidsenhet,
@@ -339,7 +339,7 @@ namespace VALMEBEX.Common.DataModel.DocumentConverter.V25ToV24
         /// <summary>
         /// Maps a drug mixture using only its name and additional information.
         /// </summary>
-        private static Common.DataModel.Forskrivning.DEPRECATED.V2010_04_01.Legemiddelblanding ConvertLegemiddelblanding(Common.DataModel.Forskrivning.V2013_10_08.Legemiddelblanding legemiddelblanding)
+        private static FM.Common.DataModel.Forskrivning.DEPRECATED.V2010_04_01.Legemiddelblanding ConvertLegemiddelblanding(FM.Common.DataModel.Forskrivning.V2013_10_08.Legemiddelblanding legemiddelblanding)
         {
             if (legemiddelblanding == null)
                 return null;
@@ -360,7 +360,7 @@ namespace VALMEBEX.Common.DataModel.DocumentConverter.V25ToV24
         /// 5 / 1 = 100 mg. With no explicit amount, no strength, no total, or a unit mismatch, the
         /// result is null.
         /// </summary>
-        private static Stds.PQ GetMengde(Common.DataModel.Forskrivning.V2013_10_08.MengdeBestanddel mengdeBestanddel, Common.DataModel.Forskrivning.V2013_10_08.Styrke styrke, Stds.PQ totalAmount)
+        private static Stds.PQ GetMengde(FM.Common.DataModel.Forskrivning.V2013_10_08.MengdeBestanddel mengdeBestanddel, FM.Common.DataModel.Forskrivning.V2013_10_08.Styrke styrke, Stds.PQ totalAmount)
         {
             if (mengdeBestanddel != null && mengdeBestanddel.Mengde != null)
                 return mengdeBestanddel.Mengde;
@@ -381,7 +381,7 @@ namespace VALMEBEX.Common.DataModel.DocumentConverter.V25ToV24
         /// Maps a substance-based drug. It uses the same common fields and first-refund rule as the
         /// other drug kinds, plus its id and sorted active substances.
         /// </summary>
-        private static Common.DataModel.Forskrivning.DEPRECATED.V2010_04_01.LegemiddelVirkestoff ConvertLegemiddelVirkestoff(Common.DataModel.Forskrivning.V2013_10_08.LegemiddelVirkestoff legemiddelVirkestoff)
+        private static FM.Common.DataModel.Forskrivning.DEPRECATED.V2010_04_01.LegemiddelVirkestoff ConvertLegemiddelVirkestoff(FM.Common.DataModel.Forskrivning.V2013_10_08.LegemiddelVirkestoff legemiddelVirkestoff)
         {
             if (legemiddelVirkestoff == null)
                 return null;
@@ -396,7 +396,7 @@ namespace VALMEBEX.Common.DataModel.DocumentConverter.V25ToV24
                 Preparattype = legemiddelVirkestoff.Preparattype,
                 TypeSoknadSlv = legemiddelVirkestoff.TypeSoknadSlv,
                 Opioidsoknad = legemiddelVirkestoff.Opioidsoknad,
-                Refusjon = legemiddelVirkestoff.Refusjon != null && legemiddelVirkestoff.Refusjon.Count > 0 ? new Common.DataModel.Forskrivning.DEPRECATED.V2010_04_01.Refusjon
+                Refusjon = legemiddelVirkestoff.Refusjon != null && legemiddelVirkestoff.Refusjon.Count > 0 ? new FM.Common.DataModel.Forskrivning.DEPRECATED.V2010_04_01.Refusjon
                 {
                     RefRefusjonsgruppe = legemiddelVirkestoff.Refusjon[0].RefRefusjonsgruppe,
                     GyldigFraDato = legemiddelVirkestoff.Refusjon[0].GyldigFraDato,
@@ -436,7 +436,7 @@ namespace VALMEBEX.Common.DataModel.DocumentConverter.V25ToV24
         /// Maps a breast prosthesis. The product info, supplier and refund are each rebuilt only
         /// when present.
         /// </summary>
-        private static Common.DataModel.Forskrivning.DEPRECATED.V2010_04_01.Brystprotese ConvertBrystprotese(Common.DataModel.Forskrivning.V2013_10_08.Brystprotese document)
+        private static FM.Common.DataModel.Forskrivning.DEPRECATED.V2010_04_01.Brystprotese ConvertBrystprotese(FM.Common.DataModel.Forskrivning.V2013_10_08.Brystprotese document)
         {
             if (document == null)
                 return null;
@@ -460,14 +460,14 @@ namespace VALMEBEX.Common.DataModel.DocumentConverter.V25ToV24
                     Navn = document.Leverandor.Navn,
                     Telefon = document.Leverandor.Telefon,
                 },
-                PrisVare = document.PrisVare != null ? document.PrisVare.Select(prisVare => new Common.DataModel.Forskrivning.DEPRECATED.V2010_04_01.PrisVare
+                PrisVare = document.PrisVare != null ? document.PrisVare.Select(prisVare => new FM.Common.DataModel.Forskrivning.DEPRECATED.V2010_04_01.PrisVare
                 {
                     Type = prisVare.Type,
                     Pris = prisVare.Pris,
                     GyldigFraDato = prisVare.GyldigFraDato,
                     GyldigTilDato = prisVare.GyldigTilDato
                 }).ToList() : null,
-                Refusjon = document.Refusjon == null ? null : new Common.DataModel.Forskrivning.DEPRECATED.V2010_04_01.Refusjon
+                Refusjon = document.Refusjon == null ? null : new FM.Common.DataModel.Forskrivning.DEPRECATED.V2010_04_01.Refusjon
                 {
                     RefRefusjonsgruppe = document.Refusjon.RefRefusjonsgruppe,
                     GyldigFraDato = document.Refusjon.GyldigFraDato,
@@ -481,7 +481,7 @@ namespace VALMEBEX.Common.DataModel.DocumentConverter.V25ToV24
         /// Maps a nutrition product. It uses the same product, supplier, price and refund handling
         /// as the breast prosthesis, plus strength, form and substance.
         /// </summary>
-        private static Common.DataModel.Forskrivning.DEPRECATED.V2010_04_01.Naringsmiddel ConvertNaringsmiddel(Common.DataModel.Forskrivning.V2013_10_08.Naringsmiddel document)
+        private static FM.Common.DataModel.Forskrivning.DEPRECATED.V2010_04_01.Naringsmiddel ConvertNaringsmiddel(FM.Common.DataModel.Forskrivning.V2013_10_08.Naringsmiddel document)
         {
             if (document == null)
                 return null;
@@ -505,14 +505,14 @@ namespace VALMEBEX.Common.DataModel.DocumentConverter.V25ToV24
                     Adresse = document.Leverandor.Adresse,
                     Telefon = document.Leverandor.Telefon,
                 },
-                PrisVare = document.PrisVare != null ? document.PrisVare.Select(prisVare => new Common.DataModel.Forskrivning.DEPRECATED.V2010_04_01.PrisVare
+                PrisVare = document.PrisVare != null ? document.PrisVare.Select(prisVare => new FM.Common.DataModel.Forskrivning.DEPRECATED.V2010_04_01.PrisVare
                 {
                     Type = prisVare.Type,
                     Pris = prisVare.Pris,
                     GyldigFraDato = prisVare.GyldigFraDato,
                     GyldigTilDato = prisVare.GyldigTilDato
                 }).ToList() : null,
-                Refusjon = document.Refusjon == null ? null : new Common.DataModel.Forskrivning.DEPRECATED.V2010_04_01.Refusjon
+                Refusjon = document.Refusjon == null ? null : new FM.Common.DataModel.Forskrivning.DEPRECATED.V2010_04_01.Refusjon
                 {
                     RefRefusjonsgruppe = document.Refusjon.RefRefusjonsgruppe,
                     GyldigFraDato = document.Refusjon.GyldigFraDato,
@@ -532,7 +532,7 @@ namespace VALMEBEX.Common.DataModel.DocumentConverter.V25ToV24
         /// Maps a medical consumable. It uses the same shared product, supplier, price and refund
         /// handling, plus its list of material components.
         /// </summary>
-        private static Common.DataModel.Forskrivning.DEPRECATED.V2010_04_01.MedForbMatr ConvertMedForbMatr(Common.DataModel.Forskrivning.V2013_10_08.MedForbMatr document)
+        private static FM.Common.DataModel.Forskrivning.DEPRECATED.V2010_04_01.MedForbMatr ConvertMedForbMatr(FM.Common.DataModel.Forskrivning.V2013_10_08.MedForbMatr document)
         {
             if (document == null)
                 return null;
@@ -556,14 +556,14 @@ namespace VALMEBEX.Common.DataModel.DocumentConverter.V25ToV24
                     Adresse = document.Leverandor.Adresse,
                     Telefon = document.Leverandor.Telefon,
                 },
-                PrisVare = document.PrisVare != null ? document.PrisVare.Select(prisVare => new Common.DataModel.Forskrivning.DEPRECATED.V2010_04_01.PrisVare
+                PrisVare = document.PrisVare != null ? document.PrisVare.Select(prisVare => new FM.Common.DataModel.Forskrivning.DEPRECATED.V2010_04_01.PrisVare
                 {
                     Type = prisVare.Type,
                     Pris = prisVare.Pris,
                     GyldigFraDato = prisVare.GyldigFraDato,
                     GyldigTilDato = prisVare.GyldigTilDato
                 }).ToList() : null,
-                Refusjon = document.Refusjon == null ? null : new Common.DataModel.Forskrivning.DEPRECATED.V2010_04_01.Refusjon
+                Refusjon = document.Refusjon == null ? null : new FM.Common.DataModel.Forskrivning.DEPRECATED.V2010_04_01.Refusjon
                 {
                     RefRefusjonsgruppe = document.Refusjon.RefRefusjonsgruppe,
                     GyldigFraDato = document.Refusjon.GyldigFraDato,
@@ -582,7 +582,7 @@ namespace VALMEBEX.Common.DataModel.DocumentConverter.V25ToV24
         /// Copies the four administration fields from the newer prescription-level administration
         /// part into the older Administrering type. A null input gives a null output.
         /// </summary>
-        private static Common.DataModel.Forskrivning.DEPRECATED.V2010_04_01.Administrering ConvertAdministrering(Common.DataModel.Forskrivning.V2013_10_08.AdministreringForskrivning administrering)
+        private static FM.Common.DataModel.Forskrivning.DEPRECATED.V2010_04_01.Administrering ConvertAdministrering(FM.Common.DataModel.Forskrivning.V2013_10_08.AdministreringForskrivning administrering)
         {
             if (administrering == null)
                 return null;
