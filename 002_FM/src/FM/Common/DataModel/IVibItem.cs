@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using FM.Common.Framework;
-using FM.Common.DataModel.M0.V2013_10_08;
+using VALMEBEX.Common.DataModel;
 using FM.Common.DataModel.MsgHead.V2006_05_24;
 using FM.Common.DataModel.M1.V2013_10_08;
 using Xml.Schema.Linq;
