@@ -4,6 +4,7 @@ using System.Runtime.Serialization;
 using FM.Common.DataModel.Stds;
 using VALMEBEX.Common.Utilities;
 using FM.Common.DataModel;
+using Felleskomponent = FM.Common.DataModel.Felleskomponent;
 
 namespace VALMEBEX.Common.DataModel
 {
