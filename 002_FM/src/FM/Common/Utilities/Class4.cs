@@ -10,7 +10,7 @@ namespace FM.Common.Utilities
         /// amount either as one quantity or as a package count with package data.
         /// </summary>
         PrescriptionAmountRuleType? EvaluateRules(DataModel.CodedValue kortDose, DataModel.PhysicalQuantity prescribedAmount, int reiterations, DataModel.CodedValue galenicForm, DataModel.CodedValue doseUnit);
-        PrescriptionAmountRuleType? EvaluateRules(DataModel.CodedValue kortDose, Double numberOfPackages, IList<DataModel.Forskrivning.V2010_04_01.Pakningsinfo> pakningsinfos, int reiterations, DataModel.CodedValue galenicForm, DataModel.CodedValue doseUnit);
+        PrescriptionAmountRuleType? EvaluateRules(DataModel.CodedValue kortDose, Double numberOfPackages, IList<DataModel.Forskrivning.DEPRECATED.V2010_04_01.Pakningsinfo> pakningsinfos, int reiterations, DataModel.CodedValue galenicForm, DataModel.CodedValue doseUnit);
     }
 
     /// <summary>

@@ -17,7 +17,7 @@ namespace FM.Common.Utilities
 			"G03A"
 		};
 
-		public bool CheckAtcGroupForPatient(DataModel.VibItem vibItem, DataModel.PatientLimitedInfo patientLimitedInfo)
+		public bool CheckAtcGroupForPatient(DataModel.VibItem vibItem, PatientLimitedInfo patientLimitedInfo)
 		{
 			return vibItem != null && CheckAtcGroupForPatient(vibItem.Atc, vibItem.HasRefusjon, vibItem.RequiresDrugAuthorization, patientLimitedInfo);
 		}
