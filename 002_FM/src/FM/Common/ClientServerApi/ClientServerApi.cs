@@ -324,7 +324,53 @@ namespace FM.Common.ClientServerApi
         ImportDraftToRenewedWithChangeToRegWithRecall,
         ImportRequiringRenewalDraft,
         ImportDraftByLinkingWithRecall,
-        ImportDraftWithLocalChanges
+        ImportDraftWithLocalChanges,
+        TransactionDraft,
+        SignedTransactionDraft,
+        Fornyelsesdraft_sig,
+        Renew,
+        RenewWithChange,
+        Modify,
+        CancelationOrStop,
+        None,
+        RejectedOrRenewedImport,
+        RejectedOrRenewed,
+        Included,
+        IsOutOfUse,
+        OnViewingQueue,
+        DraftHasExternalPrescriptionElementForRenewOrRecall,
+        ApproveRejectedChain,
+        SavedForAnotherPatient,
+        Imported,
+        Modified,
+        DraftImportRecall,
+        DraftImportNotReleased,
+        DraftImport,
+        DraftRenewal,
+        ReRecallRequested,
+        PendingImport,
+        Edited,
+        NewPrescription,
+        RenewPrescription,
+        Recalled_import,
+        Recalled_primary,
+        New_primary_transfer,
+        New_import_pharmacy_change,
+        New_primary_pharmacy_change,
+        New_primary_transfer_pharmacy_change,
+        New_primary,
+        New_secondary,
+        New_new,
+        AutomaticDraftByRf,
+        AutomaticDraftByVip,
+        NotDraft,
+        RegistrationOnly,
+        Changed,
+        ReExecuted,
+        Reseptfornyelse,
+        DiscontinuedBySystem,
+        Updated,
+        Discontinued
     }
 
     public interface ICaveTooltipDecorator
@@ -588,6 +634,15 @@ namespace FM.Common.ClientServerApi
                 Unknown = 9,
                 [EnumMember]
                 RfRejected = 10,
+                [EnumMember]
+                UrlNotReachable = 11,
+                [EnumMember]
+                InvalidDnsId = 12,
+                [EnumMember]
+                MessageRejected = 14,
+                [EnumMember]
+                RfUnknownError = 15,
+                Timeout = TimeOut
             }
 
             [DataContract]
@@ -654,6 +709,14 @@ namespace FM.Common.ClientServerApi
                 TimeOut = 2,
                 [EnumMember]
                 Unknown = 3,
+                [EnumMember]
+                UnexpectedResult = 4,
+                [EnumMember]
+                PartialSuccess = 5,
+                [EnumMember]
+                Unauthorized = 6,
+                [EnumMember]
+                ServiceUnavailable = 7
             }
 
             [DataMember]
@@ -683,6 +746,30 @@ namespace FM.Common.ClientServerApi
         [EnumMember]
         PatientConsent,
         [EnumMember]
-        AccuteSituation
+        AccuteSituation,
+        [EnumMember]
+        NotDefined,
+        [EnumMember]
+        Unknown,
+        [EnumMember]
+        Yes,
+        [EnumMember]
+        HasOtherSignedBrukerbetaling,
+        [EnumMember]
+        ConsentGivenOnThisLookup,
+        [EnumMember]
+        ConsentGivenInPreviousLookup,
+        [EnumMember]
+        No,
+        [EnumMember]
+        YesOnce,
+        [EnumMember]
+        YesOnceFake,
+        [EnumMember]
+        Given,
+        [EnumMember]
+        Acute,
+        [EnumMember]
+        Allowed
     }
 }

@@ -2,9 +2,31 @@ using System.Runtime.Serialization;
 
 namespace FM.Common.ClientServerApi
 {
-	public enum InstallationType { Hospital, Plo, Fastlege, Dentist, Other };
-	public enum UsageLogOperation { StartPasient, OpenPatientFromInbox, StartCave, OpenPatientFromReport };
-	public enum PrintoutType { HvitResept, BlaResept, SlvResept, Other };
+	public enum InstallationType { Hospital, Plo, Fastlege, Dentist, Other,
+ PLO,
+ GP,
+ Sykehus,
+ Sykehjem,
+ Tannlege };
+	public enum UsageLogOperation { StartPasient, OpenPatientFromInbox, StartCave, OpenPatientFromReport,
+ PerformSearch,
+ OrderNew,
+ OrderCollect,
+ OrderCancel,
+ OrderRefuse };
+	public enum PrintoutType { HvitResept, BlaResept, SlvResept, Other,
+ ExternalEpj,
+ MedicationCard,
+ SlvPrescription,
+ PaperPrescriptionWhite,
+ PaperPrescriptionBlue,
+ Unspecified,
+ Medisinkort,
+ ReceiptBlue,
+ ReceiptWhite,
+ Barcode,
+ Label,
+ Slip };
 
 	/// <summary>
 	/// Only EnumMember members can be serialized, and their names travel on the wire, so renaming
@@ -26,7 +48,40 @@ namespace FM.Common.ClientServerApi
 		[EnumMember]
 		Preparation,
 		[EnumMember]
-		Template
+		Template,
+		[EnumMember]
+		InternallistItem,
+		[EnumMember]
+		Merkevare,
+		[EnumMember]
+		VirkestoffIMerkevare,
+		[EnumMember]
+		VirkestoffIVirkestoff,
+		[EnumMember]
+		FreeText,
+		[EnumMember]
+		Medicine,
+		[EnumMember]
+		Package,
+		[EnumMember]
+		Ingredient,
+		[EnumMember]
+		AtcCode,
+		[EnumMember]
+		Pakning,
+		[EnumMember]
+		Vaccine,
+		[EnumMember]
+		PreparationFromPo,
+		[EnumMember]
+		Linkplate,
+		[EnumMember]
+		Recipe,
+		[EnumMember]
+		Medication,
+		[EnumMember]
+		PreparationItem,
+		Legemiddelpakning = LegemiddelPakning
 	}
 
 	[DataContract]
@@ -38,6 +93,14 @@ namespace FM.Common.ClientServerApi
 		M251,
 		[EnumMember]
 		M252,
+		[EnumMember]
+		Pll,
+		[EnumMember]
+		System,
+		[EnumMember]
+		M25,
+		[EnumMember]
+		Pharmacy
 	}
 
 	public enum TemplateScope
@@ -48,20 +111,36 @@ namespace FM.Common.ClientServerApi
 		Undefined,														
 		User,															
 		Organization,													
-		Global
+		Global,
+		OrganizationWithSpecificHid,
+		PersonalOnly,
+		UserScope,
+		OrganizationScope,
+		ForOrganization,
+		CurrentUser,
+		CurrentUserAndOrg,
+		None
 	}
 
 	public enum Response
 	{
 		UpdateLib,
 		DoNotUpdateLib,
-		RemoveFromLib
+		RemoveFromLib,
+		Accepted,
+		ActionPerformed,
+		Yes,
+		Replace
 	}
 
 	public enum PrinterConfigurationMode
 	{
 		User,
 		Computer,
-		UserAndComputer
+		UserAndComputer,
+		ComputerAndUser,
+		Public,
+		GlobalComputer,
+		ClientRegistry
 	}
 }

@@ -27,7 +27,19 @@ namespace FM.Common.ClientServerApi
       [EnumMember]
       PatientMultipleCombinations,
       [EnumMember]
-      PatientMultipleCombinationsOnlyFnrDnrValidations
+      PatientMultipleCombinationsOnlyFnrDnrValidations,
+      [EnumMember]
+      HFMRefNumberClash,
+      [EnumMember]
+      RefNotFoundInHfm,
+      [EnumMember]
+      IdentitiesInVibAndLocalDbMatchSomeButNotAll,
+      [EnumMember]
+      IdentityMatchAndDateIdentityMatch,
+      [EnumMember]
+      IdentitiesInVibAndLocalDbMismatch,
+      [EnumMember]
+      DateNameMatchAndIdentMismatch
     }
 
     [DataMember]

@@ -17,6 +17,14 @@ namespace FM.Common.ConditionValidators
 		StructuredCondition9,
 		StructuredCondition10,
 		StructuredCondition20,
-		StructuredCondition21
+		StructuredCondition21,
+		SakkyndigRefOk,
+		SakkyndigRekvisisjonOk,
+		SpesialisthelsetjenestenOk,
+		AnnenUtstederHarFalt16Ok,
+		AnnenUtstederHarFalt17Ok,
+		AnnenUtstederHarFalt18Ok,
+		AnnenUtstederHarFalt19Ok,
+		CourseForTreatmentHasNotBeenMade
 	}
 }

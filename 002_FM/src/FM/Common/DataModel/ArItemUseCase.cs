@@ -25,6 +25,12 @@ namespace FM.Common.DataModel
         /// <summary>
         /// Velger en forskriver som er faksets avsender
         /// </summary>
-        Forskriver = 5
+        Forskriver = 5,
+        SearchForInstitutedBy = 6,
+        SearchForPlo = 7,
+        SearchForFaxReseptRecipient = 8,
+        SearchFor3Rekvirent = 9,
+        SearchForPrescriber = 10,
+        DialogMeldingReceiver = 11
     }
 }

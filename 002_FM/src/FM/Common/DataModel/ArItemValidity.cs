@@ -10,6 +10,14 @@ namespace FM.Common.DataModel
 		[EnumMember]
 		NeedsVerification,
 		[EnumMember]
-		Invalid
+		Invalid,
+		[EnumMember]
+		Updating,
+		[EnumMember]
+		Answer_from_cache_notified_to_be_deleted,
+		[EnumMember]
+		Answer_from_cache_notified_to_be_updated,
+		[EnumMember]
+		Current
 	}
 }

@@ -18,6 +18,10 @@ namespace FM.Common.DataModel
         Date,
 
         [EnumMember]
-        Age
+        Age,
+        [EnumMember]
+        Unspecified,
+        [EnumMember]
+        AgeOfPatient
     }
 }

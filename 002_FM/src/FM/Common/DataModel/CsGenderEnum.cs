@@ -7,6 +7,9 @@ namespace FM.Common.DataModel
 	{
 		Male = 1,
 		Female = 2,
-		UnSpecified = 9
+		UnSpecified = 9,
+		NotReported = 10,
+		Notknown = 11,
+		Undefined = 12
 	}
 }

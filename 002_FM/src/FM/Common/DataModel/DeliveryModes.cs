@@ -6,6 +6,17 @@ namespace FM.Common.DataModel
         Dosett,
         Multidose,
         NeitherPlo,
-        NeitherPatient
+        NeitherPatient,
+        Dosette,
+        SubcutaneousInjection,
+        IntramuscularInjection,
+        IntradermalInjection,
+        PerOral,
+        ORIGINAL_PACK,
+        CROSS_DOSE_PACK,
+        NO_VALUE,
+        PRESCRIPTION,
+        COMPOUNDED,
+        OnDemand
     }
 }

@@ -17,6 +17,42 @@ namespace FM.Common.DataModel
         [EnumMember]
         Unchanged,
         [EnumMember]
-        Stopped
+        Stopped,
+        [EnumMember]
+        Yes,
+        [EnumMember]
+        None,
+        [EnumMember]
+        Remove,
+        [EnumMember]
+        StoppedByDoctor,
+        [EnumMember]
+        Reinsanseringsknapp,
+        [EnumMember]
+        Endre,
+        [EnumMember]
+        Seponere,
+        [EnumMember]
+        Default,
+        [EnumMember]
+        NotSet,
+        [EnumMember]
+        EpjIncomingDischarge,
+        [EnumMember]
+        EpjIncomingDischargeStop,
+        [EnumMember]
+        EpjIncomingDischargeChange,
+        [EnumMember]
+        PatientDischarge,
+        [EnumMember]
+        NotDischarged,
+        [EnumMember]
+        IMinus8,
+        [EnumMember]
+        NonDischarged,
+        [EnumMember]
+        Discharged,
+        [EnumMember]
+        ReadyForDischarge
     }
 }

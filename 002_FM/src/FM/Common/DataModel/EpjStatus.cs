@@ -23,6 +23,22 @@ namespace FM.Common.DataModel
         [EnumMember]
         Uendret,
         [EnumMember]
-        IkkeIBruk
+        IkkeIBruk,
+        [EnumMember]
+        New,
+        [EnumMember]
+        Unchanged,
+        [EnumMember]
+        Changed,
+        [EnumMember]
+        Stopped,
+        [EnumMember]
+        Stoppet,
+        [EnumMember]
+        NotDischarged,
+        [EnumMember]
+        Cancelled,
+        [EnumMember]
+        M009
     }
 }

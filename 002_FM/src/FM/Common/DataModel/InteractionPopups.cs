@@ -21,6 +21,14 @@ namespace FM.Common.DataModel
         Red,
 
         [EnumMember]
-        None
+        None,
+        [EnumMember]
+        Notifications,
+        [EnumMember]
+        AlwaysShow,
+        [EnumMember]
+        ShowNextTime,
+        [EnumMember]
+        ShowNextTimeUnchecked
     }
 }

@@ -12,5 +12,20 @@ namespace FM.Common.DataModel
         DraleTia,
         GarreRio,
         PeldeBex,
+        EldeMex,
+        EldeMexUtenUtg,
+        HelseNTLightEldeMex,
+        KurveAndJournalAndLabOrderAndEquipment,
+        KurveAndJournalAndLabOrder,
+        KurveAndJournalAndEquipment,
+        Bergen,
+        MoreRomsdal,
+        NordTrondelag,
+        LangHelg,
+        KortHelg,
+        KortHelgUtenBehov,
+        LandscapeUtenBehov,
+        KortHelgLandscapeUtenBehov,
+        KortHelgLandscape
     }
 }

@@ -6,6 +6,10 @@ namespace FM.Common.DataModel
     public enum LastSearchRegistrySelection
     {
         ArRegistry,
-        HprRegistry
+        HprRegistry,
+        AddressRegister,
+        HpRegistry,
+        Doctor,
+        Organization
     }
 }

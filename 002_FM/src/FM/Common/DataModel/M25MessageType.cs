@@ -15,6 +15,20 @@ namespace FM.Common.DataModel
         [EnumMember]
         M252,
         [EnumMember]
-        M253
+        M253,
+        [EnumMember]
+        M252Response,
+        [EnumMember]
+        M253Response,
+        [EnumMember]
+        M251Response,
+        [EnumMember]
+        LibForApproval,
+        [EnumMember]
+        LibApprovalBounce,
+        [EnumMember]
+        NotM25,
+        [EnumMember]
+        IncrementalMessage
     }
 }

@@ -25,5 +25,9 @@ namespace FM.Common.DataModel
 		/// "3"
 		/// </summary>
 		Year = 3,
+		Days = Day,
+		Weeks = Week,
+		Months = Month,
+		Years = Year
 	}
 }

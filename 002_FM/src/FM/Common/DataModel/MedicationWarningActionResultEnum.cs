@@ -19,6 +19,15 @@ namespace FM.Common.DataModel
         StopPrescription,             
         Continue,           
         ImportWithChange,
-        Change,             
+        Change,
+        Accepted,
+        LetUserDecide,
+        Cancel,
+        AcceptToRemoveVibItem,
+        UpdateLibPressed,
+        ContinueToThePrescriping,
+        UpdateLibAndPrescribe,
+        RenewAsIs,
+        None             
     }
 }

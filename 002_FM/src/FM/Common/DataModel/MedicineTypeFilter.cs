@@ -7,6 +7,12 @@ namespace FM.Common.DataModel
     {
         AllMedications,
         ExcludeOpioids,
-        OnlyOpioids 
+        OnlyOpioids,
+        All,
+        Undefined,
+        Opioids,
+        NotOpioids,
+        OpioidsAndVaccines,
+        Others 
     }
 }

@@ -10,6 +10,22 @@ namespace FM.Common.DataModel
         Warning,
         Error,
         SpecialWarning,
-        End
+        End,
+        ImportantMessage,
+        Silence,
+        Success,
+        WarningDataChanged,
+        information,
+        finished,
+        Information,
+        EndOfOperation,
+        PossibleTriggerLinkingConflicts,
+        Progress,
+        Fail,
+        Message,
+        Debug,
+        Fatal,
+        warning = Warning,
+        error = Error
     }
 }

@@ -31,6 +31,18 @@ namespace FM.Common.DataModel
         /// Adds the item to the list without making it active.
         /// </summary>
         [EnumMember]
-        AddInactiveToLib
+        AddInactiveToLib,
+        [EnumMember]
+        New,
+        [EnumMember]
+        Add,
+        [EnumMember]
+        Insert,
+        [EnumMember]
+        Change,
+        [EnumMember]
+        InsertInactive,
+        [EnumMember]
+        Deactivate
     }
 }

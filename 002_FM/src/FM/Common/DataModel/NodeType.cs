@@ -8,6 +8,10 @@ namespace FM.Common.DataModel
         Institution,
         Avdeling,
         Post,
-        Other
+        Other,
+        Unknown,
+        Department,
+        Organization,
+        Virksomhet
     }
 }

@@ -15,6 +15,24 @@ namespace FM.Common.DataModel
         [EnumMember]
         Completed = 3,
         [EnumMember]
-        Canceled = 4
+        Canceled = 4,
+        [EnumMember]
+        Answered = 5,
+        [EnumMember]
+        Discharged = 6,
+        [EnumMember]
+        Submitted = 7,
+        [EnumMember]
+        Cancelled = 8,
+        [EnumMember]
+        Ready = 9,
+        [EnumMember]
+        Admitted = 10,
+        [EnumMember]
+        Open = 11,
+        [EnumMember]
+        Awarning = 12,
+        [EnumMember]
+        Closed = 13
     }
 }

@@ -7,6 +7,13 @@ namespace FM.Common.DataModel
     {
         Disabled,
         User,
-        All
+        All,
+        None,
+        UserConfigurable,
+        Inactive,
+        NoAvailability,
+        Eresept,
+        PllAlwaysUse,
+        No
     }
 }

@@ -8,5 +8,11 @@ namespace FM.Common.DataModel
         Undo,
         Reject,
         MeonaRestorePoint,
+        RxNew,
+        RxReject,
+        Restore,
+        Delete,
+        DischargedPrescription,
+        UnRecall
     }
 }

@@ -13,6 +13,20 @@ namespace FM.Common.DataModel
         [EnumMember]
         NotA,
         [EnumMember]
-        NotAB
+        NotAB,
+        [EnumMember]
+        AllAllowed,
+        [EnumMember]
+        AExcluded,
+        [EnumMember]
+        ABExcluded,
+        [EnumMember]
+        None,
+        [EnumMember]
+        GroupAPrivilege,
+        [EnumMember]
+        GroupBPrivilege,
+        [EnumMember]
+        NoPrivilege
     }
 }

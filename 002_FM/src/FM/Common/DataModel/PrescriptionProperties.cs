@@ -101,6 +101,10 @@ namespace FM.Common.DataModel
             {
                 [EnumMember] Medication = 0,
                 [EnumMember] Refusjon2 = 1
+                [EnumMember]
+                FromFestPrescribable,
+                [EnumMember]
+                FromFestLegemiddelproduct
             }
         }
         [DataMember]

@@ -9,7 +9,19 @@ namespace FM.Common.DataModel
         Renew,
         Discontinuation,
         RenewWithChange,
-        Other
+        Other,
+        Fornyelse,
+        Søknadsbehandling,
+        SlettetAvForskriver,
+        OtherReason,
+        LibUpdate,
+        Renewal,
+        Discharge,
+        CompletelyCanceledPrescription,
+        ReplacedWithNewPrescription,
+        PharmacyChange,
+        None,
+        X4
     }
 
     /// <summary>

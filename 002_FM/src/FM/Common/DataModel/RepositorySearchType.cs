@@ -12,6 +12,8 @@ namespace FM.Common.DataModel
     {
         SearchByName = 0x1,
         SearchByHprId = 0x2,
-        SearchByHerId = 0x3
+        SearchByHerId = 0x3,
+        Doctor,
+        HelseId
     }
 }

@@ -9,5 +9,6 @@ namespace FM.Common.DataModel
         V23 = 0,
         V24 = 1,
         V25 = 2,
+        EPrescriptionV20091119 = 3
     }
 }

@@ -37,5 +37,22 @@ namespace FM.Common.DataModel
         /// Used when the item should show no icon at all, unlike Unknown.
         /// </summary>
         DontShowAnIcon,
+        DraftReadyToBeSent,
+        Draft,
+        RegistrationNotInRf,
+        FaxReadyToBePrinted,
+        PhonePrescription,
+        SentInCurrentSession,
+        UnderDispatchNotRecalled,
+        ReseptAvsluttet,
+        Tilbakekalt,
+        Foreldet,
+        AvslattSoknadFraSlv,
+        RecallPending,
+        SendFailed,
+        RecallFailed,
+        PllNotInRf,
+        RunningTreatment,
+        IntermissionTreatment
     }
 }

@@ -22,6 +22,45 @@ namespace FM.Common.DataModel
         /// Fallback when the failure fits none of the named causes.
         /// </summary>
         [EnumMember]
-        UnknownFault
+        UnknownFault,
+        [EnumMember]
+        CertificateError,
+        [EnumMember]
+        CommunicationError,
+        [EnumMember]
+        ServiceTimeout,
+        [EnumMember]
+        InvalidMsgHead,
+        [EnumMember]
+        Other,
+        [EnumMember]
+        MsgHeadRejectedByM1,
+        [EnumMember]
+        UnableToReachReseptServices,
+        [EnumMember]
+        ResepterTransactionProcessingServiceIsNotAvailable,
+        [EnumMember]
+        M1Timeout,
+        [EnumMember]
+        NetworkFileTransferFailed,
+        [EnumMember]
+        NetworkConnectionError,
+        [EnumMember]
+        ConfigurationError,
+        [EnumMember]
+        Internal,
+        [EnumMember]
+        ConnectionBreakup,
+        [EnumMember]
+        RejectedByRf,
+        [EnumMember]
+        SentByRfWithErrorInDocument,
+        [EnumMember]
+        SendTimeout,
+        [EnumMember]
+        Unknown,
+        [EnumMember]
+        DatabaseError,
+        Timeout = TimeOut
     }
 }

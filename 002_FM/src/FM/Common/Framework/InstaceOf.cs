@@ -7,6 +7,8 @@ namespace FM.Common.Framework
     {
         TheClient = 0,
         TheConfigClient = 1,
-        TheServer = 2
+        TheServer = 2,
+        Client = 3,
+        ClientGui = 4
     }
 }

@@ -6,6 +6,9 @@ namespace FM.Common.ClientServerApi.Admin
 	public enum AKElementType
 	{
 		Atc,
-		Virkestoff
+		Virkestoff,
+		ATCItem,
+		ProductItem,
+		ATC = Atc
 	}
 }

@@ -35,7 +35,9 @@ namespace FM.Common.ClientServerApi.Admin
             [EnumMember]
             NeverExecuted,
             [EnumMember]
-            Unknown
+            Unknown,
+            [EnumMember]
+            Successful
         }
 
         [DataContract]

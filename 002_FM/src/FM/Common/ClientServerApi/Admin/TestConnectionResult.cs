@@ -19,7 +19,13 @@ namespace FM.Common.ClientServerApi.Admin
         [EnumMember]
         ErrorCommunicatingWithAr,
         [EnumMember]
-        ErrorCommunicatingWithHpRegistry
+        ErrorCommunicatingWithHpRegistry,
+        [EnumMember]
+        RfResult,
+        [EnumMember]
+        UnknownFault,
+        [EnumMember]
+        Unsuccesful
          
     }
 }

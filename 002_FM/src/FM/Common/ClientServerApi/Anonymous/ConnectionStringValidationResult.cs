@@ -44,6 +44,26 @@ namespace FM.Common.ClientServerApi.Anonymous
         InsufficientRightsOnDbServerToQuerySystemTables,
 
 
-        DatabaseIsForSomeOtherSystem
+        DatabaseIsForSomeOtherSystem,
+        Database_Exists_Is_PrescriptionServerDatabase,
+        Database_Exists_Is_PrescriptionServerDatabase_InProductionMode,
+        Ok_Database_Not_Exists,
+        ConnectionStringNotValid_EmptyString,
+        ConnectionStringNotValid_ConnectionStringFormatInvalid,
+        ConnectionStringNotValid_DatabaseServerConnectionFailed,
+        ConnectionStringNotValid_InitialCatalogNotDefined,
+        ConnectionStringNotValid_InsufficientRightsOnDatabaseServerToCreateDatabase,
+        ConnectionStringNotValid_InsufficientRightsOnDatabaseServerToQuerySystemTables,
+        ConnectionStringNotValid_Db_Not_PrescriptionServerDatabase,
+        Empty,
+        Malformed,
+        NameEmpty,
+        OK,
+        PermissionsError,
+        NoUserPermissions,
+        UnsupportedStatusFound,
+        RunningSchemaFound,
+        StagingSchemaFound,
+        ConnectionProblem
     }
 }

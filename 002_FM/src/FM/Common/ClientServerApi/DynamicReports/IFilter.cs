@@ -26,6 +26,8 @@ namespace FM.Common.ClientServerApi.DynamicReports
         Lib = 0, 
         Vaccines = 1, 
         Nib = 2, 
-        Fib = 3
+        Fib = 3,
+        Compounded = 5,
+        Vaccine = Vaccines
     }
 }

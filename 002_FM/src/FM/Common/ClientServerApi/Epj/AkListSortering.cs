@@ -5,5 +5,7 @@ namespace FM.Common.ClientServerApi.Epj
         InrDate,
         InrControlDate,
         PatientName,
+        DosingDate,
+        ControlDate
     }
 }

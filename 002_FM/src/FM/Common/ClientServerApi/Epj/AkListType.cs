@@ -4,5 +4,6 @@ namespace FM.Common.ClientServerApi.Epj
     {
         Unsigned,
         ControlDate,
+        Temporal
     }
 }

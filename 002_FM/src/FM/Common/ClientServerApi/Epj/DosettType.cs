@@ -4,6 +4,7 @@ namespace FM.Common.ClientServerApi.Epj
     {
         MiniDosett,
         NormalDosett,
-        LargeDosett
+        LargeDosett,
+        Normal
     }
 }

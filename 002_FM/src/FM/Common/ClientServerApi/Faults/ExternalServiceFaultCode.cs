@@ -32,6 +32,37 @@ namespace FM.Common.ClientServerApi.Faults
         [EnumMember]
         InvalidResponse,
         [EnumMember]
-        KjerneJournalFault
+        KjerneJournalFault,
+        [EnumMember]
+        UnredeemableRequest,
+        [EnumMember]
+        FailedLogin,
+        [EnumMember]
+        ServiceUnavailable,
+        [EnumMember]
+        EncodingProblem,
+        [EnumMember]
+        SecurityProblem,
+        [EnumMember]
+        Unknown,
+        [EnumMember]
+        ServiceNotAvailable,
+        [EnumMember]
+        Other,
+        [EnumMember]
+        DataIntegrityError,
+        [EnumMember]
+        ConfigurationError,
+        [EnumMember]
+        InvalidExternalState,
+        [EnumMember]
+        UserErrorException,
+        [EnumMember]
+        ErrorRetrievingMessageFromSender,
+        [EnumMember]
+        EndpointNotFound,
+        [EnumMember]
+        NegotiationOrAccessDenied,
+        Timeout = TimeOut
     }
 }

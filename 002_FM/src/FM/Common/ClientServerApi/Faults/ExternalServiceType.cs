@@ -24,6 +24,18 @@ namespace FM.Common.ClientServerApi.Faults
         Unidentified,
 
         [EnumMember]
-        Kjernejournal
+        Kjernejournal,
+        [EnumMember]
+        CommunicationPartyServiceException,
+        [EnumMember]
+        MessageDistributionService,
+        [EnumMember]
+        Unknown,
+        [EnumMember]
+        AddressRegister,
+        [EnumMember]
+        Nhn,
+        [EnumMember]
+        StatensLegemiddelverk
     }
 }

@@ -22,6 +22,22 @@ namespace FM.Common.ClientServerApi.Printing
         BehovGarreRio,
         VaeskeBehandlingDraleTia,
         VaeskeBehandlingSyraDex,
-        Unknown
+        Unknown,
+        SykehusetOIF,
+        HelseQuarinixHelseSynenoOslo,
+        HelseGalvivan,
+        SykehusetOIFBehov,
+        HelseQuarinixHelseSynenoOsloBehov,
+        HelseGalvivanBehov,
+        HelseSyneno,
+        HelseSynenoBehovsendt,
+        EldeMexOIF,
+        EldeMexOIFUtenUtgått,
+        EldeMexOIFBehov,
+        EldeMexOIFBehovUtenNavn,
+        EldeMexOIFKYS,
+        SyraDex,
+        SyraDexBehov,
+        SyraDexKYS
     }
 }

@@ -7,6 +7,11 @@ namespace FM.Common.ClientServerApi.Printing
     {
         Normal,
         Behov,
-        VaeskeBehandling
+        VaeskeBehandling,
+        PatientDemandMedication,
+        Equipment,
+        Behovsmedikasjon,
+        FastLegemidler,
+        Vaeskebehandling = VaeskeBehandling
     }
 }

@@ -8,6 +8,16 @@ namespace FM.Common.DataModel.Inbox
         Inbox,
         Report,
         Patient,
-        Admin
+        Admin,
+        PRODUCT,
+        MSGVIEW,
+        None,
+        InboxReport,
+        LargeMultidoseReport,
+        OtherRole,
+        S40Inbox,
+        OpenedFromPatientRecord,
+        OpenedFromAdministration,
+        OpenedFromProviderOverview
     }
 }

@@ -22,6 +22,22 @@ namespace FM.Common.DataModel.Viewer
         /// Draft is last, so adding members before it changes its number.
         /// </summary>
         [EnumMember]
-        Draft
+        Draft,
+        [EnumMember]
+        InCountyReview,
+        [EnumMember]
+        InProgress,
+        [EnumMember]
+        ApplicationInProcess,
+        [EnumMember]
+        ReplyGranted,
+        [EnumMember]
+        WaitingForReply,
+        [EnumMember]
+        VnrMissing,
+        [EnumMember]
+        NotHelfoApproved,
+        [EnumMember]
+        Finished
     }
 }

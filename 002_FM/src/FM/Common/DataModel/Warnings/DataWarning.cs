@@ -99,7 +99,15 @@ namespace FM.Common.DataModel.Warnings
             [EnumMember]
             PackageSizeDifferent = 2,
             [EnumMember]
-            InvalidIdFormat = 3
+            InvalidIdFormat = 3,
+            [EnumMember]
+            NavnStyrkeFormChanged = 4,
+            [EnumMember]
+            AtcChanged = 5,
+            [EnumMember]
+            MerkevareIDNull = 6,
+            [EnumMember]
+            LegemiddelIDChanged = 7
         }
 
         [DataMember]
@@ -188,7 +196,75 @@ namespace FM.Common.DataModel.Warnings
             [EnumMember]
             LegemiddelDoesNotExistInDb = 21,
             [EnumMember]
-            InvalidIdFormat = 22
+            InvalidIdFormat = 22,
+            [EnumMember]
+            ItemIsAliasForAnotherFestRecord = 23,
+            [EnumMember]
+            VarselFritekstAddedToMedication = 24,
+            [EnumMember]
+            VarselFritekstRemovedFromMedication = 25,
+            [EnumMember]
+            VarselFritekstNotFulfilledByMedication = 26,
+            [EnumMember]
+            InactiveLegemiddel = 27,
+            [EnumMember]
+            DatoUpToDateIsNotCurrent = 28,
+            [EnumMember]
+            DatoTypicalDurationOutdated = 29,
+            [EnumMember]
+            SalgsdatoErIkkeAktiv = 30,
+            [EnumMember]
+            VarselFritekstAddedToFestMedication = 31,
+            [EnumMember]
+            VirkestoffAtcKodeDddIeeChanged = 32,
+            [EnumMember]
+            LegemiddelNavnFormStyrkeChanged = 33,
+            [EnumMember]
+            LegemiddelForkskrivingsMaateChanged = 34,
+            [EnumMember]
+            LegemiddelFormAKortChanged = 35,
+            [EnumMember]
+            LegemiddelPreparatTypeKodeChanged = 36,
+            [EnumMember]
+            ForhandsregelIntakeMerknadChanged = 37,
+            [EnumMember]
+            FellesKortTekstDosering = 38,
+            [EnumMember]
+            MerkevareVarenavnChanged = 39,
+            [EnumMember]
+            MerkevareSortertVirkestoffMedStyrkeChanged = 40,
+            [EnumMember]
+            MerkevareReferanseVirkestoffChanged = 41,
+            [EnumMember]
+            MerkevareReseptGyldighetChanged = 42,
+            [EnumMember]
+            VirkestoffSortertVirkestoffMedStyrkeChanged = 43,
+            [EnumMember]
+            PakningPakningsInfoChanged = 44,
+            [EnumMember]
+            PakningPakningsTypeIkkeRegistrert = 45,
+            [EnumMember]
+            NotFoundInFest = 46,
+            [EnumMember]
+            ProductCodeNotFoundInFest = 47,
+            [EnumMember]
+            ErstattningsKodeError = 48,
+            [EnumMember]
+            AtcHasChanged = 49,
+            [EnumMember]
+            PakningsinfoHasChanged = 50,
+            [EnumMember]
+            LegemiddelIDHasChanged = 51,
+            [EnumMember]
+            ReseptMedikamentNoLongerOnMarket = 52,
+            [EnumMember]
+            SortertVirkestoffMedStyrkeHasChanged = 53,
+            [EnumMember]
+            VirkestoffInMedicinIsChanged = 54,
+            [EnumMember]
+            RefVirkestoffInMedicinIsChanged = 55,
+            [EnumMember]
+            LegemiddelformHasChanged = 56
         }
 
         /// <summary>

@@ -220,7 +220,15 @@ namespace FM.Common.DataModel.Warnings
             [EnumMember]
             FreeTextMedication,
             [EnumMember]
-            Preparation
+            Preparation,
+            [EnumMember]
+            Linkplate,
+            [EnumMember]
+            Recipe,
+            [EnumMember]
+            Medication,
+            [EnumMember]
+            FreeText
         }
     }
 }

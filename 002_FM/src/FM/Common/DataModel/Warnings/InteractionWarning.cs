@@ -42,6 +42,40 @@ namespace FM.Common.DataModel.Warnings
             TakePrecaution,
             [EnumMember]
             NoActionRequired,
+            [EnumMember]
+            A_VELG,
+            [EnumMember]
+            B_KONTROLLER,
+            [EnumMember]
+            C_UNNGA,
+            [EnumMember]
+            Severe,
+            [EnumMember]
+            InsufficientData,
+            [EnumMember]
+            Control,
+            [EnumMember]
+            Major,
+            [EnumMember]
+            Medium,
+            [EnumMember]
+            Minor,
+            [EnumMember]
+            Within,
+            [EnumMember]
+            Between,
+            [EnumMember]
+            Any,
+            [EnumMember]
+            Green,
+            [EnumMember]
+            Orange,
+            [EnumMember]
+            Red,
+            [EnumMember]
+            Mild,
+            [EnumMember]
+            Moderate
         }
 
         [DataMember]

@@ -168,6 +168,10 @@ namespace FM.Common.DataModel.Warnings
             M12Expired              = 0x4,
             [EnumMember]
             DifferentCodingSystem   = 0x5,
+            [EnumMember]
+            NewConditionAdded,
+            [EnumMember]
+            DifferentSystemRefusjon
         }
     }
 }

@@ -51,7 +51,13 @@ namespace FM.Common.DataModel.Warnings
             [EnumMember]
             StopPrescription,
             [EnumMember]
-            Cancel
+            Cancel,
+            [EnumMember]
+            RenewWithoutChange,
+            [EnumMember]
+            AcceptOtherClinician,
+            [EnumMember]
+            ImportWithChangeOption
         }
 
         /// <summary>

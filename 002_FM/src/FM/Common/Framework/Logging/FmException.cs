@@ -24,7 +24,8 @@ namespace FM.Common.Framework.Logging
             /// <summary>
             /// Represents an exception that indicates a potential error, where the system can recover otherwise
             /// </summary>
-            Warning
+            Warning,
+            Critical
         };
 
         /// <summary>

@@ -13,6 +13,14 @@ namespace FM.Common.Framework.Logging
         Warning,
         Duplicate,
         Nacked,
-        Removed
+        Removed,
+        Done,
+        Nack,
+        Error,
+        SUCCESS,
+        FAILURE,
+        ApplicationAcceptOnResponse,
+        ApplicationWarningOnResponse,
+        ApplicationErrorOnResponse
     }
 }
