@@ -77,8 +77,8 @@ namespace FM.LoadTester
                 x.For<IWcfMappingService>().Use<WcfMappingServiceProxy>();
                 x.For<IWcfFreeTextMedicationService>().Use<WcfFreeTextMedicationServiceProxy>();
                 x.For<IWcfPreparationService>().Use<WcfPreparationServiceProxy>();
-                x.For<IWcfLoggingService>().Use<WcfLoggingServiceProxy>();
-                x.For<IWcfFestUpdateService>().Use<WcfFestUpdateServiceProxy>();
+                x.For<FM.Common.ClientServerApi.IWcfLoggingService>().Use<WcfLoggingServiceProxy>();
+                x.For<FM.Common.ClientServerApi.IWcfFestUpdateService>().Use<WcfFestUpdateServiceProxy>();
                 x.For<IWcfGenericAdminService>().Use<WcfGenericAdminServiceProxy>();
                 x.For<IWcfPrintService>().Use<WcfPrintServiceProxy>();
                 x.For<IWcfRateService>().Use<WcfRateServiceProxy>();

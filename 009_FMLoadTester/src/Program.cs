@@ -94,7 +94,7 @@ namespace FM.LoadTester
 
             // The password is sent with a fixed prefix prepended.
             userContext.SetCredentials(userName, "__$$EpjAuthentication$$__" + passwrd);
-            var proxy = new WcfUserServiceProxy(addressManager, userContext.CurrentCredentials);
+            var proxy = new WcfUserServiceProxy(locator);
             try
             {
                 // test om brukernavn og passord er riktig

@@ -5,8 +5,8 @@ using System.Xml.Linq;
 using FM.Common;
 using FM.Common.ClientServerApi;
 using FM.Common.DataModel;
-using FM.Common.DataModel.Forskrivning.V2010_04_01;
-using FM.Common.DataModel.M30.V2011_01_01;
+using FM.Common.DataModel.Forskrivning.V2013_10_08;
+using FM.Common.DataModel.M30.V2013_10_08;
 using FM.Common.DataModel.MsgHead.V2006_05_24;
 using FM.LoadTester.TestData;
 
@@ -79,7 +79,7 @@ namespace FM.LoadTester.Operations
             messageRequestService.RequestUnsignedM2(patientId, null);
 
             IList<MedicineSearchResultItem> searchResultItems = medicationSearchService.
-                SearchWithNoCaveCheck("paracet", false, patientId);
+                SearchWithNoCaveCheck("paracet", false, patientId, null);
 
             // Throws if the search returns nothing, because there is no item to pick.
             MedicineSearchResultItem searchItem = searchResultItems.GetRandomItemFromList();

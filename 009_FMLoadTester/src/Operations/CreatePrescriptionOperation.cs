@@ -4,9 +4,9 @@ using System.Linq;
 using System.Xml.Linq;
 using FM.Common.ClientServerApi;
 using FM.Common.DataModel;
-using FM.Common.DataModel.CodingSystems;
-using FM.Common.DataModel.Forskrivning.V2010_04_01;
-using FM.Common.DataModel.M30.V2011_01_01;
+using static FM.Common.DataModel.CodingSystems;
+using FM.Common.DataModel.Forskrivning.V2013_10_08;
+using FM.Common.DataModel.M30.V2013_10_08;
 using FM.Common.DataModel.Stds;
 using FM.Common.DataModel.Viewer;
 using FM.Common.DataModel.Warnings;
@@ -107,14 +107,13 @@ namespace FM.LoadTester.Operations
                 resultItem.Type,
                 medication);
 
-            // An empty Guid list and null last argument are passed; the prescription is built from
+            // An empty Guid list is passed and the old item is not recalled; the prescription is built from
             // GetVibItemData for the same patient and medication.
             this.vibService.CreateNewVibItem(
                 patient.Id,
-                medication.UnTyped,
                 vibItemData,
                 new List<Guid>(),
-                null);
+                false);
 
             // These two calls follow creation so the signing queue and history are read after the
             // new item exists.
@@ -177,7 +176,6 @@ namespace FM.LoadTester.Operations
                 DoseUnit = null,
                 BegrunnelseGeneriskBytte = null,
                 VarerTill = this.clock.Now.AddYears(1),
-                DurationText = "",
                 IsLocked = false,
                 RefKode = null,
                 ReasonForIgnoringCaveWarning = null,
@@ -233,7 +231,7 @@ namespace FM.LoadTester.Operations
                             ? packageInfo.EnhetPakning.V
                             : legemiddelPakning.Pakningsinfo.Count > 1
                                 ? PakningsInfoFormatter.AsString(legemiddelPakning.Pakningsinfo).Substring(0, 10)
-                                : PackageSizeUnit.NotSpecified.V
+                                : CodingSystemsHelper.GetInstance().PackageSizeUnit.NotSpecified.V
                     };
                 }
             }

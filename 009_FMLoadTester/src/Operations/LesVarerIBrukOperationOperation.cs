@@ -43,7 +43,7 @@ namespace FM.LoadTester.Operations
 
             // This is called after the update so that the items are read for the patient state
             // that was just sent.
-            this.vibService.LoadActiveVibItemsAndPreviousVibItemIdsForPatient(patient.Id);
+            this.vibService.LoadActiveAndFutureStoppedAndPendingRecallVibItemInfoForPatient(patient.Id);
         }
 
 

@@ -4,9 +4,9 @@ using System.Linq;
 using System.Xml.Linq;
 using FM.Common.ClientServerApi;
 using FM.Common.DataModel;
-using FM.Common.DataModel.CodingSystems;
-using FM.Common.DataModel.Forskrivning.V2010_04_01;
-using FM.Common.DataModel.M30.V2011_01_01;
+using static FM.Common.DataModel.CodingSystems;
+using FM.Common.DataModel.Forskrivning.V2013_10_08;
+using FM.Common.DataModel.M30.V2013_10_08;
 using FM.Common.DataModel.Stds;
 using FM.Common.DataModel.Viewer;
 using FM.Common.Framework;
@@ -115,7 +115,7 @@ namespace FM.LoadTester.Operations
             
             // An empty id list is sent rather than null. The prescription data is built from the
             // same medicine that the earlier calls used.
-            this.vibService.CreateNewVibItem(patientId, legemiddel.UnTyped, this.GetVibItemData(patient, legemiddel), new List<Guid>(), null);
+            this.vibService.CreateNewVibItem(patientId, this.GetVibItemData(patient, legemiddel), new List<Guid>(), false);
 
             this.patientService.GetSigningQueueMessageInfo(patientId, null, null);
 
@@ -145,7 +145,6 @@ namespace FM.LoadTester.Operations
                 DoseUnit = null,
                 BegrunnelseGeneriskBytte = null,
                 VarerTill = this.clock.Now.AddYears(1),
-                DurationText = string.Empty,
                 IsLocked = false,
                 RefKode = null,
                 ReasonForIgnoringCaveWarning = null,
@@ -174,7 +173,7 @@ namespace FM.LoadTester.Operations
                     prescriptionProperties.AmountInPackages = new PQ
                     {
                         V = legemiddelPakning.Pakningsinfo.Count == 1 ? (double?) Convert.ToDouble(pakningsInfo.Mengde) : (legemiddelPakning.Pakningsinfo.Count > 1 ? null : (double?) 1.0),
-                        U = legemiddelPakning.Pakningsinfo.Count == 1 ? pakningsInfo.EnhetPakning.V : (legemiddelPakning.Pakningsinfo.Count > 1 ? PakningsInfoFormatter.AsString(legemiddelPakning.Pakningsinfo).Substring(0, 10) : PackageSizeUnit.NotSpecified.V)
+                        U = legemiddelPakning.Pakningsinfo.Count == 1 ? pakningsInfo.EnhetPakning.V : (legemiddelPakning.Pakningsinfo.Count > 1 ? PakningsInfoFormatter.AsString(legemiddelPakning.Pakningsinfo).Substring(0, 10) : CodingSystemsHelper.GetInstance().PackageSizeUnit.NotSpecified.V)
                     };
                 }
             }
@@ -278,15 +277,15 @@ namespace FM.LoadTester.Operations
             {
                 if (libItemInfo.IsMerkevare)
                 {
-                    this.medicationService.GetKortdosesForLegemiddelMerkevareId(libItemInfo.LegemiddelId);
+                    this.medicationService.GetKortdosesForMedicationId(libItemInfo.LegemiddelId);
                 }
                 else if (libItemInfo.IsPakning)
                 {
-                    this.medicationService.GetKortdosesForLegemiddelPakningId(libItemInfo.LegemiddelId);
+                    this.medicationService.GetKortdosesForMedicationId(libItemInfo.LegemiddelId);
                 }
                 else if (libItemInfo.IsVirkestoff)
                 {
-                    this.medicationService.GetKortdosesForLegemiddelVirkestoffId(libItemInfo.LegemiddelId);
+                    this.medicationService.GetKortdosesForMedicationId(libItemInfo.LegemiddelId);
                 }
             }
         }

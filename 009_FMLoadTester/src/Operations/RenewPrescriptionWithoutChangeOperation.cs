@@ -64,7 +64,7 @@ namespace FM.LoadTester.Operations {
 
                 // Only Lib entries feed the interaction check; other info types are dropped.
                 List<LibItemInfo> interactionMedicationsItems = vibItems.Where(item => item is LibItemInfo).Select(item => item as LibItemInfo).ToList();
-                IList<InteractionMedication> interactionMedications = interactionMedicationBuilder.GetInteractionMedications(interactionMedicationsItems);
+                IList<InteractionMedication> interactionMedications = interactionMedicationBuilder.FilterAndGetInteractionMedications(interactionMedicationsItems);
                 warningService.CheckInteractions(interactionMedications);
             }
         }

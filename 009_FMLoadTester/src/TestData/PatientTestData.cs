@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using FM.Common.ClientServerApi;
 using FM.Common.DataModel;
 
@@ -36,7 +37,7 @@ namespace FM.LoadTester.TestData
                 // Only the first call queries the service; later calls keep the same list.
                 if (patients == null)
                 {
-                    patients = patientService.GetPatients(string.Empty, 100);
+                    patients = patientService.GetPatients(string.Empty, 100).ToList();
                 }
             }
         }

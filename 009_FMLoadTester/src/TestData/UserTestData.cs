@@ -25,7 +25,7 @@ namespace FM.LoadTester.TestData
             {
                 if (users == null)
                 {
-                    users = userService.GetUsersByRole(User.Roles.Doctor);
+                    users = userService.GetUsersByRole(new List<string> { User.Roles.Doctor });
                 }
             }
         }

@@ -180,10 +180,9 @@ namespace FM.LoadTester.TestData
             msgHead.MsgInfo.MsgId = Guid.NewGuid().ToString();
 
             // DocumentId matches the fresh MsgId of the M5 message.
-            item.M5Info = new M5Info
+            item.M5Info = new M5Info(msgHead)
                               {
-                                  DocumentId = msgHead.MsgInfo.MsgId,
-                                  MsgHead = msgHead
+                                  DocumentId = msgHead.MsgInfo.MsgId
                               };
 
             return item;

@@ -19,11 +19,11 @@ namespace FM.LoadTester.UseCases
         private readonly IRenewPrescriptionWithoutChangeOperation renewPrescriptionWithoutChangeOperation;
         private readonly ISignAndSendM1AndM5Operation signAndSendM1AndM5Operation;
         private readonly ILesTakstOperation lesTakstOperation;
-        private readonly IWcfRfService rfService;
+        private readonly IWcfConfigurationService configurationService;
 
         private bool isRfAvailable;
 
-        public UseCaseOpenPatientAndRenewPrescriptions(ILesCaveOperation lesCaveOperation, ILesVarerIBrukOperation lesVarerIBrukOperation, IStartPasientOperation startPasientOperation, IRenewPrescriptionWithoutChangeOperation renewPrescriptionWithoutChangeOperation, ISignAndSendM1AndM5Operation signAndSendM1AndM5Operation, ILesTakstOperation lesTakstOperation, IWcfRfService rfService)
+        public UseCaseOpenPatientAndRenewPrescriptions(ILesCaveOperation lesCaveOperation, ILesVarerIBrukOperation lesVarerIBrukOperation, IStartPasientOperation startPasientOperation, IRenewPrescriptionWithoutChangeOperation renewPrescriptionWithoutChangeOperation, ISignAndSendM1AndM5Operation signAndSendM1AndM5Operation, ILesTakstOperation lesTakstOperation, IWcfConfigurationService configurationService)
         {
             this.lesCaveOperation = lesCaveOperation;
             this.lesVarerIBrukOperation = lesVarerIBrukOperation;
@@ -31,7 +31,7 @@ namespace FM.LoadTester.UseCases
             this.renewPrescriptionWithoutChangeOperation = renewPrescriptionWithoutChangeOperation;
             this.signAndSendM1AndM5Operation = signAndSendM1AndM5Operation;
             this.lesTakstOperation = lesTakstOperation;
-            this.rfService = rfService;
+            this.configurationService = configurationService;
         }
 
         /// <summary>
@@ -74,7 +74,7 @@ namespace FM.LoadTester.UseCases
         /// </summary>
         public void Initialize()
         {
-            this.isRfAvailable = rfService.IsRfAvailable();
+            this.isRfAvailable = configurationService.GetAllConfigurationParameters().IsRfAvailable;
             lesCaveOperation.Initialize();
             lesVarerIBrukOperation.Initialize();
             startPasientOperation.Initialize();

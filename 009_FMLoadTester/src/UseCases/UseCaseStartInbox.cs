@@ -16,14 +16,14 @@ namespace FM.LoadTester.UseCases
 
         private readonly IWcfInboxService inboxService;
         private readonly IWcfUserService userService;
-        private readonly IWcfRfService rfService;
+        private readonly IWcfConfigurationService configurationService;
         private readonly IUserTestData userTestData;
 
-        public UseCaseStartInbox(IWcfInboxService inboxService, IWcfUserService userService, IWcfRfService rfService, IUserTestData userTestData)
+        public UseCaseStartInbox(IWcfInboxService inboxService, IWcfUserService userService, IWcfConfigurationService configurationService, IUserTestData userTestData)
         {
             this.inboxService = inboxService;
             this.userService = userService;
-            this.rfService = rfService;
+            this.configurationService = configurationService;
             this.userTestData = userTestData;
         }
 
@@ -33,8 +33,8 @@ namespace FM.LoadTester.UseCases
         public void Run()
         {
             userService.GetAuthenticatedUser();
-            rfService.IsRfAvailable();
-            userService.GetUsersByRole(User.Roles.Doctor);
+            configurationService.GetAllConfigurationParameters();
+            userService.GetUsersByRole(new List<string> { User.Roles.Doctor });
             var userId = userTestData.GetUserId();
             // The random count is passed to FetchInbox as the number of items to fetch.
             var count = RandomHelper.GetInteger(1, 30);
