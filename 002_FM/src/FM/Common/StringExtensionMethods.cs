@@ -1,6 +1,7 @@
 namespace FM.Common
 {
     using System;
+    using System.Linq;
 
     /// <summary>
     /// Extends the <see cref="string"/>-class by adding new methods.
@@ -24,6 +25,19 @@ namespace FM.Common
 
             // Null input passes through as null rather than throwing.
             return null;
+        }
+
+        /// <summary>
+        /// True when both texts hold the same words in the same order, however they are spaced or
+        /// broken into lines (a text passed through another system may come back re-spaced). Null and
+        /// blank count as no words.
+        /// </summary>
+        public static bool HasSameWords(this string str, string other)
+        {
+            var separators = new[] { ' ', '\t', '\r', '\n' };
+            var words = (str ?? string.Empty).Split(separators, StringSplitOptions.RemoveEmptyEntries);
+            var otherWords = (other ?? string.Empty).Split(separators, StringSplitOptions.RemoveEmptyEntries);
+            return words.Length == otherWords.Length && !words.Where((word, i) => word != otherWords[i]).Any();
         }
     }
 }

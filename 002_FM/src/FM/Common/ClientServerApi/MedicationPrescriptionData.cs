@@ -4,14 +4,6 @@ using FM.Common.DataModel;
 
 namespace FM.Common.ClientServerApi
 {
-    using DataModel.Pregnancy;
-
-    using FMNovemberDataContracts;
-
-    using ValueTypes;
-
-    using ClientServerApi.Pregnancy;
-
     using System.Runtime.Serialization;
 
     /// <summary>

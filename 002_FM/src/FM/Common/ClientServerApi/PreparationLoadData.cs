@@ -24,16 +24,16 @@ namespace FM.Common.ClientServerApi
 			{
 				Legemiddelblanding = value == null
 					 ? null
-					 : (DataModel.Forskrivning.DEPRECATED.V2010_04_01.Legemiddelblanding)value;
+					 : (DataModel.Forskrivning.V2013_10_08.Legemiddelblanding)value;
 			}
 		}
 
-        private DataModel.Forskrivning.DEPRECATED.V2010_04_01.Legemiddelblanding legemiddelblanding;
+        private DataModel.Forskrivning.V2013_10_08.Legemiddelblanding legemiddelblanding;
 
 		/// <summary>
 		/// Legemiddelblanding XML. This field will not be serialized.
 		/// </summary>
-		public DataModel.Forskrivning.DEPRECATED.V2010_04_01.Legemiddelblanding Legemiddelblanding
+		public DataModel.Forskrivning.V2013_10_08.Legemiddelblanding Legemiddelblanding
 		{
 		    // Each read stamps the contract's Id onto the mixture, so the Id property always wins
 		    // over any id inside the XML.

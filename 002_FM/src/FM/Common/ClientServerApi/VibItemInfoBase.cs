@@ -13,6 +13,7 @@ namespace FM.Common.ClientServerApi
     using FM.Common.Framework;
     using FM.Common.Utilities;
     using Patient = DataModel.MsgHead.V2006_05_24.Patient;
+    using LibViewer = VALMEBEX.Common.DataModel.Viewer.LibViewer;
 
     [DataContract]
     [KnownType(typeof(LibItemInfo))]

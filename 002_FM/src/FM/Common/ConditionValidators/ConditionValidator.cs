@@ -180,7 +180,7 @@ namespace FM.Common.ConditionValidators
             // earlier.
             if (isHospital && InstitutedBy == null && InstitutedByConditions.Contains(Condition.VilkarNr) && Condition.Gruppe == ConditionGroup.Refusjon)
             {
-                result = new ValidationResponse(false, Condition.Tekst);
+                result = new ValidationResponse(false, Condition.Tekst, null);
             }
             return result;
         }

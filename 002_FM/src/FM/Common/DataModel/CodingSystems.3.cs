@@ -129,7 +129,7 @@ namespace FM.Common.DataModel
 				// the given V and has UnknownCode as DN, so the original code survives a round
 				// trip.
 				var cs = All.Where(item => item.V == value).FirstOrDefault() ?? new CS { V = value, DN = UnknownCode };
-				return cs;
+				return (CS)cs;
 			}
 
 			/// <summary>
@@ -254,7 +254,7 @@ namespace FM.Common.DataModel
 			public static CS FromValue(string value)
 			{
 				var cs = All.Where(item => item.V == value).FirstOrDefault() ?? new CS { V = value, DN = UnknownCode };
-				return cs;
+				return (CS)cs;
 			}
 		}
 

@@ -207,6 +207,9 @@ namespace FM.Common.DataModel
             public static CodedString OtherQuestion => new CodedString { V = "6", DN = "Annet spørsmål" };
             public static IList<CodedString> All => new List<CodedString> { ShouldBeRenewed, ShouldBeStopped, ShouldBeIncludedInLib, ProposedToAddWithoutQuestion, MessageFromDoctor, OtherQuestion };
             public static CodedString FromValue(string value) => FromList(All, value);
+
+            /// <summary>The question code with the given original text (OT); a null code gives null.</summary>
+            public static CodedValue SpecifyOt(CodedValue code, string originalText) => code == null ? null : new CodedValue { S = code.S, V = code.V, DN = code.DN, OT = originalText };
         }
 
         /// <summary>Where an item came from (M8 sources chosen by GetM8Source); values numbered in declared order.</summary>
@@ -230,6 +233,7 @@ namespace FM.Common.DataModel
             public static bool FromPaperM8(CodedString source) => source == M8Paper || source == M81Paper;
             public static bool FromNonPaperM8(CodedString source) => source == M8 || source == M81;
             public static bool FromDelivery(CodedString source) => FromPaperM8(source) || FromNonPaperM8(source);
+            public static bool FromM25(string source) => FromM25(FromValue(source));
             public static bool FromM25(CodedString source) => source == M25 || source == M25FromRf || source == M25FromKj;
             public static bool FromRf(CodedString source) => source == Rf || source == M25FromRf;
             public static bool FromKj(CodedString source) => source == Kj || source == M25FromKj;

@@ -19,6 +19,7 @@ namespace FM.Common.DataModel
             Name = user.FullName;
             Hpr = user.HprId;
             Initials = FormatFullName.GetInitials(user.GivenName, user.HealthcareProfessional?.MiddleName, user.FamilyName);
+            Role = user.GetBestRole();
         }
 
         public Prescriber(string name, string hpr)
@@ -43,6 +44,10 @@ namespace FM.Common.DataModel
 
         [DataMember]
         public string Initials { get; private set; }
+
+        /// <summary>The local user's best role name (User.GetBestRole); null for a prescriber known only by name and HPR.</summary>
+        [DataMember]
+        public string Role { get; private set; }
 
         /// <summary>True when the prescriber is a user of this installation.</summary>
         public bool IsLocal => Id.HasValue;

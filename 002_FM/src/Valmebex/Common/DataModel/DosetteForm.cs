@@ -43,7 +43,7 @@ namespace VALMEBEX.Common.DataModel
             {
                 case DeliveryModes.Multidose:
                     return Mp ?? (Mp = new List<DosetteMedicationInfo>());
-                case DeliveryModes.Dosette:
+                case DeliveryModes.Dosett:
                     return Dp ?? (Dp = new List<DosetteMedicationInfo>());
                 case DeliveryModes.NeitherPlo:
                     return LuPlo ?? (LuPlo = new List<DosetteMedicationInfo>());
@@ -72,7 +72,7 @@ namespace VALMEBEX.Common.DataModel
             // non-null.
             Dp = Dp ?? new List<LibOnPloMedicationInfo>();
             // Entries with any other delivery mode are ignored without notice.
-            if (libInfo.DeliveryMode == DeliveryModes.Dosette)
+            if (libInfo.DeliveryMode == DeliveryModes.Dosett)
             {
                 Dp.Add(libInfo);
             }

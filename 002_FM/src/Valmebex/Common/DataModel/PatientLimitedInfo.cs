@@ -4,6 +4,7 @@ using System.Runtime.Serialization;
 using FM.Common.DataModel.Stds;
 using VALMEBEX.Common.Utilities;
 using FM.Common.DataModel;
+using FM.Common.Utilities;
 using Felleskomponent = FM.Common.DataModel.Felleskomponent;
 
 namespace VALMEBEX.Common.DataModel
@@ -119,7 +120,7 @@ namespace VALMEBEX.Common.DataModel
                 {
                     // DateOfBirthExtended is evaluated twice here, so any derivation from an
                     // identity number runs twice per read.
-                    return DataModel.Library.AgeFormatter.Age(DateOfBirthExtended.Value);
+                    return FM.Common.DataModel.Library.AgeFormatter.Age(DateOfBirthExtended.Value);
                 }
             }
         }

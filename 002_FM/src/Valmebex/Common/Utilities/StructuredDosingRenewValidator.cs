@@ -4,6 +4,7 @@ using System.Linq;
 using VALMEBEX.Common.DataModel;
 using FM.Common.DataModel.Forskrivning.V2013_10_08;
 using FM.Common.Utilities;
+using FM.Common;
 
 namespace VALMEBEX.Common.Utilities
 {

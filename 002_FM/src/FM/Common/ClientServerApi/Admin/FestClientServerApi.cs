@@ -51,7 +51,7 @@ namespace FM.Common.ClientServerApi.Admin
                 StartTime = logItem.StartTime;
                 // WasUpdateSuccessful is compared to true, so both false and null give Failed.
                 Status = logItem.WasUpdateSuccessful == true ?
-                    AdminDashboardData.FestUpdateStatuses.Successful :
+                    AdminDashboardData.FestUpdateStatuses.Succeeded :
                     AdminDashboardData.FestUpdateStatuses.Failed;
             }
             else

@@ -74,7 +74,7 @@ namespace FM.Common.ClientServerApi.Epj
                 Alvorlighetsgrad = (Seriousness) cave.Seriousness,
                 Sannsynlighet = (Caveliste111CaveSannsynlighet)CaveLikelihood.ToCaveSannsynlighet(cave.Likelihood?.V),
                 Avkreftet = cave.Disproved,
-                Oppdaget = FM.Common.DataModel.CaveFirstDiscoveredCodeConverter.
+                Oppdaget = VALMEBEX.Common.DataModel.CaveFirstDiscoveredCodeConverter.
                     FromCodeAndValueToEpjApiOppdaget(
                         cave.FirstDiscoveredCode, 
                         cave.FirstDiscoveredAge, 

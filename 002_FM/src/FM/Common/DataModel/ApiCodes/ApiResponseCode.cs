@@ -20,5 +20,12 @@ namespace FM.Common.DataModel.ApiCodes
         public const int UnsentMessages = 9;
         public const int PatientInformationIncomplete = 11;
         public const int PatientAllreadyExists = 12;
+
+        // Names the EPJ API's validator helpers use for the codes above: a request the helpers reject
+        // (unknown HER id, no or several matching institutions) is a content error.
+        public const int OK = Ok;
+        public const int Unauthorized = UserNotAuthorized;
+        public const int InternalServerError = InternalSystemError;
+        public const int Fatal = OtherContentError;
     }
 }

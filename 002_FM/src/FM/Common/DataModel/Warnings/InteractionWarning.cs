@@ -45,16 +45,10 @@ namespace FM.Common.DataModel.Warnings
         }
 
         [DataMember]
-        public string MedicationA { get; set; }
-
-        [DataMember]
         public string MedicationAGroupName { get; set; }
 
         [DataMember]
         public Guid? MedicationATreatmentId { get; set; }
-
-        [DataMember]
-        public string MedicationB { get; set; }
 
         [DataMember]
         public string MedicationBGroupName { get; set; }
@@ -84,19 +78,7 @@ namespace FM.Common.DataModel.Warnings
         public IList<InteractionReference> InteractionReferences { get; set; }
 
         [DataMember]
-        public bool IsMarkedAsHandled { get; set; }
-
-        [DataMember]
         public bool IsTreatmentMarkedAsHandled { get; set; }
-
-        [DataMember]
-        public string FestInteractionId { get; set; }
-
-        [DataMember]
-        public string AdditionalInformation { get; set; }
-
-        [DataMember]
-        public DateTime? HandledTimeStamp { get; set; }
 
         [DataMember]
         public string HandledBy { get; set; }

@@ -19,14 +19,14 @@ namespace FM.Common.DataModel.Warnings
         public SlvWarning(XElement oppfVarselSlv)
         {
             this.oppfVarselSlv = oppfVarselSlv;
-            allowedActions.Add(Warning.Actions.Renew);
-            allowedActions.Add(Warning.Actions.RenewWithChange);
-            allowedActions.Add(Warning.Actions.Update);
-            allowedActions.Add(Warning.Actions.UpdateWithChange);
-            allowedActions.Add(Warning.Actions.Import);
-            allowedActions.Add(Warning.Actions.ImportWithChange);
-            allowedActions.Add(Warning.Actions.StopPrescription);
-            allowedActions.Add(Warning.Actions.Cancel);
+            allowedActions.Add(Actions.Renew);
+            allowedActions.Add(Actions.RenewWithChange);
+            allowedActions.Add(Actions.Update);
+            allowedActions.Add(Actions.UpdateWithChange);
+            allowedActions.Add(Actions.Import);
+            allowedActions.Add(Actions.ImportWithChange);
+            allowedActions.Add(Actions.StopPrescription);
+            allowedActions.Add(Actions.Cancel);
         }
 
         [DataMember]

@@ -811,9 +811,9 @@ namespace FM.Common.Framework.I18N
         {
             get { return Translate("S50InconsistentMedDataWarningText"); }
         }
-        public string S50InteractionRenewPreviousValue
+        public string S50InteractionRenewPreviousValue(params object[] args)
         {
-            get { return Translate("S50InteractionRenewPreviousValue"); }
+            return string.Format(Translate("S50InteractionRenewPreviousValue"), args);
         }
         public string S50InvalidIdFormatWarningText
         {

@@ -725,7 +725,7 @@ namespace VALMEBEX.Common.DataModel.Viewer
             {
                 // Substitution is allowed unless the prescriber's reservation is set to the True
                 // code. A missing document or a missing flag both count as allowed.
-                return this.VibItem.Prescription.ReseptDokLegemiddel?.BytteresRekvirent == null || this.VibItem.Prescription.ReseptDokLegemiddel.BytteresRekvirent != CodingSystems.Boolean.True;
+                return this.VibItem.Prescription.ReseptDokLegemiddel?.BytteresRekvirent == null || this.VibItem.Prescription.ReseptDokLegemiddel.BytteresRekvirent.V != CodingSystems.Boolean.True.V;
             }
         }
 

@@ -1,5 +1,6 @@
 using FM.Common.Framework.I18N;
 using FM.Common.ClientServerApi;
+using FM.Common.DataModel.ApiCodes;
 using System;
 
 namespace FM.Common.DataModel.EpjApi.ValidatorHelpers

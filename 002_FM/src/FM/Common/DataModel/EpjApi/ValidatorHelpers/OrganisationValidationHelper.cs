@@ -3,6 +3,7 @@ using System.Linq;
 using FM.Common.Framework.I18N;
 using FM.Common.DataModel.MsgHead.V2006_05_24;
 using FM.Common.ClientServerApi;
+using FM.Common.DataModel.ApiCodes;
 
 
 namespace FM.Common.DataModel.EpjApi.ValidatorHelpers
