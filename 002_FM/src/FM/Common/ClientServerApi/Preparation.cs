@@ -49,7 +49,7 @@ namespace FM.Common.ClientServerApi
         public CodedValue Form { get; set; }
 
         [DataMember]
-        public CodedString PreparationType { get; set; }
+        public CodedValue PreparationType { get; set; }
 
         /// <summary>
         /// A copy made for one prescription, not an entry of the register list.

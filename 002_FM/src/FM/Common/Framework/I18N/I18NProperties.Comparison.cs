@@ -3,6 +3,86 @@ namespace FM.Common.Framework.I18N
     public partial class I18NProperties
     {
         #region Texts of the prescription comparison, the EPJ API validators and the lib viewer
+        /// <summary>
+        /// Runs with the other static initialisers, before the static constructor creates Instance.
+        /// Keys the client's I18NProperties defines are left out (a key defined twice throws).
+        /// </summary>
+        private static readonly bool ComparisonTextsDefined = DefineComparisonTexts();
+
+        private static bool DefineComparisonTexts()
+        {
+            Define("EpjApiInstitutionNotConfigured", @"Institution not configured");
+            Define("EpjApiInstitutionNotFound", @"Institution not found");
+            Define("EpjApiInstitutionSpecificationRequired", @"Institution specification required");
+            Define("EpjApiLoginInvalidHerId", @"Login invalid her id");
+            Define("EpjApiLoginRequiredHerId", @"Login required her id");
+            Define("EpjApiPatienHasInvalidRolleDefinition", @"Patien has invalid rolle definition");
+            Define("EpjApiPatientAddressIncomplete", @"Patient address incomplete");
+            Define("EpjApiPatientFirstOrLastnameMissing", @"Patient first or lastname missing");
+            Define("EpjApiPatientHasMultipleDnr", @"Patient has multiple dnr");
+            Define("EpjApiPatientHasMultipleFnr", @"Patient has multiple fnr");
+            Define("EpjApiPatientHasNoValidId", @"Patient has no valid id");
+            Define("EpjApiPatientIdentificationIncomplete", @"Patient identification incomplete");
+            Define("EpjApiPatientXxxInvalid", @"Patient xxx invalid");
+            Define("EpjApiSkrivCaveValidationFailedEmptyAtc", @"Skriv cave validation failed empty atc");
+            Define("S01GridColumnDeliveryMode", @"Rid column delivery mode");
+            Define("S01To05Amount", @"O 05 amount");
+            Define("S01To05Atc", @"O 05 atc");
+            Define("S01To05BEHOV", @"O 05 behov");
+            Define("S01To05Bruksomrade", @"O 05 bruksomrade");
+            Define("S01To05DraftImportByLinkingNoUser", @"O 05 draft import by linking no user");
+            Define("S01To05DraftImportRequiringRenewalNoUser", @"O 05 draft import requiring renewal no user");
+            Define("S01To05DraftImportTextDraftChages", @"O 05 draft import text draft chages");
+            Define("S01To05DraftImportToRecallNoUser", @"O 05 draft import to recall no user: {0}");
+            Define("S01To05DraftImportToRenewNoUser", @"O 05 draft import to renew no user: {0}");
+            Define("S01To05DraftImportToRenewWithoutChangeNoUser", @"O 05 draft import to renew without change no user: {0}");
+            Define("S01To05DraftImportToStopNoUser", @"O 05 draft import to stop no user: {0}");
+            Define("S01To05DraftNewProposalText", @"O 05 draft new proposal text");
+            Define("S01To05DraftRecallText", @"O 05 draft recall text");
+            Define("S01To05DraftRenewWithChangeText", @"O 05 draft renew with change text");
+            Define("S01To05DraftRenewWithoutChangeText", @"O 05 draft renew without change text");
+            Define("S01To05Dssn", @"O 05 dssn");
+            Define("S01To05FAST", @"O 05 fast");
+            Define("S01To05FibCode", @"O 05 fib code");
+            Define("S01To05FibComment", @"O 05 fib comment");
+            Define("S01To05FibIsLockedYesNo", @"O 05 fib is locked yes no");
+            Define("S01To05FibName", @"O 05 fib name");
+            Define("S01To05FibReimbursementBasisCode", @"O 05 fib reimbursement basis code");
+            Define("S01To05FibUsageInstructions", @"O 05 fib usage instructions");
+            Define("S01To05ForholdsregelVedInntak", @"O 05 forholdsregel ved inntak");
+            Define("S01To05FromStruckturedDosing", @"O 05 from strucktured dosing");
+            Define("S01To05GenericSubstitutionAllowed", @"O 05 generic substitution allowed");
+            Define("S01To05IssuedBy", @"O 05 issued by");
+            Define("S01To05KUR", @"O 05 kur");
+            Define("S01To05LocalChangesOnImportTitle", @"O 05 local changes on import title");
+            Define("S01To05LocalChangesTitle", @"O 05 local changes title");
+            Define("S01To05LocalPrescription", @"O 05 local prescription");
+            Define("S01To05LockedPrescription", @"O 05 locked prescription");
+            Define("S01To05MedicationName", @"O 05 medication name");
+            Define("S01To05NibCode", @"O 05 nib code");
+            Define("S01To05NibComment", @"O 05 nib comment");
+            Define("S01To05NibIsLockedYesNo", @"O 05 nib is locked yes no");
+            Define("S01To05NibName", @"O 05 nib name");
+            Define("S01To05NibReimbursementBasisCode", @"O 05 nib reimbursement basis code");
+            Define("S01To05NibUsageInstructions", @"O 05 nib usage instructions");
+            Define("S01To05No", @"O 05 no");
+            Define("S01To05PrescriptionChangesDraftPrescription", @"O 05 prescription changes draft prescription");
+            Define("S01To05PrescriptionChangesLocalPrescription", @"O 05 prescription changes local prescription");
+            Define("S01To05PrescriptionChangesOldPrescription", @"O 05 prescription changes old prescription");
+            Define("S01To05PrescriptionChangesRFPrescription", @"O 05 prescription changes rf prescription");
+            Define("S01To05PrescriptionUse", @"O 05 prescription use");
+            Define("S01To05ProposedToSeponateText", @"O 05 proposed to seponate text");
+            Define("S01To05Reimbursement", @"O 05 reimbursement");
+            Define("S01To05Reiterations", @"O 05 reiterations");
+            Define("S01To05SeeStrukturedDosing", @"O 05 see struktured dosing");
+            Define("S01To05StopDate", @"O 05 stop date");
+            Define("S01To05Vergeinnsynsreservasjon", @"O 05 vergeinnsynsreservasjon");
+            Define("S01To05Yes", @"O 05 yes");
+            Define("S01To05originalPrescription", @"O 05 original prescription");
+            Define("S05DraftNewProposalText", @"Raft new proposal text");
+            return true;
+        }
+
         public string EpjApiInstitutionNotConfigured
         {
             get { return Translate("EpjApiInstitutionNotConfigured"); }
