@@ -27,7 +27,20 @@ namespace FM.Common.ClientServerApi
       [EnumMember]
       PatientMultipleCombinations,
       [EnumMember]
-      PatientMultipleCombinationsOnlyFnrDnrValidations
+      PatientMultipleCombinationsOnlyFnrDnrValidations,
+      // Members the callers in the other parts name (appended; values follow on in declared order).
+      [EnumMember]
+      DateNameMatchAndIdentMismatch,
+      [EnumMember]
+      HFMRefNumberClash,
+      [EnumMember]
+      IdentitiesInVibAndLocalDbMatchSomeButNotAll,
+      [EnumMember]
+      IdentitiesInVibAndLocalDbMismatch,
+      [EnumMember]
+      IdentityMatchAndDateIdentityMatch,
+      [EnumMember]
+      RefNotFoundInHfm,
     }
 
     [DataMember]

@@ -18,6 +18,11 @@ namespace FM.Common.DataModel
         Date,
 
         [EnumMember]
-        Age
+        Age,
+        // Members the callers in the other parts name (appended; values follow on in declared order).
+        [EnumMember]
+        Unspecified,
+        [EnumMember]
+        AgeOfPatient,
     }
 }

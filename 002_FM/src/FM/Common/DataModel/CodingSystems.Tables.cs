@@ -80,6 +80,9 @@ namespace FM.Common.DataModel
                 new CodedString { V = "WP", DN = "Arbeidsadresse" }, new CodedString { V = "BAD", DN = "Ubrukelig adresse" }
             };
             public static CodedString FromValue(string value) => FromList(All, value);
+
+            /// <summary>The address type for a message: the table's entry for its code, or null when the code is missing or not in the table.</summary>
+            public static MsgHead.V2006_05_24.CS GetValidOrNull(CodedString type) => string.IsNullOrEmpty(type?.V) || FromValue(type.V) == null ? null : (MsgHead.V2006_05_24.CS)FromValue(type.V);
         }
 
         /// <summary>Kinds of electronic address; values numbered in declared order.</summary>
@@ -93,6 +96,7 @@ namespace FM.Common.DataModel
             public static CodedString Faxnummer => new CodedString { V = "5", DN = "Faxnummer" };
             public static CodedString Epost => new CodedString { V = "6", DN = "E-post" };
             public static IList<CodedString> All => new List<CodedString> { Unknown, Telefonnummer, Direktenummer, Sentralbordnummer, Mobiltelefonnummer, Faxnummer, Epost };
+            public static CodedString FromValue(string value) => FromList(All, value) ?? (string.IsNullOrEmpty(value) ? null : new CodedString { V = value, DN = UnknownCode });
         }
 
         /// <summary>Countries; the list holds the entry the code names (Norge, ISO 3166 "NO").</summary>
@@ -151,7 +155,13 @@ namespace FM.Common.DataModel
         {
             public static CodedString ManageFestUpdates => new CodedString { V = "1", DN = "Administrere FEST-oppdateringer" };
             public static CodedString ViewMessageLog => new CodedString { V = "2", DN = "Se meldingslogg" };
-            public static IList<CodedString> All => new List<CodedString> { ManageFestUpdates, ViewMessageLog };
+            public static CodedString ManagePrescriptionTemplates => new CodedString { V = "3", DN = "Administrere forskrivningsmaler" };
+            public static CodedString CreateCustomKortDoses => new CodedString { V = "4", DN = "Lage egne kortdoser" };
+            public static CodedString DeletePrescriptionsAndCave => new CodedString { V = "5", DN = "Slette forskrivninger og CAVE" };
+            public static CodedString ManageLocalMedications => new CodedString { V = "6", DN = "Administrere lokale legemidler" };
+            public static CodedString PerformKJLookups => new CodedString { V = "7", DN = "Gjøre oppslag i kjernejournal" };
+            public static CodedString PerformKjLookupsWithoutConsent => new CodedString { V = "8", DN = "Gjøre oppslag i kjernejournal uten samtykke" };
+            public static IList<CodedString> All => new List<CodedString> { ManageFestUpdates, ViewMessageLog, ManagePrescriptionTemplates, CreateCustomKortDoses, DeletePrescriptionsAndCave, ManageLocalMedications, PerformKJLookups, PerformKjLookupsWithoutConsent };
         }
 
         /// <summary>Source of a preliminary confirmation; values numbered in declared order.</summary>
@@ -208,6 +218,13 @@ namespace FM.Common.DataModel
             public static IList<CodedString> All => new List<CodedString> { ShouldBeRenewed, ShouldBeStopped, ShouldBeIncludedInLib, ProposedToAddWithoutQuestion, MessageFromDoctor, OtherQuestion };
             public static CodedString FromValue(string value) => FromList(All, value);
 
+            /// <summary>
+            /// Questions the program makes itself (not sent to RF): numbered from 101 like
+            /// PrescriptionAnswerTypesForFakeQuestions, in declared order.
+            /// </summary>
+            public static CodedString FakeConfirmAutoStop => new CodedString { V = "101", DN = "Bekreft automatisk seponering" };
+            public static CodedValue DoubleMedicationComment => new CodedValue { S = Oid, V = "102", DN = "Kommentar til dobbeltforskrivning" };
+
             /// <summary>The question code with the given original text (OT); a null code gives null.</summary>
             public static CodedValue SpecifyOt(CodedValue code, string originalText) => code == null ? null : new CodedValue { S = code.S, V = code.V, DN = code.DN, OT = originalText };
         }
@@ -253,6 +270,13 @@ namespace FM.Common.DataModel
 
             public static CodedString FromValue(string value) => string.IsNullOrEmpty(value) ? null : FromList(All, value) ?? new CodedString { V = value, DN = UnknownCode };
             public static bool IsUnknown(CodedString status) => status == null || string.IsNullOrEmpty(status.V);
+
+            /// <summary>
+            /// True when a locally stopped prescription stays shown although its stop date has passed: its RF
+            /// status is unknown or it can still be (or is being) dispensed. ASSUMPTION: read from the name
+            /// and its one caller (VibItemProvider); no code shows the rule.
+            /// </summary>
+            public static bool IrrelevantIfStoppedAndUnknown(CodedString status) => EkspederbarUnderEkspederingOrUnknown(status);
             public static bool EkspederbarOrUnderEkspedering(CodedString status) => status == Ekspederbar || status == UnderEkspedering;
             public static bool EkspederbarUnderEkspederingOrUnknown(CodedString status) => IsUnknown(status) || EkspederbarOrUnderEkspedering(status);
             /// <summary>Only a prescription that can still be dispensed (or whose status is not known) is recalled in RF.</summary>
@@ -269,7 +293,9 @@ namespace FM.Common.DataModel
             public static CodedValue ItemAddedToVib => new CodedValue { S = Oid, V = "4", DN = "Lagt til i listen" };
             public static CodedValue ItemNotAddedToVib => new CodedValue { S = Oid, V = "5", DN = "Ikke lagt til i listen" };
             public static CodedValue OtherAnswer => new CodedValue { S = Oid, V = "6", DN = "Annet svar" };
-            private static IList<CodedValue> All => new List<CodedValue> { ItemRenewed, ItemNotRenewed, ItemStopped, ItemAddedToVib, ItemNotAddedToVib, OtherAnswer };
+            /// <summary>Numbered after the others in declared order (the code is not in the sources).</summary>
+            public static CodedValue ItemNotStopped => new CodedValue { S = Oid, V = "7", DN = "Ikke seponert" };
+            private static IList<CodedValue> All => new List<CodedValue> { ItemRenewed, ItemNotRenewed, ItemStopped, ItemAddedToVib, ItemNotAddedToVib, OtherAnswer, ItemNotStopped };
             public static CodedValue FromValue(string value) => All.FirstOrDefault(x => x.V == value);
         }
 
@@ -277,6 +303,7 @@ namespace FM.Common.DataModel
         public static class PrescriptionAnswerTypesForFakeQuestions
         {
             public static CodedValue StopQuestionAnswered => new CodedValue { S = PrescriptionAnswerTypes.Oid, V = "101", DN = "Spørsmål om seponering besvart" };
+            public static CodedValue QuestionAnswered => new CodedValue { S = PrescriptionAnswerTypes.Oid, V = "102", DN = "Spørsmål besvart" };
         }
 
         /// <summary>The question types of kodeverk 7495 as CodedValue (same values as PrescriptionQuestionTypes).</summary>
@@ -337,6 +364,8 @@ namespace FM.Common.DataModel
             public static CodedString Nei => new CodedString { V = "1", DN = "Nei" };
             public static CodedString PLO => new CodedString { V = "2", DN = "PLO" };
             public static CodedString Private => new CodedString { V = "3", DN = "Privat" };
+            public static IList<CodedString> All => new List<CodedString> { Nei, PLO, Private };
+            public static CodedString FromValue(string value) => FromList(All, value) ?? (string.IsNullOrEmpty(value) ? null : new CodedString { V = value, DN = UnknownCode });
         }
 
         /// <summary>Work waiting for a patient; values numbered in declared order.</summary>
@@ -346,7 +375,8 @@ namespace FM.Common.DataModel
             public static CodedString LibRefresh => new CodedString { V = "2", DN = "Oppdatering av LIB" };
             public static CodedString LibSamstemming => new CodedString { V = "3", DN = "Samstemming av LIB" };
             public static CodedString CaveSamstemming => new CodedString { V = "4", DN = "Samstemming av CAVE" };
-            public static IList<CodedString> All => new List<CodedString> { RfLookup, LibRefresh, LibSamstemming, CaveSamstemming };
+            public static CodedString RfAccessIsLockedByPatient => new CodedString { V = "5", DN = "Pasienten har sperret tilgang i Reseptformidleren" };
+            public static IList<CodedString> All => new List<CodedString> { RfLookup, LibRefresh, LibSamstemming, CaveSamstemming, RfAccessIsLockedByPatient };
         }
 
         /// <summary>Ad or q.s. amount of a preparation part; values numbered in declared order.</summary>

@@ -7,6 +7,10 @@ namespace FM.Common.DataModel
 	{
 		Male = 1,
 		Female = 2,
-		UnSpecified = 9
+		UnSpecified = 9,
+		// Members the callers in the other parts name (appended; values follow on in declared order).
+		Notknown,
+		Undefined,
+		NotReported,
 	}
 }

@@ -6,6 +6,17 @@ namespace FM.Common.DataModel
         Dosett,
         Multidose,
         NeitherPlo,
-        NeitherPatient
+        NeitherPatient,
+        // Members the callers in the other parts name (appended; values follow on in declared order).
+        OnDemand,
+        SubcutaneousInjection,
+        IntramuscularInjection,
+        IntradermalInjection,
+        PerOral,
+        ORIGINAL_PACK,
+        CROSS_DOSE_PACK,
+        NO_VALUE,
+        PRESCRIPTION,
+        COMPOUNDED,
     }
 }

@@ -12,5 +12,18 @@ namespace FM.Common.DataModel
         DraleTia,
         GarreRio,
         PeldeBex,
+        // Members the callers in the other parts name (appended; values follow on in declared order).
+        KortHelg,
+        KortHelgLandscape,
+        KortHelgLandscapeUtenBehov,
+        KortHelgUtenBehov,
+        LandscapeUtenBehov,
+        LangHelg,
+        KurveAndJournalAndLabOrderAndEquipment,
+        KurveAndJournalAndLabOrder,
+        KurveAndJournalAndEquipment,
+        Bergen,
+        MoreRomsdal,
+        NordTrondelag,
     }
 }

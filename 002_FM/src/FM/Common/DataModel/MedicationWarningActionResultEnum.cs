@@ -19,6 +19,15 @@ namespace FM.Common.DataModel
         StopPrescription,             
         Continue,           
         ImportWithChange,
-        Change,             
+        Change,
+        // Members the callers in the other parts name (appended; values follow on in declared order).
+        AcceptToRemoveVibItem,
+        UpdateLibPressed,
+        ContinueToThePrescriping,
+        UpdateLibAndPrescribe,
+        Cancel,
+        RenewAsIs,
+        WarningsWereHandled,
+        WarningId,             
     }
 }

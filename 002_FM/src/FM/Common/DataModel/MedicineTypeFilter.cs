@@ -7,6 +7,13 @@ namespace FM.Common.DataModel
     {
         AllMedications,
         ExcludeOpioids,
-        OnlyOpioids 
+        OnlyOpioids,
+        // Members the callers in the other parts name (appended; values follow on in declared order).
+        OpioidsAndVaccines,
+        Others,
+        // Other names the callers use for members above (same value).
+        All = AllMedications,
+        Opioids = OnlyOpioids,
+        NotOpioids = ExcludeOpioids, 
     }
 }

@@ -8,6 +8,11 @@ namespace FM.Common.DataModel
         Institution,
         Avdeling,
         Post,
-        Other
+        Other,
+        // Members the callers in the other parts name (appended; values follow on in declared order).
+        Unknown,
+        Department,
+        Organization,
+        Virksomhet,
     }
 }

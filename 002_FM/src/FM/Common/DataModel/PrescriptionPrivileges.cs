@@ -13,6 +13,21 @@ namespace FM.Common.DataModel
         [EnumMember]
         NotA,
         [EnumMember]
-        NotAB
+        NotAB,
+        // Members the callers in the other parts name (appended; values follow on in declared order).
+        [EnumMember]
+        None,
+        [EnumMember]
+        AllAllowed,
+        [EnumMember]
+        AExcluded,
+        [EnumMember]
+        ABExcluded,
+        [EnumMember]
+        GroupAPrivilege,
+        [EnumMember]
+        GroupBPrivilege,
+        [EnumMember]
+        NoPrivilege,
     }
 }

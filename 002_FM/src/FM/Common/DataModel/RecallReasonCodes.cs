@@ -9,7 +9,19 @@ namespace FM.Common.DataModel
         Renew,
         Discontinuation,
         RenewWithChange,
-        Other
+        Other,
+        // Members the callers in the other parts name (appended; values follow on in declared order).
+        CompletelyCanceledPrescription,
+        Discharge,
+        Fornyelse,
+        LibUpdate,
+        None,
+        OtherReason,
+        PharmacyChange,
+        Renewal,
+        ReplacedWithNewPrescription,
+        SlettetAvForskriver,
+        X4,
     }
 
     /// <summary>

@@ -19,7 +19,14 @@ namespace FM.Common.ClientServerApi.Admin
         [EnumMember]
         ErrorCommunicatingWithAr,
         [EnumMember]
-        ErrorCommunicatingWithHpRegistry
+        ErrorCommunicatingWithHpRegistry,
+        // Members the callers in the other parts name (appended; values follow on in declared order).
+        [EnumMember]
+        Unsuccesful,
+        [EnumMember]
+        RfResult,
+        // Other names the callers use for members above (same value).
+        UnknownFault = UnknownError,
          
     }
 }

@@ -7,6 +7,12 @@ namespace FM.Common.ClientServerApi.Printing
     {
         Normal,
         Behov,
-        VaeskeBehandling
+        VaeskeBehandling,
+        // Members the callers in the other parts name (appended; values follow on in declared order).
+        Behovsmedikasjon,
+        FastLegemidler,
+        Vaeskebehandling,
+        PatientDemandMedication,
+        Equipment,
     }
 }

@@ -99,7 +99,83 @@ namespace FM.Common.DataModel.Warnings
             [EnumMember]
             PackageSizeDifferent = 2,
             [EnumMember]
-            InvalidIdFormat = 3
+            InvalidIdFormat = 3,
+            // Members the callers in the other parts name (appended; values follow on in declared order).
+            [EnumMember]
+            AtcChanged,
+            [EnumMember]
+            LegemiddelIDChanged,
+            [EnumMember]
+            MerkevareIDNull,
+            [EnumMember]
+            NavnStyrkeFormChanged,
+            // Members the callers in the other parts name (appended; values follow on in declared order).
+            [EnumMember]
+            AtcHasChanged,
+            [EnumMember]
+            LegemiddelIDHasChanged,
+            [EnumMember]
+            LegemiddelformHasChanged,
+            [EnumMember]
+            PakningsinfoHasChanged,
+            [EnumMember]
+            RefVirkestoffInMedicinIsChanged,
+            [EnumMember]
+            ReseptMedikamentNoLongerOnMarket,
+            [EnumMember]
+            SortertVirkestoffMedStyrkeHasChanged,
+            [EnumMember]
+            VirkestoffInMedicinIsChanged,
+            [EnumMember]
+            VarselFritekstAddedToMedication,
+            [EnumMember]
+            VarselFritekstRemovedFromMedication,
+            [EnumMember]
+            VarselFritekstNotFulfilledByMedication,
+            [EnumMember]
+            InactiveLegemiddel,
+            [EnumMember]
+            DatoUpToDateIsNotCurrent,
+            [EnumMember]
+            DatoTypicalDurationOutdated,
+            [EnumMember]
+            SalgsdatoErIkkeAktiv,
+            [EnumMember]
+            VarselFritekstAddedToFestMedication,
+            [EnumMember]
+            VirkestoffAtcKodeDddIeeChanged,
+            [EnumMember]
+            LegemiddelNavnFormStyrkeChanged,
+            [EnumMember]
+            LegemiddelForkskrivingsMaateChanged,
+            [EnumMember]
+            LegemiddelFormAKortChanged,
+            [EnumMember]
+            LegemiddelPreparatTypeKodeChanged,
+            [EnumMember]
+            ForhandsregelIntakeMerknadChanged,
+            [EnumMember]
+            FellesKortTekstDosering,
+            [EnumMember]
+            MerkevareVarenavnChanged,
+            [EnumMember]
+            MerkevareSortertVirkestoffMedStyrkeChanged,
+            [EnumMember]
+            MerkevareReferanseVirkestoffChanged,
+            [EnumMember]
+            MerkevareReseptGyldighetChanged,
+            [EnumMember]
+            VirkestoffSortertVirkestoffMedStyrkeChanged,
+            [EnumMember]
+            PakningPakningsInfoChanged,
+            [EnumMember]
+            PakningPakningsTypeIkkeRegistrert,
+            [EnumMember]
+            NotFoundInFest,
+            [EnumMember]
+            ProductCodeNotFoundInFest,
+            [EnumMember]
+            ErstattningsKodeError,
         }
 
         [DataMember]

@@ -220,7 +220,16 @@ namespace FM.Common.DataModel.Warnings
             [EnumMember]
             FreeTextMedication,
             [EnumMember]
-            Preparation
+            Preparation,
+            // Members the callers in the other parts name (appended; values follow on in declared order).
+            [EnumMember]
+            FreeText,
+            [EnumMember]
+            Linkplate,
+            [EnumMember]
+            Medication,
+            [EnumMember]
+            Recipe,
         }
     }
 }

@@ -51,7 +51,10 @@ namespace FM.Common.DataModel.Warnings
             [EnumMember]
             StopPrescription,
             [EnumMember]
-            Cancel
+            Cancel,
+            // Members the callers in the other parts name (appended; values follow on in declared order).
+            [EnumMember]
+            RenewWithoutChange,
         }
 
         /// <summary>
