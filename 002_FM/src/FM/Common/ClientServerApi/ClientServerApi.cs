@@ -324,51 +324,7 @@ namespace FM.Common.ClientServerApi
         ImportDraftToRenewedWithChangeToRegWithRecall,
         ImportRequiringRenewalDraft,
         ImportDraftByLinkingWithRecall,
-        ImportDraftWithLocalChanges,
-        // Members the callers in the other parts name (appended; values follow on in declared order).
-        AutomaticDraftByRf,
-        AutomaticDraftByVip,
-        Changed,
-        Discontinued,
-        DiscontinuedBySystem,
-        DraftImport,
-        DraftImportNotReleased,
-        DraftImportRecall,
-        DraftRenewal,
-        Edited,
-        Imported,
-        Modified,
-        NewPrescription,
-        New_import_pharmacy_change,
-        New_new,
-        New_primary,
-        New_primary_pharmacy_change,
-        New_primary_transfer,
-        New_primary_transfer_pharmacy_change,
-        New_secondary,
-        None,
-        NotDraft,
-        PendingImport,
-        ReExecuted,
-        ReRecallRequested,
-        Recalled_import,
-        Recalled_primary,
-        RegistrationOnly,
-        RenewPrescription,
-        Reseptfornyelse,
-        Updated,
-        Renew,
-        RenewWithChange,
-        Modify,
-        CancelationOrStop,
-        RejectedOrRenewedImport,
-        RejectedOrRenewed,
-        Included,
-        IsOutOfUse,
-        OnViewingQueue,
-        DraftHasExternalPrescriptionElementForRenewOrRecall,
-        ApproveRejectedChain,
-        SavedForAnotherPatient,
+        ImportDraftWithLocalChanges
     }
 
     public interface ICaveTooltipDecorator
@@ -566,26 +522,6 @@ namespace FM.Common.ClientServerApi
                 TimeOut = 2,
                 [EnumMember]
                 Unknown = 3,
-                // Members the callers in the other parts name (appended; values follow on in declared order).
-                [EnumMember]
-                PartialSuccess,
-                [EnumMember]
-                ServiceUnavailable,
-                [EnumMember]
-                Unauthorized,
-                [EnumMember]
-                UnexpectedResult,
-                // Members the callers in the other parts name (appended; values follow on in declared order).
-                [EnumMember]
-                UrlNotReachable,
-                [EnumMember]
-                InvalidDnsId,
-                [EnumMember]
-                Timeout,
-                [EnumMember]
-                MessageRejected,
-                [EnumMember]
-                RfUnknownError,
             }
 
             [DataMember]
@@ -747,29 +683,6 @@ namespace FM.Common.ClientServerApi
         [EnumMember]
         PatientConsent,
         [EnumMember]
-        AccuteSituation,
-        // Members the callers in the other parts name (appended; values follow on in declared order).
-        [EnumMember]
-        Allowed,
-        [EnumMember]
-        Given,
-        [EnumMember]
-        Unknown,
-        [EnumMember]
-        Yes,
-        [EnumMember]
-        HasOtherSignedBrukerbetaling,
-        [EnumMember]
-        ConsentGivenOnThisLookup,
-        [EnumMember]
-        ConsentGivenInPreviousLookup,
-        [EnumMember]
-        No,
-        [EnumMember]
-        YesOnce,
-        [EnumMember]
-        YesOnceFake,
-        [EnumMember]
-        Acute,
+        AccuteSituation
     }
 }

@@ -2,27 +2,9 @@ using System.Runtime.Serialization;
 
 namespace FM.Common.ClientServerApi
 {
-	public enum InstallationType { Hospital, Plo, Fastlege, Dentist, Other,
-        // Members the callers in the other parts name (appended; values follow on in declared order).
-        Sykehjem,
-        Sykehus,
-        Tannlege,
-        PLO,
-        GP, };
-	public enum UsageLogOperation { StartPasient, OpenPatientFromInbox, StartCave, OpenPatientFromReport,
-        // Members the callers in the other parts name (appended; values follow on in declared order).
-        OrderCancel,
-        OrderCollect,
-        OrderNew,
-        OrderRefuse,
-        PerformSearch, };
-	public enum PrintoutType { HvitResept, BlaResept, SlvResept, Other,
-        // Members the callers in the other parts name (appended; values follow on in declared order).
-        Barcode,
-        Label,
-        ReceiptBlue,
-        ReceiptWhite,
-        Slip, };
+	public enum InstallationType { Hospital, Plo, Fastlege, Dentist, Other };
+	public enum UsageLogOperation { StartPasient, OpenPatientFromInbox, StartCave, OpenPatientFromReport };
+	public enum PrintoutType { HvitResept, BlaResept, SlvResept, Other };
 
 	/// <summary>
 	/// Only EnumMember members can be serialized, and their names travel on the wire, so renaming
@@ -44,42 +26,7 @@ namespace FM.Common.ClientServerApi
 		[EnumMember]
 		Preparation,
 		[EnumMember]
-		Template,
-		// Members the callers in the other parts name (appended; values follow on in declared order).
-		[EnumMember]
-		FreeText,
-		[EnumMember]
-		Legemiddelpakning,
-		[EnumMember]
-		Linkplate,
-		[EnumMember]
-		Medication,
-		[EnumMember]
-		Merkevare,
-		[EnumMember]
-		Pakning,
-		[EnumMember]
-		PreparationFromPo,
-		[EnumMember]
-		PreparationItem,
-		[EnumMember]
-		Recipe,
-		[EnumMember]
-		Vaccine,
-		[EnumMember]
-		InternallistItem,
-		[EnumMember]
-		VirkestoffIMerkevare,
-		[EnumMember]
-		VirkestoffIVirkestoff,
-		[EnumMember]
-		Medicine,
-		[EnumMember]
-		Package,
-		[EnumMember]
-		Ingredient,
-		[EnumMember]
-		AtcCode,
+		Template
 	}
 
 	[DataContract]
@@ -91,15 +38,6 @@ namespace FM.Common.ClientServerApi
 		M251,
 		[EnumMember]
 		M252,
-		// Members the callers in the other parts name (appended; values follow on in declared order).
-		[EnumMember]
-		M25,
-		[EnumMember]
-		Pharmacy,
-		[EnumMember]
-		System,
-		[EnumMember]
-		Pll,
 	}
 
 	public enum TemplateScope
@@ -110,37 +48,20 @@ namespace FM.Common.ClientServerApi
 		Undefined,														
 		User,															
 		Organization,													
-		Global,
-		// Members the callers in the other parts name (appended; values follow on in declared order).
-		CurrentUser,
-		CurrentUserAndOrg,
-		ForOrganization,
-		None,
-		UserScope,
-		OrganizationScope,
+		Global
 	}
 
 	public enum Response
 	{
 		UpdateLib,
 		DoNotUpdateLib,
-		RemoveFromLib,
-		// Members the callers in the other parts name (appended; values follow on in declared order).
-		Replace,
-		Yes,
-		Accepted,
-		ActionPerformed,
+		RemoveFromLib
 	}
 
 	public enum PrinterConfigurationMode
 	{
 		User,
 		Computer,
-		UserAndComputer,
-		// Members the callers in the other parts name (appended; values follow on in declared order).
-		ClientRegistry,
-		GlobalComputer,
-		Public,
-		ComputerAndUser,
+		UserAndComputer
 	}
 }

@@ -27,20 +27,7 @@ namespace FM.Common.ClientServerApi
       [EnumMember]
       PatientMultipleCombinations,
       [EnumMember]
-      PatientMultipleCombinationsOnlyFnrDnrValidations,
-      // Members the callers in the other parts name (appended; values follow on in declared order).
-      [EnumMember]
-      DateNameMatchAndIdentMismatch,
-      [EnumMember]
-      HFMRefNumberClash,
-      [EnumMember]
-      IdentitiesInVibAndLocalDbMatchSomeButNotAll,
-      [EnumMember]
-      IdentitiesInVibAndLocalDbMismatch,
-      [EnumMember]
-      IdentityMatchAndDateIdentityMatch,
-      [EnumMember]
-      RefNotFoundInHfm,
+      PatientMultipleCombinationsOnlyFnrDnrValidations
     }
 
     [DataMember]

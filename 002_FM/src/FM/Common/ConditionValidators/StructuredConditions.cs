@@ -17,15 +17,6 @@ namespace FM.Common.ConditionValidators
 		StructuredCondition9,
 		StructuredCondition10,
 		StructuredCondition20,
-		StructuredCondition21,
-		// Members the callers in the other parts name (appended; values follow on in declared order).
-		SakkyndigRefOk,
-		SakkyndigRekvisisjonOk,
-		SpesialisthelsetjenestenOk,
-		AnnenUtstederHarFalt16Ok,
-		AnnenUtstederHarFalt17Ok,
-		AnnenUtstederHarFalt18Ok,
-		AnnenUtstederHarFalt19Ok,
-		CourseForTreatmentHasNotBeenMade,
+		StructuredCondition21
 	}
 }

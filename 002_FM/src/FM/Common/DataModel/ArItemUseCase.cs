@@ -25,8 +25,6 @@ namespace FM.Common.DataModel
         /// <summary>
         /// Velger en forskriver som er faksets avsender
         /// </summary>
-        Forskriver = 5,
-        // Members the callers in the other parts name (appended; values follow on in declared order).
-        DialogMeldingReceiver,
+        Forskriver = 5
     }
 }

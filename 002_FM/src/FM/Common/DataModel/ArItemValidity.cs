@@ -10,15 +10,6 @@ namespace FM.Common.DataModel
 		[EnumMember]
 		NeedsVerification,
 		[EnumMember]
-		Invalid,
-		// Members the callers in the other parts name (appended; values follow on in declared order).
-		[EnumMember]
-		Answer_from_cache_notified_to_be_deleted,
-		[EnumMember]
-		Answer_from_cache_notified_to_be_updated,
-		[EnumMember]
-		Current,
-		[EnumMember]
-		Updating,
+		Invalid
 	}
 }

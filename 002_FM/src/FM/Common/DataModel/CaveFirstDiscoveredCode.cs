@@ -18,11 +18,6 @@ namespace FM.Common.DataModel
         Date,
 
         [EnumMember]
-        Age,
-        // Members the callers in the other parts name (appended; values follow on in declared order).
-        [EnumMember]
-        Unspecified,
-        [EnumMember]
-        AgeOfPatient,
+        Age
     }
 }

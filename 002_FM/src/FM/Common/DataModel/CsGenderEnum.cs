@@ -7,10 +7,6 @@ namespace FM.Common.DataModel
 	{
 		Male = 1,
 		Female = 2,
-		UnSpecified = 9,
-		// Members the callers in the other parts name (appended; values follow on in declared order).
-		Notknown,
-		Undefined,
-		NotReported,
+		UnSpecified = 9
 	}
 }

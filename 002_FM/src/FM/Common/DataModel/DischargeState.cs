@@ -17,43 +17,6 @@ namespace FM.Common.DataModel
         [EnumMember]
         Unchanged,
         [EnumMember]
-        Stopped,
-        // Members the callers in the other parts name (appended; values follow on in declared order).
-        [EnumMember]
-        Discharged,
-        [EnumMember]
-        EpjIncomingDischarge,
-        [EnumMember]
-        EpjIncomingDischargeChange,
-        [EnumMember]
-        EpjIncomingDischargeStop,
-        [EnumMember]
-        IMinus8,
-        [EnumMember]
-        NonDischarged,
-        [EnumMember]
-        None,
-        [EnumMember]
-        NotDischarged,
-        [EnumMember]
-        NotSet,
-        [EnumMember]
-        PatientDischarge,
-        [EnumMember]
-        ReadyForDischarge,
-        [EnumMember]
-        Yes,
-        [EnumMember]
-        Remove,
-        [EnumMember]
-        StoppedByDoctor,
-        [EnumMember]
-        Reinsanseringsknapp,
-        [EnumMember]
-        Endre,
-        [EnumMember]
-        Seponere,
-        [EnumMember]
-        Default,
+        Stopped
     }
 }

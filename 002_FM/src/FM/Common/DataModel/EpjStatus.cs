@@ -23,23 +23,6 @@ namespace FM.Common.DataModel
         [EnumMember]
         Uendret,
         [EnumMember]
-        IkkeIBruk,
-        // Members the callers in the other parts name (appended; values follow on in declared order).
-        [EnumMember]
-        Cancelled,
-        [EnumMember]
-        M009,
-        [EnumMember]
-        NotDischarged,
-        [EnumMember]
-        Stoppet,
-        [EnumMember]
-        New,
-        [EnumMember]
-        Unchanged,
-        [EnumMember]
-        Changed,
-        [EnumMember]
-        Stopped,
+        IkkeIBruk
     }
 }

@@ -21,15 +21,6 @@ namespace FM.Common.DataModel
         Red,
 
         [EnumMember]
-        None,
-        // Members the callers in the other parts name (appended; values follow on in declared order).
-        [EnumMember]
-        AlwaysShow,
-        [EnumMember]
-        Notifications,
-        [EnumMember]
-        ShowNextTime,
-        [EnumMember]
-        ShowNextTimeUnchecked,
+        None
     }
 }

@@ -12,18 +12,5 @@ namespace FM.Common.DataModel
         DraleTia,
         GarreRio,
         PeldeBex,
-        // Members the callers in the other parts name (appended; values follow on in declared order).
-        KortHelg,
-        KortHelgLandscape,
-        KortHelgLandscapeUtenBehov,
-        KortHelgUtenBehov,
-        LandscapeUtenBehov,
-        LangHelg,
-        KurveAndJournalAndLabOrderAndEquipment,
-        KurveAndJournalAndLabOrder,
-        KurveAndJournalAndEquipment,
-        Bergen,
-        MoreRomsdal,
-        NordTrondelag,
     }
 }

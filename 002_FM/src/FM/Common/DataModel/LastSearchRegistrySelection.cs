@@ -6,12 +6,6 @@ namespace FM.Common.DataModel
     public enum LastSearchRegistrySelection
     {
         ArRegistry,
-        HprRegistry,
-        // Members the callers in the other parts name (appended; values follow on in declared order).
-        Doctor,
-        Organization,
-        // Other names the callers use for members above (same value).
-        AddressRegister = ArRegistry,
-        HpRegistry = HprRegistry,
+        HprRegistry
     }
 }

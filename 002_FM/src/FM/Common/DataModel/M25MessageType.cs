@@ -15,21 +15,6 @@ namespace FM.Common.DataModel
         [EnumMember]
         M252,
         [EnumMember]
-        M253,
-        // Members the callers in the other parts name (appended; values follow on in declared order).
-        [EnumMember]
-        IncrementalMessage,
-        [EnumMember]
-        LibApprovalBounce,
-        [EnumMember]
-        LibForApproval,
-        [EnumMember]
-        M251Response,
-        [EnumMember]
-        M252Response,
-        [EnumMember]
-        M253Response,
-        [EnumMember]
-        NotM25,
+        M253
     }
 }

@@ -25,10 +25,5 @@ namespace FM.Common.DataModel
 		/// "3"
 		/// </summary>
 		Year = 3,
-		// Other names the callers use for members above (same value).
-		Days = Day,
-		Months = Month,
-		Weeks = Week,
-		Years = Year,
 	}
 }

@@ -19,15 +19,6 @@ namespace FM.Common.DataModel
         StopPrescription,             
         Continue,           
         ImportWithChange,
-        Change,
-        // Members the callers in the other parts name (appended; values follow on in declared order).
-        AcceptToRemoveVibItem,
-        UpdateLibPressed,
-        ContinueToThePrescriping,
-        UpdateLibAndPrescribe,
-        Cancel,
-        RenewAsIs,
-        WarningsWereHandled,
-        WarningId,             
+        Change,             
     }
 }

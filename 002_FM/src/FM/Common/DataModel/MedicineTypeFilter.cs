@@ -7,13 +7,6 @@ namespace FM.Common.DataModel
     {
         AllMedications,
         ExcludeOpioids,
-        OnlyOpioids,
-        // Members the callers in the other parts name (appended; values follow on in declared order).
-        OpioidsAndVaccines,
-        Others,
-        // Other names the callers use for members above (same value).
-        All = AllMedications,
-        Opioids = OnlyOpioids,
-        NotOpioids = ExcludeOpioids, 
+        OnlyOpioids 
     }
 }

@@ -10,24 +10,6 @@ namespace FM.Common.DataModel
         Warning,
         Error,
         SpecialWarning,
-        End,
-        // Members the callers in the other parts name (appended; values follow on in declared order).
-        Debug,
-        Fail,
-        Fatal,
-        Message,
-        Progress,
-        ImportantMessage,
-        Silence,
-        Success,
-        WarningDataChanged,
-        finished,
-        EndOfOperation,
-        PossibleTriggerLinkingConflicts,
-        // Other names the callers use for members above (same value).
-        Information = Info,
-        information = Info,
-        warning = Warning,
-        error = Error,
+        End
     }
 }

@@ -31,17 +31,6 @@ namespace FM.Common.DataModel
         /// Adds the item to the list without making it active.
         /// </summary>
         [EnumMember]
-        AddInactiveToLib,
-        // Members the callers in the other parts name (appended; values follow on in declared order).
-        [EnumMember]
-        Change,
-        [EnumMember]
-        Deactivate,
-        [EnumMember]
-        Insert,
-        [EnumMember]
-        InsertInactive,
-        [EnumMember]
-        Add,
+        AddInactiveToLib
     }
 }

@@ -8,11 +8,6 @@ namespace FM.Common.DataModel
         Institution,
         Avdeling,
         Post,
-        Other,
-        // Members the callers in the other parts name (appended; values follow on in declared order).
-        Unknown,
-        Department,
-        Organization,
-        Virksomhet,
+        Other
     }
 }

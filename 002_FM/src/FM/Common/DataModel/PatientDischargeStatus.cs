@@ -15,25 +15,6 @@ namespace FM.Common.DataModel
         [EnumMember]
         Completed = 3,
         [EnumMember]
-        Canceled = 4,
-        // Members the callers in the other parts name (appended; values follow on in declared order).
-        [EnumMember]
-        Admitted,
-        [EnumMember]
-        Awarning,
-        [EnumMember]
-        Closed,
-        [EnumMember]
-        Open,
-        [EnumMember]
-        Ready,
-        [EnumMember]
-        Submitted,
-        [EnumMember]
-        Answered,
-        [EnumMember]
-        Discharged,
-        // Other names the callers use for members above (same value).
-        Cancelled = Canceled,
+        Canceled = 4
     }
 }

@@ -7,14 +7,6 @@ namespace FM.Common.DataModel
     {
         Disabled,
         User,
-        All,
-        // Members the callers in the other parts name (appended; values follow on in declared order).
-        Eresept,
-        No,
-        PllAlwaysUse,
-        None,
-        UserConfigurable,
-        Inactive,
-        NoAvailability,
+        All
     }
 }

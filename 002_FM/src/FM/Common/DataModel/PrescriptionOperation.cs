@@ -8,12 +8,5 @@ namespace FM.Common.DataModel
         Undo,
         Reject,
         MeonaRestorePoint,
-        // Members the callers in the other parts name (appended; values follow on in declared order).
-        Delete,
-        DischargedPrescription,
-        Restore,
-        UnRecall,
-        RxNew,
-        RxReject,
     }
 }

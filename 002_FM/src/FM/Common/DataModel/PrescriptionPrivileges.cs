@@ -13,21 +13,6 @@ namespace FM.Common.DataModel
         [EnumMember]
         NotA,
         [EnumMember]
-        NotAB,
-        // Members the callers in the other parts name (appended; values follow on in declared order).
-        [EnumMember]
-        None,
-        [EnumMember]
-        AllAllowed,
-        [EnumMember]
-        AExcluded,
-        [EnumMember]
-        ABExcluded,
-        [EnumMember]
-        GroupAPrivilege,
-        [EnumMember]
-        GroupBPrivilege,
-        [EnumMember]
-        NoPrivilege,
+        NotAB
     }
 }

@@ -100,12 +100,7 @@ namespace FM.Common.DataModel
             public enum ConditionSourceType
             {
                 [EnumMember] Medication = 0,
-                [EnumMember] Refusjon2 = 1,
-                // Members the callers in the other parts name (appended; values follow on in declared order).
-                [EnumMember]
-                FromFestLegemiddelproduct,
-                [EnumMember]
-                FromFestPrescribable,
+                [EnumMember] Refusjon2 = 1
             }
         }
         [DataMember]

@@ -9,19 +9,7 @@ namespace FM.Common.DataModel
         Renew,
         Discontinuation,
         RenewWithChange,
-        Other,
-        // Members the callers in the other parts name (appended; values follow on in declared order).
-        CompletelyCanceledPrescription,
-        Discharge,
-        Fornyelse,
-        LibUpdate,
-        None,
-        OtherReason,
-        PharmacyChange,
-        Renewal,
-        ReplacedWithNewPrescription,
-        SlettetAvForskriver,
-        X4,
+        Other
     }
 
     /// <summary>

@@ -9,7 +9,5 @@ namespace FM.Common.DataModel
         V23 = 0,
         V24 = 1,
         V25 = 2,
-        // Members the callers in the other parts name (appended; values follow on in declared order).
-        EPrescriptionV20091119,
     }
 }

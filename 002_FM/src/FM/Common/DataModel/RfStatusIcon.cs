@@ -37,23 +37,5 @@ namespace FM.Common.DataModel
         /// Used when the item should show no icon at all, unlike Unknown.
         /// </summary>
         DontShowAnIcon,
-        // Members the callers in the other parts name (appended; values follow on in declared order).
-        DraftReadyToBeSent,
-        Draft,
-        RegistrationNotInRf,
-        FaxReadyToBePrinted,
-        PhonePrescription,
-        SentInCurrentSession,
-        UnderDispatchNotRecalled,
-        ReseptAvsluttet,
-        Tilbakekalt,
-        Foreldet,
-        AvslattSoknadFraSlv,
-        RecallPending,
-        SendFailed,
-        RecallFailed,
-        PllNotInRf,
-        RunningTreatment,
-        IntermissionTreatment,
     }
 }

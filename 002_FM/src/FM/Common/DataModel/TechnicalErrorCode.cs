@@ -22,47 +22,6 @@ namespace FM.Common.DataModel
         /// Fallback when the failure fits none of the named causes.
         /// </summary>
         [EnumMember]
-        UnknownFault,
-        // Members the callers in the other parts name (appended; values follow on in declared order).
-        [EnumMember]
-        ConfigurationError,
-        [EnumMember]
-        ConnectionBreakup,
-        [EnumMember]
-        DatabaseError,
-        [EnumMember]
-        Internal,
-        [EnumMember]
-        InvalidMsgHead,
-        [EnumMember]
-        M1Timeout,
-        [EnumMember]
-        MsgHeadRejectedByM1,
-        [EnumMember]
-        NetworkConnectionError,
-        [EnumMember]
-        NetworkFileTransferFailed,
-        [EnumMember]
-        Other,
-        [EnumMember]
-        RejectedByRf,
-        [EnumMember]
-        ResepterTransactionProcessingServiceIsNotAvailable,
-        [EnumMember]
-        SendTimeout,
-        [EnumMember]
-        SentByRfWithErrorInDocument,
-        [EnumMember]
-        UnableToReachReseptServices,
-        [EnumMember]
-        Unknown,
-        [EnumMember]
-        CertificateError,
-        [EnumMember]
-        CommunicationError,
-        [EnumMember]
-        ServiceTimeout,
-        // Other names the callers use for members above (same value).
-        Timeout = TimeOut,
+        UnknownFault
     }
 }

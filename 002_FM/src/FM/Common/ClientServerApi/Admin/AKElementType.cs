@@ -6,11 +6,6 @@ namespace FM.Common.ClientServerApi.Admin
 	public enum AKElementType
 	{
 		Atc,
-		Virkestoff,
-		// Members the callers in the other parts name (appended; values follow on in declared order).
-		ATCItem,
-		ProductItem,
-		// Other names the callers use for members above (same value).
-		ATC = Atc,
+		Virkestoff
 	}
 }

@@ -19,14 +19,7 @@ namespace FM.Common.ClientServerApi.Admin
         [EnumMember]
         ErrorCommunicatingWithAr,
         [EnumMember]
-        ErrorCommunicatingWithHpRegistry,
-        // Members the callers in the other parts name (appended; values follow on in declared order).
-        [EnumMember]
-        Unsuccesful,
-        [EnumMember]
-        RfResult,
-        // Other names the callers use for members above (same value).
-        UnknownFault = UnknownError,
+        ErrorCommunicatingWithHpRegistry
          
     }
 }

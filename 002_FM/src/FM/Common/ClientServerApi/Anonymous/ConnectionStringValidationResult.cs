@@ -44,27 +44,6 @@ namespace FM.Common.ClientServerApi.Anonymous
         InsufficientRightsOnDbServerToQuerySystemTables,
 
 
-        DatabaseIsForSomeOtherSystem,
-        // Members the callers in the other parts name (appended; values follow on in declared order).
-        ConnectionProblem,
-        Empty,
-        Malformed,
-        NameEmpty,
-        NoUserPermissions,
-        OK,
-        PermissionsError,
-        RunningSchemaFound,
-        StagingSchemaFound,
-        UnsupportedStatusFound,
-        Database_Exists_Is_PrescriptionServerDatabase,
-        Database_Exists_Is_PrescriptionServerDatabase_InProductionMode,
-        Ok_Database_Not_Exists,
-        ConnectionStringNotValid_EmptyString,
-        ConnectionStringNotValid_ConnectionStringFormatInvalid,
-        ConnectionStringNotValid_DatabaseServerConnectionFailed,
-        ConnectionStringNotValid_InitialCatalogNotDefined,
-        ConnectionStringNotValid_InsufficientRightsOnDatabaseServerToCreateDatabase,
-        ConnectionStringNotValid_InsufficientRightsOnDatabaseServerToQuerySystemTables,
-        ConnectionStringNotValid_Db_Not_PrescriptionServerDatabase,
+        DatabaseIsForSomeOtherSystem
     }
 }

@@ -32,38 +32,6 @@ namespace FM.Common.ClientServerApi.Faults
         [EnumMember]
         InvalidResponse,
         [EnumMember]
-        KjerneJournalFault,
-        // Members the callers in the other parts name (appended; values follow on in declared order).
-        [EnumMember]
-        ConfigurationError,
-        [EnumMember]
-        DataIntegrityError,
-        [EnumMember]
-        EncodingProblem,
-        [EnumMember]
-        EndpointNotFound,
-        [EnumMember]
-        ErrorRetrievingMessageFromSender,
-        [EnumMember]
-        FailedLogin,
-        [EnumMember]
-        InvalidExternalState,
-        [EnumMember]
-        NegotiationOrAccessDenied,
-        [EnumMember]
-        Other,
-        [EnumMember]
-        SecurityProblem,
-        [EnumMember]
-        ServiceNotAvailable,
-        [EnumMember]
-        ServiceUnavailable,
-        [EnumMember]
-        UnredeemableRequest,
-        [EnumMember]
-        UserErrorException,
-        // Other names the callers use for members above (same value).
-        Timeout = TimeOut,
-        Unknown = UnknownFault,
+        KjerneJournalFault
     }
 }

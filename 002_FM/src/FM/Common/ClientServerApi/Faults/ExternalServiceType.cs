@@ -24,19 +24,6 @@ namespace FM.Common.ClientServerApi.Faults
         Unidentified,
 
         [EnumMember]
-        Kjernejournal,
-        // Members the callers in the other parts name (appended; values follow on in declared order).
-        [EnumMember]
-        CommunicationPartyServiceException,
-        [EnumMember]
-        MessageDistributionService,
-        [EnumMember]
-        Nhn,
-        [EnumMember]
-        StatensLegemiddelverk,
-        [EnumMember]
-        Unknown,
-        // Other names the callers use for members above (same value).
-        AddressRegister = AdressRegister,
+        Kjernejournal
     }
 }

@@ -7,12 +7,6 @@ namespace FM.Common.ClientServerApi.Printing
     {
         Normal,
         Behov,
-        VaeskeBehandling,
-        // Members the callers in the other parts name (appended; values follow on in declared order).
-        Behovsmedikasjon,
-        FastLegemidler,
-        Vaeskebehandling,
-        PatientDemandMedication,
-        Equipment,
+        VaeskeBehandling
     }
 }

@@ -8,15 +8,6 @@ namespace FM.Common.DataModel.Inbox
         Inbox,
         Report,
         Patient,
-        Admin,
-        // Members the callers in the other parts name (appended; values follow on in declared order).
-        None,
-        InboxReport,
-        LargeMultidoseReport,
-        OtherRole,
-        S40Inbox,
-        OpenedFromPatientRecord,
-        OpenedFromAdministration,
-        OpenedFromProviderOverview,
+        Admin
     }
 }

@@ -22,17 +22,6 @@ namespace FM.Common.DataModel.Viewer
         /// Draft is last, so adding members before it changes its number.
         /// </summary>
         [EnumMember]
-        Draft,
-        // Members the callers in the other parts name (appended; values follow on in declared order).
-        [EnumMember]
-        Finished,
-        [EnumMember]
-        InProgress,
-        [EnumMember]
-        NotHelfoApproved,
-        [EnumMember]
-        VnrMissing,
-        [EnumMember]
-        WaitingForReply,
+        Draft
     }
 }

@@ -220,16 +220,7 @@ namespace FM.Common.DataModel.Warnings
             [EnumMember]
             FreeTextMedication,
             [EnumMember]
-            Preparation,
-            // Members the callers in the other parts name (appended; values follow on in declared order).
-            [EnumMember]
-            FreeText,
-            [EnumMember]
-            Linkplate,
-            [EnumMember]
-            Medication,
-            [EnumMember]
-            Recipe,
+            Preparation
         }
     }
 }

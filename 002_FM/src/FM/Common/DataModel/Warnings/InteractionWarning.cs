@@ -42,32 +42,6 @@ namespace FM.Common.DataModel.Warnings
             TakePrecaution,
             [EnumMember]
             NoActionRequired,
-            // Members the callers in the other parts name (appended; values follow on in declared order).
-            [EnumMember]
-            Any,
-            [EnumMember]
-            Between,
-            [EnumMember]
-            Major,
-            [EnumMember]
-            Medium,
-            [EnumMember]
-            Mild,
-            [EnumMember]
-            Minor,
-            [EnumMember]
-            Moderate,
-            [EnumMember]
-            Severe,
-            [EnumMember]
-            Within,
-            // Other names the callers use for members above (same value).
-            Green = NoActionRequired,
-            Orange = TakePrecaution,
-            Red = Avoid,
-            A_VELG = NoActionRequired,
-            B_KONTROLLER = TakePrecaution,
-            C_UNNGA = Avoid,
         }
 
         [DataMember]

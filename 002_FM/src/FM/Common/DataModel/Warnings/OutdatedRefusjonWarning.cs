@@ -168,11 +168,6 @@ namespace FM.Common.DataModel.Warnings
             M12Expired              = 0x4,
             [EnumMember]
             DifferentCodingSystem   = 0x5,
-            // Members the callers in the other parts name (appended; values follow on in declared order).
-            [EnumMember]
-            NewConditionAdded,
-            [EnumMember]
-            DifferentSystemRefusjon,
         }
     }
 }

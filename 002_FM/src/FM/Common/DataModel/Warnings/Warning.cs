@@ -51,10 +51,7 @@ namespace FM.Common.DataModel.Warnings
             [EnumMember]
             StopPrescription,
             [EnumMember]
-            Cancel,
-            // Members the callers in the other parts name (appended; values follow on in declared order).
-            [EnumMember]
-            RenewWithoutChange,
+            Cancel
         }
 
         /// <summary>

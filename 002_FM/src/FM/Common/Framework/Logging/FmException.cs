@@ -24,9 +24,7 @@ namespace FM.Common.Framework.Logging
             /// <summary>
             /// Represents an exception that indicates a potential error, where the system can recover otherwise
             /// </summary>
-            Warning,
-            // Members the callers in the other parts name (appended; values follow on in declared order).
-            Critical,
+            Warning
         };
 
         /// <summary>

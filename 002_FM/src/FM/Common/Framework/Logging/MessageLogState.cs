@@ -13,16 +13,6 @@ namespace FM.Common.Framework.Logging
         Warning,
         Duplicate,
         Nacked,
-        Removed,
-        // Members the callers in the other parts name (appended; values follow on in declared order).
-        ApplicationAcceptOnResponse,
-        ApplicationErrorOnResponse,
-        ApplicationWarningOnResponse,
-        Done,
-        Error,
-        // Other names the callers use for members above (same value).
-        FAILURE = Failed,
-        Nack = Nacked,
-        SUCCESS = Successful,
+        Removed
     }
 }
