@@ -3,8 +3,6 @@ using System.Runtime.Serialization;
 using Xml.Schema.Linq;
 using FM.Common.ClientServerApi;
 using FM.Common.DataModel;
-using FM.Common.DataModel.Forskrivningsrett;
-using FM.Common.Utils;
 
 namespace FM.Common.DataModel 
 {

@@ -2,9 +2,7 @@ using Xml.Schema.Linq;
 using System.Runtime.Serialization;
 using FM.Common.ClientServerApi;
 using FM.Common.DataModel;
-using FM.Common.DataModel.Forskrivningsrett;
-using FM.Common.Forskrivning.Utilities;
-using FM.Common.Utils;
+using VALMEBEX.Common.DataModel;
 
 namespace FM.Common.DataModel 
 {

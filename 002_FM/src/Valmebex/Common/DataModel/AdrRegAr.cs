@@ -8,6 +8,8 @@ using FM.Common.ClientServerApi;
 
 namespace VALMEBEX.Common.DataModel
 {
+    using ClientServerApi = FM.Common.ClientServerApi;
+
     /// <summary>
     /// The client-side local representation of an AR item.
     /// </summary>

@@ -3,10 +3,12 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.Serialization;
 
-using VALMEBEX.Common.DataModel.Reporting;
+using FM.Common.DataModel.Reporting;
 using Xml.Schema.Linq;
 using System.Xml.Linq;
 using VALMEBEX.Common.DataModel;
+using FM.Common.DataModel;
+using FM.Common.ClientServerApi.DynamicReports;
 
 
 namespace VALMEBEX.Common.ClientServerApi.DynamicReports
@@ -27,6 +29,11 @@ namespace VALMEBEX.Common.ClientServerApi.DynamicReports
 			return intValue == 1 ? ReportGenerationMethod.LesVarerIBrukMethod : ReportGenerationMethod.DynamicReportsView;
 		}
 	}
+}
+
+// The report contracts stand beside ReportColumn, ReportParameters and PrintableRowInfo, where their callers look for them.
+namespace FM.Common.ClientServerApi.DynamicReports
+{
 
 	[DataContract]
 	public class PredefinedReportInfo

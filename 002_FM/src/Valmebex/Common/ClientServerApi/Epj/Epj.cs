@@ -4,6 +4,7 @@ using System.Runtime.Serialization;
 using VALMEBEX.Common.DataModel;
 using System.ServiceModel;
 using FM.Common.DataModel;
+using FM.Common.ClientServerApi.Epj;
 
 namespace VALMEBEX.Common.ClientServerApi.Epj
 {

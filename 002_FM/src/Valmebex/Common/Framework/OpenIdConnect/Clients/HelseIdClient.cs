@@ -3,7 +3,8 @@
 using System;
 using IdentityModel.Client;
 using System.Threading.Tasks;
-using IClock = VALMEBEX.Common.Framework.OpenIdConnect.Helpers.IClock;
+using System.Net.Http;
+using IClock = FM.Common.Framework.IClock;
 using FM.Common.Framework.OpenIdConnect;
 using FM.Common.Framework.Logging;
 
@@ -63,7 +64,7 @@ namespace VALMEBEX.Common.Framework.OpenIdConnect.Clients
             // authorization details.
             var authorizationWardId = !string.IsNullOrWhiteSpace(authorizationWard) ? authorizationWard : AuthorizationDetails.GetWardId(helseIdClientOptions?.AuthorizationDetails);
             var extraParameters = GetBackChannelExtraParameters(disco, authorizationWardId);
-            var tokenResult = new TokenClient(disco.TokenEndpoint, helseIdClientOptions.ClientId)
+            var tokenResult = new TokenClient(new HttpClient(), new TokenClientOptions { Address = disco.TokenEndpoint, ClientId = helseIdClientOptions.ClientId })
                 .RequestClientCredentialsAsync(helseIdClientOptions.Scope, extraParameters)
                 .GetAwaiter().GetResult();
 
@@ -182,19 +183,17 @@ namespace VALMEBEX.Common.Framework.OpenIdConnect.Clients
         {
             if (helseIdClientOptions.ProviderInformation == null)
             {
-                var discoveryClient = new DiscoveryClient(helseIdClientOptions.Authority, helseIdClientOptions.BackchannelHandler)
+                var discoveryClient = new HttpClient(helseIdClientOptions.BackchannelHandler ?? new HttpClientHandler())
                 {
-                    Policy = helseIdClientOptions.Policy.Discovery,
-
                     Timeout = helseIdClientOptions.BackchannelTimeout
                 };
 
-                var discoveryResponse = await discoveryClient.GetAsync();
+                var discoveryResponse = await discoveryClient.GetDiscoveryDocumentAsync(new DiscoveryDocumentRequest { Address = helseIdClientOptions.Authority, Policy = helseIdClientOptions.Policy.Discovery });
                 if (discoveryResponse.IsError)
                 {
-                    // Only an invalid document keeps the underlying exception as the inner
-                    // exception.
-                    if (discoveryResponse.ErrorType == ResponseErrorType.InvalidDocument)
+                    // Only a document that could not be read keeps the underlying exception as the
+                    // inner exception.
+                    if (discoveryResponse.ErrorType == ResponseErrorType.Exception)
                     {
                         throw new InvalidOperationException("Error loading discovery document: " + discoveryResponse.Error,
                             discoveryResponse.Exception);
@@ -241,7 +240,7 @@ namespace VALMEBEX.Common.Framework.OpenIdConnect.Clients
         /// SigningMethod matches neither branch, no client assertion is built and both assertion
         /// fields stay null.
         /// </summary>
-        private object GetBackChannelExtraParameters(DiscoveryResponse disco, string authorizationWardId, string token = null)
+        private object GetBackChannelExtraParameters(DiscoveryDocumentResponse disco, string authorizationWardId, string token = null)
         {
             ClientAssertion clientAssertion = null;
             // Repeats the ward fallback so callers that pass an empty ward, such as
@@ -286,12 +285,12 @@ namespace VALMEBEX.Common.Framework.OpenIdConnect.Clients
 
         /// <summary>
         /// Fetches a fresh document on every call and blocks until it arrives. It uses the default
-        /// DiscoveryClient settings, not the options' backchannel handler, policy or timeout.
+        /// HttpClient and discovery policy, not the options' backchannel handler, policy or timeout.
         /// </summary>
-        public static DiscoveryResponse GetDiscoveryDocument(string authority)
+        public static DiscoveryDocumentResponse GetDiscoveryDocument(string authority)
         {
-            var discoveryResponse = new DiscoveryClient(authority)
-                .GetAsync()
+            var discoveryResponse = new HttpClient()
+                .GetDiscoveryDocumentAsync(authority)
                 .GetAwaiter()
                 .GetResult();
             return discoveryResponse;

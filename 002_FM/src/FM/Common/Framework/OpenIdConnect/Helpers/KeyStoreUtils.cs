@@ -1,0 +1,96 @@
+using System;
+using System.Security.Cryptography;
+using IdentityModel;
+using IdentityModel.Jwk;
+
+namespace FM.Common.Framework.OpenIdConnect.Helpers
+{
+    /// <summary>
+    /// Keeps each organization's RSA key (the one its self-signed client assertions are signed with)
+    /// in the machine's key store, in a key container named by the organization's ENH id.
+    /// </summary>
+    public static class KeyStoreUtils
+    {
+        private const string ContainerPrefix = "FM.HelseId.";
+
+        /// <summary>
+        /// The secret is the private key as RSA key XML (RSAKeyValue) or as a JSON web key. An
+        /// earlier key of the organization is replaced.
+        /// </summary>
+        public static void ImportKey(string secret, string enhId)
+        {
+            var parameters = ParseKey(secret);
+            using (var rsa = new RSACryptoServiceProvider(CspParameters(enhId, false)) { PersistKeyInCsp = true })
+            {
+                rsa.ImportParameters(parameters);
+            }
+        }
+
+        /// <summary>
+        /// The organization's key as RSA key XML, with the private parts when includePrivateParameters;
+        /// null when the organization has no key.
+        /// </summary>
+        public static string GetKeyIfExistsAsXml(string enhId, bool includePrivateParameters)
+        {
+            using (var rsa = GetKey(enhId))
+            {
+                return rsa?.ToXmlString(includePrivateParameters);
+            }
+        }
+
+        /// <summary>
+        /// The organization's key; null when it has none.
+        /// </summary>
+        public static RSACryptoServiceProvider GetKey(string enhId)
+        {
+            try
+            {
+                return new RSACryptoServiceProvider(CspParameters(enhId, true)) { PersistKeyInCsp = true };
+            }
+            catch (CryptographicException)
+            {
+                return null;
+            }
+        }
+
+        private static CspParameters CspParameters(string enhId, bool existingOnly)
+        {
+            var flags = CspProviderFlags.UseMachineKeyStore;
+            if (existingOnly)
+            {
+                flags |= CspProviderFlags.UseExistingKey;
+            }
+            return new CspParameters { KeyContainerName = ContainerPrefix + enhId, Flags = flags };
+        }
+
+        private static RSAParameters ParseKey(string secret)
+        {
+            var text = secret.Trim();
+            if (text.StartsWith("<"))
+            {
+                using (var rsa = new RSACryptoServiceProvider())
+                {
+                    rsa.FromXmlString(text);
+                    return rsa.ExportParameters(true);
+                }
+            }
+
+            var jwk = new JsonWebKey(text);
+            if (jwk.D == null)
+            {
+                throw new ArgumentException("The key has no private part", nameof(secret));
+            }
+            return new RSAParameters
+            {
+                Modulus = Base64Url.Decode(jwk.N),
+                Exponent = Base64Url.Decode(jwk.E),
+                D = Base64Url.Decode(jwk.D),
+                P = Base64Url.Decode(jwk.P),
+                Q = Base64Url.Decode(jwk.Q),
+                DP = Base64Url.Decode(jwk.DP),
+                DQ = Base64Url.Decode(jwk.DQ),
+                InverseQ = Base64Url.Decode(jwk.QI)
+            };
+        }
+    }
+}
