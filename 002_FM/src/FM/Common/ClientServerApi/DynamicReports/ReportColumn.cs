@@ -173,7 +173,11 @@ namespace FM.Common.ClientServerApi.DynamicReports
         [EnumMember]
         DynamicReportsView,
         [EnumMember]
-        LesVarerIBrukMethod
+        LesVarerIBrukMethod,
+        /// <summary>
+        /// The application server's name for LesVarerIBrukMethod (the rows come from the LesVarerIBruk load).
+        /// </summary>
+        Optimized = LesVarerIBrukMethod
     }
 
     /// <summary>
@@ -189,6 +193,12 @@ namespace FM.Common.ClientServerApi.DynamicReports
         Success,
 
         [EnumMember]
-        Error
+        Error,
+        /// <summary>
+        /// The application server's names for the same three states.
+        /// </summary>
+        Pending = Generating,
+        Ready = Success,
+        Failed = Error
     }
 }
