@@ -2,7 +2,6 @@ using Xml.Schema.Linq;
 using System.Runtime.Serialization;
 using FM.Common.ClientServerApi;
 using FM.Common.DataModel;
-using VALMEBEX.Common.DataModel;
 
 namespace FM.Common.DataModel 
 {

@@ -6,10 +6,8 @@ using FM.Common.DataModel.EpjApi;
 using FM.Common.DataModel;
 using FM.Common.ClientServerApi;
 
-namespace VALMEBEX.Common.DataModel
+namespace FM.Common.DataModel
 {
-    using ClientServerApi = FM.Common.ClientServerApi;
-
     /// <summary>
     /// The client-side local representation of an AR item.
     /// </summary>

@@ -2,6 +2,8 @@ using System;
 using System.Security.Cryptography;
 using IdentityModel;
 using IdentityModel.Jwk;
+using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
 
 namespace FM.Common.Framework.OpenIdConnect.Helpers
 {
@@ -23,6 +25,41 @@ namespace FM.Common.Framework.OpenIdConnect.Helpers
             using (var rsa = new RSACryptoServiceProvider(CspParameters(enhId, false)) { PersistKeyInCsp = true })
             {
                 rsa.ImportParameters(parameters);
+            }
+        }
+
+        /// <summary>
+        /// Makes a new key (RSA, 2048 bits) for the organization, in place of the one it had, and
+        /// returns it as a JSON web key: the public part, and the private part too when
+        /// includePrivateParameters. The public part is what the identity provider registers.
+        /// </summary>
+        public static string CreateNewKey(bool includePrivateParameters, string enhId)
+        {
+            // A key container that is not kept (PersistKeyInCsp false) is deleted when it is cleared.
+            using (var old = new RSACryptoServiceProvider(CspParameters(enhId, false)) { PersistKeyInCsp = false })
+            {
+                old.Clear();
+            }
+
+            using (var rsa = new RSACryptoServiceProvider(2048, CspParameters(enhId, false)) { PersistKeyInCsp = true })
+            {
+                var parameters = rsa.ExportParameters(includePrivateParameters);
+                var jwk = new JObject
+                {
+                    ["kty"] = "RSA",
+                    ["n"] = Base64Url.Encode(parameters.Modulus),
+                    ["e"] = Base64Url.Encode(parameters.Exponent)
+                };
+                if (includePrivateParameters)
+                {
+                    jwk["d"] = Base64Url.Encode(parameters.D);
+                    jwk["p"] = Base64Url.Encode(parameters.P);
+                    jwk["q"] = Base64Url.Encode(parameters.Q);
+                    jwk["dp"] = Base64Url.Encode(parameters.DP);
+                    jwk["dq"] = Base64Url.Encode(parameters.DQ);
+                    jwk["qi"] = Base64Url.Encode(parameters.InverseQ);
+                }
+                return jwk.ToString(Formatting.None);
             }
         }
 
