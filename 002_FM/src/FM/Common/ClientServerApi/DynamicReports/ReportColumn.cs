@@ -161,7 +161,119 @@ namespace FM.Common.ClientServerApi.DynamicReports
         /// Keep new columns at the end to preserve the numbers of existing ones.
         /// </summary>
         SortedStrength,
-        
+
+        /// <summary>
+        /// Columns only the application server's report generator computes (never sent, so not marked).
+        /// </summary>
+        Id,
+        LinkValue,
+        PatientFirstName,
+        FollowUpDate,
+        NumberOfMedicationReview,
+        NumberOfDelivery,
+        PostMedicationReviewDays,
+        PrescriberEmail,
+        PrescriberHprNumber,
+        CanUseForMedicationReviewStatistics,
+
+        /// <summary>
+        /// The names the client's column chooser (S41) gives the same columns (its labels name them).
+        /// </summary>
+        Name = PatientName,
+        PatientNo = PatientIdentity,
+        ATC = AtcCode,
+        DrugUser = Bruk,
+        Package = Legemiddelnavn,
+        Active = Virkestoff,
+        Indication = Indikasjon,
+        Usage = Bruksomrade,
+        DSSN = Dssn,
+        Amount = Mengde,
+        UsePeriodAmount = Reit,
+        FormPaid = Refusjon,
+        SoftApplyDate = SLVApplication,
+        SoftReplyDate = SLVReplyDate,
+        SoftReply = SLVReply,
+        ApprovedDate = InstitutedDate,
+        DateFrom = Forskrivningsdato,
+        NoSubstitution = Byttereservasjon,
+        NoSubstitutionReason = BegrunnelseForByttereservasjon,
+        Prescribedby = Prescriber,
+        RxDraft = Draft,
+        RecalledDate = RecallDate,
+        MedicationReview = ReviewDate,
+
+        /// <summary>
+        /// The names the printout (R32) gives the same columns (its labels name them).
+        /// </summary>
+        NavnFromStyrke = Legemiddelnavn,
+        Slv = SLVApplication,
+        ReplyDate = SLVReplyDate,
+        SlvAnswer = SLVReply,
+        Instituert = InstitutedBy,
+        Estimert = InstitutedDate,
+        SentDate = Forskrivningsdato,
+        PrescriberName = Prescriber,
+        ByttereservasjonBegrunnelse = BegrunnelseForByttereservasjon,
+        IsDelivery = Delivery,
+        StoppDate = TreatmentStopDate,
+
+        /// <summary>
+        /// The names the clipboard copy (S47) gives the same columns (its labels name them).
+        /// </summary>
+        ChangeReservationReason = BegrunnelseForByttereservasjon,
+        Dosage = Bruk,
+        IndicationArea = Bruksomrade,
+        ChangeReservation = Byttereservasjon,
+        Dispense = Delivery,
+        UnfinishedPrescription = Draft,
+        CreationDate = Forskrivningsdato,
+        Establisher = InstitutedBy,
+        EstablishingDate = InstitutedDate,
+        TradeName = Legemiddelnavn,
+        ClosedPrescription = LockedPrescription,
+        AmountEachTime = Mengde,
+        Patient = PatientIdentity,
+        Refund = Refusjon,
+        ReoccurringPrescription = Reit,
+        SlvApplication = SLVApplication,
+        SlvComment = SLVReply,
+        SlvReplyDate = SLVReplyDate,
+        ApplicationForm = Virkestoff,
+        Prescriptiongroup = ReseptGruppe,
+
+        /// <summary>
+        /// The names the application server's report generator gives the same columns (the view fields it reads name them).
+        /// </summary>
+        Nothing = None,
+        Unknown = None,
+        Atc = AtcCode,
+        Use = Bruk,
+        Medication = Legemiddelnavn,
+        Substance = Virkestoff,
+        UseInArea = Bruksomrade,
+        ReferrentHome = Refusjon,
+        Begrunnelse = BegrunnelseForByttereservasjon,
+        SubstituteJustification = BegrunnelseForByttereservasjon,
+        SubstituteReservation = Byttereservasjon,
+        IsDeleted = Deleted,
+        DeletedTime = DeleteDate,
+        IsDraft = Draft,
+        CreateTime = Forskrivningsdato,
+        EntryDate = Forskrivningsdato,
+        FirstPresription = InstitutedDate,
+        UsageGroup = ReseptGruppe,
+        Category = ReseptGruppe,
+        MedicationIsLocked = LockedPrescription,
+        Locked = LockedPrescription,
+        IdentityValue = PatientIdentity,
+        RecalledRfDate = RecallDate,
+        MedicationIsRecalled = Recalled,
+        SLVApplicationStatus = SLVReply,
+        SlvApplicationStatus = SLVReply,
+        SLVApplicationStatusDate = SLVReplyDate,
+        SlvApplicationStatusDate = SLVReplyDate,
+        Signed = Prescriber,
     }
 
     /// <summary>
