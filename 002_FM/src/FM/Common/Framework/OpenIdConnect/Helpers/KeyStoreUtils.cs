@@ -22,9 +22,13 @@ namespace FM.Common.Framework.OpenIdConnect.Helpers
         public static void ImportKey(string secret, string enhId)
         {
             var parameters = ParseKey(secret);
-            using (var rsa = new RSACryptoServiceProvider(CspParameters(enhId, false)) { PersistKeyInCsp = true })
+            DeleteKey(enhId);
+            using (var rsa = new RSACryptoServiceProvider(CspParameters(enhId, false)))
             {
+                // Asked to be kept only once it holds the imported key, so that no generated key is
+                // kept in its place.
                 rsa.ImportParameters(parameters);
+                rsa.PersistKeyInCsp = true;
             }
         }
 
@@ -35,12 +39,7 @@ namespace FM.Common.Framework.OpenIdConnect.Helpers
         /// </summary>
         public static string CreateNewKey(bool includePrivateParameters, string enhId)
         {
-            // A key container that is not kept (PersistKeyInCsp false) is deleted when it is cleared.
-            using (var old = new RSACryptoServiceProvider(CspParameters(enhId, false)) { PersistKeyInCsp = false })
-            {
-                old.Clear();
-            }
-
+            DeleteKey(enhId);
             using (var rsa = new RSACryptoServiceProvider(2048, CspParameters(enhId, false)) { PersistKeyInCsp = true })
             {
                 var parameters = rsa.ExportParameters(includePrivateParameters);
@@ -87,6 +86,17 @@ namespace FM.Common.Framework.OpenIdConnect.Helpers
             catch (CryptographicException)
             {
                 return null;
+            }
+        }
+
+        /// <summary>
+        /// A key container that is not kept (PersistKeyInCsp false) is deleted when it is cleared.
+        /// </summary>
+        private static void DeleteKey(string enhId)
+        {
+            using (var old = new RSACryptoServiceProvider(CspParameters(enhId, false)) { PersistKeyInCsp = false })
+            {
+                old.Clear();
             }
         }
 
