@@ -578,16 +578,20 @@ namespace FM.Common.Framework
         public bool CanSendM251(User user, bool libAnsvarligIsLocalUser) => !IsReadOnly(user) && IsFullPrescriber(user);
 
         /// <summary>
-        /// The PLL is kept by doctors and dentists, where the institution has PLL: for all of them,
-        /// or for those who turned it on in their preferences.
+        /// The PLL is kept by doctors and dentists, where the institution has PLL: for all of them
+        /// (All, PllAlwaysUse, and Eresept, which asks about the user alone), or for those who turned
+        /// it on in their preferences (User, UserConfigurable).
         /// </summary>
         public bool CanMaintainPll(User user, PllAvailability pllAvailability)
         {
             switch (pllAvailability)
             {
                 case PllAvailability.All:
+                case PllAvailability.PllAlwaysUse:
+                case PllAvailability.Eresept:
                     return IsFullPrescriber(user);
                 case PllAvailability.User:
+                case PllAvailability.UserConfigurable:
                     return IsFullPrescriber(user) && user.Preferences != null && user.Preferences.PllEnabled;
                 default:
                     return false;
