@@ -61,9 +61,9 @@ namespace FM.Common.DataModel
         public static class Varegruppe
         {
             public const string Oid = "2.16.578.1.12.4.1.1.7402";
-            public static CodedValue Medication => new CodedValue { S = Oid, V = "1", DN = "Legemiddel" };
-            public static CodedValue Other => new CodedValue { S = Oid, V = "2", DN = "Annet" };
-            public static IList<CodedValue> All => new List<CodedValue> { Medication, Other };
+            public static MsgHead.V2006_05_24.CS Medication => new MsgHead.V2006_05_24.CS { V = "1", DN = "Legemiddel" };
+            public static MsgHead.V2006_05_24.CS Other => new MsgHead.V2006_05_24.CS { V = "2", DN = "Annet" };
+            public static IList<MsgHead.V2006_05_24.CS> All => new List<MsgHead.V2006_05_24.CS> { Medication, Other };
         }
 
         /// <summary>Address types (codes and texts as the M6 stylesheet shows them).</summary>
@@ -114,16 +114,16 @@ namespace FM.Common.DataModel
         public static class MethodOfDelivery
         {
             public const string Oid = "2.16.578.1.12.4.1.1.7404";
-            public static CodedValue Collect => new CodedValue { S = Oid, V = "1", DN = "Hentes" };
-            public static CodedValue Shipment => new CodedValue { S = Oid, V = "2", DN = "Sendes" };
-            public static CodedValue MedicallyAssistedRehabilitation => new CodedValue { S = Oid, V = "3", DN = "LAR" };
-            public static IList<CodedValue> All => new List<CodedValue> { Collect, Shipment, MedicallyAssistedRehabilitation };
+            public static CodedString Collect => new CodedString { V = "1", DN = "Hentes" };
+            public static CodedString Shipment => new CodedString { V = "2", DN = "Sendes" };
+            public static CodedString MedicallyAssistedRehabilitation => new CodedString { V = "3", DN = "LAR" };
+            public static IList<CodedString> All => new List<CodedString> { Collect, Shipment, MedicallyAssistedRehabilitation };
         }
 
         /// <summary>How a reference document is joined to a message; values numbered in declared order.</summary>
         public static class DocumentConnection
         {
-            public static CodedValue Attachment => new CodedValue { V = "1", DN = "Vedlegg" };
+            public static CodedString Attachment => new CodedString { V = "1", DN = "Vedlegg" };
         }
 
         /// <summary>Parts of the day; values numbered in declared order.</summary>

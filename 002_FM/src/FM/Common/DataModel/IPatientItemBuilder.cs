@@ -14,7 +14,7 @@ namespace FM.Common.DataModel
         /// </summary>
         PatientItem CreateNewPatientItem(
             MH.Patient patient,
-            M1.Utlending utlending,
+            M1.V2013_10_08.Utlending utlending,
             bool? frikort,
             bool showLastNameFirstInFullName
             );

@@ -15,7 +15,7 @@ namespace FM.Common.DataModel
         private XElement AppRecXml
         {
             get { return this.AppRec?.Untyped; }
-            set { this.AppRec = (value == null) ? null : (AppRec)value; }
+            set { this.AppRec = (value == null) ? null : (AppRec.V2004_11_20.AppRec)value; }
         }
 
         public AppRec.V2004_11_20.AppRec AppRec { get; set; }

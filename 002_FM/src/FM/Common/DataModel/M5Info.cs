@@ -32,7 +32,7 @@ namespace FM.Common.DataModel
         private XElement MsgHeadXml
         {
             get { return this.MsgHead?.Untyped; }
-            set { this.MsgHead = (value == null) ? null : (MsgHead)value; }
+            set { this.MsgHead = (value == null) ? null : (MsgHead.V2006_05_24.MsgHead)value; }
         }
 
         [DataMember]
@@ -64,7 +64,7 @@ namespace FM.Common.DataModel
                 {
                     var converter = ObjectFactory.GetInstance<IRootDocumentConverter>();
                     var original = new XElement(this.MsgHead.Untyped);
-                    this.m5ConvertedClone = (MsgHead)converter.ConvertDocument(original);
+                    this.m5ConvertedClone = (MsgHead.V2006_05_24.MsgHead)converter.ConvertDocument(original);
                 }
 
                 return this.m5ConvertedClone;

@@ -51,8 +51,8 @@ namespace FM.Common.DataModel
                     // The converter comes from the StructureMap container. It must be registered
                     // before first access.
                     var converter = ObjectFactory.GetInstance<IRootDocumentConverter>();
-                    var clone = ((MsgHead) Message).Clone();
-                    msgHeadConvertedClone = (MsgHead)  converter.ConvertDocument(clone.Untyped);
+                    var clone = ((MsgHead.V2006_05_24.MsgHead) Message).Clone();
+                    msgHeadConvertedClone = (MsgHead.V2006_05_24.MsgHead)  converter.ConvertDocument(clone.Untyped);
                 }
                 return msgHeadConvertedClone;
             }

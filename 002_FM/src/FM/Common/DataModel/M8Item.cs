@@ -74,8 +74,8 @@ namespace FM.Common.DataModel
                 if (this.msgHeadConvertedClone == null && this.Message != null)
                 {
                     var converter = ObjectFactory.GetInstance<IRootDocumentConverter>();
-                    var original = ((MsgHead)this.Message).Clone();
-                    this.msgHeadConvertedClone = (MsgHead)converter.ConvertDocument(original.Untyped);
+                    var original = ((MsgHead.V2006_05_24.MsgHead)this.Message).Clone();
+                    this.msgHeadConvertedClone = (MsgHead.V2006_05_24.MsgHead)converter.ConvertDocument(original.Untyped);
                 }
 
                 return this.msgHeadConvertedClone;

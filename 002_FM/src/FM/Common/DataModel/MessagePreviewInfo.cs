@@ -36,7 +36,7 @@ namespace FM.Common.DataModel
                 // null.
                 if (this.message == null && this.untypedMessage != null)
                 {
-                    this.message = (MsgHead)this.untypedMessage;
+                    this.message = (MsgHead.V2006_05_24.MsgHead)this.untypedMessage;
                 }
                 return this.message;
             }
@@ -53,7 +53,7 @@ namespace FM.Common.DataModel
             {
                 if (this.publicMessage == null && this.untypedPublicMessage != null)
                 {
-                    this.publicMessage = (MsgHead)this.untypedPublicMessage;
+                    this.publicMessage = (MsgHead.V2006_05_24.MsgHead)this.untypedPublicMessage;
                 }
                 return this.publicMessage;
             }

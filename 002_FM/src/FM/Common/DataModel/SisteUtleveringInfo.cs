@@ -49,7 +49,7 @@ namespace FM.Common.DataModel
                     var converter = ObjectFactory.GetInstance<IRootDocumentConverter>();
                     // The embedded dispensing travels as UTF-8 bytes; it is decoded, parsed and
                     // passed through the registered root converter.
-                    var utlevering = (Utlevering)converter.ConvertDocument(XElement.Parse(System.Text.Encoding.UTF8.GetString(clone.UtleveringB64)));
+                    var utlevering = (Utlevering.V2013_10_08.Utlevering)converter.ConvertDocument(XElement.Parse(System.Text.Encoding.UTF8.GetString(clone.UtleveringB64)));
 
                     // The converted dispensing is written back as UTF-8, so later readers of these
                     // bytes see the converted form.
@@ -66,7 +66,7 @@ namespace FM.Common.DataModel
         /// Parses the bytes again on every call, so each call returns a new object and callers
         /// should keep the result when reading several fields.
         /// </summary>
-        public Utlevering.V2013_10_08.Utlevering Utlevering => (Utlevering)XElement.Parse(System.Text.Encoding.UTF8.GetString(SisteUtleveringDocumentClone.UtleveringB64));
+        public Utlevering.V2013_10_08.Utlevering Utlevering => (Utlevering.V2013_10_08.Utlevering)XElement.Parse(System.Text.Encoding.UTF8.GetString(SisteUtleveringDocumentClone.UtleveringB64));
 
         public string Id => Utlevering.ReseptId;
 

@@ -329,7 +329,7 @@ namespace FM.Common.DataModel.DocumentConverter.V24ToV25
 				Navn = legemiddelblanding.Navn,
 				TilbOppl = legemiddelblanding.TilbOppl,
 				Mengde = new Stds.PQ { V = 0, U = strengthUnitNotSpecified.DN },
-				Legemiddelform = formNotSpecified,
+				Legemiddelform = (Stds.CV)formNotSpecified,
 				BestanddelLegemiddel = legemiddelblanding.BestanddelLegemiddel != null && legemiddelblanding.BestanddelLegemiddel.Any()
 					? legemiddelblanding.BestanddelLegemiddel.Select(bestanddelLegemiddel => new BestanddelLegemiddel
 					{

@@ -410,7 +410,7 @@ namespace FM.Common.DataModel.M25.V2013_10_08
 
             return new Helseperson
             {
-                HprId = new DataModel.Felleskomponent.V1.Ident(helseperson.HprId.Id, CodingSystems.Identity.Hpr),
+                HprId = new DataModel.Felleskomponent.V1.Ident(helseperson.HprId.Id, (DataModel.Stds.CV)CodingSystems.Identity.Hpr),
                 Fornavn = helseperson.Fornavn,
                 Etternavn = helseperson.Etternavn,
                 Spesialitet = helseperson.Spesialitet
@@ -445,7 +445,7 @@ namespace FM.Common.DataModel.M25.V2013_10_08
             if (!string.IsNullOrWhiteSpace(ident?.TypeId?.DN)
                 || !string.IsNullOrWhiteSpace(ident?.TypeId?.V))
             {
-                var potentialAutoCorrected = CodingSystems.Identity.FromTypeIdOrNull(ident.TypeId);
+                var potentialAutoCorrected = CodingSystems.Identity.FromTypeIdOrNull((DataModel.MsgHead.V2006_05_24.CV)ident.TypeId);
                 if (potentialAutoCorrected != null)
                 {
                     ident.TypeId = potentialAutoCorrected;

@@ -173,5 +173,23 @@ namespace FM.Common.DataModel.Utlevering.V2013_10_08
         {
             return Intervensjon.contentModel;
         }
+
+        /// <summary>
+        /// Converts the older message version to this one (as Utleverer does); a null source gives null.
+        /// </summary>
+        public static implicit operator Intervensjon(FM.Common.DataModel.Utlevering.DEPRECATED.V2010_05_01.Intervensjon intervensjon)
+        {
+            if (intervensjon == null)
+            {
+                return null;
+            }
+            return new Intervensjon
+            {
+                Kode = intervensjon.Kode,
+                EndringsType = intervensjon.EndringsType,
+                KonfKunde = intervensjon.KonfKunde,
+                KonfLege = intervensjon.KonfLege
+            };
+        }
     }
 }

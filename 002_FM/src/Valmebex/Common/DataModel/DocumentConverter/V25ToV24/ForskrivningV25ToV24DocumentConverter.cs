@@ -6,6 +6,17 @@ using FM.Common.DataModel.Forskrivning.DEPRECATED.V2010_04_01;
 using FM.Common.DataModel.Forskrivning.V2013_10_08;
 using VALMEBEX.Common.Framework;
 using Preparatomtaleavsnitt = FM.Common.DataModel.Forskrivning.DEPRECATED.V2010_04_01.Preparatomtaleavsnitt;
+using PakningByttegruppe = FM.Common.DataModel.Forskrivning.DEPRECATED.V2010_04_01.PakningByttegruppe;
+using AdministreringLegemiddel = FM.Common.DataModel.Forskrivning.DEPRECATED.V2010_04_01.AdministreringLegemiddel;
+using SortertVirkestoffMedStyrke = FM.Common.DataModel.Forskrivning.DEPRECATED.V2010_04_01.SortertVirkestoffMedStyrke;
+using ProduktInfo = FM.Common.DataModel.Forskrivning.DEPRECATED.V2010_04_01.ProduktInfo;
+using Lenke = FM.Common.DataModel.Forskrivning.DEPRECATED.V2010_04_01.Lenke;
+using Markedsforingsinfo = FM.Common.DataModel.Forskrivning.DEPRECATED.V2010_04_01.Markedsforingsinfo;
+using ProduktInfoVare = FM.Common.DataModel.Forskrivning.DEPRECATED.V2010_04_01.ProduktInfoVare;
+using Leverandor = FM.Common.DataModel.Forskrivning.DEPRECATED.V2010_04_01.Leverandor;
+using StyrkeFormStoff = FM.Common.DataModel.Forskrivning.DEPRECATED.V2010_04_01.StyrkeFormStoff;
+using BestanddelMatr = FM.Common.DataModel.Forskrivning.DEPRECATED.V2010_04_01.BestanddelMatr;
+using Stds = FM.Common.DataModel.Stds;
 using FM.Common.Framework;
 using FM.Common.DataModel.DocumentConverter;
 
@@ -89,7 +100,7 @@ namespace VALMEBEX.Common.DataModel.DocumentConverter.V25ToV24
 
             // The property values come from the newer document, and the target class's namespace
             // decides the namespace of the emitted XML.
-            return new DataModel.Forskrivning.DEPRECATED.V2010_04_01.Forskrivning
+            return new FM.Common.DataModel.Forskrivning.DEPRECATED.V2010_04_01.Forskrivning
             {
                 Bruksomrade = document.Bruksomrade,
                 DosVeiledEnkel = document.DosVeiledEnkel,
@@ -114,7 +125,7 @@ namespace VALMEBEX.Common.DataModel.DocumentConverter.V25ToV24
             if (legemiddelMerkevare == null)
                 return null;
 
-            return new DataModel.Forskrivning.DEPRECATED.V2010_04_01.LegemiddelMerkevare
+            return new FM.Common.DataModel.Forskrivning.DEPRECATED.V2010_04_01.LegemiddelMerkevare
             {
                 Atc = legemiddelMerkevare.Atc,
                 NavnFormStyrke = legemiddelMerkevare.NavnFormStyrke,
@@ -199,7 +210,7 @@ namespace VALMEBEX.Common.DataModel.DocumentConverter.V25ToV24
             if (legemiddelpakning == null)
                 return null;
 
-            return new DataModel.Forskrivning.DEPRECATED.V2010_04_01.Legemiddelpakning
+            return new FM.Common.DataModel.Forskrivning.DEPRECATED.V2010_04_01.Legemiddelpakning
             {
                 Atc = legemiddelpakning.Atc,
                 NavnFormStyrke = legemiddelpakning.NavnFormStyrke,
@@ -291,7 +302,7 @@ namespace VALMEBEX.Common.DataModel.DocumentConverter.V25ToV24
             if (dosering == null)
                 return null;
 
-            return new DataModel.Forskrivning.DEPRECATED.V2010_04_01.Dosering
+            return new FM.Common.DataModel.Forskrivning.DEPRECATED.V2010_04_01.Dosering
             {
                 Starttidspunkt = dosering.Starttidspunkt,
                 Sluttidspunkt = dosering.Sluttidspunkt,
@@ -344,7 +355,7 @@ namespace VALMEBEX.Common.DataModel.DocumentConverter.V25ToV24
             if (legemiddelblanding == null)
                 return null;
 
-            return new DataModel.Forskrivning.DEPRECATED.V2010_04_01.Legemiddelblanding
+            return new FM.Common.DataModel.Forskrivning.DEPRECATED.V2010_04_01.Legemiddelblanding
             {
                 Navn = legemiddelblanding.Navn,
                 TilbOppl = legemiddelblanding.TilbOppl,
@@ -386,7 +397,7 @@ namespace VALMEBEX.Common.DataModel.DocumentConverter.V25ToV24
             if (legemiddelVirkestoff == null)
                 return null;
 
-            return new DataModel.Forskrivning.DEPRECATED.V2010_04_01.LegemiddelVirkestoff
+            return new FM.Common.DataModel.Forskrivning.DEPRECATED.V2010_04_01.LegemiddelVirkestoff
             {
                 Atc = legemiddelVirkestoff.Atc,
                 NavnFormStyrke = legemiddelVirkestoff.NavnFormStyrke,
@@ -441,7 +452,7 @@ namespace VALMEBEX.Common.DataModel.DocumentConverter.V25ToV24
             if (document == null)
                 return null;
 
-            return new DataModel.Forskrivning.DEPRECATED.V2010_04_01.Brystprotese
+            return new FM.Common.DataModel.Forskrivning.DEPRECATED.V2010_04_01.Brystprotese
             {
                 Nr = document.Nr,
                 Navn = document.Navn,
@@ -486,7 +497,7 @@ namespace VALMEBEX.Common.DataModel.DocumentConverter.V25ToV24
             if (document == null)
                 return null;
 
-            return new DataModel.Forskrivning.DEPRECATED.V2010_04_01.Naringsmiddel
+            return new FM.Common.DataModel.Forskrivning.DEPRECATED.V2010_04_01.Naringsmiddel
             {
                 Nr = document.Nr,
                 Navn = document.Navn,
@@ -537,7 +548,7 @@ namespace VALMEBEX.Common.DataModel.DocumentConverter.V25ToV24
             if (document == null)
                 return null;
 
-            return new DataModel.Forskrivning.DEPRECATED.V2010_04_01.MedForbMatr
+            return new FM.Common.DataModel.Forskrivning.DEPRECATED.V2010_04_01.MedForbMatr
             {
                 Nr = document.Nr,
                 Navn = document.Navn,
@@ -587,7 +598,7 @@ namespace VALMEBEX.Common.DataModel.DocumentConverter.V25ToV24
             if (administrering == null)
                 return null;
 
-            return new DataModel.Forskrivning.DEPRECATED.V2010_04_01.Administrering
+            return new FM.Common.DataModel.Forskrivning.DEPRECATED.V2010_04_01.Administrering
             {
                 AdmVed = administrering.AdmVed,
                 AdmMate = administrering.AdmMate,

@@ -235,9 +235,9 @@ namespace FM.Common.DataModel.M1.DEPRECATED.V2010_05_01 {
             elementDictionary.Add(System.Xml.Linq.XName.Get("Intervensjon", "http://www.kith.no/xmlstds/eresept/utlevering/2010-05-01"), typeof(FM.Common.DataModel.Utlevering.DEPRECATED.V2010_05_01.Intervensjon));
             elementDictionary.Add(System.Xml.Linq.XName.Get("Utleverer", "http://www.kith.no/xmlstds/eresept/utlevering/2010-05-01"), typeof(FM.Common.DataModel.Utlevering.DEPRECATED.V2010_05_01.Utleverer));
             // (class not among the sources yet) elementDictionary.Add(System.Xml.Linq.XName.Get("UtleveringsrapportFastlege", "http://www.kith.no/xmlstds/eresept/m8/2010-06-07"), typeof(FM.Common.DataModel.M8.DEPRECATED.V2010_06_07.UtleveringsrapportFastlege));
-            // (class not among the sources yet) elementDictionary.Add(System.Xml.Linq.XName.Get("Soknadssvar", "http://www.kith.no/xmlstds/eresept/m12/2010-07-01"), typeof(FM.Common.DataModel.M12.DEPRECATED.V2010_07_01.Soknadssvar));
-            // (class not among the sources yet) elementDictionary.Add(System.Xml.Linq.XName.Get("VedtaketOmfatter", "http://www.kith.no/xmlstds/eresept/m12/2010-07-01"), typeof(FM.Common.DataModel.M12.DEPRECATED.V2010_07_01.VedtaketOmfatter));
-            // (class not among the sources yet) elementDictionary.Add(System.Xml.Linq.XName.Get("UtleveringsrapportKjernejournal", "http://www.kith.no/xmlstds/eresept/m81/2012-10-10"), typeof(FM.Common.DataModel.M81.DEPRECATED.V2012_10_10.UtleveringsrapportKjernejournal));
+            elementDictionary.Add(System.Xml.Linq.XName.Get("Soknadssvar", "http://www.kith.no/xmlstds/eresept/m12/2010-07-01"), typeof(FM.Common.DataModel.M12.DEPRECATED.V2010_07_01.Soknadssvar));
+            elementDictionary.Add(System.Xml.Linq.XName.Get("VedtaketOmfatter", "http://www.kith.no/xmlstds/eresept/m12/2010-07-01"), typeof(FM.Common.DataModel.M12.DEPRECATED.V2010_07_01.VedtaketOmfatter));
+            elementDictionary.Add(System.Xml.Linq.XName.Get("UtleveringsrapportKjernejournal", "http://www.kith.no/xmlstds/eresept/m81/2012-10-10"), typeof(FM.Common.DataModel.M81.DEPRECATED.V2012_10_10.UtleveringsrapportKjernejournal));
             // The m30 elements, starting with the FEST document element followed by its Kat*
             // catalogue sections.
             elementDictionary.Add(System.Xml.Linq.XName.Get("FEST", "http://www.kith.no/xmlstds/eresept/m30/2011-01-01"), typeof(FM.Common.DataModel.M30.DEPRECATED.V2011_01_01.FEST));

@@ -1,0 +1,396 @@
+// The M12 (reply to a reimbursement application, 2017-12-01) class that the M12 handler, the Helfo application repository, the client and the MsgHead type manager name
+// was not among the sources. Written from its callers in the form of the generated classes
+// (XTypedElement over the Xml.Schema.Linq runtime), with only the members they use.
+namespace FM.Common.DataModel.M12.V2017_12_01
+{
+    using System;
+    using System.Collections.Generic;
+    using System.Diagnostics;
+    using System.Xml.Linq;
+    using System.Xml.Schema;
+    using FM.Common.DataModel.FmTypedParsing;
+    using Xml.Schema.Linq;
+
+    /// <summary>
+    /// A reply to a reimbursement application (M12): the application and item it answers, the decision and its date, the reasons, and what the decision covers.
+    /// </summary>
+    public class Soknadssvar : XTypedElement, IXMetaData, FM.Common.DataModel.IMessage
+    {
+        [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+        private static Dictionary<XName, Type> localElementDictionary = new Dictionary<XName, Type>();
+
+        [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+        private static ContentModelEntity contentModel;
+
+        [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+        private XTypedList<FM.Common.DataModel.Stds.CS> AvslagsgrunnField;
+
+        public static explicit operator Soknadssvar(XElement xe)
+        {
+            return FmTypedServices.ToXTypedElement<Soknadssvar>(xe, FM.Common.DataModel.MsgHead.V2006_05_24.LinqToXsdTypeManager.Instance);
+        }
+
+        static Soknadssvar()
+        {
+            BuildElementDictionary();
+            contentModel = new SequenceContentModelEntity(
+                new ContentModelEntity[]
+                {
+                    new NamedContentModelEntity(XName.Get("Svar_ID", "http://www.ehelse.no/xmlstds/eresept/m12/2017-12-01")),
+                    new NamedContentModelEntity(XName.Get("RefSoknad", "http://www.ehelse.no/xmlstds/eresept/m12/2017-12-01")),
+                    new NamedContentModelEntity(XName.Get("OmsoktVare", "http://www.ehelse.no/xmlstds/eresept/m12/2017-12-01")),
+                    new NamedContentModelEntity(XName.Get("Beslutning", "http://www.ehelse.no/xmlstds/eresept/m12/2017-12-01")),
+                    new NamedContentModelEntity(XName.Get("Begrunnelse", "http://www.ehelse.no/xmlstds/eresept/m12/2017-12-01")),
+                    new NamedContentModelEntity(XName.Get("Avslagsgrunn", "http://www.ehelse.no/xmlstds/eresept/m12/2017-12-01")),
+                    new NamedContentModelEntity(XName.Get("Vedtaksdato", "http://www.ehelse.no/xmlstds/eresept/m12/2017-12-01")),
+                    new NamedContentModelEntity(XName.Get("VedtaketOmfatter", "http://www.ehelse.no/xmlstds/eresept/m12/2017-12-01"))});
+        }
+
+        public Soknadssvar()
+            : base()
+        {
+        }
+
+        public string Svar_ID
+        {
+            get
+            {
+                XElement xe = GetElement(XName.Get("Svar_ID", "http://www.ehelse.no/xmlstds/eresept/m12/2017-12-01"));
+                return FmTypedServices.ParseValue<string>(xe, XmlSchemaType.GetBuiltInSimpleType(XmlTypeCode.String).Datatype);
+            }
+
+            set
+            {
+                SetElement(XName.Get("Svar_ID", "http://www.ehelse.no/xmlstds/eresept/m12/2017-12-01"), value, XmlSchemaType.GetBuiltInSimpleType(XmlTypeCode.String).Datatype);
+            }
+        }
+
+        public string RefSoknad
+        {
+            get
+            {
+                XElement xe = GetElement(XName.Get("RefSoknad", "http://www.ehelse.no/xmlstds/eresept/m12/2017-12-01"));
+                return FmTypedServices.ParseValue<string>(xe, XmlSchemaType.GetBuiltInSimpleType(XmlTypeCode.String).Datatype);
+            }
+
+            set
+            {
+                SetElement(XName.Get("RefSoknad", "http://www.ehelse.no/xmlstds/eresept/m12/2017-12-01"), value, XmlSchemaType.GetBuiltInSimpleType(XmlTypeCode.String).Datatype);
+            }
+        }
+
+        public string OmsoktVare
+        {
+            get
+            {
+                XElement xe = GetElement(XName.Get("OmsoktVare", "http://www.ehelse.no/xmlstds/eresept/m12/2017-12-01"));
+                return FmTypedServices.ParseValue<string>(xe, XmlSchemaType.GetBuiltInSimpleType(XmlTypeCode.String).Datatype);
+            }
+
+            set
+            {
+                SetElement(XName.Get("OmsoktVare", "http://www.ehelse.no/xmlstds/eresept/m12/2017-12-01"), value, XmlSchemaType.GetBuiltInSimpleType(XmlTypeCode.String).Datatype);
+            }
+        }
+
+        public FM.Common.DataModel.Stds.CS Beslutning
+        {
+            get
+            {
+                return (FM.Common.DataModel.Stds.CS)GetElement(XName.Get("Beslutning", "http://www.ehelse.no/xmlstds/eresept/m12/2017-12-01"));
+            }
+
+            set
+            {
+                SetElement(XName.Get("Beslutning", "http://www.ehelse.no/xmlstds/eresept/m12/2017-12-01"), value);
+            }
+        }
+
+        public string Begrunnelse
+        {
+            get
+            {
+                XElement xe = GetElement(XName.Get("Begrunnelse", "http://www.ehelse.no/xmlstds/eresept/m12/2017-12-01"));
+                return FmTypedServices.ParseValue<string>(xe, XmlSchemaType.GetBuiltInSimpleType(XmlTypeCode.String).Datatype);
+            }
+
+            set
+            {
+                SetElement(XName.Get("Begrunnelse", "http://www.ehelse.no/xmlstds/eresept/m12/2017-12-01"), value, XmlSchemaType.GetBuiltInSimpleType(XmlTypeCode.String).Datatype);
+            }
+        }
+
+        public IList<FM.Common.DataModel.Stds.CS> Avslagsgrunn
+        {
+            get
+            {
+                if (AvslagsgrunnField == null)
+                {
+                    AvslagsgrunnField = new XTypedList<FM.Common.DataModel.Stds.CS>(this, FM.Common.DataModel.MsgHead.V2006_05_24.LinqToXsdTypeManager.Instance, XName.Get("Avslagsgrunn", "http://www.ehelse.no/xmlstds/eresept/m12/2017-12-01"));
+                }
+                return AvslagsgrunnField;
+            }
+
+            set
+            {
+                if (value == null)
+                {
+                    AvslagsgrunnField = null;
+                }
+                else if (AvslagsgrunnField == null)
+                {
+                    AvslagsgrunnField = XTypedList<FM.Common.DataModel.Stds.CS>.Initialize(this, FM.Common.DataModel.MsgHead.V2006_05_24.LinqToXsdTypeManager.Instance, value, XName.Get("Avslagsgrunn", "http://www.ehelse.no/xmlstds/eresept/m12/2017-12-01"));
+                }
+                else
+                {
+                    FmTypedServices.SetList(AvslagsgrunnField, value);
+                }
+            }
+        }
+
+        public DateTime Vedtaksdato
+        {
+            get
+            {
+                XElement xe = GetElement(XName.Get("Vedtaksdato", "http://www.ehelse.no/xmlstds/eresept/m12/2017-12-01"));
+                return FmTypedServices.ParseValue<DateTime>(xe, XmlSchemaType.GetBuiltInSimpleType(XmlTypeCode.Date).Datatype);
+            }
+
+            set
+            {
+                SetElement(XName.Get("Vedtaksdato", "http://www.ehelse.no/xmlstds/eresept/m12/2017-12-01"), value, XmlSchemaType.GetBuiltInSimpleType(XmlTypeCode.Date).Datatype);
+            }
+        }
+
+        public VedtaketOmfatter VedtaketOmfatter
+        {
+            get
+            {
+                return (VedtaketOmfatter)GetElement(XName.Get("VedtaketOmfatter", "http://www.ehelse.no/xmlstds/eresept/m12/2017-12-01"));
+            }
+
+            set
+            {
+                SetElement(XName.Get("VedtaketOmfatter", "http://www.ehelse.no/xmlstds/eresept/m12/2017-12-01"), value);
+            }
+        }
+
+        [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+        Dictionary<XName, Type> IXMetaData.LocalElementsDictionary
+        {
+            get
+            {
+                return localElementDictionary;
+            }
+        }
+
+        [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+        XName IXMetaData.SchemaName
+        {
+            get
+            {
+                return XName.Get("Soknadssvar", "http://www.ehelse.no/xmlstds/eresept/m12/2017-12-01");
+            }
+        }
+
+        [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+        SchemaOrigin IXMetaData.TypeOrigin
+        {
+            get
+            {
+                return SchemaOrigin.Element;
+            }
+        }
+
+        [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+        ILinqToXsdTypeManager IXMetaData.TypeManager
+        {
+            get
+            {
+                return FM.Common.DataModel.MsgHead.V2006_05_24.LinqToXsdTypeManager.Instance;
+            }
+        }
+
+        public override XTypedElement Clone()
+        {
+            return FmTypedServices.CloneXTypedElement<Soknadssvar>(this);
+        }
+
+        private static void BuildElementDictionary()
+        {
+            localElementDictionary.Add(XName.Get("Svar_ID", "http://www.ehelse.no/xmlstds/eresept/m12/2017-12-01"), typeof(string));
+            localElementDictionary.Add(XName.Get("RefSoknad", "http://www.ehelse.no/xmlstds/eresept/m12/2017-12-01"), typeof(string));
+            localElementDictionary.Add(XName.Get("OmsoktVare", "http://www.ehelse.no/xmlstds/eresept/m12/2017-12-01"), typeof(string));
+            localElementDictionary.Add(XName.Get("Beslutning", "http://www.ehelse.no/xmlstds/eresept/m12/2017-12-01"), typeof(FM.Common.DataModel.Stds.CS));
+            localElementDictionary.Add(XName.Get("Begrunnelse", "http://www.ehelse.no/xmlstds/eresept/m12/2017-12-01"), typeof(string));
+            localElementDictionary.Add(XName.Get("Avslagsgrunn", "http://www.ehelse.no/xmlstds/eresept/m12/2017-12-01"), typeof(FM.Common.DataModel.Stds.CS));
+            localElementDictionary.Add(XName.Get("Vedtaksdato", "http://www.ehelse.no/xmlstds/eresept/m12/2017-12-01"), typeof(DateTime));
+            localElementDictionary.Add(XName.Get("VedtaketOmfatter", "http://www.ehelse.no/xmlstds/eresept/m12/2017-12-01"), typeof(VedtaketOmfatter));
+        }
+
+        ContentModelEntity IXMetaData.GetContentModel()
+        {
+            return contentModel;
+        }
+    }
+
+    /// <summary>
+    /// What a reimbursement decision covers: the product, its group, the legal basis, the highest daily dose and how long it holds.
+    /// </summary>
+    public class VedtaketOmfatter : XTypedElement, IXMetaData
+    {
+        [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+        private static Dictionary<XName, Type> localElementDictionary = new Dictionary<XName, Type>();
+
+        [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+        private static ContentModelEntity contentModel;
+
+        public static explicit operator VedtaketOmfatter(XElement xe)
+        {
+            return FmTypedServices.ToXTypedElement<VedtaketOmfatter>(xe, FM.Common.DataModel.MsgHead.V2006_05_24.LinqToXsdTypeManager.Instance);
+        }
+
+        static VedtaketOmfatter()
+        {
+            BuildElementDictionary();
+            contentModel = new SequenceContentModelEntity(
+                new ContentModelEntity[]
+                {
+                    new NamedContentModelEntity(XName.Get("Varenavn", "http://www.ehelse.no/xmlstds/eresept/m12/2017-12-01")),
+                    new NamedContentModelEntity(XName.Get("ProdGruppe", "http://www.ehelse.no/xmlstds/eresept/m12/2017-12-01")),
+                    new NamedContentModelEntity(XName.Get("RefHjemmel", "http://www.ehelse.no/xmlstds/eresept/m12/2017-12-01")),
+                    new NamedContentModelEntity(XName.Get("DoseDognMaks", "http://www.ehelse.no/xmlstds/eresept/m12/2017-12-01")),
+                    new NamedContentModelEntity(XName.Get("GyldigTil", "http://www.ehelse.no/xmlstds/eresept/m12/2017-12-01"))});
+        }
+
+        public VedtaketOmfatter()
+            : base()
+        {
+        }
+
+        public string Varenavn
+        {
+            get
+            {
+                XElement xe = GetElement(XName.Get("Varenavn", "http://www.ehelse.no/xmlstds/eresept/m12/2017-12-01"));
+                return FmTypedServices.ParseValue<string>(xe, XmlSchemaType.GetBuiltInSimpleType(XmlTypeCode.String).Datatype);
+            }
+
+            set
+            {
+                SetElement(XName.Get("Varenavn", "http://www.ehelse.no/xmlstds/eresept/m12/2017-12-01"), value, XmlSchemaType.GetBuiltInSimpleType(XmlTypeCode.String).Datatype);
+            }
+        }
+
+        public FM.Common.DataModel.Stds.CV ProdGruppe
+        {
+            get
+            {
+                return (FM.Common.DataModel.Stds.CV)GetElement(XName.Get("ProdGruppe", "http://www.ehelse.no/xmlstds/eresept/m12/2017-12-01"));
+            }
+
+            set
+            {
+                SetElement(XName.Get("ProdGruppe", "http://www.ehelse.no/xmlstds/eresept/m12/2017-12-01"), value);
+            }
+        }
+
+        public FM.Common.DataModel.Stds.CV RefHjemmel
+        {
+            get
+            {
+                return (FM.Common.DataModel.Stds.CV)GetElement(XName.Get("RefHjemmel", "http://www.ehelse.no/xmlstds/eresept/m12/2017-12-01"));
+            }
+
+            set
+            {
+                SetElement(XName.Get("RefHjemmel", "http://www.ehelse.no/xmlstds/eresept/m12/2017-12-01"), value);
+            }
+        }
+
+        public FM.Common.DataModel.Stds.PQ DoseDognMaks
+        {
+            get
+            {
+                return (FM.Common.DataModel.Stds.PQ)GetElement(XName.Get("DoseDognMaks", "http://www.ehelse.no/xmlstds/eresept/m12/2017-12-01"));
+            }
+
+            set
+            {
+                SetElement(XName.Get("DoseDognMaks", "http://www.ehelse.no/xmlstds/eresept/m12/2017-12-01"), value);
+            }
+        }
+
+        public DateTime? GyldigTil
+        {
+            get
+            {
+                XElement xe = GetElement(XName.Get("GyldigTil", "http://www.ehelse.no/xmlstds/eresept/m12/2017-12-01"));
+                if (xe == null)
+                    return null;
+
+                return FmTypedServices.ParseValue<DateTime>(xe, XmlSchemaType.GetBuiltInSimpleType(XmlTypeCode.Date).Datatype);
+            }
+
+            set
+            {
+                SetElement(XName.Get("GyldigTil", "http://www.ehelse.no/xmlstds/eresept/m12/2017-12-01"), value, XmlSchemaType.GetBuiltInSimpleType(XmlTypeCode.Date).Datatype);
+            }
+        }
+
+        [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+        Dictionary<XName, Type> IXMetaData.LocalElementsDictionary
+        {
+            get
+            {
+                return localElementDictionary;
+            }
+        }
+
+        [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+        XName IXMetaData.SchemaName
+        {
+            get
+            {
+                return XName.Get("VedtaketOmfatter", "http://www.ehelse.no/xmlstds/eresept/m12/2017-12-01");
+            }
+        }
+
+        [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+        SchemaOrigin IXMetaData.TypeOrigin
+        {
+            get
+            {
+                return SchemaOrigin.Element;
+            }
+        }
+
+        [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+        ILinqToXsdTypeManager IXMetaData.TypeManager
+        {
+            get
+            {
+                return FM.Common.DataModel.MsgHead.V2006_05_24.LinqToXsdTypeManager.Instance;
+            }
+        }
+
+        public override XTypedElement Clone()
+        {
+            return FmTypedServices.CloneXTypedElement<VedtaketOmfatter>(this);
+        }
+
+        private static void BuildElementDictionary()
+        {
+            localElementDictionary.Add(XName.Get("Varenavn", "http://www.ehelse.no/xmlstds/eresept/m12/2017-12-01"), typeof(string));
+            localElementDictionary.Add(XName.Get("ProdGruppe", "http://www.ehelse.no/xmlstds/eresept/m12/2017-12-01"), typeof(FM.Common.DataModel.Stds.CV));
+            localElementDictionary.Add(XName.Get("RefHjemmel", "http://www.ehelse.no/xmlstds/eresept/m12/2017-12-01"), typeof(FM.Common.DataModel.Stds.CV));
+            localElementDictionary.Add(XName.Get("DoseDognMaks", "http://www.ehelse.no/xmlstds/eresept/m12/2017-12-01"), typeof(FM.Common.DataModel.Stds.PQ));
+            localElementDictionary.Add(XName.Get("GyldigTil", "http://www.ehelse.no/xmlstds/eresept/m12/2017-12-01"), typeof(DateTime));
+        }
+
+        ContentModelEntity IXMetaData.GetContentModel()
+        {
+            return contentModel;
+        }
+    }
+}
