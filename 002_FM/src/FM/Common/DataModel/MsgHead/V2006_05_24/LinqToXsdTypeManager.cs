@@ -313,7 +313,7 @@ namespace FM.Common.DataModel.MsgHead.V2006_05_24 {
             elementDictionary.Add(System.Xml.Linq.XName.Get("Helseperson", "http://www.ehelse.no/xmlstds/eresept/m2/2017-12-01"), typeof(FM.Common.DataModel.M2.V2017_12_01.Helseperson));
             elementDictionary.Add(System.Xml.Linq.XName.Get("Instituert", "http://www.ehelse.no/xmlstds/eresept/m2/2017-12-01"), typeof(FM.Common.DataModel.M2.V2017_12_01.Instituert));
             elementDictionary.Add(System.Xml.Linq.XName.Get("Tilbakekalling", "http://www.kith.no/xmlstds/eresept/m5/2013-04-16"), typeof(FM.Common.DataModel.M5.V2013_04_16.Tilbakekalling));
-            // (class not among the sources yet) elementDictionary.Add(System.Xml.Linq.XName.Get("KvitteringTilbakekalling", "http://www.kith.no/xmlstds/eresept/m52/2013-12-01"), typeof(FM.Common.DataModel.M52.V2013_12_01.KvitteringTilbakekalling));
+            elementDictionary.Add(System.Xml.Linq.XName.Get("KvitteringTilbakekalling", "http://www.kith.no/xmlstds/eresept/m52/2013-12-01"), typeof(FM.Common.DataModel.M52.V2013_12_01.KvitteringTilbakekalling));
             elementDictionary.Add(System.Xml.Linq.XName.Get("UtleveringsrapportRekvirent", "http://www.kith.no/xmlstds/eresept/m6/2013-10-08"), typeof(FM.Common.DataModel.M6.V2013_10_08.UtleveringsrapportRekvirent));
             elementDictionary.Add(System.Xml.Linq.XName.Get("Utlevering", "http://www.kith.no/xmlstds/eresept/utlevering/2013-10-08"), typeof(FM.Common.DataModel.Utlevering.V2013_10_08.Utlevering));
             elementDictionary.Add(System.Xml.Linq.XName.Get("Intervensjon", "http://www.kith.no/xmlstds/eresept/utlevering/2013-10-08"), typeof(FM.Common.DataModel.Utlevering.V2013_10_08.Intervensjon));
