@@ -298,13 +298,13 @@ namespace FM.Core.AppServer
             {
                 var medications = new List<MedicineSearchResultItem>();
 
-                if (medicationType == MedicationType.LegemiddelVirkestoff)
+                if (medicationType == MedicationType.Virkestoff)
                 {
                     var virkestoffIds = medicationService.GetOppfVirkestoffsByLegemiddelMerkevareId(existingCaveMedicationId).Select(item => ((OppfVirkestoff)item).Virkestoff.Id).ToList();
                     medications = medicationSearch.SearchUsingIds(virkestoffIds).Select(item => ConvertData(item)).ToList();
                 }
 
-                else if (medicationType == MedicationType.LegemiddelMerkevare)
+                else if (medicationType == MedicationType.Merkevare)
                 {
                     var oppfVirkestoffs = medicationService.GetOppfVirkestoffsByVirkestoffIds(new List<string> { existingCaveMedicationId });
                     var virkestoffs = oppfVirkestoffs?.Select(item => ((OppfVirkestoff)item).Virkestoff).ToList();
@@ -367,9 +367,9 @@ namespace FM.Core.AppServer
                     // document. Other types contribute nothing.
                     switch (vibItem.MedicationType)
                     {
-                        case MedicationType.LegemiddelMerkevare:
+                        case MedicationType.Merkevare:
                         case MedicationType.LegemiddelpakningMedReseptFormat:
-                        case MedicationType.LegemiddelVirkestoff:                            
+                        case MedicationType.Virkestoff:                            
                             myString = vibItem.Prescription.Legemiddel.Id;
                             break;
                         case MedicationType.FreeTextMedication:
@@ -524,11 +524,11 @@ namespace FM.Core.AppServer
         {
             switch (itemType)
             {
-                case MedicineSearchResultItemType.Merkevare:
+                case MedicineSearchResultItemType.LegemiddelMerkevare:
                     var merkevareSearchDetails = ((OppfLegemiddelMerkevare)GetOppfLegemiddelMerkevareBySearchId(searchId)).LegemiddelMerkevare;
                     return GetDetailsForMerkevare(merkevareSearchDetails);
 
-                case MedicineSearchResultItemType.Pakning:
+                case MedicineSearchResultItemType.LegemiddelPakning:
                     var pakningSearchDetails = ((OppfLegemiddelpakning)GetOppfLegemiddelpakningBySearchId(searchId)).Legemiddelpakning;
                     return GetDetailsForPakning(pakningSearchDetails);
 
@@ -701,7 +701,7 @@ namespace FM.Core.AppServer
                 AtcCode = x.Atc,
                 Amount = $"{x.Amount} {x.AmountUnit}",
                 Dosing = new List<Kortversjon>(),
-                Type = MedicineSearchResultItemType.FreeText,
+                Type = MedicineSearchResultItemType.FreeTextMedication,
                 TemplateType = null,
                 IsVilkarOfType10 = false,
                 DeRegisterDate = null,
@@ -726,7 +726,7 @@ namespace FM.Core.AppServer
         private IEnumerable<Virkestoff> GetVirkestoffListForMedication(string medicationId, MedicationType medicationType)
         {
             IEnumerable<Virkestoff> virkestoffs = new List<Virkestoff>();
-            if (medicationType == MedicationType.LegemiddelMerkevare)
+            if (medicationType == MedicationType.Merkevare)
             {
                 var oppfVirkestoffs = medicationService.GetOppfVirkestoffsByLegemiddelMerkevareId(medicationId);
                 virkestoffs = oppfVirkestoffs?.Select(oppfVirkestoff => ((OppfVirkestoff)oppfVirkestoff).Virkestoff).ToList();
@@ -736,7 +736,7 @@ namespace FM.Core.AppServer
                 var oppfVirkestoffs = medicationService.GetOppfVirkestoffsByLegemiddelpakningId(medicationId);
                 virkestoffs = oppfVirkestoffs?.Select(oppfVirkestoff => ((OppfVirkestoff)oppfVirkestoff).Virkestoff).ToList();
             }
-            else if (medicationType == MedicationType.LegemiddelVirkestoff)
+            else if (medicationType == MedicationType.Virkestoff)
             {
                 var oppfVirkestoffs = medicationService.GetOppfVirkestoffsByLegemiddelVirkestoffId(medicationId);
                 virkestoffs = oppfVirkestoffs?.Select(oppfVirkestoff => ((OppfVirkestoff)oppfVirkestoff).Virkestoff).ToList();
@@ -765,10 +765,10 @@ namespace FM.Core.AppServer
 
             switch (itemType)
             {
-                case MedicineSearchResultItemType.Merkevare:
+                case MedicineSearchResultItemType.LegemiddelMerkevare:
                     AddVilkarForLegemiddelMerkevare(searchId, ret, medicationInFest);
                     break;
-                case MedicineSearchResultItemType.Pakning:
+                case MedicineSearchResultItemType.LegemiddelPakning:
                     AddVilkarForPakning(searchId, ret, medicationInFest);
                     break;
                 case MedicineSearchResultItemType.Virkestoff:
@@ -800,7 +800,7 @@ namespace FM.Core.AppServer
                     AddVilkarForPreparation(ret, preparationRepository.Load(new Guid(searchId)));
                     break;
                 case MedicineSearchResultItemType.Vaccine:
-                case MedicineSearchResultItemType.FreeText:
+                case MedicineSearchResultItemType.FreeTextMedication:
                     break;
 
                 default:
@@ -838,11 +838,11 @@ namespace FM.Core.AppServer
         {
             switch (itemType)
             {
-                case MedicineSearchResultItemType.Merkevare:
+                case MedicineSearchResultItemType.LegemiddelMerkevare:
                     var merkevare = legemiddelMerkevareRepo.Get(searchId);
                     return refusjonService.GetRefusjonGroupsForLegemiddelMerkevare(merkevare.LegemiddelMerkevare.Id);
 
-                case MedicineSearchResultItemType.Pakning:
+                case MedicineSearchResultItemType.LegemiddelPakning:
                     var pakning = legemiddelPakningRepo.Get(searchId);
                     if (pakning.Legemiddelpakning.Refusjon != null)
                         return
@@ -899,7 +899,7 @@ namespace FM.Core.AppServer
                     var blanding = preparationRepository.Load(new Guid(searchId));
                     return refusjonService.GetRefusjonGroupsForPreparation(blanding.Legemiddelblanding.Untyped);
                 case MedicineSearchResultItemType.Vaccine:
-                case MedicineSearchResultItemType.FreeText:
+                case MedicineSearchResultItemType.FreeTextMedication:
                     break;
 
                 default:
@@ -918,11 +918,11 @@ namespace FM.Core.AppServer
         {
             switch (itemType)
             {
-                case MedicineSearchResultItemType.Merkevare:
+                case MedicineSearchResultItemType.LegemiddelMerkevare:
                     var merkevare = legemiddelMerkevareRepo.Get(searchId);
                     return slvWarningService.GetVarselSlvByLegemiddelMerkevareId(merkevare.LegemiddelMerkevare.Id);
 
-                case MedicineSearchResultItemType.Pakning:
+                case MedicineSearchResultItemType.LegemiddelPakning:
                     var pakning = legemiddelPakningRepo.Get(searchId);
                     return slvWarningService.GetVarselSlvByLegemiddelPakning(pakning.Legemiddelpakning.Varenr);
 
@@ -968,11 +968,11 @@ namespace FM.Core.AppServer
 
             switch (itemType)
             {
-                case MedicineSearchResultItemType.Merkevare:
+                case MedicineSearchResultItemType.LegemiddelMerkevare:
                     var oppfMerkevare = (OppfLegemiddelMerkevare)GetOppfLegemiddelMerkevareBySearchId(searchId);
                     return wcfWarningService.GetMedicationWarningsForLegemiddelMerkevare(patientId, oppfMerkevare, currentMedications);
 
-                case MedicineSearchResultItemType.Pakning:
+                case MedicineSearchResultItemType.LegemiddelPakning:
                     var oppfPakning = (OppfLegemiddelpakning)GetOppfLegemiddelpakningBySearchId(searchId);
                     return wcfWarningService.GetMedicationWarningsForLegemiddelpakning(patientId, oppfPakning, currentMedications);
 
@@ -980,7 +980,7 @@ namespace FM.Core.AppServer
                     var oppfVirkestoff = (OppfLegemiddelVirkestoff)GetOppfLegemiddelVirkestoffBySearchId(searchId);
                     return wcfWarningService.GetMedicationWarningsForLegemiddelVirkestoff(patientId, oppfVirkestoff, currentMedications);
 
-                case MedicineSearchResultItemType.FreeText:
+                case MedicineSearchResultItemType.FreeTextMedication:
                     var freeTextMedicationId = Guid.Parse(searchId);
                     return wcfWarningService.GetMedicationWarningsForFreeTextMedication(patientId, freeTextMedicationId, currentMedications);
 
@@ -1152,15 +1152,15 @@ namespace FM.Core.AppServer
             switch (itemType)
             {
                 case 'M':
-                    return MedicineSearchResultItemType.Merkevare;
+                    return MedicineSearchResultItemType.LegemiddelMerkevare;
                 case 'P':
-                    return MedicineSearchResultItemType.Pakning;
+                    return MedicineSearchResultItemType.LegemiddelPakning;
                 case 'V':
                     return MedicineSearchResultItemType.Virkestoff;
                 case 'S':
                     return MedicineSearchResultItemType.Vaccine;
                 case 'F':
-                    return MedicineSearchResultItemType.FreeText;
+                    return MedicineSearchResultItemType.FreeTextMedication;
                 case 'B':
                     return MedicineSearchResultItemType.Preparation;
                 case 'T':

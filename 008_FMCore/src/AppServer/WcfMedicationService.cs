@@ -1167,9 +1167,9 @@ namespace FM.Core.AppServer
                 bool isValidForThisUser = true;
                 // A missing Kjonn maps to Notknown, and Notknown makes the group apply to every
                 // patient.
-                CsGenderEnum forGender = reseptgyldighetGroup.Kjonn != null ? CsGender.GetValue((FM.Common.DataModel.MsgHead.V2006_05_24.CS)reseptgyldighetGroup.Kjonn) : CsGenderEnum.Notknown;
+                CsGenderEnum forGender = reseptgyldighetGroup.Kjonn != null ? CsGender.GetValue((FM.Common.DataModel.MsgHead.V2006_05_24.CS)reseptgyldighetGroup.Kjonn) : CsGenderEnum.UnSpecified;
 
-                if (forGender != CsGenderEnum.Notknown)
+                if (forGender != CsGenderEnum.UnSpecified)
                 {
                     isValidForThisUser = patientGender == forGender;
                 }

@@ -596,7 +596,7 @@ namespace FM.Core.AppServer
 			{
 				foreach (var cur in parameter.LibOppforing)
 				{
-					if (string.Compare(cur.SneksKode, EpjStatus.Stoppet.ToString(), true) == 0)
+					if (string.Compare(cur.SneksKode, EpjStatus.Seponert.ToString(), true) == 0)
 					{
 						if (cur.SeponeringsInfomasjon == null || cur.SeponeringsInfomasjon.Seponeringsdato == DateTime.MinValue)
 						{

@@ -549,11 +549,11 @@ namespace FM.Core.AppServer
             // injury, gives blue. Slv otherwise gives Slv alone. Everything else prints white.
             if (hasSlvApplication && isBlueReceipt && !isDueToWorkrelatedInjury)
             {
-                reportType = IsPrintoutOnPlainPaper(printerConfiguration, PrintoutType.ReceiptBlue, ReseptReportType.SlvBluePlain, ReseptReportType.SlvBluePrePrinted);
+                reportType = IsPrintoutOnPlainPaper(printerConfiguration, PrintoutType.BlaResept, ReseptReportType.SlvBluePlain, ReseptReportType.SlvBluePrePrinted);
             }
             else if (isBlueReceipt && !isHResept && !isDueToWorkrelatedInjury)
             {
-                reportType = IsPrintoutOnPlainPaper(printerConfiguration, PrintoutType.ReceiptBlue, ReseptReportType.BluePlain, ReseptReportType.BluePrePrinted);
+                reportType = IsPrintoutOnPlainPaper(printerConfiguration, PrintoutType.BlaResept, ReseptReportType.BluePlain, ReseptReportType.BluePrePrinted);
             }
             else if (hasSlvApplication)
             {
@@ -561,7 +561,7 @@ namespace FM.Core.AppServer
             }
             else
             {
-                reportType = IsPrintoutOnPlainPaper(printerConfiguration, PrintoutType.ReceiptWhite, ReseptReportType.WhitePlain, ReseptReportType.WhitePrePrinted);
+                reportType = IsPrintoutOnPlainPaper(printerConfiguration, PrintoutType.HvitResept, ReseptReportType.WhitePlain, ReseptReportType.WhitePrePrinted);
             }
 
             return reportType;

@@ -2444,7 +2444,7 @@ namespace FM.Core.AppServer
                     cancelFailure = I18N.S09CancelFailureNoRestorePoint;
                     if (this.vibItemRepository.RestoreVib(result.AuditRestoreId.Value) != null)
                     {
-                        this.patientDischargeRepository.SetDischargeStatus(result.Id, PatientDischargeStatus.Cancelled);
+                        this.patientDischargeRepository.SetDischargeStatus(result.Id, PatientDischargeStatus.Canceled);
                         cancelFailure = null;
                     }
                     // The M25 changed list is flushed whenever a restore was attempted, even if it

@@ -418,7 +418,7 @@ namespace FM.Core.AppServer.DynamicReports
                             // compounded.
                             if (forskrivning.Bruk == Legemiddelbruk.Vaksine)
                             {
-                                resultString = PrescriptionTypes.Vaccine.ToString();
+                                resultString = PrescriptionTypes.Vaccines.ToString();
                             }
                             else if (forskrivning.Legemiddelblanding != null)
                             {
@@ -426,15 +426,15 @@ namespace FM.Core.AppServer.DynamicReports
                             }
                             else if (forskrivning.LegemiddelMerkevare != null)
                             {
-                                resultString = forskrivning.LegemiddelMerkevare.Preparattype == PreparationType.Vaksine ? PrescriptionTypes.Vaccine.ToString() : PrescriptionTypes.Compounded.ToString();
+                                resultString = forskrivning.LegemiddelMerkevare.Preparattype == PreparationType.Vaksine ? PrescriptionTypes.Vaccines.ToString() : PrescriptionTypes.Compounded.ToString();
                             }
                             else if (forskrivning.Legemiddelpakning != null)
                             {
-                                resultString = forskrivning.Legemiddelpakning.Preparattype == PreparationType.Vaksine ? PrescriptionTypes.Vaccine.ToString() : PrescriptionTypes.Compounded.ToString();
+                                resultString = forskrivning.Legemiddelpakning.Preparattype == PreparationType.Vaksine ? PrescriptionTypes.Vaccines.ToString() : PrescriptionTypes.Compounded.ToString();
                             }
                             else if (forskrivning.LegemiddelVirkestoff != null)
                             {
-                                resultString = forskrivning.LegemiddelVirkestoff.Preparattype == PreparationType.Vaksine ? PrescriptionTypes.Vaccine.ToString() : PrescriptionTypes.Compounded.ToString();
+                                resultString = forskrivning.LegemiddelVirkestoff.Preparattype == PreparationType.Vaksine ? PrescriptionTypes.Vaccines.ToString() : PrescriptionTypes.Compounded.ToString();
                             }
                         }
                         else if (resept.ReseptDokHandelsvare != null)

@@ -139,7 +139,7 @@ namespace FM.Core.AppServer.DynamicReports
         private List<MedicationIdType> GetExtraMedication(MedicationIdType medicationId)
         {
             var relatedIds = new List<MedicationIdType>();
-            if (medicationId.IdType == MedicationType.LegemiddelVirkestoff)
+            if (medicationId.IdType == MedicationType.Virkestoff)
             {
                 var relatedDrugs = medicationService.GetOppfLegemiddelMerkevareByLegemiddelVirkestoffId(medicationId.Id, false);
                 if (relatedDrugs != null && relatedDrugs.Count > 0)
@@ -152,13 +152,13 @@ namespace FM.Core.AppServer.DynamicReports
                             relatedIds.Add(new MedicationIdType
                             {
                                 Id = entry.Legemiddel.Id,
-                                IdType = MedicationType.LegemiddelMerkevare
+                                IdType = MedicationType.Merkevare
                             });
                         }
                     }
                 }
             }
-            else if (medicationId.IdType == MedicationType.LegemiddelMerkevare)
+            else if (medicationId.IdType == MedicationType.Merkevare)
             {
                 var relatedDrugPackages = medicationService.GetOppfLegemiddelpakningForMerkevareId(medicationId.Id);
                 if (relatedDrugPackages != null && relatedDrugPackages.Count > 0)
@@ -168,7 +168,7 @@ namespace FM.Core.AppServer.DynamicReports
                         relatedIds.Add(new MedicationIdType
                         {
                             Id = relatedDrugPackage.Legemiddel.Id,
-                            IdType = MedicationType.LegemiddelPakning
+                            IdType = MedicationType.Pakning
                         });
                     }
                 }
@@ -207,14 +207,14 @@ namespace FM.Core.AppServer.DynamicReports
 
                             switch (medicationId.IdType)
                             {
-                                case MedicationType.LegemiddelMerkevare:
+                                case MedicationType.Merkevare:
                                     var relatedIds = GetExtraMedication(medicationId);
                                     if (relatedIds.Count > 0)
                                     {
                                         newMedIds.AddRange(relatedIds);
                                     }
                                     break;
-                                case MedicationType.LegemiddelVirkestoff:
+                                case MedicationType.Virkestoff:
                                     var extraIds = GetExtraMedication(medicationId);
                                     if (extraIds.Count > 0)
                                     {

@@ -61,17 +61,17 @@ namespace FM.Core.AppServer.ReseptReport
         /// </summary>
         private string GetWarningPriority(InteractionWarning warning)
         {
-            if (warning != null && warning.Severity == InteractionWarning.InteractionSeverity.Major)
+            if (warning != null && warning.Severity == InteractionWarning.InteractionSeverity.Avoid)
             {
                 return string.Format("{0}{1}{2}", "01", warning.MedicationA, warning.MedicationB);
             }
 
-            if (warning != null && warning.Severity == InteractionWarning.InteractionSeverity.Medium)
+            if (warning != null && warning.Severity == InteractionWarning.InteractionSeverity.TakePrecaution)
             {
                 return string.Format("{0}{1}{2}", "02", warning.MedicationA, warning.MedicationB);
             }
 
-            if (warning != null && warning.Severity == InteractionWarning.InteractionSeverity.Minor)
+            if (warning != null && warning.Severity == InteractionWarning.InteractionSeverity.NoActionRequired)
             {
                 return string.Format("{0}{1}{2}", "03", warning.MedicationA, warning.MedicationB);
             }

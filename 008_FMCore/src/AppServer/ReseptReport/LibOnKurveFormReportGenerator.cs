@@ -237,7 +237,7 @@ namespace FM.Core.AppServer.ReseptReport
             // When the as-needed layout is A4LandscapeDenToDenKur, one combined sheet of regular
             // and as-needed items takes the place of the as-needed-only pages. That combined sheet
             // runs on what AddReport left in libPrescriptions.
-            if (GetReportType(ReportType.Behovsmedikasjon, currentInstitution) == A4LandscapeDenToDenKur)
+            if (GetReportType(ReportType.Behov, currentInstitution) == A4LandscapeDenToDenKur)
             {
                 AddFastAndBehovReport(reports, patient, libPrescriptions, prescriptionsAtAdmissionList, wardName, currentInstitution, emptyPrint, confirmerName, admissionDateAsString);
             }
@@ -256,7 +256,7 @@ namespace FM.Core.AppServer.ReseptReport
             , bool? vibConfirmationIsPreliminary, Institution currentInstitution, bool vibIsConfirmed,
             bool emptyPrint, Guid confirmerName)
         {
-            var reportType = GetReportType(ReportType.FastLegemidler, currentInstitution);
+            var reportType = GetReportType(ReportType.Normal, currentInstitution);
             var reportParameters = layoutParameters[reportType];
 
             var nonBehoveForskrivningVibItems = new List<VibItem>(prescriptions.Where(x => x.Prescription.ReseptDokLegemiddel.Forskrivning.Bruk != CodingSystems.Legemiddelbruk.VedBehov));
@@ -376,7 +376,7 @@ namespace FM.Core.AppServer.ReseptReport
             Guid confirmerId,
             string admissionDate)
         {
-            var reportType = GetReportType(ReportType.Behovsmedikasjon, currentInstitution);
+            var reportType = GetReportType(ReportType.Behov, currentInstitution);
             var reportParameters = layoutParameters[reportType];
             var prescriptionsList = new List<VibItem>(prescriptions);
 
@@ -512,7 +512,7 @@ namespace FM.Core.AppServer.ReseptReport
             IEnumerable<VibItem> prescriptions, IEnumerable<VibItem> prescriptionsAtAdmission, string wardName, Institution currentInstitution, bool? vibConfirmationIsPreliminary, bool vibIsConfirmed,
             bool emptyPrint, Guid confirmerName)
         {
-            var reportType = GetReportType(ReportType.Behovsmedikasjon, currentInstitution);
+            var reportType = GetReportType(ReportType.Behov, currentInstitution);
             var reportParameters = layoutParameters[reportType];
             var behovPrescriptionsList = new List<VibItem>(prescriptions.Where(x => x.Prescription.ReseptDokLegemiddel.Forskrivning.Bruk == CodingSystems.Legemiddelbruk.VedBehov));
 
@@ -609,7 +609,7 @@ namespace FM.Core.AppServer.ReseptReport
             PatientItem patient, string wardName, bool emptyPrint, string admissionDate)
         {
             var currentInstitution = institutionInformation.GetCurrentInstitution();
-            var reportType = GetReportType(ReportType.Vaeskebehandling, currentInstitution);
+            var reportType = GetReportType(ReportType.VaeskeBehandling, currentInstitution);
 
             // VaeskeBehandlingsRapport means no fluid sheet is produced. Every printout variant
             // leaves it as-is, except the two UtenBehov landscape ones.
@@ -629,8 +629,8 @@ namespace FM.Core.AppServer.ReseptReport
 
         private static KurveReportType GetReportType(ReportType reportType, Institution currentInstitution)
         {
-            var isFastLegemiddler = reportType == ReportType.FastLegemidler;
-            var isVaeskeBehandlingsreport = reportType == ReportType.Vaeskebehandling;
+            var isFastLegemiddler = reportType == ReportType.Normal;
+            var isVaeskeBehandlingsreport = reportType == ReportType.VaeskeBehandling;
             // These are the defaults when there is no current institution, or its variant is not
             // one of the cases below.
             var kurveForm = isFastLegemiddler ? A4DenToDen :
