@@ -1,3 +1,7 @@
+// The 2016-08-23 contracts share the KITH and MsgHead data types of 2017-06-13 (same wire contracts).
+using KITH = FM.Core.AppServer.WebServices.V2017_06_13.KITH;
+using MsgHead = FM.Core.AppServer.WebServices.V2017_06_13.MsgHead;
+
 namespace FM.Core.AppServer.WebServices.V2016_08_23 {
     
     

@@ -1,7 +1,7 @@
 namespace FM.Core.AppServer.WebServices.V2016_08_23 {
     using System.Runtime.Serialization;
     using System;
-    using FM.Core.AppServer.WebServices.V2016_08_23.KITH;
+    using FM.Core.AppServer.WebServices.V2017_06_13.KITH;
     
     
     [System.Diagnostics.DebuggerStepThroughAttribute()]

@@ -64,7 +64,7 @@ namespace FM.Core.AppServer.WebServices.V2018_05_03
 				// so the caller gets the same response type either way.
 				return !result.IsValid
 					? result.EpjApiSvar.ConvertSimilar<LesCaveSvar>()
-					: locator.Get<Common.ClientServerApi.IWcfNewEpjApiService>().LesCave(foo.Untyped).ConvertSimilar<LesCaveSvar>();
+					: ((Common.DataModel.EpjApi.LesCaveSvar)locator.Get<Common.ClientServerApi.IWcfNewEpjApiService>().LesCave(foo.Untyped)).ConvertSimilar<LesCaveSvar>();
 			});
 		}
 
@@ -76,7 +76,7 @@ namespace FM.Core.AppServer.WebServices.V2018_05_03
 				ValidationResult<Common.DataModel.EpjApi.LesVarslingerSvar> fail = CommonValidation<Common.DataModel.EpjApi.LesVarslingerSvar>(foo.LoginInfo);
 				return !fail.IsValid
 					? fail.EpjApiSvar.ConvertSimilar<LesVarslingerSvar>()
-					: locator.Get<Common.ClientServerApi.IWcfNewEpjApiService>().LesVarslinger(foo.Untyped).ConvertSimilar<LesVarslingerSvar>();
+					: ((Common.DataModel.EpjApi.LesVarslingerSvar)locator.Get<Common.ClientServerApi.IWcfNewEpjApiService>().LesVarslinger(foo.Untyped)).ConvertSimilar<LesVarslingerSvar>();
 			});
 		}
 
@@ -88,7 +88,7 @@ namespace FM.Core.AppServer.WebServices.V2018_05_03
 				ValidationResult<Common.DataModel.EpjApi.LesTakstSvar> fail = CommonValidation<Common.DataModel.EpjApi.LesTakstSvar>(foo.LoginInfo);
 				return !fail.IsValid
 					? fail.EpjApiSvar.ConvertSimilar<LesTakstSvar>()
-					: locator.Get<Common.ClientServerApi.IWcfNewEpjApiService>().LesTakst(foo.Untyped).ConvertSimilar<LesTakstSvar>();
+					: ((Common.DataModel.EpjApi.LesTakstSvar)locator.Get<Common.ClientServerApi.IWcfNewEpjApiService>().LesTakst(foo.Untyped)).ConvertSimilar<LesTakstSvar>();
 			});
 		}
 
@@ -104,8 +104,8 @@ namespace FM.Core.AppServer.WebServices.V2018_05_03
 				ValidationResult<Common.DataModel.EpjApi.LesVarerIBrukSvar> fail = CommonValidation<Common.DataModel.EpjApi.LesVarerIBrukSvar>(foo.LoginInfo);
 				return !fail.IsValid
 					? fail.EpjApiSvar.ConvertSimilar<LesVarerIBrukSvar>()
-					: locator.Get<Common.ClientServerApi.IWcfNewEpjApiService>()
-						.LesVarerIBruk(foo.Untyped, convertM1ToV24, false)
+					: ((Common.DataModel.EpjApi.LesVarerIBrukSvar)locator.Get<Common.ClientServerApi.IWcfNewEpjApiService>()
+						.LesVarerIBruk(foo.Untyped, convertM1ToV24, false))
 						.ConvertSimilar<LesVarerIBrukSvar>();
 			});
 		}
@@ -118,7 +118,7 @@ namespace FM.Core.AppServer.WebServices.V2018_05_03
 				ValidationResult<Common.DataModel.EpjApi.SkrivBrukerInfoSvar> fail = CommonValidation<Common.DataModel.EpjApi.SkrivBrukerInfoSvar>(foo.LoginInfo);
 				return !fail.IsValid
 					? fail.EpjApiSvar.ConvertSimilar<SkrivBrukerInfoSvar>()
-					: locator.Get<Common.ClientServerApi.IWcfNewEpjApiService>().SkrivBrukerInfo(foo.Untyped).ConvertSimilar<SkrivBrukerInfoSvar>();
+					: ((Common.DataModel.EpjApi.SkrivBrukerInfoSvar)locator.Get<Common.ClientServerApi.IWcfNewEpjApiService>().SkrivBrukerInfo(foo.Untyped)).ConvertSimilar<SkrivBrukerInfoSvar>();
 			});
 		}
 
@@ -130,7 +130,7 @@ namespace FM.Core.AppServer.WebServices.V2018_05_03
 				ValidationResult<Common.DataModel.EpjApi.SkrivCaveSvar> fail = CommonValidation<Common.DataModel.EpjApi.SkrivCaveSvar>(foo.LoginInfo);
 				return !fail.IsValid
 					? fail.EpjApiSvar.ConvertSimilar<SkrivCaveSvar>()
-					: locator.Get<Common.ClientServerApi.IWcfNewEpjApiService>().SkrivCave(foo.Untyped).ConvertSimilar<SkrivCaveSvar>();
+					: ((Common.DataModel.EpjApi.SkrivCaveSvar)locator.Get<Common.ClientServerApi.IWcfNewEpjApiService>().SkrivCave(foo.Untyped)).ConvertSimilar<SkrivCaveSvar>();
 			});
 		}
 
@@ -142,7 +142,7 @@ namespace FM.Core.AppServer.WebServices.V2018_05_03
 				ValidationResult<Common.DataModel.EpjApi.SkrivKorrespondanseInfoSvar> fail = CommonValidation<Common.DataModel.EpjApi.SkrivKorrespondanseInfoSvar>(foo.LoginInfo);
 				return !fail.IsValid
 					? fail.EpjApiSvar.ConvertSimilar<SkrivKorrespondanseInfoSvar>()
-					: locator.Get<Common.ClientServerApi.IWcfNewEpjApiService>().SkrivKorrespondanseInfo(foo.Untyped).ConvertSimilar<SkrivKorrespondanseInfoSvar>();
+					: ((Common.DataModel.EpjApi.SkrivKorrespondanseInfoSvar)locator.Get<Common.ClientServerApi.IWcfNewEpjApiService>().SkrivKorrespondanseInfo(foo.Untyped)).ConvertSimilar<SkrivKorrespondanseInfoSvar>();
 			});
 		}
 
@@ -154,7 +154,7 @@ namespace FM.Core.AppServer.WebServices.V2018_05_03
 				ValidationResult<Common.DataModel.EpjApi.LesSisteVibCaveOppdateringSvar> fail = CommonValidation<Common.DataModel.EpjApi.LesSisteVibCaveOppdateringSvar>(foo.LoginInfo);
 				return !fail.IsValid
 					? fail.EpjApiSvar.ConvertSimilar<LesSisteVibCaveOppdateringSvar>()
-					: locator.Get<Common.ClientServerApi.IWcfNewEpjApiService>().LesSisteVibCaveOppdatering(foo.Untyped).ConvertSimilar<LesSisteVibCaveOppdateringSvar>();
+					: ((Common.DataModel.EpjApi.LesSisteVibCaveOppdateringSvar)locator.Get<Common.ClientServerApi.IWcfNewEpjApiService>().LesSisteVibCaveOppdatering(foo.Untyped)).ConvertSimilar<LesSisteVibCaveOppdateringSvar>();
 			});
 		}
 
@@ -166,7 +166,7 @@ namespace FM.Core.AppServer.WebServices.V2018_05_03
 				ValidationResult<Common.DataModel.EpjApi.LesAntallMeldingerForSigneringSvar> fail = CommonValidation<Common.DataModel.EpjApi.LesAntallMeldingerForSigneringSvar>(foo.LoginInfo);
 				return !fail.IsValid
 					? fail.EpjApiSvar.ConvertSimilar<LesAntallMeldingerForSigneringSvar>()
-					: locator.Get<Common.ClientServerApi.IWcfNewEpjApiService>().LesAntallMeldingerForSignering(foo.Untyped).ConvertSimilar<LesAntallMeldingerForSigneringSvar>();
+					: ((Common.DataModel.EpjApi.LesAntallMeldingerForSigneringSvar)locator.Get<Common.ClientServerApi.IWcfNewEpjApiService>().LesAntallMeldingerForSignering(foo.Untyped)).ConvertSimilar<LesAntallMeldingerForSigneringSvar>();
 			});
 		}
 
@@ -181,8 +181,8 @@ namespace FM.Core.AppServer.WebServices.V2018_05_03
 				ValidationResult<Common.DataModel.EpjApi.SlaSammenPasienterSvar> fail = CommonValidation<Common.DataModel.EpjApi.SlaSammenPasienterSvar>(foo.LoginInfo);
 				return !fail.IsValid
 					? fail.EpjApiSvar.ConvertSimilar<SlaSammenPasienterSvar>()
-					: locator.Get<Common.ClientServerApi.IWcfNewEpjApiService>()
-						.SlaSammenPasienter(foo.Untyped)
+					: ((Common.DataModel.EpjApi.SlaSammenPasienterSvar)locator.Get<Common.ClientServerApi.IWcfNewEpjApiService>()
+						.SlaSammenPasienter(foo.Untyped))
 						.ConvertSimilar<SlaSammenPasienterSvar>();
 			});
 		}
@@ -195,7 +195,7 @@ namespace FM.Core.AppServer.WebServices.V2018_05_03
 				ValidationResult<Common.DataModel.EpjApi.SkrivPasientSvar> fail = CommonValidation<Common.DataModel.EpjApi.SkrivPasientSvar>(foo.LoginInfo);
 				return !fail.IsValid
 					? fail.EpjApiSvar.ConvertSimilar<SkrivPasientSvar>()
-					: locator.Get<Common.ClientServerApi.IWcfNewEpjApiService>().SkrivPasient(foo.Untyped).ConvertSimilar<SkrivPasientSvar>();
+					: ((Common.DataModel.EpjApi.SkrivPasientSvar)locator.Get<Common.ClientServerApi.IWcfNewEpjApiService>().SkrivPasient(foo.Untyped)).ConvertSimilar<SkrivPasientSvar>();
 			});
 		}
 
@@ -208,7 +208,7 @@ namespace FM.Core.AppServer.WebServices.V2018_05_03
 				ValidationResult<Common.DataModel.EpjApi.LesPasientStatusSvar> fail = CommonValidation<Common.DataModel.EpjApi.LesPasientStatusSvar>(foo.LoginInfo);
 				return !fail.IsValid
 					? fail.EpjApiSvar.ConvertSimilar<LesPasientStatusSvar>()
-					: locator.Get<Common.ClientServerApi.IWcfNewEpjApiService>().LesPasientStatus(foo.Untyped).ConvertSimilar<LesPasientStatusSvar>();
+					: ((Common.DataModel.EpjApi.LesPasientStatusSvar)locator.Get<Common.ClientServerApi.IWcfNewEpjApiService>().LesPasientStatus(foo.Untyped)).ConvertSimilar<LesPasientStatusSvar>();
 			});
 		}
 
@@ -217,7 +217,7 @@ namespace FM.Core.AppServer.WebServices.V2018_05_03
 		/// the failure, and it needs a parameterless constructor so the helper can create one.
 		/// Validation uses the institution cache resolved from the locator.
 		/// </summary>
-		private ValidationResult<TEpjApiSvar> CommonValidation<TEpjApiSvar>(LoginInfo loginInfo) where TEpjApiSvar : IEpjApiSvar, new()
+		private ValidationResult<TEpjApiSvar> CommonValidation<TEpjApiSvar>(Common.DataModel.EpjApi.LoginInfo loginInfo) where TEpjApiSvar : IEpjApiSvar, new()
 		{
 			return LoginInfoValidationHelper.IsValid<TEpjApiSvar>(loginInfo, locator.Get<IInstitutionCache>());
 		}

@@ -5,7 +5,7 @@ using FM.Common.ClientServerApi;
 
 namespace FM.Core.AppServer.WebServices.V2019_04_30
 {
-	using DataModel = VALMEBEX.Common.DataModel;
+	using DataModel = FM.Common.DataModel;
 
 	/// <summary>
 	/// Versioned service front end for this API release. Every operation converts the request into
