@@ -38,5 +38,27 @@ namespace FM.Core.AppServer.ReseptReport
         bool IsFreeText { get; }
         CodedString PrescriptionGroup { get; }
         bool HasSlvApplication { get; }
+
+        // The prescription behind the viewer and its prescriber, as the printed forms show them
+        // (VibItemViewerBase serves them).
+        VibItem VibItem { get; }
+        string DoctorName { get; }
+        string DoctorHprId { get; }
+        IList<string> DoctorSpeciality { get; }
+        string PrescriberRole { get; }
+        System.DateTime? DischargeDate { get; }
+        CodedString PrescriptionType { get; }
+        bool IsLib { get; }
+        bool IsNib { get; }
+    }
+
+    /// <summary>
+    /// The code system of a prescription's reimbursement code (LibViewerWraper.ReimbursementType).
+    /// </summary>
+    public enum ReimbursementKodeverkType
+    {
+        NotApplicable,
+        ICD,
+        ICPC
     }
 }

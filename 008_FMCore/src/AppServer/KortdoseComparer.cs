@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using FM.Common.ClientServerApi;
+using MedicationSearchResultShortDosing = VALMEBEX.Common.ClientServerApi.MedicationSearchResultShortDosing;
 
 namespace FM.Core.AppServer
 {

@@ -11,6 +11,10 @@ namespace FM.Core.AppServer
     using FM.Common.ClientServerApi;
     using FM.Common.Utilities;
     using FM.Core.Repositories;
+    using AntiCoagulantJournalEntry = VALMEBEX.Common.DataModel.AntiCoagulantJournalEntry;
+    using AntiCoagulantJournalEntryBase = VALMEBEX.Common.DataModel.AntiCoagulantJournalEntryBase;
+    using UnstructuredAntiCoagulantJournalEntry = VALMEBEX.Common.DataModel.UnstructuredAntiCoagulantJournalEntry;
+    using LibViewer = VALMEBEX.Common.DataModel.Viewer.LibViewer;
 
     public class WcfAkJournalService : IWcfAkJournalService
     {

@@ -22,6 +22,7 @@ using FM.Core.Exceptions;
 using FM.Core.Repositories;
 using FM.Core.Repositories.Impl;
 using Kortversjon = FM.Common.ClientServerApi.KortdoseAndDoseUnit;
+using LibViewer = VALMEBEX.Common.DataModel.Viewer.LibViewer;
 
 namespace FM.Core.AppServer
 {

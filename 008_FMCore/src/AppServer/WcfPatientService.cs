@@ -22,6 +22,8 @@ using FM.Core.Businesslogic.Samstemming;
 using FM.Core.Exceptions;
 using FM.Core.Framework.Logging;
 using FM.Core.Repositories;
+using LibViewer = VALMEBEX.Common.DataModel.Viewer.LibViewer;
+using PatientLimitedInfo = VALMEBEX.Common.DataModel.PatientLimitedInfo;
 
 namespace FM.Core.AppServer
 {

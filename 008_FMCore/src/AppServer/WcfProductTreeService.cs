@@ -11,6 +11,7 @@ using FM.Core.Exceptions;
 using FM.Core.Repositories;
 using FM.Core.Repositories.Impl;
 using Vilkar = FM.Common.DataModel.M30.V2013_10_08.Vilkar;
+using PatientLimitedInfo = VALMEBEX.Common.DataModel.PatientLimitedInfo;
 
 namespace FM.Core.AppServer
 {

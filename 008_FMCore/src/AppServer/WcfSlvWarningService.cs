@@ -9,6 +9,8 @@ using FM.Common.DataModel.M30.V2013_10_08;
 using FM.Common.DataModel.Viewer;
 using FM.Common.DataModel.Warnings;
 using FM.Core.Businesslogic.MedicationWarningCheckers;
+using LibViewer = VALMEBEX.Common.DataModel.Viewer.LibViewer;
+using NibViewer = VALMEBEX.Common.DataModel.Viewer.NibViewer;
 
 namespace FM.Core.AppServer
 {

@@ -50,3 +50,49 @@ namespace FM.Core.AppServer.ReseptReport
         IVibItemViewer GetViewer(VibItem vibItem);
     }
 }
+
+namespace FM.Core.AppServer.ReseptReport
+{
+    using System;
+    using FM.Common.ClientServerApi;
+    using FM.Common.DataModel;
+    using FM.Common.Framework;
+    using FM.Core.Repositories;
+
+    /// <summary>
+    /// The generator of each form WcfPrintService asks for (it splits the combined types into
+    /// their forms first). The Slv form has no generator among the parts.
+    /// </summary>
+    public class ReseptReportGeneratorProvider : IReseptReportGeneratorProvider
+    {
+        private readonly IServerConfiguration serverConfiguration;
+        private readonly IClock clock;
+        private readonly IPackageInformationBuilder packageInformationBuilder;
+        private readonly IInstitutionInformation institutionInformation;
+
+        public ReseptReportGeneratorProvider(IServerConfiguration serverConfiguration, IClock clock, IPackageInformationBuilder packageInformationBuilder, IInstitutionInformation institutionInformation)
+        {
+            this.serverConfiguration = serverConfiguration;
+            this.clock = clock;
+            this.packageInformationBuilder = packageInformationBuilder;
+            this.institutionInformation = institutionInformation;
+        }
+
+        public IReseptReportGenerator GetReportGenerator(ReseptReportType reportType, PatientItem patientItem, FaxReseptHeaderInfo faxReseptHeaderInfo, string organizationName)
+        {
+            switch (reportType)
+            {
+                case ReseptReportType.WhitePlain:
+                    return new HvitReseptPlainReportGenerator(patientItem, this.serverConfiguration, this.clock, faxReseptHeaderInfo, this.packageInformationBuilder, organizationName, this.institutionInformation);
+                case ReseptReportType.WhitePrePrinted:
+                    return new HvitReseptPrePrintedReportGenerator(patientItem, this.serverConfiguration, this.clock, faxReseptHeaderInfo, this.packageInformationBuilder, organizationName, this.institutionInformation);
+                case ReseptReportType.BluePlain:
+                    return new BlaReseptPlainReportGenerator(patientItem, this.serverConfiguration, this.clock, faxReseptHeaderInfo, this.packageInformationBuilder, organizationName, this.institutionInformation);
+                case ReseptReportType.BluePrePrinted:
+                    return new BlaReseptPrePrintedReportGenerator(patientItem, this.serverConfiguration, this.clock, faxReseptHeaderInfo, this.packageInformationBuilder, organizationName, this.institutionInformation);
+                default:
+                    throw new NotSupportedException($"No generator for the prescription form {reportType}.");
+            }
+        }
+    }
+}

@@ -7,6 +7,9 @@ using static FM.Common.DataModel.CodingSystems;
 using FM.Common.DataModel.MsgHead.V2006_05_24;
 using FM.Common.Framework;
 using FM.Core.Repositories;
+using AntiCoagulantJournalEntry = VALMEBEX.Common.DataModel.AntiCoagulantJournalEntry;
+using AntiCoagulantJournalEntryBase = VALMEBEX.Common.DataModel.AntiCoagulantJournalEntryBase;
+using UnstructuredAntiCoagulantJournalEntry = VALMEBEX.Common.DataModel.UnstructuredAntiCoagulantJournalEntry;
 
 namespace FM.Core.AppServer.ReseptReport
 {

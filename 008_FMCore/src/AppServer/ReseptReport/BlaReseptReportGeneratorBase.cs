@@ -63,7 +63,7 @@ namespace FM.Core.AppServer.ReseptReport
                         this.currentItem.ReimbursementCodes = reportText.FormattedText;
                         // Assumes every viewer with IsLib set is a LibViewerWrapper, or the cast
                         // throws. The ICD flag reflects only the most recently added new code.
-                        this.currentItem.IsReimbursementAnIcdCode = ((LibViewerWrapper)vibItemViewer).ReimbursementType == ReimbursementKodeverkType.ICD;
+                        this.currentItem.IsReimbursementAnIcdCode = ((LibViewerWraper)vibItemViewer).ReimbursementType == ReimbursementKodeverkType.ICD;
                     }
                 }
                 else

@@ -4,6 +4,8 @@ using FM.Common;
 using FM.Common.ClientServerApi.Printing;
 using FM.Common.DataModel;
 using FM.Common.Framework;
+using FM.Core.Repositories;
+using FM.Common.ClientServerApi;
 
 namespace FM.Core.AppServer.ReseptReport
 {

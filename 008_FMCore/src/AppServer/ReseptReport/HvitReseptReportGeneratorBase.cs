@@ -2,11 +2,13 @@ using FM.Common;
 using FM.Common.ClientServerApi.Printing;
 using FM.Common.DataModel;
 using FM.Common.Framework;
+using FM.Core.Repositories;
+using FM.Common.ClientServerApi;
 
 namespace FM.Core.AppServer.ReseptReport
 {
     public class HvitReseptReportGeneratorBase<TReportType> : ReseptReportGeneratorBase<TReportType>
-        where TReportType : ReseptReport, new()
+        where TReportType : FM.Common.ClientServerApi.Printing.ReseptReport, new()
     {
         protected ReportArea placeAndDateArea;
         protected ReportArea signatureArea;

@@ -7,6 +7,7 @@ using FM.Common.DataModel.Forskrivning.V2013_10_08;
 using FM.Common.Framework;
 using FM.Common.DataModel.Stds;
 using FM.Common.DataModel.Viewer;
+using LibViewer = VALMEBEX.Common.DataModel.Viewer.LibViewer;
 
 namespace FM.Core.AppServer.ReseptReport
 {
