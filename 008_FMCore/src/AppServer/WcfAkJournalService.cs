@@ -15,6 +15,8 @@ namespace FM.Core.AppServer
     using AntiCoagulantJournalEntryBase = VALMEBEX.Common.DataModel.AntiCoagulantJournalEntryBase;
     using UnstructuredAntiCoagulantJournalEntry = VALMEBEX.Common.DataModel.UnstructuredAntiCoagulantJournalEntry;
     using LibViewer = VALMEBEX.Common.DataModel.Viewer.LibViewer;
+    using AntiCoagulantJournal = VALMEBEX.Common.DataModel.AntiCoagulantJournal;
+    using AntiCoagulantJournalEntryGroup = VALMEBEX.Common.DataModel.AntiCoagulantJournalEntryGroup;
 
     public class WcfAkJournalService : IWcfAkJournalService
     {

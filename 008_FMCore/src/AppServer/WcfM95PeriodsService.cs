@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using FM.Common.ClientServerApi;
 using FM.Common.DataModel;
 using FM.Core.Repositories;
+using M95PeriodsConfiguration = VALMEBEX.Common.DataModel.M95PeriodsConfiguration;
 
 namespace FM.Core.AppServer
 {

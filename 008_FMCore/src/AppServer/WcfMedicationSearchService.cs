@@ -143,7 +143,7 @@ namespace FM.Core.AppServer
         /// </summary>
         public IList<MedicineSearchResultItem> SearchForNewTemplateMedication(string searchCriteria, Guid? institutionId, bool searchVaccines, bool useSimpleSearch)
         {
-            var result = medicationSearch.Search(searchCriteria, searchVaccines, ignoreMerkevare: true, simpleSearch: useSimpleSearch, currentInstitutionId: institutionId).Select(x => ConvertData(x));
+            var result = medicationSearch.Search(searchCriteria, searchVaccines, ignoreMerkevare: true, useSimpleSearch: useSimpleSearch, selectedInstitutionId: institutionId).Select(x => ConvertData(x));
             var filteredResult = FilterDeregisteredItems(result);
             return filteredResult.Where(item => item.Type != MedicineSearchResultItemType.Template).ToList();
         }
@@ -302,7 +302,7 @@ namespace FM.Core.AppServer
                 if (medicationType == MedicationType.Virkestoff)
                 {
                     var virkestoffIds = medicationService.GetOppfVirkestoffsByLegemiddelMerkevareId(existingCaveMedicationId).Select(item => ((OppfVirkestoff)item).Virkestoff.Id).ToList();
-                    medications = medicationSearch.SearchUsingIds(virkestoffIds).Select(item => ConvertData(item)).ToList();
+                    medications = medicationSearch.SearchUsingIds(virkestoffIds, null, null).Select(item => ConvertData(item)).ToList();
                 }
 
                 else if (medicationType == MedicationType.Merkevare)
@@ -329,7 +329,7 @@ namespace FM.Core.AppServer
                         }
                     }
 
-                    var virkestoffMedications = medicationSearch.SearchUsingIds(virkestoffIds).Select(item => ConvertData(item)).ToList();
+                    var virkestoffMedications = medicationSearch.SearchUsingIds(virkestoffIds, null, null).Select(item => ConvertData(item)).ToList();
                     medications.AddRange(virkestoffMedications);
                 }
 
@@ -538,7 +538,7 @@ namespace FM.Core.AppServer
                     return GetDetailsForVirkestoff(virkestoffSearchDetails);
 
                 case MedicineSearchResultItemType.Template:                    
-                    var vibItem = vibItemRepo.LoadVibItemById(prescriptionTemplateRepository.GetPrescriptionIdFromTemplateId(Guid.Parse(searchId)));
+                    var vibItem = vibItemRepo.LoadVibItemById(prescriptionTemplateRepository.GetPrescriptionIdFromTemplateId(Guid.Parse(searchId)), false);
                     var item = new LibViewer(vibItem);
 
                     if (item.IsMerkevare)
@@ -776,7 +776,7 @@ namespace FM.Core.AppServer
                     AddVilkarForLegemiddelVirkestoff(searchId, ret, medicationInFest);
                     break;
                 case MedicineSearchResultItemType.Template:
-                    var vibItem = vibItemRepo.LoadVibItemById(prescriptionTemplateRepository.GetPrescriptionIdFromTemplateId(Guid.Parse(searchId)));
+                    var vibItem = vibItemRepo.LoadVibItemById(prescriptionTemplateRepository.GetPrescriptionIdFromTemplateId(Guid.Parse(searchId)), false);
                     var item = new LibViewer(vibItem);
 
                     if (item.IsFreeText)
@@ -858,7 +858,7 @@ namespace FM.Core.AppServer
                                 virkestoff.LegemiddelVirkestoff.Refusjon.SelectMany(x => x.RefRefusjonsgruppe).ToList()).Select(item => item).ToList();
                     break;
                 case MedicineSearchResultItemType.Template:
-                    var vibItem = vibItemRepo.LoadVibItemById(prescriptionTemplateRepository.GetPrescriptionIdFromTemplateId(Guid.Parse(searchId)));
+                    var vibItem = vibItemRepo.LoadVibItemById(prescriptionTemplateRepository.GetPrescriptionIdFromTemplateId(Guid.Parse(searchId)), false);
                     var item = new LibViewer(vibItem);
 
                     if (item.IsFreeText)
@@ -933,7 +933,7 @@ namespace FM.Core.AppServer
 
                 case MedicineSearchResultItemType.Template:
                     IList<XElement> cares = new List<XElement>();
-                    var vibItem = vibItemRepo.LoadVibItemById(prescriptionTemplateRepository.GetPrescriptionIdFromTemplateId(Guid.Parse(searchId)));
+                    var vibItem = vibItemRepo.LoadVibItemById(prescriptionTemplateRepository.GetPrescriptionIdFromTemplateId(Guid.Parse(searchId)), false);
                     var item = new LibViewer(vibItem);
 
                     if (item.IsFreeText)
@@ -987,12 +987,12 @@ namespace FM.Core.AppServer
 
                 case MedicineSearchResultItemType.Preparation:
                     var preparationId = Guid.Parse(searchId);
-                    return wcfWarningService.GetMedicationWarningsForPreparation(patientId, preparationId, currentMedications);
+                    return wcfWarningService.GetMedicationWarningsForPreparation(patientId, preparationId, currentMedications, null);
 
                 case MedicineSearchResultItemType.Template:
                     var returnData = new MedicationWarnings();
 
-                    var vibItem = vibItemRepo.LoadVibItemById(prescriptionTemplateRepository.GetPrescriptionIdFromTemplateId(Guid.Parse(searchId)));
+                    var vibItem = vibItemRepo.LoadVibItemById(prescriptionTemplateRepository.GetPrescriptionIdFromTemplateId(Guid.Parse(searchId)), false);
                     var item = new LibViewer(vibItem);
                     // The free-text and preparation checks run first. The brand, package and
                     // substance chain runs last and overwrites returnData when it matches. When
@@ -1005,7 +1005,7 @@ namespace FM.Core.AppServer
                     if (item.IsPreparation && vibItem.PrescriptionProperties.PreparationId != null)
                     {
                         var id = vibItem.PrescriptionProperties.PreparationId.Value.ToString();
-                        returnData = wcfWarningService.GetMedicationWarningsForPreparation(patientId, new Guid(id), currentMedications);
+                        returnData = wcfWarningService.GetMedicationWarningsForPreparation(patientId, new Guid(id), currentMedications, null);
                     }
                     if (item.IsMerkevare)
                     {
@@ -1421,7 +1421,7 @@ namespace FM.Core.AppServer
         /// </summary>
         public IList<MedicineSearchResultItem> SearchForDynamicReportFiltering(string searchCriteria, bool useSimpleSearch)
         {
-            return medicationSearch.Search(searchCriteria, searchVaccines: false, ignoreMerkevare: false, simpleSearch: useSimpleSearch, currentInstitutionId: null).Select(item => ConvertData(item)).ToList();
+            return medicationSearch.Search(searchCriteria, searchVaccines: false, ignoreMerkevare: false, useSimpleSearch: useSimpleSearch, selectedInstitutionId: null).Select(item => ConvertData(item)).ToList();
         }
     }
 }

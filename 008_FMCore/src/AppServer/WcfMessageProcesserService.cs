@@ -44,7 +44,7 @@ namespace FM.Core.AppServer
         public Tuple<VibItemInfoBase, VibItemInfoBase> ReprocessM8Message(Guid messageVibItemId, Guid attachToVibItemId)
         {
             var processor = serviceLocator.Get<IMessageHandler<UtleveringsrapportFastlege>>();
-            var vibItem = vibService.GetVibItem(messageVibItemId);
+            var vibItem = vibService.GetVibItem(messageVibItemId, false);
             // Only non-cancelled paper-prescription deliveries count, and the one with the latest
             // delivery date wins. First throws if none qualify, so the method fails instead of
             // reprocessing nothing.
@@ -73,7 +73,7 @@ namespace FM.Core.AppServer
 
             // The target entry is read again after processing rather than reused, and it shares
             // the source patient's M96 date and consent info.
-            var existingVibItemInfo = vibItemInfoWrapper.WrapSingleVibItem(vibService.GetVibItem(attachToVibItemId), latestRegisteredM96Date, patientConsentInfo);
+            var existingVibItemInfo = vibItemInfoWrapper.WrapSingleVibItem(vibService.GetVibItem(attachToVibItemId, false), latestRegisteredM96Date, patientConsentInfo);
 
             return new Tuple<VibItemInfoBase, VibItemInfoBase>(newlyProcessedVibItemInfo, existingVibItemInfo);
         }

@@ -6,6 +6,7 @@ using FM.Core.Framework;
 using FM.Core.Repositories;
 using FM.Common.DataModel.MsgHead.V2006_05_24;
 using FM.Common.DataModel;
+using IWcfMessageReprocessService = VALMEBEX.Common.ClientServerApi.IWcfMessageReprocessService;
 
 
 namespace FM.Core.AppServer
@@ -38,7 +39,7 @@ namespace FM.Core.AppServer
             IMessageHandler<UtleveringsrapportFastlege> messageHandler = serviceLocator.Get<IMessageHandler<UtleveringsrapportFastlege>>();
 
             var wcfvibService = serviceLocator.Get<IWcfVibService>();
-            var vibItem = wcfvibService.GetVibItem(messageVibItemId);
+            var vibItem = wcfvibService.GetVibItem(messageVibItemId, false);
 
             // Only paper prescriptions that are M8 deliveries and not cancelled count. First()
             // throws InvalidOperationException if none qualifies, so the report is never
@@ -70,7 +71,7 @@ namespace FM.Core.AppServer
             // Both items belong to the same patient's data, so one patient summary and one consent
             // lookup are shared between them.
             var reprocessedVibItem = vibItemInfoWrapper.WrapSingleVibItem(vibItem, patientLimitedInfo, lastM95, ppci);
-            var vibItemAttachedTo = vibItemInfoWrapper.WrapSingleVibItem(wcfvibService.GetVibItem(attachToVibItemId), patientLimitedInfo, lastM95, ppci);
+            var vibItemAttachedTo = vibItemInfoWrapper.WrapSingleVibItem(wcfvibService.GetVibItem(attachToVibItemId, false), patientLimitedInfo, lastM95, ppci);
 
             return new Tuple<VibItemInfoBase, VibItemInfoBase>(reprocessedVibItem, vibItemAttachedTo);
         }

@@ -545,7 +545,7 @@ namespace FM.Core.AppServer
             queueManager.SetPatient(patientId, false);
             var info = queueManager.MessageInfo;
             info.RequestId = requestId;
-            var latestPll = m25MessagesRepository.GetLatestM25MessageForPatient(patientId);
+            var latestPll = m25MessagesRepository.GetLatestM25MessageForPatient(patientId, false, false);
 
             info.QueueHasUnhandledCaveInPll = samstemmingList.PllHasUnhandledCave(patientId, latestPll, mdHerId);
             return info;
@@ -588,7 +588,7 @@ namespace FM.Core.AppServer
 
         public PatientMergeResultInfo MergePatients(XElement primary, XElement secondary, string ansvarligLegeHprId, bool isEpjMerged = false)
         {
-            var patient = epjPatientPersister.UpdatePatientFromEpj((Pasient) primary);
+            var patient = epjPatientPersister.UpdatePatientFromEpj((Pasient) primary, true);
             return patientRepository.MergePatients(patient, (Pasient) secondary, ansvarligLegeHprId, isEpjMerged);
         }
 
@@ -837,7 +837,7 @@ namespace FM.Core.AppServer
                     var caveInfos = pasientData.Cave.Select(cave => new CaveInfo(cave, patientItem, clock)).ToList();
                     try
                     {
-                        patientRepository.SaveCaveInfos(patientItem.Id, caveInfos);
+                        patientRepository.SaveCaveInfos(patientItem.Id, caveInfos, false, false);
                     }
 					catch (Exception)
                     {
@@ -988,7 +988,7 @@ namespace FM.Core.AppServer
         /// </summary>
         public bool HasKnownReferenceNumbers(Guid patientId)
         {
-            var vibitems = vibItemRepository.LoadActiveVibItemsForPatient(patientId).ToList();
+            var vibitems = vibItemRepository.LoadActiveVibItemsForPatient(patientId, false).ToList();
             var items = vibItemRepository.LoadStoppedVibItemsInStateInRfOrM5FailedAndHaveRefNr(patientId);
             vibitems.AddRange(items);
             return vibitems.Select(vibItem => new{vibItem, resept = vibItem.Prescription}).Where(a => a.resept != null).Where(a => !string.IsNullOrWhiteSpace(a.resept.RefNr)).Select(a => a.resept.RefNr).Any();
@@ -1001,7 +1001,7 @@ namespace FM.Core.AppServer
 
         public void UpdatePlannedMedicationReview(Guid patientId, DateTime time)
         {
-            patientRepository.UpdatePlannedMedicationReview(patientId, time );
+            patientRepository.UpdatePlannedMedicationReview(patientId, time, true);
         }
 
         /// <summary>

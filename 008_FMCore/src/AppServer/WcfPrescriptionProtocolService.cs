@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using FM.Common.ClientServerApi;
 using FM.Common.DataModel;
 using FM.Core.Businesslogic.Templates;
+using BaseTemplateSearchCriteria = VALMEBEX.Common.DataModel.BaseTemplateSearchCriteria;
 
 namespace FM.Core.AppServer
 {

@@ -2,6 +2,7 @@ using System;
 using FM.Common.ClientServerApi;
 using FM.Common.DataModel;
 using FM.Core.Businesslogic.Templates;
+using BaseTemplateSearchCriteria = VALMEBEX.Common.DataModel.BaseTemplateSearchCriteria;
 
 namespace FM.Core.AppServer
 {

@@ -12,6 +12,7 @@ using FM.Core.Businesslogic.StateMachine;
 using FM.Core.Repositories;
 using FM.Common.DataModel.Stds;
 using CV = FM.Common.DataModel.Stds.CV;
+using DataModel = FM.Common.DataModel;
 
 namespace FM.Core.AppServer
 {
@@ -142,7 +143,7 @@ namespace FM.Core.AppServer
                 printerConfiguration = LoadPrinterConfiguration(clientComputerName);
             }
 
-            List<ReseptReport> all = new List<ReseptReport>();
+            List<FM.Common.ClientServerApi.Printing.ReseptReport> all = new List<FM.Common.ClientServerApi.Printing.ReseptReport>();
 
             foreach (var signingQueueEntry in signingQueueEntries)
             {
@@ -210,7 +211,7 @@ namespace FM.Core.AppServer
         /// <summary>
         /// The argument order is reversed so that a higher value sorts earlier.
         /// </summary>
-        private static int Comparison(ReseptReport reseptReport1, ReseptReport reseptReport2)
+        private static int Comparison(FM.Common.ClientServerApi.Printing.ReseptReport reseptReport1, FM.Common.ClientServerApi.Printing.ReseptReport reseptReport2)
         {
             return GetSortOrderForReport(reseptReport2).CompareTo(GetSortOrderForReport(reseptReport1));
         }
@@ -219,7 +220,7 @@ namespace FM.Core.AppServer
         /// The order values are blue = 1 and white = 2. Every other report type, such as Slv, gets
         /// 0 and sorts last.
         /// </summary>
-        private static int GetSortOrderForReport(ReseptReport report)
+        private static int GetSortOrderForReport(FM.Common.ClientServerApi.Printing.ReseptReport report)
         {
             var sortValue = 0;
 

@@ -35,6 +35,7 @@ using FM.Core.MailBox;
 using FM.Core.Repositories;
 using FM.Core.AppServer.ReseptReport;
 using Xml.Schema.Linq;
+using BaseTemplateSearchCriteria = VALMEBEX.Common.DataModel.BaseTemplateSearchCriteria;
 
 namespace FM.Core.AppServer
 {
@@ -489,7 +490,7 @@ namespace FM.Core.AppServer
                 libItem.Item = this.vibItemRepository.LoadVibItemById(libItem.VibItemId, false);
             }
 
-            return this.samstemmingConverter.FromLibItemInfo(libItem, false);
+            return this.samstemmingConverter.FromLibItemInfo(libItem, false, false);
         }
 
         public SamstemmingItem LoadSamstemmingItem(Guid vibItemId)
@@ -499,7 +500,7 @@ namespace FM.Core.AppServer
             {
                 var patientInfo = this.patientRepository.GetPatientLimitedInfoById(vibItem.PatientId);
                 var libItem = this.vibItemWrapper.WrapSingleVibItem(vibItem, patientInfo, this.GetLastKnownM96Query(vibItem.PatientId)) as LibItemInfo;
-                return this.samstemmingConverter.FromLibItemInfo(libItem);
+                return this.samstemmingConverter.FromLibItemInfo(libItem, false, false);
             }
             return null;
         }
@@ -865,7 +866,7 @@ namespace FM.Core.AppServer
             // is still returned.
             if (stateMachine.CanSave)
             {
-                stateMachine.Save(recallOldVibItem, RecallReasonCodes.Fornyelse);
+                stateMachine.Save(recallOldVibItem, RecallReasonCodes.Fornyelse, vibItem.ItemSource);
                 vibItem = stateMachine.Item;
 
                 if (recallOldVibItem)
@@ -878,7 +879,7 @@ namespace FM.Core.AppServer
                 if (vibItemData.LinkMedicineToKortdose && vibItemData.PrescriptionProperties.ShortDosing != null)
                 {
                     var kortdose = vibItemData.PrescriptionProperties.ShortDosing.V;
-                    var kortdoseWithDoseUnit = this.kortdoseRepository.GetKortdose(kortdose);
+                    var kortdoseWithDoseUnit = this.kortdoseRepository.GetKortdose(kortdose, vibItem.PrescriptionProperties.DoseUnit);
 
                     this.kortdoseRepository.AddMedicationLink(kortdoseWithDoseUnit.Id, vibItem.MedicationType, vibItem.MedicationId, vibItem.PrescriptionProperties.DoseUnit);
                 }
@@ -1063,7 +1064,7 @@ namespace FM.Core.AppServer
                 }
 
                 // The previous version is always recalled when a renewal is saved.
-                stateMachine.Save(true, RecallReasonCodes.Søknadsbehandling);
+                stateMachine.Save(true, RecallReasonCodes.Søknadsbehandling, prescriptionToRenew.ItemSource);
                 prescriptionToRenew = stateMachine.Item;
                 this.previousVersionsRecaller.RecallPreviousVersionsIfNeeded(prescriptionToRenew, "Fornyelse", RecallReasonCodes.Søknadsbehandling);
 
@@ -1529,7 +1530,7 @@ namespace FM.Core.AppServer
                 if (vibItemData.LinkMedicineToKortdose && vibItemData.PrescriptionProperties.ShortDosing != null)
                 {
                     var kortdose = vibItemData.PrescriptionProperties.ShortDosing.V;
-                    var kortdoseWithDoseUnit = this.kortdoseRepository.GetKortdose(kortdose);
+                    var kortdoseWithDoseUnit = this.kortdoseRepository.GetKortdose(kortdose, prescriptionToModify.PrescriptionProperties.DoseUnit);
 
                     this.kortdoseRepository.AddMedicationLink(kortdoseWithDoseUnit.Id, prescriptionToModify.MedicationType, prescriptionToModify.MedicationId, prescriptionToModify.PrescriptionProperties.DoseUnit);
                 }
@@ -1561,7 +1562,7 @@ namespace FM.Core.AppServer
 
             // The accepted item is preferred. Otherwise the first result is used, such as a
             // previous item in the chain.
-            return this.samstemmingConverter.FromLibItemInfo((res.FirstOrDefault(r => r.VibItemId == id) ?? res.First()) as LibItemInfo);
+            return this.samstemmingConverter.FromLibItemInfo((res.FirstOrDefault(r => r.VibItemId == id) ?? res.First()) as LibItemInfo, false, false);
         }
 
         public IList<VibItemInfoBase> Accept(IList<Guid> ids, Guid patientId, IList<Guid> recallIds)
@@ -1768,7 +1769,7 @@ namespace FM.Core.AppServer
             {
                 var applications = this.helfoApplicationRepository.LoadApplicationsForPatient(patientId);
                 var viewer = new HelfoApplicationsViewer(applications, this.clock);
-                var helfoStatus = viewer.GetHelfoStatusForNutrition(productInfo.ProductGroupNr.V);
+                var helfoStatus = viewer.GetHelfoStatusForNutrition(productInfo.ProductGroupNr.V, null);
                 if (helfoStatus?.Item2?.ApplicationInfo != null)
                 {
                     var applicationDocumentAndReplies = this.helfoApplicationRepository.GetApplicationDocumentAndReplies(helfoStatus.Item2.ApplicationInfo.Id, helfoStatus.Item2.ApplicationInfo.ApplicationItemId);
@@ -1806,7 +1807,7 @@ namespace FM.Core.AppServer
                 {
                     this.reseptGenerator.UpdateM1(document, medForbMatr, prescriptionData, patient);
                     vibItem.UpdateM1(msgHead);
-                    stateMachine.Save(true, RecallReasonCodes.Fornyelse);
+                    stateMachine.Save(true, RecallReasonCodes.Fornyelse, vibItem.ItemSource);
                     vibItem = stateMachine.Item;
                 }
             }
@@ -1870,7 +1871,7 @@ namespace FM.Core.AppServer
                 {
                     this.reseptGenerator.UpdateM1(document, medForbMatr, prescriptionData, patient);
                     vibItem.UpdateM1(msgHead);
-                    stateMachine.Save(recallOldVibItem, RecallReasonCodes.Fornyelse);
+                    stateMachine.Save(recallOldVibItem, RecallReasonCodes.Fornyelse, vibItem.ItemSource);
                     changeComplete = true;
                     vibItem = stateMachine.Item;
                 }
@@ -2013,7 +2014,7 @@ namespace FM.Core.AppServer
             var currentPatient = this.patientRepository.GetPatientById(patientId, false);
             
             var beginVib = this.vibItemRepository.LoadVibAtPointInTime(patientId, startDate, true);
-            var vibInChange = this.vibItemRepository.LoadVibWithChangesInATimePeriod(patientId, startDate, endDate);
+            var vibInChange = this.vibItemRepository.LoadVibWithChangesInATimePeriod(patientId, startDate, endDate, false, false);
             
             // Treatments with a draft in the period are left out of both snapshots, so unfinished
             // changes are not compared.
@@ -2117,7 +2118,7 @@ namespace FM.Core.AppServer
 
         public Tuple<VibItemInfoBase, Guid> RejectProposedChangesToPrescription(Guid vibItemId, Guid questionId, string comment)
         {
-            return this.multidoseHandler.RejectProposedChangesToPrescription(vibItemId, questionId, comment);
+            return this.multidoseHandler.RejectProposedChangesToPrescription(vibItemId, questionId, comment, false);
         }
 
         public VibItemInfoBase RegisterDoctorComment(Guid vibItemId, string comment)
@@ -2246,7 +2247,7 @@ namespace FM.Core.AppServer
                 var item = this.linkVibItems.LinkToVibItem(localPrescriptionId, remoteIds.Id, true, false, null, string.Empty, patientId, remoteIds.HistoryGroupId)?.NewItem as LibItemInfo;
                 if (item != null)
                 {
-                    samstemmingItem = this.samstemmingConverter.FromLibItemInfo(item);
+                    samstemmingItem = this.samstemmingConverter.FromLibItemInfo(item, false, false);
                 }
             }
             return samstemmingItem;

@@ -26,6 +26,8 @@ namespace FM.Core.AppServer.ScheduledTasks
             set { }
         }
 
+        public bool UseTransactionScope => false;
+
         /// <summary>
         /// Truncates the log files of eResept and documents databases
         /// </summary>

@@ -66,6 +66,8 @@ namespace FM.Core.AppServer.ScheduledTasks
             }
         }
 
+        public bool UseTransactionScope => true;
+
         #endregion
 
         #region Public Methods
