@@ -57,3 +57,21 @@ namespace FM.Core.AppServer.DynamicReports
         List<ReportColumn> GetColumnsThatNeedToBeProcessed(ReportParameters parameters);
     }
 }
+
+namespace FM.Core.AppServer.DynamicReports
+{
+    using FM.Common.ClientServerApi.DynamicReports;
+    using FM.Common.DataModel.Reporting;
+
+    /// <summary>
+    /// Carries a dynamic report's parameters into the generated report (the XML Report's header) and
+    /// reads them back from a stored report (DynamicReportsRepository); no implementer stands among
+    /// the parts.
+    /// </summary>
+    public interface IConvertReportParameters
+    {
+        void PopulateReportWithParameters(Report report, ReportParameters parameters);
+
+        ReportParameters CreateReportParametersFromReport(Report report);
+    }
+}

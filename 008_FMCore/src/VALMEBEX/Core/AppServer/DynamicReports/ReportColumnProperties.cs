@@ -653,28 +653,28 @@ namespace FM.Core.AppServer.DynamicReports
             {
                 switch (filter.Name)
                 {
-                    case nameof(FastlegeFilter):
+                    case FastlegeFilterInfo.FilterName:
                         this.AddColumnToSelectedColumnListIfNeeded(columnsToFetchAndDisplay, ReportColumn.PatientResponsibleHprId);
                         break;
-                    case nameof(MultidoseAnsvarligLegeFilter):
+                    case MultidoseAnsvarligLegeFilterInfo.FilterName:
                         this.AddColumnToSelectedColumnListIfNeeded(columnsToFetchAndDisplay, ReportColumn.LibResponsibleHprId); 
                         break;
-                    case nameof(AtcFilter):
+                    case AtcFilterInfo.FilterName:
                         this.AddColumnToSelectedColumnListIfNeeded(columnsToFetchAndDisplay, ReportColumn.Atc);
                         break;
-                    case nameof(MedicationFilter):
+                    case MedicationFilterInfo.FilterName:
                         this.AddColumnToSelectedColumnListIfNeeded(columnsToFetchAndDisplay, ReportColumn.MedicationId);
                         break;
-                    case nameof(SearchInVibOrHistoryFilter):
+                    case SearchInVibOrIncludeHistoryFilterInfo.FilterName:
                         this.AddColumnToSelectedColumnListIfNeeded(columnsToFetchAndDisplay, ReportColumn.IsHeadOfHistoryChain);
                         this.AddColumnToSelectedColumnListIfNeeded(columnsToFetchAndDisplay, ReportColumn.TreatmentStopDate);
                         break;
-                    case nameof(PrescriptionDateFilter):
-                    case nameof(UsageFilter):
-                    case nameof(PrescriptionGroupFilter):
-                    case nameof(DeliveryFilter):
-                    case nameof(PrescriptionStatusFilter):
-                    case nameof(PrescriptionTypeFilter):
+                    case PrescriptionDateFilterInfo.FilterName:
+                    case BrukFilterInfo.FilterName:
+                    case PrescriptionGroupFilterInfo.FilterName:
+                    case DeliveryFilterInfo.FilterName:
+                    case PrescriptionStatusFilterInfo.FilterName:
+                    case PrescriptionTypeFilterInfo.FilterName:
                         this.AddColumnToSelectedColumnListIfNeeded(columnsToFetchAndDisplay, ReportColumn.M1DocumentCompressed);
                         this.AddColumnToSelectedColumnListIfNeeded(columnsToFetchAndDisplay, ReportColumn.M1DocumentUncompressed);
                         this.AddColumnToSelectedColumnListIfNeeded(columnsToFetchAndDisplay, ReportColumn.Compression);
@@ -682,7 +682,7 @@ namespace FM.Core.AppServer.DynamicReports
                         this.AddColumnToSelectedColumnListIfNeeded(columnsToFetchAndDisplay, ReportColumn.PrescriptionType);
                         // DeliveryFilter shares the document columns with the other filters in
                         // this group and also needs its own flag column.
-                        if (filter.Name == nameof(DeliveryFilter))
+                        if (filter.Name == DeliveryFilterInfo.FilterName)
                         {
                             this.AddColumnToSelectedColumnListIfNeeded(columnsToFetchAndDisplay, ReportColumn.IsDelivery);
                         }
@@ -690,19 +690,19 @@ namespace FM.Core.AppServer.DynamicReports
                         // PrescriptionDateFilter also needs M8Prescriber and
                         // PostMedicationReviewDays. These match the computed columns added for
                         // this filter in GetColumnsThatNeedToBeProcessed.
-                        if (filter.Name == nameof(PrescriptionDateFilter))
+                        if (filter.Name == PrescriptionDateFilterInfo.FilterName)
                         {
                             this.AddColumnToSelectedColumnListIfNeeded(columnsToFetchAndDisplay, ReportColumn.M8Prescriber);
                             this.AddColumnToSelectedColumnListIfNeeded(columnsToFetchAndDisplay, ReportColumn.PostMedicationReviewDays);
                         }
 
                         break;
-                    case nameof(MedicationReviewFilter):
+                    case MedicationReviewFilterInfo.FilterName:
                         this.AddColumnToSelectedColumnListIfNeeded(columnsToFetchAndDisplay, ReportColumn.PlannedMedicationReview);
                         this.AddColumnToSelectedColumnListIfNeeded(columnsToFetchAndDisplay, ReportColumn.ReviewDate);
                         break;
 
-                    case nameof(OtherFilter):
+                    case OtherFilterInfo.FilterName:
                         break;
                 }
             }
@@ -803,21 +803,21 @@ namespace FM.Core.AppServer.DynamicReports
                 // GetColumnsThatNeedToBeFetchedFromTheDatabase.
                 switch (filter.Name)
                 {
-                    case nameof(PrescriptionStatusFilter):
-                    case nameof(PrescriptionTypeFilter):
+                    case PrescriptionStatusFilterInfo.FilterName:
+                    case PrescriptionTypeFilterInfo.FilterName:
                         this.AddColumnToSelectedColumnListIfNeeded(columnsThatNeedProcessing, ReportColumn.PrescriptionType);
                         break;
-                    case nameof(PrescriptionDateFilter):
+                    case PrescriptionDateFilterInfo.FilterName:
                         this.AddColumnToSelectedColumnListIfNeeded(columnsThatNeedProcessing, ReportColumn.PrescriberHprNumber);
                         this.AddColumnToSelectedColumnListIfNeeded(columnsThatNeedProcessing, ReportColumn.PrescriberEmail);
                         this.AddColumnToSelectedColumnListIfNeeded(columnsThatNeedProcessing, ReportColumn.PostMedicationReviewDays);
                         this.AddColumnToSelectedColumnListIfNeeded(columnsThatNeedProcessing, ReportColumn.LinkValue);
                         this.AddColumnToSelectedColumnListIfNeeded(columnsThatNeedProcessing, ReportColumn.PrescriptionType);
                         break;
-                    case nameof(UsageFilter):
+                    case BrukFilterInfo.FilterName:
                         this.AddColumnToSelectedColumnListIfNeeded(columnsThatNeedProcessing, ReportColumn.Bruk);
                         break;
-                    case nameof(PrescriptionGroupFilter):
+                    case PrescriptionGroupFilterInfo.FilterName:
                         this.AddColumnToSelectedColumnListIfNeeded(columnsThatNeedProcessing, ReportColumn.UsageGroup);
                         break;
                 }
