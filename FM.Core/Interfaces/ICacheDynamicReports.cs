@@ -1,7 +1,7 @@
-namespace VALMEBEX.Core.AppServer.DynamicReports
+namespace FM.Core.AppServer.DynamicReports
 {
     using System;
-    using VALMEBEX.Common.ClientServerApi.DynamicReports;
+    using FM.Common.ClientServerApi.DynamicReports;
 
     /// <summary>
     /// The contract DynamicReportsCacheWrapper serves; its members are the ones DynamicReportsCacheWrapper offers.

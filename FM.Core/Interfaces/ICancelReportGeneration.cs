@@ -1,8 +1,7 @@
-namespace VALMEBEX.Core.AppServer.DynamicReports
+namespace FM.Core.AppServer.DynamicReports
 {
     using System.Threading;
     using System;
-    using VALMEBEX.Common;
 
     /// <summary>
     /// The contract CancellationReportGeneration serves; its members are the ones CancellationReportGeneration offers.

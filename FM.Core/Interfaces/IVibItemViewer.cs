@@ -40,3 +40,16 @@ namespace FM.Core.AppServer.ReseptReport
         bool HasSlvApplication { get; }
     }
 }
+
+namespace FM.Core.AppServer.ReseptReport
+{
+    /// <summary>
+    /// The code system the reimbursement code of a viewed item belongs to (LibViewerWrapper.ReimbursementType).
+    /// </summary>
+    public enum ReimbursementKodeverkType
+    {
+        NotApplicable,
+        ICD,
+        ICPC
+    }
+}

@@ -1,14 +1,10 @@
-namespace VALMEBEX.Core.AppServer.ReseptReport
+namespace FM.Core.AppServer.ReseptReport
 {
     using System.Collections.Generic;
     using System.Linq;
     using System;
-    using VALMEBEX.Common.ClientServerApi;
-    using VALMEBEX.Common.DataModel.MsgHead.V2006_05_24;
-    using VALMEBEX.Common.DataModel.Viewer;
-    using VALMEBEX.Common.DataModel;
-    using VALMEBEX.Common.Framework;
-    using VALMEBEX.Common;
+    using FM.Common.ClientServerApi.Printing;
+    using FM.Common.DataModel;
 
     /// <summary>
     /// The contract VibStatusReportGenerator serves; its members are the ones VibStatusReportGenerator offers.

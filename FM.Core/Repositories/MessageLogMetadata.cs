@@ -44,12 +44,4 @@ namespace FM.Core.Repositories
 
         private string IdentOfType(string type) => Idents?.FirstOrDefault(ident => ident?.TypeId?.V == type)?.Id;
     }
-
-    /// <summary>
-    /// The contract MessageLogMetadataExtractor serves.
-    /// </summary>
-    public interface IMessageLogMetadataExtractor
-    {
-        MessageLogMetadata ExtractMetadataFromMessage(string messageAsText, bool isIncoming, Guid? patientId = null, Guid? hcUserId = null);
-    }
 }

@@ -1,5 +1,6 @@
 using System;
 using FM.Common.DataModel;
+using VALMEBEX.Common.DataModel;
 
 namespace FM.Core.MailBox
 {

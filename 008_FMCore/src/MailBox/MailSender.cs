@@ -7,6 +7,7 @@ using FM.Common.Framework.I18N;
 using FM.Common.Utilities;
 using FM.Core.Businesslogic;
 using FM.Core.Repositories;
+using VALMEBEX.Common.DataModel;
 
 namespace FM.Core.MailBox
 {

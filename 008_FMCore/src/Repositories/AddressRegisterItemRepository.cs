@@ -9,6 +9,7 @@ using FM.Common.Framework;
 using FM.Common.Utilities;
 using FM.Core.Exceptions;
 using FM.Core.Repositories.Impl;
+using VALMEBEX.Common.DataModel;
 
 namespace FM.Core.Repositories
 {

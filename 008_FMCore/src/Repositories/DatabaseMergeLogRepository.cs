@@ -7,6 +7,7 @@ using FM.Common.Framework;
 using FM.Common.Framework.I18N;
 using FM.Common.Utilities;
 using FM.Core.Repositories.Impl;
+using VALMEBEX.Common.DataModel;
 
 namespace FM.Core.Repositories
 {

@@ -11,6 +11,7 @@ namespace FM.Core.Repositories
     using FM.Common.Utilities;
     using FM.Core.Businesslogic.Medication;
     using FM.Core.Repositories.Impl;
+    using VALMEBEX.Common.DataModel;
 
     public partial class DatabaseMergeRepository : IDatabaseMergeRepository
     {

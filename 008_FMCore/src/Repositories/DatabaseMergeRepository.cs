@@ -12,6 +12,7 @@ using FM.Common.Utilities;
 using FM.Core.Repositories.Impl;
 using System.Linq.Expressions;
 using FM.Common;
+using VALMEBEX.Common.DataModel;
 
 namespace FM.Core.Repositories
 {

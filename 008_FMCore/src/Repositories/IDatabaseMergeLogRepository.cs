@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using FM.Common.DataModel;
+using VALMEBEX.Common.DataModel;
 
 namespace FM.Core.Repositories
 {

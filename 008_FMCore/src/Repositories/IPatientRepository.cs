@@ -5,6 +5,7 @@ using FM.Common.DataModel;
 using FM.Common.DataModel.EpjApi;
 using FM.Common.DataModel.M30.V2013_10_08;
 using FM.Common.DataModel.MsgHead.V2006_05_24;
+using VALMEBEX.Common.DataModel;
 
 namespace FM.Core.Repositories
 {

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using FM.Common.ClientServerApi;
 using FM.Common.DataModel;
 using FM.Core.Repositories.Impl;
+using VALMEBEX.Common.DataModel;
 
 namespace FM.Core.Repositories
 {

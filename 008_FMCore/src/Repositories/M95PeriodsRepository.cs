@@ -8,6 +8,7 @@ using FM.Common.Framework;
 using FM.Common.Utilities;
 using FM.Core.Repositories.Impl;
 using StructureMap;
+using VALMEBEX.Common.DataModel;
 
 namespace FM.Core.Repositories
 {

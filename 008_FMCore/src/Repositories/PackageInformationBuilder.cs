@@ -6,6 +6,7 @@ namespace FM.Core.Repositories
 
     using FM.Common.DataModel;
     using FM.Common.DataModel.Viewer;
+    using VALMEBEX.Common.DataModel.Viewer;
 
     public class PackageInformationBuilder : IPackageInformationBuilder
     {

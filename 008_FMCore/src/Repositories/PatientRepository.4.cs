@@ -7,6 +7,7 @@ using FM.Common.DataModel.MsgHead.V2006_05_24;
 using FM.Common.Framework;
 using FM.Common.Utilities;
 using FM.Core.Repositories.Impl;
+using VALMEBEX.Common.DataModel;
 
 namespace FM.Core.Repositories
 {

@@ -8,6 +8,7 @@ using FM.Common.DataModel;
 using FM.Common.Utilities;
 using System.Transactions;
 using FM.Common;
+using VALMEBEX.Common.DataModel;
 
 
 namespace FM.Core.Repositories

@@ -9,6 +9,7 @@ using FM.Common.DataModel;
 using FM.Common.DataModel.MsgHead.V2006_05_24;
 using FM.Common.Utilities;
 using FM.Core.Repositories.Impl;
+using VALMEBEX.Common.DataModel;
 
 namespace FM.Core.Repositories
 {

@@ -11,6 +11,7 @@ using FM.Common.Utilities;
 using static FM.Common.DataModel.CodingSystems;
 using FM.Core.Businesslogic.MedicationWarningCheckers;
 using FM.Core.Repositories.Impl;
+using VALMEBEX.Common.DataModel;
 using CodedValue = FM.Common.DataModel.CodedValue;
 
 namespace FM.Core.Repositories

@@ -17,6 +17,8 @@ using FM.Core.Businesslogic.PatientWarningCheckers;
 using FM.Core.Businesslogic.ReseptFormidler;
 using FM.Core.Businesslogic.StateMachine;
 using FM.Common.Utilities;
+using VALMEBEX.Common.DataModel;
+using VALMEBEX.Common.DataModel.Viewer;
 
 namespace FM.Core.Repositories
 {

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using FM.Common.Framework;
 using FM.Core.Businesslogic.Resept;
+using FM.Core.Exceptions;
 
 namespace FM.Core.Framework.ScheduleManager
 {

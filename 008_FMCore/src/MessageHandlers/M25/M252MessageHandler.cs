@@ -12,6 +12,7 @@ using FM.Core.Businesslogic.Samstemming;
 using FM.Core.Framework;
 using FM.Core.MailBox;
 using FM.Core.Repositories;
+using FM.Core.Exceptions;
 
 namespace FM.Core.MessageHandlers.M25
 {

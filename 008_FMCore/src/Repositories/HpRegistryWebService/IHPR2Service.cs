@@ -1,6 +1,7 @@
 namespace FM.Core.Repositories.HpRegistryWebService
 {
     using System;
+    using GenericFault = FM.Core.Repositories.AdressRegisterWebService.GenericFault;
 
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
     [System.ServiceModel.ServiceContractAttribute(Namespace="http://schemas.nhn.no/reg/HPRv2", ConfigurationName="FM.Core.Repositories.HpRegistryWebService.IHPR2Service")]

@@ -7,6 +7,7 @@ using System.Net.Http;
 using System.Globalization;
 using System.Threading.Tasks;
 using FM.Common.Framework.OpenIdConnect;
+using FM.Core.Repositories.Kjernejournal.Api;
 
 namespace FM.Core.Repositories.Kjernejournal
 {

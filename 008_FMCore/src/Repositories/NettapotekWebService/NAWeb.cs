@@ -1,5 +1,6 @@
 namespace FM.Core.Repositories.NettapotekWebService {
     using System.Xml.Serialization;
+    using na.webservices.reseptformidleren.ergo.no;
     
     
     

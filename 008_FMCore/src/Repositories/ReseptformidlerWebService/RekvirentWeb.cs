@@ -1,5 +1,6 @@
 namespace FM.Core.Repositories.ReseptformidlerWebService {
     using System.Xml.Serialization;
+    using rekvirent.webservices.reseptformidleren.ergo.no;
     
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]

@@ -1,3 +1,4 @@
+using FM.Core.Repositories.ReseptformidlerWebService.rekvirent.webservices.reseptformidleren.ergo.no.types;
 #pragma warning disable 1591
 
 namespace FM.Core.Repositories.ReseptformidlerWebService {

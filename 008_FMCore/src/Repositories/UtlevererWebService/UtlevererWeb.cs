@@ -1,5 +1,6 @@
 namespace FM.Core.Repositories.UtlevererWebService {
     using System.Xml.Serialization;
+    using utleverer.webservices.reseptformidleren.ergo.no;
     
     
     

@@ -8,6 +8,7 @@ using FM.Common.Framework.OpenIdConnect;
 using FM.Common.Utilities;
 using FM.Core.Framework.Logging;
 using Newtonsoft.Json;
+using VALMEBEX.Common.Framework.OpenIdConnect.Clients;
 using HelseindikatorRequest = FM.Core.Repositories.Helseindikator.HelseindikatorRequest;
 using HelseindikatorRequestSamtykke = FM.Core.Repositories.Helseindikator.HelseindikatorRequestSamtykke;
 using HelseindikatorResponse = FM.Core.Repositories.Helseindikator.HelseindikatorResponse;

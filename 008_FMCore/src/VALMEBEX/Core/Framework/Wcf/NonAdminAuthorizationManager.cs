@@ -2,6 +2,7 @@ using System.Linq;
 using System.ServiceModel;
 using System.ServiceModel.Channels;
 using FM.Common.Framework;
+using FM.Core.Exceptions;
 
 namespace FM.Core.Framework.Wcf
 {
