@@ -147,10 +147,10 @@ namespace FM.Core.Repositories
                                            JOIN [{secondaryDatabase}].dbo.Documents d ON d.Id = v.M1DocumentId
                                            JOIN dbo.Prescriptions r1 ON r1.Id = r.Id";
             // The version rows are already copied when this runs. The M1 and M5 document copies,
-            // like the question and answer copies, pass pre: true, while the message-document copy
+            // like the question and answer copies, pass distinct: true, while the message-document copy
             // does not.
             CopyPatientTable(db.DocumentEntities, fromJoin, "d", null, secondaryDatabase, mergeLogId,
-                i18N.DbMergeStartCopyPatientM1Documents, i18N.DbMergeEndCopyPatientM1Documents, pre: true);
+                i18N.DbMergeStartCopyPatientM1Documents, i18N.DbMergeEndCopyPatientM1Documents, distinct: true);
 
             fromJoin = $@"JOIN [{secondaryDatabase}].dbo.Treatments t ON t.PatientId = p.Id
                                     JOIN [{secondaryDatabase}].dbo.Prescriptions r ON r.TreatmentId = t.Id
@@ -159,7 +159,7 @@ namespace FM.Core.Repositories
                                     JOIN dbo.Prescriptions r1 ON r1.Id = r.Id";
             // A document that both an M1 and an M5 reference could match in both queries.
             CopyPatientTable(db.DocumentEntities, fromJoin, "d", null, secondaryDatabase, mergeLogId,
-                i18N.DbMergeStartCopyPatientM5Documents, i18N.DbMergeEndCopyPatientM5Documents, pre: true);
+                i18N.DbMergeStartCopyPatientM5Documents, i18N.DbMergeEndCopyPatientM5Documents, distinct: true);
 
             fromJoin = $@"JOIN [{secondaryDatabase}].dbo.Treatments t ON t.PatientId = p.Id
                                     JOIN [{secondaryDatabase}].dbo.Prescriptions r ON r.TreatmentId = t.Id
@@ -244,7 +244,7 @@ namespace FM.Core.Repositories
             // Only questions with at least one answer match this join. A question with several
             // answers appears once per answer in the joined result.
             CopyPatientTable(db.PrescriptionQuestionEntities, fromJoin, "a", null, secondaryDatabase, mergeLogId,
-                 i18N.DbMergeStartCopyM25Questions, i18N.DbMergeEndCopyM25Questions, pre: true);
+                 i18N.DbMergeStartCopyM25Questions, i18N.DbMergeEndCopyM25Questions, distinct: true);
 
             fromJoin = $@"JOIN [{secondaryDatabase}].dbo.Treatments t ON t.PatientId = p.Id
                                     JOIN [{secondaryDatabase}].dbo.PrescriptionQuestions i ON i.TreatmentId = t.Id
@@ -252,7 +252,7 @@ namespace FM.Core.Repositories
             // Answers are copied after their questions so each answer's QuestionId can point to an
             // existing primary row.
             CopyPatientTable(db.PrescriptionAnswerEntities, fromJoin, "a", null, secondaryDatabase, mergeLogId,
-                 i18N.DbMergeStartCopyM25Answers, i18N.DbMergeEndCopyM25Answers, pre: true);
+                 i18N.DbMergeStartCopyM25Answers, i18N.DbMergeEndCopyM25Answers, distinct: true);
         }
     }
 }

@@ -331,14 +331,8 @@ namespace FM.Core.Repositories
         /// </summary>
         private static void SetColumnNullable<TEntity>(Table<TEntity> table, string columnName, bool nullable) where TEntity : class
         {
-            table.Context.ExecuteCommand(string.Format("ALTER TABLE {0} ALTER COLUMN [{1}] {2} {3} NULL", GetTableNameForEntity(table),
-                columnName, GetTableColumnType(table, columnName), nullable ? "" : "NOT"));
-        }
-
-        private static string EscapeDatabaseName(string name)
-        {
-            // A null name passes through unchanged.
-            return name == null ? null : name.Replace("]", "]]");
+            table.Context.ExecuteCommand(string.Format("ALTER TABLE {0} ALTER COLUMN [{1}] {2} {3} NULL", table.GetTableNameForEntity(),
+                columnName, table.GetTableColumnType(columnName), nullable ? "" : "NOT"));
         }
     }
 }

@@ -341,7 +341,7 @@ namespace FM.Core.Repositories
 		/// Sets the user column on primary rows that match secondary rows on joinColumnName. Rows
 		/// whose user has no mapping are left as they are.
 		/// </summary>
-		private static void UpdateUserId(DataContext db, string secondaryDatabase, string tableName, string updateColumnName, string joinColumnName)
+		private static void UpdateUserId(DataContext db, string secondaryDatabase, string tableName, string updateColumnName, string joinColumnName = "Id")
 		{	
 			db.ExecuteCommand(String.Format (
 							@"UPDATE prim
@@ -364,12 +364,6 @@ namespace FM.Core.Repositories
 						table.GetTableColumnsAsString(), table.GetTableColumnsAsString("s"), EscapeDatabaseName(secondaryDatabase)));
 
 			mergeLogRepository.Log(mergeLogId, MergeLogSeverity.Debug, i18N.DbMergeEndCopyAddresseRegisterItems, String.Empty);
-		}
-
-		private static string EscapeDatabaseName(string databaseName)
-		{
-			// Doubles ] so the name fits inside [...] brackets. Null is passed through unchanged.
-			return databaseName == null ? null : databaseName.Replace("]", "]]");
 		}
         
 	}

@@ -417,7 +417,7 @@ namespace FM.Core.Repositories
         /// columns. Columns not in the DataTable, such as the patient and user id columns, stay
         /// NULL.
         /// </summary>
-        private static void BulkCopy(FmDataContext db, DataTable conversionDataTable, string tableName, int batchSize)
+        private static void BulkCopy(FmDataContext db, DataTable conversionDataTable, string tableName, int batchSize = 0)
         {
             var copy = new SqlBulkCopy((SqlConnection)db.Connection)
             {

@@ -283,11 +283,11 @@ namespace FM.Core.Repositories
                     // Any failure is logged as Fatal and rethrown. Steps that already ran are not
                     // undone here, because each ExecuteCommand and copy has already been sent to
                     // the database.
-                    mergeLogRepository.Log(mergeLogId, VALMEBEX.Common.DataModel.MergeLogSeverity.Fatal, i18N.DbMergeCopyMappedPatientsFail);
+                    mergeLogRepository.Log(mergeLogId, FM.Common.DataModel.MergeLogSeverity.Fatal, i18N.DbMergeCopyMappedPatientsFail);
                     throw;
                 }
             }
-            mergeLogRepository.Log(mergeLogId, VALMEBEX.Common.DataModel.MergeLogSeverity.Info, i18N.DbMergeCopyMappedPatientsSucess);
+            mergeLogRepository.Log(mergeLogId, FM.Common.DataModel.MergeLogSeverity.Info, i18N.DbMergeCopyMappedPatientsSucess);
 
             return true;
         }
@@ -302,7 +302,7 @@ namespace FM.Core.Repositories
         {
             // The mapping is keyed by the secondary patient id, and its values are the primary
             // ids.
-            mergeLogRepository.Log(mergeLogId, VALMEBEX.Common.DataModel.MergeLogSeverity.Info, i18N.DbMergeStartCopyMappedPatientsVib(patientMapping.Count));
+            mergeLogRepository.Log(mergeLogId, FM.Common.DataModel.MergeLogSeverity.Info, i18N.DbMergeStartCopyMappedPatientsVib(patientMapping.Count));
 
             // The name must be set before GetNewDataContext so that the secondary context targets
             // the database being merged.
@@ -328,13 +328,13 @@ namespace FM.Core.Repositories
                     // log at 100 and 200 only.
                     if (++counter % 100 == 0)
                     {
-                        mergeLogRepository.Log(mergeLogId, VALMEBEX.Common.DataModel.MergeLogSeverity.Info,
+                        mergeLogRepository.Log(mergeLogId, FM.Common.DataModel.MergeLogSeverity.Info,
                             i18N.DbMergeCopyMappedPatientsVibStatus(counter));
                     }
                 }
             }
 
-            mergeLogRepository.Log(mergeLogId, VALMEBEX.Common.DataModel.MergeLogSeverity.Info, i18N.DbMergeEndCopyMappedPatientsVib);
+            mergeLogRepository.Log(mergeLogId, FM.Common.DataModel.MergeLogSeverity.Info, i18N.DbMergeEndCopyMappedPatientsVib);
         }
 
         /// <summary>
