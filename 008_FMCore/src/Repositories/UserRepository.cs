@@ -81,33 +81,11 @@ namespace FM.Core.Repositories
         private const string LinkNameIdentPrefix = "Id::";
 
         /// <summary>
-        /// Gets the _ link name hpr id.
-        /// </summary>
-        /// <value>The _ link name hpr id.</value>
-        private static readonly string LinkNameHprId;
-
-        /// <summary>
-        /// Has no initializer, so like LinkNameHprId it is assigned in the static constructor.
-        /// </summary>
-        private static readonly string LinkNameHerId;
-
-        /// <summary>
-        /// Gets the _ link name hpr id.
-        /// </summary>
-        /// <value>The _ link name hpr id.</value>
-        private static readonly string LinkNameHprIdTrimmed;
-
-        /// <summary>
         /// Link-name keys for the three name parts.
         /// </summary>
         private const string LinkNameFamilyName = "FamilyName";
         private const string LinkNameMiddleName = "MiddleName";
         private const string LinkNameGivenName = "GivenName";
-
-        /// <summary>
-        /// The all user specialities.
-        /// </summary>
-        private static readonly IDictionary<string, string> allUserSpecialities;
 
         /// <summary>
         /// The _user cache.
@@ -131,34 +109,7 @@ namespace FM.Core.Repositories
         private readonly IClock clock;
         private readonly ICheckUserPrivilege checkUserPrivilege;
         private readonly IInstitutionRepository institutionRepository;
-        /// <summary>
-        /// Static and not readonly, so one map is shared by all instances and may be replaced as a
-        /// whole; only touch it under userIdToUserNamesCacheLock.
-        /// </summary>
-        private static Dictionary<Guid, Tuple<string, DateTime>> userIdToUserNamesCache;
-        /// <summary>
-        /// Guards userIdToUserNamesCache. Dictionary is not safe for concurrent writes, so readers
-        /// may share the lock but writers need it exclusively.
-        /// </summary>
-        private static readonly ReaderWriterLockSlim userIdToUserNamesCacheLock;
 
         #endregion
-
-        /// <summary>
-        /// Tuple takes at most seven items plus a rest slot that must itself be a Tuple, so the
-        /// privileges and document are nested in a final inner Tuple. It is static readonly, so it
-        /// is set once in the static constructor and shared by every instance.
-        /// </summary>
-        private static readonly Func<FmDataContext, string, Tuple<UserEntity, UserMedicineSearchPreferenceEntity, IEnumerable<UserDiscardedWarningEntity>, IEnumerable<UserPreferenceEntity>, IEnumerable<UserRoleEntity>, IEnumerable<UserSpecialityEntity>, IEnumerable<UserCertificateEntity>, Tuple<IEnumerable<UserPrivilegeEntity>, IEnumerable<UserReportPrivilegeEntity>, DocumentEntity>>> GetUserByUserNamePrecompiledQuery;
-
-        /// <summary>
-        /// Unlike the other lookups, this one returns an IQueryable, so nothing runs until the
-        /// caller enumerates it.
-        /// </summary>
-        private static readonly Func<FmDataContext, Guid, IQueryable<Tuple<UserEntity, UserMedicineSearchPreferenceEntity, IEnumerable<UserDiscardedWarningEntity>, IEnumerable<UserPreferenceEntity>, IEnumerable<UserRoleEntity>, IEnumerable<UserSpecialityEntity>, IEnumerable<UserCertificateEntity>, Tuple<IEnumerable<UserPrivilegeEntity>, IEnumerable<UserReportPrivilegeEntity>, DocumentEntity>>>> GetUserPrecompiledQuery;
-
-        private static readonly Func<FmDataContext, string, string, Tuple<UserEntity, UserMedicineSearchPreferenceEntity, IEnumerable<UserDiscardedWarningEntity>, IEnumerable<UserPreferenceEntity>, IEnumerable<UserRoleEntity>, IEnumerable<UserSpecialityEntity>, IEnumerable<UserCertificateEntity>, Tuple<IEnumerable<UserPrivilegeEntity>, IEnumerable<UserReportPrivilegeEntity>, DocumentEntity>>> GetUserByHprIdPrecompiledQuery;
-
-        private static readonly Func<FmDataContext, string, string, bool> IsHprIdInLocalDbPrecompiledQuery;
     }
 }

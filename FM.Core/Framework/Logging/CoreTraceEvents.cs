@@ -563,4 +563,20 @@ namespace FM.Core.Framework.Logging
         {
         }
     }
+
+    public class StartScheduleError : CoreTraceEvent
+    {
+        public StartScheduleError(params object[] parameters)
+            : base(parameters)
+        {
+        }
+    }
+
+    public class ErrorRunningTask : CoreTraceEvent
+    {
+        public ErrorRunningTask(params object[] parameters)
+            : base(parameters)
+        {
+        }
+    }
 }

@@ -143,13 +143,13 @@ namespace FM.Core.Repositories.Impl
         }
 
         /// <summary>
-        /// A DataTable with one column per public readable property of T (named as the property) and one row per
-        /// item, for SqlBulkCopy.
+        /// A DataTable named tableName (the type's name when none is given) with one column per public readable
+        /// property of T (named as the property) and one row per item, for SqlBulkCopy.
         /// </summary>
-        public static DataTable ConvertToDataTable<T>(this IEnumerable<T> items)
+        public static DataTable ConvertToDataTable<T>(this IEnumerable<T> items, string tableName = null)
         {
             var properties = typeof(T).GetProperties(BindingFlags.Public | BindingFlags.Instance).Where(p => p.CanRead).ToList();
-            var dataTable = new DataTable(typeof(T).Name);
+            var dataTable = new DataTable(tableName ?? typeof(T).Name);
             foreach (var property in properties)
             {
                 dataTable.Columns.Add(property.Name, Nullable.GetUnderlyingType(property.PropertyType) ?? property.PropertyType);

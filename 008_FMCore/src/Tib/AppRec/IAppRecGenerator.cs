@@ -4,6 +4,8 @@ namespace FM.Core.Tib.AppRec
     using FM.Common.DataModel;
     using FM.Common.DataModel.AppRec.V2004_11_20;
     using FM.Common.DataModel.MsgHead.V2006_05_24;
+    using Receiver = FM.Common.DataModel.MsgHead.V2006_05_24.Receiver;
+    using Sender = FM.Common.DataModel.MsgHead.V2006_05_24.Sender;
 
     public interface IAppRecGenerator
     {

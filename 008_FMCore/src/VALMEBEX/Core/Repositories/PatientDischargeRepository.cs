@@ -14,7 +14,7 @@ namespace FM.Core.Repositories
     {
         private readonly IDataContextProvider dataContextProvider;
         private readonly IUserInformation userInformation;
-        private readonly VALMEBEX.Common.Framework.IClock clock;
+        private readonly FM.Common.Framework.IClock clock;
         private readonly IDocumentRepository documentRepository;
         private readonly IManageAuditTrail auditTrailManager;
         private readonly IUserRepository userRepository;
@@ -23,7 +23,7 @@ namespace FM.Core.Repositories
         public PatientDischargeRepository(
             IDataContextProvider dataContextProvider, 
             IUserInformation userInformation, 
-            VALMEBEX.Common.Framework.IClock clock, 
+            FM.Common.Framework.IClock clock, 
             IDocumentRepository documentRepository, 
             IManageAuditTrail auditTrailManager,
             IUserRepository userRepository, 

@@ -10,7 +10,7 @@ namespace FM.Core.Repositories
         private StringBuilder result;
 
         private readonly XName nilAttributeName = XName.Get("nil", "http://www.w3.org/2001/XMLSchema-instance");
-        private readonly VALMEBEX.Common.Framework.I18N.I18NProperties i18N = VALMEBEX.Common.Framework.I18N.I18NProperties.Instance;
+        private readonly FM.Common.Framework.I18N.I18NProperties i18N = FM.Common.Framework.I18N.I18NProperties.Instance;
 
         private const string I18NGroup = "Printlog";
 

@@ -1,6 +1,7 @@
 using System.Linq;
 using System.ServiceModel;
 using System.ServiceModel.Channels;
+using System.ServiceModel.Security;
 using FM.Common.Framework;
 using FM.Core.Exceptions;
 
