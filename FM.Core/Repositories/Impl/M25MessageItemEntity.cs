@@ -16,7 +16,7 @@ namespace FM.Core.Repositories.Impl
 
         private Guid _Id;
         private Guid _M25MessageId;
-        private string _ItemId;
+        private Guid _ItemId;
         private string _ItemReseptId;
         private EntityRef<M25MessageEntity> _M25MessageEntity;
 
@@ -64,8 +64,8 @@ namespace FM.Core.Repositories.Impl
             }
         }
 
-        [Column(Storage = "_ItemId", DbType = "NVarChar(MAX)")]
-        public string ItemId
+        [Column(Storage = "_ItemId", DbType = "UniqueIdentifier NOT NULL")]
+        public Guid ItemId
         {
             get { return this._ItemId; }
             set

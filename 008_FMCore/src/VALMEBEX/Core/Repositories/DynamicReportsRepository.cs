@@ -23,7 +23,7 @@ namespace FM.Core.Repositories
     public class DynamicReportsRepository : IDynamicReportsRepository
     {
         private readonly IDataContextProvider dataContextProvider;
-        private readonly VALMEBEX.Common.Framework.IClock clock;
+        private readonly FM.Common.Framework.IClock clock;
         private readonly IUserInformation userInformation;
         private readonly IDocumentRepository documentRepository;
         private readonly IUserRepository userRepository;
@@ -33,7 +33,7 @@ namespace FM.Core.Repositories
 
         public DynamicReportsRepository(
             IDataContextProvider dataContextProvider,
-            VALMEBEX.Common.Framework.IClock clock,
+            FM.Common.Framework.IClock clock,
             IUserInformation userInformation,
             IDocumentRepository documentRepository,
             IUserRepository userRepository,
