@@ -1,6 +1,7 @@
 namespace FM.Core.AppServer
 {
     using FM.Common.Framework;
+    using FM.Core.Framework;
     using FM.Core.Repositories.Impl;
 
     using StructureMap;
@@ -8,7 +9,8 @@ namespace FM.Core.AppServer
     /// <summary>
     /// The application server's registrations, added after CommonRegistry by
     /// ApplicationServerBootstrapper. Every interface I{Name} of FM.Core resolves to its class
-    /// {Name}, an interface with one class only to that class; every IService is registered so the
+    /// {Name}, an interface with one class only to that class; each message type's IMessageHandler&lt;T&gt; to
+    /// its handler (MessagePipeline routes by it); every IService is registered so the
     /// application server can start them all. The data context provider lives for one request
     /// scope, as the repositories of one request share its connection; the server-wide state
     /// (the application server itself, the TIB runner, the host name) is single.
@@ -23,6 +25,7 @@ namespace FM.Core.AppServer
                 scan.WithDefaultConventions();
                 scan.SingleImplementationsOfInterface();
                 scan.AddAllTypesOf<IService>();
+                scan.ConnectImplementationsToTypesClosing(typeof(IMessageHandler<>));
             });
 
             ForSingletonOf<IApplicationServer>().Use<ApplicationServer>();
