@@ -10,7 +10,8 @@ namespace FM.Core.AppServer
     /// The application server's registrations, added after CommonRegistry by
     /// ApplicationServerBootstrapper. Every interface I{Name} of FM.Core resolves to its class
     /// {Name}, an interface with one class only to that class; each message type's IMessageHandler&lt;T&gt; to
-    /// its handler (MessagePipeline routes by it); every IService is registered so the
+    /// its handler (MessagePipeline routes by it), each IEntityLinkBuilder&lt;T&gt; likewise (LinkBuilder);
+    /// every IService is registered so the
     /// application server can start them all. The data context provider lives for one request
     /// scope, as the repositories of one request share its connection; the server-wide state
     /// (the application server itself, the TIB runner, the host name) is single.
@@ -26,6 +27,7 @@ namespace FM.Core.AppServer
                 scan.SingleImplementationsOfInterface();
                 scan.AddAllTypesOf<IService>();
                 scan.ConnectImplementationsToTypesClosing(typeof(IMessageHandler<>));
+                scan.ConnectImplementationsToTypesClosing(typeof(IEntityLinkBuilder<>));
             });
 
             ForSingletonOf<IApplicationServer>().Use<ApplicationServer>();
