@@ -1,6 +1,8 @@
 namespace FM.Core.AppServer
 {
     using FM.Common.Framework;
+    using FM.Core.Framework;
+    using FM.Core.Repositories;
     using FM.Core.Repositories.Impl;
 
     using StructureMap;
@@ -8,7 +10,10 @@ namespace FM.Core.AppServer
     /// <summary>
     /// The application server's registrations, added after CommonRegistry by
     /// ApplicationServerBootstrapper. Every interface I{Name} of FM.Core resolves to its class
-    /// {Name}, an interface with one class only to that class; every IService is registered so the
+    /// {Name}, an interface with one class only to that class; each message type's IMessageHandler&lt;T&gt; to
+    /// its handler (MessagePipeline routes by it), each IEntityLinkBuilder&lt;T&gt; likewise (LinkBuilder);
+    /// each catalogue record type's IFestRecordRepository&lt;T&gt; to FestRecordRepository&lt;T&gt;;
+    /// every IService is registered so the
     /// application server can start them all. The data context provider lives for one request
     /// scope, as the repositories of one request share its connection; the server-wide state
     /// (the application server itself, the TIB runner, the host name) is single.
@@ -23,8 +28,11 @@ namespace FM.Core.AppServer
                 scan.WithDefaultConventions();
                 scan.SingleImplementationsOfInterface();
                 scan.AddAllTypesOf<IService>();
+                scan.ConnectImplementationsToTypesClosing(typeof(IMessageHandler<>));
+                scan.ConnectImplementationsToTypesClosing(typeof(IEntityLinkBuilder<>));
             });
 
+            For(typeof(IFestRecordRepository<>)).Use(typeof(FestRecordRepository<>));
             ForSingletonOf<IApplicationServer>().Use<ApplicationServer>();
             ForSingletonOf<IResolveHostName>().Use<ResolveHostName>();
 

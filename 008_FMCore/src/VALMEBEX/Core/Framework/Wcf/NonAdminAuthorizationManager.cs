@@ -1,7 +1,9 @@
 using System.Linq;
 using System.ServiceModel;
 using System.ServiceModel.Channels;
+using System.ServiceModel.Security;
 using FM.Common.Framework;
+using FM.Core.Exceptions;
 
 namespace FM.Core.Framework.Wcf
 {
