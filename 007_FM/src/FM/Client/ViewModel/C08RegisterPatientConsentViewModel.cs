@@ -10,11 +10,8 @@ using FM.Client.Model;
 using FM.Client.Model.SmartCard;
 using FM.Common.ClientServerApi;
 using FM.Common.DataModel;
-using FM.Common.DataModel.CodingSystems;
 using FM.Common.DataModel.MsgHead.V2006_05_24;
-using FM.Common.DataModel.PasientRegister.V2006_05_24;
 using FM.Common.Framework;
-using FM.Common.Resources;
 
 namespace FM.Client.ViewModel
 {

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
 using FM.Common.DataModel;
-using FM.Common.DataModel.CodingSystems;
 using FM.Common.DataModel.MsgHead.V2006_05_24;
 using FM.Common.DataModel.Stds;
 

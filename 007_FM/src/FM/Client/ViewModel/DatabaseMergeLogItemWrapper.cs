@@ -1,7 +1,6 @@
 using FM.Common.DataModel;
 using FM.Common.Framework.I18N;
 using System;
-using FM.Common.Flowsheets;
 using VALMEBEX.Common.DataModel;
 
 namespace FM.Client.ViewModel

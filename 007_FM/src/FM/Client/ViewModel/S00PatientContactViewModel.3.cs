@@ -11,7 +11,6 @@ using FM.Client.ViewModel.HelperClasses;
 using FM.Common;
 using FM.Common.ClientServerApi;
 using FM.Common.ClientServerApi.Printing;
-using FM.Common.DataModel.CodingSystems;
 using FM.Common.DataModel.MsgHead.V2006_05_24;
 using FM.Common.Utilities;
 

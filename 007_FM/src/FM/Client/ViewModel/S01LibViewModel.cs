@@ -1,6 +1,5 @@
 using FM.Client.Components;
 using FM.Client.Framework;
-using FM.Client.I18n.Framework;
 using FM.Client.ViewModel.HelperClasses;
 using FM.Client.ViewModel.HelperClasses.Common;
 using FM.Client.ViewModel.HelperClasses.S01;
@@ -9,9 +8,7 @@ using FM.Client.View.Presenters;
 using FM.Client.Model;
 using FM.Common.ClientServerApi;
 using FM.Common.DataModel;
-using FM.Common.DataModel.CodingSystems;
 using FM.Common.Framework;
-using FM.Common.Messages;
 using FM.Common.Utilities;
 using System;
 using System.Collections.Generic;

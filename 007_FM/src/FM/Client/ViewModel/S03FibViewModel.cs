@@ -16,7 +16,6 @@ using FM.Common.DataModel;
 using FM.Common.Framework.I18N;
 using FM.Common.Framework;
 using FM.Common.Framework.Logging;
-using FM.Common.Framework.Validation;
 using System.Linq.Expressions;
 using VALMEBEX.Client.Framework;
 

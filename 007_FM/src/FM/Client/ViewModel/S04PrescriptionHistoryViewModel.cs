@@ -12,11 +12,8 @@ using System.Windows.Input;
 using System.Windows.Media;
 using System.Windows.Shapes;
 using FM.Client.Framework;
-using FM.Client.Framework.InjectionHelpers;
 using FM.Client.Model;
 using FM.Client.View.Presenters;
-using FM.Client.View.Views;
-using FM.Client.VM.Converters;
 using FM.Client.ViewModel.HelperClasses;
 using FM.Client.ViewModel.HelperClasses.Common;
 using FM.Client.ViewModel.HelperClasses.S00;
@@ -24,13 +21,10 @@ using FM.Client.ViewModel.HelperClasses.S01;
 using FM.Client.ViewModel.HelperClasses.S02;
 using FM.Client.ViewModel.HelperClasses.S03;
 using FM.Client.ViewModel.HelperClasses.S04;
-using FM.Client.ViewModel.TraceItemManager;
 using FM.Common;
 using FM.Common.ClientServerApi;
 using FM.Common.DataModel;
-using FM.Common.DataModel.CodingSystems;
 using FM.Common.Framework;
-using PropertyChanged;
 using VALMEBEX.Client.Framework;
 
 namespace FM.Client.ViewModel

@@ -5,7 +5,6 @@ using System.Windows;
 using FM.Client.Framework;
 using FM.Client.Model.HtmlPreview;
 using FM.Common.DataModel;
-using FM.Common.DataModel.M15.V2006_07_01;
 using FM.Common.DataModel.Utlevering.V2013_10_08;
 using FM.Common.DataModel.Viewer;
 using VALMEBEX.Client.Framework;

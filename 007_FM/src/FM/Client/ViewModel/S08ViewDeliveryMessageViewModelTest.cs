@@ -1,11 +1,9 @@
-using NUnit.Framework;
 using FM.Client.ViewModel;
 using FM.Client.Framework;
 using FM.Client.Model.HtmlPreview;
 using FM.Common.DataModel;
 using FM.Common.DataModel.MsgHead.V2006_05_24;
 using FM.Common.DataModel.Utlevering.V2013_10_08;
-using Rhino.Mocks;
 
 namespace FM.Client.ViewModel
 {

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
-using System.Windows.Interactivity;
 using System.Xml.Linq;
 using FM.Client.Components;
 using FM.Client.Framework;
@@ -16,6 +15,7 @@ using FM.Common.DataModel;
 using FM.Common.Framework;
 using IViewAndModelProvider = FM.Client.Framework.IViewAndModelProvider;
 using VALMEBEX.Client.Framework;
+using VALMEBEX.Common.ClientServerApi.DynamicReports;
 
 namespace FM.Client.ViewModel
 {

@@ -4,7 +4,6 @@ using System.Collections.ObjectModel;
 using System.ComponentModel;
 using System.Linq;
 using FM.Client.Framework;
-using FM.Client.Messages;
 using FM.Client.Model;
 using FM.Client.Properties;
 using FM.Client.ViewModel.HelperClasses.Common;

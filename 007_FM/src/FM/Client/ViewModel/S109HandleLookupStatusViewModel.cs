@@ -2,8 +2,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Linq.Expressions;
 using System.Windows;
-using FM.Client.Business.Lookup;
-using FM.Client.Business.Patient;
 using FM.Client.Framework;
 using FM.Client.View.Presenters;
 using FM.Common.ClientServerApi;

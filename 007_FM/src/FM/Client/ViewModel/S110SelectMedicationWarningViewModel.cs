@@ -6,9 +6,7 @@ using FM.Client.Framework;
 using FM.Client.Model;
 using FM.Client.ViewModel.HelperClasses.S110;
 using FM.Common.ClientServerApi;
-using FM.Common.DataModel.Patients;
 using FM.Common.DataModel.Warnings;
-using FM.Common.Global;
 using FM.Client.View.Presenters;
 using VALMEBEX.Client.Framework;
 

@@ -4,7 +4,6 @@ using System.Linq;
 using FM.Client.Framework;
 using FM.Client.ViewModel.HelperClasses.S15;
 using FM.Common.DataModel.Forskrivning.V2013_10_08;
-using FM.Stylesheets;
 using VALMEBEX.Client.Framework;
 
 namespace FM.Client.ViewModel

@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using System.Windows;
-using FM.Client.Services;
 using FM.Client.Framework;
 using FM.Client.ViewModel.HelperClasses.S15;
 using FM.Common.Utilities;

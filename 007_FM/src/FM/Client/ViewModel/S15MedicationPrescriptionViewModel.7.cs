@@ -1,4 +1,6 @@
 using VALMEBEX.Client.Framework;
+using VALMEBEX.Common.DataModel;
+using VALMEBEX.Common.DataModel.Viewer;
 namespace FM.Client.ViewModel
 {
     using System.Collections.ObjectModel;
@@ -8,31 +10,16 @@ namespace FM.Client.ViewModel
     using System.Runtime.CompilerServices;
     using System.Windows;
     using FM.Client.Framework;
-    using FM.Client.Framework.Enums;
-    using FM.Client.Framework.HelperClasses;
-    using FM.Client.ServiceAgent.Services;
-    using FM.Client.ServiceAgent.Services.Search;
     using FM.Client.ViewModel.HelperClasses;
     using FM.Client.ViewModel.HelperClasses.S15;
-    using FM.Client.ViewModel.MessageHandling;
     using FM.Common.ClientServerApi;
     using FM.Common.DataModel;
-    using FM.Common.DataModel.Codelist;
     using FM.Common.DataModel.Forskrivning.V2013_10_08;
-    using FM.Common.DataModel.Helfo;
     using FM.Common.DataModel.M1.V2013_10_08;
     using FM.Common.DataModel.Stds;
     using FM.Common.DataModel.Viewer;
     using FM.Common.DataModel.Warnings;
-    using FM.Common.DataModel.M30.V2011_04_14;
     using FM.Common.DataModel.M30.V2013_10_08;
-    using FM.Common.UiServices;
-    using log4net;
-    using Common.DataModel.Cpoe.V2020_03_10;
-    using Common.DataModel.CodingSystems;
-    using Common.DataModel.Helfo.Refusjon;
-    using FM.Client.Framework.Commands;
-    using FM.Common.DataModel.M30.V2020_03_10;
 
     public partial class S15MedicationPrescriptionViewModel : ContextAwareViewModelBase<S15MedicationPrescriptionViewModel>, IPopupViewModel, IContextChangeParticipant
     {

@@ -10,40 +10,23 @@ namespace FM.Client.ViewModel
     using System.Printing;
     using System.Windows;
 
-    using FM.AuditLog.License;
     using FM.Client.Framework;
     using FM.Client.ViewModel.HelperClasses;
-    using FM.Client.ViewModel.HelperClasses.History;
     using FM.Client.ViewModel.HelperClasses.S15;
     using FM.Client.ViewModel.HelperClasses.StructuredDosing;
-    using FM.Client.ViewModel.History;
     using FM.Common;
     using FM.Common.ClientServerApi;
-    using FM.Common.Configuration;
     using FM.Common.DataModel;
     using FM.Common.DataModel.Forskrivning.V2013_10_08;
     using FM.Common.DataModel.Stds;
     using FM.Common.DataModel.Viewer;
-    using FM.Common.DataModel.Viewer.History;
-    using FM.Common.DataService;
-    using FM.Common.DataServiceClient;
     using FM.Common.Framework;
-    using FM.Common.Printing;
     using FM.Common.Utilities;
-    using FM.S15.SOAP;
-    using FM.S15.DataModel;
-    using FM.Sheeter.LayoutImportExport;
-    using FM.Sheeter.Model;
-    using FM.Sheeter.ModelFramework;
 
     using Client.ViewModel.HelperClasses.S15;
     using Client.ViewModel.HelperClasses.StructuredDosing;
-    using Client.ViewModel.History;
-    using DataModel.Forskrivning.Extensions;
-    using DataModel.History;
-    using DataModel.Viewer;
+    using FM.Common.DataModel.Viewer;
 
-    using S15.DataModel.Extensions;
 
     using I18N = I18N.Client.ViewModel.I18NS15MedicationPrescriptionViewModel;
     using Patient = FM.Common.DataModel.MsgHead.V2006_05_24.Patient;

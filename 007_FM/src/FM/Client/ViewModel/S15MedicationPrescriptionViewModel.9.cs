@@ -5,12 +5,7 @@ using System.ServiceModel;
 using System.Text.RegularExpressions;
 using System.Windows;
 using FM.Client.Framework;
-using FM.Client.Services;
-using FM.CommonView.Conversion;
-using FM.Common.Logging;
 using FM.Common.Utilities;
-using FM.Common.Services;
-using FM.SharedComponents.ViewModel;
 using System.Collections;
 using VALMEBEX.Client.Framework;
 

@@ -27,6 +27,8 @@ using FM.Common.DataModel.Stds.Base64;
 using FM.Common.ClientServerApi;
 using System.Xml.Linq;
 using VALMEBEX.Client.Framework;
+using VALMEBEX.Common.DataModel;
+using VALMEBEX.Common.DataModel.Viewer;
 
 namespace FM.Client.ViewModel
 {

@@ -17,6 +17,7 @@ using FM.Common.ClientServerApi;
 using FM.Common.DataModel;
 using FM.Common.Framework;
 using VALMEBEX.Client.Framework;
+using VALMEBEX.Common.DataModel;
 
 #endregion
 

@@ -4,7 +4,7 @@ using System.Windows;
 using System.Windows.Input;
 using FM.Client.Framework;
 using FM.Client.ViewModel.HelperClasses.Common;
-using FM.Common.DataModel.M30.V2011_01_01;
+using FM.Common.DataModel.M30.V2013_10_08;
 using VALMEBEX.Client.Framework;
 
 namespace FM.Client.ViewModel

@@ -8,7 +8,6 @@ using System.Windows;
 using System.Windows.Input;
 using FM.Client.Components;
 using FM.Client.Framework;
-using FM.Client.Framework.I18N;
 using FM.Client.Model;
 using FM.Common.DataModel;
 using FM.Common.DataModel.Felleskomponent.V1;

@@ -12,11 +12,8 @@ using FM.Client.ViewModel.HelperClasses;
 using FM.Common.ClientServerApi;
 using FM.Common.DataModel;
 using FM.Common.DataModel.MsgHead.V2006_05_24;
-using FM.Common.DataModel.VersionVisibility;
 using FM.Common.Framework;
-using FM.Common.Model;
 using FM.Common.Utilities;
-using FM.Common.ValueConverters;
 using VALMEBEX.Client.Framework;
 
 #endregion

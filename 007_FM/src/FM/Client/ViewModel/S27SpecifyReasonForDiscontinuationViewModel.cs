@@ -8,9 +8,7 @@ using FM.Client.Model;
 using FM.Common.ClientServerApi;
 using FM.Common.DataModel;
 using FM.Common.Framework;
-using FM.Common.Framework.ValidationHelpers;
 using FM.Common.Utilities;
-using FM.Common.Utilities.ReSharperAnnotations;
 using VALMEBEX.Client.Framework;
 
 namespace FM.Client.ViewModel {

@@ -12,7 +12,6 @@ using FM.Client.ViewModel.HelperClasses.S01;
 using FM.Common.ClientServerApi;
 using FM.Common.DataModel;
 using FM.Common.Framework;
-using FM.Common.Logging;
 using I18N = FM.Client.ViewModel.Properties.I18NViewPrescriptionAndDeliveryMsgViewModel;
 using VALMEBEX.Client.Framework;
 

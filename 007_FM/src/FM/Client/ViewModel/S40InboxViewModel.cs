@@ -1,12 +1,9 @@
-using FM.Client.Components.Commands;
 using FM.Client.Framework;
 using FM.Client.View.Presenters;
 using FM.Client.ViewModel.HelperClasses.Common;
 using FM.Client.ViewModel.HelperClasses.S40;
 using FM.Common.DataModel;
 using FM.Common.DataModel.Inbox;
-using FM.Common.DataModel.Inventory;
-using FM.Common.DataModel.SLV;
 using FM.Common.Framework;
 using FM.Common.WhatsNew;
 using System;

@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using FM.Client.Framework;
 using FM.Client.Model.HtmlPreview;
-using FM.Client.Window;
 using FM.Common.DataModel.MsgHead.V2006_05_24;
 using System.Windows;
 using System.Text.RegularExpressions;

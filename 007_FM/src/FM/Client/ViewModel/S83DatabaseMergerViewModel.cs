@@ -11,6 +11,7 @@ using FM.Client.View.Presenters;
 using FM.Common.DataModel;
 using FM.Common.Framework;
 using VALMEBEX.Client.Framework;
+using VALMEBEX.Common.DataModel;
 
 namespace FM.Client.ViewModel
 {

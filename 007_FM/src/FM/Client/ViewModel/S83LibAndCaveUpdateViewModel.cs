@@ -9,10 +9,8 @@ using FM.Client.Model;
 using FM.Client.View.Presenters;
 using FM.Client.ViewModel.HelperClasses;
 using FM.Client.ViewModel.HelperClasses.Common;
-using FM.Client.ViewModel.HelperClasses.S83;
 using FM.Common.ClientServerApi;
 using FM.Common.DataModel;
-using FM.Common.Extensions;
 using FM.Common.Framework;
 using VALMEBEX.Client.Framework;
 

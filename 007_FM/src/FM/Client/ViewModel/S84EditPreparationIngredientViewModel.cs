@@ -10,12 +10,7 @@ using FM.Client.Framework;
 using FM.Client.ViewModel.HelperClasses.Common;
 using FM.Client.View.Presenters;
 using FM.Common.ClientServerApi;
-using FM.Common.Diagnostics;
-using FM.Common.DataAccess;
 using FM.Common.DataModel;
-using FM.Common.ClientServerApi.Extensions;
-using FM.Common.DataModel.Forskrivning.V2018_02_21;
-using FM.Common.DataModel.Legemiddel.V20130301;
 using System.Linq;
 using VALMEBEX.Client.Framework;
 

@@ -10,6 +10,7 @@ using FM.Client.Model;
 using FM.Common.DataModel;
 using FM.Common.Framework;
 using VALMEBEX.Client.Framework;
+using VALMEBEX.Common.DataModel;
 
 namespace FM.Client.ViewModel
 {

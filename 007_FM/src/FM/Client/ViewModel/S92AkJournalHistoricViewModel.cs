@@ -6,7 +6,6 @@ using FM.Client.Framework;
 using FM.Client.Model;
 using FM.Client.Model.Printing;
 using FM.Client.View.Presenters;
-using FM.Client.ViewModel.HelperClasses.S92;
 using FM.Common.DataModel;
 using FM.Common.Framework;
 using VALMEBEX.Client.Framework;

@@ -1,16 +1,10 @@
 using FM.Client.Framework;
-using FM.Client.Framework.Services;
 using FM.Client.Model;
 using FM.Common.ClientServerApi;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Input;
-using FM.Common.Checkers;
-using FM.Common.Containers;
-using FM.Common.DataModel.Patients;
-using FM.Common.EventAggregation;
-using FM.Common.Global;
 using VALMEBEX.Client.Framework;
 
 // ReSharper disable once CheckNamespace

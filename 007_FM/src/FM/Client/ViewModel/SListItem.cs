@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using FM.Client.ViewModel.HelperClasses.S10;
 using FM.Common.ClientServerApi;
 using FM.Common.Framework.I18N;
 

@@ -3,6 +3,7 @@ using System.Windows.Input;
 using FM.Client.Framework;
 using FM.Common.ClientServerApi;
 using FM.Common.Framework.Logging;
+using VALMEBEX.Client.Framework;
 
 
 namespace FM.Client.ViewModel

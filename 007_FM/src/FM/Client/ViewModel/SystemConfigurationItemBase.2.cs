@@ -1,5 +1,4 @@
 using System.Collections.ObjectModel;
-using FM.Client.ViewModel.HelperClasses.Search;
 using FM.Common.Framework.I18N;
 
 namespace FM.Client.ViewModel

@@ -8,7 +8,6 @@ using VALMEBEX.Client.Model;
 using VALMEBEX.Client.View.Presenters;
 using VALMEBEX.Client.ViewModel.HelperClasses;
 using VALMEBEX.Common.DataModel;
-using VALMEBEX.Common.DataModel.Extensions;
 using VALMEBEX.Common.Framework;
 using FM.Client.Components;
 using FM.Client.Framework;

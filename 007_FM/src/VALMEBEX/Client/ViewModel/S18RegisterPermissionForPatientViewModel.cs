@@ -3,7 +3,6 @@ using FM.Client.Model.SmartCard;
 namespace VALMEBEX.Client.ViewModel
 {
     using VALMEBEX.Client.Framework;
-    using VALMEBEX.Client.Health;
     using VALMEBEX.Client.Model;
     using FM.Client.Model.SmartCard;
     using Model;

@@ -19,6 +19,7 @@ using FM.Client.ViewModel.HelperClasses.S01;
 using FM.Client.ViewModel.HelperClasses.S05;
 using FM.Common.ClientServerApi;
 using FM.Common.Framework;
+using FM.Client.ViewModel;
 
 namespace VALMEBEX.Client.ViewModel
 {

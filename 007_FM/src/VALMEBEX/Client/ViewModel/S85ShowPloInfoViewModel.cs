@@ -1,5 +1,4 @@
 using VALMEBEX.Client.Framework;
-using VALMEBEX.Client.Utilities;
 using VALMEBEX.Common.DataModel;
 using FM.Client.Framework;
 using FM.Common.DataModel;

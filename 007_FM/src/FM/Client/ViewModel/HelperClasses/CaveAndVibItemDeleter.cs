@@ -2,7 +2,6 @@ using FM.Client.Framework;
 using FM.Client.Model;
 using FM.Common.ClientServerApi;
 using FM.Common.DataModel;
-using FM.Common.DataModel.CodingSystems;
 using FM.Common.Framework.I18N;
 
 namespace FM.Client.ViewModel.HelperClasses

@@ -4,7 +4,7 @@ using System.Linq;
 using FM.Client.Model;
 using FM.Common.DataModel;
 using FM.Common.DataModel.M30;
-using FM.Common.DataModel.Forskrivning.V2010_04_01;
+using FM.Common.DataModel.Forskrivning.V2013_10_08;
 using FM.Common.DataModel.Viewer;
 using FM.Common.Framework;
 

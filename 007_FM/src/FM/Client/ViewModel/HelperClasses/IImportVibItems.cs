@@ -1,9 +1,6 @@
 using System;
 using System.Collections.Generic;
-using FM.Client.Data;
-using FM.Client.Data.ExtensionMethods;
 using FM.Client.Framework;
-using FM.Client.Framework.Diagnostics;
 using FM.Client.ViewModel.HelperClasses.S00;
 using FM.Client.ViewModel.HelperClasses.Common;
 using FM.Client.ViewModel.HelperClasses.S04;
@@ -11,13 +8,8 @@ using FM.Client.ViewModel.HelperClasses.S15;
 using FM.Common;
 using FM.Common.ClientServerApi;
 using FM.Common.DataModel;
-using FM.Common.DataModel.ExtensionMethods;
 using FM.Common.DataModel.Forskrivning.V2013_10_08;
-using FM.Common.DataModel.Lifecycle.V2010_06_02;
 using FM.Common.DataModel.M30.V2013_10_08;
-using FM.Common.ExpressionProvider;
-using FM.Common.Language;
-using FM.Common.Logging;
 
 namespace FM.Client.ViewModel.HelperClasses
 {

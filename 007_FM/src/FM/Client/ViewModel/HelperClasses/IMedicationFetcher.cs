@@ -1,17 +1,7 @@
-using FM.Client.Data;
-using FM.Client.Services.ImportExportCustomSigning;
-using FM.Client.Util;
 using FM.Common;
 using FM.Common.DataModel;
 using FM.Common.DataModel.Forskrivning.V2013_10_08;
-using FM.Common.DataModel.ImportExport;
-using FM.Common.DataModel.ImportExport.V2018_09_15.M01;
 using FM.Common.DataModel.M1.V2013_10_08;
-using FM.Common.DataModel.M1.V2013_10_08.MedicineAdministration;
-using FM.Common.ExpressionProvider;
-using FM.Common.ExpressionProvider.Date;
-using FM.Common.LocalExpressionHandling;
-using FM.Common.Security.UserSettings;
 
 namespace FM.Client.ViewModel.HelperClasses
 {

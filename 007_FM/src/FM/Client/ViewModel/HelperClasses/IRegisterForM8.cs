@@ -1,26 +1,12 @@
 using System;
-using FM.Client.Controls;
-using FM.Client.Data;
-using FM.Client.Data.ExtensionMethods;
-using FM.Client.Data.Modules;
-using FM.Client.Framework.Diagnostics;
 using FM.Client.ViewModel.HelperClasses.Common;
 using FM.Client.ViewModel.HelperClasses.S15;
-using FM.Client.Util;
-using FM.Client.Util.Extensions;
 using FM.Common;
 using FM.Common.ConditionValidators;
-using FM.Common.ConditionValidators.Extensions;
-using FM.Common.ConditionValidators.Interface;
 using FM.Common.ClientServerApi;
 using FM.Common.DataModel;
-using FM.Common.DataModel.ExtensionMethods;
 using FM.Common.DataModel.Forskrivning.V2013_10_08;
 using FM.Common.DataModel.M30.V2013_10_08;
-using FM.Common.ExpressionProvider;
-using FM.Common.Language;
-using FM.Common.Logging;
-using FM.Common.M30;
 
 namespace FM.Client.ViewModel.HelperClasses
 {

@@ -1,13 +1,6 @@
 using FM.Client.Framework;
-using FM.Client.Framework.Diagnostics;
-using FM.Client.Util;
-using FM.Client.Util.AuditLogging.DataModelObjectTypes;
 using FM.Client.ViewModel.HelperClasses.S00;
 using FM.Common;
-using FM.Common.DataModel.ExtensionMethods.MessageHeader.V2006_05_24;
-using FM.Common.Language;
-using FM.Common.Logging;
-using FM.Stylesheets;
 
 namespace FM.Client.ViewModel.HelperClasses
 {

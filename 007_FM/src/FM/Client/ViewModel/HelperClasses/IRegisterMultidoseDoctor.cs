@@ -1,12 +1,9 @@
 using System;
-using FM.Client.Controls;
 using FM.Client.Framework;
-using FM.Client.Framework.Diagnostics;
 using FM.Client.ViewModel.HelperClasses.Common;
 using FM.Client.ViewModel.HelperClasses.S15;
 using FM.Common;
 using FM.Common.ClientServerApi;
-using FM.Common.DataModel.Lifecycle.V2010_06_02;
 
 namespace FM.Client.ViewModel.HelperClasses
 {

@@ -2,25 +2,13 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.IdentityModel.Selectors;
-using FM.Client.Controls;
-using FM.Client.Controls.Popups;
-using FM.Client.Data;
-using FM.Client.Data.ExtensionMethods;
-using FM.Client.Framework.Diagnostics;
-using FM.Client.Util;
 using FM.Common;
 using FM.Common.ClientServerApi;
 using FM.Common.ConditionValidators;
-using FM.Common.ConditionValidators.Interface;
 using FM.Common.DataModel;
 using FM.Common.DataModel.Forskrivning.V2013_10_08;
-using FM.Common.DataModel.Interactions.V2010_06_02;
 using FM.Common.DataModel.MsgHead.V2006_05_24;
 using FM.Common.DataModel.M30.V2013_10_08;
-using FM.Common.DataModel.Negotiations.V2010_07_01;
-using FM.Common.ExpressionProvider;
-using FM.Common.ExpressionProvider.Date;
-using FM.Common.Language;
 
 namespace FM.Client.ViewModel.HelperClasses
 {

@@ -1,14 +1,9 @@
-using FM.Client.Data;
-using FM.Client.Data.ExtensionMethods;
 using FM.Client.Framework;
-using FM.Client.View.Util;
 using FM.Common;
 using FM.Common.ClientServerApi;
 using FM.Common.DataModel;
 using FM.Common.DataModel.Forskrivning.V2013_10_08;
-using FM.Common.DataModel.M1.V2010_06_02;
 using FM.Common.DataModel.M1.V2013_10_08;
-using FM.Common.Language;
 
 namespace FM.Client.ViewModel.HelperClasses
 {

@@ -9,8 +9,8 @@ using FM.Common.DataModel.Forskrivning.V2013_10_08;
 using FM.Common.DataModel.Warnings;
 using FM.Common.DataModel.Viewer;
 using FM.Common.DataModel.M30.V2013_10_08;
-using FM.Common.DataModel.CodingSystems;
 using FM.Common.Utilities;
+using VALMEBEX.Common.DataModel.Viewer;
 
 namespace FM.Client.ViewModel.HelperClasses
 {

@@ -5,6 +5,7 @@ using FM.Client.Framework;
 using FM.Common.ClientServerApi;
 using FM.Common.DataModel;
 using FM.Common.Framework.I18N;
+using VALMEBEX.Client.Framework;
 
 namespace FM.Client.ViewModel.HelperClasses.Common
 {

@@ -1,7 +1,6 @@
 using System.Linq;
 using FM.Common.ClientServerApi;
 using FM.Common.DataModel;
-using FM.Common.Extensions;
 using FM.Common.Framework.I18N;
 
 namespace FM.Client.ViewModel.HelperClasses.Common

@@ -1,14 +1,7 @@
 using System;
-using FM.Client.Controls;
-using FM.Client.Controls.Dialogs;
-using FM.Client.Controls.Enums;
-using FM.Client.Data.ExtensionMethods;
 using FM.Client.Framework;
-using FM.Client.Framework.Diagnostics;
 using FM.Client.ViewModel.HelperClasses.S15;
 using FM.Common.DataModel;
-using FM.Common.Language;
-using FM.Common.Logging;
 
 namespace FM.Client.ViewModel.HelperClasses.Common
 {

@@ -1,6 +1,4 @@
-using FM.Client.Settings;
 using FM.Common.DataModel;
-using FM.Common.Language;
 
 namespace FM.Client.ViewModel.HelperClasses.Common
 {

@@ -5,9 +5,6 @@ using FM.Common.ConditionValidators;
 using FM.Common.DataModel;
 using FM.Common.DataModel.Forskrivning.V2013_10_08;
 using FM.Common.DataModel.M30.V2013_10_08;
-using FM.Common.ExpressionProvider;
-using FM.Common.M30;
-using FM.Common.StructuredConditionEvaluators;
 
 namespace FM.Client.ViewModel.HelperClasses.Common
 {

@@ -1,7 +1,5 @@
 using FM.Common.ClientServerApi;
 using FM.Common.DataModel;
-using FM.Common.ExpressionProvider.Localization;
-using FM.Common.Language;
 
 namespace FM.Client.ViewModel.HelperClasses.Common
 {

@@ -1,11 +1,5 @@
 using System.Windows;
-using FM.Client.Controls;
-using FM.Client.Controls.Popups;
-using FM.Client.Data.ExtensionMethods;
 using FM.Client.Framework;
-using FM.Client.Framework.Diagnostics;
-using FM.Common.ExpressionProvider.Date;
-using FM.Common.Language;
 
 namespace FM.Client.ViewModel.HelperClasses.Common
 {

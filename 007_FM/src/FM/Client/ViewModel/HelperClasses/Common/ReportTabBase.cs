@@ -6,7 +6,6 @@ using FM.Client.Model;
 using FM.Client.Properties;
 using FM.Common.ClientServerApi;
 using FM.Common.DataModel.Inbox;
-using FM.Common.Resources;
 using VALMEBEX.Client.Framework;
 
 namespace FM.Client.ViewModel.HelperClasses.Common

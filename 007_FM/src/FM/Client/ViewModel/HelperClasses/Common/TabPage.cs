@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel;
 using FM.Client.Framework;
 using FM.Common.Framework.I18N;
-using FM.Common.Framework.Utils;
 
 
 namespace FM.Client.ViewModel.HelperClasses.Common

@@ -1,4 +1,3 @@
-using FM.Client.Data;
 using FM.Client.Framework;
 using FM.Common;
 

@@ -13,6 +13,7 @@ using FM.Common.DataModel.Viewer;
 using FM.Common.DataModel.Warnings;
 using FM.Common.Framework.I18N;
 using FM.Common.Utilities;
+using VALMEBEX.Common.DataModel.Viewer;
 
 namespace FM.Client.ViewModel.HelperClasses.S01
 {

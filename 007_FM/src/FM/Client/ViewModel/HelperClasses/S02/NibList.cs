@@ -7,14 +7,12 @@ using System.Windows.Data;
 using System.Windows.Input;
 using FM.Client.Comparers;
 using FM.Client.Framework;
-using FM.Client.ViewModel.BaseClasses;
 using FM.Client.ViewModel.HelperClasses.Common;
 using FM.Common.ClientServerApi;
 using FM.Common.DataModel;
 using FM.Common.DataModel.Viewer;
 using FM.Common.Framework;
 using FM.Common.Framework.I18N;
-using FM.Common.Util;
 
 namespace FM.Client.ViewModel.HelperClasses.S02
 {

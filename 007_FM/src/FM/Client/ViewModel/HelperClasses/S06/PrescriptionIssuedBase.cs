@@ -1,14 +1,6 @@
 using FM.Client.Framework;
 using FM.Client.ViewModel.HelperClasses.Common;
 using FM.Client.ViewModel.HelperClasses.S06;
-using FM.Client.ViewModel.HelperClasses.S06.PrescriptionFormStrategies;
-using FM.Client.ViewModel.HelperClasses.S06.PrescriptionFormStrategies.Common;
-using FM.Client.ViewModel.HelperClasses.S06.PrescriptionFormStrategies.Common.Kreftmedisin;
-using FM.Client.ViewModel.HelperClasses.S06.PrescriptionFormStrategies.Common.KreftmedisinBl;
-using FM.Client.ViewModel.HelperClasses.S06.PrescriptionFormStrategies.NonCancer;
-using FM.Client.ViewModel.HelperClasses.S06.PrescriptionFormStrategies.NonCancer.MultipleChronic;
-using FM.Client.ViewModel.HelperClasses.S07.PrescriptionGroups;
-using FM.Client.ViewModel.Models.Common;
 using FM.Common.ClientServerApi;
 using VALMEBEX.Common.ClientServerApi;
 

@@ -1,18 +1,8 @@
 using FM.Client.Framework;
-using FM.Client.View.Presenters.S09;
 using FM.Common;
 using System;
-using FM.Client.Data.ExtensionMethods;
-using FM.Client.Util.AuditLogging.DataModelObjectTypes;
-using FM.Client.View.v3_0.S15.Dialogs;
 using FM.Client.ViewModel.HelperClasses.S15;
-using FM.Client.ViewModel.v3_0.S15;
-using FM.Client.ViewModel.v3_0.S15.EditCave;
 using FM.Common.ClientServerApi;
-using FM.Common.DataModel.Examination.V2013_10_08;
-using FM.Common.DataModel.M91.V1_2;
-using FM.Common.Language;
-using FM.Common.Logging;
 
 namespace FM.Client.ViewModel.HelperClasses.S09
 {

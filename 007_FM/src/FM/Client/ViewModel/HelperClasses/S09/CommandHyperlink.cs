@@ -2,6 +2,7 @@ using System;
 using FM.Client.Framework;
 using FM.Common.DataModel;
 using FM.Client.ViewModel.HelperClasses.Common;
+using VALMEBEX.Client.Framework;
 
 namespace FM.Client.ViewModel.HelperClasses.S09
 {

@@ -1,7 +1,6 @@
 using System;
 using FM.Client.ViewModel.HelperClasses.S09;
 using FM.Common.DataModel;
-using FM.Common.DataModel.CodingSystems;
 
 namespace FM.Client.ViewModel.HelperClasses.S09
 {

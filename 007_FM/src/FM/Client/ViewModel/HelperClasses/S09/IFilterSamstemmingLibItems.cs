@@ -1,9 +1,5 @@
 using System;
-using FM.Client.Data.ExtensionMethods;
 using FM.Common.ClientServerApi;
-using FM.Common.ExpressionProvider.Localization;
-using FM.Common.Language;
-using FM.Common.LocalExpressionHandling;
 
 namespace FM.Client.ViewModel.HelperClasses.S09
 {

@@ -1,29 +1,11 @@
 using System;
 using System.Collections.Generic;
 using System.Windows;
-using FM.Client.Cached.Views;
-using FM.Client.Controls.Popups;
-using FM.Client.Data;
-using FM.Client.Data.ExtensionMethods;
-using FM.Client.Data.RepositoryInterfaces;
-using FM.Client.Framework.Diagnostics;
-using FM.Client.Util;
 using FM.Client.ViewModel.HelperClasses.S00;
-using FM.Client.ViewModel.HelperClasses.S09.Helper;
 using FM.Common;
 using FM.Common.ClientServerApi;
 using FM.Common.DataModel;
-using FM.Common.DataModel.ExtensionMethods;
 using FM.Common.DataModel.Forskrivning.V2013_10_08;
-using FM.Common.DataModel.Lifecycle.V2010_06_02;
-using FM.Common.DataModel.SamstemmingRecords;
-using FM.Common.Dialogs.S09.LibVsRf;
-using FM.Common.ExpressionProvider;
-using FM.Common.ExpressionProvider.Date;
-using FM.Common.ExpressionProvider.Number;
-using FM.Common.Language;
-using FM.Common.Logging;
-using FM.Common.LocalExpressionHandling;
 
 namespace FM.Client.ViewModel.HelperClasses.S09
 {

@@ -1,28 +1,11 @@
 using System.Collections.Generic;
-using FM.Client.Cached.Views;
-using FM.Client.Data;
-using FM.Client.Data.ExtensionMethods;
-using FM.Client.Data.RepositoryInterfaces;
-using FM.Client.Dialogs.S09.LibsVsRf;
-using FM.Client.Framework.Diagnostics;
-using FM.Client.Framework.Diagnostics.Telemetry;
-using FM.Client.Util;
 using FM.Client.ViewModel.HelperClasses.Common;
 using FM.Common;
 using FM.Common.ConditionValidators;
 using FM.Common.DataModel;
-using FM.Common.DataModel.ExtensionMethods;
 using FM.Common.DataModel.Forskrivning.V2013_10_08;
 using FM.Common.DataModel.M1.V2013_10_08;
 using FM.Common.DataModel.M30.V2013_10_08;
-using FM.Common.DataModel.SamstemmingRecords;
-using FM.Common.ExpressionProvider;
-using FM.Common.ExpressionProvider.Basic;
-using FM.Common.ExpressionProvider.Number;
-using FM.Common.Language;
-using FM.Common.Logging;
-using FM.Common.LocalExpressionHandling;
-using FM.Client.SystemStates;
 
 namespace FM.Client.ViewModel.HelperClasses.S09
 {

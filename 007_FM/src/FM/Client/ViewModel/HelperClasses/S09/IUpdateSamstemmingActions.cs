@@ -1,19 +1,10 @@
 using System.Collections.ObjectModel;
-using FM.Client.Data;
-using FM.Client.Data.ExtensionMethods;
 using FM.Client.Framework;
-using FM.Client.Framework.Diagnostics;
-using FM.Client.Util;
 using FM.Client.ViewModel.HelperClasses.Common;
-using FM.Client.ViewModel.HelperClasses.S09.Helper;
 using FM.Common;
 using FM.Common.DataModel;
 using FM.Common.DataModel.Forskrivning.V2013_10_08;
-using FM.Common.DataModel.Interactions.V2010_06_02;
 using FM.Common.DataModel.M1.V2013_10_08;
-using FM.Common.DataModel.Negotiations.V2010_07_01;
-using FM.Common.DataModel.SamstemmingRecords;
-using FM.Common.ExpressionProvider.Number;
 using VALMEBEX.Common.DataModel;
 
 namespace FM.Client.ViewModel.HelperClasses.S09

@@ -8,7 +8,6 @@ using FM.Common.ClientServerApi;
 using FM.Common.Framework;
 using FM.Common.Framework.I18N;
 using FM.Common.Utilities;
-using FM.Common.Utilities.Extensions.IList.StringCollection;
 
 namespace FM.Client.ViewModel.HelperClasses.S09
 {

@@ -4,7 +4,6 @@ using System.Linq;
 using FM.Client.Model;
 using FM.Common.ClientServerApi;
 using FM.Common.DataModel;
-using FM.Common.DataModel.CodingSystems;
 using FM.Common.Framework;
 using VALMEBEX.Common.DataModel;
 

@@ -1,5 +1,4 @@
 using System;
-using FM.Client.Framework.Logging;
 using FM.Common.Framework.Logging;
 using FM.Common.Framework.OpenIdConnect;
 

@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using System.Net;
 using System.Threading.Tasks;
-using FM.Client.Framework.Logging;
 using FM.Common.Framework.Logging;
 
 namespace FM.Client.ViewModel.HelperClasses.S103

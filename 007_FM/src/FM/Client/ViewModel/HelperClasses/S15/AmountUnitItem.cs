@@ -2,7 +2,7 @@ using FM.Common.DataModel;
 namespace FM.Client.ViewModel.HelperClasses.S15
 {
     using System;
-    using Common.DataModel;
+    using FM.Common.DataModel;
 
     /// <summary>
     /// Pairs an amount unit description with the product it belongs to; each public constructor

@@ -1,6 +1,4 @@
 using System;
-using FM.Client.Data;
-using FM.Client.Data.ExtensionMethods;
 using FM.Common.DataModel;
 
 namespace FM.Client.ViewModel.HelperClasses.S15

@@ -1,16 +1,10 @@
 using FM.Common;
 using FM.Common.ClientServerApi;
 using FM.Common.ConditionValidators;
-using FM.Common.ConditionValidators.Interface;
 using FM.Common.DataModel;
 using FM.Common.DataModel.Forskrivning.V2013_10_08;
 using FM.Common.DataModel.M30.V2013_10_08;
 using FM.Common.DataModel.Stds;
-using FM.Common.ExpressionProvider;
-using FM.Common.ExpressionProvider.Date;
-using FM.Common.Logging;
-using FM.Common.M30;
-using FM.Common.StructuredConditionEvaluators;
 using static System.String;
 using VALMEBEX.Common.DataModel;
 

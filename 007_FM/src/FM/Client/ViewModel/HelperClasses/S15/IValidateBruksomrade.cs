@@ -1,4 +1,3 @@
-using FM.Client.Util;
 
 namespace FM.Client.ViewModel.HelperClasses.S15
 {

@@ -2,7 +2,7 @@ using FM.Common.DataModel;
 namespace FM.Client.ViewModel.HelperClasses.S15
 {
     using System;
-    using Common.DataModel;
+    using FM.Common.DataModel;
     using FM.Client.Model;
 
     public class PrescriberHandler : IHandlePrescriber

@@ -1,7 +1,7 @@
 using FM.Common.ClientServerApi;
 namespace FM.Client.ViewModel.HelperClasses.S15
 {
-    using Common.ClientServerApi;
+    using FM.Common.ClientServerApi;
     using Framework;
 
     /// <summary>

@@ -3,9 +3,9 @@ using FM.Common.DataModel.Stds;
 
 namespace FM.Client.ViewModel.HelperClasses.S15
 {
-    using Common.DataModel.M30.V2013_10_08;
-    using Common.DataModel.Stds;
+    using FM.Common.DataModel.M30.V2013_10_08;
     using Framework;
+    using FM.Common.DataModel.Stds;
     using System.Collections.Generic;
     using System.Collections.ObjectModel;
 

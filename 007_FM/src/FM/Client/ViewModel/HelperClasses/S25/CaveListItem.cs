@@ -6,9 +6,9 @@ namespace FM.Client.ViewModel.HelperClasses.S25
     using System.Linq;
     using System.Windows;
     using System.Windows.Input;
-    using Common.DataModel;
-    using Common.Framework.I18N;
+    using FM.Common.DataModel;
     using Framework;
+    using FM.Common.Framework.I18N;
 
     /// <summary>
     /// List row for one recorded allergy or intolerance entry, exposing display strings, visibility

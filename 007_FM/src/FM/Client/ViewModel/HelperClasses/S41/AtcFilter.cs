@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Linq;
 using FM.Client.Framework;
 using FM.Common.ClientServerApi.DynamicReports;
+using VALMEBEX.Client.Framework;
 
 namespace FM.Client.ViewModel.HelperClasses.S41
 {

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Linq;
 using FM.Common.ClientServerApi.DynamicReports;
 using FM.Common.DataModel;
-using FM.Common.DataModel.CodingSystems;
 using VALMEBEX.Common.ClientServerApi.DynamicReports;
 
 namespace FM.Client.ViewModel.HelperClasses.S41

@@ -1,6 +1,7 @@
 using FM.Client.Framework;
 using FM.Common.ClientServerApi.DynamicReports;
 using FM.Common.DataModel;
+using VALMEBEX.Client.Framework;
 
 namespace FM.Client.ViewModel.HelperClasses.S41
 {

@@ -1,8 +1,8 @@
 using FM.Client.Framework;
 using FM.Client.View.Presenters;
-using FM.Client.ViewModel.Dialog;
 using FM.Common.ClientServerApi.DynamicReports;
 using FM.Common.DataModel;
+using VALMEBEX.Client.Framework;
 
 namespace FM.Client.ViewModel.HelperClasses.S41
 {

@@ -4,8 +4,8 @@ using System.Linq;
 using FM.Client.Framework;
 using FM.Common.ClientServerApi.DynamicReports;
 using FM.Common.DataModel;
-using FM.Common.DataModel.CodingSystems;
 using VALMEBEX.Common.ClientServerApi.DynamicReports;
+using VALMEBEX.Client.Framework;
 
 namespace FM.Client.ViewModel.HelperClasses.S41
 {

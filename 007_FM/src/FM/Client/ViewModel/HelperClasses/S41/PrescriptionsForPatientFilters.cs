@@ -7,6 +7,7 @@ using FM.Common.ClientServerApi.DynamicReports;
 using FM.Common.DataModel;
 using FM.Common.Framework.I18N;
 using VALMEBEX.Common.ClientServerApi.DynamicReports;
+using VALMEBEX.Client.Framework;
 
 namespace FM.Client.ViewModel.HelperClasses.S41
 {

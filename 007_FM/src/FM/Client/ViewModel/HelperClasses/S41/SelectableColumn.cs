@@ -4,6 +4,7 @@ using System.Windows.Input;
 using FM.Client.Framework;
 using FM.Common.ClientServerApi.DynamicReports;
 using FM.Common.Framework.I18N;
+using VALMEBEX.Client.Framework;
 
 namespace FM.Client.ViewModel.HelperClasses.S41
 {

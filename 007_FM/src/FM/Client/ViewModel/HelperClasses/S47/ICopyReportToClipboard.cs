@@ -1,10 +1,7 @@
-using FM.Client.Data.ExtensionMethods;
 using FM.Common;
 using FM.Common.ClientServerApi.DynamicReports;
 using FM.Common.DataModel;
 using FM.Common.DataModel.Reporting;
-using FM.Common.Language;
-using FM.Common.Logging;
 
 namespace FM.Client.ViewModel.HelperClasses.S47
 {

@@ -1,3 +1,4 @@
+using VALMEBEX.Client.Framework;
 namespace FM.Client.ViewModel.HelperClasses.S50
 {
     using System.Collections.Generic;

@@ -1,7 +1,6 @@
 using System;
 using System.ComponentModel;
 using System.Runtime.CompilerServices;
-using FM.Client.ViewModel.Interactions;
 using FM.Common.ClientServerApi;
 
 namespace FM.Client.ViewModel.HelperClasses.S61

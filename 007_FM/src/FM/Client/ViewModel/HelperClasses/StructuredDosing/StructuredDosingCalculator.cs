@@ -1,10 +1,10 @@
+using VALMEBEX.Client.ViewModel.HelperClasses.StructuredDosing;
 namespace FM.Client.ViewModel.HelperClasses.StructuredDosing
 {
     using System;
     using System.Collections.Generic;
     using System.Linq;
 
-    using DoseConverter;
 
     using FM.Common.Framework;
     using FM.Common.DataModel;

@@ -6,6 +6,7 @@ using VALMEBEX.Common.ClientServerApi.DynamicReports;
 using FM.Common.Framework.I18N;
 using FM.Client.Framework;
 using FM.Client.ViewModel.HelperClasses.S47;
+using FM.Common.ClientServerApi.DynamicReports;
 
 namespace VALMEBEX.Client.ViewModel.HelperClasses.S47
 {
