@@ -196,7 +196,20 @@ namespace FM.Client.ViewModel
 
         public abstract void Recall();
 
-        public abstract void UpdateVibButtonStatus();
+        /// <summary>
+        /// The buttons that follow the VIB selection; each screen adds its own.
+        /// </summary>
+        public virtual void UpdateVibButtonStatus()
+        {
+            var selected = GetSelectedVibItems().ToList();
+            var canEdit = Context != null && !Context.IsReadOnly && !AllUpdatesBlocked && selected.Any();
+            var onlyOne = selected.Count == 1;
+            CanRenew = canEdit && selected.All(x => x.Item.CanRenew);
+            CanRenewWithChange = canEdit && onlyOne && selected[0].Item.CanRenewWithChange;
+            CanRecall = canEdit && selected.All(x => x.Item.CanRecall);
+            CanUndo = canEdit && onlyOne && selected[0].Item.CanUndo;
+            CanShowDispensing = onlyOne;
+        }
 
         protected abstract string GetTitle();
 

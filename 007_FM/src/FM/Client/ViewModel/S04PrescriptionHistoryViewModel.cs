@@ -1096,8 +1096,8 @@ namespace FM.Client.ViewModel
         private void StopPrescription()
         {
             var selectedItems = GetSelectedVibItems().ToList();
-            // Each item is stopped as not long-term.
-            var items = selectedItems.Select( item => StopItem.FromVibListItemBase( item, isLongTerm:false ) ).ToList();
+            // Each item is stopped without a required recall.
+            var items = selectedItems.Select( item => StopItem.FromVibListItemBase( item, recallIsRequired: false ) ).ToList();
                                                                                                                 
             var stoppedItems = s27Presenter.ShowS27( items, true, false, stopSlv: true);
             SetSelectedVibItems(selectedItems.Select(p => p.Id));

@@ -76,7 +76,7 @@ namespace FM.Client.ViewModel.HelperClasses
         /// <summary>
         /// Binds the grid to the rows and selects the row at selectedIndex when there is one.
         /// </summary>
-        public void InitializeDataGrid(DataGrid grid, int selectedIndex, DataGridSelectionMode selectionMode)
+        public void InitializeDataGrid(DataGrid grid, int selectedIndex = 0, DataGridSelectionMode selectionMode = DataGridSelectionMode.Extended)
         {
             dataGrid = grid;
             grid.SelectionMode = selectionMode;

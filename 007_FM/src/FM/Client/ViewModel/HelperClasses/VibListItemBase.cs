@@ -106,6 +106,14 @@ namespace FM.Client.ViewModel.HelperClasses
 
         public bool IsDraft => item.VibItemState == VibItemStates.Draft;
 
+        public bool IsDraftImport => item.IsDraftImport;
+
+        public bool IsDraftChainFromImport => item.IsDraftChainFromImport;
+
+        public bool IsDraftImportFromLinking => item.IsDraftImportFromLinking;
+
+        public string RecallReason => item.RecallReason;
+
         public bool IsProposedToSeponateOrDraft => IsProposedToSeponate || IsDraft;
 
         /// <summary>
@@ -120,6 +128,14 @@ namespace FM.Client.ViewModel.HelperClasses
         public virtual void ItemChanged()
         {
             RaisePropertyChanged(string.Empty);
+        }
+
+        /// <summary>
+        /// Rows that show a reimbursement application status compute it again after the
+        /// patient's applications changed.
+        /// </summary>
+        public virtual void RefreshHelfoApplicationStatus()
+        {
         }
 
         public virtual void NewDeliveryDetails(IList<DeliveryDetail> details, bool? isDetailComplete)
