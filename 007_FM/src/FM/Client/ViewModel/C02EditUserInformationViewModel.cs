@@ -23,6 +23,7 @@ using Ident = FM.Common.DataModel.MsgHead.V2006_05_24.Ident;
 using OrganizationHierarchy = FM.Common.DataModel.OrganizationHierarchy;
 using TeleCom = FM.Common.DataModel.MsgHead.V2006_05_24.TeleCom;
 using URL = FM.Common.DataModel.MsgHead.V2006_05_24.URL;
+using static FM.Common.DataModel.CodingSystems;
 
 namespace FM.Client.ViewModel
 {

@@ -12,6 +12,7 @@ using FM.Common.ClientServerApi;
 using FM.Common.DataModel;
 using FM.Common.DataModel.MsgHead.V2006_05_24;
 using FM.Common.Framework;
+using static FM.Common.DataModel.CodingSystems;
 
 namespace FM.Client.ViewModel
 {

@@ -190,7 +190,7 @@ namespace FM.Client.ViewModel
         /// <summary>
         /// The patient's current medications (for interaction checks of new prescriptions).
         /// </summary>
-        public IList<LibItemInfo> CurrentMedications => S00?.CurrentMedicationList ?? new List<LibItemInfo>();
+        public List<LibItemInfo> CurrentMedications => S00?.CurrentMedicationList ?? new List<LibItemInfo>();
 
         public abstract void VibList(IEnumerable<VibItemInfoBase> vibList, bool restoreItemSelection = true);
 
@@ -311,16 +311,24 @@ namespace FM.Client.ViewModel
         }
 
         /// <summary>
-        /// The patient's prescriptions are loaded again (S00 rebuilds every list).
+        /// Raised when the patient's prescriptions must be loaded again (S00 listens and
+        /// rebuilds every list).
         /// </summary>
+        public event EventHandler ReloadVibList;
+
+        /// <summary>
+        /// Raised when the delivery information of the LIB rows must be fetched again.
+        /// </summary>
+        public event EventHandler ReloadDeliveryInfo;
+
         protected void RaiseReloadVibList()
         {
-            S00?.LoadForPatient();
+            ReloadVibList?.Invoke(this, EventArgs.Empty);
         }
 
         protected void RaiseReloadDeliveryInfo()
         {
-            RaiseReloadVibList();
+            ReloadDeliveryInfo?.Invoke(this, EventArgs.Empty);
         }
 
         /// <summary>

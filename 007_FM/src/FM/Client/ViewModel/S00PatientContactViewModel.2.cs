@@ -14,6 +14,7 @@ using FM.Common.ClientServerApi;
 using FM.Common.DataModel;
 using FM.Common.DataModel.Inbox;
 using VALMEBEX.Client.Framework;
+using static FM.Common.DataModel.CodingSystems;
 
 namespace FM.Client.ViewModel
 {

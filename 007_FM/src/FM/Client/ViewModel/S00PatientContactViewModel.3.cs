@@ -13,6 +13,7 @@ using FM.Common.ClientServerApi;
 using FM.Common.ClientServerApi.Printing;
 using FM.Common.DataModel.MsgHead.V2006_05_24;
 using FM.Common.Utilities;
+using static FM.Common.DataModel.CodingSystems;
 
 namespace FM.Client.ViewModel
 {

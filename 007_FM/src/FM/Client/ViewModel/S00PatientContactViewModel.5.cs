@@ -16,6 +16,7 @@ using System.Windows;
 using System.Windows.Input;
 using InteractionMedication = FM.Common.DataModel.Warnings.InteractionMedication;
 using VALMEBEX.Client.Framework;
+using static FM.Common.DataModel.CodingSystems;
 
 namespace FM.Client.ViewModel
 {

@@ -14,6 +14,7 @@ using FM.Common.DataModel;
 using FM.Common.Framework;
 using FM.Common.Utilities;
 using VALMEBEX.Client.Framework;
+using static FM.Common.DataModel.CodingSystems;
 
 namespace FM.Client.ViewModel
 {

@@ -22,6 +22,7 @@ using System.Windows.Data;
 using System.Windows.Input;
 using FM.Common.DataModel.Forskrivning.V2013_10_08;
 using VALMEBEX.Client.Framework;
+using static FM.Common.DataModel.CodingSystems;
 
 namespace FM.Client.ViewModel
 {

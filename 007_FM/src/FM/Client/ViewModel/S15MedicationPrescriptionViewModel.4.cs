@@ -24,6 +24,7 @@ using StructureMap;
 using FM.Common.DataModel.M30.V2013_10_08;
 using StringConstants = FM.Common.DataModel.StringConstants;
 using VALMEBEX.Client.Framework;
+using static FM.Common.DataModel.CodingSystems;
 
 namespace FM.Client.ViewModel
 {

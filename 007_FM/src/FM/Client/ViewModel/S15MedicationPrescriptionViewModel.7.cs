@@ -1,6 +1,7 @@
 using VALMEBEX.Client.Framework;
 using VALMEBEX.Common.DataModel;
 using VALMEBEX.Common.DataModel.Viewer;
+using static FM.Common.DataModel.CodingSystems;
 namespace FM.Client.ViewModel
 {
     using System.Collections.ObjectModel;

@@ -3,6 +3,7 @@ using FM.Client.Model;
 using FM.Common.ClientServerApi;
 using FM.Common.DataModel;
 using FM.Common.Framework.I18N;
+using static FM.Common.DataModel.CodingSystems;
 
 namespace FM.Client.ViewModel.HelperClasses
 {

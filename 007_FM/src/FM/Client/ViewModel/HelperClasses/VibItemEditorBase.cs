@@ -11,6 +11,7 @@ using FM.Common.DataModel.Viewer;
 using FM.Common.DataModel.M30.V2013_10_08;
 using FM.Common.Utilities;
 using VALMEBEX.Common.DataModel.Viewer;
+using static FM.Common.DataModel.CodingSystems;
 
 namespace FM.Client.ViewModel.HelperClasses
 {

@@ -23,6 +23,7 @@ using FM.Common.Utilities;
 using FM.Common.Utilities.DoseConverter;
 using VALMEBEX.Common.DataModel;
 using VALMEBEX.Common.DataModel.Viewer;
+using static FM.Common.DataModel.CodingSystems;
 
 namespace FM.Client.ViewModel.HelperClasses
 {

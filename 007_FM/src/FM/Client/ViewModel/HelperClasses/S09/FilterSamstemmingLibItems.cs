@@ -1,6 +1,7 @@
 using System;
 using FM.Client.ViewModel.HelperClasses.S09;
 using FM.Common.DataModel;
+using static FM.Common.DataModel.CodingSystems;
 
 namespace FM.Client.ViewModel.HelperClasses.S09
 {

@@ -3,6 +3,7 @@ using System.Linq;
 using FM.Common.ClientServerApi.DynamicReports;
 using FM.Common.DataModel;
 using VALMEBEX.Common.ClientServerApi.DynamicReports;
+using static FM.Common.DataModel.CodingSystems;
 
 namespace FM.Client.ViewModel.HelperClasses.S41
 {

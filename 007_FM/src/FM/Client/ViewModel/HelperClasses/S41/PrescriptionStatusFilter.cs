@@ -6,6 +6,7 @@ using FM.Common.ClientServerApi.DynamicReports;
 using FM.Common.DataModel;
 using VALMEBEX.Common.ClientServerApi.DynamicReports;
 using VALMEBEX.Client.Framework;
+using static FM.Common.DataModel.CodingSystems;
 
 namespace FM.Client.ViewModel.HelperClasses.S41
 {
