@@ -17,7 +17,6 @@ using FM.Common.Framework;
 using Address = FM.Common.DataModel.MsgHead.V2006_05_24.Address;
 using CS = FM.Common.DataModel.MsgHead.V2006_05_24.CS;
 using CV = FM.Common.DataModel.MsgHead.V2006_05_24.CV;
-using DN = FM.Common.DataModel.MsgHead.V2006_05_24.DN;
 using HealthcareProfessional = FM.Common.DataModel.MsgHead.V2006_05_24.HealthcareProfessional;
 using Ident = FM.Common.DataModel.MsgHead.V2006_05_24.Ident;
 using OrganizationHierarchy = FM.Common.DataModel.OrganizationHierarchy;

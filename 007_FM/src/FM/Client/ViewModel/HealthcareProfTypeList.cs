@@ -2,8 +2,6 @@ using FM.Common.DataModel;
 using FM.Common.DataModel.MsgHead.V2006_05_24;
 using System.Collections.Generic;
 using System.Linq;
-using DNProperty = FM.Common.DataModel.DNProperty;
-using V = FM.Common.DataModel.V;
 using FM.Common.DataModel.Stds;
 
 

@@ -22,11 +22,11 @@ namespace FM.Client.ViewModel
 		/// Wraps the report form as the single entry of Items. Reading it returns null when Items
 		/// is null or empty, and the cast fails if the first entry is not a DosetteForm.
 		/// </summary>
-		public FM.Common.DataModel.DosetteForm Report
+		public VALMEBEX.Common.DataModel.DosetteForm Report
 		{
 			get
 			{
-				return Items != null && Items.Count > 0 ? (FM.Common.DataModel.DosetteForm)Items[0] : null;
+				return Items != null && Items.Count > 0 ? (VALMEBEX.Common.DataModel.DosetteForm)Items[0] : null;
 			}
 			set
 			{

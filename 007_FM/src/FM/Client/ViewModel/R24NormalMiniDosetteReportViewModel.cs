@@ -23,11 +23,11 @@ namespace FM.Client.ViewModel
 		/// Wraps the report form as the single entry of Items. Reading it returns null when Items
 		/// is null or empty, and the cast fails if the first entry is not a MiniDosetteForm.
 		/// </summary>
-		public FM.Common.DataModel.MiniDosetteForm Report
+		public VALMEBEX.Common.DataModel.MiniDosetteForm Report
 		{
 			get
 			{
-				return Items != null && Items.Count > 0 ? (FM.Common.DataModel.MiniDosetteForm)Items[0] : null;
+				return Items != null && Items.Count > 0 ? (VALMEBEX.Common.DataModel.MiniDosetteForm)Items[0] : null;
 			}
 			set
 			{

@@ -15,7 +15,6 @@ using FM.Common.ClientServerApi;
 using FM.Common.DataModel;
 using FM.Common.Framework;
 using StructureMap;
-using IDispatcher = FM.Client.Model.IDispatcher;
 using VALMEBEX.Client.Framework;
 
 namespace FM.Client.ViewModel

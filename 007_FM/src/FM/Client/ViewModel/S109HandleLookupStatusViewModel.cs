@@ -6,7 +6,6 @@ using FM.Client.Framework;
 using FM.Client.View.Presenters;
 using FM.Common.ClientServerApi;
 using StructureMap;
-using I18N = FM.Client.Business.I18N;
 using VALMEBEX.Client.Framework;
 
 namespace FM.Client.ViewModel

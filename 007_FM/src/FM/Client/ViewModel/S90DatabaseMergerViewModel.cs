@@ -280,7 +280,7 @@ namespace FM.Client.ViewModel
             if (this.IsMerging)
             {
                 decision = this.messageBox.ShowQuestion(I18N.S90MergeHasStartingExitFormTitle, I18N.S90MergeHasStartingExitFormQuestion,
-                    FM.Client.Framework.MessageBoxButtons.Create(I18N.UiYes, I18N.UiNo).DefaultButtonIndexIs(0));
+                    VALMEBEX.Client.Framework.MessageBoxButtons.Create(I18N.UiYes, I18N.UiNo).DefaultButtonIndexIs(0));
             }
             if (decision == 0)
             {
@@ -372,7 +372,7 @@ namespace FM.Client.ViewModel
                     {
                         decision = this.messageBox.ShowQuestion(I18N.S90PossibleTriggerLinkConflictTitle,
                                                         I18N.S90PossibleTriggerLinkConflictQuestion,
-                                                        FM.Client.Framework.MessageBoxButtons.Create(I18N.UiYes, I18N.UiNo).DefaultButtonIndexIs(1)) == 0;
+                                                        VALMEBEX.Client.Framework.MessageBoxButtons.Create(I18N.UiYes, I18N.UiNo).DefaultButtonIndexIs(1)) == 0;
                     }
 
                     // This is cleared only after the conflict question, because that test depends

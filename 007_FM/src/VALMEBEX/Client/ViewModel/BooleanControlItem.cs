@@ -1,6 +1,7 @@
 using System;
 using FM.Common.Framework.I18N;
 using FM.Client.ViewModel;
+using I18NProperties = FM.Client.ViewModel.I18NProperties;
 
 namespace VALMEBEX.Client.ViewModel
 {

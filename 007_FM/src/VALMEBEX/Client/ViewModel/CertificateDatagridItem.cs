@@ -5,6 +5,7 @@ using System.Windows;
 using System.Windows.Input;
 using FM.Common.Framework.I18N;
 using FM.Client.ViewModel;
+using I18NProperties = FM.Client.ViewModel.I18NProperties;
 
 namespace VALMEBEX.Client.ViewModel
 {

@@ -5,6 +5,7 @@ using VALMEBEX.Common.ClientServerApi;
 using FM.Common.Framework.I18N;
 using FM.Client.ViewModel;
 using FM.Common.ClientServerApi;
+using I18NProperties = FM.Client.ViewModel.I18NProperties;
 
 namespace VALMEBEX.Client.ViewModel
 {

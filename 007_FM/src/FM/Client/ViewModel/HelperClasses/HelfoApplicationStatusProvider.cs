@@ -53,7 +53,7 @@ namespace FM.Client.ViewModel.HelperClasses
             // throws before any lookup.
             if (reimbursmentBasis != CodingSystems.ReimbursementBasisOfMedicalReasons.ReimbursementBasis3A && reimbursmentBasis != CodingSystems.ReimbursementBasisOfMedicalReasons.ReimbursementBasis3B)
                 throw new ArgumentException("Must be set to either 3a or 3b", "reimbursmentBasis");
-            var I18Nproperties = FM.Client.I18NProperties.Instance;
+            var I18Nproperties = FM.Client.ViewModel.I18NProperties.Instance;
             var statuses = new List<HelfoApplicationStatus>();
 
             // Returns one entry per valid application found, so an empty list means none, not an

@@ -19,7 +19,7 @@ namespace FM.Client.ViewModel.HelperClasses.S01
             : base (item, webBrowser)
         {
             this.hyperlink = hyperlink;
-            OpenHyperlinkCommand = new FM.Client.Framework.ActionCommand(OpenHyperlink);
+            OpenHyperlinkCommand = new VALMEBEX.Client.Framework.ActionCommand(OpenHyperlink);
         }
 
         /// <summary>

@@ -27,7 +27,7 @@ namespace FM.Client.ViewModel.HelperClasses.S01
             this.medicationService = medicationService;
             this.messageBox = messageBox;
 
-            OpenHyperlinkCommand = new FM.Client.Framework.ActionCommand(ViewSpcInformation);
+            OpenHyperlinkCommand = new VALMEBEX.Client.Framework.ActionCommand(ViewSpcInformation);
             spcLoaded = false;
             this.i18N = I18NProperties.Instance;
         }

@@ -542,7 +542,7 @@ namespace FM.Client.ViewModel.HelperClasses.S09
                                         this.messageBoxPresenter.ShowQuestion(
                                             I18N.S01To05AcceptDraftAndRecallTitle,
                                             I18N.S01To05AcceptDraftAndRecallMessage,
-                                            FM.Client.Framework.MessageBoxButtons.Create(new [] {I18N.UiYes, I18N.UiNo }))
+                                            VALMEBEX.Client.Framework.MessageBoxButtons.Create(new [] {I18N.UiYes, I18N.UiNo }))
                                         == (int)MessageBoxButton.Button1;
                                 }
                             }
@@ -949,7 +949,7 @@ namespace FM.Client.ViewModel.HelperClasses.S09
                                         {I18N.S01To05RejectDraftChainLastOperation,I18N.S01To05RejectDraftChainEverything},
                                     I18N.S01To05RejectDraftChainTitle,
                                     pair.Local.Item.Name,
-                                    FM.Client.Framework.MessageBoxButtons.Create(
+                                    VALMEBEX.Client.Framework.MessageBoxButtons.Create(
                                         new[] { I18N.S01To05RejectButton, I18N.UiCancelButton }));
                             }
 

@@ -42,7 +42,7 @@ namespace FM.Client.ViewModel.HelperClasses.S15
 			PrescribableItem = new S15Legemiddel(freeTextMedication, null, freeTextMedicationId);
 		}
 
-		public PrescribableItemWithStatus(FM.Common.DataModel.Forskrivning.V2010_04_01.Legemiddelblanding preparation, string description, bool isOutdated)
+		public PrescribableItemWithStatus(FM.Common.DataModel.Forskrivning.V2013_10_08.Legemiddelblanding preparation, string description, bool isOutdated)
 			: this(description, isOutdated)
 		{
 			PrescribableItem = new S15Preparation(preparation);
