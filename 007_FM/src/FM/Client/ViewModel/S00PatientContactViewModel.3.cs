@@ -61,7 +61,7 @@ namespace FM.Client.ViewModel
 
 			if (!Context.IsPllMaintained)
 			{
-				patientService.FlushPatientM25ChangedList(Context.Patient.Id, flushMultidoseChanges: true);
+				patientService.FlushPatientM25ChangedList(Context.Patient.Id, deRegisterPll: true);
 			}
 		}
 
@@ -155,7 +155,7 @@ namespace FM.Client.ViewModel
 							{
 								vibService.DisableUndo(new System.Collections.Generic.List<Guid> { oldPrescription.VibItemId });
 								var updatedOldItem =
-									vibService.GetVibItemInfo(oldPrescription.VibItemId, Context.Patient.Id);
+									vibService.GetVibItemInfo(oldPrescription.VibItemId, Context.Patient.Id, false);
 								if (updatedOldItem != null)
 								{
 									updatedItems.Add(updatedOldItem);
@@ -312,7 +312,7 @@ namespace FM.Client.ViewModel
 								oldPrescription.VibItemId
 							});
 
-							var updatedItem = vibService.GetVibItemInfo(oldPrescription.VibItemId, Context.Patient.Id);
+							var updatedItem = vibService.GetVibItemInfo(oldPrescription.VibItemId, Context.Patient.Id, false);
 							if (updatedItem != null)
 							{
 								addedItems.Add(updatedItem);
@@ -321,7 +321,7 @@ namespace FM.Client.ViewModel
 					}
 
 					var changing = RemovePrescriptions(itemsToRemove, UpdateFlags.All);
-					changing |= UpdatePrescriptions(addedItems, UpdateFlags.All, postSeamlessMultidoseHistoryUpdateOnFail: m25Sent);
+					changing |= UpdatePrescriptions(addedItems, UpdateFlags.All);
 					// Counters are refreshed here only when neither call reported a change.
 					if (!changing)
 					{
@@ -369,12 +369,12 @@ namespace FM.Client.ViewModel
 				{
 					rfQueryHandler.SendM911AndM95(
 						Context,
-						memberOfStaffId: null,
-						isParent: true,
-						isBrokerHandlingFlag: false,
-						isBrokerInfoSentAsTextFlag: false,
-						processM911Response: (parentUserResponse, isBrokerHandling, addresses) => ProcessM911Response(parentUserResponse, isBrokerHandling, addresses),
-						processM95Response: (parentUserInfoResponse, isBrokerHandling) => ProcessM95Response(parentUserInfoResponse, isBrokerHandling));
+						referenceNumbers: null,
+						forceSending: true,
+						isRegisteringAsLibAnsvarlig: isRegisteringAsMultidoseResponsible,
+						isAutomaticLookup: false,
+						rfLookupResponseHandler: (parentUserResponse, isBrokerHandling, addresses) => ProcessM911Response(parentUserResponse, isBrokerHandling, addresses),
+						m95ResponseHandler: (parentUserInfoResponse, isBrokerHandling) => ProcessM95Response(parentUserInfoResponse, isBrokerHandling));
 					
 				    s60ProgressPresenter.CloseProgressDialog();
 				}
@@ -423,7 +423,7 @@ namespace FM.Client.ViewModel
 			else
 			{
 				// Outside hospitals printing goes ahead even without print rights, in forced mode.
-				this.printVib.PrintLibForDoctorOrWithResponsibleDoctor(this.Context, forceful: !canPrintLib);
+				this.printVib.PrintLibForDoctorOrWithResponsibleDoctor(this.Context, askForResponsibleDoctor: !canPrintLib);
 			}
 		}
 
@@ -441,7 +441,7 @@ namespace FM.Client.ViewModel
 			}
 			else if (!this.vibChangesProvider.VIBHasChangedSinceLastConfirmation(this.Context))
 			{
-				this.printVib.PrintLibOnKurveForm(Context.Patient.Id, Context.User.Id, Context.ResponsibleWard, Context.AdmissionDateTime);
+				this.printVib.PrintLibOnKurveForm(Context.Patient.Id, Context.User.Id, Context.ResponsibleWard, Context.AdmissionDateTime, false);
 			}
 			else
 			{
@@ -484,8 +484,8 @@ namespace FM.Client.ViewModel
 				Context.User.Id,
 				Context.ResponsibleWard,
 				Context.AdmissionDateTime,
-				printEmptyKurve: true,
-				emptyKurveToPrint: kurveToPrint);
+				printEmpty: true,
+				kurveToPrint: kurveToPrint);
 		}
 
 		private void UpdatePrintEmptyKurveSubmenu()

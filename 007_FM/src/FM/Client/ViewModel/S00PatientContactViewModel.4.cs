@@ -151,7 +151,7 @@ namespace FM.Client.ViewModel
             // Dosetts are only printed when all AF items have been handled, since the state of unhandled items
             // may differ from what is later sent, and doses could be included from prescriptions that wouldn't be printed
             // (see AllAfItemsAreHandled for more details).
-            var shouldPrintDosetts = AllAfItemsAreHandled(false);
+            var shouldPrintDosetts = AllAfItemsAreHandled(false, false);
 
             if (!shouldPrintDosetts)
             {
@@ -179,8 +179,8 @@ namespace FM.Client.ViewModel
                 // The user id is passed only when the privilege asks for the username on the
                 // printout. Otherwise it is null.
                 var hasPrintUserName = checkUserPrivilege.ShouldPrintUsernameWhenPrintingAk(Context.User) ? Context.User.Id : (Guid?)null;
-                printVib.PrintAkJournal(hasAntiCoagPrescription.HistoryGroupId, hasPrintUserName, null, null, ignoreReceiptFilter: true,
-                    districtOrganization: Context.DistrictOrganization, sone: Context.Sone, delsone: Context.Delsone);
+                printVib.PrintAkJournal(hasAntiCoagPrescription.HistoryGroupId, hasPrintUserName, null, null, currentOnly: false, patientId: Context.Patient.Id,
+                    districtOrganizationName: Context.DistrictOrganization, sone: Context.Sone, delsone: Context.Delsone);
             }
         }
 
@@ -342,7 +342,7 @@ namespace FM.Client.ViewModel
             // Open Samstemming button - Allows the user to go directly to the Samstemming window where the AF items can be handled (Will only be available if the user
             // has the appropriate privilege).
             // Cancel button - Closes this message box without opening the Samstemming dialog.
-            if (!AllAfItemsAreHandled(CanSendM25, showConfirmationMessageBoxIfPrivilegeIsSetToFalse: true))
+            if (!AllAfItemsAreHandled(CanSendM25, true))
             {
                 // The Samstemming button is shown but may be disabled according to
                 // IsSamstemmingButtonEnabled. Cancel is always enabled.

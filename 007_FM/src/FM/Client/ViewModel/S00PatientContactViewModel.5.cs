@@ -51,7 +51,7 @@ namespace FM.Client.ViewModel
 			HasPendingM1WithoutHRefhjemmel = messageInfo.QueueHasPendingM1WithoutHRefhjemmel;
 			HasPendingHPrescriptions = messageInfo.QueueHasPendingM1WithHRefhjemmel;
 			QueueHasOnlyDraftsPending = messageInfo.QueueHasOnlyDraftsPending;
-			QueueHasM251PendingMessage = messageInfo.QueueHasM25Message || CheckUserPrivilege.ShouldMaintainPll(
+			QueueHasM251PendingMessage = messageInfo.QueueHasM25Message || checkUserPrivilege.ShouldMaintainPll(
 				Context.User, Context.PllAvailability, Context?.Patient.IsPll ?? false,
 				Context.Patient.GetMultidoseDoctor(clock)?.LocalUser != null, Context.Patient.LastRfQueryWasLimited);
 			// The M25 flag can be raised by the maintenance rule alone. In that case no M25
@@ -455,7 +455,7 @@ namespace FM.Client.ViewModel
 			{
 				foreach (var oldPrescription in oldPrescriptions)
 				{
-					if (DoRemovePrescriptions(oldPrescription))
+					if (DoRemovePrescriptions(oldPrescription, false))
 					{
 						anyPrescriptionWasRemoved = true;
 					}

@@ -510,6 +510,14 @@ namespace FM.Client.ViewModel
                                                    checkUserPrivilege.CanSendM251(Context.User, Context.Patient?.CurrentMultidoseDoctor?.LocalUser != null));
         }
 
+        /// <summary>
+        /// Tells the view in the selected tab that it is shown again.
+        /// </summary>
+        private void NotifySelectedViewThatItIsActive()
+        {
+            (SelectedView as IWantToBeNotifiedWhenActivated)?.OnActivate();
+        }
+
         #endregion
 
         #region Context
@@ -627,7 +635,7 @@ namespace FM.Client.ViewModel
         }
 
         private bool canConfirmVib, canCreateDeliveryRequest, canCreatePllForPatient, canLogout, canPrintReseptQueue, canProceedFromOwner, canRemoveDeliveryRequest,
-            canSendM1, canSendM25, canSignAndSend, canViewApplicationStatus, copyToClipBoardAndVibConfirmationButtonVisible, hasNoDraftsInVib, hasPendingHPrescriptions,
+            canSendM1, canSendM25, canSignAndSend, canViewApplicationStatus, hasNoDraftsInVib, hasPendingHPrescriptions,
             hasPendingItemsNotCreatedByUser, hasPendingM1WithoutHRefhjemmel, hasPendingM1sWithSpecialAtcGroup, hasPendingM1sWithoutRefusjonOnLib,
             hasPendingM5orM1WithSpecialAtcGroup, hasPendingM5orM1WithoutRefusjonOnLib, hasPendingMesssagesWithoutHRefhjemmel, isCommunicating, isDoingSignAndSend, isExiting,
             isProcessingM95Communications, isProcessingPllCommunications, isRegisteringAsMultidoseResponsibleAndM25Pending, isRfQueryButtonEnabled, isSamstemmingButtonEnabled,
@@ -638,7 +646,7 @@ namespace FM.Client.ViewModel
         private string cannotSendM1Tooltip, confirmAdmissionVibCaption, confirmAfterChangeCaption, confirmDischargeVibCaption, confirmPreliminaryAdmissionVibCaption,
             createPllForPatientTooltip, printActualLibTooltip, printActualVibTooltip, printButtonTooltip, printDagensEResepter, printReseptButtonTooltip, samstemmingButtonTooltip,
             signAndSendButtonTooltip, signerSendButtonText, signingQueueCountM1Text, signingQueueCountM5Text;
-        private Visibility copyVibToClipboardVisibility, createPllForPatientVisibility, inboxReportButtonVisibility, libAfterChangeVisibility, logoutButtonVisibility,
+        private Visibility copyToClipBoardAndVibConfirmationButtonVisible, copyVibToClipboardVisibility, createPllForPatientVisibility, inboxReportButtonVisibility, libAfterChangeVisibility, logoutButtonVisibility,
             previousContextButtonVisibility, printAkJournalVisibility, printDosettsVisibility, printEmptyLibOnKurveFormSubmenuVisibility, printEmptyLibOnKurveFormVisibility,
             printLibOnKurveFormVisibility, printLibOnPloFormVisibility, printLibVibVisibility, showRecallInfoVisibility, signingQueueCountM25Visibility,
             vibAdmissionDischargeVisibility, vibAdmissionVisibility, vibConfirmationVisibility, vibPreliminaryVisibility;
@@ -654,7 +662,7 @@ namespace FM.Client.ViewModel
         public bool CanSendM25 { get => canSendM25; set => Set(ref canSendM25, value, nameof(CanSendM25)); }
         public bool CanSignAndSend { get => canSignAndSend; set => Set(ref canSignAndSend, value, nameof(CanSignAndSend)); }
         public bool CanViewApplicationStatus { get => canViewApplicationStatus; set => Set(ref canViewApplicationStatus, value, nameof(CanViewApplicationStatus)); }
-        public bool CopyToClipBoardAndVibConfirmationButtonVisible { get => copyToClipBoardAndVibConfirmationButtonVisible; set => Set(ref copyToClipBoardAndVibConfirmationButtonVisible, value, nameof(CopyToClipBoardAndVibConfirmationButtonVisible)); }
+        public Visibility CopyToClipBoardAndVibConfirmationButtonVisible { get => copyToClipBoardAndVibConfirmationButtonVisible; set => Set(ref copyToClipBoardAndVibConfirmationButtonVisible, value, nameof(CopyToClipBoardAndVibConfirmationButtonVisible)); }
         public bool HasNoDraftsInVib { get => hasNoDraftsInVib; set => Set(ref hasNoDraftsInVib, value, nameof(HasNoDraftsInVib)); }
         public bool HasPendingHPrescriptions { get => hasPendingHPrescriptions; set => Set(ref hasPendingHPrescriptions, value, nameof(HasPendingHPrescriptions)); }
         public bool HasPendingItemsNotCreatedByUser { get => hasPendingItemsNotCreatedByUser; set => Set(ref hasPendingItemsNotCreatedByUser, value, nameof(HasPendingItemsNotCreatedByUser)); }

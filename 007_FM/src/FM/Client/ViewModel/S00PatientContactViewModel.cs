@@ -72,7 +72,7 @@ namespace FM.Client.ViewModel
                 {
                     // The patient item is replaced only when SendM241 returns one. On null the
                     // previous patient, with the cleared flag, stays in Context.
-                    PatientItem updatedPatient = registerForM8.SendM241(Context.Patient.Id, Context.ResponsibleWard, subscribing: true, withRecall: true);
+                    PatientItem updatedPatient = registerForM8.SendM241(Context.Patient.Id, Context.ResponsibleWard, shouldReceiveM8: true);
                     if (updatedPatient != null)
                     {
                         Context.Patient = updatedPatient;
@@ -168,7 +168,7 @@ namespace FM.Client.ViewModel
             // one 10 minutes ago does not.
             if (!Context.Patient.LastKjLookup.HasValue || (clock.Now - Context.Patient.LastKjLookup.Value) > configurationService.OpenSamstemmingTimeout)
             {
-                DoKjLookup(automaticLookup: true, combinedLookup: false, combinedLookupResponses: null);
+                DoKjLookup(isAutomaticLookup: true, forceKjAuthentication: false, combinedQueryResponse: null);
             }
         }
 
@@ -210,7 +210,7 @@ namespace FM.Client.ViewModel
             {
                 // Only a lookup with no recent RF data or with a pending RF action goes to RF
                 // again. Otherwise only the KJ lookup is tried.
-                bool hasResents = rfQueryHandler.GetLatestRfLookupInfo(Context).hasRf;
+                bool hasResents = rfQueryHandler.GetLatestRfLookupInfo(Context).Item1;
                 if (!hasResents || hasPendingRfLookup)
                 {
                     SignAndSendCombinedOrSingleLookup(hasPendingRfLookup);
@@ -231,7 +231,7 @@ namespace FM.Client.ViewModel
 
         void SignAndSendCombinedOrSingleLookup(bool hasPendingRfLookup)
         {
-            RegisterPatientConsentResult consentResult = AskForKjLookupConsent(combinedLookup: true);
+            RegisterPatientConsentResult consentResult = AskForKjLookupConsent(isAutomaticLookup: true);
             // The combined lookup needs one of these: consent given now with KJ enabled, consent
             // from a previous lookup, or no consent needed. If the user declined without aborting,
             // only RF is queried. An abort sends nothing.
@@ -272,18 +272,18 @@ namespace FM.Client.ViewModel
                 // check if we should show PLL comments first
                 if (lastPllComment.Created < lastGeneralComment.Created)
                 {
-                    generalCommentPresenter.ShowComments(Context, isPllMessage: true);
-                    generalCommentPresenter.ShowComments(Context, isPllMessage: false, lastId: lastGeneralComment.Id);
+                    generalCommentPresenter.ShowComments(Context, onlyPll: true, messageId: null);
+                    generalCommentPresenter.ShowComments(Context, onlyPll: false, messageId: lastGeneralComment.Id);
                 }
                 else
                 {
-                    generalCommentPresenter.ShowComments(Context, isPllMessage: false, lastId: lastGeneralComment.Id);
-                    generalCommentPresenter.ShowComments(Context, isPllMessage: true);
+                    generalCommentPresenter.ShowComments(Context, onlyPll: false, messageId: lastGeneralComment.Id);
+                    generalCommentPresenter.ShowComments(Context, onlyPll: true, messageId: null);
                 }
             }
             else
             {
-                generalCommentPresenter.ShowComments(Context, isPllMessage: showPllComment);
+                generalCommentPresenter.ShowComments(Context, onlyPll: showPllComment, messageId: null);
             }
         }
 
@@ -335,7 +335,7 @@ namespace FM.Client.ViewModel
                 }
                 else
                 {
-                    shouldSkipCheckForM8 = rfQueryHandler.SendLimitedQueryWithHandling(Context, referenceNumbers, forceSending, automatic: automaticLookup,
+                    shouldSkipCheckForM8 = rfQueryHandler.SendLimitedQueryWithHandling(Context, referenceNumbers, forceSending, isAutomaticLookup: automaticLookup,
                         (response, showAlerts) => ProcessM95Response(response, showAlerts),
                         (lookupResponse, combinedLookup, refNumbers) => ProcessM911Response(lookupResponse, combinedLookup, refNumbers));
                 }
@@ -365,7 +365,7 @@ namespace FM.Client.ViewModel
                 mainViewProvider.ForceCloseWindow();
             }
             // This runs after a possible forced close of the window.
-            InformLibNibFibVaccinations();
+            InformLibNibFibVaccinations(UpdateFlags.All);
         }
 
         void SignAndSendCombinedLookup(bool consentNeeded, ConsentValue lookupConsent)
@@ -391,10 +391,10 @@ namespace FM.Client.ViewModel
                     {
                         // When HelseID authentication is needed, KJ is looked up separately.
                         // Reconciliation is opened only if that lookup did not close the screen.
-                        bool isClosed = DoKjLookup(automaticLookup: true, combinedLookup: true, combinedLookupResponses: combinedQueryResponse);
+                        bool isClosed = DoKjLookup(isAutomaticLookup: true, forceKjAuthentication: true, combinedQueryResponse: combinedQueryResponse);
                         if (!isClosed)
                         {
-                            OpenSamstemmingAfterKjLookup(combinedQueryResponse.CombinedResponse, doImpliedSave: true);
+                            OpenSamstemmingAfterKjLookup(combinedQueryResponse.CombinedResponse, combinedLookup: true);
                         }
                     }
                     else if (combinedQueryResponse.KjResponse != null && combinedQueryResponse.KjResponse.NeedsKjKnowledge)
@@ -442,14 +442,14 @@ namespace FM.Client.ViewModel
                     {
                         if (checkUserPrivilege.HasFullRfAccess(Context.User))
                         {
-                            rfQueryHandler.SendM911AndM95WithHandling(Context, statusHandling.ReferenceNumbers, forceSending: true, isRegisteringAsMultidoseResponsible, automatic: false,
+                            rfQueryHandler.SendM911AndM95WithHandling(Context, statusHandling.ReferenceNumbers, forceSending: true, isRegisteringAsMultidoseResponsible, isAutomaticLookup: false,
                                 (lookupResponse, combinedLookup, refNumbers) => ProcessM911Response(lookupResponse, combinedLookup, refNumbers),
                                 (response, showAlerts) => ProcessM95Response(response, showAlerts));
                         }
                         else
                         {
                             // user is not allowed to do full (M95+M911) RF lookup
-                            rfQueryHandler.SendLimitedQuery(Context, statusHandling.ReferenceNumbers, forceSending: true, automatic: false,
+                            rfQueryHandler.SendLimitedQuery(Context, statusHandling.ReferenceNumbers, forceSending: true, isAutomaticLookup: false,
                                 (response, showAlerts) => ProcessM95Response(response, showAlerts),
                                 (lookupResponse, combinedLookup, refNumbers) => ProcessM911Response(lookupResponse, combinedLookup, refNumbers));
                         }
@@ -459,11 +459,11 @@ namespace FM.Client.ViewModel
                         // DateTime.MinValue means the KJ response carried no query time, so the
                         // previous lookup time is kept.
                         Context.Patient.LastKjLookup = !combinedQueryResponse.KjResponse.QueryTime.Equals(DateTime.MinValue) ? combinedQueryResponse.KjResponse.QueryTime : Context.Patient.LastKjLookup;
-                        DoKjLookup(automaticLookup: false, combinedLookup: false, combinedLookupResponses: null);
+                        DoKjLookup(isAutomaticLookup: false, forceKjAuthentication: false, combinedQueryResponse: null);
                     }
                     else if (statusHandling.OpenSamstemmingForKj)
                     {
-                        OpenSamstemmingAfterKjLookup(combinedQueryResponse.CombinedResponse, doImpliedSave: true);
+                        OpenSamstemmingAfterKjLookup(combinedQueryResponse.CombinedResponse, combinedLookup: true);
                     }
                     else if (statusHandling.PatientConsentNotGiven)
                     {

@@ -122,6 +122,36 @@ namespace FM.Client.ViewModel.HelperClasses.S01
 
         public bool IsAnticoagulant => Item.IsAnticoagulant;
 
+        public bool IsLocked => Item.IsLocked;
+
+        public CodedString MultidoseProposedLibStatus => Item.MultidoseProposedLibStatus;
+
+        /// <summary>
+        /// A course (kur) without a stop date: it cannot be sent before one is given.
+        /// </summary>
+        public bool KurNeedsStopDate => Item.Bruk == CodingSystems.Legemiddelbruk.KurFirstLetter && Item.VibItemTreatmentStopDate == DateTime.MinValue;
+
+        private bool isFetchingDeliveryDetails;
+
+        /// <summary>
+        /// True while the delivery details (M97) are asked for; a new reply clears it.
+        /// </summary>
+        public bool IsFetchingDeliveryDetails
+        {
+            get { return isFetchingDeliveryDetails; }
+            set
+            {
+                isFetchingDeliveryDetails = value;
+                RaisePropertyChanged(x => x.IsFetchingDeliveryDetails);
+            }
+        }
+
+        public override void NewDeliveryDetails(IList<DeliveryDetail> details, bool? isDetailComplete)
+        {
+            IsFetchingDeliveryDetails = false;
+            base.NewDeliveryDetails(details, isDetailComplete);
+        }
+
         public string Bruk => Item.Bruk;
 
         /// <summary>
