@@ -11,6 +11,7 @@ using FM.Client.View.Presenters;
 using FM.Common.ClientServerApi;
 using FM.Common.DataModel;
 using FM.Common.Framework;
+using VALMEBEX.Client.Framework;
 
 namespace FM.Client.ViewModel
 {

@@ -13,6 +13,7 @@ using FM.Client.View.Presenters;
 using FM.Common.DataModel;
 using FM.Common.Framework;
 using FM.Common.ClientServerApi;
+using VALMEBEX.Client.Framework;
 
 namespace FM.Client.ViewModel
 {

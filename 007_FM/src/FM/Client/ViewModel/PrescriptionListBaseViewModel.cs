@@ -17,6 +17,7 @@ using FM.Common.DataModel;
 using FM.Common.Framework;
 using CodingSystems = FM.Common.DataModel.CodingSystems;
 using StoppedPrescriptionIds = FM.Client.View.Presenters.StoppedPrescriptionIds;
+using VALMEBEX.Client.Framework;
 
 namespace FM.Client.ViewModel
 {

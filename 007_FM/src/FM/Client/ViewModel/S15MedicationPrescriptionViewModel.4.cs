@@ -25,6 +25,7 @@ using FM.Common.DataModel.M30.V2013_10_08;
 using StringConstants = FM.Common.DataModel.StringConstants;
 using VALMEBEX.Client.Framework;
 using static FM.Common.DataModel.CodingSystems;
+using Alvitia.DoseConverter;
 
 namespace FM.Client.ViewModel
 {

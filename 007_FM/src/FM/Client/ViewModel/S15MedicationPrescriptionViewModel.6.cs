@@ -5,6 +5,7 @@ using FM.Client.Framework;
 using FM.Client.ViewModel.HelperClasses.S15;
 using FM.Common.Utilities;
 using VALMEBEX.Client.Framework;
+using VALMEBEX.Common.Utilities;
 namespace FM.Client.ViewModel
 {
     public partial class S15MedicationPrescriptionViewModel : ContextAwareViewModelBase<S15MedicationPrescriptionViewModel>, IPopupViewModel, IContextChangeParticipant

@@ -8,6 +8,7 @@ using FM.Client.Framework;
 using FM.Common.Utilities;
 using System.Collections;
 using VALMEBEX.Client.Framework;
+using VALMEBEX.Common.Utilities;
 
 namespace FM.Client.ViewModel
 {

@@ -17,6 +17,7 @@ using FM.Common.DataModel.Warnings;
 using FM.Common.Utilities;
 using VALMEBEX.Client.Framework;
 using VALMEBEX.Common.DataModel;
+using VALMEBEX.Common.Utilities;
 
 namespace FM.Client.ViewModel
 {

@@ -25,6 +25,7 @@ using FM.Common.Utilities;
 using DateTime = System.DateTime;
 using VALMEBEX.Client.Framework;
 using VALMEBEX.Common.DataModel;
+using Alvitia.DoseConverter;
 
 namespace FM.Client.ViewModel
 {

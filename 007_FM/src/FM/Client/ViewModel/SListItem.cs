@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using FM.Common.ClientServerApi;
 using FM.Common.Framework.I18N;
+using FM.Common.DataModel;
 
 namespace FM.Client.ViewModel
 {

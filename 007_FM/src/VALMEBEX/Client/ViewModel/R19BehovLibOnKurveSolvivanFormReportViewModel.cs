@@ -7,6 +7,7 @@ using FM.Common.ClientServerApi.Printing;
 using VALMEBEX.Client.ViewModel.HelperClasses;
 using FM.Client.Framework;
 using FM.Common.ClientServerApi.Printing;
+using FM.Client.ViewModel.HelperClasses;
 
 namespace VALMEBEX.Client.ViewModel
 {

@@ -4,6 +4,7 @@ using FM.Common.ClientServerApi;
 using FM.Common.DataModel;
 using FM.Common.Framework.I18N;
 using static FM.Common.DataModel.CodingSystems;
+using VALMEBEX.Client.Framework;
 
 namespace FM.Client.ViewModel.HelperClasses
 {

@@ -1,5 +1,6 @@
 using FM.Client.Framework;
 using FM.Client.Model;
+using VALMEBEX.Client.Framework;
 
 namespace FM.Client.ViewModel.HelperClasses {
 	/// <summary>

@@ -7,6 +7,7 @@ using FM.Client.ViewModel.HelperClasses.Common;
 using FM.Common.DataModel;
 using FM.Common.DataModel.MsgHead.V2006_05_24;
 using Ichc = FM.Common.DataModel.CodingSystems;
+using VALMEBEX.Client.Framework;
 
 namespace FM.Client.ViewModel.HelperClasses
 {

@@ -24,6 +24,8 @@ using FM.Common.Utilities.DoseConverter;
 using VALMEBEX.Common.DataModel;
 using VALMEBEX.Common.DataModel.Viewer;
 using static FM.Common.DataModel.CodingSystems;
+using VALMEBEX.Client.Framework;
+using Alvitia.DoseConverter;
 
 namespace FM.Client.ViewModel.HelperClasses
 {

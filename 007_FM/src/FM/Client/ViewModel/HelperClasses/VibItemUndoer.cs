@@ -6,6 +6,7 @@ using FM.Common.ClientServerApi;
 using FM.Common.DataModel;
 using FM.Common.Framework.I18N;
 using FM.Client.ViewModel.HelperClasses.S09;
+using VALMEBEX.Client.Framework;
 
 namespace FM.Client.ViewModel.HelperClasses
 {

@@ -3,6 +3,7 @@ using FM.Client.Model;
 using FM.Common.DataModel;
 using FM.Common.Framework.I18N;
 using System;
+using VALMEBEX.Client.Framework;
 
 namespace FM.Client.ViewModel.HelperClasses.Common
 {

@@ -7,6 +7,7 @@ using FM.Common.DataModel;
 using FM.Common.Framework;
 using FM.Common.Framework.I18N;
 using StructureMap;
+using VALMEBEX.Client.Framework;
 
 namespace FM.Client.ViewModel.HelperClasses.Common
 {

@@ -7,6 +7,7 @@ using FM.Client.Properties;
 using FM.Common.ClientServerApi;
 using FM.Common.DataModel.Inbox;
 using VALMEBEX.Client.Framework;
+using DynamicReports = VALMEBEX.Common.ClientServerApi.DynamicReports;
 
 namespace FM.Client.ViewModel.HelperClasses.Common
 {

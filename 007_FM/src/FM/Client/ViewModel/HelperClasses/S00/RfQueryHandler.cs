@@ -13,6 +13,7 @@ using FM.Common.DataModel;
 using FM.Common.DataModel.AppRec.V2004_11_20;
 using FM.Common.DataModel.MsgHead.V2006_05_24;
 using FM.Common.DataModel.M97.V2018_07_01;
+using VALMEBEX.Client.Framework;
 
 namespace FM.Client.ViewModel.HelperClasses.S00
 {
