@@ -4,6 +4,7 @@ using FM.Common.DataModel;
 using FM.Common.DataModel.MsgHead.V2006_05_24;
 using FM.Common.DataModel.Stds;
 using static FM.Common.DataModel.CodingSystems;
+using CS = FM.Common.DataModel.Stds.CS;
 
 namespace FM.Client.ViewModel
 {

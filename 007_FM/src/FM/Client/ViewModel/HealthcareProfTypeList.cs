@@ -3,6 +3,7 @@ using FM.Common.DataModel.MsgHead.V2006_05_24;
 using System.Collections.Generic;
 using System.Linq;
 using FM.Common.DataModel.Stds;
+using CS = FM.Common.DataModel.Stds.CS;
 
 
 namespace FM.Client.ViewModel

@@ -20,6 +20,7 @@ using Felleskomponent = FM.Common.DataModel.Felleskomponent;
 using Stds = FM.Common.DataModel.Stds;
 using VALMEBEX.Client.Framework;
 using FM.Common.DataModel.Stds;
+using CS = FM.Common.DataModel.Stds.CS;
 
 #endregion
 

@@ -26,6 +26,7 @@ using VALMEBEX.Common.DataModel.Viewer;
 using static FM.Common.DataModel.CodingSystems;
 using VALMEBEX.Client.Framework;
 using Alvitia.DoseConverter;
+using CV = FM.Common.DataModel.Stds.CV;
 
 namespace FM.Client.ViewModel.HelperClasses
 {
