@@ -3,6 +3,7 @@ using System.IO;
 using System.Net;
 using System.Threading.Tasks;
 using FM.Common.Framework.Logging;
+using FM.Client.Framework.Logging;
 
 namespace FM.Client.ViewModel.HelperClasses.S103
 {
