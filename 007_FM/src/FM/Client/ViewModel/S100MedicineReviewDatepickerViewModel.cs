@@ -8,7 +8,7 @@ using VALMEBEX.Client.Framework;
 
 namespace FM.Client.ViewModel
 {
-    [HelpContext(HelpContextEnum.S100MedicineReviewDatepicker)]
+    [HelpContext(HelpContexts.ScreenS100)]
     public class S100MedicineReviewDatepickerViewModel : ContextAwareViewModelBase<S100MedicineReviewDatepickerViewModel>, IPopupViewModel
     {
         private readonly IViewAndModelProvider provider;

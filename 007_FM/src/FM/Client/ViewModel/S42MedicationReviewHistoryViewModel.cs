@@ -14,7 +14,7 @@ using VALMEBEX.Client.Framework;
 
 namespace FM.Client.ViewModel
 {
-    [HelpContext(HelpContextEnum.S42MedicationReviewHistory)]
+    [HelpContext(HelpContexts.ScreenS42)]
     public class S42MedicationReviewHistoryViewModel : ContextAwareViewModelBase<S42MedicationReviewHistoryViewModel>
     {
         public S42MedicationReviewHistoryViewModel(IMedicationReviewService medicationReviewService, IMultidoseToHtmlTransformer multidoseToHtmlTransformer, IUserService userService)

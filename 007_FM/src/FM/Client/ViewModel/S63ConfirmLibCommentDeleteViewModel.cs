@@ -7,7 +7,7 @@ using VALMEBEX.Client.Framework;
 
 namespace FM.Client.ViewModel
 {
-    [HelpContext(HelpContextEnum.S63ConfirmLibCommentDelete)]
+    [HelpContext(HelpContexts.ScreenS63)]
     public class S63ConfirmLibCommentDeleteViewModel : ViewModelBase<S63ConfirmLibCommentDeleteViewModel>, IPopupViewModel
     {
         private readonly IViewNavigator navigator;

@@ -13,7 +13,7 @@ namespace FM.Client.ViewModel
     /// them; the order of SelectedColumns is the sort priority, first column first. Canceled tells
     /// the caller to discard the result.
     /// </summary>
-    [HelpContext(HelpContents.SelectReportSorting)]
+    [HelpContext(HelpContexts.ScreenS70)]
     public class S70SelectReportSortingViewModel : ViewModelBase<S70SelectReportSortingViewModel>, IPopupViewModel
     {
         private readonly IViewNavigator navigator;

@@ -24,7 +24,7 @@ namespace FM.Client.ViewModel
     /// Searches generated reports by date range and prescriber, lists them sorted by CreatedDate,
     /// and opens the selected report in the inbox through ReportCreated.
     /// </summary>
-    [HelpContext(HelpContents.S73InboxReportList)]
+    [HelpContext(HelpContexts.ScreenS73)]
     public class S73InboxReportListViewModel : ContextAwareViewModelBase<S73InboxReportListViewModel>
     {
         private readonly IClock clock;

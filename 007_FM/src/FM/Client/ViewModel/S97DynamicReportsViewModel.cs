@@ -9,7 +9,7 @@ using VALMEBEX.Client.Framework;
 
 namespace FM.Client.ViewModel
 {
-    [HelpContext(HelpContextIds.DynamicReports)]
+    [HelpContext(HelpContexts.ScreenS97)]
     public class S97DynamicReportsViewModel : ReportTabBase<S97DynamicReportsViewModel>
     {
         private readonly IViewNavigator navigator;

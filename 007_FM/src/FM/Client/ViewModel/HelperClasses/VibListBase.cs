@@ -74,6 +74,18 @@ namespace FM.Client.ViewModel.HelperClasses
         }
 
         /// <summary>
+        /// Puts the rows in the comparer's order.
+        /// </summary>
+        public void Sort(IComparer<VibListItemBase<TItem, TItemInfo>> comparer)
+        {
+            var sorted = items.OrderBy(x => (VibListItemBase<TItem, TItemInfo>)x, comparer).ToList();
+            for (var i = 0; i < sorted.Count; i++)
+            {
+                items.Move(items.IndexOf(sorted[i]), i);
+            }
+        }
+
+        /// <summary>
         /// Binds the grid to the rows and selects the row at selectedIndex when there is one.
         /// </summary>
         public void InitializeDataGrid(DataGrid grid, int selectedIndex = 0, DataGridSelectionMode selectionMode = DataGridSelectionMode.Extended)

@@ -124,6 +124,23 @@ namespace FM.Client.ViewModel.HelperClasses.S01
 
         public bool IsLocked => Item.IsLocked;
 
+        /// <summary>
+        /// The reimbursement application (Helfo) the prescription rests on has been rejected or
+        /// has expired, so it cannot be renewed as it is.
+        /// </summary>
+        public bool InvalidHelfo
+        {
+            get
+            {
+                if (Item.HelfoApplicationId == null || context?.Patient?.HelfoApplication == null)
+                {
+                    return false;
+                }
+                var status = new FM.Common.DataModel.Viewer.HelfoApplicationsViewer(context.Patient.HelfoApplication, clock).GetApplicationAndStatusById(Item.HelfoApplicationId.Value);
+                return status != null && (status.Item1 == FM.Common.DataModel.Viewer.HelfoApplicationStatus.Rejected || status.Item1 == FM.Common.DataModel.Viewer.HelfoApplicationStatus.Expired);
+            }
+        }
+
         public CodedString MultidoseProposedLibStatus => Item.MultidoseProposedLibStatus;
 
         /// <summary>
