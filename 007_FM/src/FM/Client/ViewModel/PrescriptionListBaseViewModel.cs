@@ -1,6 +1,4 @@
-using FM.Client.AkSignatureValidation;
 using FM.Client.Model;
-using FM.Client.RectangularMachineSupport;
 using FM.Client.View;
 using FM.Client.View.Presenters;
 using FM.Client.ViewModel.HelperClasses;
@@ -13,25 +11,13 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
 using FM.Client.Framework;
-using FM.Client.GUIElements;
-using FM.Client.GUIElements.SuggestionBox;
-using FM.Client.Model.BusinessLookups;
-using FM.Client.Model.EPrescriptionServices;
 using FM.Client.Model.Printing;
-using FM.Client.Utility.Uce;
-using FM.Client.ViewModel.Common;
-using FM.Client.ViewModel.HelperClasses.S01.UsePlan;
-using FM.ClientServerApi.EPrescription;
 using FM.Common.ClientServerApi;
 using FM.Common.DataModel;
-using FM.Common.DataModel.Serializer;
 using FM.Common.Framework;
-using FM.Common.Framework.ExtensionMethods;
-using FM.Common.Log;
-using FM.Common.Utility;
-using FM.HprClientServerApi;
 using CodingSystems = FM.Common.DataModel.CodingSystems;
 using StoppedPrescriptionIds = FM.Client.View.Presenters.StoppedPrescriptionIds;
+using VALMEBEX.Client.Framework;
 
 namespace FM.Client.ViewModel
 {

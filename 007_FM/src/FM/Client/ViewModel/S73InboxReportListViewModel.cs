@@ -9,13 +9,11 @@ using FM.Client.Components;
 using FM.Client.Framework;
 using FM.Client.Model;
 using FM.Client.View.Presenters;
-using FM.Client.View.Views;
 using FM.Client.ViewModel.HelperClasses.S41;
 using FM.Common.ClientServerApi.DynamicReports;
 using FM.Common.DataModel;
 using FM.Common.DataModel.Inbox;
 using FM.Common.Framework;
-using FM.Common.StandardTypes;
 using System.Windows.Data;
 using VALMEBEX.Client.Framework;
 using VALMEBEX.Common.ClientServerApi.DynamicReports;
@@ -26,7 +24,7 @@ namespace FM.Client.ViewModel
     /// Searches generated reports by date range and prescriber, lists them sorted by CreatedDate,
     /// and opens the selected report in the inbox through ReportCreated.
     /// </summary>
-    [HelpContext(HelpContents.S73InboxReportList)]
+    [HelpContext(HelpContexts.ScreenS73)]
     public class S73InboxReportListViewModel : ContextAwareViewModelBase<S73InboxReportListViewModel>
     {
         private readonly IClock clock;

@@ -4,7 +4,7 @@ using System.Linq;
 using FM.Client.Model;
 using FM.Common.DataModel;
 using FM.Common.DataModel.M30;
-using FM.Common.DataModel.Forskrivning.V2010_04_01;
+using FM.Common.DataModel.Forskrivning.V2013_10_08;
 using FM.Common.DataModel.Viewer;
 using FM.Common.Framework;
 
@@ -53,7 +53,7 @@ namespace FM.Client.ViewModel.HelperClasses
             // throws before any lookup.
             if (reimbursmentBasis != CodingSystems.ReimbursementBasisOfMedicalReasons.ReimbursementBasis3A && reimbursmentBasis != CodingSystems.ReimbursementBasisOfMedicalReasons.ReimbursementBasis3B)
                 throw new ArgumentException("Must be set to either 3a or 3b", "reimbursmentBasis");
-            var I18Nproperties = FM.Client.I18NProperties.Instance;
+            var I18Nproperties = FM.Client.ViewModel.I18NProperties.Instance;
             var statuses = new List<HelfoApplicationStatus>();
 
             // Returns one entry per valid application found, so an empty list means none, not an

@@ -10,6 +10,7 @@ using FM.Common.ClientServerApi;
 using FM.Common.DataModel;
 using FM.Common.Framework;
 using FM.Common.Framework.I18N;
+using VALMEBEX.Client.Framework;
 
 namespace FM.Client.ViewModel.HelperClasses.S09
 {
@@ -542,7 +543,7 @@ namespace FM.Client.ViewModel.HelperClasses.S09
                                         this.messageBoxPresenter.ShowQuestion(
                                             I18N.S01To05AcceptDraftAndRecallTitle,
                                             I18N.S01To05AcceptDraftAndRecallMessage,
-                                            FM.Client.Framework.MessageBoxButtons.Create(new [] {I18N.UiYes, I18N.UiNo }))
+                                            VALMEBEX.Client.Framework.MessageBoxButtons.Create(new [] {I18N.UiYes, I18N.UiNo }))
                                         == (int)MessageBoxButton.Button1;
                                 }
                             }
@@ -949,7 +950,7 @@ namespace FM.Client.ViewModel.HelperClasses.S09
                                         {I18N.S01To05RejectDraftChainLastOperation,I18N.S01To05RejectDraftChainEverything},
                                     I18N.S01To05RejectDraftChainTitle,
                                     pair.Local.Item.Name,
-                                    FM.Client.Framework.MessageBoxButtons.Create(
+                                    VALMEBEX.Client.Framework.MessageBoxButtons.Create(
                                         new[] { I18N.S01To05RejectButton, I18N.UiCancelButton }));
                             }
 
