@@ -7,6 +7,7 @@ using FM.Common.Framework.I18N;
 using FM.Client.Model;
 using FM.Client.View.Presenters;
 using LegemiddelPakning = FM.Common.DataModel.Forskrivning.V2013_10_08.Legemiddelpakning;
+using I18NProperties = FM.Client.ViewModel.I18NProperties;
 
 namespace FM.Client
 {

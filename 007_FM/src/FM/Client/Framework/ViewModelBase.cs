@@ -2,6 +2,7 @@ using System;
 using System.Linq.Expressions;
 using FM.Common.Framework.I18N;
 using VALMEBEX.Client.Framework;
+using I18NProperties = FM.Client.ViewModel.I18NProperties;
 
 namespace FM.Client.Framework
 {

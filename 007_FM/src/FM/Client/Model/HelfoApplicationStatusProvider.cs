@@ -6,6 +6,7 @@ using FM.Common.DataModel;
 using FM.Common.DataModel.Forskrivning.V2013_10_08;
 using FM.Common.DataModel.Viewer;
 using FM.Common.Framework.I18N;
+using I18NProperties = FM.Client.ViewModel.I18NProperties;
 
 namespace FM.Client.Model
 {

@@ -7,6 +7,7 @@ using FM.Common.Framework;
 using FM.Common.Framework.I18N;
 using MouseEventArgs = System.Windows.Input.MouseEventArgs;
 using UserControl = System.Windows.Controls.UserControl;
+using I18NProperties = FM.Client.ViewModel.I18NProperties;
 
 namespace FM.Client.View
 {

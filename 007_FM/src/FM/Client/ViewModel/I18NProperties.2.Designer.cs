@@ -1,6 +1,6 @@
 namespace FM.Client.ViewModel
 {
-    public partial class I18NProperties : Framework.I18NPropertiesBase
+    public partial class I18NProperties : FM.Common.Framework.I18N.I18NProperties
     {
         public string S34Unknown { get { return Translate("S34Unknown"); } }
         public string S34UnknownOrExpiredCertificate { get { return Translate("S34UnknownOrExpiredCertificate"); } }

@@ -1,7 +1,7 @@
 namespace FM.Client.ViewModel
 {
 	///<summary>Translatable strings in FM.Client</summary>
-	public partial class I18NProperties : global::FM.Client.Framework.I18NPropertiesBase
+	public partial class I18NProperties : FM.Common.Framework.I18N.I18NProperties
 	{
 		/// <summary>
 		/// Each property passes its own name as the lookup key, so renaming a property without

@@ -2,7 +2,7 @@ using FM.Client.Framework;
 
 namespace FM.Client.ViewModel
 {
-    public partial class I18NProperties : I18NPropertiesBase
+    public partial class I18NProperties : FM.Common.Framework.I18N.I18NProperties
     {
 		/// <summary>
 		/// Every member passes its own name as the lookup key, so renaming a member also changes

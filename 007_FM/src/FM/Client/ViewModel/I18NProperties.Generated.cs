@@ -4,7 +4,7 @@ namespace FM.Client.ViewModel {
     /// <summary>
     /// This class exposes globalized user interface text used by the FM.Client.ViewModel namespace.
     /// </summary>
-    public partial class I18NProperties : I18NPropertiesBase {
+    public partial class I18NProperties : FM.Common.Framework.I18N.I18NProperties {
         /// <summary>
         /// Runs once, before the first use of any static member of this class, so every key is
         /// registered before a view can look one up. Instance is set first, so it already exists

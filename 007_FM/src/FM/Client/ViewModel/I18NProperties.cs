@@ -1,6 +1,6 @@
 namespace FM.Client.ViewModel
 {
-    public partial class I18NProperties : FM.Client.Framework.I18NPropertiesBase
+    public partial class I18NProperties : FM.Common.Framework.I18N.I18NProperties
     {
         /// <summary>
         /// Each getter calls Translate again on every read, and none of these members keeps the

@@ -3,7 +3,7 @@ namespace FM.Client.ViewModel
     /// <summary>
     /// Lists all I18N text properties.
     /// </summary>
-    public partial class I18NProperties : Framework.I18NPropertiesBase
+    public partial class I18NProperties : FM.Common.Framework.I18N.I18NProperties
     {
         public string S19SlvWarningText { get { return Translate("S19SlvWarningText"); } }
         public string S19SaveButton { get { return Translate("S19SaveButton"); } }

@@ -11,6 +11,7 @@ using VALMEBEX.Common.Framework;
 using FM.Common.Framework.I18N;
 using FM.Client.Framework;
 using FM.Client.Model.SmartCard;
+using I18NProperties = FM.Client.ViewModel.I18NProperties;
 namespace VALMEBEX.Client.Framework
 {
 /// <summary>

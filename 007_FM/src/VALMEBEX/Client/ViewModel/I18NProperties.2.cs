@@ -3,7 +3,7 @@ using FM.Client.Framework;
 
 namespace FM.Client.ViewModel
 {
-    public partial class I18NProperties : I18NPropertiesBase
+    public partial class I18NProperties : FM.Common.Framework.I18N.I18NProperties
     {
 
         #region S01

@@ -10,7 +10,7 @@ namespace FM.Client.ViewModel
     /// <summary>
     /// This class is to support I18N - internalization for the VALMEBEX.Client application.
     /// </summary>
-    public partial class I18NProperties : I18NPropertiesBase
+    public partial class I18NProperties : FM.Common.Framework.I18N.I18NProperties
     {
         #region Public Properties
 

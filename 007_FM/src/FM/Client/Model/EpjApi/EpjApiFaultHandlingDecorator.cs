@@ -6,6 +6,7 @@ using FM.Common.ClientServerApi.Epj;
 using FM.Common.ClientServerApi.Faults;
 using FM.Common.DataModel.EpjApi;
 using FM.Common.Framework.I18N;
+using I18NProperties = FM.Client.ViewModel.I18NProperties;
 
 namespace FM.Client.Model.EpjApi {
     /// <summary>

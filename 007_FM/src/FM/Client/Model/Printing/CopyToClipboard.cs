@@ -10,6 +10,7 @@ using FM.Common.ClientServerApi.Printing;
 using FM.Common.DataModel;
 using FM.Common.DataModel.MsgHead.V2006_05_24;
 using FM.Common.Framework.I18N;
+using I18NProperties = FM.Client.ViewModel.I18NProperties;
 
 namespace FM.Client.Model.Printing
 {

@@ -15,6 +15,7 @@ using System.Runtime.Serialization;
 using System.Windows;
 using System.Collections.Generic;
 using Organisation = FM.Common.DataModel.MsgHead.V2006_05_24.Organisation;
+using I18NProperties = FM.Client.ViewModel.I18NProperties;
 
 namespace FM.Client.Model.Printing
 {

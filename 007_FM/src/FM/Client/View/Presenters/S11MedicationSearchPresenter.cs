@@ -7,6 +7,7 @@ using FM.Client.ViewModel.HelperClasses.S50;
 using FM.Common.DataModel;
 using FM.Common.Framework.I18N;
 using FM.Common.DataModel.Warnings;
+using I18NProperties = FM.Client.ViewModel.I18NProperties;
 
 namespace FM.Client.View.Presenters
 {

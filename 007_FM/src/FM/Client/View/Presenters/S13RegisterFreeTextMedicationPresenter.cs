@@ -10,6 +10,7 @@ using FM.Common.DataModel;
 using FM.Common.DataModel.Forskrivning.V2013_10_08;
 using FM.Common.DataModel.M1.V2013_10_08;
 using FM.Common.Framework.I18N;
+using I18NProperties = FM.Client.ViewModel.I18NProperties;
 
 namespace FM.Client.View.Presenters
 {

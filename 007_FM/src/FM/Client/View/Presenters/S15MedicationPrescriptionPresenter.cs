@@ -17,6 +17,7 @@ using FM.Common.DataModel.Warnings;
 using FM.Common.Framework;
 using FM.Common.Framework.I18N;
 using StructureMap;
+using I18NProperties = FM.Client.ViewModel.I18NProperties;
 
 namespace FM.Client.View.Presenters
 {

@@ -18,6 +18,7 @@ namespace FM.Client.View.Presenters
     using FM.Common.Framework;
     using FM.Common.Framework.I18N;
     using StructureMap.Attributes;
+    using I18NProperties = FM.Client.ViewModel.I18NProperties;
 
     /// <summary>
     /// Registered with StructureMap under the interface's plugin key, so callers resolve this

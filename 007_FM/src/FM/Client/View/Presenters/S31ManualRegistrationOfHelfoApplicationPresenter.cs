@@ -12,6 +12,7 @@ using System.Linq;
 using System.Windows.Threading;
 using FM.Common.ClientServerApi;
 using FM.Common.DataModel.M30.V2013_10_08;
+using I18NProperties = FM.Client.ViewModel.I18NProperties;
 
 namespace FM.Client.View.Presenters
 {

@@ -8,6 +8,7 @@ using FM.Common.DataModel.MsgHead.V2006_05_24;
 using FM.Common.Framework.I18N;
 using FM.Common.Utilities;
 using System.Windows.Threading;
+using I18NProperties = FM.Client.ViewModel.I18NProperties;
 
 namespace FM.Client.View.Presenters
 {

@@ -5,6 +5,7 @@ using FM.Common.Framework;
 using FM.Common.Framework.I18N;
 using System;
 using System.Windows.Threading;
+using I18NProperties = FM.Client.ViewModel.I18NProperties;
 
 namespace FM.Client.View.Presenters
 {

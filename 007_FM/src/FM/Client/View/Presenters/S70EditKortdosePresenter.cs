@@ -3,6 +3,7 @@ using FM.Client.ViewModel;
 using FM.Common.ClientServerApi;
 using FM.Common.Framework.I18N;
 using System.Windows.Threading;
+using I18NProperties = FM.Client.ViewModel.I18NProperties;
 
 namespace FM.Client.View.Presenters {
     public interface IS70EditKortdosePresenter {

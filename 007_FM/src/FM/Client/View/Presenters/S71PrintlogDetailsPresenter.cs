@@ -4,6 +4,7 @@ using FM.Client.Model;
 using FM.Client.ViewModel;
 using FM.Common.DataModel;
 using FM.Common.Framework.I18N;
+using I18NProperties = FM.Client.ViewModel.I18NProperties;
 
 namespace FM.Client.View.Presenters
 {

@@ -8,6 +8,7 @@ using FM.Client.ViewModel;
 using FM.Common.DataModel;
 using FM.Common.Utilities.DoseConverter;
 using Alvitia.DoseConverter;
+using I18NProperties = FM.Client.ViewModel.I18NProperties;
 
 namespace FM.Client.View.Presenters
 {

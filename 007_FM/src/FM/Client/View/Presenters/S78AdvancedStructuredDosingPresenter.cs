@@ -8,6 +8,7 @@ using FM.Client.ViewModel.HelperClasses.StructuredDosing;
 using FM.Common.ClientServerApi;
 using FM.Common.DataModel;
 using FM.Common.DataModel.Warnings;
+using I18NProperties = FM.Client.ViewModel.I18NProperties;
 
 namespace FM.Client.View.Presenters
 {

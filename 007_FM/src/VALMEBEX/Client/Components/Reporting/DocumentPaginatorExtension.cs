@@ -6,6 +6,7 @@ using System.Windows.Markup;
 using VALMEBEX.Client.View.HelperClasses;
 using VALMEBEX.Client.ViewModel;
 using FM.Common.Framework.I18N;
+using I18NProperties = FM.Client.ViewModel.I18NProperties;
 
 namespace VALMEBEX.Client.Components.Reporting
 {

@@ -19,6 +19,7 @@ using FM.Client.ViewModel.HelperClasses.Common;
 using FM.Common.DataModel;
 using FM.Common.DataModel.Warnings;
 using FM.Common.Framework;
+using I18NProperties = FM.Client.ViewModel.I18NProperties;
 
 namespace VALMEBEX.Client.View.Presenters
 {

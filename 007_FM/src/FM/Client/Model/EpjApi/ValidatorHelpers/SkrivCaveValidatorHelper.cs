@@ -3,6 +3,7 @@ using System.Linq;
 using FM.Common.ClientServerApi;
 using FM.Common.DataModel.EpjApi;
 using FM.Common.Framework.I18N;
+using I18NProperties = FM.Client.ViewModel.I18NProperties;
 
 namespace FM.Client.Model.EpjApi.ValidatorHelpers
 {
