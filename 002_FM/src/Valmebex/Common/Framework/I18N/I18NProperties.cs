@@ -11,5 +11,10 @@ namespace FM.Common.Framework.I18N
 		/// Only this class can assign Instance; it stays null until then.
 		/// </summary>
 		public static I18NProperties Instance { get; private set; }
+
+		static I18NProperties()
+		{
+			Instance = new I18NProperties();
+		}
 	}
 }
