@@ -19,17 +19,13 @@ using FM.Client.ViewModel.HelperClasses.S03;
 using FM.Client.ViewModel.HelperClasses.S09;
 using FM.Client.ViewModel.HelperClasses.S14;
 using FM.Client.ViewModel.HelperClasses.S15;
-using FM.Client.ViewModel.HelperClasses.S34;
 using FM.Client.ViewModel.HelperClasses.S47;
-using FM.Client.ViewModel.HelperClasses.S49;
-using FM.Client.ViewModel.HelperClasses.S66;
 using FM.Client.ViewModel.HelperClasses.S103;
 using FM.Client.ViewModel.HelperClasses.StructuredDosing;
 using FM.Common.ClientServerApi;
 using FM.Common.ClientServerApi.Admin;
 using FM.Common.ClientServerApi.Anonymous;
 using FM.Common.ClientServerApi.Epj;
-using FM.Common.ClientServerApi.EpjIntegration;
 using FM.Common.ClientServerApi.StagingModeOnly.Anonymous;
 using FM.Common.DataModel;
 using FM.Common.DataModel.EpjApi;
@@ -40,17 +36,26 @@ using StructureMap;
 using StructureMap.Configuration.DSL;
 using FM.Common.Framework;
 using StructureMap.Pipeline;
-using FM.Client.Model.EpjApi.EpjIntegration;
 using FM.Client.ViewModel.HelperClasses.S02;
 using FM.Client.ViewModel.HelperClasses.S05;
-using FM.Client.ViewModel.HelperClasses.S58;
-using FM.Client.ViewModel.HelperClasses.S97;
-using Thula.DoseConverter;
+using Alvitia.DoseConverter;
 
+using IEpjApi = FM.Client.Model.EpjApi.IEpjApi;
+using IInstitutionCache = FM.Client.Model.EpjApi.IInstitutionCache;
+using IHelfoApplicationStatusProvider = FM.Client.ViewModel.HelperClasses.IHelfoApplicationStatusProvider;
+using HelfoApplicationStatusProvider = FM.Client.ViewModel.HelperClasses.HelfoApplicationStatusProvider;
+using IAmountAndLastUntilCalculator = FM.Client.Model.Utilities.IAmountAndLastUntilCalculator;
+using AmountAndLastUntilCalculator = FM.Client.Model.Utilities.AmountAndLastUntilCalculator;
+using IValidatePrescriptionAmountRules = FM.Client.Model.Utilities.IValidatePrescriptionAmountRules;
+using ValidatePrescriptionAmountRules = FM.Client.Model.Utilities.ValidatePrescriptionAmountRules;
 using InstaceOf = FM.Common.Framework.InstaceOf;
 using WcfProxies = FM.Client.Model.WcfProxies;
 using Admin = FM.Common.ClientServerApi.Admin;
 using Anonymous = FM.Common.ClientServerApi.Anonymous;
+using VALMEBEX.Client.Components.Reporting;
+using VALMEBEX.Client.Framework;
+using VALMEBEX.Client.View.Presenters;
+using VALMEBEX.Client.ViewModel.HelperClasses.S47;
 
 namespace FM.Client
 {
@@ -493,7 +498,7 @@ namespace FM.Client
             // checks WhoAmI runs client paths only after this constructor has run.
             IncludeRegistry<ClientViewRegistry>();
 
-            WhoAmI.IAm = InstaceOf.Client; //Registrere instans spesifikk kode her
+            WhoAmI.IAm = InstaceOf.TheClient; //Registrere instans spesifikk kode her
         }
     }
 }

@@ -4,6 +4,7 @@ using FM.Client.View.Presenters;
 using FM.Client.ViewModel.HelperClasses.Common;
 using FM.Common.ClientServerApi;
 using FM.Common.Utilities;
+using StructureMap;
 using StructureMap.Configuration.DSL;
 using VALMEBEX.Client.Model;
 using VALMEBEX.Client.Model.WcfProxies;

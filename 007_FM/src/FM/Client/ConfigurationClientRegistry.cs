@@ -11,6 +11,7 @@ using FM.Common.Framework;
 using FM.Common.Framework.Wcf;
 using StructureMap;
 using StructureMap.Configuration.DSL;
+using VALMEBEX.Client.Framework;
 
 namespace FM.Client
 {
@@ -102,7 +103,7 @@ namespace FM.Client
             For<IWcfAdminRequestService>().Use(ctx => RequestScope.Current == null ? (IWcfAdminRequestService)ctx.GetInstance<INonScopedWcfAdminRequestService>() : ctx.GetInstance<IRequestScopedWcfAdminRequestService>());
 
             // Marks this process as the GUI client as a side effect of building the registry.
-            WhoAmI.IAm = InstaceOf.ClientGui;
+            WhoAmI.IAm = InstaceOf.TheConfigClient;
         }
     }
 }

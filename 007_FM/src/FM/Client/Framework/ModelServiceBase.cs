@@ -1,5 +1,6 @@
 using System;
 using FM.Common;
+using VALMEBEX.Client.Framework;
 
 namespace FM.Client.Framework
 {

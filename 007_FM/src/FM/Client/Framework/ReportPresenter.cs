@@ -10,6 +10,7 @@ using FM.Client.ViewModel;
 using FM.Common.ClientServerApi;
 using FM.Common.Framework;
 using FM.Common.Util;
+using VALMEBEX.Client.Framework;
 
 namespace FM.Client.Framework
 {

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Threading;
+using VALMEBEX.Client.Framework;
 
 namespace FM.Client.Framework
 {

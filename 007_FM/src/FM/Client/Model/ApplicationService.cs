@@ -26,7 +26,7 @@ namespace FM.Client.Model
         /// </summary>
         public void SendApplication(MsgHead m2, Guid patientId, bool useRateH1, IList<Tuple<Guid, Guid>> freeTextIds, IList<Tuple<Guid, Guid>> preparationIds, Guid? draftHelfoAppId, Action<IResult<IEnumerable<HelfoApplication>>> callback)
         {
-            ExecuteAsync(() => service.SendHelfoApplication(m2.Untyped, patientId, useRateH1, freeTextIds, preparationIds, draftHelfoAppId), callback, doUiCallback: true);
+            ExecuteAsync(() => service.SendHelfoApplication(m2.Untyped, patientId, useRateH1, freeTextIds, preparationIds, draftHelfoAppId), callback, blocking: true);
         }
 
         /// <summary>
@@ -35,22 +35,22 @@ namespace FM.Client.Model
         /// </summary>
         public void RegisterDraftHelfoApplication(MsgHead unsignedM2, Guid patientId, bool useRateH1, IList<Tuple<Guid, Guid>> freeTextIds, IList<Tuple<Guid, Guid>> preparationIds, Guid? draftHelfoAppId, Action<IResult<IEnumerable<HelfoApplication>>> callback)
         {
-            ExecuteAsync(() => service.RegisterDraftHelfoApplication(unsignedM2.Untyped, patientId, useRateH1, freeTextIds, preparationIds, draftHelfoAppId), callback, doUiCallback: true);
+            ExecuteAsync(() => service.RegisterDraftHelfoApplication(unsignedM2.Untyped, patientId, useRateH1, freeTextIds, preparationIds, draftHelfoAppId), callback, blocking: true);
         }
 
         public void RegisterManualHelfoApplication(Guid patientId, HelfoApplication application, Action<IResult<IEnumerable<HelfoApplication>>> callback)
         {
-            ExecuteAsync(() => service.RegisterManualHelfoApplication(patientId, application), callback, doUiCallback: true);
+            ExecuteAsync(() => service.RegisterManualHelfoApplication(patientId, application), callback, blocking: true);
         }
 
         public void Get3aCodes(Action<IResult<IList<ReimbursementCode>>> callback)
         {
-            ExecuteAsync(() => service.Get3aCodes(), callback, doUiCallback: true);
+            ExecuteAsync(() => service.Get3aCodes(), callback, blocking: true);
         }
 
         public IList<ApplicationListItem> GetApplicationList(Guid patientId)
         {
-            return ExecuteAsyncAndWaitForReturn(() => service.GetApplicationList(patientId), doUiCallback: true);
+            return ExecuteAsyncAndWaitForReturn(() => service.GetApplicationList(patientId), blocking: true);
         }
 
         /// <summary>
@@ -65,12 +65,12 @@ namespace FM.Client.Model
                 // Every reply element is converted, so a null reply list inside a non-null tuple
                 // would throw.
                 return tuple != null ? new Tuple<MsgHead, IList<Soknadssvar>>((MsgHead)tuple.Item1, tuple.Item2.Select(x => (Soknadssvar)x).ToList()) : null;
-            }, doUiCallback: true);
+            }, blocking: true);
         }
 
         public MsgHead GetHelfoApplicationMessage(Guid helfoApplicationId)
         {
-            return ExecuteAsyncAndWaitForReturn(() => (MsgHead)service.GetHelfoApplicationMessage(helfoApplicationId), doUiCallback: true);
+            return ExecuteAsyncAndWaitForReturn(() => (MsgHead)service.GetHelfoApplicationMessage(helfoApplicationId), blocking: true);
         }
 
         public Tuple<MsgHead, IList<SvarSLV>> GetSlvApplicationDocument(Guid prescriptionId)
@@ -79,17 +79,17 @@ namespace FM.Client.Model
             {
                 var tuple = service.GetSlvApplicationDocument(prescriptionId);
                 return tuple != null ? new Tuple<MsgHead, IList<SvarSLV>>((MsgHead)tuple.Item1, tuple.Item2.Select(x => (SvarSLV)x).ToList()) : null;
-            }, doUiCallback: true);
+            }, blocking: true);
         }
 
         public bool Is3aReimbursementCodeValid(CodedValue reimbursementCode)
         {
-            return ExecuteAsyncAndWaitForReturn(() => service.Is3aReimbursementCodeValid(reimbursementCode), doUiCallback: true);
+            return ExecuteAsyncAndWaitForReturn(() => service.Is3aReimbursementCodeValid(reimbursementCode), blocking: true);
         }
 
         public void GetHelfoApplications(Guid patientId, Action<IResult<IList<HelfoApplication>>> callback)
         {
-            ExecuteAsync(() => service.GetHelfoApplications(patientId), callback, doUiCallback: true);
+            ExecuteAsync(() => service.GetHelfoApplications(patientId), callback, blocking: true);
         }
 
         /// <summary>
@@ -109,7 +109,7 @@ namespace FM.Client.Model
 
         public ApplicationListItem GetApplicationListItem(Guid applicationId)
         {
-            return ExecuteAsyncAndWaitForReturn(() => service.GetApplicationListItem(applicationId), doUiCallback: true);
+            return ExecuteAsyncAndWaitForReturn(() => service.GetApplicationListItem(applicationId), blocking: true);
         }
     }
 }

@@ -11,6 +11,7 @@ using System.Windows.Media;
 using System.Windows.Media.Imaging;
 using Microsoft.Win32;
 using FM.Client.Framework;
+using VALMEBEX.Client.Framework;
 
 namespace FM.Client.Model
 {

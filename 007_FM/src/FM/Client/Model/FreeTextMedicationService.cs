@@ -21,17 +21,17 @@ namespace FM.Client.Model
 
         public void SaveFreeTextMedication(FreeTextMedicationData data, Action<IResult<Guid>> callback)
         {
-            ExecuteAsync(() => service.SaveFreeTextMedication(data), callback, doUiCallback: true);
+            ExecuteAsync(() => service.SaveFreeTextMedication(data), callback, blocking: true);
         }
 
         public void LoadFreeTextMedication(Guid freeTextMedicationId, Action<IResult<FreeTextMedication>> callback)
         {
-            ExecuteAsync(() => service.LoadFreeTextMedication(freeTextMedicationId), callback, doUiCallback: true);
+            ExecuteAsync(() => service.LoadFreeTextMedication(freeTextMedicationId), callback, blocking: true);
         }
 
         public FreeTextMedication LoadFreeTextMedication(Guid freeTextMedicationId)
         {
-            return ExecuteAsyncAndWaitForReturn(() => service.LoadFreeTextMedication(freeTextMedicationId), doUiCallback: true);
+            return ExecuteAsyncAndWaitForReturn(() => service.LoadFreeTextMedication(freeTextMedicationId), blocking: true);
         }
 
         /// <summary>
@@ -44,12 +44,12 @@ namespace FM.Client.Model
 
         public void GetFreeTextMedicationByCriteria(AllTypesTemplateSearchCriteria criteria, Action<IResult<IList<FreeTextMedicationData>>> callback)
         {
-            ExecuteAsync(() => service.GetFreeTextMedicationByCriteria(criteria), callback, doUiCallback: true);
+            ExecuteAsync(() => service.GetFreeTextMedicationByCriteria(criteria), callback, blocking: true);
         }
 
         public FreeTextMedicationData LoadFreeTextMedicationData(Guid id)
         {
-            return ExecuteAsyncAndWaitForReturn(() => service.LoadFreeTextMedicationData(id), doUiCallback: true);
+            return ExecuteAsyncAndWaitForReturn(() => service.LoadFreeTextMedicationData(id), blocking: true);
         }
 
         /// <summary>

@@ -5,6 +5,7 @@ using FM.Client.Framework;
 using FM.Client.View.HelperClasses;
 using FM.Client.ViewModel;
 using StructureMap;
+using VALMEBEX.Client.View.HelperClasses;
 
 namespace FM.Client.View
 {

@@ -8,6 +8,7 @@ using FM.Client.ViewModel;
 using System.Windows;
 using FM.Client.ViewModel.HelperClasses.StructuredDosing;
 using StructureMap;
+using VALMEBEX.Client.View.HelperClasses;
 
 namespace FM.Client.View
 {

@@ -3,6 +3,7 @@ using System.Windows.Data;
 using FM.Common.ClientServerApi.Printing;
 using FM.Common.DataModel.CodingSystems;
 using System.Globalization;
+using FM.Common.DataModel;
 
 namespace FM.Client.View
 {

@@ -8,6 +8,7 @@ using System.Diagnostics.CodeAnalysis;
 using System.Linq;
 using System.Windows.Data;
 using FM.Client.Components;
+using VALMEBEX.Client.View.HelperClasses;
 
 namespace FM.Client.View
 {

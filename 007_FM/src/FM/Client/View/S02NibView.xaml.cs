@@ -2,6 +2,7 @@ using FM.Client.ViewModel;
 using System.Windows.Controls;
 using System.Windows.Input;
 using FM.Client.View.HelperClasses;
+using VALMEBEX.Client.View.HelperClasses;
 
 namespace FM.Client.View
 {

@@ -3,6 +3,7 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using FM.Client.View.HelperClasses;
 using FM.Client.ViewModel;
+using VALMEBEX.Client.View.HelperClasses;
 
 // ReSharper disable once CheckNamespace
 namespace FM.Client.View

@@ -2,6 +2,7 @@ using System.Windows;
 using System.Windows.Input;
 using FM.Client.View.HelperClasses;
 using FM.Client.ViewModel;
+using VALMEBEX.Client.View.HelperClasses;
 
 namespace FM.Client.View
 {

@@ -1,5 +1,6 @@
 using FM.Client.ViewModel;
 using System.Windows.Controls;
+using VALMEBEX.Client.ViewModel;
 
 namespace FM.Client.View
 {

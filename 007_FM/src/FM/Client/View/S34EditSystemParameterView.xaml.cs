@@ -5,6 +5,8 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
+using VALMEBEX.Client.View.HelperClasses;
+using VALMEBEX.Client.ViewModel;
 
 namespace FM.Client.View
 {

@@ -2,6 +2,7 @@ using System.Windows;
 using System.Windows.Input;
 using FM.Client.View.HelperClasses;
 using FM.Client.ViewModel;
+using VALMEBEX.Client.ViewModel;
 
 namespace FM.Client.View
 {

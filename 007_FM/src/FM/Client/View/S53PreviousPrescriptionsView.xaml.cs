@@ -3,6 +3,8 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using FM.Client.View.HelperClasses;
 using FM.Client.ViewModel;
+using VALMEBEX.Client.View.HelperClasses;
+using VALMEBEX.Client.ViewModel;
 
 namespace FM.Client.View
 {

@@ -4,6 +4,7 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using FM.Client.View.HelperClasses;
 using FM.Client.ViewModel;
+using VALMEBEX.Client.View.HelperClasses;
 
 namespace FM.Client.View
 {

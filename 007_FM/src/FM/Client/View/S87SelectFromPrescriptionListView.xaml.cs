@@ -1,6 +1,7 @@
 using System.Windows.Controls;
 using FM.Client.View.HelperClasses;
 using FM.Client.ViewModel;
+using VALMEBEX.Client.View.HelperClasses;
 
 namespace FM.Client.View
 {

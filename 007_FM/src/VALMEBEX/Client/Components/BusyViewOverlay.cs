@@ -1,3 +1,4 @@
+using FM.Client.Framework;
 namespace VALMEBEX.Client.Components
 {
     using VALMEBEX.Client.Framework;

@@ -12,6 +12,10 @@ using StructureMap;
 using StructureMap.Configuration.DSL;
 using MsgHead = VALMEBEX.Common.DataModel.MsgHead;
 using FM.Client;
+using FM.Client.Framework;
+using FM.Common;
+using FM.Common.DataModel;
+using FM.Common.Utilities;
 
 namespace VALMEBEX.Client.Framework
 {

@@ -12,6 +12,7 @@ using FM.Common.Framework.I18N;
 using FM.Client.Framework;
 using FM.Client.Model.SmartCard;
 using I18NProperties = FM.Client.ViewModel.I18NProperties;
+using FM.Client.ViewModel;
 namespace VALMEBEX.Client.Framework
 {
 /// <summary>

@@ -3,6 +3,7 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using VALMEBEX.Client.View.HelperClasses;
 using VALMEBEX.Client.ViewModel;
+using FM.Client.View.HelperClasses;
 
 namespace VALMEBEX.Client.View
 {

@@ -1,6 +1,7 @@
 using System.Windows.Controls;
 using System.Windows.Input;
 using VALMEBEX.Client.ViewModel;
+using FM.Client.ViewModel;
 
 namespace VALMEBEX.Client.View
 {

@@ -6,6 +6,7 @@ using VALMEBEX.Client.ViewModel;
 using System.Collections.Generic;
 using System.Linq;
 using VALMEBEX.Client.ViewModel.Interface;
+using FM.Client.View.HelperClasses;
 
 namespace VALMEBEX.Client.View
 {

@@ -6,6 +6,8 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using VALMEBEX.Client.View.HelperClasses;
 using VALMEBEX.Client.ViewModel;
+using FM.Client.View.HelperClasses;
+using VALMEBEX.Client.ViewModel.HelperClasses.StructuredDosing;
 
 namespace VALMEBEX.Client.View
 {

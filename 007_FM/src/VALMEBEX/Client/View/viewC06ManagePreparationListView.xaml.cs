@@ -4,6 +4,7 @@ using VALMEBEX.Client.Framework;
 using VALMEBEX.Client.ViewModel;
 using StructureMap;
 using FM.Client.ViewModel;
+using FM.Client.Framework;
 
 namespace VALMEBEX.Client.View
 {

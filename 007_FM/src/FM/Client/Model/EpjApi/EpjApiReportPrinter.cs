@@ -11,6 +11,8 @@ using FM.Common.ClientServerApi.Epj;
 using FM.Common.ClientServerApi.Printing;
 using FM.Common.DataModel;
 using FM.Common.Framework;
+using VALMEBEX.Client.Framework;
+using VALMEBEX.Client.ViewModel;
 
 namespace FM.Client.Model.EpjApi
 {

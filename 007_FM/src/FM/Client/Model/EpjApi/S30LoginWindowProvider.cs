@@ -3,6 +3,7 @@ using FM.Client.Framework;
 using FM.Client.ViewModel;
 using FM.Common.DataModel;
 using FM.Common.Framework.Wcf;
+using VALMEBEX.Client.Framework;
 
 namespace FM.Client.Model.EpjApi
 {

@@ -1,3 +1,4 @@
+using VALMEBEX.Common.DataModel.Viewer;
 namespace FM.Client.Model.HtmlPreview
 {
     using System.Collections.Generic;

@@ -11,6 +11,7 @@ using FM.Common.ClientServerApi.Printing;
 using FM.Common.DataModel;
 using FM.Common.DataModel.MsgHead.V2006_05_24;
 using I18NProperties = FM.Client.ViewModel.I18NProperties;
+using VALMEBEX.Client.Framework;
 
 namespace FM.Client.Model.Printing
 {

@@ -16,6 +16,7 @@ using System.Windows;
 using System.Collections.Generic;
 using Organisation = FM.Common.DataModel.MsgHead.V2006_05_24.Organisation;
 using I18NProperties = FM.Client.ViewModel.I18NProperties;
+using VALMEBEX.Client.ViewModel;
 
 namespace FM.Client.Model.Printing
 {

@@ -4,6 +4,7 @@ using System.Linq;
 using System.Security.Cryptography.X509Certificates;
 using System.Threading;
 using FM.Client.Framework;
+using VALMEBEX.Client.Framework;
 
 namespace FM.Client.Model.SmartCard
 {

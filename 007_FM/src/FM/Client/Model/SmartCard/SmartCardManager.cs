@@ -5,6 +5,7 @@ using System.Security.Cryptography.X509Certificates;
 using System.Threading;
 using FM.Client.Framework;
 using FM.Common.Framework;
+using VALMEBEX.Client.Framework;
 
 namespace FM.Client.Model.SmartCard
 {

@@ -6,6 +6,7 @@ using FM.Client.Model;
 using FM.Client.ViewModel;
 using FM.Common.ClientServerApi;
 using FM.Common.DataModel.Viewer;
+using VALMEBEX.Common.DataModel.Viewer;
 
 namespace FM.Client.View.Presenters
 {

@@ -18,6 +18,8 @@ using FM.Common.Framework;
 using FM.Common.Framework.I18N;
 using StructureMap;
 using I18NProperties = FM.Client.ViewModel.I18NProperties;
+using VALMEBEX.Client.Framework;
+using VALMEBEX.Common.DataModel.Viewer;
 
 namespace FM.Client.View.Presenters
 {

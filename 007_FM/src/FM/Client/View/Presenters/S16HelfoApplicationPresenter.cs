@@ -1,3 +1,4 @@
+using VALMEBEX.Client.Framework;
 namespace FM.Client.View.Presenters
 {
     using System;

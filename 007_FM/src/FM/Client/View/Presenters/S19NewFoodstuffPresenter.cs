@@ -11,6 +11,8 @@ using FM.Common.Framework;
 using FM.Common.Utilities;
 using FM.Common.ClientServerApi;
 using FM.Common.DataModel.Warnings;
+using VALMEBEX.Client.Framework;
+using VALMEBEX.Common.DataModel.Viewer;
 
 namespace FM.Client.View.Presenters
 {

@@ -13,6 +13,7 @@ using FM.Common.Framework;
 using FM.Common.Utilities;
 using System.Windows;
 using System.Windows.Threading;
+using VALMEBEX.Client.Framework;
 
 namespace FM.Client.View.Presenters
 {

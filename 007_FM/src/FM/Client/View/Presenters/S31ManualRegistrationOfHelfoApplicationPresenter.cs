@@ -13,6 +13,7 @@ using System.Windows.Threading;
 using FM.Common.ClientServerApi;
 using FM.Common.DataModel.M30.V2013_10_08;
 using I18NProperties = FM.Client.ViewModel.I18NProperties;
+using VALMEBEX.Client.Framework;
 
 namespace FM.Client.View.Presenters
 {

@@ -3,6 +3,7 @@ using System.Windows.Threading;
 using FM.Client.Framework;
 using FM.Client.ViewModel;
 using FM.Common.ClientServerApi;
+using VALMEBEX.Client.ViewModel;
 
 namespace FM.Client.View.Presenters
 {

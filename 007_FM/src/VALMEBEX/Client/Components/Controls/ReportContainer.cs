@@ -6,6 +6,7 @@ using System.Windows.Data;
 using System.Windows.Threading;
 using VALMEBEX.Client.Framework;
 using VALMEBEX.Client.Components.Reporting;
+using FM.Client.Framework;
 
 namespace VALMEBEX.Client.Components.Controls
 {

@@ -7,6 +7,7 @@ using System.Windows.Documents;
 using System.Windows.Markup;
 using FM.Client.Components.Reporting;
 using FM.Client.Framework;
+using VALMEBEX.Client.Components.Controls;
 
 namespace VALMEBEX.Client.Components.Reporting
 {

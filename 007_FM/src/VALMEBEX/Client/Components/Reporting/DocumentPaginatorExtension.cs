@@ -7,6 +7,8 @@ using VALMEBEX.Client.View.HelperClasses;
 using VALMEBEX.Client.ViewModel;
 using FM.Common.Framework.I18N;
 using I18NProperties = FM.Client.ViewModel.I18NProperties;
+using FM.Client.View.HelperClasses;
+using FM.Client.ViewModel;
 
 namespace VALMEBEX.Client.Components.Reporting
 {

@@ -2,6 +2,7 @@ using System;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Documents;
+using FM.Client.Components.Reporting;
 
 namespace VALMEBEX.Client.Components.Reporting
 {

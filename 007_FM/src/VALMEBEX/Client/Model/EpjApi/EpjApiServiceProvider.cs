@@ -8,6 +8,7 @@ using FM.Client.Model.EpjApi;
 using FM.Common.ClientServerApi;
 using FM.Common.ClientServerApi.Anonymous;
 using FM.Common.Framework.Wcf;
+using FM.Client.Model.WcfProxies;
 
 namespace VALMEBEX.Client.Model.EpjApi 
 {

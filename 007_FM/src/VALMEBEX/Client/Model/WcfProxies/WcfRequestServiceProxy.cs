@@ -9,7 +9,7 @@ using FM.Common.ClientServerApi;
 using FM.Client.Framework.Wcf;
 using FM.Common.ClientServerApi.Admin;
 
-namespace VALMEBEX.Client.Model.WcfProxies
+namespace FM.Client.Model.WcfProxies
 {
     /// <summary>
     /// Shared base for the generic, admin and anonymous proxies, so one class serves both the

@@ -9,7 +9,7 @@ using FM.Common.DataModel;
 using FM.Common.Framework;
 using FM.Client.Framework.Wcf;
 
-namespace VALMEBEX.Client.Model.WcfProxies
+namespace FM.Client.Model.WcfProxies
 {
     /// <summary>
     /// Thin proxy: each method forwards its arguments unchanged through Execute, so contract

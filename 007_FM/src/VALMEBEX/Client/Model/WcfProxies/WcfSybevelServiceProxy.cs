@@ -6,7 +6,7 @@ using FM.Common.ClientServerApi;
 using FM.Common.Framework;
 using FM.Client.Framework.Wcf;
 
-namespace VALMEBEX.Client.Model.WcfProxies
+namespace FM.Client.Model.WcfProxies
 {
     /// <summary>
     /// Forwards free medication text for one patient to the server and returns its structured

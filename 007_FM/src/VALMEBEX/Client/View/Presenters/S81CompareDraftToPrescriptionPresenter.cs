@@ -4,6 +4,7 @@ using VALMEBEX.Client.ViewModel;
 using VALMEBEX.Common.ClientServerApi;
 using FM.Client.Framework;
 using FM.Client.View.Presenters;
+using FM.Client.ViewModel;
 
 
 namespace VALMEBEX.Client.View.Presenters

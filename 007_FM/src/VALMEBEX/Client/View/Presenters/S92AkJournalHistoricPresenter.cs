@@ -3,6 +3,7 @@ using VALMEBEX.Client.Framework;
 using VALMEBEX.Client.ViewModel;
 using FM.Client.Framework;
 using FM.Client.View.Presenters;
+using FM.Client.ViewModel;
 
 namespace VALMEBEX.Client.View.Presenters
 {

@@ -7,6 +7,7 @@ using FM.Common.DataModel.Felleskomponent.V1;
 using FM.Common.DataModel.Stds;
 using FM.Common.Framework.I18N;
 using I18NProperties = FM.Client.ViewModel.I18NProperties;
+using FM.Common.DataModel;
 
 namespace FM.Client.Model.EpjApi.ValidatorHelpers
 {
