@@ -7,7 +7,7 @@ using FM.Client.Model;
 using FM.Client.ViewModel.HelperClasses.Common;
 using FM.Common.ClientServerApi;
 using FM.Common.DataModel;
-using FM.Common.DataModel.CodingSystems;
+using static FM.Common.DataModel.CodingSystems;
 using FM.Common.DataModel.MsgHead.V2006_05_24;
 using FM.Common.Framework;
 using Organisation = FM.Common.DataModel.MsgHead.V2006_05_24.Organisation;

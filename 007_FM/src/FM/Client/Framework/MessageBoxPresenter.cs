@@ -4,7 +4,7 @@ using System.Windows;
 using System.Windows.Threading;
 using FM.Client.ViewModel;
 using FM.Common.DataModel;
-using FM.Common.DataModel.CodingSystems;
+using static FM.Common.DataModel.CodingSystems;
 using FM.Common.Utilities;
 
 namespace FM.Client.Framework

@@ -9,7 +9,6 @@ using FM.Client.View;
 using FM.Client.ViewModel;
 using FM.Common.ClientServerApi;
 using FM.Common.Framework;
-using FM.Common.Util;
 using VALMEBEX.Client.Framework;
 
 namespace FM.Client.Framework

@@ -5,7 +5,6 @@ using FM.Common.ClientServerApi;
 using FM.Common.ClientServerApi.Printing;
 using FM.Common.DataModel;
 using FM.Common.DataModel.Warnings;
-using FM.Common.DataModel.Warnings.MessageContent;
 
 namespace FM.Client.Model
 {

@@ -1,6 +1,5 @@
 using System;
 using System.ServiceModel;
-using FM.Client.Config;
 using FM.Common.ClientServerApi;
 using FM.Common.DataModel;
 using FM.Common.DataModel.MsgHead.V2006_05_24;

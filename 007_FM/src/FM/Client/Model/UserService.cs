@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using FM.Client.Framework;
-using FM.Client.Model.Domain;
 using FM.Common.ClientServerApi;
 using FM.Common.DataModel;
 using FM.Common.DataModel.EpjApi;

@@ -1,6 +1,4 @@
 using FM.Client.Framework;
-using FM.Client.View.CustomControls;
-using FM.Client.View.HelperClasses.CustomAttributes;
 using FM.Client.ViewModel;
 using StructureMap;
 

@@ -1,7 +1,7 @@
 using System;
 using System.Windows.Data;
 using FM.Common.ClientServerApi.Printing;
-using FM.Common.DataModel.CodingSystems;
+using static FM.Common.DataModel.CodingSystems;
 using System.Globalization;
 using FM.Common.DataModel;
 

@@ -5,7 +5,7 @@ using CefSharp.Wpf;
 using FM.Client.ViewModel;
 using FM.Client.ViewModel.HelperClasses.S103;
 using FM.Common.Framework.OpenIdConnect;
-using FM.Common.Framework.OpenIdConnect.Clients;
+using VALMEBEX.Common.Framework.OpenIdConnect.Clients;
 using VALMEBEX.Common.Framework.OpenIdConnect.Clients;
 
 namespace FM.Client.View

@@ -1,7 +1,6 @@
 using System.Windows;
 using System.Windows.Controls;
 using FM.Client.ViewModel;
-using FM.Common.Util;
 
 namespace FM.Client.View
 {

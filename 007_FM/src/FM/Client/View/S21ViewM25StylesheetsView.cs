@@ -1,6 +1,5 @@
 using System.Windows.Controls;
 using FM.Client.ViewModel;
-using FM.Common.Util;
 
 namespace FM.Client.View
 {

@@ -7,7 +7,6 @@ namespace FM.Client.View
 
     using FM.Client.ViewModel;
     using FM.Common.DataModel;
-    using FM.ExtensionMethods;
 
     public partial class S35ViewPrescriptionAndDeliveryMsgView
     {

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
 using System.Linq.Expressions;
-using VALMEBEX.Client.UI.Framework;
 using FM.Client.Framework;
 
 namespace VALMEBEX.Client.Framework

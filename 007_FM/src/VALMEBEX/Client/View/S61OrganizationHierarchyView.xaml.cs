@@ -5,7 +5,6 @@ using VALMEBEX.Client.View.HelperClasses;
 using VALMEBEX.Client.ViewModel;
 using System.Collections.Generic;
 using System.Linq;
-using VALMEBEX.Client.ViewModel.Interface;
 using FM.Client.View.HelperClasses;
 
 namespace VALMEBEX.Client.View

@@ -1,4 +1,3 @@
-using FM.Client.Framework.Core;
 using FM.Client.Framework.Wcf;
 using FM.Common.ClientServerApi;
 using FM.Common.DataModel;

@@ -5,7 +5,6 @@ namespace FM.Client.Model.WcfProxies
     using System.Xml.Linq;
 
     using FM.Client.Framework.Wcf;
-    using FM.Common.Api;
     using FM.Common.ClientServerApi;
     using FM.Common.ClientServerApi.Admin;
     using FM.Common.DataModel;

@@ -4,7 +4,6 @@ namespace FM.Client.Model.WcfProxies
     using System.ServiceModel;
 
     using FM.Client.Framework.Wcf;
-    using FM.Common.Api;
     using FM.Common.ClientServerApi;
     using FM.Common.DataModel;
     using FM.Common.Framework;

@@ -1,7 +1,6 @@
 using System;
 using FM.Common.ClientServerApi.StagingModeOnly.Anonymous;
 using FM.Common.Framework.Wcf;
-using FM.Common.Logging;
 using FM.Client.Framework.Wcf;
 
 namespace FM.Client.Model.WcfProxies

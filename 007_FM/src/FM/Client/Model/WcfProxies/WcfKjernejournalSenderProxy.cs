@@ -6,7 +6,6 @@ namespace FM.Client.Model.WcfProxies
 
     using FM.Client.Framework.Wcf;
     using FM.Client.Model;
-    using FM.Common.Api;
     using FM.Common.ClientServerApi;
     using FM.Common.DataModel;
     using FM.Common.Framework;

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Xml.Linq;
 using FM.Common.ClientServerApi;
-using FM.Common.Constants;
 using FM.Common.DataModel;
 using FM.Client.Framework.Wcf;
 using FM.Common.Framework;

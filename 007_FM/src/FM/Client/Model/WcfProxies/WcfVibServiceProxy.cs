@@ -7,9 +7,7 @@ using FM.Client.Framework.Wcf;
 using FM.Common.ClientServerApi;
 using FM.Common.ClientServerApi.Epj;
 using FM.Common.DataModel;
-using FM.Common.Diagnostics.FileLog;
 using FM.Common.Framework;
-using FM.Common.Security;
 
 #pragma warning disable 1591
 

@@ -5,10 +5,8 @@ using FM.Client.ViewModel;
 using FM.Client.ViewModel.HelperClasses.S14;
 using FM.Client.ViewModel.HelperClasses.S50;
 using FM.Client.ViewModel.HelperClasses.S110;
-using FM.Common.Checkers;
 using FM.Common.ClientServerApi;
 using FM.Common.DataModel;
-using FM.Common.DataModel.Patients;
 using FM.Common.DataModel.Warnings;
 
 // ReSharper disable once CheckNamespace

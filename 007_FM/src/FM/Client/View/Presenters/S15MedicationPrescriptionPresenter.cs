@@ -10,7 +10,7 @@ using FM.Client.ViewModel.HelperClasses.S15;
 using FM.Common;
 using FM.Common.ClientServerApi;
 using FM.Common.DataModel;
-using FM.Common.DataModel.CodingSystems;
+using static FM.Common.DataModel.CodingSystems;
 using FM.Common.DataModel.Forskrivning.V2013_10_08;
 using FM.Common.DataModel.Viewer;
 using FM.Common.DataModel.Warnings;

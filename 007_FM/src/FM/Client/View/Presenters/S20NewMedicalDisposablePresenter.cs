@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using FM.Client.Framework;
 using FM.Client.Model;
-using FM.Client.View.Screens;
 using FM.Client.ViewModel;
 using FM.Common.ClientServerApi;
 using FM.Common.DataModel;

@@ -2,7 +2,7 @@ using FM.Client.Framework;
 using FM.Client.Model;
 using FM.Client.ViewModel;
 using FM.Common.DataModel;
-using FM.Common.DataModel.CodingSystems;
+using static FM.Common.DataModel.CodingSystems;
 using FM.Common.DataModel.Forskrivning.V2013_10_08;
 using FM.Common.DataModel.Viewer;
 using FM.Common.Framework;

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Xml.Linq;
 using FM.Client.Framework;
-using FM.Client.View.Screens;
 using FM.Client.ViewModel;
 using FM.Common.DataModel.MsgHead.V2006_05_24;
 using FM.Common.Framework.I18N;

@@ -1,6 +1,5 @@
 using FM.Client.Framework;
 using FM.Client.Model.SmartCard;
-using FM.Client.View.Screens;
 using FM.Client.ViewModel;
 using System.Windows.Threading;
 

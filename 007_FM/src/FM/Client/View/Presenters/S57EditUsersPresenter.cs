@@ -1,7 +1,5 @@
 using FM.Client.Framework;
-using FM.Client.View.Screens;
 using FM.Client.ViewModel;
-using FM.Client.ViewModel.InputOutput;
 using System.Windows.Threading;
 
 namespace FM.Client.View.Presenters

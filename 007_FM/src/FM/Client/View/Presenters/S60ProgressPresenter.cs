@@ -1,7 +1,6 @@
 using System.Linq;
 using System.Windows.Threading;
 using FM.Client.Framework;
-using FM.Client.View.Screens;
 using FM.Client.ViewModel;
 using System;
 

@@ -2,7 +2,6 @@ using System;
 using System.Windows;
 using System.Windows.Threading;
 using FM.Client.Framework;
-using FM.Client.View.Screens;
 using FM.Client.ViewModel;
 using FM.Common.ClientServerApi;
 

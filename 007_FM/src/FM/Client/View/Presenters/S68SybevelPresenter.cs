@@ -6,7 +6,6 @@ using FM.Client.Framework;
 using FM.Client.Model;
 using FM.Client.ViewModel;
 using FM.Client.ViewModel.HelperClasses;
-using FM.Client.Window;
 using FM.Common.ClientServerApi;
 
 namespace FM.Client.View.Presenters

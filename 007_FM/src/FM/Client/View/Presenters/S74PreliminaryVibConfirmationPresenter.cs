@@ -1,6 +1,5 @@
 using System.Windows.Threading;
 using FM.Client.Framework;
-using FM.Client.Shared;
 using FM.Client.ViewModel;
 using FM.Common.DataModel;
 

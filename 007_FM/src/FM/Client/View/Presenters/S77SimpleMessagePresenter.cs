@@ -2,7 +2,6 @@ using FM.Client.Framework;
 using FM.Client.ViewModel;
 using FM.Common.ClientServerApi;
 using FM.Common.DataModel.MsgHead.V2006_05_24;
-using FM.Client.Window;
 using System;
 using System.Linq;
 using System.Windows;

@@ -1,6 +1,5 @@
 using System.Windows.Threading;
 using FM.Client.Framework;
-using FM.Client.View.Presenters.Interfaces;
 using FM.Client.ViewModel;
 using VALMEBEX.Client.View.Presenters;
 

@@ -1,5 +1,4 @@
 using VALMEBEX.Client.Framework.Wcf;
-using VALMEBEX.Client.Framework.Wcf.ServerAddress;
 using VALMEBEX.Client.Model.WcfProxies;
 using VALMEBEX.Common.ClientServerApi;
 using FM.Common.ClientServerApi.Anonymous;

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
-using FM.Common.DataModel.CodingSystems;
+using static FM.Common.DataModel.CodingSystems;
 using FM.Common.DataModel.EpjApi;
 using FM.Common.DataModel.EpjApi.ValidatorHelpers;
 using FM.Common.DataModel.Felleskomponent.V1;
