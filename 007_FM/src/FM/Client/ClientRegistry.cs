@@ -40,8 +40,8 @@ using FM.Client.ViewModel.HelperClasses.S02;
 using FM.Client.ViewModel.HelperClasses.S05;
 using Alvitia.DoseConverter;
 
-using IEpjApi = FM.Client.Model.EpjApi.IEpjApi;
-using IInstitutionCache = FM.Client.Model.EpjApi.IInstitutionCache;
+using IEpjApi = FM.Common.ClientServerApi.Epj.IEpjApi;
+using IInstitutionCache = FM.Common.DataModel.EpjApi.IInstitutionCache;
 using IHelfoApplicationStatusProvider = FM.Client.ViewModel.HelperClasses.IHelfoApplicationStatusProvider;
 using HelfoApplicationStatusProvider = FM.Client.ViewModel.HelperClasses.HelfoApplicationStatusProvider;
 using IAmountAndLastUntilCalculator = FM.Client.Model.Utilities.IAmountAndLastUntilCalculator;

@@ -97,6 +97,13 @@ namespace FM.Client.Model.EpjApi
             return institutionsCache.FirstOrDefault(x => x.HerId == herId);
         }
         
+        public Institution GetInstitution(Guid institutionId)
+        {
+            LoadIfNeeded();
+
+            return institutionsCache.FirstOrDefault(x => x.InstitutionId == institutionId);
+        }
+
         public Institution GetFirstInstitution()
         {
             LoadIfNeeded();

@@ -23,9 +23,9 @@ namespace FM.Client.Model.Printing
         private readonly IMessageBoxPresenter messageBoxPresenter;
         private readonly IPatientService patientService;
 
-        private static FM.Common.Framework.I18N.I18NProperties I18N
+        private static FM.Client.ViewModel.I18NProperties I18N
         {
-            get { return FM.Common.Framework.I18N.I18NProperties.Instance; }
+            get { return FM.Client.ViewModel.I18NProperties.Instance; }
         }
 
         public PrintReseptQueue(IReportPresenter reportPresenter, IPrintService printService, IPatientService patientService, IS17SearchInHerPresenter s17Presenter,

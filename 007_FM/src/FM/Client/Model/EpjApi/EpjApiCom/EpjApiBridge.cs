@@ -2,6 +2,7 @@ using System;
 using System.Diagnostics;
 using System.Linq;
 using System.Xml.Linq;
+using FM.Client.Framework.Logging;
 using FM.Common.ClientServerApi.Anonymous;
 using FM.Common.ClientServerApi.Epj;
 using FM.Common.DataModel.EpjApi;
