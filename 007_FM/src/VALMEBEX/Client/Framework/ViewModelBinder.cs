@@ -67,7 +67,7 @@ namespace VALMEBEX.Client.Framework
                     {
                         // The ReportContainer has to be the direct Content of the view; if it is
                         // nested any deeper, this cast gives null and Bind throws.
-                        var viewer = (view as ContentControl).Content as Components.Reporting.ReportContainer;
+                        var viewer = (view as ContentControl).Content as Components.Controls.ReportContainer;
                         if (viewer == null)
                             throw new InvalidOperationException(
                                 string.Format(

@@ -10,7 +10,7 @@ using VALMEBEX.Common.Utilities;
 using FM.Client.Properties;
 using StructureMap;
 using StructureMap.Configuration.DSL;
-using MsgHead = VALMEBEX.Common.DataModel.MsgHead;
+using MsgHead = FM.Common.DataModel.MsgHead;
 using FM.Client;
 using FM.Client.Framework;
 using FM.Common;
@@ -146,7 +146,7 @@ namespace VALMEBEX.Client.Framework
                                                  // The fake provider replaces the real main view
                                                  // provider for design time; every one of its members
                                                  // throws.
-                                                 x.For<IMainViewProvider>().Use(delegate { return new FakeDesignTimeMainViewProvider(); });
+                                                 x.For<IMainViewProvider>().Use(() => new FakeDesignTimeMainViewProvider());
                                              });
 
                 // Sets a sample patient and clinician context so designer previews have data to
@@ -213,7 +213,7 @@ namespace VALMEBEX.Client.Framework
             /// The designer never opens the main window, so these members are never meant to be
             /// called.
             /// </summary>
-            public void ShowMainWindow(Model.EpjApi.CallbackSpec callbackSpec) {
+            public void ShowMainWindow(FM.Client.Model.EpjApi.CallbackSpec callbackSpec) {
                 throw new NotImplementedException();
             }
 

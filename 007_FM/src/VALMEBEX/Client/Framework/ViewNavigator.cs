@@ -23,7 +23,7 @@ public class ViewNavigator : IViewNavigator
 {
     private readonly IBlockAllUpdates blockAllUpdates;
     private readonly ISystemNotification systemNotification;
-    private readonly VALMEBEX.Common.Framework.IServiceLocator serviceLocator;
+    private readonly FM.Common.Framework.IServiceLocator serviceLocator;
     private readonly ISmartCardManager smartCardManager;
     private IContext currentContext;
     private Window mainWindow;
@@ -58,7 +58,7 @@ public class ViewNavigator : IViewNavigator
 
     private Stack<Entry> stack = new Stack<Entry>();
 
-    public ViewNavigator(IBlockAllUpdates blockAllUpdates, ISystemNotification systemNotification, VALMEBEX.Common.Framework.IServiceLocator serviceLocator, ISmartCardManager smartCardManager)
+    public ViewNavigator(IBlockAllUpdates blockAllUpdates, ISystemNotification systemNotification, FM.Common.Framework.IServiceLocator serviceLocator, ISmartCardManager smartCardManager)
     {
         this.blockAllUpdates = blockAllUpdates;
         this.systemNotification = systemNotification;

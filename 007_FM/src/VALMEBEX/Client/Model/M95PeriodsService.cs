@@ -11,7 +11,7 @@ namespace VALMEBEX.Client.Model
     /// Each method forwards to the WCF service through ExecuteAsyncAndWaitForReturn and returns
     /// that result to the caller.
     /// </summary>
-    public class M95PeriodsService : VALMEBEX.Client.Framework.ModelServiceBase, IM95PeriodsService
+    public class M95PeriodsService : FM.Client.Framework.ModelServiceBase, IM95PeriodsService
     {
         private readonly IWcfM95PeriodsService service;
 
