@@ -18,6 +18,7 @@ using FM.Common.Framework;
 using FM.Common.Framework.I18N;
 using StructureMap;
 using I18NProperties = FM.Client.ViewModel.I18NProperties;
+using IContext = FM.Client.Framework.IContext;
 using VALMEBEX.Client.Framework;
 using VALMEBEX.Common.DataModel.Viewer;
 

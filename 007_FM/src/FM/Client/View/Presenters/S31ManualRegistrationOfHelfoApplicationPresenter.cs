@@ -14,6 +14,7 @@ using FM.Common.ClientServerApi;
 using FM.Common.DataModel.M30.V2013_10_08;
 using I18NProperties = FM.Client.ViewModel.I18NProperties;
 using VALMEBEX.Client.Framework;
+using Boolean = System.Boolean;
 
 namespace FM.Client.View.Presenters
 {

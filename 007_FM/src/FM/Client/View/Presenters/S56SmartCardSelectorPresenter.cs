@@ -34,7 +34,7 @@ namespace FM.Client.View.Presenters
                     ret = vm.SelectedItem;
 
                     frame.Continue = false;
-                }, isDialog: false);
+                }, preventCloseOnStart: false);
             Dispatcher.PushFrame(frame);
 
             return ret;

@@ -96,7 +96,7 @@ namespace FM.Client.View.Presenters
             var viewAndViewModel = provider.For<S60ProgressViewModel>();
             viewAndViewModel.ViewModel.MainText = mainText;
             viewAndViewModel.ViewModel.ShowSubText = showSubText;
-            navigator.NavigateTo(viewAndViewModel, null, null, isDialog: false);
+            navigator.NavigateTo(viewAndViewModel, null, null, preventCloseOnStart: false);
             try
             {
                 run();
@@ -112,7 +112,7 @@ namespace FM.Client.View.Presenters
             var viewAndViewModel = provider.For<S60ProgressViewModel>();
             viewAndViewModel.ViewModel.MainText = mainText;
             viewAndViewModel.ViewModel.ShowSubText = showSubText;
-            navigator.NavigateTo(viewAndViewModel, null, null, isDialog: false);
+            navigator.NavigateTo(viewAndViewModel, null, null, preventCloseOnStart: false);
             try
             {
                 return run();

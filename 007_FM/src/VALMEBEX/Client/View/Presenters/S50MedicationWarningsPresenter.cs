@@ -365,7 +365,7 @@ namespace VALMEBEX.Client.View.Presenters
                     ret = vm.ActionTaken;
                     frame.Continue = false;
                 },
-                configureViewAsModal: false);
+                preventCloseOnStart: false);
 
             System.Windows.Threading.Dispatcher.PushFrame(frame);
             return ret;
