@@ -1,8 +1,9 @@
 using System;
 using System.Windows.Data;
 using FM.Common.ClientServerApi.Printing;
-using FM.Common.DataModel.CodingSystems;
+using static FM.Common.DataModel.CodingSystems;
 using System.Globalization;
+using FM.Common.DataModel;
 
 namespace FM.Client.View
 {

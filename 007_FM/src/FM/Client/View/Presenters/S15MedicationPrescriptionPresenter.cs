@@ -10,13 +10,17 @@ using FM.Client.ViewModel.HelperClasses.S15;
 using FM.Common;
 using FM.Common.ClientServerApi;
 using FM.Common.DataModel;
-using FM.Common.DataModel.CodingSystems;
+using static FM.Common.DataModel.CodingSystems;
 using FM.Common.DataModel.Forskrivning.V2013_10_08;
 using FM.Common.DataModel.Viewer;
 using FM.Common.DataModel.Warnings;
 using FM.Common.Framework;
 using FM.Common.Framework.I18N;
 using StructureMap;
+using I18NProperties = FM.Client.ViewModel.I18NProperties;
+using IContext = FM.Client.Framework.IContext;
+using VALMEBEX.Client.Framework;
+using VALMEBEX.Common.DataModel.Viewer;
 
 namespace FM.Client.View.Presenters
 {

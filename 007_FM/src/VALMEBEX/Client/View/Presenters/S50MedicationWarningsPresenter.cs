@@ -19,6 +19,7 @@ using FM.Client.ViewModel.HelperClasses.Common;
 using FM.Common.DataModel;
 using FM.Common.DataModel.Warnings;
 using FM.Common.Framework;
+using I18NProperties = FM.Client.ViewModel.I18NProperties;
 
 namespace VALMEBEX.Client.View.Presenters
 {
@@ -364,7 +365,7 @@ namespace VALMEBEX.Client.View.Presenters
                     ret = vm.ActionTaken;
                     frame.Continue = false;
                 },
-                configureViewAsModal: false);
+                preventCloseOnStart: false);
 
             System.Windows.Threading.Dispatcher.PushFrame(frame);
             return ret;

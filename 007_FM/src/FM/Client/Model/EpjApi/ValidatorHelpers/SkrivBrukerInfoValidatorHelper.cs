@@ -1,11 +1,13 @@
 using System.Collections.Generic;
 using System.Linq;
-using FM.Common.DataModel.CodingSystems;
+using static FM.Common.DataModel.CodingSystems;
 using FM.Common.DataModel.EpjApi;
 using FM.Common.DataModel.EpjApi.ValidatorHelpers;
 using FM.Common.DataModel.Felleskomponent.V1;
 using FM.Common.DataModel.Stds;
 using FM.Common.Framework.I18N;
+using I18NProperties = FM.Client.ViewModel.I18NProperties;
+using FM.Common.DataModel;
 
 namespace FM.Client.Model.EpjApi.ValidatorHelpers
 {
