@@ -175,11 +175,11 @@ namespace FM.Core.Businesslogic.Medication
             // An item only counts as a brand when its MedicationType says so. An item whose
             // LegemiddelMerkevare is set but whose type is different is ignored here. The same
             // rule holds for the substance and package lists below.
-            IEnumerable<string> merkevareIdList = preparation.BestanddelLegemiddel.Where(preparationItem => preparationItem.Legemiddel != null && preparationItem.LegemiddelMerkevare != null && !string.IsNullOrWhiteSpace(preparationItem.LegemiddelMerkevare.Id) && preparationItem.Legemiddel.MedicationType == MedicationType.LEGEMIDDEL_MERKEVARE)
+            IEnumerable<string> merkevareIdList = preparation.BestanddelLegemiddel.Where(preparationItem => preparationItem.Legemiddel != null && preparationItem.LegemiddelMerkevare != null && !string.IsNullOrWhiteSpace(preparationItem.LegemiddelMerkevare.Id) && preparationItem.Legemiddel.MedicationType == MedicationType.Merkevare)
                 .Select(preparationItem => preparationItem.LegemiddelMerkevare.Id);
-            IEnumerable<string> virkestoffIdList = preparation.BestanddelLegemiddel.Where(preparationItem => preparationItem.Legemiddel != null && preparationItem.LegemiddelVirkestoff != null && !string.IsNullOrWhiteSpace(preparationItem.LegemiddelVirkestoff.Id) && preparationItem.Legemiddel.MedicationType == MedicationType.LEGEMIDDEL_VIRKESTOFF)
+            IEnumerable<string> virkestoffIdList = preparation.BestanddelLegemiddel.Where(preparationItem => preparationItem.Legemiddel != null && preparationItem.LegemiddelVirkestoff != null && !string.IsNullOrWhiteSpace(preparationItem.LegemiddelVirkestoff.Id) && preparationItem.Legemiddel.MedicationType == MedicationType.Virkestoff)
                 .Select(preparationItem => preparationItem.LegemiddelVirkestoff.Id);
-            IEnumerable<string> pakningIdList = preparation.BestanddelLegemiddel.Where(preparationItem => preparationItem.Legemiddel != null && preparationItem.Legemiddelpakning != null && !string.IsNullOrWhiteSpace(preparationItem.Legemiddelpakning.Varenr) && preparationItem.Legemiddel.MedicationType == MedicationType.LEGEMIDDELPAKNING)
+            IEnumerable<string> pakningIdList = preparation.BestanddelLegemiddel.Where(preparationItem => preparationItem.Legemiddel != null && preparationItem.Legemiddelpakning != null && !string.IsNullOrWhiteSpace(preparationItem.Legemiddelpakning.Varenr) && preparationItem.Legemiddel.MedicationType == MedicationType.Pakning)
                 .Select(preparationItem => preparationItem.Legemiddelpakning.Varenr);
 
             // The Ids were already filtered for whitespace when the list was built, so this second

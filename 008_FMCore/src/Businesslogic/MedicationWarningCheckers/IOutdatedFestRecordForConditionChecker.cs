@@ -3,6 +3,7 @@ using FM.Common.DataModel.M30.V2013_10_08;
 using FM.Common.DataModel.Warnings;
 using System;
 using System.Collections.Generic;
+using PatientLimitedInfo = VALMEBEX.Common.DataModel.PatientLimitedInfo;
 
 namespace FM.Core.Businesslogic.MedicationWarningCheckers
 {

@@ -8,6 +8,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using FM.Common.ClientServerApi;
+using PatientLimitedInfo = VALMEBEX.Common.DataModel.PatientLimitedInfo;
 
 namespace FM.Core.Businesslogic.MedicationWarningCheckers
 {

@@ -1,5 +1,6 @@
 using FM.Common.DataModel;
 using FM.Common.DataModel.MsgHead.V2006_05_24;
+using PatientLimitedInfo = VALMEBEX.Common.DataModel.PatientLimitedInfo;
 
 namespace FM.Core.Businesslogic.ReseptFormidler
 {

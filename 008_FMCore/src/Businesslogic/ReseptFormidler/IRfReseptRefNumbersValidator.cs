@@ -2,6 +2,7 @@ using FM.Common.ClientServerApi;
 using FM.Common.DataModel;
 using FM.Common.DataModel.MsgHead.V2006_05_24;
 using System.Collections.Generic;
+using PatientLimitedInfo = VALMEBEX.Common.DataModel.PatientLimitedInfo;
 
 namespace FM.Core.Businesslogic.ReseptFormidler
 {

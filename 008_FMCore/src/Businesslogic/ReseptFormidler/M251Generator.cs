@@ -1467,24 +1467,24 @@ namespace FM.Core.Businesslogic.ReseptFormidler
             Preparation prep = null;
             switch (vibItem.MedicationType)
             {
-                case MedicationType.FreeTextMedication:
+                case MedicationType.FreeText:
                     freeTextMed = vibItem.PrescriptionProperties.FreeTextMedicationId.HasValue
                         ? this.freeTextMedicationService.LoadFreeTextMedication(vibItem.PrescriptionProperties.FreeTextMedicationId.Value)
                         : new FreeTextMedication { LegemiddelMerkevare = vibItem.Prescription.ReseptDokLegemiddel.Forskrivning.LegemiddelMerkevare };
                     break;
-                case MedicationType.Merkevarelegemiddel:
+                case MedicationType.Merkevare:
                     medication = this.medicationService.GetOppfLegemiddelMerkevareByMerkevareId(vibItem.MedicationId)
                         ?.Legemiddel;
                     break;
-                case MedicationType.Pakningslegemiddel:
+                case MedicationType.Pakning:
                     medication =
                         this.medicationService.GetOppfLegemiddelPakningByPakningId(vibItem.MedicationId)?.Legemiddel;
                     break;
-                case MedicationType.Virkestofflegemiddel:
+                case MedicationType.Virkestoff:
                     medication = this.medicationService.GetOppfLegemiddelVirkestoffByLegemiddelVirkestoffId(
                         vibItem.MedicationId)?.Legemiddel;
                     break;
-                case MedicationType.Preparation:
+                case MedicationType.Blanding:
                     prep = vibItem.PrescriptionProperties.PreparationId.HasValue
                         ? this.preparationService.LoadPreparation(new Guid(vibItem.MedicationId))
                         : new Preparation { Legemiddelblanding = vibItem.Prescription.ReseptDokLegemiddel.Forskrivning.Legemiddelblanding };

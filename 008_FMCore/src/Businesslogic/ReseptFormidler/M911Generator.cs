@@ -2,6 +2,7 @@ using FM.Common.DataModel;
 using FM.Common.DataModel.M911.V2018_07_01;
 using FM.Common.DataModel.MsgHead.V2006_05_24;
 using FM.Core.Businesslogic.Resept;
+using PatientLimitedInfo = VALMEBEX.Common.DataModel.PatientLimitedInfo;
 
 namespace FM.Core.Businesslogic.ReseptFormidler
 {

@@ -13,6 +13,7 @@ using FM.Core.Businesslogic.Resept;
 using FM.Core.Businesslogic.Samstemming;
 using FM.Core.Businesslogic.StateMachine;
 using FM.Core.Repositories;
+using PatientLimitedInfo = VALMEBEX.Common.DataModel.PatientLimitedInfo;
 
 namespace FM.Core.Businesslogic.ReseptFormidler
 {

@@ -5,6 +5,7 @@ using static FM.Common.DataModel.CodingSystems;
 using FM.Common.DataModel.MsgHead.V2006_05_24;
 using System.Collections.Generic;
 using System.Linq;
+using PatientLimitedInfo = VALMEBEX.Common.DataModel.PatientLimitedInfo;
 
 namespace FM.Core.Businesslogic.ReseptFormidler
 {

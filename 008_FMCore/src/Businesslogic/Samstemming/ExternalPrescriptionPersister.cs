@@ -18,6 +18,7 @@ using System.Linq;
 using FM.Common.DataModel.M25;
 using FM.Common.DataModel.M25.V2013_10_08;
 using static FM.Common.DataModel.CodingSystems;
+using PatientLimitedInfo = VALMEBEX.Common.DataModel.PatientLimitedInfo;
 
 namespace FM.Core.Businesslogic.Samstemming
 {

@@ -4,6 +4,7 @@ using FM.Common.DataModel.M251.V2013_10_08;
 using FM.Common.DataModel.MsgHead.V2006_05_24;
 using System;
 using System.Collections.Generic;
+using PatientLimitedInfo = VALMEBEX.Common.DataModel.PatientLimitedInfo;
 
 namespace FM.Core.Businesslogic.Samstemming
 {

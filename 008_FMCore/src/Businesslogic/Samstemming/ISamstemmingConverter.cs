@@ -3,6 +3,7 @@ using FM.Common.DataModel;
 using FM.Common.DataModel.M251.V2013_10_08;
 using System;
 using System.Collections.Generic;
+using PatientLimitedInfo = VALMEBEX.Common.DataModel.PatientLimitedInfo;
 
 namespace FM.Core.Businesslogic.Samstemming
 {

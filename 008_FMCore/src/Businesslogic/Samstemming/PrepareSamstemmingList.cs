@@ -17,6 +17,7 @@ using FM.Core.Businesslogic.MedicationWarningCheckers;
 using FM.Core.Repositories;
 using StructureMap;
 using M252LegemidlerIBruk = FM.Common.DataModel.M252.V2013_10_08.LegemidlerIBruk;
+using PatientLimitedInfo = VALMEBEX.Common.DataModel.PatientLimitedInfo;
 
 namespace FM.Core.Businesslogic.Samstemming
 {

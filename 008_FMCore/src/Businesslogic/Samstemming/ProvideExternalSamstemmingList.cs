@@ -9,6 +9,7 @@ using FM.Common.Framework;
 using FM.Core.Repositories;
 using FM.Core.Businesslogic.ReseptFormidler;
 using MsgHead = FM.Common.DataModel.MsgHead.V2006_05_24.MsgHead;
+using PatientLimitedInfo = VALMEBEX.Common.DataModel.PatientLimitedInfo;
 
 namespace FM.Core.Businesslogic.Samstemming
 {

@@ -17,6 +17,7 @@ using M25 = FM.Common.DataModel.M25.V2013_10_08;
 using M251 = FM.Common.DataModel.M251.V2013_10_08;
 using M252 = FM.Common.DataModel.M252.V2013_10_08;
 using Forskrivning = FM.Common.DataModel.Forskrivning.V2013_10_08;
+using PatientLimitedInfo = VALMEBEX.Common.DataModel.PatientLimitedInfo;
 
 namespace FM.Core.Businesslogic.Samstemming
 {

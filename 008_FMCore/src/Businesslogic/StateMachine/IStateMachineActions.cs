@@ -6,6 +6,7 @@ using FM.Common.DataModel.M96.V2021_02_01;
 using FM.Common.DataModel.MsgHead.V2006_05_24;
 using FM.Common.DataModel.Utlevering.V2013_10_08;
 using Tilbakekalling = FM.Common.DataModel.M96.V2021_02_01.Tilbakekalling;
+using Utlevering = FM.Common.DataModel.Utlevering.V2013_10_08.Utlevering;
 
 namespace FM.Core.Businesslogic.StateMachine
 {
@@ -70,7 +71,7 @@ namespace FM.Core.Businesslogic.StateMachine
         /// overrideRecallPermissions skips the usual permission rules. The optional flags default
         /// to false.
         /// </summary>
-        void Recall(RecallReasonCodes recallReason, string reason, bool overrideRecallPermissions, bool updateApprovedBy = false, bool isPatientPll = false, bool itemProposedToRecall = false);
+        void Recall(RecallReasonCodes recallReason, string reason = null, bool overrideRecallPermissions = false, bool updateApprovedBy = false, bool isPatientPll = false, bool itemProposedToRecall = false);
         void SendM5();
         void ReSendM5();
         void ExpireM5();

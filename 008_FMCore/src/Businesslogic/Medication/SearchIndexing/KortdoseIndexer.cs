@@ -127,7 +127,7 @@ namespace FM.Core.Businesslogic.Medication.SearchIndexing
                 .ToList();
             // Merkevare links must exist before the local step runs, and the local step copies
             // manual Merkevare links onto each of their packages.
-            this.ProcessKortdoses(db, kortdosesWithUnit, MedicationType.LegemiddelMerkevare);
+            this.ProcessKortdoses(db, kortdosesWithUnit, MedicationType.Merkevare);
             this.ProcessLocalKortdosesRegisteredOnMerkevares(db);
             logger.WriteDone();
         }
@@ -147,7 +147,7 @@ namespace FM.Core.Businesslogic.Medication.SearchIndexing
                 .Select(a => new { a, dosingUnit = this.dosingHelper.GetDosingUnitAsString(a.a.administreringLegemiddel) })
                 .Select(a => new Tuple<IEnumerable<CV>, string, string>(a.a.kortdoses, a.dosingUnit, a.a.a.oppfLegemiddelpakning.Legemiddelpakning.Varenr))
                 .ToList();
-            this.ProcessKortdoses(db, kortdosesWithUnit, MedicationType.Legemiddelpakning);
+            this.ProcessKortdoses(db, kortdosesWithUnit, MedicationType.Pakning);
             logger.WriteDone();
         }
 
@@ -176,7 +176,7 @@ namespace FM.Core.Businesslogic.Medication.SearchIndexing
             // A code with an empty unit list gives no tuple at all, so it gets no link.
             kortdosesWithUnit.ForEach(x => x.Item1.ToList().ForEach(y => y.Value.ToList().ForEach(z => kortdoseWithUnit.Add(new Tuple<IEnumerable<CV>, string, string>(new List<CV> { y.Key }, z.V, x.Item2)))));
 
-            this.ProcessKortdoses(db, kortdoseWithUnit, MedicationType.LegemiddelVirkestoff);
+            this.ProcessKortdoses(db, kortdoseWithUnit, MedicationType.Virkestoff);
         }
 
         /// <summary>
@@ -308,7 +308,7 @@ namespace FM.Core.Businesslogic.Medication.SearchIndexing
         /// </summary>
         private void ProcessLocalKortdosesRegisteredOnMerkevares(FmDataContext db)
         {
-            foreach (var localDosingMerkevare in db.MedicationKortdoseEntities.Where(x => x.IsFromFest == false && x.MedicationType.Equals(MedicationTypeConverter.ToChar(MedicationType.LegemiddelMerkevare))).ToList())
+            foreach (var localDosingMerkevare in db.MedicationKortdoseEntities.Where(x => x.IsFromFest == false && x.MedicationType.Equals(MedicationTypeConverter.ToChar(MedicationType.Merkevare))).ToList())
             {
                 var legemiddelMerkevare = this.festDataCache.GetLegemiddelMerkevareById(localDosingMerkevare.MedicationId);
                 var legemiddelpakningIds = this.legemiddelMapper.MapLegemiddelMerkevareToLegemiddelpakning(legemiddelMerkevare, false).Select(x => x.Legemiddelpakning.Varenr).ToList();
@@ -325,7 +325,7 @@ namespace FM.Core.Businesslogic.Medication.SearchIndexing
             var entitiesToInsert = packages
                 .Select(package => new { package, packageLink = db.MedicationKortdoseEntities.FirstOrDefault(x => x.MedicationId == package && x.IsFromFest == false && x.KortdoseValue == kortdoseValue && x.DosingUnit == doseUnit) })
                 .Where(a => a.packageLink == null)
-                .Select(a => new MedicationKortdoseEntity { Id = SequentialGuid.NewGuid(), DosingUnit = doseUnit, MedicationId = a.package, MedicationType = MedicationTypeConverter.ToChar(MedicationType.Legemiddelpakning), KortdoseValue = kortdoseValue, IsFromFest = false }).ToList();
+                .Select(a => new MedicationKortdoseEntity { Id = SequentialGuid.NewGuid(), DosingUnit = doseUnit, MedicationId = a.package, MedicationType = MedicationTypeConverter.ToChar(MedicationType.Pakning), KortdoseValue = kortdoseValue, IsFromFest = false }).ToList();
 
             db.MedicationKortdoseEntities.BulkInsert(entitiesToInsert);
         }
@@ -497,7 +497,7 @@ namespace FM.Core.Businesslogic.Medication.SearchIndexing
             using (var db = this.dataContextProvider.GetNewDataContext())
             {
                 var addedDosingLinksForPackages = new List<string>();
-                foreach (var packageLink in db.MedicationKortdoseEntities.Where(x => x.IsFromFest == false && x.MedicationType == MedicationTypeConverter.ToChar(MedicationType.Legemiddelpakning)))
+                foreach (var packageLink in db.MedicationKortdoseEntities.Where(x => x.IsFromFest == false && x.MedicationType == MedicationTypeConverter.ToChar(MedicationType.Pakning)))
                 {
                     var package = this.festDataCache.GetLegemiddelpakningByProductId(packageLink.MedicationId);
                     // If the cache has no such package this line throws, since package is used
@@ -508,7 +508,7 @@ namespace FM.Core.Businesslogic.Medication.SearchIndexing
                         // The database check does not see rows that are only queued by
                         // InsertOnSubmit, so the "merkevare-code" keys added in this loop also
                         // stop duplicates within one run.
-                        if (db.MedicationKortdoseEntities.FirstOrDefault(x => x.IsFromFest == false && x.MedicationType == MedicationTypeConverter.ToChar(MedicationType.LegemiddelMerkevare) && x.MedicationId == refMerkevare && x.KortdoseValue == packageLink.KortdoseValue) == null && !addedDosingLinksForPackages.Contains(string.Join("-", refMerkevare, packageLink.KortdoseValue)))
+                        if (db.MedicationKortdoseEntities.FirstOrDefault(x => x.IsFromFest == false && x.MedicationType == MedicationTypeConverter.ToChar(MedicationType.Merkevare) && x.MedicationId == refMerkevare && x.KortdoseValue == packageLink.KortdoseValue) == null && !addedDosingLinksForPackages.Contains(string.Join("-", refMerkevare, packageLink.KortdoseValue)))
                         {
                             db.MedicationKortdoseEntities.InsertOnSubmit(
                                 new MedicationKortdoseEntity
@@ -516,7 +516,7 @@ namespace FM.Core.Businesslogic.Medication.SearchIndexing
                                         Id = SequentialGuid.NewGuid(),
                                         DosingUnit = packageLink.DosingUnit,
                                         MedicationId = refMerkevare,
-                                        MedicationType = MedicationTypeConverter.ToChar(MedicationType.LegemiddelMerkevare),
+                                        MedicationType = MedicationTypeConverter.ToChar(MedicationType.Merkevare),
                                         KortdoseValue = packageLink.KortdoseValue,
                                         IsFromFest = false
                                     });

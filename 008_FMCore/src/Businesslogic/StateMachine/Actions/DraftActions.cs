@@ -10,6 +10,8 @@ using FM.Core.Businesslogic.Resept;
 using FM.Core.Businesslogic.StateMachine.Actions.Shared;
 using FM.Core.MailBox;
 using FM.Core.Repositories;
+using PatientLimitedInfo = VALMEBEX.Common.DataModel.PatientLimitedInfo;
+using FM.Core.Exceptions;
 
 namespace FM.Core.Businesslogic.StateMachine.Actions
 {

@@ -1,8 +1,6 @@
 using System;
 using System.Linq;
 using System.Collections.Generic;
-using DoseConverter.Cache;
-using DoseConverter.Validation;
 using FM.Common.DataModel;
 using static FM.Common.DataModel.CodingSystems;
 using FM.Core.Businesslogic.StateMachine.Actions.Shared;

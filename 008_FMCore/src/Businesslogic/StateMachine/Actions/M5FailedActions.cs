@@ -1,7 +1,5 @@
 using System;
 using System.Linq;
-using DoseConverter.Cache;
-using DoseConverter.Validation;
 using FM.Common.Framework;
 using FM.Core.Businesslogic.StateMachine.Actions.Shared;
 using FM.Core.Repositories;

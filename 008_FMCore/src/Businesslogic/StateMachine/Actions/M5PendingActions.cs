@@ -1,7 +1,5 @@
 using System;
 using System.Linq;
-using DoseConverter.Cache;
-using DoseConverter.Validation;
 using static FM.Common.DataModel.CodingSystems;
 using FM.Core.Businesslogic.StateMachine.Actions.Shared;
 using FM.Core.Repositories;

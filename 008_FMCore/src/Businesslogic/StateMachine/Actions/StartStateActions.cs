@@ -11,7 +11,7 @@ using FM.Core.MailBox;
 using FM.Core.Repositories;
 using System;
 using System.Linq;
-using UserRole = FM.Common.DataModel.CodingSystems.UserRole;
+using PatientLimitedInfo = VALMEBEX.Common.DataModel.PatientLimitedInfo;
 
 namespace FM.Core.Businesslogic.StateMachine.Actions
 {
@@ -305,7 +305,7 @@ namespace FM.Core.Businesslogic.StateMachine.Actions
             {
                 if (queueItem.M1VibItemId != Guid.Empty)
                 {
-                    VibItem vibItem = vibItemRepository.LoadVibItemById(queueItem.M1VibItemId);
+                    VibItem vibItem = vibItemRepository.LoadVibItemById(queueItem.M1VibItemId, false);
                     if(vibItem == null)
                     {
                         continue;

@@ -46,7 +46,7 @@ namespace FM.Core.Businesslogic.StateMachine.Actions.Shared
 
             // The item is saved before the mail is sent, so a mail failure does not undo the state
             // change.
-            vibItemRepository.Update(item, VibItemUpdateFlags.None, sendMessageToDoctors: true, dataAddedDuringImport: false);
+            vibItemRepository.Update(item, VibItemUpdateFlags.None);
 
             //Send e-mail
             User receiver;

@@ -1,6 +1,7 @@
 using FM.Common.DataModel;
 using FM.Common.DataModel.MsgHead.V2006_05_24;
 using System;
+using FM.Common.DataModel.M96.V2021_02_01;
 
 namespace FM.Core.Businesslogic.StateMachine.Actions.Shared
 {

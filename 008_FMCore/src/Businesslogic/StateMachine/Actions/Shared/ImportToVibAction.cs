@@ -79,7 +79,7 @@ namespace FM.Core.Businesslogic.StateMachine.Actions.Shared
                         // so the later update brings it back in.
                         vibItem.InVib = false;
                         vibItemRepository.Update(vibItem, VibItemUpdateFlags.None, false);
-                        vibItem = vibItemRepository.LoadVibItemById(vibItem.Id);
+                        vibItem = vibItemRepository.LoadVibItemById(vibItem.Id, false);
                     }
                 }
                 // AllowUndo is always set. Extra data goes back to the registry only when the
@@ -103,7 +103,7 @@ namespace FM.Core.Businesslogic.StateMachine.Actions.Shared
                     }
 
                     vibItemRepository.Update(vibItem, flags, sendMessageToDoctors: false, dataAddedDuringImport: dataAddedDuringImport);
-                    retVal = vibItemRepository.LoadVibItemById(vibItem.Id);
+                    retVal = vibItemRepository.LoadVibItemById(vibItem.Id, false);
 
                     if (vibItem.ExternalId != null)
                     {
@@ -229,7 +229,7 @@ namespace FM.Core.Businesslogic.StateMachine.Actions.Shared
                     // Deliverysummaries may have gotten updated
                     deliveryRepository.Save(vibItem.Id, vibItem.DeliverySummaries);
                     // Reloaded so the package check sees the deliveries that were just processed.
-                    retVal = vibItemRepository.LoadVibItemById(vibItem.Id);
+                    retVal = vibItemRepository.LoadVibItemById(vibItem.Id, false);
 
                     //If prescription was renewed then create a new prescription for renewal.
                     if (packageInformationBuilder.GetPackageInfoIfNeeded(retVal) != null)
@@ -239,7 +239,7 @@ namespace FM.Core.Businesslogic.StateMachine.Actions.Shared
                         retVal = vibService.ClonePrescriptionForRenewal(vibItem.Id, false /*clonedAfterUtlevering*/, false);
                         retVal.InVib = true;
                         var stateMachine = stateMachineProvider.GetStateMachineForItem(retVal, false, false, false, false);
-                        stateMachine.Save(silent: false);
+                        stateMachine.Save(false, null, retVal.ItemSource);
                         retVal = stateMachine.Item;
                     }
 

@@ -109,14 +109,14 @@ namespace FM.Core.Businesslogic.StateMachine.Actions.Shared
                     {
                         var headOfChainSm = stateMachineProvider.GetStateMachineForItem(headOfChain, false, false, false, false, false);
                         if (headOfChainSm.CanAccept)
-                            headOfChainSm.Accept(userInformation.User.Id, doNotQueue: false);
+                            headOfChainSm.Accept(userInformation.User.Id);
                     }
                 }
                 else if (!serverConfiguration.DraftPrescriptionsRequireApproval && item.PrescriptionProperties.IsDraftRecall)
                 {
                     var itemSm = stateMachineProvider.GetStateMachineForItem(item, false, false, false, false, false);
                     if (itemSm.CanAccept)
-                        itemSm.Accept(userInformation.User.Id, doNotQueue: false);
+                        itemSm.Accept(userInformation.User.Id);
                 }
 
                 // Send recall 

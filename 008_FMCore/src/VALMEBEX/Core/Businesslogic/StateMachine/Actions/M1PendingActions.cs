@@ -12,7 +12,8 @@ using FM.Common.Framework;
 using FM.Core.Businesslogic.StateMachine.Actions.Shared;
 using FM.Core.Repositories;
 using FM.Core.Businesslogic.Resept;
-using User = VALMEBEX.Common.DataModel.User;
+using User = FM.Common.DataModel.User;
+using FM.Core.Exceptions;
 
 namespace FM.Core.Businesslogic.StateMachine.Actions
 {
@@ -74,7 +75,7 @@ namespace FM.Core.Businesslogic.StateMachine.Actions
 
         public override void SendM1()
         {
-            sendM1Action.SendM1(Item);
+            sendM1Action.SendM1(Item, true);
         }
 
         public override void Change(BasePrescriptionData vibItemData, IPrescribableObject prescribableObject)
@@ -122,16 +123,16 @@ namespace FM.Core.Businesslogic.StateMachine.Actions
             {
                 // Undo repeats until no steps remain, so every merge step is reverted. Failures
                 // are not notified, and a null result ends the loop.
-                var currentUndoItem = vibItemRepository.Undo(Item.Id, SuppressNotificationOnFailure: true);
+                var currentUndoItem = vibItemRepository.Undo(Item.Id);
 
                 //Undo all undo operations until there are no undo operations left
                 while (currentUndoItem != null && currentUndoItem.CanUndo)
                 {
-                    currentUndoItem = vibItemRepository.Undo(currentUndoItem.Id, SuppressNotificationOnFailure: true);
+                    currentUndoItem = vibItemRepository.Undo(currentUndoItem.Id);
                 }
                 // The item is reloaded after the last undo so the caller gets the stored state.
                 // Null means an undo returned nothing.
-                return null == currentUndoItem ? null : vibItemRepository.LoadVibItemById(currentUndoItem.Id);
+                return null == currentUndoItem ? null : vibItemRepository.LoadVibItemById(currentUndoItem.Id, false);
             }
             // An item that is not merged has no reject transition in this state.
             throw new NoTransitionForActionException("Reject", this.GetType().FullName, Item.RfId);

@@ -11,8 +11,7 @@ using FM.Core.Businesslogic.StateMachine.Actions.Shared;
 using FM.Core.MailBox;
 using FM.Core.Repositories;
 using FM.Core.Businesslogic.Resept;
-using Action = VALMEBEX.Common.DataModel.Action;
-using VibItem = VALMEBEX.Common.DataModel.VibItem;
+using VibItem = FM.Common.DataModel.VibItem;
 
 namespace FM.Core.Businesslogic.StateMachine.Actions
 {
@@ -91,7 +90,7 @@ namespace FM.Core.Businesslogic.StateMachine.Actions
                     // Draft, is not a draft recall, and has a non-blank ReseptStatus. A closed
                     // prescription counts only when EReseptV25 is set, and one under dispensing
                     // counts only when it has been recalled in the registry.
-                    var previousVibInRf = previousVibItem is { CurrentState: VibItemStates.InRf or VibItemStates.Draft }
+                    var previousVibInRf = (previousVibItem.CurrentState == VibItemStates.InRf || previousVibItem.CurrentState == VibItemStates.Draft)
                                           && !previousVibItem.PrescriptionProperties.IsDraftRecall
                                           && previousVibItem.ReseptStatus != null && !string.IsNullOrWhiteSpace(previousVibItem.ReseptStatus.V)
                                           // Uavsluttet offentlig resept or Under ekspedering
@@ -165,7 +164,7 @@ namespace FM.Core.Businesslogic.StateMachine.Actions
             throw new ArgumentException(string.Format("SetToRecalledRf can only be called for item in NotInRf state, state is '{0}'", Item.CurrentState));
         }
 
-        public override void ProcessM8(Guid messageDocumentId, VALMEBEX.Common.DataModel.Utlevering.V2013_10_08.Utlevering utlevering, string m10UtleveringId, bool isM81, bool paperPrescription)
+        public override void ProcessM8(Guid messageDocumentId, FM.Common.DataModel.Utlevering.V2013_10_08.Utlevering utlevering, string m10UtleveringId, bool isM81, bool paperPrescription)
         {
             // A paper dispensing leaves the item outside the registry, and anything else marks it
             // as registered. The state is saved before the dispensing is processed.
@@ -187,7 +186,7 @@ namespace FM.Core.Businesslogic.StateMachine.Actions
             }
         }
 
-        public override void ProcessM6(Guid messageDocumentId, VALMEBEX.Common.DataModel.Utlevering.V2013_10_08.Utlevering utlevering, string m10UtleveringId)
+        public override void ProcessM6(Guid messageDocumentId, FM.Common.DataModel.Utlevering.V2013_10_08.Utlevering utlevering, string m10UtleveringId)
         {
             Item.CurrentState = VibItemStates.InRf;
             vibItemRepository.Update(Item, VibItemUpdateFlags.None, true);
@@ -198,7 +197,7 @@ namespace FM.Core.Businesslogic.StateMachine.Actions
             }
         }
 
-        public override void ProcessSisteUtlevering(Guid sisteUtleveringDocumentId, VALMEBEX.Common.DataModel.Utlevering.V2013_10_08.Utlevering utlevering, string m10UtleveringsId)
+        public override void ProcessSisteUtlevering(Guid sisteUtleveringDocumentId, FM.Common.DataModel.Utlevering.V2013_10_08.Utlevering utlevering, string m10UtleveringsId)
         {
             Item.CurrentState = VibItemStates.InRf;
             vibItemRepository.Update(Item, VibItemUpdateFlags.None, true);
