@@ -425,12 +425,12 @@ namespace FM.Core.Businesslogic.MedicationWarningCheckers
                 return;
 
             // Maps are fetched in two batched calls, one per item type, rather than once per item.
-            var legemiddelMerkevareIdsByOppfIds = legemiddelRepository.GetLegemiddelMerkevareIdsByOppfIds(items.Where(item => item.Type == MedicineSearchResultItemType.Merkevare).Select(item => item.Id).Distinct());
-            var legemiddelMerkevareIdsByLegemiddelpakningOppfIds = legemiddelRepository.GetLegemiddelMerkevareIdsByLegemiddelpakningOppfIds(items.Where(item => item.Type == MedicineSearchResultItemType.Legemiddelpakning).Select(item => item.Id).Distinct());
+            var legemiddelMerkevareIdsByOppfIds = legemiddelRepository.GetLegemiddelMerkevareIdsByOppfIds(items.Where(item => item.Type == MedicineSearchResultItemType.LegemiddelMerkevare).Select(item => item.Id).Distinct());
+            var legemiddelMerkevareIdsByLegemiddelpakningOppfIds = legemiddelRepository.GetLegemiddelMerkevareIdsByLegemiddelpakningOppfIds(items.Where(item => item.Type == MedicineSearchResultItemType.LegemiddelPakning).Select(item => item.Id).Distinct());
 
             foreach (var item in items)
             {
-                if (item.Type == MedicineSearchResultItemType.Merkevare)
+                if (item.Type == MedicineSearchResultItemType.LegemiddelMerkevare)
                 {
                     // The indexer expects every Merkevare item id to be present in the map; a
                     // missing key throws KeyNotFoundException.
@@ -459,7 +459,7 @@ namespace FM.Core.Businesslogic.MedicationWarningCheckers
                         }
                     }
                 }
-                else if (item.Type == MedicineSearchResultItemType.Legemiddelpakning)
+                else if (item.Type == MedicineSearchResultItemType.LegemiddelPakning)
                 {
                     var legemiddelMerkevareIds = legemiddelMerkevareIdsByLegemiddelpakningOppfIds[item.Id];
 

@@ -366,21 +366,21 @@ namespace FM.Core.Businesslogic.MedicationWarningCheckers
 
         private static InteractionMedication.InteractionMedicationType GetMedicationType(MedicineSearchResultItem item)
         {
-            // A preparation from Po takes its type from its template when one is set. The switch
+            // A template takes its type from its template type when one is set. The switch
             // covers only the listed types and throws for the rest.
-            var itemType = item.Type == MedicineSearchResultItemType.PreparationFromPo && item.TemplateType != null ? (MedicineSearchResultItemType)item.TemplateType : item.Type;
+            var itemType = item.Type == MedicineSearchResultItemType.Template && item.TemplateType != null ? (MedicineSearchResultItemType)item.TemplateType : item.Type;
             switch (itemType)
             {
-                case MedicineSearchResultItemType.Linkplate:
-                    return InteractionMedication.InteractionMedicationType.Linkplate;
-                case MedicineSearchResultItemType.Recipe:
-                    return InteractionMedication.InteractionMedicationType.Recipe;
-                case MedicineSearchResultItemType.Medication:
-                    return InteractionMedication.InteractionMedicationType.Medication;
-                case MedicineSearchResultItemType.PreparationItem:
+                case MedicineSearchResultItemType.LegemiddelMerkevare:
+                    return InteractionMedication.InteractionMedicationType.LegemiddelMerkevare;
+                case MedicineSearchResultItemType.LegemiddelPakning:
+                    return InteractionMedication.InteractionMedicationType.LegemiddelPakning;
+                case MedicineSearchResultItemType.LegemiddelVirkestoff:
+                    return InteractionMedication.InteractionMedicationType.LegemiddelVirkestoff;
+                case MedicineSearchResultItemType.Preparation:
                     return InteractionMedication.InteractionMedicationType.Preparation;
-                case MedicineSearchResultItemType.FreeText:
-                    return InteractionMedication.InteractionMedicationType.FreeText;
+                case MedicineSearchResultItemType.FreeTextMedication:
+                    return InteractionMedication.InteractionMedicationType.FreeTextMedication;
             }
 
             throw new ArgumentException("Unknown MedicineSearchResultItem.Type");

@@ -40,7 +40,7 @@ namespace FM.Core.Businesslogic.MedicationWarningCheckers
             var originalHadNoConditions = vibItem.PrescriptionProperties.HasNoConditionInFest;
 
             var originalConditionsIds = vibItem.PrescriptionProperties.ConditionsInFest
-                .Where(x => x.SourceType == FestCondition.ConditionSourceType.StructuredCondition)
+                .Where(x => x.SourceType == PrescriptionProperties.FestCondition.ConditionSourceType.StructuredCondition)
                 .Select(x => x.ConditionId)
                 .ToList();
 

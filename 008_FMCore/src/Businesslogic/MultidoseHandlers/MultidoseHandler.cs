@@ -38,7 +38,7 @@ namespace FM.Core.Businesslogic.MultidoseHandlers
         {
             var vibItem = historyGroupId.HasValue 
                 ? vibItemRepository.LoadHeadOfHistoryChain(historyGroupId.Value) 
-                : vibItemRepository.LoadVibItemById(vibItemId);
+                : vibItemRepository.LoadVibItemById(vibItemId, false);
             var patientId = vibItem.PatientId;
             var question = vibItem.Questions.FirstOrDefault(x => x.Id == questionId);
 
@@ -63,10 +63,10 @@ namespace FM.Core.Businesslogic.MultidoseHandlers
             // that case.
             processAndAutomaticallyAnswerQuestions.AnswerAutomatically(vibItem, question);
             MultidoseProposedLibStatus.SetMultidoseStatus(vibItem);
-            vibItemRepository.Update(vibItem);
+            vibItemRepository.Update(vibItem, VibItemUpdateFlags.None);
             // The item is reloaded after Update so the returned wrapper and the prescription
             // version id reflect the stored state.
-            var vibItemUpdated = vibItemRepository.LoadVibItemById(vibItem.Id);
+            var vibItemUpdated = vibItemRepository.LoadVibItemById(vibItem.Id, false);
 
             patientRepository.SetPatientLibUpdated(patientId, vibItemUpdated.PrescriptionProperties.PrescriptionVersionId);
 
@@ -75,7 +75,7 @@ namespace FM.Core.Businesslogic.MultidoseHandlers
 
         public Tuple<VibItemInfoBase, Guid> RejectProposedChangesToPrescription(Guid vibItemId, Guid questionId, string comment, bool preventDelete)
         {
-            var vibItem = vibItemRepository.LoadVibItemById(vibItemId);
+            var vibItem = vibItemRepository.LoadVibItemById(vibItemId, false);
             var patientId = vibItem.PatientId;
             var question = vibItem.Questions.Where(q => q.Id == questionId).FirstOrDefault();
 
@@ -138,7 +138,7 @@ namespace FM.Core.Businesslogic.MultidoseHandlers
             }
 
             MultidoseProposedLibStatus.SetMultidoseStatus(vibItem);
-            vibItemRepository.Update(vibItem);
+            vibItemRepository.Update(vibItem, VibItemUpdateFlags.None);
             var historyGroupId = Guid.Empty;
             if (discardNew)
             {
@@ -146,7 +146,7 @@ namespace FM.Core.Businesslogic.MultidoseHandlers
                 // Discard runs after Update so the answers written above are saved before the item
                 // is discarded; the history group id is captured first and returned, otherwise the
                 // caller gets Guid.Empty.
-                vibItemRepository.Discard(vibItem.Id);
+                vibItemRepository.Discard(vibItem.Id, null);
             }
             // The third argument is discardNew, so a discarded item can still be reloaded for the
             // wrapper and the patient update.
@@ -159,14 +159,14 @@ namespace FM.Core.Businesslogic.MultidoseHandlers
 
         public VibItemInfoBase RegisterDoctorComment(Guid vibItemId, string comment)
         {
-            var vibItem = vibItemRepository.LoadVibItemById(vibItemId);
+            var vibItem = vibItemRepository.LoadVibItemById(vibItemId, false);
             if (vibItem != null)
             {
                 // The comment is registered against the history group, not this single version, so
                 // it applies to the whole chain.
                 vibItemRepository.RegisterDoctorComment(vibItem.HistoryGroupId, comment);
                 patientRepository.SetPatientLibUpdated(vibItem.PatientId, vibItem.PrescriptionProperties.PrescriptionVersionId);
-                var vibItemUpdated = vibItemRepository.LoadVibItemById(vibItem.Id);
+                var vibItemUpdated = vibItemRepository.LoadVibItemById(vibItem.Id, false);
 
                 return vibItemWrapper.WrapSingleVibItemWithCaveAndSlvCheck(vibItemUpdated, vibItemUpdated.PatientId);
             }
@@ -181,7 +181,7 @@ namespace FM.Core.Businesslogic.MultidoseHandlers
             // The answer comment is stored before the item is loaded, so the returned item already
             // contains it.
             vibItemRepository.UpdateAnswerComment(answerId, comment);
-            var vibItem = vibItemRepository.LoadVibItemById(vibItemId);
+            var vibItem = vibItemRepository.LoadVibItemById(vibItemId, false);
             patientRepository.SetPatientLibUpdated(vibItem.PatientId, vibItem.PrescriptionProperties.PrescriptionVersionId);
             
             return vibItemWrapper.WrapSingleVibItemWithCaveAndSlvCheck(vibItem, vibItem.PatientId);

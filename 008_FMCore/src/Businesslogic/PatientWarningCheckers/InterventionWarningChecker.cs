@@ -91,7 +91,7 @@ namespace FM.Core.Businesslogic.PatientWarningCheckers
                             // The item is reloaded and renewed again instead of reusing the
                             // preview from Check, so the saved renewal reflects the current stored
                             // prescription.
-                            var currentVibitem = this.vibItemRepository.LoadVibItemById(mailBoxItem.PrescriptionId.Value);
+                            var currentVibitem = this.vibItemRepository.LoadVibItemById(mailBoxItem.PrescriptionId.Value, false);
                             var matchingDelivery = GetDelivery(mailBoxItem, currentVibitem, this.subjects);
                             var renewedItem = this.renewPrescriptionBasedOnDelivery.Renew(currentVibitem, matchingDelivery, CodingSystems.PrescriptionType.RegistrationOnly);
 
@@ -151,7 +151,7 @@ namespace FM.Core.Businesslogic.PatientWarningCheckers
                 {
 					if (mailBoxItem.PatientId.HasValue) // The PatientId can be deleted or de-identified. Response and Jumpto will fail in that case
 					{
-						var currentVibitem = this.vibItemRepository.LoadVibItemById(mailBoxItem.PrescriptionId.Value);
+						var currentVibitem = this.vibItemRepository.LoadVibItemById(mailBoxItem.PrescriptionId.Value, false);
 						var matchingDelivery = GetDelivery(mailBoxItem, currentVibitem, this.subjects);
 						// The tuple holds the patient id, the stored prescription and the package
 						// from the matching delivery's prescription.

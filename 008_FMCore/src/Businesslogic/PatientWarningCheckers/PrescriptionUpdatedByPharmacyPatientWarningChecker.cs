@@ -95,7 +95,7 @@ namespace FM.Core.Businesslogic.PatientWarningCheckers
 					{
 						if (mailItem.PrescriptionId.HasValue)
 						{
-							var vibItem = vibItemRepository.LoadVibItemById(mailItem.PrescriptionId.Value, loadDrugHistory: false);
+							var vibItem = vibItemRepository.LoadVibItemById(mailItem.PrescriptionId.Value, false);
 							var vibItemCandidate = GetVibItemBasedOnDelivery(mailItem, vibItem);
 							if (vibItemCandidate != null)
 							{
@@ -103,7 +103,7 @@ namespace FM.Core.Businesslogic.PatientWarningCheckers
 								// active prescription; sm.Item is the saved version returned to
 								// the caller.
 								var sm = stateMachineProvider.GetStateMachineForItem(vibItemCandidate, false, false, false, false, false);
-								sm.Save();
+								sm.Save(false, null, CodingSystems.ItemSource.Ukjent);
 								newVibitemActiveAfterUpdate = sm.Item;
 								// PatientId.Value throws if the mailbox item has a prescription
 								// but no patient.

@@ -116,11 +116,11 @@ namespace FM.Core.Businesslogic.ReseptFormidler
                                         }
 
                                         if (legemiddelmerkingWasModified)
-                                            vibItemRepository.Update(dbLegemiddelmerking);
+                                            vibItemRepository.Update(dbLegemiddelmerking, VibItemUpdateFlags.None);
 
                                         // The item is reloaded by Id so the returned copy reflects
                                         // what was stored.
-                                        response.UpdatedItems.Add(vibItemWrapper.WrapSingleVibItemWithCaveAndSlvCheck(vibItemRepository.LoadVibItemById(dbLegemiddelmerking.Id), patientId));
+                                        response.UpdatedItems.Add(vibItemWrapper.WrapSingleVibItemWithCaveAndSlvCheck(vibItemRepository.LoadVibItemById(dbLegemiddelmerking.Id, false), patientId));
                                     }
                                 }
                             }

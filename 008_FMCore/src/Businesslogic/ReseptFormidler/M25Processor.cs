@@ -1271,7 +1271,7 @@ namespace FM.Core.Businesslogic.ReseptFormidler
                     {
                         if (resept.LocalItem.VibItemId != null)
                         {
-                            var vibItem = vibItemRepository.LoadVibItemById(resept.LocalItem.VibItemId.Value);
+                            var vibItem = vibItemRepository.LoadVibItemById(resept.LocalItem.VibItemId.Value, false);
                             vibItemRepository.Update(vibItem, VibItemUpdateFlags.None, true, true);
                             reseptStopper.Stop(resept.LocalItem.VibItemId.Value, I18N.M25AutoAnswerStopPrescription, CodingSystems.SeponeringReasonM25.Other, clock.Today, isClimaticStopped: true, recallReason: RecallReasonCodes.LibUpdate);
                             resept.LocalItem.Processed = true;
@@ -1280,7 +1280,7 @@ namespace FM.Core.Businesslogic.ReseptFormidler
                 }
                 else if (resept.LocalItem.VibItemId != null)
                 {
-                    var localItem = vibItemRepository.LoadVibItemById(resept.LocalItem.VibItemId.Value);
+                    var localItem = vibItemRepository.LoadVibItemById(resept.LocalItem.VibItemId.Value, false);
                     var lastQuestions = resept.RemoteItem.Questions.Select(q => (Sporsmal)q).ToList();
                     if (localItem != null)
                     {
@@ -2022,7 +2022,7 @@ namespace FM.Core.Businesslogic.ReseptFormidler
 
                 if (vibItemAlteredOutsideFlow)
                 {
-                    vibItem = vibItemRepository.LoadVibItemById(vibItem.Id);
+                    vibItem = vibItemRepository.LoadVibItemById(vibItem.Id, false);
                 }
             }
             return vibItemAlteredOutsideFlow;

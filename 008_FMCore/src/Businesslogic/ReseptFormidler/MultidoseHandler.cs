@@ -74,7 +74,7 @@ namespace FM.Core.Businesslogic.ReseptFormidler
             // was actually stored.
             vibItemRepository.Update(vibItem, VibItemUpdateFlags.AllowUndo, true, true, false);
 
-            var updatedVibItem = vibItemRepository.LoadVibItemById(vibItem.Id);
+            var updatedVibItem = vibItemRepository.LoadVibItemById(vibItem.Id, false);
             patientRepository.SetPatientLibUpdated(patientId, updatedVibItem.PrescriptionProperties.PrescriptionVersionId);
 
             return vibItemWrapper.WrapSingleVibItemWithCaveAndSlvCheck(updatedVibItem, patientId);
@@ -147,7 +147,7 @@ namespace FM.Core.Businesslogic.ReseptFormidler
         /// </summary>
         public Tuple<VibItemInfoBase, Guid> RejectProposedChangesToPrescription(Guid vibItemId, Guid questionId, string comment)
         {
-            var vibItem = vibItemRepository.LoadVibItemById(vibItemId);
+            var vibItem = vibItemRepository.LoadVibItemById(vibItemId, false);
             var patientId = vibItem.PatientId;
             var question = vibItem.Questions.Where(q => q.Id == questionId).FirstOrDefault();
             MultidoseProposedLibStatus.SetMultidoseStatus(vibItem);
@@ -209,7 +209,7 @@ namespace FM.Core.Businesslogic.ReseptFormidler
 
             // A deleted item is only found when deleted rows are included, so the flag follows
             // rejectNew.
-            var updatedVibItem = vibItemRepository.LoadVibItemById(vibItem.Id, includeDeleted: rejectNew);
+            var updatedVibItem = vibItemRepository.LoadVibItemById(vibItem.Id, false, includeDeleted: rejectNew);
             patientRepository.SetPatientLibUpdated(patientId, updatedVibItem.PrescriptionProperties.PrescriptionVersionId);
 
             // return both wrapped vibitem, and whether it was deleted or not so calling class can handle the deletion of the product
@@ -218,7 +218,7 @@ namespace FM.Core.Businesslogic.ReseptFormidler
 
         public VibItemInfoBase RegisterDoctorComment(Guid vibItemId, string comment)
         {
-            var vibItem = vibItemRepository.LoadVibItemById(vibItemId);
+            var vibItem = vibItemRepository.LoadVibItemById(vibItemId, false);
             if (vibItem != null)
             {
                 // The comment is stored on the history group, not on the single item, so it
@@ -226,7 +226,7 @@ namespace FM.Core.Businesslogic.ReseptFormidler
                 vibItemRepository.RegisterDoctorComment(vibItem.HistoryGroupId, comment);
                 patientRepository.SetPatientLibUpdated(vibItem.PatientId, vibItem.PrescriptionProperties.PrescriptionVersionId);
 
-                var updatedVibItem = vibItemRepository.LoadVibItemById(vibItem.Id);
+                var updatedVibItem = vibItemRepository.LoadVibItemById(vibItem.Id, false);
                 return vibItemWrapper.WrapSingleVibItemWithCaveAndSlvCheck(updatedVibItem, updatedVibItem.PatientId);
             }
             // An unknown item id gives null and nothing is stored.
@@ -241,7 +241,7 @@ namespace FM.Core.Businesslogic.ReseptFormidler
         {
             vibItemRepository.UpdateAnswerComment(answerId, comment);
             
-            var updatedVibItem = vibItemRepository.LoadVibItemById(vibItemId);
+            var updatedVibItem = vibItemRepository.LoadVibItemById(vibItemId, false);
             patientRepository.SetPatientLibUpdated(updatedVibItem.PatientId, updatedVibItem.PrescriptionProperties.PrescriptionVersionId);
 
             return vibItemWrapper.WrapSingleVibItemWithCaveAndSlvCheck(updatedVibItem, updatedVibItem.PatientId);

@@ -431,7 +431,7 @@ namespace FM.Core.Businesslogic.Samstemming
                                 // List entries are replaced by freshly loaded items after linking,
                                 // so later iterations see the linked state.
                                 vibItemsFromRf[vibItemsFromRf.IndexOf(extHead)] =
-                                    vibItemRepository.LoadVibItemById(extHead.Id);
+                                    vibItemRepository.LoadVibItemById(extHead.Id, false);
                             }
 
                             if (isChangineIncomingReceptKey)
@@ -493,7 +493,7 @@ namespace FM.Core.Businesslogic.Samstemming
                         var headId = vibItemRepository.GetHeadVibItemByNewReseptIdOrExternalId(null, items[i].LibId);
                         if (headId != null && headId != Guid.Empty)
                         {
-                            prevVibItem = vibItemRepository.LoadVibItemById(headId.Value);
+                            prevVibItem = vibItemRepository.LoadVibItemById(headId.Value, false);
                             items[i].InternalId = prevVibItem.Id;
                         }
                     }
@@ -601,7 +601,7 @@ namespace FM.Core.Businesslogic.Samstemming
                                         items[i] = samstemmingConverter.FromLibItemInfo(lRes.NewItem as LibItemInfo,
                                             fromM25: true, inRf: true, patientId: patient.Id, fromRf: false);
                                         items[i].IncomingVibItem =
-                                            vibItemRepository.LoadVibItemById(prevVibItem.Id);
+                                            vibItemRepository.LoadVibItemById(prevVibItem.Id, false);
                                     }
                                 }
                                 else if (prevVibItem.PrescriptionType == PrescriptionType.RegistrationOnly &&
@@ -625,7 +625,7 @@ namespace FM.Core.Businesslogic.Samstemming
                                         items[i] = samstemmingConverter.FromLibItemInfo(lRes.NewItem as LibItemInfo,
                                             fromM25: true, inRf: true, patientId: patient.Id, fromRf: false);
                                         items[i].IncomingVibItem =
-                                            vibItemRepository.LoadVibItemById(prevVibItem.Id);
+                                            vibItemRepository.LoadVibItemById(prevVibItem.Id, false);
                                     }
                                 }
                             }
@@ -904,7 +904,7 @@ namespace FM.Core.Businesslogic.Samstemming
                                             // sides record each other's id pair, flagged as M25
                                             // when either came from M25.
                                             m96Items[m96Items.IndexOf(currentHead)] = currentHead =
-                                                vibItemRepository.LoadVibItemById(currentHead.Id);
+                                                vibItemRepository.LoadVibItemById(currentHead.Id, false);
                                             idChains.AddLinkPair(merge.RfId, currentHead.RfId);
                                             var m25 = (CodingSystems.ItemSource.FromM25(merge.ItemSource) ||
                                                        CodingSystems.ItemSource.FromM25(currentHead.ItemSource));

@@ -366,7 +366,7 @@ namespace FM.Core.Businesslogic.VibItems
                 // reloaded to read the persisted version id.
                 if (updatedVibItem != null && updatedVibItem.PatientId != Guid.Empty && updatedVibItem.IsLib && !updatedVibItem.IsVaccine && !updatedVibItem.PrescriptionProperties.IsLocked)
                 {
-                    var libItem = vibItemRepository.LoadVibItemById(updatedVibItem.Id);
+                    var libItem = vibItemRepository.LoadVibItemById(updatedVibItem.Id, false);
                     if (libItem != null && !libItem.ItemSource.FromM25() && !libItem.ItemSource.FromM25())
                     {
                         patientRepository.SetPatientLibUpdated(libItem.PatientId, libItem.PrescriptionProperties.PrescriptionVersionId);
