@@ -251,17 +251,17 @@ namespace FM.Core {
         /// otherwise.
         /// </summary>
         public InstallationType LocalOrganizationInstallationType =>
-            config.GetIntItem("LocalOrganization.InstallationType") is int installationType && Enum.IsDefined(typeof(InstallationType), installationType) ? (InstallationType)Enum.ToObject(typeof(InstallationType), installationType) : InstallationType.Sykehus;
+            config.GetIntItem("LocalOrganization.InstallationType") is int installationType && Enum.IsDefined(typeof(InstallationType), installationType) ? (InstallationType)Enum.ToObject(typeof(InstallationType), installationType) : InstallationType.Hospital;
 
         /// <summary>
         /// These flags all derive from the single installation type, so at most one of them is
         /// true.
         /// </summary>
-        public bool LocalOrganizationIsHospital => LocalOrganizationInstallationType == InstallationType.Sykehus;
+        public bool LocalOrganizationIsHospital => LocalOrganizationInstallationType == InstallationType.Hospital;
 
-        public bool LocalOrganizationIsPlo => LocalOrganizationInstallationType == InstallationType.Sykehjem;
+        public bool LocalOrganizationIsPlo => LocalOrganizationInstallationType == InstallationType.Plo;
 
-        public bool LocalOrganizationIsDentist => LocalOrganizationInstallationType == InstallationType.Tannlege;
+        public bool LocalOrganizationIsDentist => LocalOrganizationInstallationType == InstallationType.Dentist;
 
         public bool LocalOrganizationIsFastlege => LocalOrganizationInstallationType == InstallationType.Fastlege;
 
@@ -269,7 +269,7 @@ namespace FM.Core {
         /// Always true for any installation type other than Sykehus. For hospitals it is true only
         /// when the setting is exactly 1, and a missing setting counts as false.
         /// </summary>
-        public bool IsPatientXxxIdRequired => config.GetIntItem("System.IsPatientXxxIdRequired") == 1 || LocalOrganizationInstallationType != InstallationType.Sykehus;
+        public bool IsPatientXxxIdRequired => config.GetIntItem("System.IsPatientXxxIdRequired") == 1 || LocalOrganizationInstallationType != InstallationType.Hospital;
 
         /// <summary>
         /// A missing or undefined value falls back to ClientRegistry.

@@ -9,6 +9,7 @@ using FM.Core.Repositories;
 using System;
 using System.Linq;
 using System.Transactions;
+using AdminDashboardData = FM.Common.ClientServerApi.AdminDashboardData;
 
 namespace FM.Core.Businesslogic
 {

@@ -8,6 +8,7 @@ using FM.Core.Repositories.Impl;
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using VALMEBEX.Common.DataModel.Viewer;
 
 namespace FM.Core.Businesslogic
 {

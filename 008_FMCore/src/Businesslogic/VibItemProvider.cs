@@ -1,3 +1,7 @@
+using FM.Common.ClientServerApi;
+using VALMEBEX.Common.DataModel.Viewer;
+using FM.Common.DataModel.Forskrivning.V2013_10_08;
+using ListeelementLocalType = FM.Common.DataModel.M96.V2021_02_01.M96.ListeelementLocalType;
 namespace FM.Core.Businesslogic
 {
     using System;

@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using FM.Common.DataModel;
 using FM.Core.Framework;
+using VALMEBEX.Common.DataModel;
 
 namespace FM.Core.Businesslogic.DatabaseMerge
 {

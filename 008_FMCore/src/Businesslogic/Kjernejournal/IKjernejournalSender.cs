@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using FM.Common.ClientServerApi;
 using FM.Core.Repositories.Kjernejournal.Api;
 using FM.Common.DataModel;
+using FM.Core.Repositories.Kjernejournal;
 
 namespace FM.Core.Businesslogic.Kjernejournal
 {

@@ -18,6 +18,7 @@ using FM.Core.MessageHandlers.M8;
 using FM.Core.Repositories;
 using FM.Core.Repositories.Kjernejournal;
 using FM.Core.Repositories.Kjernejournal.Api;
+using FM.Common.DataModel.M81.V2013_10_08;
 
 namespace FM.Core.Businesslogic.Kjernejournal
 {

@@ -5,6 +5,7 @@ using FM.Common.Framework.I18N;
 using FM.Core.Repositories;
 using System.ServiceModel;
 using FM.Core.Businesslogic.Resept;
+using FM.Core.Exceptions;
 
 namespace FM.Core.Businesslogic.RefNumbers
 {

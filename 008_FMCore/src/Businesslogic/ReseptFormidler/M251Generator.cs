@@ -22,6 +22,8 @@ using FM.Core.Repositories;
 using FM.Core.Utilities;
 using Legemiddelblanding = FM.Common.DataModel.Legemiddelblanding;
 using MsgHeadCS = FM.Common.DataModel.MsgHead.V2006_05_24.CS;
+using Helseperson = FM.Common.DataModel.M251.V2013_10_08.Helseperson;
+using Organisasjon = FM.Common.DataModel.M251.V2013_10_08.Organisasjon;
 
 namespace FM.Core.Businesslogic.ReseptFormidler
 {

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using FM.Common.ClientServerApi;
 using FM.Common.DataModel;
+using VALMEBEX.Common.DataModel;
 
 namespace FM.Core.Businesslogic.Templates
 {

@@ -1,6 +1,7 @@
 using System;
 using FM.Common.ClientServerApi;
 using FM.Common.DataModel;
+using VALMEBEX.Common.DataModel;
 
 namespace FM.Core.Businesslogic.Templates
 {

@@ -9,6 +9,7 @@ using FM.Common.DataModel.M30.V2013_10_08;
 using FM.Common.DataModel.Viewer;
 using FM.Core.Businesslogic.Medication;
 using FM.Core.Repositories;
+using VALMEBEX.Common.DataModel.Viewer;
 
 namespace FM.Core.Businesslogic.VibItems
 {

@@ -3,6 +3,7 @@ using System.Linq;
 using FM.Common.DataModel;
 using FM.Common.DataModel.Library;
 using FM.Common.DataModel.M1.V2013_10_08;
+using Stds = FM.Common.DataModel.Stds;
 
 namespace FM.Core.Businesslogic.VibItems
 {

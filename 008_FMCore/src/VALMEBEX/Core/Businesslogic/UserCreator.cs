@@ -15,14 +15,14 @@ using FM.Core.Businesslogic.Organization;
 using FM.Core.Repositories;
 using VALMEBEX.Common.ClientServerApi;
 using FM.Common.ClientServerApi;
-using CodingSystems = VALMEBEX.Common.DataModel.CodingSystems;
-using MsgHead = VALMEBEX.Common.DataModel.MsgHead.V2006_05_24;
-using CS = VALMEBEX.Common.DataModel.Stds.CS;
-using CV = VALMEBEX.Common.DataModel.Stds.CV;
-using URL = VALMEBEX.Common.DataModel.Stds.URL;
-using TeleCom = VALMEBEX.Common.DataModel.MsgHead.V2006_05_24.TeleCom;
-using Address = VALMEBEX.Common.DataModel.MsgHead.V2006_05_24.Address;
-using Ident = VALMEBEX.Common.DataModel.MsgHead.V2006_05_24.Ident;
+using CodingSystems = FM.Common.DataModel.CodingSystems;
+using MsgHead = FM.Common.DataModel.MsgHead.V2006_05_24;
+using CS = FM.Common.DataModel.Stds.CS;
+using CV = FM.Common.DataModel.Stds.CV;
+using URL = FM.Common.DataModel.Stds.URL;
+using TeleCom = FM.Common.DataModel.MsgHead.V2006_05_24.TeleCom;
+using Address = FM.Common.DataModel.MsgHead.V2006_05_24.Address;
+using Ident = FM.Common.DataModel.MsgHead.V2006_05_24.Ident;
 
 namespace FM.Core.Businesslogic
 {
@@ -74,18 +74,18 @@ namespace FM.Core.Businesslogic
                 Kjonn = (CS)user.HealthcareProfessional.Sex,
                 Nasjonalitet = (CS)user.HealthcareProfessional.Nationality,
                 AvdelingResh = user.Preferences?.DefaultOrganization != null ? organizationHierarchy.GetReshId(user.Preferences.DefaultOrganization) : null,
-                Id = new List<VALMEBEX.Common.DataModel.Felleskomponent.V1.Ident>()
+                Id = new List<FM.Common.DataModel.Felleskomponent.V1.Ident>()
             };
 
             foreach (var id in user.HealthcareProfessional.Idents)
             {
-                brukerInfo.Id.Add(new VALMEBEX.Common.DataModel.Felleskomponent.V1.Ident(id.Id, (CV)id.TypeId));
+                brukerInfo.Id.Add(new FM.Common.DataModel.Felleskomponent.V1.Ident(id.Id, (CV)id.TypeId));
             }
 
             if (user.HealthcareProfessional.Address != null)
             {
                 var address = user.HealthcareProfessional.Address;
-                brukerInfo.Adresse = new VALMEBEX.Common.DataModel.Felleskomponent.V1.Address
+                brukerInfo.Adresse = new FM.Common.DataModel.Felleskomponent.V1.Address
                 {
                     City = address.City,
                     Country = (CS)address.Country,
@@ -98,19 +98,19 @@ namespace FM.Core.Businesslogic
             var teleCom = GetValidTelecom(user.HealthcareProfessional.TeleCom);
             if (teleCom != null && teleCom.Any())
             {
-                brukerInfo.Telekommunikasjon = new List<VALMEBEX.Common.DataModel.Felleskomponent.V1.TeleCom>();
+                brukerInfo.Telekommunikasjon = new List<FM.Common.DataModel.Felleskomponent.V1.TeleCom>();
                 foreach (var tC in teleCom)
                 {
-                    brukerInfo.Telekommunikasjon.Add(new VALMEBEX.Common.DataModel.Felleskomponent.V1.TeleCom
+                    brukerInfo.Telekommunikasjon.Add(new FM.Common.DataModel.Felleskomponent.V1.TeleCom
                     {
                         TeleAddress = new URL { V = tC.TeleAddress.V },
                         TypeTelecom = (CS)CodingSystems.TeleCom.All.FirstOrDefault(c => c.V == tC.TypeTelecom.V)
                     });
                 }
 
-                if (teleCom is IEnumerable<VALMEBEX.Common.DataModel.Felleskomponent.V1.TeleCom> tC2)
+                if (teleCom is IEnumerable<FM.Common.DataModel.Felleskomponent.V1.TeleCom> tC2)
                 {
-                    brukerInfo.Telekommunikasjon = new List<VALMEBEX.Common.DataModel.Felleskomponent.V1.TeleCom>(tC2);
+                    brukerInfo.Telekommunikasjon = new List<FM.Common.DataModel.Felleskomponent.V1.TeleCom>(tC2);
                 }
             }
 

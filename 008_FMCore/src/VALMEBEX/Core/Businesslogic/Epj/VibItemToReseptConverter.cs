@@ -21,10 +21,10 @@ using FM.Common.Utilities;
 using FM.Core.Repositories;
 using FM.Core.Repositories.Impl;
 using FM.Core.Utilities;
-using IsFk = VALMEBEX.Common.DataModel.EpjApi;
-using Resept = VALMEBEX.Common.DataModel.M1.V2013_10_08.Resept;
-using ReseptDokLegemiddel = VALMEBEX.Common.DataModel.EpjApi.ReseptDokLegemiddel;
-using ReseptDokHandelsvare = VALMEBEX.Common.DataModel.EpjApi.ReseptDokHandelsvare;
+using IsFk = FM.Common.DataModel.EpjApi;
+using Resept = FM.Common.DataModel.M1.V2013_10_08.Resept;
+using ReseptDokLegemiddel = FM.Common.DataModel.EpjApi.ReseptDokLegemiddel;
+using ReseptDokHandelsvare = FM.Common.DataModel.EpjApi.ReseptDokHandelsvare;
 
 namespace FM.Core.Businesslogic.Epj
 {

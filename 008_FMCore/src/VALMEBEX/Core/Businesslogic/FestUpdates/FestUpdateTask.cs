@@ -23,7 +23,7 @@ using FM.Core.MailBox;
 using FM.Core.MessageHandlers.M30;
 using FM.Core.Repositories;
 using FM.Core.Repositories.Cache;
-using DataModel = VALMEBEX.Common.DataModel.M30.V2013_10_08;
+using DataModel = FM.Common.DataModel.M30.V2013_10_08;
 using ITransactionWrapper = FM.Core.Repositories.ITransactionWrapper;
 
 namespace FM.Core.Businesslogic.FestUpdates
@@ -453,7 +453,7 @@ namespace FM.Core.Businesslogic.FestUpdates
 	    private readonly IFestUpdateLogRepository festLogRepository;
 	    private readonly IMedicationSearchIndexer searchIndexer;
 	    private readonly IFestRepository festRepository;
-        private readonly IFestRecordRepository<VALMEBEX.Common.DataModel.M30.V2013_10_08.OppfVarselSlv> varselSlvRepository;
+        private readonly IFestRecordRepository<FM.Common.DataModel.M30.V2013_10_08.OppfVarselSlv> varselSlvRepository;
         private readonly IFestWebService festWebService;
 	}
 }

@@ -6,6 +6,7 @@ using FM.Core.Framework;
 using FM.Core.MailBox;
 using FM.Core.Repositories;
 using FM.Core.Repositories.Cache;
+using FM.Common.ClientServerApi;
 
 namespace FM.Core.Businesslogic.FestUpdates
 {

@@ -57,12 +57,12 @@ namespace FM.Core.Businesslogic.MultidoseHandlers
                 return;
             }
 
-            var addresses = new List<VALMEBEX.Common.DataModel.MsgHead.V2006_05_24.Address>();
+            var addresses = new List<FM.Common.DataModel.MsgHead.V2006_05_24.Address>();
 
             // get from M25
             if (m25?.M25Message != null)
             {
-                var m25Message = (VALMEBEX.Common.DataModel.MsgHead.V2006_05_24.MsgHead)m25.M25Message;
+                var m25Message = (FM.Common.DataModel.MsgHead.V2006_05_24.MsgHead)m25.M25Message;
                 if (m25Message?.MsgInfo?.Patient?.Address != null)
                 {
                     addresses.Add(m25Message.MsgInfo.Patient.Address);
@@ -75,7 +75,7 @@ namespace FM.Core.Businesslogic.MultidoseHandlers
                 foreach (var base64Message in m912.Pasient.VarerIBrukB64)
                 {
                     var varerIBrukMessage =
-                        this.base64Decoder.TryParseAndValidateXml<VALMEBEX.Common.DataModel.MsgHead.V2006_05_24.MsgHead>(base64Message, false);
+                        this.base64Decoder.TryParseAndValidateXml<FM.Common.DataModel.MsgHead.V2006_05_24.MsgHead>(base64Message, false);
                     
                     if (varerIBrukMessage?.MsgInfo?.Patient?.Address != null)
                     {
@@ -89,7 +89,7 @@ namespace FM.Core.Businesslogic.MultidoseHandlers
             // have a list to work on.
             if (patient.PatientAddress == null || !patient.PatientAddress.Any())
             {
-                patient.PatientAddress = new List<VALMEBEX.Common.DataModel.MsgHead.V2006_05_24.Address>();
+                patient.PatientAddress = new List<FM.Common.DataModel.MsgHead.V2006_05_24.Address>();
             }
 
             // M25 addresses are collected before M12 ones, so when several carry the same type,
