@@ -100,11 +100,9 @@ namespace FM.Common.DataModel
             public enum ConditionSourceType
             {
                 [EnumMember] Medication = 0,
-                [EnumMember] Refusjon2 = 1
-                [EnumMember]
-                FromFestPrescribable,
-                [EnumMember]
-                FromFestLegemiddelproduct
+                [EnumMember] Refusjon2 = 1,
+                [EnumMember] FromFestPrescribable = 2,
+                [EnumMember] FromFestLegemiddelproduct = 3
             }
         }
         [DataMember]
