@@ -319,12 +319,12 @@ namespace FM.Common.DataModel.MsgHead.V2006_05_24 {
             elementDictionary.Add(System.Xml.Linq.XName.Get("Intervensjon", "http://www.kith.no/xmlstds/eresept/utlevering/2013-10-08"), typeof(FM.Common.DataModel.Utlevering.V2013_10_08.Intervensjon));
             elementDictionary.Add(System.Xml.Linq.XName.Get("Utleverer", "http://www.kith.no/xmlstds/eresept/utlevering/2013-10-08"), typeof(FM.Common.DataModel.Utlevering.V2013_10_08.Utleverer));
             elementDictionary.Add(System.Xml.Linq.XName.Get("RekvirentPapir", "http://www.kith.no/xmlstds/eresept/utlevering/2013-10-08"), typeof(FM.Common.DataModel.Utlevering.V2013_10_08.RekvirentPapir));
-            // (class not among the sources yet) elementDictionary.Add(System.Xml.Linq.XName.Get("SlettetReseptRF", "http://www.kith.no/xmlstds/eresept/m7/2008-05-01"), typeof(FM.Common.DataModel.M7.V2008_05_01.SlettetReseptRF));
+            elementDictionary.Add(System.Xml.Linq.XName.Get("SlettetReseptRF", "http://www.kith.no/xmlstds/eresept/m7/2008-05-01"), typeof(FM.Common.DataModel.M7.V2008_05_01.SlettetReseptRF));
             elementDictionary.Add(System.Xml.Linq.XName.Get("UtleveringsrapportFastlege", "http://www.kith.no/xmlstds/eresept/m8/2013-10-08"), typeof(FM.Common.DataModel.M8.V2013_10_08.UtleveringsrapportFastlege));
             elementDictionary.Add(System.Xml.Linq.XName.Get("Soknadssvar", "http://www.ehelse.no/xmlstds/eresept/m12/2017-12-01"), typeof(FM.Common.DataModel.M12.V2017_12_01.Soknadssvar));
             elementDictionary.Add(System.Xml.Linq.XName.Get("VedtaketOmfatter", "http://www.ehelse.no/xmlstds/eresept/m12/2017-12-01"), typeof(FM.Common.DataModel.M12.V2017_12_01.VedtaketOmfatter));
             elementDictionary.Add(System.Xml.Linq.XName.Get("SvarSLV", "http://www.kith.no/xmlstds/eresept/m15/2006-10-06"), typeof(FM.Common.DataModel.M15.V2006_07_01.SvarSLV));
-            // (class not among the sources yet) elementDictionary.Add(System.Xml.Linq.XName.Get("Samtykke", "http://www.kith.no/xmlstds/eresept/m241/2009-02-20"), typeof(FM.Common.DataModel.M241.V2009_02_20.Samtykke));
+            elementDictionary.Add(System.Xml.Linq.XName.Get("Samtykke", "http://www.kith.no/xmlstds/eresept/m241/2009-02-20"), typeof(FM.Common.DataModel.M241.V2009_02_20.Samtykke));
             elementDictionary.Add(System.Xml.Linq.XName.Get("SvarSamtykke", "http://www.kith.no/xmlstds/eresept/m242/2008-10-03"), typeof(FM.Common.DataModel.M242.V2008_09_01.SvarSamtykke));
             // (class not among the sources yet) elementDictionary.Add(System.Xml.Linq.XName.Get("SamtykkeFlytting", "http://www.kith.no/xmlstds/eresept/m243/2013-10-15"), typeof(FM.Common.DataModel.M243.V2013_10_15.SamtykkeFlytting));
             // (class not among the sources yet) elementDictionary.Add(System.Xml.Linq.XName.Get("SamtykkeEndring", "http://www.kith.no/xmlstds/eresept/m244/2013-10-15"), typeof(FM.Common.DataModel.M244.V2013_10_15.SamtykkeEndring));
