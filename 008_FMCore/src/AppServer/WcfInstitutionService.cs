@@ -76,7 +76,7 @@ namespace FM.Core.AppServer
 
             var response = helseIdTokenManager.GetEnterpriseAccessToken(loginInfo.HelseIdClientId, 
                 loginInfo.HelseIdRedirectUrl, loginInfo.AuthorizationData, loginInfo.AccessCodeVerifier,
-                loginInfo.CertificateThumbprint, loginInfo.OrganizationEnhId);
+                loginInfo.CertificateThumbprint, loginInfo.OrganizationEnhId, null);
 
             var dcrSettings = new DcrServiceSettings
             {

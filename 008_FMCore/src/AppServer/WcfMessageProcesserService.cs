@@ -8,6 +8,7 @@ using FM.Core.AppServer.ScheduledTasks;
 using FM.Core.Framework;
 using FM.Common.DataModel.MsgHead.V2006_05_24;
 using FM.Core.Repositories;
+using UtleveringsrapportFastlege = FM.Common.DataModel.M8.V2013_10_08.UtleveringsrapportFastlege;
 
 namespace FM.Core.AppServer
 {

@@ -7,6 +7,7 @@ using FM.Core.Repositories;
 using FM.Common.DataModel.MsgHead.V2006_05_24;
 using FM.Common.DataModel;
 using IWcfMessageReprocessService = VALMEBEX.Common.ClientServerApi.IWcfMessageReprocessService;
+using UtleveringsrapportFastlege = FM.Common.DataModel.M8.V2013_10_08.UtleveringsrapportFastlege;
 
 
 namespace FM.Core.AppServer

@@ -38,7 +38,7 @@ namespace FM.Core.AppServer
           var configurationRepo = locator.Get<IServerConfigurationRepository>();
           if (configurationRepo.SendWhatsNewText && !String.IsNullOrEmpty(whatsNew.WhatsNewHeading))
           {
-            mailSender.WhatsNewText();
+            mailSender.WhatsNewText(null);
             // The flag is saved after sending, so if sending throws, the flag stays set and the
             // send will be retried.
             configurationRepo.Save(new Dictionary<string, string>

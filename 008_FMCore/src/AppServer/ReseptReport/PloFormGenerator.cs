@@ -664,7 +664,7 @@ namespace FM.Core.AppServer.ReseptReport
                 .ToList();
         }
 
-        private static DayDosing GetOneDayDosing(IList<Dosering> structuredDosings, DateTime dosingDay, bool isDraft, Common.DataModel.Stds.CS weekday)
+        private static DayDosing GetOneDayDosing(IList<Dosering> structuredDosings, DateTime dosingDay, bool isDraft, CodedValue weekday)
         {
             if (structuredDosings != null && structuredDosings.Any() && structuredDosings.All(d => d.DoseFastTidspunkt.All(t => t.GisEksakt == false && t.Tidsomrade != null)))
             {
@@ -745,7 +745,7 @@ namespace FM.Core.AppServer.ReseptReport
             return false;
         }
 
-        private static double? GetAmountForTimeslot(IList<DoseFastTidspunkt> doseFast, Common.DataModel.Stds.CS timeslot, Common.DataModel.Stds.CS weekday, DateTime startDate, DateTime day)
+        private static double? GetAmountForTimeslot(IList<DoseFastTidspunkt> doseFast, CodedValue timeslot, CodedValue weekday, DateTime startDate, DateTime day)
         {
             // Lookup order: a time entry tied to this weekday comes first, then a days-on/off
             // cycle with no weekdays, then an interval dose. The first match wins, and null means

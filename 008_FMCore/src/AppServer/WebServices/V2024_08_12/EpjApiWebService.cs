@@ -9,6 +9,7 @@ using FM.Core.Repositories;
 using FM.Common.DataModel;
 using DataModel = FM.Common.DataModel;
 using ServerSideConstants = FM.Common.DataModel.EpjApi.ServerSideConstants;
+using ValidatorHelpers = FM.Common.DataModel.EpjApi.ValidatorHelpers;
 
 namespace FM.Core.AppServer.WebServices.V2024_08_12
 {
