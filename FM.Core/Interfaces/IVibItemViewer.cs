@@ -50,6 +50,8 @@ namespace FM.Core.AppServer.ReseptReport
         CodedString PrescriptionType { get; }
         bool IsLib { get; }
         bool IsNib { get; }
+        System.DateTime RegistrationDate { get; }
+        string ForholdsregelVedInntak { get; }
     }
 
     /// <summary>

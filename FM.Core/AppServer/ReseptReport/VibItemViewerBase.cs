@@ -52,6 +52,16 @@ namespace FM.Core.AppServer.ReseptReport
 
         public bool IsNib => this.VibItem.IsNib;
 
+        /// <summary>
+        /// When this version of the prescription was made.
+        /// </summary>
+        public DateTime RegistrationDate => this.VibItem.PrescriptionCreateTime;
+
+        /// <summary>
+        /// The precaution for taking the medication, as text.
+        /// </summary>
+        public string ForholdsregelVedInntak => this.VibItem.ForholdsRegel;
+
         public abstract string Amount { get; }
         public abstract string PackageSize { get; }
         public abstract string Dssn { get; }
