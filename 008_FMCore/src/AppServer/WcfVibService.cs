@@ -1453,7 +1453,7 @@ namespace FM.Core.AppServer
             // recall whose remote status allows recall.
             if (machine.CanRecall || this.CanOverrideCanRecall(vibItem))
             {
-                machine.Recall(RecallReasonCodes.SlettetAvForskriver, recallReason, isPatientPll: isPatientPll, proposedToRecall: itemProposedToRecall);
+                machine.Recall(RecallReasonCodes.SlettetAvForskriver, recallReason, isPatientPll: isPatientPll, itemProposedToRecall: itemProposedToRecall);
                 vibItem = machine.Item;
             }
             return vibItem;
