@@ -36,7 +36,7 @@ namespace FM.Core.AppServer.ReseptReport
             {
                 formattedLines = new List<string>();
                 // Reversing before pushing makes the stack pop the lines in their original order.
-                var lines = new Stack<string>(unformattedText.Split('\n').Reverse());
+                var lines = new Stack<string>(Enumerable.Reverse(unformattedText.Split('\n')));
                 while (lines.Any())
                 {
                     var currentLine = new SizedString(lines.Pop(), fontFamily, fontStyle, fontWeight, fontStretch, fontSize);
