@@ -896,10 +896,10 @@ namespace FM.Core.AppServer
 
         public StopResult StopPrescription(Guid vibItemId, string reason, CodedString codedReason, DateTime stopDate, bool recallFromRf, Guid patientId, bool updateApprovedBy, bool stoppedInDischarge)
         {
-            var stopResult = this.reseptStopper.Stop(vibItemId, reason, codedReason, stopDate, recallFromRf, updateApprovedBy: updateApprovedBy, stoppedInDischarge: stoppedInDischarge);
+            var stopResult = this.reseptStopper.Stop(vibItemId, reason, codedReason, stopDate, recallFromRf, RecallReasonCodes.Discontinuation, updateApprovedBy: updateApprovedBy, stoppedInDischarge: stoppedInDischarge);
             // Follow-up work after the stop runs only for users who may change prescriptions. The
             // stop itself is done in every case.
-            if (this.checkUserPrivilege.CanChangePrescriptions(this.userInformation.User, userAuthenticated: this.userInformation.IsUserAuthenticated))
+            if (this.checkUserPrivilege.CanChangePrescriptions(this.userInformation.User, this.vibItemRepository.LoadVibItemById(vibItemId, false), this.patientRepository.GetPatientLimitedInfoById(patientId), this.userInformation.IsUserAuthenticated))
             {
                 var patientInfo = this.patientRepository.GetPatientLimitedInfoById(patientId);
                 var user = this.userRepository.GetUserByUserId(this.userInformation.UserId);
