@@ -9,7 +9,7 @@ using FM.Common.ClientServerApi.Printing;
 using FM.Common.DataModel;
 using static FM.Common.DataModel.CodingSystems;
 using FM.Common.DataModel.DocumentConverter;
-using FM.Common.DataModel.DocumentConverter.V25ToV24;
+using VALMEBEX.Common.DataModel.DocumentConverter.V25ToV24;
 using FM.Common.DataModel.EpjApi;
 using FM.Common.DataModel.Forskrivning.V2013_10_08;
 using FM.Common.DataModel.M1.V2013_10_08;
@@ -36,6 +36,7 @@ using FM.Core.Repositories;
 using FM.Core.AppServer.ReseptReport;
 using Xml.Schema.Linq;
 using BaseTemplateSearchCriteria = VALMEBEX.Common.DataModel.BaseTemplateSearchCriteria;
+using IVibItemToReseptConverter = FM.Core.Businesslogic.Epj.IVibItemToReseptConverter;
 
 namespace FM.Core.AppServer
 {
@@ -1197,7 +1198,7 @@ namespace FM.Core.AppServer
                     }
                     else
                     {
-                        isValid = this.productTreeService.IsHandelsvarePrescribableToPatient(vibItem.PatientId, handelsvare.ProdGruppe);
+                        isValid = this.productTreeService.IsHandelsvarePrescribableToPatient(vibItem.PatientId, handelsvare.ProdGruppe, null);
                     }
                 }
                 else
