@@ -322,7 +322,7 @@ namespace FM.Core.AppServer
                     // data and the response id. It is not reused from storage.
                     if (m5.CurrentState == VibItemStates.M5Pending) // Ved pending Utlevering, overskrives OutgoingMsgHead på M5 fra db, slik vi alltid får med injiserte medisiner fra Add Medication
                     {
-                        var cancellationM5Head = msgHeadGenerator.NewMsgHeadReadyForSigning(m5.M5Info.OutgoingMsgHead.MessageClassType, pat, recallGenerator.UpdateTilbakekalling(m5.M5Info.OutgoingMsgHead, responseId), MsgHeadReceiver.Rf, orgInM5, doctorUser);
+                        var cancellationM5Head = msgHeadGenerator.NewMsgHeadReadyForSigning(m5.M5Info.OutgoingMsgHead.MessageClassType, pat, recallGenerator.UpdateTilbakekalling(m5.M5Info.OutgoingMsgHead, responseId), MsgHeadReceiver.Rf, orgInM5, doctorUser, null);
                         m5.M5Info.UpdateM5(cancellationM5Head);
                     }
 
@@ -378,7 +378,7 @@ namespace FM.Core.AppServer
                     // stored prescription and the current patient.
                     if (m1.CurrentState == VibItemStates.M1Pending || m1.CurrentState == VibItemStates.Draft) // Ved pending Utlevering, overskrives OutgoingMsgHead på M5 fra db, slik vi alltid får med injiserte medisiner fra Add Medication. 
                     {
-			  			var m1Head = msgHeadGenerator.NewMsgHeadReadyForSigning(m1.LocalMsgHead.MessageClassType, pat, reseptGenerator.NewResept(m1.LocalResept), MsgHeadReceiver.Rf, m1.PrescriptionProperties.ResponsibleOrganisation, doctorUser);
+			  			var m1Head = msgHeadGenerator.NewMsgHeadReadyForSigning(m1.LocalMsgHead.MessageClassType, pat, reseptGenerator.NewResept(m1.LocalResept), MsgHeadReceiver.Rf, m1.PrescriptionProperties.ResponsibleOrganisation, doctorUser, null);
                         m1.UpdateM1(m1Head);
                     }
 
@@ -489,7 +489,7 @@ namespace FM.Core.AppServer
 
                             if (m5.CurrentState == VibItemStates.M5Pending) // Ved pending Utlevering, overskrives OutgoingMsgHead på M5 fra db, slik vi alltid får med injiserte medisiner fra Add Medication
                             {
-                                var cancellationM5Head = msgHeadGenerator.NewMsgHeadReadyForSigning(m5.M5Info.OutgoingMsgHead.MessageClassType, pat, recallGenerator.UpdateTilbakekalling(m5.M5Info.OutgoingMsgHead, responseId),MsgHeadReceiver.Rf, m5.PrescriptionProperties.ResponsibleOrganisation);
+                                var cancellationM5Head = msgHeadGenerator.NewMsgHeadReadyForSigning(m5.M5Info.OutgoingMsgHead.MessageClassType, pat, recallGenerator.UpdateTilbakekalling(m5.M5Info.OutgoingMsgHead, responseId),MsgHeadReceiver.Rf, m5.PrescriptionProperties.ResponsibleOrganisation, userInformation.User, null);
                                 m5.M5Info.UpdateM5(cancellationM5Head);
                             }
 
