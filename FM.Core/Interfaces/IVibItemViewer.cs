@@ -13,7 +13,7 @@ namespace FM.Core.AppServer.ReseptReport
     /// <summary>
     /// The contract LibViewerWraper serves; its members are the ones LibViewerWraper offers.
     /// </summary>
-    public interface IVibItemViewer
+    public partial interface IVibItemViewer
     {
         string Name { get; }
         string Amount { get; }
@@ -38,24 +38,13 @@ namespace FM.Core.AppServer.ReseptReport
         bool IsFreeText { get; }
         CodedString PrescriptionGroup { get; }
         bool HasSlvApplication { get; }
-
-        // The prescription behind the viewer and its prescriber, as the printed forms show them
-        // (VibItemViewerBase serves them).
-        VibItem VibItem { get; }
-        string DoctorName { get; }
-        string DoctorHprId { get; }
-        IList<string> DoctorSpeciality { get; }
-        string PrescriberRole { get; }
-        System.DateTime? DischargeDate { get; }
-        CodedString PrescriptionType { get; }
-        bool IsLib { get; }
-        bool IsNib { get; }
-        System.DateTime RegistrationDate { get; }
-        string ForholdsregelVedInntak { get; }
     }
+}
 
+namespace FM.Core.AppServer.ReseptReport
+{
     /// <summary>
-    /// The code system of a prescription's reimbursement code (LibViewerWraper.ReimbursementType).
+    /// The code system the reimbursement code of a viewed item belongs to (LibViewerWrapper.ReimbursementType).
     /// </summary>
     public enum ReimbursementKodeverkType
     {
