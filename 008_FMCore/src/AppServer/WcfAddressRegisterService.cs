@@ -7,6 +7,7 @@ using FM.Common.DataModel;
 using FM.Common.Framework;
 using FM.Core.Repositories;
 using FM.Core.Repositories.AdressRegisterWebService;
+using PhysicalAddress = FM.Core.Repositories.AdressRegisterWebService.PhysicalAddress;
 
 namespace FM.Core.AppServer
 {
@@ -71,7 +72,7 @@ namespace FM.Core.AppServer
                     int herId;
                     if (int.TryParse(user.HerId, out herId))
                     {
-                        person.HerId = herId;
+                        person.HerId = herId.ToString();
                         // The match is against the local HerId as a plain integer string, so a
                         // register HerId written with leading zeros or other formatting is not
                         // removed.
@@ -330,7 +331,7 @@ namespace FM.Core.AppServer
             {
                 retVal = new AdrRegPersonAr(new ArPerson
                     {
-                        HerId = cp.HerId,
+                        HerId = cp.HerId.ToString(),
                         Name = !string.IsNullOrWhiteSpace(cp.DisplayName) ? cp.DisplayName : cp.Name,
                         Active = cp.Active,
                         ParentName = cp.ParentName,
@@ -374,7 +375,7 @@ namespace FM.Core.AppServer
         {
             var retVal = new TArItemType
             {
-                HerId = cp.HerId,
+                HerId = cp.HerId.ToString(),
                 Name = !string.IsNullOrWhiteSpace(cp.DisplayName) ?  cp.DisplayName : cp.Name,
                 Active = cp.Active,
                 ParentName = cp.ParentName,

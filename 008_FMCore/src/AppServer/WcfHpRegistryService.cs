@@ -10,6 +10,7 @@ using FM.Common.Framework;
 using FM.Core.Repositories;
 using FM.Core.Repositories.HpRegistryWebService;
 using StructureMap;
+using Person = FM.Core.Repositories.HpRegistryWebService.Person;
 
 namespace FM.Core.AppServer
 {
@@ -67,7 +68,7 @@ namespace FM.Core.AppServer
                     int herId;
                     if (int.TryParse(l.HerId, out herId))
                     {
-                        person.HerId = herId;
+                        person.HerId = herId.ToString();
                         // The same person may be matched by HER id alone, so registry hits sharing
                         // it are dropped too.
                         listOfArItems.RemoveAll(x => x.HerId == person.HerId);
@@ -134,7 +135,7 @@ namespace FM.Core.AppServer
                             int herid;
                             if (int.TryParse(user.HerIdent?.Id, out herid))
                             {
-                                arPerson.HerId = herid;
+                                arPerson.HerId = herid.ToString();
                             }
 
                             // The local user is wrapped the same way as a registry hit, so one

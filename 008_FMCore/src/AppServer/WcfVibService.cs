@@ -710,7 +710,7 @@ namespace FM.Core.AppServer
             return new Tuple<VibItemUndoResponse, VibItemUndoResponse>(new VibItemUndoResponse
             {
                 Item = recalledVibItemLoaded != null ? this.vibItemWrapper.WrapSingleVibItemWithCaveAndSlvCheck(recalledVibItemLoaded, patientId) : null,
-                SamstemmingItem = returnSamstemmingItem && recalledVibItemLoaded != null ? this.samstemmingConverter.FromVibItem(recalledVibItemLoaded, patientInfo, this.GetLastKnownM96Query(patientId), inSamstemming: recalledVibItemLoaded.InVib == false) : null,
+                SamstemmingItem = returnSamstemmingItem && recalledVibItemLoaded != null ? this.samstemmingConverter.FromVibItem(recalledVibItemLoaded, patientInfo, this.GetLastKnownM96Query(patientId), isExternal: recalledVibItemLoaded.InVib == false) : null,
                 WasItemRemoved = recalledVibItem == null
             }, undoResponse);
         }
@@ -2326,7 +2326,7 @@ namespace FM.Core.AppServer
                 this.vibItemRepository.UpdateExternalId(vibItem.Id, treatmentId);
                 var patientInfo = this.patientRepository.GetPatientLimitedInfoById(vibItem.PatientId);
                 
-                var libInfoItem = this.samstemmingConverter.FromVibItem(vibItem, patientInfo, this.GetLastKnownM96Query(vibItem.PatientId));
+                var libInfoItem = this.samstemmingConverter.FromVibItem(vibItem, patientInfo, this.GetLastKnownM96Query(vibItem.PatientId), false);
 
                 if (undoableParentVibItem != null)
                 {
@@ -2492,7 +2492,7 @@ namespace FM.Core.AppServer
                 {
                     item = this.samstemmingConverter.FromVibItem(recalledItem,
                         this.patientRepository.GetPatientLimitedInfoById(patientId),
-                        this.GetLastKnownM96Query(patientId));
+                        this.GetLastKnownM96Query(patientId), false);
                 }
             }
             return item;
@@ -2506,7 +2506,7 @@ namespace FM.Core.AppServer
             {
                 item = this.samstemmingConverter.FromVibItem(vibItem,
                     this.patientRepository.GetPatientLimitedInfoById(patientId),
-                    this.GetLastKnownM96Query(patientId));
+                    this.GetLastKnownM96Query(patientId), false);
             }
 
             return item;
@@ -2533,7 +2533,7 @@ namespace FM.Core.AppServer
             vibItem.InVib = inVib;
             this.vibItemRepository.Update(vibItem, skipUpdateRemoteOtherPrescriptionRefs: true);
             var patientInfo = this.patientRepository.GetPatientLimitedInfoById(vibItem.PatientId);
-            return this.samstemmingConverter.FromVibItem(vibItem, patientInfo, this.GetLastKnownM96Query(vibItem.PatientId));
+            return this.samstemmingConverter.FromVibItem(vibItem, patientInfo, this.GetLastKnownM96Query(vibItem.PatientId), false);
 
         }
 
@@ -2548,7 +2548,7 @@ namespace FM.Core.AppServer
             vibItem.TreatmentStop = null;
             this.vibItemRepository.Update(vibItem, VibItemUpdateFlags.AllowUndo, skipUpdateRemoteOtherPrescriptionRefs: true);
             var patientInfo = this.patientRepository.GetPatientLimitedInfoById(vibItem.PatientId);
-            return this.samstemmingConverter.FromVibItem(vibItem, patientInfo, this.GetLastKnownM96Query(vibItem.PatientId));
+            return this.samstemmingConverter.FromVibItem(vibItem, patientInfo, this.GetLastKnownM96Query(vibItem.PatientId), false);
         }
     }
 }

@@ -129,7 +129,7 @@ namespace FM.Core.AppServer.DynamicReports
                         res = data.IsDeleted.GetValueOrDefault(false) ? I18N.UiYes : I18N.UiNo;
                         break;
                     case ReportColumn.DeletedTime:
-                        res = I18N.ShortDate(data.DeletedTime);
+                        res = data.DeletedTime.HasValue ? I18N.ShortDate(data.DeletedTime.Value) : string.Empty;
                         break;
                     case ReportColumn.Delivery:
                         res = deliveries != null && deliveries.Count > 0 ? I18N.UiYes : I18N.UiNo;
@@ -156,7 +156,7 @@ namespace FM.Core.AppServer.DynamicReports
                         res = data.IdentityValue;
                         break;
                     case ReportColumn.RecallDate:
-                        res = I18N.ShortDate(data.RecalledRfDate);
+                        res = data.RecalledRfDate.HasValue ? I18N.ShortDate(data.RecalledRfDate.Value) : string.Empty;
                         break;
                     case ReportColumn.Recalled:
                         res = data.IsRecalled.GetValueOrDefault(false) ? I18N.UiYes : I18N.UiNo;
@@ -165,7 +165,7 @@ namespace FM.Core.AppServer.DynamicReports
                         res = data.SlvApplicationStatusValue;
                         break;
                     case ReportColumn.SlvApplicationStatusDate:
-                        res = I18N.ShortDate(data.SlvApplicationStatusDate);
+                        res = data.SlvApplicationStatusDate.HasValue ? I18N.ShortDate(data.SlvApplicationStatusDate.Value) : string.Empty;
                         break;
                     case ReportColumn.Substance:
                         res = data.Virkestoffs;
@@ -219,7 +219,7 @@ namespace FM.Core.AppServer.DynamicReports
                         res = data.ReviewDate.ToString();
                         break;
                     case ReportColumn.TreatmentStopDate:
-                        res = I18N.ShortDate(data.TreatmentStopDate);
+                        res = data.TreatmentStopDate.HasValue ? I18N.ShortDate(data.TreatmentStopDate.Value) : string.Empty;
                         break;
                     default:
                         res = string.Empty;
