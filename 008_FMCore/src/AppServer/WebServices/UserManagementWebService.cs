@@ -111,31 +111,31 @@ namespace FM.Core.AppServer.WebServices
 			{
 				if (string.IsNullOrWhiteSpace(b.BrukerNavn))
 				{
-					return new ValidationResponse(false, "Brukernavn ikke spesifisert.");
+					return new ValidationResponse(false, "Brukernavn ikke spesifisert.", null);
 				}
 				if (string.IsNullOrWhiteSpace(b.Status.V))
 				{
-					return new ValidationResponse(false, "Status ikke spesifisert.");
+					return new ValidationResponse(false, "Status ikke spesifisert.", null);
 				}
 				if (string.IsNullOrWhiteSpace(b.Passord))
 				{
-					return new ValidationResponse(false, "Passord ikke spesifisert.");
+					return new ValidationResponse(false, "Passord ikke spesifisert.", null);
 				}
 				if (!ValidateCsList(b.Role))
 				{
-					return new ValidationResponse(false, "Ugyldig eller ingen rolle spesifisert.");
+					return new ValidationResponse(false, "Ugyldig eller ingen rolle spesifisert.", null);
 				}
 				if (!ValidateIds(b.Id))
 				{
-					return new ValidationResponse(false, "Ugyldig identifikator.");
+					return new ValidationResponse(false, "Ugyldig identifikator.", null);
 				}
 				if (!ValidateUserIsNotBothDoctorAndNurseOrAssistant(b.Role))
 				{
-					return new ValidationResponse(false, "Bruker kan ikke både være lege og medarbeider.");
+					return new ValidationResponse(false, "Bruker kan ikke både være lege og medarbeider.", null);
 				}
 				if (!ValidateUserRolesAreDefined(b.Role))
 				{
-					return new ValidationResponse(false, "Brukertype er ukjent.");
+					return new ValidationResponse(false, "Brukertype er ukjent.", null);
 				}
 			}
 
