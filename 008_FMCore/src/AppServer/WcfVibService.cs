@@ -1746,7 +1746,7 @@ namespace FM.Core.AppServer
             prescriptionData.HandelsvareProductGroup = productInfo.ProductGroupNr;
             prescriptionData.Refusionshjemmel = productInfo.Refusionshjemmel;
             var resept = this.reseptGenerator.NewResept(null, medForbMatr, prescriptionData);
-            return this.vibItemBuilder.CreateNewVibItem(Guid.Empty, prescriptionData.PrescriptionType, prescriptionData.PrescriptionProperties, null, resept, null, prescriptionData.ProductTreeNodeId, false, note: prescriptionData.Note);
+            return this.vibItemBuilder.CreateNewVibItem(Guid.Empty, prescriptionData.PrescriptionType, prescriptionData.PrescriptionProperties, null, resept, null, prescriptionData.ProductTreeNodeId, false, comment: prescriptionData.Note);
         }
 
         public VibItemInfoBase CreateNewHandelsvarePrescription(Guid patientId, HandelsvarePrescriptionData prescriptionData)
@@ -1797,7 +1797,7 @@ namespace FM.Core.AppServer
                 DischargeDate = prescriptionData.DischargeDate,
                 Note = prescriptionData.Note,
             });
-            var vibItem = this.vibItemBuilder.CreateNewVibItem(patient.Id, prescriptionData.PrescriptionType, prescriptionData.PrescriptionProperties, null, resept, null, prescriptionData.ProductTreeNodeId, false, prescriptionData.DischargeDate, note: prescriptionData.Note, prescriber: prescriptionData.Prescriber);
+            var vibItem = this.vibItemBuilder.CreateNewVibItem(patient.Id, prescriptionData.PrescriptionType, prescriptionData.PrescriptionProperties, null, resept, null, prescriptionData.ProductTreeNodeId, false, prescriptionData.DischargeDate, comment: prescriptionData.Note, forskriver: prescriptionData.Prescriber);
             var stateMachine = this.stateMachineProvider.GetStateMachineForItem(vibItem);
             if (stateMachine.CanSave)
             {
