@@ -2160,7 +2160,7 @@ namespace FM.Core.AppServer
             {
                 throw new ArgumentException("Unable to load external Vib item");
             }
-            return this.linkVibItems.LinkToVibItem(libPrescriptionId, newPrescriptionId, recallPrescription, false, questionId, comment, patientId, newVibItem.ExternalId, localPrescriptionIsHead, isLibAnsvarlig, linkAsDelivery);
+            return this.linkVibItems.LinkToVibItem(libPrescriptionId, newPrescriptionId, recallPrescription, false, questionId, comment, patientId, newVibItem.ExternalId, localPrescriptionIsHead, isLibAnsvarlig, linkAsDelivery, false, false, false, false);
 
         }
 
@@ -2245,7 +2245,7 @@ namespace FM.Core.AppServer
             var remoteIds = this.vibItemRepository.LoadVibItemByMessageId(externalRfId, false);
             if (remoteIds != null)
             {
-                var item = this.linkVibItems.LinkToVibItem(localPrescriptionId, remoteIds.Id, true, false, null, string.Empty, patientId, remoteIds.HistoryGroupId)?.NewItem as LibItemInfo;
+                var item = this.linkVibItems.LinkToVibItem(localPrescriptionId, remoteIds.Id, true, false, null, string.Empty, patientId, remoteIds.HistoryGroupId, false, false, false, false, false, false, false)?.NewItem as LibItemInfo;
                 if (item != null)
                 {
                     samstemmingItem = this.samstemmingConverter.FromLibItemInfo(item, false, false);
@@ -2265,7 +2265,7 @@ namespace FM.Core.AppServer
             if (localItemId.HasValue && localItemId.Value != Guid.Empty)
             {
                 item = this.linkVibItems.LinkToVibItem(localItemId.Value, prescriptionId, true, false, null,
-                    string.Empty, patientId, externalId, false, localUserIsLibAnsvarlig)?.NewItem;
+                    string.Empty, patientId, externalId, false, localUserIsLibAnsvarlig, false, false, false, false, false)?.NewItem;
             }
             return item;
         }
@@ -2424,7 +2424,7 @@ namespace FM.Core.AppServer
             {
                 if (removeAndLinkIdInfo.HeadId != null && removeAndLinkIdInfo.HeadId.Value != Guid.Empty)
                 {
-                    this.linkVibItems.LinkRemoteItemsAutomatically(patientId, removeAndLinkIdInfo.HeadId.Value, removeAndLinkIdInfo.LocalId, removeAndLinkIdInfo.ExternalId, false);
+                    this.linkVibItems.LinkRemoteItemsAutomatically(patientId, removeAndLinkIdInfo.HeadId.Value, removeAndLinkIdInfo.LocalId, removeAndLinkIdInfo.ExternalId, false, false);
                 }
             }
 
