@@ -2172,7 +2172,7 @@ namespace FM.Core.AppServer
         private VibItem LoadVibItemInfoForRemoteItem(XElement item, Guid patientId, bool forImport = false, CodedString state = null, CodedString reseptStatus = null)
         {
             var patient = this.patientRepository.GetPatientById(patientId, false);
-            return this.createVibItemFromEnkeltoppforingVib.CreateUnpersistedVibItem((Common.DataModel.M25.V2013_10_08.EnkeltoppforingLIB)item, patient, forImport, state, reseptStatus);
+            return this.createVibItemFromEnkeltoppforingVib.CreateUnpersistedVibItem((Common.DataModel.M25.V2013_10_08.EnkeltoppforingLIB)item, patient, forImport, state, reseptStatus, null);
         }
 
         public VibItemInfoBase LoadLibItemInfoForRemoteItem(XElement item, Guid patientId, CodedString state)
