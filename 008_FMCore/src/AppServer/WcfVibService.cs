@@ -9,7 +9,7 @@ using FM.Common.ClientServerApi.Printing;
 using FM.Common.DataModel;
 using static FM.Common.DataModel.CodingSystems;
 using FM.Common.DataModel.DocumentConverter;
-using FM.Common.DataModel.DocumentConverter.V25ToV24;
+using VALMEBEX.Common.DataModel.DocumentConverter.V25ToV24;
 using FM.Common.DataModel.EpjApi;
 using FM.Common.DataModel.Forskrivning.V2013_10_08;
 using FM.Common.DataModel.M1.V2013_10_08;
@@ -36,6 +36,7 @@ using FM.Core.Repositories;
 using FM.Core.AppServer.ReseptReport;
 using Xml.Schema.Linq;
 using BaseTemplateSearchCriteria = VALMEBEX.Common.DataModel.BaseTemplateSearchCriteria;
+using IVibItemToReseptConverter = FM.Core.Businesslogic.Epj.IVibItemToReseptConverter;
 
 namespace FM.Core.AppServer
 {
@@ -709,7 +710,7 @@ namespace FM.Core.AppServer
             return new Tuple<VibItemUndoResponse, VibItemUndoResponse>(new VibItemUndoResponse
             {
                 Item = recalledVibItemLoaded != null ? this.vibItemWrapper.WrapSingleVibItemWithCaveAndSlvCheck(recalledVibItemLoaded, patientId) : null,
-                SamstemmingItem = returnSamstemmingItem && recalledVibItemLoaded != null ? this.samstemmingConverter.FromVibItem(recalledVibItemLoaded, patientInfo, this.GetLastKnownM96Query(patientId), inSamstemming: recalledVibItemLoaded.InVib == false) : null,
+                SamstemmingItem = returnSamstemmingItem && recalledVibItemLoaded != null ? this.samstemmingConverter.FromVibItem(recalledVibItemLoaded, patientInfo, this.GetLastKnownM96Query(patientId), isExternal: recalledVibItemLoaded.InVib == false) : null,
                 WasItemRemoved = recalledVibItem == null
             }, undoResponse);
         }
@@ -896,10 +897,10 @@ namespace FM.Core.AppServer
 
         public StopResult StopPrescription(Guid vibItemId, string reason, CodedString codedReason, DateTime stopDate, bool recallFromRf, Guid patientId, bool updateApprovedBy, bool stoppedInDischarge)
         {
-            var stopResult = this.reseptStopper.Stop(vibItemId, reason, codedReason, stopDate, recallFromRf, updateApprovedBy: updateApprovedBy, stoppedInDischarge: stoppedInDischarge);
+            var stopResult = this.reseptStopper.Stop(vibItemId, reason, codedReason, stopDate, recallFromRf, RecallReasonCodes.Discontinuation, updateApprovedBy: updateApprovedBy, stoppedInDischarge: stoppedInDischarge);
             // Follow-up work after the stop runs only for users who may change prescriptions. The
             // stop itself is done in every case.
-            if (this.checkUserPrivilege.CanChangePrescriptions(this.userInformation.User, userAuthenticated: this.userInformation.IsUserAuthenticated))
+            if (this.checkUserPrivilege.CanChangePrescriptions(this.userInformation.User, this.vibItemRepository.LoadVibItemById(vibItemId, false), this.patientRepository.GetPatientLimitedInfoById(patientId), this.userInformation.IsUserAuthenticated))
             {
                 var patientInfo = this.patientRepository.GetPatientLimitedInfoById(patientId);
                 var user = this.userRepository.GetUserByUserId(this.userInformation.UserId);
@@ -1197,7 +1198,7 @@ namespace FM.Core.AppServer
                     }
                     else
                     {
-                        isValid = this.productTreeService.IsHandelsvarePrescribableToPatient(vibItem.PatientId, handelsvare.ProdGruppe);
+                        isValid = this.productTreeService.IsHandelsvarePrescribableToPatient(vibItem.PatientId, handelsvare.ProdGruppe, null);
                     }
                 }
                 else
@@ -1453,7 +1454,7 @@ namespace FM.Core.AppServer
             // recall whose remote status allows recall.
             if (machine.CanRecall || this.CanOverrideCanRecall(vibItem))
             {
-                machine.Recall(RecallReasonCodes.SlettetAvForskriver, recallReason, isPatientPll: isPatientPll, proposedToRecall: itemProposedToRecall);
+                machine.Recall(RecallReasonCodes.SlettetAvForskriver, recallReason, isPatientPll: isPatientPll, itemProposedToRecall: itemProposedToRecall);
                 vibItem = machine.Item;
             }
             return vibItem;
@@ -1745,7 +1746,7 @@ namespace FM.Core.AppServer
             prescriptionData.HandelsvareProductGroup = productInfo.ProductGroupNr;
             prescriptionData.Refusionshjemmel = productInfo.Refusionshjemmel;
             var resept = this.reseptGenerator.NewResept(null, medForbMatr, prescriptionData);
-            return this.vibItemBuilder.CreateNewVibItem(Guid.Empty, prescriptionData.PrescriptionType, prescriptionData.PrescriptionProperties, null, resept, null, prescriptionData.ProductTreeNodeId, false, note: prescriptionData.Note);
+            return this.vibItemBuilder.CreateNewVibItem(Guid.Empty, prescriptionData.PrescriptionType, prescriptionData.PrescriptionProperties, null, resept, null, prescriptionData.ProductTreeNodeId, false, comment: prescriptionData.Note);
         }
 
         public VibItemInfoBase CreateNewHandelsvarePrescription(Guid patientId, HandelsvarePrescriptionData prescriptionData)
@@ -1796,7 +1797,7 @@ namespace FM.Core.AppServer
                 DischargeDate = prescriptionData.DischargeDate,
                 Note = prescriptionData.Note,
             });
-            var vibItem = this.vibItemBuilder.CreateNewVibItem(patient.Id, prescriptionData.PrescriptionType, prescriptionData.PrescriptionProperties, null, resept, null, prescriptionData.ProductTreeNodeId, false, prescriptionData.DischargeDate, note: prescriptionData.Note, prescriber: prescriptionData.Prescriber);
+            var vibItem = this.vibItemBuilder.CreateNewVibItem(patient.Id, prescriptionData.PrescriptionType, prescriptionData.PrescriptionProperties, null, resept, null, prescriptionData.ProductTreeNodeId, false, prescriptionData.DischargeDate, comment: prescriptionData.Note, forskriver: prescriptionData.Prescriber);
             var stateMachine = this.stateMachineProvider.GetStateMachineForItem(vibItem);
             if (stateMachine.CanSave)
             {
@@ -2159,7 +2160,7 @@ namespace FM.Core.AppServer
             {
                 throw new ArgumentException("Unable to load external Vib item");
             }
-            return this.linkVibItems.LinkToVibItem(libPrescriptionId, newPrescriptionId, recallPrescription, false, questionId, comment, patientId, newVibItem.ExternalId, localPrescriptionIsHead, isLibAnsvarlig, linkAsDelivery);
+            return this.linkVibItems.LinkToVibItem(libPrescriptionId, newPrescriptionId, recallPrescription, false, questionId, comment, patientId, newVibItem.ExternalId, localPrescriptionIsHead, isLibAnsvarlig, linkAsDelivery, false, false, false, false);
 
         }
 
@@ -2171,7 +2172,7 @@ namespace FM.Core.AppServer
         private VibItem LoadVibItemInfoForRemoteItem(XElement item, Guid patientId, bool forImport = false, CodedString state = null, CodedString reseptStatus = null)
         {
             var patient = this.patientRepository.GetPatientById(patientId, false);
-            return this.createVibItemFromEnkeltoppforingVib.CreateUnpersistedVibItem((Common.DataModel.M25.V2013_10_08.EnkeltoppforingLIB)item, patient, forImport, state, reseptStatus);
+            return this.createVibItemFromEnkeltoppforingVib.CreateUnpersistedVibItem((Common.DataModel.M25.V2013_10_08.EnkeltoppforingLIB)item, patient, forImport, state, reseptStatus, null);
         }
 
         public VibItemInfoBase LoadLibItemInfoForRemoteItem(XElement item, Guid patientId, CodedString state)
@@ -2244,7 +2245,7 @@ namespace FM.Core.AppServer
             var remoteIds = this.vibItemRepository.LoadVibItemByMessageId(externalRfId, false);
             if (remoteIds != null)
             {
-                var item = this.linkVibItems.LinkToVibItem(localPrescriptionId, remoteIds.Id, true, false, null, string.Empty, patientId, remoteIds.HistoryGroupId)?.NewItem as LibItemInfo;
+                var item = this.linkVibItems.LinkToVibItem(localPrescriptionId, remoteIds.Id, true, false, null, string.Empty, patientId, remoteIds.HistoryGroupId, false, false, false, false, false, false, false)?.NewItem as LibItemInfo;
                 if (item != null)
                 {
                     samstemmingItem = this.samstemmingConverter.FromLibItemInfo(item, false, false);
@@ -2264,7 +2265,7 @@ namespace FM.Core.AppServer
             if (localItemId.HasValue && localItemId.Value != Guid.Empty)
             {
                 item = this.linkVibItems.LinkToVibItem(localItemId.Value, prescriptionId, true, false, null,
-                    string.Empty, patientId, externalId, false, localUserIsLibAnsvarlig)?.NewItem;
+                    string.Empty, patientId, externalId, false, localUserIsLibAnsvarlig, false, false, false, false, false)?.NewItem;
             }
             return item;
         }
@@ -2325,7 +2326,7 @@ namespace FM.Core.AppServer
                 this.vibItemRepository.UpdateExternalId(vibItem.Id, treatmentId);
                 var patientInfo = this.patientRepository.GetPatientLimitedInfoById(vibItem.PatientId);
                 
-                var libInfoItem = this.samstemmingConverter.FromVibItem(vibItem, patientInfo, this.GetLastKnownM96Query(vibItem.PatientId));
+                var libInfoItem = this.samstemmingConverter.FromVibItem(vibItem, patientInfo, this.GetLastKnownM96Query(vibItem.PatientId), false);
 
                 if (undoableParentVibItem != null)
                 {
@@ -2423,7 +2424,7 @@ namespace FM.Core.AppServer
             {
                 if (removeAndLinkIdInfo.HeadId != null && removeAndLinkIdInfo.HeadId.Value != Guid.Empty)
                 {
-                    this.linkVibItems.LinkRemoteItemsAutomatically(patientId, removeAndLinkIdInfo.HeadId.Value, removeAndLinkIdInfo.LocalId, removeAndLinkIdInfo.ExternalId, false);
+                    this.linkVibItems.LinkRemoteItemsAutomatically(patientId, removeAndLinkIdInfo.HeadId.Value, removeAndLinkIdInfo.LocalId, removeAndLinkIdInfo.ExternalId, false, false);
                 }
             }
 
@@ -2491,7 +2492,7 @@ namespace FM.Core.AppServer
                 {
                     item = this.samstemmingConverter.FromVibItem(recalledItem,
                         this.patientRepository.GetPatientLimitedInfoById(patientId),
-                        this.GetLastKnownM96Query(patientId));
+                        this.GetLastKnownM96Query(patientId), false);
                 }
             }
             return item;
@@ -2505,7 +2506,7 @@ namespace FM.Core.AppServer
             {
                 item = this.samstemmingConverter.FromVibItem(vibItem,
                     this.patientRepository.GetPatientLimitedInfoById(patientId),
-                    this.GetLastKnownM96Query(patientId));
+                    this.GetLastKnownM96Query(patientId), false);
             }
 
             return item;
@@ -2532,7 +2533,7 @@ namespace FM.Core.AppServer
             vibItem.InVib = inVib;
             this.vibItemRepository.Update(vibItem, skipUpdateRemoteOtherPrescriptionRefs: true);
             var patientInfo = this.patientRepository.GetPatientLimitedInfoById(vibItem.PatientId);
-            return this.samstemmingConverter.FromVibItem(vibItem, patientInfo, this.GetLastKnownM96Query(vibItem.PatientId));
+            return this.samstemmingConverter.FromVibItem(vibItem, patientInfo, this.GetLastKnownM96Query(vibItem.PatientId), false);
 
         }
 
@@ -2547,7 +2548,7 @@ namespace FM.Core.AppServer
             vibItem.TreatmentStop = null;
             this.vibItemRepository.Update(vibItem, VibItemUpdateFlags.AllowUndo, skipUpdateRemoteOtherPrescriptionRefs: true);
             var patientInfo = this.patientRepository.GetPatientLimitedInfoById(vibItem.PatientId);
-            return this.samstemmingConverter.FromVibItem(vibItem, patientInfo, this.GetLastKnownM96Query(vibItem.PatientId));
+            return this.samstemmingConverter.FromVibItem(vibItem, patientInfo, this.GetLastKnownM96Query(vibItem.PatientId), false);
         }
     }
 }
