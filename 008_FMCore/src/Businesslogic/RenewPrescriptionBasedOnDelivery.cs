@@ -91,7 +91,7 @@ namespace FM.Core.Businesslogic
         public bool IsUnknownMedInFest(VibItem prescription, Utlevering delivery)
         {
             var unknown = false;
-            Resept resept = prescription.Prescription;
+            FM.Common.DataModel.M1.V2013_10_08.Resept resept = prescription.Prescription;
             if (resept != null && resept.ReseptDokLegemiddel != null)
             {
                 LegemiddelMerkevare merkevare = resept.ReseptDokLegemiddel.Forskrivning.LegemiddelMerkevare;

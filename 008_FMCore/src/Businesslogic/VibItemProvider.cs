@@ -811,7 +811,7 @@ namespace FM.Core.Businesslogic
             LibViewer viewer = new LibViewer(vibItem);
 
             // Merge more detailed prescriptions.
-            Resept resept = vibItem.Prescription;
+            FM.Common.DataModel.M1.V2013_10_08.Resept resept = vibItem.Prescription;
             if (resept == null)
             {
                 return;
@@ -885,7 +885,7 @@ namespace FM.Core.Businesslogic
                 item.SlvApplicationStatus = new SlvApplicationStatus { Status = listeelement.StatusSoknadSlv, StatusDate = listeelement.SendtSLVDato.GetValueOrDefault(clock.Now) };
             }
 
-            Resept resept = item.Prescription;
+            FM.Common.DataModel.M1.V2013_10_08.Resept resept = item.Prescription;
             if(resept != null)
             { 
                 item.PrescriptionProperties.ShortDosing = resept.ReseptDokLegemiddel?.Forskrivning?.Kortdose;
@@ -1136,7 +1136,7 @@ namespace FM.Core.Businesslogic
         /// </summary>
         public void CreateVirkestoffList(VibItem item)
         {
-            Resept resept = item.Prescription;
+            FM.Common.DataModel.M1.V2013_10_08.Resept resept = item.Prescription;
             if (resept == null)
             {
                 return;

@@ -5,6 +5,7 @@ using FM.Common.DataModel.EpjApi;
 
 namespace FM.Core.Businesslogic.Epj
 {
+    using Resept = FM.Common.DataModel.EpjApi.Resept;
     /// <summary>
     /// Maps local prescriptions to the EHR resept format.
     /// </summary>

@@ -22,6 +22,7 @@ using FM.Common.DataModel.M81.V2013_10_08;
 
 namespace FM.Core.Businesslogic.Kjernejournal
 {
+    using Resept = FM.Core.Repositories.Kjernejournal.Resept;
     public class KjernejournalSender : IKjernejournalSender
     {
         private readonly IVibItemRepository vibItemRepository;

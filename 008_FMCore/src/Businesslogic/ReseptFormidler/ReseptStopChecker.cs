@@ -49,7 +49,7 @@ namespace FM.Core.Businesslogic.ReseptFormidler
                     // are marked not in the exchange with false passed.
                     if (vibItem.CurrentState == VibItemStates.InRf)
                     {
-                        stateMachine.SetToRecalledRf();
+                        stateMachine.SetToRecalledRf(null, null, null);
                     }
                     else
                     {
