@@ -48,5 +48,15 @@ namespace FM.Core.Businesslogic
         /// Looks the user up by user name rather than by id.
         /// </summary>
         NumberOfMessagesToSign GetNumberOfMessagesToSign(string userName);
+
+        /// <summary>
+        /// How long an unsigned message may wait in the queue before it expires.
+        /// </summary>
+        int ExpireTimeInHours { get; }
+
+        /// <summary>
+        /// The current patient's queue items registered longer ago than ExpireTimeInHours.
+        /// </summary>
+        IEnumerable<QueueItem> GetExpiredItems();
     }
 }

@@ -96,6 +96,17 @@ namespace FM.Core.Businesslogic
             return queue.QueueItems;
         }
 
+        /// <summary>
+        /// Unsigned messages expire after three days (72 hours).
+        /// </summary>
+        public int ExpireTimeInHours => 72;
+
+        public IEnumerable<QueueItem> GetExpiredItems()
+        {
+            var earlierThan = clock.Now.AddHours(-ExpireTimeInHours);
+            return queue.QueueItems.Where(item => item.Registered < earlierThan).ToList();
+        }
+
         public void RemoveM5(VibItem vibItem)
         {
             if (queue?.QueueItems != null && vibItem != null)

@@ -13,13 +13,13 @@ namespace FM.Core.Businesslogic.Resept
         /// <summary>
         /// refToParent links the new message to an earlier one.
         /// </summary>
-        MsgHead NewMsgHead(CS messageType, FM.Common.DataModel.MsgHead.V2006_05_24.Patient patient, XTypedElement content, string refToParent);
+        MsgHead NewMsgHead(CS messageType, FM.Common.DataModel.MsgHead.V2006_05_24.Patient patient, XTypedElement content, string refToParent = null);
         MsgHead NewMsgHeadForEpjApiPrescriptions(FM.Common.DataModel.MsgHead.V2006_05_24.Patient patient, XTypedElement content, string msgId = null);
         /// <summary>
         /// Fills in the receiver, responsible organisation and sender so the message is ready to be
         /// signed.
         /// </summary>
-        MsgHead NewMsgHeadReadyForSigning(CS messageType, PatientItem patient, XTypedElement content, MsgHeadReceiver receiver, Organisation organisationResponsible, User sender, string refToParent);
+        MsgHead NewMsgHeadReadyForSigning(CS messageType, PatientItem patient, XTypedElement content, MsgHeadReceiver receiver, Organisation organisationResponsible, User sender, string refToParent = null);
 		MsgHead NewMsgHeadReadyForSigning(CS messageType,XTypedElement content,MsgHeadReceiver receiver, Institution institution, User sender);
         /// <summary>
         /// Ready for signing but without a healthcare professional as sender.

@@ -38,7 +38,7 @@ namespace FM.Core.Businesslogic.Resept
             this.serverConfiguration = serverConfiguration;
         }
 
-        public V2006_05_24.MsgHead NewMsgHead(V2006_05_24.CS messageType, V2006_05_24.Patient patient, XTypedElement content, string refToParent)
+        public V2006_05_24.MsgHead NewMsgHead(V2006_05_24.CS messageType, V2006_05_24.Patient patient, XTypedElement content, string refToParent = null)
         {
             var msgHead = new V2006_05_24.MsgHead
             {
@@ -388,7 +388,7 @@ namespace FM.Core.Businesslogic.Resept
             return msgHead;
         }
 
-        public V2006_05_24.MsgHead NewMsgHeadReadyForSigning(V2006_05_24.CS messageType, PatientItem patient, XTypedElement content, MsgHeadReceiver receiver, V2006_05_24.Organisation organisationResponsible, User sender, string refToParent)
+        public V2006_05_24.MsgHead NewMsgHeadReadyForSigning(V2006_05_24.CS messageType, PatientItem patient, XTypedElement content, MsgHeadReceiver receiver, V2006_05_24.Organisation organisationResponsible, User sender, string refToParent = null)
         {
             // Only M241 messages let the sender's Fnr through into the healthcare professional
             // idents.
