@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
 using FM.Common.DataModel;
-using FM.Common.DataModel.M30.V2011_01_01;
+using FM.Common.DataModel.M30.V2013_10_08;
 using FM.Core.Exceptions;
 using FM.Core.Repositories;
 

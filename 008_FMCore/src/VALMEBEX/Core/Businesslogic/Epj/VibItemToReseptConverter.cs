@@ -28,6 +28,7 @@ using ReseptDokHandelsvare = FM.Common.DataModel.EpjApi.ReseptDokHandelsvare;
 
 namespace FM.Core.Businesslogic.Epj
 {
+    using VarselSlv = FM.Common.DataModel.EpjApi.VarselSlv;
     using Resept = FM.Common.DataModel.M1.V2013_10_08.Resept;
     public class VibItemToReseptConverter : IVibItemToReseptConverter
     {
