@@ -483,7 +483,7 @@ namespace FM.Core.Businesslogic
 
                             if (reseptStatus == ReseptStatus.Tilbakekalt)
                             {
-                                IStateMachineActions sm = stateMachineProvider.GetStateMachineForItem(knownPrescription, false, false, checkExternalResources: false);
+                                IStateMachineActions sm = stateMachineProvider.GetStateMachineForItem(knownPrescription, false, false);
                                 if (sm.CanSetToRecalledRf)
                                 {
                                     sm.SetToRecalledRf(m5MsgHead, tilbakekalling, newReseptId);

@@ -297,7 +297,7 @@ namespace FM.Core.Businesslogic.Samstemming
 							var rfVibItem = m25.LocalLibItemInfo.Item;
 							// The change time is taken from the incoming item of the matched row,
 							// while the link and import use its local item.
-							if (this.LastChangedDatesNotEqual(m25.IncomingVibItem, item.LibOppforing.SistEndret))
+							if (LastChangedDatesNotEqual(m25.IncomingVibItem, item.LibOppforing.SistEndret))
 							{
 								if (rfVibItem.InVib is false)
 								{

@@ -522,7 +522,7 @@ namespace FM.Core.Businesslogic.Samstemming
             return true;
         }
 
-        private static bool BothAreNullOrEqual(CV rCv, CV sCv)
+        private static bool BothAreNullOrEqual(FM.Common.DataModel.Stds.CV rCv, FM.Common.DataModel.Stds.CV sCv)
         {
             // A null on either side counts as equal, so a field that is missing on just one side
             // never makes prescriptions differ. Only two present, unequal values do.
@@ -780,7 +780,7 @@ namespace FM.Core.Businesslogic.Samstemming
             {
                 MsgHead m25Head = (MsgHead) m25Item.M25Message;
                 entryDoctor = m25Head.MsgInfo.Sender.Organisation.HealthcareProfessional != null
-                    ? m25Head.MsgInfo.Sender.Organisation.HealthcareProfessional.FullName()
+                    ? m25Head.MsgInfo.Sender.Organisation.HealthcareProfessional.FullName(false)
                     : string.Empty;
                 entryOrganization = m25Head.MsgInfo.Sender.Organisation.OrganisationName;
 

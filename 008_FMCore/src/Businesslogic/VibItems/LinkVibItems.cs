@@ -470,7 +470,8 @@ namespace FM.Core.Businesslogic.VibItems
                    m8DocumentId,
                    remotePrescriptionDelivery.Utlevering,
                    remotePrescriptionDelivery.Ref10Id,
-                   !remotePrescriptionDelivery.IsM8);
+                   !remotePrescriptionDelivery.IsM8,
+                   remotePrescriptionDelivery.Papirresept == true);
             }
 
             var remotePrescriptionStateMachine = stateMachineProvider.GetStateMachineForItem(remotePrescription);
