@@ -4,7 +4,7 @@ namespace FM.Core.Businesslogic.Medication
     using System.Globalization;
     using FM.Common.ClientServerApi;
     using FM.Common.DataModel.Stds;
-    using FM.Common.DataModel.Forskrivning.V2013_10_08;
+    using FM.Common.DataModel.Forskrivning.DEPRECATED.V2010_04_01;
     using FM.Core.Exceptions;
     using FM.Core.Repositories;
     using FM.Core.Repositories.Impl;

@@ -16,7 +16,6 @@ using FM.Core.Businesslogic.Samstemming;
 using FM.Core.Businesslogic.StateMachine;
 using FM.Core.Businesslogic.VibItems;
 using FM.Core.Repositories;
-using ValidationResult = FM.Common.ClientServerApi.ValidationResult;
 
 namespace FM.Core.Businesslogic.VibItems
 {
