@@ -1356,7 +1356,7 @@ namespace FM.Core.Businesslogic.ReseptFormidler
                                         var newVibItem = vibItemBuilder.CreateNewVibItem(localItem.PatientId, localItem.PrescriptionType, localItem.PrescriptionProperties.Clone(), localItem.AntiCoagulantDosingProperties,
                                                                                          reseptGenerator.NewResept(localItem.M1ConvertedClone), localItem, -1, false, null, null, null, false, null, false, false);
                                         var stateMachineActions = stateMachineProvider.GetStateMachineForItem(newVibItem);
-                                        stateMachineActions.Save(false, RecallReasonCodes.Renewal);
+                                        stateMachineActions.Save(false, RecallReasonCodes.Renewal, CodingSystems.ItemSource.M25);
                                         previousVersionsRecaller.RecallPreviousVersionsIfNeeded(stateMachineActions.Item, "Fornyelse", RecallReasonCodes.Renewal);
                                     }
                                 } 
@@ -1807,7 +1807,7 @@ namespace FM.Core.Businesslogic.ReseptFormidler
         /// Two nulls are equal, and one null against a value is not equal. Otherwise CV.Equals
         /// decides.
         /// </summary>
-        private static bool BothAreNullOrEqual(CV rCv, CV sCv)
+        private static bool BothAreNullOrEqual(FM.Common.DataModel.Stds.CV rCv, FM.Common.DataModel.Stds.CV sCv)
         {
             if (rCv != null && sCv != null)
             {
@@ -1916,7 +1916,7 @@ namespace FM.Core.Businesslogic.ReseptFormidler
                 {
                     return null;
                 }
-                stateMachineActions.Save(true, RecallReasonCodes.LibUpdate);
+                stateMachineActions.Save(true, RecallReasonCodes.LibUpdate, CodingSystems.ItemSource.M25);
                 savedPrescriptions.Add(vibItem.Id);
             }
             return savedPrescriptions;
@@ -2014,7 +2014,7 @@ namespace FM.Core.Businesslogic.ReseptFormidler
                         {
                             var utleveringId = documents.StoreDocument(dispense.ToString(), CodingSystems.MessageType.MessageTypeSisteUtlevering().V);
                             var storedItem = stateMachineProvider.GetStateMachineForItem(linkedVibItem);
-                            storedItem.ProcessSisteUtlvering(utleveringId, utlevering, dispense.RefM10);
+                            storedItem.ProcessSisteUtlevering(utleveringId, utlevering, dispense.RefM10);
                             vibItemAlteredOutsideFlow = vibItemAlteredOutsideFlow || linkedVibItem.Id == vibItem.Id;
                         }
                     }
