@@ -18,6 +18,7 @@ using System.Text;
 using System.Xml;
 using System.Xml.Serialization;
 using Xml.Schema.Linq;
+using IVibItemToReseptConverter = FM.Core.Businesslogic.Epj.IVibItemToReseptConverter;
 
 namespace FM.Core.Businesslogic.Export
 {
@@ -150,7 +151,7 @@ namespace FM.Core.Businesslogic.Export
                 // First, not FirstOrDefault, so every wrapped item must map back to a loaded
                 // prescription. Otherwise this throws and the whole export fails.
                 pasient.Resept.Add(vibItemToReseptConverter.Convert(prescriptions.First(x => x.Id == prescription.VibItemId),
-                    previousRfid, prescription as LibItemInfo));
+                    previousRfid, prescription as LibItemInfo, false));
             }
 
             // Whitespace-only history is treated as absent, so no element is written for it.
