@@ -16,7 +16,6 @@ using FM.Core.Businesslogic.Samstemming;
 using FM.Core.Businesslogic.StateMachine;
 using FM.Core.Businesslogic.VibItems;
 using FM.Core.Repositories;
-using ValidationResult = FM.Common.ClientServerApi.ValidationResult;
 
 namespace FM.Core.Businesslogic.VibItems
 {
@@ -470,7 +469,8 @@ namespace FM.Core.Businesslogic.VibItems
                    m8DocumentId,
                    remotePrescriptionDelivery.Utlevering,
                    remotePrescriptionDelivery.Ref10Id,
-                   !remotePrescriptionDelivery.IsM8);
+                   !remotePrescriptionDelivery.IsM8,
+                   remotePrescriptionDelivery.Papirresept == true);
             }
 
             var remotePrescriptionStateMachine = stateMachineProvider.GetStateMachineForItem(remotePrescription);
