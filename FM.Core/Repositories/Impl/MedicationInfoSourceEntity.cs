@@ -16,6 +16,7 @@ namespace FM.Core.Repositories.Impl
 
         private Guid _Id;
         private Guid _MedicationReviewId;
+        private string _InformationSource;
         private EntityRef<MedicationReviewEntity> _MedicationReviewEntity;
 
         public MedicationInfoSourceEntity()
@@ -58,6 +59,25 @@ namespace FM.Core.Repositories.Impl
                     this.SendPropertyChanging();
                     this._MedicationReviewId = value;
                     this.SendPropertyChanged("MedicationReviewId");
+                }
+            }
+        }
+
+        /// <summary>
+        /// The source the reviewer consulted (MedicationInfoSource.InformationSource, the code the review screen
+        /// offers).
+        /// </summary>
+        [Column(Storage = "_InformationSource", DbType = "NVarChar(MAX) NOT NULL", CanBeNull = false)]
+        public string InformationSource
+        {
+            get { return this._InformationSource; }
+            set
+            {
+                if (this._InformationSource != value)
+                {
+                    this.SendPropertyChanging();
+                    this._InformationSource = value;
+                    this.SendPropertyChanged("InformationSource");
                 }
             }
         }
