@@ -10,6 +10,9 @@ using FM.Common.Utilities;
 using FM.Core.Exceptions;
 using FM.Core.Repositories.Impl;
 using VALMEBEX.Common.DataModel;
+using ArItemType = FM.Common.ClientServerApi.ArItem.ItemType;
+using ItemType = FM.Common.ClientServerApi.ArItem.ItemType;
+using SearchItemSource = FM.Common.ClientServerApi.ArItem.SearchItemSource;
 
 namespace FM.Core.Repositories
 {

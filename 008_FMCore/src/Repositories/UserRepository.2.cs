@@ -7,6 +7,7 @@ using System.Threading;
 using System.Transactions;
 using FM.Common.DataModel;
 using static FM.Common.DataModel.CodingSystems;
+using static FM.Common.DataModel.CodingSystems.Identity;
 using FM.Common.DataModel.MsgHead.V2006_05_24;
 using FM.Core.Framework;
 using FM.Core.Repositories.Impl;

@@ -12,6 +12,7 @@ using FM.Common.DataModel.Stds;
 using FM.Common.Framework;
 using FM.Core.Framework;
 using FM.Core.Repositories.Impl;
+using CV = FM.Common.DataModel.Stds.CV;
 
 namespace FM.Core.Repositories
 {

@@ -16,8 +16,6 @@ namespace FM.Core.Repositories
 
     using StructureMap;
 
-    using IConnectEdifactService = EPrescription.IConnectEdifactService;
-
     /// <summary>
     /// The user repository.
     /// </summary>

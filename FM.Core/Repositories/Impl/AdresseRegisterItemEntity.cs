@@ -15,16 +15,16 @@ namespace FM.Core.Repositories.Impl
         private static readonly PropertyChangingEventArgs emptyChangingEventArgs = new PropertyChangingEventArgs(string.Empty);
 
         private Guid _Id;
-        private int _HerId;
-        private int? _HprId;
+        private string _HerId;
+        private string _HprId;
         private int _ItemType;
-        private short _Source;
+        private short? _Source;
         private string _Name;
         private string _ParentName;
         private string _FirstName;
         private string _LastName;
-        private int? _OrganizationNumber;
-        private int? _ParentOrganizationNumber;
+        private string _OrganizationNumber;
+        private string _ParentOrganizationNumber;
         private string _HealtcareProffessionTypes;
         private string _Speciality;
         private string _AddressInformation;
@@ -65,8 +65,8 @@ namespace FM.Core.Repositories.Impl
             }
         }
 
-        [Column(Storage = "_HerId", DbType = "Int NOT NULL")]
-        public int HerId
+        [Column(Storage = "_HerId", DbType = "NVarChar(50) NOT NULL")]
+        public string HerId
         {
             get { return this._HerId; }
             set
@@ -80,8 +80,8 @@ namespace FM.Core.Repositories.Impl
             }
         }
 
-        [Column(Storage = "_HprId", DbType = "Int")]
-        public int? HprId
+        [Column(Storage = "_HprId", DbType = "NVarChar(50)")]
+        public string HprId
         {
             get { return this._HprId; }
             set
@@ -110,8 +110,8 @@ namespace FM.Core.Repositories.Impl
             }
         }
 
-        [Column(Storage = "_Source", DbType = "SmallInt NOT NULL")]
-        public short Source
+        [Column(Storage = "_Source", DbType = "SmallInt")]
+        public short? Source
         {
             get { return this._Source; }
             set
@@ -185,8 +185,8 @@ namespace FM.Core.Repositories.Impl
             }
         }
 
-        [Column(Storage = "_OrganizationNumber", DbType = "Int")]
-        public int? OrganizationNumber
+        [Column(Storage = "_OrganizationNumber", DbType = "NVarChar(50)")]
+        public string OrganizationNumber
         {
             get { return this._OrganizationNumber; }
             set
@@ -200,8 +200,8 @@ namespace FM.Core.Repositories.Impl
             }
         }
 
-        [Column(Storage = "_ParentOrganizationNumber", DbType = "Int")]
-        public int? ParentOrganizationNumber
+        [Column(Storage = "_ParentOrganizationNumber", DbType = "NVarChar(50)")]
+        public string ParentOrganizationNumber
         {
             get { return this._ParentOrganizationNumber; }
             set

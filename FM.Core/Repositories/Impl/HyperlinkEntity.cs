@@ -18,7 +18,7 @@ namespace FM.Core.Repositories.Impl
         private string _Name;
         private string _Url;
         private int _Order;
-        private Guid? _OrganizationHierarchyId;
+        private Guid _OrganizationHierarchyId;
 
         public HyperlinkEntity()
         {
@@ -89,8 +89,8 @@ namespace FM.Core.Repositories.Impl
             }
         }
 
-        [Column(Storage = "_OrganizationHierarchyId", DbType = "UniqueIdentifier")]
-        public Guid? OrganizationHierarchyId
+        [Column(Storage = "_OrganizationHierarchyId", DbType = "UniqueIdentifier NOT NULL")]
+        public Guid OrganizationHierarchyId
         {
             get { return this._OrganizationHierarchyId; }
             set

@@ -19,7 +19,7 @@ namespace FM.Core.Repositories.Impl
         private string _Name;
         private string _Version;
         private DateTime _CreateTime;
-        private DateTime _LastUpdated;
+        private DateTime? _LastUpdated;
 
         public LocalSystemsInfoEntity()
         {
@@ -105,8 +105,8 @@ namespace FM.Core.Repositories.Impl
             }
         }
 
-        [Column(Storage = "_LastUpdated", DbType = "DateTime NOT NULL")]
-        public DateTime LastUpdated
+        [Column(Storage = "_LastUpdated", DbType = "DateTime")]
+        public DateTime? LastUpdated
         {
             get { return this._LastUpdated; }
             set

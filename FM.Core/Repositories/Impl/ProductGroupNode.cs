@@ -14,18 +14,18 @@ namespace FM.Core.Repositories.Impl
     {
         private static readonly PropertyChangingEventArgs emptyChangingEventArgs = new PropertyChangingEventArgs(string.Empty);
 
-        private string _Id;
-        private string _Parent;
+        private int _Id;
+        private int _Parent;
         private string _ObjId;
         private string _Code;
         private string _Text;
         private bool _IsGroup;
         private bool _IsProduct;
-        private string _Prescribable;
-        private string _HasChildren;
-        private string _HasConditions;
-        private string _HasPrescribableChild;
-        private string _HasVilkarOfType1Or2;
+        private char _Prescribable;
+        private char _HasChildren;
+        private char _HasConditions;
+        private char _HasPrescribableChild;
+        private char _HasVilkarOfType1Or2;
 
         public ProductGroupNode()
         {
@@ -36,8 +36,8 @@ namespace FM.Core.Repositories.Impl
 
         public event PropertyChangedEventHandler PropertyChanged;
 
-        [Column(Storage = "_Id", DbType = "NVarChar(MAX)", IsPrimaryKey = true, CanBeNull = false)]
-        public string Id
+        [Column(Storage = "_Id", DbType = "Int NOT NULL", IsPrimaryKey = true)]
+        public int Id
         {
             get { return this._Id; }
             set
@@ -51,8 +51,8 @@ namespace FM.Core.Repositories.Impl
             }
         }
 
-        [Column(Storage = "_Parent", DbType = "NVarChar(MAX)")]
-        public string Parent
+        [Column(Storage = "_Parent", DbType = "Int NOT NULL")]
+        public int Parent
         {
             get { return this._Parent; }
             set
@@ -141,8 +141,8 @@ namespace FM.Core.Repositories.Impl
             }
         }
 
-        [Column(Storage = "_Prescribable", DbType = "NVarChar(MAX)")]
-        public string Prescribable
+        [Column(Storage = "_Prescribable", DbType = "Char(1) NOT NULL")]
+        public char Prescribable
         {
             get { return this._Prescribable; }
             set
@@ -156,8 +156,8 @@ namespace FM.Core.Repositories.Impl
             }
         }
 
-        [Column(Storage = "_HasChildren", DbType = "NVarChar(MAX)")]
-        public string HasChildren
+        [Column(Storage = "_HasChildren", DbType = "Char(1) NOT NULL")]
+        public char HasChildren
         {
             get { return this._HasChildren; }
             set
@@ -171,8 +171,8 @@ namespace FM.Core.Repositories.Impl
             }
         }
 
-        [Column(Storage = "_HasConditions", DbType = "NVarChar(MAX)")]
-        public string HasConditions
+        [Column(Storage = "_HasConditions", DbType = "Char(1) NOT NULL")]
+        public char HasConditions
         {
             get { return this._HasConditions; }
             set
@@ -186,8 +186,8 @@ namespace FM.Core.Repositories.Impl
             }
         }
 
-        [Column(Storage = "_HasPrescribableChild", DbType = "NVarChar(MAX)")]
-        public string HasPrescribableChild
+        [Column(Storage = "_HasPrescribableChild", DbType = "Char(1) NOT NULL")]
+        public char HasPrescribableChild
         {
             get { return this._HasPrescribableChild; }
             set
@@ -201,8 +201,8 @@ namespace FM.Core.Repositories.Impl
             }
         }
 
-        [Column(Storage = "_HasVilkarOfType1Or2", DbType = "NVarChar(MAX)")]
-        public string HasVilkarOfType1Or2
+        [Column(Storage = "_HasVilkarOfType1Or2", DbType = "Char(1) NOT NULL")]
+        public char HasVilkarOfType1Or2
         {
             get { return this._HasVilkarOfType1Or2; }
             set

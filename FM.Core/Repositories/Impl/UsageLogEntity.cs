@@ -19,7 +19,7 @@ namespace FM.Core.Repositories.Impl
         private Guid _UserId;
         private Guid? _PatientId;
         private Guid? _InstitutionId;
-        private short _Operation;
+        private char _Operation;
 
         public UsageLogEntity()
         {
@@ -105,8 +105,8 @@ namespace FM.Core.Repositories.Impl
             }
         }
 
-        [Column(Storage = "_Operation", DbType = "SmallInt NOT NULL")]
-        public short Operation
+        [Column(Storage = "_Operation", DbType = "Char(1) NOT NULL")]
+        public char Operation
         {
             get { return this._Operation; }
             set
