@@ -8,6 +8,7 @@ using FM.Common.DataModel.MsgHead.V2006_05_24;
 using FM.Common.Framework;
 using FM.Common.Utilities;
 using FM.Core.Exceptions;
+using FM.Core.Framework;
 using FM.Core.Repositories.Impl;
 
 namespace FM.Core.Repositories

@@ -17,7 +17,7 @@ namespace FM.Core.Repositories.Impl
         private string _Id;
         private string _Value;
         private bool? _IsConfigurable;
-        private string _InView;
+        private int _InView;
         private int? _OrderInView;
 
         public SystemConfigurationEntity()
@@ -74,8 +74,8 @@ namespace FM.Core.Repositories.Impl
             }
         }
 
-        [Column(Storage = "_InView", DbType = "NVarChar(MAX)")]
-        public string InView
+        [Column(Storage = "_InView", DbType = "Int NOT NULL")]
+        public int InView
         {
             get { return this._InView; }
             set

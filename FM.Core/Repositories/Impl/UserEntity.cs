@@ -19,7 +19,7 @@ namespace FM.Core.Repositories.Impl
         private string _Password;
         private string _EpjPassword;
         private bool _IsEnabled;
-        private Guid? _HealthcareProfessionalDocumentId;
+        private Guid _HealthcareProfessionalDocumentId;
         private bool? _HasRightToPrescribeMedications;
         private bool _IsSamstemmingHelpExpanded;
         private string _PrescriptionPrivileges;
@@ -207,8 +207,8 @@ namespace FM.Core.Repositories.Impl
             }
         }
 
-        [Column(Storage = "_HealthcareProfessionalDocumentId", DbType = "UniqueIdentifier")]
-        public Guid? HealthcareProfessionalDocumentId
+        [Column(Storage = "_HealthcareProfessionalDocumentId", DbType = "UniqueIdentifier NOT NULL")]
+        public Guid HealthcareProfessionalDocumentId
         {
             get { return this._HealthcareProfessionalDocumentId; }
             set
