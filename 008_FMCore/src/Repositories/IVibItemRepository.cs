@@ -10,6 +10,7 @@ using FM.Common.DataModel.M1.V2013_10_08;
 using FM.Common.DataModel.M30.V2013_10_08;
 using FM.Core.Businesslogic.ReseptFormidler;
 using FM.Core.Repositories.Impl;
+using ReseptDokLegemiddel = FM.Common.DataModel.M1.V2013_10_08.ReseptDokLegemiddel;
 
 namespace FM.Core.Repositories
 {
