@@ -7,7 +7,7 @@ namespace FM.Core.Repositories
     /// Repository implementation that defines a set operations for managing persistent
     /// Delivery Agent objects.
     /// </summary>
-    public class DeliveryAgentRepository : IDeliveryAgentRepository
+    public partial class DeliveryAgentRepository : IDeliveryAgentRepository
     {
         private readonly IDataContextProvider dataContextProvider;
         private readonly IAddressRegisterItemRepository arRepository;

@@ -17,7 +17,7 @@ using FM.Core.Repositories.Impl;
 
 namespace FM.Core.Repositories
 {
-    public class MessageLogRepository : IMessageLogRepository
+    public partial class MessageLogRepository : IMessageLogRepository
     {
         private readonly IDataContextProvider dataContextProvider;
         private readonly IClock clock;
