@@ -2,7 +2,6 @@ namespace FM.Core.AppServer
 {
     using FM.Common.Framework;
     using FM.Core.Framework;
-    using FM.Core.Repositories;
     using FM.Core.Repositories.Impl;
 
     using StructureMap;
@@ -12,7 +11,6 @@ namespace FM.Core.AppServer
     /// ApplicationServerBootstrapper. Every interface I{Name} of FM.Core resolves to its class
     /// {Name}, an interface with one class only to that class; each message type's IMessageHandler&lt;T&gt; to
     /// its handler (MessagePipeline routes by it), each IEntityLinkBuilder&lt;T&gt; likewise (LinkBuilder);
-    /// each catalogue record type's IFestRecordRepository&lt;T&gt; to FestRecordRepository&lt;T&gt;;
     /// every IService is registered so the
     /// application server can start them all. The data context provider lives for one request
     /// scope, as the repositories of one request share its connection; the server-wide state
@@ -32,7 +30,6 @@ namespace FM.Core.AppServer
                 scan.ConnectImplementationsToTypesClosing(typeof(IEntityLinkBuilder<>));
             });
 
-            For(typeof(IFestRecordRepository<>)).Use(typeof(FestRecordRepository<>));
             ForSingletonOf<IApplicationServer>().Use<ApplicationServer>();
             ForSingletonOf<IResolveHostName>().Use<ResolveHostName>();
 
