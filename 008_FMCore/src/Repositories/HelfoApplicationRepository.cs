@@ -19,7 +19,7 @@ namespace FM.Core.Repositories
 
     using Xml.Schema.Linq;
 
-    public class HelfoApplicationRepository : IHelfoApplicationRepository
+    public partial class HelfoApplicationRepository : IHelfoApplicationRepository
     {
         #region Constructors and Destructors
 

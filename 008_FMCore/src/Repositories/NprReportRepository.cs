@@ -18,7 +18,7 @@ namespace FM.Core.Repositories
     /// Holds no state beyond the injected provider, so anything needing the database must obtain
     /// its context from that provider rather than from a field.
     /// </summary>
-    public class NprReportRepository : INprReportRepository
+    public partial class NprReportRepository : INprReportRepository
     {
         private readonly IDataContextProvider dataContextProvider;
 
