@@ -71,6 +71,10 @@ namespace FM.Core.Repositories
         /// </summary>
         VibItem LoadVibItemById(Guid id, bool filterOutPllQuestions, bool includeDeleted = false, bool includeRemoved = false);
         /// <summary>
+        /// The form the callers that do not filter use: as LoadVibItemById(id, false).
+        /// </summary>
+        VibItem LoadVibItemById(Guid id);
+        /// <summary>
         /// Both switches default to false. Passing true changes which entry in the draft chain
         /// counts as the answer.
         /// </summary>

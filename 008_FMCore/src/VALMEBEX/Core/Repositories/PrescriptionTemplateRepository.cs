@@ -13,7 +13,7 @@ using FM.Core.Repositories.Impl;
 
 namespace FM.Core.Repositories
 {
-    public class PrescriptionTemplateRepository : IPrescriptionTemplateRepository
+    public partial class PrescriptionTemplateRepository : IPrescriptionTemplateRepository
     {
         private readonly IVibItemRepository vibItemRepository;
 
