@@ -37,7 +37,7 @@ namespace FM.Core.Repositories
                     requestMessageGuid = InsertMessage(connection, transaction, System.Guid.Empty, System.Guid.Empty, plainRequestMessageGuid, metadataExtractor.ExtractMetadataFromMessage(requestMessage, true));
                     // The response entry takes the request entry's id as its second argument, so
                     // the request must be inserted first.
-                    responseMessageGuid = InsertMessage(connection, transaction, System.Guid.Empty, requestMessageGuid, plainResponseMessageGuid, metadataExtractor.ExtractMetadataFromMessage(responseMessage));
+                    responseMessageGuid = InsertMessage(connection, transaction, System.Guid.Empty, requestMessageGuid, plainResponseMessageGuid, metadataExtractor.ExtractMetadataFromMessage(responseMessage, false));
 
                     // Request and response always receive the same state, taken from the
                     // response's success flag.
