@@ -37,17 +37,17 @@ namespace FM.Core.Repositories.Kjernejournal.Api
             // The request is logged as XML before the wait, so a timeout or error in the drop
             // still leaves the request in the log.
             var id = outgoingSynchronousMessageLogRepository.LogPendingRequestMessage(
-                webserviceName: webserviceName,
-                request: SerializeRequest(varselRequest));
+                serviceName: webserviceName,
+                message: SerializeRequest(varselRequest));
 
             // The call blocks until a matching response file appears, and its JSON must
             // deserialize to a list of alert responses.
             var response = JsonConvert.DeserializeObject<List<EnkeltVarslingResponse>>(DropAndWaitJson(jsonData, "Legemiddelvarsling", null));
 
             outgoingSynchronousMessageLogRepository.LogSuccessfulResponseMessage(
-                webserviceName: webserviceName,
-                response: SerializeToXml(response),
-                id: id);
+                serviceName: webserviceName,
+                message: SerializeToXml(response),
+                parentLogId: id);
 
             return response;
         }
