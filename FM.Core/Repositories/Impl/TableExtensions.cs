@@ -97,6 +97,11 @@ namespace FM.Core.Repositories.Impl
                 {
                     type = typeof(byte[]);
                 }
+                else if (type == typeof(char))
+                {
+                    // Char(1) columns go over as one-character strings.
+                    type = typeof(string);
+                }
                 dataTable.Columns.Add(member.MappedName, type);
             }
             foreach (var entity in entities)
@@ -105,7 +110,7 @@ namespace FM.Core.Repositories.Impl
                 foreach (var member in members)
                 {
                     var value = member.MemberAccessor.GetBoxedValue(entity);
-                    row[member.MappedName] = value is Binary binary ? binary.ToArray() : value ?? DBNull.Value;
+                    row[member.MappedName] = value is Binary binary ? binary.ToArray() : value is char character ? character.ToString() : value ?? DBNull.Value;
                 }
                 dataTable.Rows.Add(row);
             }
