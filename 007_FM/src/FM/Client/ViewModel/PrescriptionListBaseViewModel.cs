@@ -688,9 +688,9 @@ namespace FM.Client.ViewModel
                 printVib.PrintAkJournal(
                     libItemInfo.HistoryGroupId,
                     Context.ResponsibleDoctorId,
-                    visitDate: null, visitStartTime: null,
-                    doPreview: true,
-                    printerUserName: printerUsername,
+                    null, null,
+                    false,
+                    Context.Patient.Id,
                     Context.DistrictOrganization,
                     Context.Sone,
                     Context.Delsone);
@@ -977,7 +977,7 @@ namespace FM.Client.ViewModel
             if (itemsToRejectAndRemove.Count > 0)
             {
                 var updatedItems =
-                    VibService.Reject(itemsToRejectAndRemove.Select(p => p.Id).ToList(), Context.Patient.Id);
+                    VibService.Reject(itemsToRejectAndRemove.Select(p => p.Id).ToList(), Context.Patient.Id, false);
 
                 if (updatedItems != null && updatedItems.Count > 0)
                 {
@@ -1024,7 +1024,7 @@ namespace FM.Client.ViewModel
         /// </summary>
         /// <typeparam name="TPrescription">VibItemTyhpe</typeparam>
         /// <param name="prescriptions">list to stop</param>
-        protected bool StopPrescriptionList<TPrescription>(List<TPrescription> prescriptions, bool reloadLib, bool updateApprovedBy, bool recallIsRequired) where TPrescription : TVibListItem
+        protected bool StopPrescriptionList<TPrescription>(List<TPrescription> prescriptions, bool reloadLib = true, bool updateApprovedBy = true, bool recallIsRequired = false) where TPrescription : TVibListItem
         {
             // Returns true when the S27 dialog stopped at least one row. Rows stopped or confirmed
             // stopped today are taken out at once; other stops only trigger the optional reload.

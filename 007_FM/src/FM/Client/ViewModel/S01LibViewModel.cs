@@ -558,6 +558,26 @@ namespace FM.Client.ViewModel
             Undoer.Undo(vibItemId, Context.Patient.Id, true, false, (res, old) => UndoResponseCallBack(itemToUndo, res, old));
         }
 
+        /// <summary>
+        /// After an undo the item it brought back replaces the undone one in the patient's lists;
+        /// when the undo removed the item, the undone one leaves them.
+        /// </summary>
+        private void UndoResponseCallBack(LibItemInfo undoneItem, VibItemUndoResponse response, VibItemUndoResponse oldPrescription)
+        {
+            if (response == null || undoneItem == null)
+            {
+                return;
+            }
+            if (response.Item != null)
+            {
+                S00.ExchangePrescriptions(new List<VibItemInfoBase> { response.Item }, undoneItem);
+            }
+            else if (response.WasItemRemoved)
+            {
+                S00.RemovePrescription(undoneItem);
+            }
+        }
+
         public void RebuildUndoList()
         {
             UndoableItems.Clear();
@@ -725,7 +745,7 @@ namespace FM.Client.ViewModel
             var vibListLibItems = vibList.Where(libItem => libItem.IsLib && libItem.InVib).Select(libItem => (LibItemInfo)libItem);
             vibListLibItems = vibListLibItems.Where(lib => ShouldBeVisible(lib)).ToList();
 
-            Vib = new LibList(vibListLibItems, Context, clock, RfStatusInformationProvider, caveTooltipDecorator, startWebBrowser, medicationService, MessageBoxPresenter, VibService, checkUserPrivilege, journalService, false, draftChainTextProvider, userService, s27Presenter, rfQueryHandler, prescriptionAndDeliveryMsgPresenter.ShowMsgAndDeliveries, GetLibCommentEditorSettings(), AddToLib, StopPrescriptionWithReload, RemoveFromLib, RenewProposal, PreparationDetails, ShowWarnings, S00.UpdateSigningQueueCounters, linkToLib: LinkToLib, markM253ChangesSeenCallback: UpdateM253DeliveryModeChangesToSeen, addItemToUndoListCallback: AddItemToUndoListIfMissing);
+            Vib = new LibList(vibListLibItems, Context, clock, RfStatusInformationProvider, caveTooltipDecorator, startWebBrowser, medicationService, MessageBoxPresenter, VibService, checkUserPrivilege, journalService, false, draftChainTextProvider, userService, s27Presenter, rfQueryHandler, prescriptionAndDeliveryMsgPresenter.ShowMsgAndDeliveries, GetLibCommentEditorSettings(), AddToLib, StopPrescriptionWithReload, RemoveFromLib, RenewProposal, PreparationDetails, ShowWarnings, S00.UpdateSigningQueueCounters, linkToLib: LinkToLib, updateM253DeliveryModeChangesToSeen: UpdateM253DeliveryModeChangesToSeen, addItemToUndoListCallback: AddItemToUndoListIfMissing);
 
             if (VibDatagrid != null)
             {
@@ -1025,7 +1045,7 @@ namespace FM.Client.ViewModel
                             // exists only as a proposal. It is removed both from S00 and on the
                             // server.
                             S00.RemovePrescription(item.ItemInfo, UpdateFlags.All);
-                            VibService.Remove(item.Id.ToEnumerable().ToList());
+                            VibService.Remove(item.Id.ToEnumerable().ToList(), result => { });
                         }
 
                         // Every item with unanswered questions has them cleared, whether or not it
@@ -1439,12 +1459,12 @@ namespace FM.Client.ViewModel
                     }
                     else
                     {
-                        renewWasSuccessful = RenewProposal(true);
+                        renewWasSuccessful = RenewItem(item);
                     }
                 }
                 else
                 {
-                    renewWasSuccessful = RenewProposal(true);
+                    renewWasSuccessful = RenewItem(item);
                 }
 
                 // The history group is passed on acceptance only for the plain renew branch, and

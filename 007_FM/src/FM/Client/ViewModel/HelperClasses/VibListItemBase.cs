@@ -49,7 +49,7 @@ namespace FM.Client.ViewModel.HelperClasses
             }
         }
 
-        public TItemInfo ItemInfo => item;
+        public VibItemInfoBase ItemInfo => item;
 
         public Guid Id => item.VibItemId;
 
