@@ -23,6 +23,7 @@ using System.Threading.Tasks;
 using System.Windows;
 using System.Windows.Input;
 using VALMEBEX.Client.Framework;
+using S89InsertEditGeneralCommentViewModel = FM.Client.ViewModel.S82InsertEditGeneralCommentViewModel;
 
 namespace FM.Client.ViewModel
 {

@@ -11,6 +11,8 @@ using FM.Common.DataModel.MsgHead.V2006_05_24;
 using FM.Common.Framework;
 using PatientItem = FM.Common.DataModel.PatientItem;
 using VALMEBEX.Client.Framework;
+using S89InsertEditGeneralCommentViewModel = FM.Client.ViewModel.S82InsertEditGeneralCommentViewModel;
+using VALMEBEX.Client.ViewModel;
 
 namespace FM.Client.ViewModel
 {
