@@ -13,6 +13,7 @@ using FM.Common.ClientServerApi;
 using FM.Common.DataModel;
 using FM.Common.Framework;
 using VALMEBEX.Client.Framework;
+using FM.Client.ViewModel.HelperClasses.S83;
 
 namespace FM.Client.ViewModel
 {
@@ -840,7 +841,7 @@ namespace FM.Client.ViewModel
                 patientService.SetPatientPendingAction(patientItem.Id, action, false);
                 if (patientItem.PendingActions != null)
                 {
-                    patientItem.PendingActions.RemoveAll(x => x.V == action.V);
+                    patientItem.PendingActions = patientItem.PendingActions.Where(x => x.V != action.V).ToList();
                 }
             }
         }
@@ -849,7 +850,7 @@ namespace FM.Client.ViewModel
         {
             navigator.Close(this);
             // The list is reloaded after the popup closes, so it shows the reconciled state.
-            S00.LoadForPatient(false);
+            S00.LoadForPatient(null, false);
         }
 
         #endregion

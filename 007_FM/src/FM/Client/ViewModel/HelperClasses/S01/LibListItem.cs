@@ -43,7 +43,7 @@ namespace FM.Client.ViewModel.HelperClasses.S01
         private readonly Action<Guid, string> addToUndoables;
 
         public LibListItem(
-            LibItemInfo item,
+            VibItemInfoBase item,
             I18NProperties i18N,
             IContext context,
             IClock clock,
