@@ -745,7 +745,7 @@ namespace FM.Client.ViewModel
             var vibListLibItems = vibList.Where(libItem => libItem.IsLib && libItem.InVib).Select(libItem => (LibItemInfo)libItem);
             vibListLibItems = vibListLibItems.Where(lib => ShouldBeVisible(lib)).ToList();
 
-            Vib = new LibList(vibListLibItems, Context, clock, RfStatusInformationProvider, caveTooltipDecorator, startWebBrowser, medicationService, MessageBoxPresenter, VibService, checkUserPrivilege, journalService, false, draftChainTextProvider, userService, s27Presenter, rfQueryHandler, prescriptionAndDeliveryMsgPresenter.ShowMsgAndDeliveries, GetLibCommentEditorSettings(), AddToLib, StopPrescriptionWithReload, RemoveFromLib, RenewProposal, PreparationDetails, ShowWarnings, S00.UpdateSigningQueueCounters, linkToLib: LinkToLib, updateM253DeliveryModeChangesToSeen: UpdateM253DeliveryModeChangesToSeen, addItemToUndoListCallback: AddItemToUndoListIfMissing);
+            Vib = new LibList(vibListLibItems, Context, clock, RfStatusInformationProvider, caveTooltipDecorator, startWebBrowser, medicationService, MessageBoxPresenter, VibService, checkUserPrivilege, journalService, false, draftChainTextProvider, userService, s27Presenter, rfQueryHandler, prescriptionAndDeliveryMsgPresenter.ShowMsgAndDeliveries, GetLibCommentEditorSettings(), AddToLib, StopPrescriptionWithReload, RemoveFromLib, RenewProposal, PreparationDetails, ShowWarnings, S00.UpdateSigningQueueCounters, linkToLib: LinkToLib, updateM253DeliveryModeChangesToSeen: UpdateM253DeliveryModeChangesToSeen, addToUndoables: AddItemToUndoListIfMissing);
 
             if (VibDatagrid != null)
             {

@@ -1100,7 +1100,7 @@ namespace FM.Client.ViewModel
             // Each item is stopped without a required recall.
             var items = selectedItems.Select( item => StopItem.FromVibListItemBase( item, recallIsRequired: false ) ).ToList();
                                                                                                                 
-            var stoppedItems = s27Presenter.ShowS27( items, true, false, stopSlv: true);
+            var stoppedItems = s27Presenter.ShowS27( items, true, false);
             SetSelectedVibItems(selectedItems.Select(p => p.Id));
             // Only prescriptions that the dialog reports as stopped, or confirmed stopped today,
             // are removed from the list.

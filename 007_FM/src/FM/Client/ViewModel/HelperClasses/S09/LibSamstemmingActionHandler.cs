@@ -397,12 +397,12 @@ namespace FM.Client.ViewModel.HelperClasses.S09
                                 // displayed stop date comes from that reloaded item, not from the
                                 // date chosen above.
                                 newVibItem = vibService.GetVibItemInfo(modifiedIds.Stopped[0],
-                                    this.navigator.CurrentContext.Patient.Id);
+                                    this.navigator.CurrentContext.Patient.Id, false);
                                 var item =
                                     this.vibService.ConvertToSamstemmingItem(newVibItem as LibItemInfo, true);
                                 pair.AddItem(new SamstemmingItemViewer(item,
                                     this.rfStatusInformationProvider, this.caveTooltipDecorator, this.clock,
-                                    this.codingSystems, this.draftChainTextProvider), true);
+                                    this.codingSystems, this.draftChainTextProvider, false, hasPatientDischarge), true);
                                 date = item.TreatmentStop.StopDate;
                             }
                             pair.SetStopped(
@@ -424,7 +424,7 @@ namespace FM.Client.ViewModel.HelperClasses.S09
                                 {
                                     var recallResult = vibService.RecallByMsgId(
                                         navigator.CurrentContext.Patient.Id,
-                                        pair.External.Item.ReseptId);
+                                        pair.External.Item.ReseptId, I18N.S09RecallReason);
                                     if (recallResult != null)
                                     {
                                         itemsRecalledInThisSession.Add(pair.External.Item);
@@ -439,7 +439,7 @@ namespace FM.Client.ViewModel.HelperClasses.S09
                                 {
                                     var recallResult =
                                         vibService.RecallByMsgId(navigator.CurrentContext.Patient.Id,
-                                            pair.Local.Item.ReseptId);
+                                            pair.Local.Item.ReseptId, I18N.S09RecallReason);
 
                                     if (recallResult != null)
                                     {
@@ -672,7 +672,7 @@ namespace FM.Client.ViewModel.HelperClasses.S09
                 if (pair.External.CurrentVibItemState == VibItemStates.M5Pending)
                 {
                     var status = vibService.Accept(pair.External.Item.InternalId.Value,
-                        navigator.CurrentContext.Patient.Id);
+                        navigator.CurrentContext.Patient.Id, false);
                     pair.AddItem(new SamstemmingItemViewer(status,
                         this.rfStatusInformationProvider, this.caveTooltipDecorator, this.clock,
                         this.codingSystems, this.draftChainTextProvider, false, hasPatientDischarge), false);
@@ -974,7 +974,7 @@ namespace FM.Client.ViewModel.HelperClasses.S09
                         }
                     }
 
-                    var res = this.vibService.Reject(pair.Local.Item.InternalId.Value, patientId);
+                    var res = this.vibService.Reject(pair.Local.Item.InternalId.Value, patientId, false);
                     if (res != null)
                     {
                         pair.AddItem(new SamstemmingItemViewer(res, this.rfStatusInformationProvider,
@@ -1001,7 +1001,7 @@ namespace FM.Client.ViewModel.HelperClasses.S09
                 if (pair.External.Item.InternalId != null)
                 {
                     var newUpdatedVibItem =
-                      this.vibService.Reject(pair.External.Item.InternalId.Value, patientId);
+                      this.vibService.Reject(pair.External.Item.InternalId.Value, patientId, false);
                     if (newUpdatedVibItem != null)
                     {
                         pair.AddItem(new SamstemmingItemViewer(newUpdatedVibItem, this.rfStatusInformationProvider,
@@ -1517,7 +1517,7 @@ namespace FM.Client.ViewModel.HelperClasses.S09
 
                     var linkFromExternalItem = localRow == null || localRow.ExternalIsEmpty ? null : localRow.External.Item.ExternalVibItem ?? vibService.LoadLibItemInfoForRemoteItem(pair.External.Item.EVibElement, ctx.Patient.Id, pair.External.CurrentVibItemState);
 
-                    var dbLocalVibItem = linkFromExternalItem != null ? this.vibService.GetVibItem(linkFromExternalItem.VibItemId) : null;
+                    var dbLocalVibItem = linkFromExternalItem != null ? this.vibService.GetVibItem(linkFromExternalItem.VibItemId, false) : null;
                     var m25M96LinkedWithId = (localRow?.External.FromM96 == true && localRow?.Local.Item.LibId != null && pair.External.Item.LibId == null) ? list
                             .Where(x => x.External.Item != null && x.External.FromM25)
                             .Select(x => x.External.Item.LibId).ToList() : null;
@@ -1878,7 +1878,7 @@ namespace FM.Client.ViewModel.HelperClasses.S09
             {
                 this.vibService.RecallByMsgId(
                     this.navigator.CurrentContext.Patient.Id,
-                    pair.External.ReseptId);
+                    pair.External.ReseptId, I18N.S09RecallReason);
                 pair.External.SetItemState(VibItemStates.M5Pending);
             }
             vibService.UpdateDischargeState(pair.Local.Item.InternalId.Value, DischargeState.None);

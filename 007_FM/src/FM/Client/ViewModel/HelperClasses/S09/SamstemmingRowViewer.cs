@@ -203,6 +203,15 @@ namespace FM.Client.ViewModel.HelperClasses.S09
         /// Replaces one side of the row and keeps Pair in step; earlier handlers stay attached to
         /// the replaced viewer.
         /// </summary>
+        /// <summary>
+        /// Puts the item on the side it belongs to: an external item on the external side, others
+        /// on the local side.
+        /// </summary>
+        public void AddItem(SamstemmingItemViewer item)
+        {
+            AddItem(item, !item.Item.IsExternal);
+        }
+
         public void AddItem(SamstemmingItemViewer item, bool isLocal, SamstemmingItemViewer oldItemToCopyFrom = null)
         {
             if (isLocal)
