@@ -19,6 +19,7 @@ using FM.Common.ClientServerApi;
 using Navigation = FM.Common.DataModel.Inbox.Navigation;
 using StructureMap;
 using VALMEBEX.Client.Framework;
+using IContext = FM.Client.Framework.IContext;
 
 namespace FM.Client.ViewModel
 {
@@ -620,7 +621,7 @@ namespace FM.Client.ViewModel
 					var newContext = contextBuilder.ForPatient(result.Value,
 						new AuthenticatedUserInformation {Created = Context.Created, User = Context.User}, 
 					Context,
-						vibItemId?.ToString(), Context.ResponsibleInstitution, Context.ResponsibleWard, Context.ResponsiblePost);
+						vibItemId?.ToString(), Context.ResponsibleInstitution, Context.ResponsibleWard, Context.ResponsiblePost, null, null, Context.Sone, Context.Delsone, Context.DistrictOrganization);
 					
 					var navigated = navigator.TryChangeContext(newContext, true);
 					if(navigated.Item1)
