@@ -570,7 +570,7 @@ namespace FM.Client.ViewModel
                 case AvailableViews.Legemidler:
                     groups = PrepareGroups(itemCollection);
                     history = new ObservableCollection<IPrescriptionHistoryGroup>(
-                                groups.Select(groupItem => new PrescriptionLibHistoryGroup(
+                                groups.Select(groupItem => new PrescriptionHistoryGroup(
                                     !userGroupHistoryByYear ? groupItem.Key : null,
                                     !userGroupHistoryByYear ? null : (short?)short.Parse(groupItem.Key),
                                     groupItem.Value,

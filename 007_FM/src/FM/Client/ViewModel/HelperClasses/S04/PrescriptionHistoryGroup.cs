@@ -13,17 +13,18 @@ namespace FM.Client.ViewModel.HelperClasses.S04
 	/// <summary>
 	/// NB! In the list items the ListIndex property does not correspond with the index in the collection
 	/// </summary>
-	public class PrescriptionHistoryGroup : LibList
+	public class PrescriptionHistoryGroup : LibList, IPrescriptionHistoryGroup
 	{
 		private readonly IClock clock;
 		private bool foundInconsistentData;
 		private List<LibListItem> temporaryPrescriptionList;
 
-		public PrescriptionHistoryGroup(string groupId, short? headerYear, IEnumerable<LibItemInfo> libItems, IContext context, IClock clock, IRfColumnInformationProvider rfColumnInformationProvider,
+		public PrescriptionHistoryGroup(string groupId, short? headerYear, IEnumerable<VibItemInfoBase> libItems, IContext context, IClock clock, IRfStatusInformationProvider rfStatusInformationProvider,
 			ICaveTooltipDecorator caveTooltipDecorator, IStartWebBrowser startWebBrowser, IMedicationService medicationService, IMessageBoxPresenter messageBoxPresenter,
-			IVibService vibService)
+			IVibService vibService, ICheckUserPrivilege checkUserPrivilege, IDraftChainTextProvider draftChainTextProvider, IAkJournalService journalService, IUserService userService,
+			View.Presenters.IS27SpecifyReasonForDiscontinuationPresenter s27Presenter, S00.IRfQueryHandler rfQueryHandler)
 			: base(
-				libItems, context, clock, rfColumnInformationProvider, caveTooltipDecorator, startWebBrowser, medicationService, messageBoxPresenter, vibService, null, null, null, null, null,null,null, false, null)
+				libItems, context, clock, rfStatusInformationProvider, caveTooltipDecorator, startWebBrowser, medicationService, messageBoxPresenter, vibService, checkUserPrivilege, journalService, true, draftChainTextProvider, userService, s27Presenter, rfQueryHandler)
 		{
 			this.clock = clock;
 			temporaryPrescriptionList = new List<LibListItem>(Items);
@@ -34,17 +35,17 @@ namespace FM.Client.ViewModel.HelperClasses.S04
 			
 		}
 
-		public string GroupId { get; private set; }
+		public string GroupId { get; set; }
 
-		public string MedicationHeader { get; private set; }
+		public string HeaderMainText { get; set; }
 
-		public string ExtraInfoHeader { get; private set; }
+		public string ExtraInfoHeader { get; set; }
 
-		public short? HeaderYear { get; private set; }
+		public short? HeaderYear { get; set; }
 
-        public List<LibListItem> Prescriptions 
+        public IEnumerable<TItem> Prescriptions<TItem>()
         {
-            get { return new List<LibListItem>(Items); }
+            return new List<LibListItem>(Items) as IEnumerable<TItem>;
         }
 
 		private void UpdateHeaderSummary()
@@ -81,7 +82,7 @@ namespace FM.Client.ViewModel.HelperClasses.S04
             }
 
 			// medicationheader contains medication name
-			MedicationHeader = String.Format("{0}", Items.First().Item.NavnFormStyrke);
+			HeaderMainText = String.Format("{0}", Items.First().Item.NavnFormStyrke);
 		}
 
 		private string GetAmountUnit()
