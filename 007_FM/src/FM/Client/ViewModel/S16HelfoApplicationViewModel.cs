@@ -29,6 +29,7 @@ using System.Xml.Linq;
 using VALMEBEX.Client.Framework;
 using VALMEBEX.Common.DataModel;
 using VALMEBEX.Common.DataModel.Viewer;
+using CV = FM.Common.DataModel.Stds.CV;
 
 namespace FM.Client.ViewModel
 {
