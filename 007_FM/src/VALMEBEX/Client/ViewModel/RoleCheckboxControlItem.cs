@@ -1,5 +1,6 @@
 using System;
 using FM.Common.Framework.I18N;
+using I18NProperties = FM.Client.ViewModel.I18NProperties;
 
 namespace VALMEBEX.Client.ViewModel
 {

@@ -1,6 +1,7 @@
 using System;
 using System.Windows;
 using FM.Common.Framework.I18N;
+using I18NProperties = FM.Client.ViewModel.I18NProperties;
 
 namespace VALMEBEX.Client.ViewModel.HelperClasses.S40
 {

@@ -7,6 +7,7 @@ using FM.Common.Framework.I18N;
 using FM.Client.Framework;
 using FM.Client.ViewModel.HelperClasses.S47;
 using FM.Common.ClientServerApi.DynamicReports;
+using I18NProperties = FM.Client.ViewModel.I18NProperties;
 
 namespace VALMEBEX.Client.ViewModel.HelperClasses.S47
 {
