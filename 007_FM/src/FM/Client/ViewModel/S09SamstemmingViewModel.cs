@@ -2113,7 +2113,7 @@ namespace FM.Client.ViewModel
 
             this.navigator.Close(this);
             this.S00.LoadForPatient(null, true);
-            this.samstemmingNotifier.SamstemmingHasChanged(withRefresh: false, onlyCaveUpdated: false, forceRefreshM25Queue: false);
+            this.samstemmingNotifier.SamstemmingHasChanged(false, false, false);
         }
 
         public void Close()
@@ -2253,7 +2253,7 @@ namespace FM.Client.ViewModel
                     }
                 }
 
-                this.samstemmingNotifier.SamstemmingHasChanged(withRefresh: false, onlyCaveUpdated: false, forceRefreshM25Queue: false);
+                this.samstemmingNotifier.SamstemmingHasChanged(false, false, false);
             }
             finally
             {
@@ -2361,7 +2361,7 @@ namespace FM.Client.ViewModel
                 {
                     frame.Continue = false;
                 },
-                forceNavigation: false);
+                false);
 
             Dispatcher.PushFrame(frame);
         }
@@ -2767,7 +2767,7 @@ namespace FM.Client.ViewModel
         {
             // The notification runs before the list changes, with a refresh and a forced M25 queue
             // refresh.
-            this.samstemmingNotifier.SamstemmingHasChanged(withRefresh: true, onlyCaveUpdated: false, forceRefreshM25Queue: true);
+            this.samstemmingNotifier.SamstemmingHasChanged(false, true, false);
             if (CaveUndos.All(x => x.Item1 != caveId))
             {
                 CaveUndos.Add(new Tuple<Guid, CaveAction>(caveId, action));

@@ -144,7 +144,7 @@ namespace FM.Client.ViewModel
                         PressedButton = 1;
                     }
                 },
-                openModal: false);
+                false);
         }
 
         private void ButtonPressed(int idx)

@@ -545,7 +545,7 @@ namespace FM.Client.ViewModel
 					// meanwhile. If the presenter throws, the flag stays true.
 					changingApplication = true;
                     var success = s16Presenter.ShowS16ForExistingApplication(selectedApplication, CurrentMedications,
-                        isDraft: false);
+                        isDraftHelfoApp: false);
 					changingApplication = false;
 					if (success)
 					{

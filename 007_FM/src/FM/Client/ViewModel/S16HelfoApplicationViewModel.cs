@@ -34,7 +34,7 @@ using CV = FM.Common.DataModel.Stds.CV;
 namespace FM.Client.ViewModel
 {
     [SuppressMessage("Microsoft.Maintainability", "CA1506:AvoidExcessiveClassCoupling", Justification = "Mangler not√©r")]
-    [HelpContext(HelpContext.SoknadOmTarifferMedFullRefusjonVedBruk)]
+    [HelpContext(HelpContexts.ScreenS16)]
     public class S16HelfoApplicationViewModel : ContextAwareViewModelBase<S16HelfoApplicationViewModel>, IPopupViewModel, IContextChangeParticipant
     {
         private readonly IViewNavigator navigator;
@@ -722,7 +722,7 @@ namespace FM.Client.ViewModel
                 LegemiddelMerkevare previousMedicine = null;
                 if (item.SelectedTemplateId != Guid.Empty)
                 {
-                    var viewModel = vibService.GetVibItem(item.SelectedTemplateId);
+                    var viewModel = vibService.GetVibItem(item.SelectedTemplateId, false);
                     if (viewModel != null && viewModel.IsLib)
                     {
                         var libViewer = new LibViewer(viewModel);
@@ -1758,7 +1758,7 @@ namespace FM.Client.ViewModel
                         var freetext = medicationService.GetFreeTextMedication((Guid) appInfo.FreeTextMedicationId);
                         if (freetext != null)
                         {
-                            Medications.Add(new S15Legemiddel(freetext.LegemiddelMerkevare, freeTextMedicationId: (Guid)appInfo.FreeTextMedicationId));
+                            Medications.Add(new S15Legemiddel(freetext.LegemiddelMerkevare, null, freeTextMedicationId: (Guid)appInfo.FreeTextMedicationId));
                         }
                     }
                     if (appInfo.PreparationId != null)
@@ -1846,7 +1846,7 @@ namespace FM.Client.ViewModel
                     var freetext = medicationService.GetFreeTextMedication((Guid) item.FreeTextMedicationId);
                     if (freetext != null)
                     {
-                        Medications.Add(new S15Legemiddel(freetext.LegemiddelMerkevare, freeTextMedicationId: (Guid)item.FreeTextMedicationId));
+                        Medications.Add(new S15Legemiddel(freetext.LegemiddelMerkevare, null, freeTextMedicationId: (Guid)item.FreeTextMedicationId));
                     }
                 }
                 if (item.PreparationId != null)
