@@ -1,5 +1,6 @@
 using FM.Client.Framework;
 using FM.Client.Model.SmartCard;
+using IRegisterPatientConsent = FM.Client.ViewModel.IRegisterPatientConsent;
 namespace VALMEBEX.Client.ViewModel
 {
     using VALMEBEX.Client.Framework;
