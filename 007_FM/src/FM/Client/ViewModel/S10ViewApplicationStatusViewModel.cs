@@ -604,7 +604,7 @@ namespace FM.Client.ViewModel
 			if (SelectedApplication?.Value is SlvListItem)
 			{
 				var id = (SelectedApplication.Value as SlvListItem).Id;
-				if (renewer.RenewWithChange(Context.Patient, id, Context.AdmissionDateTime, CurrentMedications, Context.User, autoselectmedication: false))
+				if (renewer.RenewWithChange(Context.Patient, id, Context.AdmissionDateTime, CurrentMedications, Context.User))
 				{
 				    HasPerformedPrescriptionChanges = true;
 				}
@@ -655,7 +655,7 @@ namespace FM.Client.ViewModel
 			if (SelectedApplication?.Value is HelfoListItem)
 			{
 				var selectedApplication = Context.Patient.HelfoApplication.Where(x => x.ApplicationInfo.Id == SelectedApplication.Value.Id).ToList();
-				if (selectedApplication.Any() && s16Presenter.ShowS16ForExistingApplication(selectedApplication, CurrentMedications, isDraft: true))
+				if (selectedApplication.Any() && s16Presenter.ShowS16ForExistingApplication(selectedApplication, CurrentMedications, isDraftHelfoApp: true))
 				{
                     LoadApplications();
                     HasPerformedPrescriptionChanges = true;
