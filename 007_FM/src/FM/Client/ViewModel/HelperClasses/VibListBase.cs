@@ -86,13 +86,26 @@ namespace FM.Client.ViewModel.HelperClasses
         }
 
         /// <summary>
-        /// Binds the grid to the rows and selects the row at selectedIndex when there is one.
+        /// Binds the grid to the rows, keeps the rows' IsSelected in step with the grid's selection
+        /// and selects the row at selectedIndex when there is one.
         /// </summary>
         public void InitializeDataGrid(DataGrid grid, int selectedIndex = 0, DataGridSelectionMode selectionMode = DataGridSelectionMode.Extended)
         {
             dataGrid = grid;
             grid.SelectionMode = selectionMode;
             grid.ItemsSource = GetListCollectionView ?? (System.Collections.IEnumerable)items;
+            // The grid's selection is the rows' IsSelected, which the screens follow.
+            grid.SelectionChanged += (sender, e) =>
+            {
+                foreach (var item in e.RemovedItems.OfType<TItem>())
+                {
+                    item.IsSelected = false;
+                }
+                foreach (var item in e.AddedItems.OfType<TItem>())
+                {
+                    item.IsSelected = true;
+                }
+            };
             if (selectedIndex >= 0 && selectedIndex < items.Count)
             {
                 items[selectedIndex].IsSelected = true;
