@@ -103,7 +103,7 @@ namespace FM.Client.ViewModel
                     Items.Add(new PrescriptionAuditTrailViewer(viewer, I18N, clock));
                 }
 
-                ItemsDataProgressState = Items.Any() ? DataProgressState.Loaded : DataProgressState.NoData;
+                ItemsDataProgressState = Items.Any() ? DataProgressState.Ok : DataProgressState.OkNoData;
             }
             else
             {

@@ -465,7 +465,7 @@ namespace FM.Client.ViewModel
             if( result.Successful )
             {
                 DispensingAgentList = new ObservableCollection<DeliveryAgentModel>( result.Value.Select( agent => new DeliveryAgentModel( agent ) ) );
-                TempItemsDataProgressState = DispensingAgentList.Any() ? DataProgressState.Ok : DataProgressState.Empty;
+                TempItemsDataProgressState = DispensingAgentList.Any() ? DataProgressState.Ok : DataProgressState.OkNoData;
             }
             else { TempItemsDataProgressState = DataProgressState.LoadingFailed; }
 
@@ -836,7 +836,7 @@ namespace FM.Client.ViewModel
                                                                    && ( deliveryAgent.Validity == ArItemValidity.Updating ) )
                     .Select( deliveryAgent => deliveryAgent.DeliveryAgent as IArItemLocal );
 
-                TempItemsDataProgressState = DispensingAgentList.Any() ? DataProgressState.Ok : DataProgressState.Empty;
+                TempItemsDataProgressState = DispensingAgentList.Any() ? DataProgressState.Ok : DataProgressState.OkNoData;
                 addressRegisterService.ValidateArItems( itemsToValidate.ToList(), ValidateItemsCallback );
             }
             else { TempItemsDataProgressState = DataProgressState.LoadingFailed; }

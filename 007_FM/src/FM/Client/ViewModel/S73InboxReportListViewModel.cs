@@ -281,7 +281,7 @@ namespace FM.Client.ViewModel
                 // of 11 March. With no to date the current time is used; with no from date, 1
                 // January 1900.
                 this.Items = new ObservableCollection<ReportSearchInfo>(dynamicReportsService.GetGeneratedReports(ReportDate ?? new DateTime(1900, 01, 01), ReportToDate?.AddDays(1) ?? clock.Now, UserId).Select(report => new ReportSearchInfo(report)));
-                this.ItemsDataProgressState = Items != null && Items.Any() ? DataProgressState.HasData : DataProgressState.OkNoData;
+                this.ItemsDataProgressState = Items != null && Items.Any() ? DataProgressState.Ok : DataProgressState.OkNoData;
             }
         }
 

@@ -96,7 +96,7 @@ namespace FM.Client.ViewModel
             CallbackFor(x => x.IsTestingConnection).Is(UpdateCanSave);
 
             // An empty or missing structure switches the structure area to its no-data state.
-            CallbackFor(x => x.CurrentStructure).Is(() => { StructureDataProgressState = CurrentStructure != null && CurrentStructure.Count > 0 ? DataProgressState.Ok : DataProgressState.NoData; });
+            CallbackFor(x => x.CurrentStructure).Is(() => { StructureDataProgressState = CurrentStructure != null && CurrentStructure.Count > 0 ? DataProgressState.Ok : DataProgressState.OkNoData; });
 
             CallbackFor(x => x.SelectedInstitution).Is(UpdateCertificateAndRfState);
             CallbackFor(x => x.SelectedEncryptionCertificate).Is(UpdateCanTestRf);

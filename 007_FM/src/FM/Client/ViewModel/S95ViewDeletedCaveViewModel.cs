@@ -154,7 +154,7 @@ namespace FM.Client.ViewModel
                 // Newest registration first. This must run after deletedByUsers is replaced,
                 // because GetUserName reads it.
                 caveItems.OrderByDescending(x => x.RegistrationDate).ToList().ForEach(x => Caves.Add(new ListItem(x, GetUserName(x.DeletedByUserId), I18N)));
-                CaveDataProgressState = Caves.Any() ? DataProgressState.OkHasData : DataProgressState.OkNoData;
+                CaveDataProgressState = Caves.Any() ? DataProgressState.Ok : DataProgressState.OkNoData;
             }
             catch
             {
@@ -209,7 +209,7 @@ namespace FM.Client.ViewModel
                 // A single hit is selected automatically. That fires the records callback, so its
                 // deleted records load straight away.
                 SelectedPatient = Patients.Count == 1 ? Patients.First() : null;
-                PatientsDataProgressState = Patients.Any() ? DataProgressState.OkHasData : DataProgressState.OkNoData;
+                PatientsDataProgressState = Patients.Any() ? DataProgressState.Ok : DataProgressState.OkNoData;
             }
             catch
             {

@@ -34,7 +34,7 @@ namespace VALMEBEX.Client.ViewModel
             CallbackFor(x => x.SelectedItem).Is(() => CanOk = (SelectedItem != null)).ExecuteNow();
             // Items starts empty, so the state begins as NoData until the load replaces the
             // collection.
-            CallbackFor(x => x.Items).Is(() => ItemsDataProgressState = ((Items != null) && Items.Any()) ? DataProgressState.Ok : DataProgressState.NoData).ExecuteNow();
+            CallbackFor(x => x.Items).Is(() => ItemsDataProgressState = ((Items != null) && Items.Any()) ? DataProgressState.Ok : DataProgressState.OkNoData).ExecuteNow();
             LoadCodes();
         }
         ObservableCollection<ReimbursementCode> items;

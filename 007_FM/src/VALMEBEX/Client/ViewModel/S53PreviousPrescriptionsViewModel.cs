@@ -20,6 +20,7 @@ using FM.Client.ViewModel.HelperClasses.S05;
 using FM.Common.ClientServerApi;
 using FM.Common.Framework;
 using FM.Client.ViewModel;
+using FM.Client;
 
 namespace VALMEBEX.Client.ViewModel
 {
@@ -28,7 +29,7 @@ namespace VALMEBEX.Client.ViewModel
     /// SelectedPrescription holds the chosen entry after the pop-up closes, or null if the user
     /// cancelled.
     /// </summary>
-    [HelpContext(HelpContextId.S53PreviousPrescriptionsPopup)]
+    [HelpContext(HelpContexts.ScreenS53)]
     public class S53PreviousPrescriptionsViewModel : ContextAwareViewModelBase<S53PreviousPrescriptionsViewModel>, IPopupViewModel, IContextChangeParticipant
     {
         private string title;
