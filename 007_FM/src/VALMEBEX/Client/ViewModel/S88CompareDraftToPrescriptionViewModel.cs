@@ -1,5 +1,6 @@
 using FM.Client.Framework;
 using FM.Common.ClientServerApi;
+using FM.Client.ViewModel;
 namespace VALMEBEX.Client.ViewModel
 {
     using System.Collections.ObjectModel;
