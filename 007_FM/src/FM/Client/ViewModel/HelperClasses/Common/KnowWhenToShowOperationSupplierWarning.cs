@@ -74,7 +74,7 @@ namespace FM.Client.ViewModel.HelperClasses.Common
                 return false;
             }
 
-            if (checkUserRoles.IsAdmin(user, onlyInGroup: true))
+            if (checkUserRoles.IsAdmin(user))
             {
                 return true;
             }
@@ -82,14 +82,14 @@ namespace FM.Client.ViewModel.HelperClasses.Common
             var doesAnAdminUserExist = userService.UsersWithRoleExist("Admin");
 
             //assistant will get the warning when there are no admin users or if prescription has not been updated in 1 day
-            var shouldAssistantBeWarned = checkUserRoles.IsAssistant(user, onlyInGroup: true) && (clock.Now - configurationService.GetFMLastUpdateDate() > TimeSpan.FromDays(1) || !doesAnAdminUserExist);
+            var shouldAssistantBeWarned = checkUserRoles.IsAssistant(user) && (clock.Now - configurationService.GetFMLastUpdateDate() > TimeSpan.FromDays(1) || !doesAnAdminUserExist);
             if (shouldAssistantBeWarned)
             {
                 return true;
             }
 
             //doctor will get the warning when there are no admin and assistant users or if prescription has not been updated in 2 days
-            var shouldDoctorBeWarned = checkUserRoles.IsDoctor(user, onlyInGroup: true) && (clock.Now - configurationService.GetFMLastUpdateDate() > TimeSpan.FromDays(2) || !doesAnAdminUserExist && !userService.UsersWithRoleExist("Assistant"));
+            var shouldDoctorBeWarned = checkUserRoles.IsDoctor(user) && (clock.Now - configurationService.GetFMLastUpdateDate() > TimeSpan.FromDays(2) || !doesAnAdminUserExist && !userService.UsersWithRoleExist("Assistant"));
             if (shouldDoctorBeWarned)
             {
                 return true;

@@ -27,7 +27,7 @@ namespace FM.Client.ViewModel.HelperClasses.S41
             CanPopulate = false;
             try
             {
-                var atc = codedValueSearchPresenter.SelectAtc();
+                var atc = codedValueSearchPresenter.SelectAtc(new System.Collections.ObjectModel.ObservableCollection<FM.Common.DataModel.CodedValue>(Items.Select(i => new FM.Common.DataModel.CodedValue { V = i.Id, DN = i.Name })));
                 // Blank codes are ignored. The code is both the Id and the short name, and the
                 // name shows the code followed by the description.
                 if (atc != null && !string.IsNullOrWhiteSpace(atc.V))
