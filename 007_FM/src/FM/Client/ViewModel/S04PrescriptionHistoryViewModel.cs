@@ -570,7 +570,7 @@ namespace FM.Client.ViewModel
                 case AvailableViews.Legemidler:
                     groups = PrepareGroups(itemCollection);
                     history = new ObservableCollection<IPrescriptionHistoryGroup>(
-                                groups.Select(groupItem => new PrescriptionLibHistoryGroup(
+                                groups.Select(groupItem => new PrescriptionHistoryGroup(
                                     !userGroupHistoryByYear ? groupItem.Key : null,
                                     !userGroupHistoryByYear ? null : (short?)short.Parse(groupItem.Key),
                                     groupItem.Value,
@@ -1100,7 +1100,7 @@ namespace FM.Client.ViewModel
             // Each item is stopped without a required recall.
             var items = selectedItems.Select( item => StopItem.FromVibListItemBase( item, recallIsRequired: false ) ).ToList();
                                                                                                                 
-            var stoppedItems = s27Presenter.ShowS27( items, true, false, stopSlv: true);
+            var stoppedItems = s27Presenter.ShowS27( items, true, false);
             SetSelectedVibItems(selectedItems.Select(p => p.Id));
             // Only prescriptions that the dialog reports as stopped, or confirmed stopped today,
             // are removed from the list.
