@@ -56,6 +56,8 @@ using VALMEBEX.Client.Components.Reporting;
 using VALMEBEX.Client.Framework;
 using VALMEBEX.Client.View.Presenters;
 using VALMEBEX.Client.ViewModel.HelperClasses.S47;
+using IWcfFestUpdateService = FM.Common.ClientServerApi.IWcfFestUpdateService;
+using IWcfLoggingService = FM.Common.ClientServerApi.IWcfLoggingService;
 
 namespace FM.Client
 {

@@ -2,6 +2,7 @@ using System;
 using FM.Client.Framework;
 using FM.Common.ClientServerApi;
 using FM.Common.ClientServerApi.Admin;
+using IWcfFestUpdateService = FM.Common.ClientServerApi.IWcfFestUpdateService;
 
 namespace FM.Client.Model
 {

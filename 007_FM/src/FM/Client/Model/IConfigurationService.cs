@@ -4,6 +4,7 @@ using System.Xml.Linq;
 using FM.Common.ClientServerApi;
 using FM.Common.ClientServerApi.Admin;
 using FM.Common.DataModel;
+using AdminDashboardData = FM.Common.ClientServerApi.AdminDashboardData;
 
 namespace FM.Client.Model
 {

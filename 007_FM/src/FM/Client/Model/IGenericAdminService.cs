@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using FM.Common.ClientServerApi;
 using FM.Common.ClientServerApi.Admin;
 using FM.Common.DataModel;
+using AdminDashboardData = FM.Common.ClientServerApi.AdminDashboardData;
 
 namespace FM.Client.Model
 {

@@ -885,9 +885,13 @@ namespace FM.Client.ViewModel
             Define("S50CaveWarningHandlingRequired", @"Cave warning handling required");
             Define("S50ChangeButtonText", @"Change button text");
             Define("S50ChangeCancelButtonText", @"Change cancel button text");
+            Define("S50CloseButtonText", @"Close button text");
+            Define("S50DoNotStopPrescriptionText", @"Do not stop prescription text");
             Define("S50DoubleMedicationWarningAdditionalInfoError", @"Double medication warning additional info error");
             Define("S50DoubleMedicationWarningComment", @"Double medication warning comment: {0}");
             Define("S50DoubleMedicationWarningHandledRequired", @"Double medication warning handled required");
+            Define("S50ImportWithChangeCancelButtonText", @"Import with change cancel button text");
+            Define("S50ImportWithChangeContinueButtonText", @"Import with change continue button text");
             Define("S50InteractionConfirmComment", @"Interaction confirm comment");
             Define("S50InteractionEditComment", @"Interaction edit comment");
             Define("S50InteractionHandlingHistoryCaption", @"Interaction handling history caption");
@@ -896,6 +900,9 @@ namespace FM.Client.ViewModel
             Define("S50MedicationLifetimeWarningText", @"Medication lifetime warning text: {0} {1}");
             Define("S50MedicationLifetimeWarningWeeks", @"Medication lifetime warning weeks: {0}");
             Define("S50MedicationWarningAdditionalInfoApproval", @"Medication warning additional info approval");
+            Define("S50StopPrescriptionText", @"Stop prescription text");
+            Define("S50TitleCave", @"Title cave");
+            Define("S50TitleNib", @"Title nib");
             Define("S50WarningCommentPll", @"Warning comment pll");
             Define("S53PreviousPrescriptionTitle", @"Previous prescription title");
             Define("S55SuperUserUnableToAssociateSmartCard", @"Super user unable to associate smart card");
@@ -1934,9 +1941,13 @@ namespace FM.Client.ViewModel
         public string S50CaveWarningHandlingRequired { get { return Translate("S50CaveWarningHandlingRequired"); } }
         public string S50ChangeButtonText { get { return Translate("S50ChangeButtonText"); } }
         public string S50ChangeCancelButtonText { get { return Translate("S50ChangeCancelButtonText"); } }
+        public string S50CloseButtonText { get { return Translate("S50CloseButtonText"); } }
+        public string S50DoNotStopPrescriptionText { get { return Translate("S50DoNotStopPrescriptionText"); } }
         public string S50DoubleMedicationWarningAdditionalInfoError { get { return Translate("S50DoubleMedicationWarningAdditionalInfoError"); } }
         public string S50DoubleMedicationWarningComment(params object[] args) { return string.Format(Translate("S50DoubleMedicationWarningComment"), args); }
         public string S50DoubleMedicationWarningHandledRequired { get { return Translate("S50DoubleMedicationWarningHandledRequired"); } }
+        public string S50ImportWithChangeCancelButtonText { get { return Translate("S50ImportWithChangeCancelButtonText"); } }
+        public string S50ImportWithChangeContinueButtonText { get { return Translate("S50ImportWithChangeContinueButtonText"); } }
         public string S50InteractionConfirmComment { get { return Translate("S50InteractionConfirmComment"); } }
         public string S50InteractionEditComment { get { return Translate("S50InteractionEditComment"); } }
         public string S50InteractionHandlingHistoryCaption { get { return Translate("S50InteractionHandlingHistoryCaption"); } }
@@ -1945,6 +1956,9 @@ namespace FM.Client.ViewModel
         public string S50MedicationLifetimeWarningText(params object[] args) { return string.Format(Translate("S50MedicationLifetimeWarningText"), args); }
         public string S50MedicationLifetimeWarningWeeks(params object[] args) { return string.Format(Translate("S50MedicationLifetimeWarningWeeks"), args); }
         public string S50MedicationWarningAdditionalInfoApproval { get { return Translate("S50MedicationWarningAdditionalInfoApproval"); } }
+        public string S50StopPrescriptionText { get { return Translate("S50StopPrescriptionText"); } }
+        public string S50TitleCave { get { return Translate("S50TitleCave"); } }
+        public string S50TitleNib { get { return Translate("S50TitleNib"); } }
         public string S50WarningCommentPll { get { return Translate("S50WarningCommentPll"); } }
         public string S53PreviousPrescriptionTitle { get { return Translate("S53PreviousPrescriptionTitle"); } }
         public string S55SuperUserUnableToAssociateSmartCard { get { return Translate("S55SuperUserUnableToAssociateSmartCard"); } }

@@ -83,6 +83,15 @@ namespace VALMEBEX.Client.Framework
         }
 
         /// <summary>
+        /// Raises the property changed event for a property named by a parameterless lambda
+        /// (() => Property), the form the view models use.
+        /// </summary>
+        protected void RaisePropertyChanged<TProperty>(Expression<Func<TProperty>> expression)
+        {
+            RaisePropertyChanged(((MemberExpression)expression.Body).Member.Name);
+        }
+
+        /// <summary>
         /// Raises the property changed event.
         /// </summary>
         /// <param name="propertyName">Name of the property.</param>

@@ -9,6 +9,7 @@ namespace FM.Client.Model.WcfProxies
     using FM.Common.ClientServerApi.Admin;
     using FM.Common.DataModel;
     using FM.Common.Framework;
+    using AdminDashboardData = FM.Common.ClientServerApi.AdminDashboardData;
 
     /// <summary>
     /// Proxy for accessing a remote instance of IWcfConfigurationService.

@@ -3,6 +3,7 @@ using FM.Client.Framework.Wcf;
 using FM.Common.ClientServerApi;
 using FM.Common.ClientServerApi.Admin;
 using FM.Common.Framework;
+using IWcfFestUpdateService = FM.Common.ClientServerApi.IWcfFestUpdateService;
 
 
 namespace FM.Client.Model.WcfProxies

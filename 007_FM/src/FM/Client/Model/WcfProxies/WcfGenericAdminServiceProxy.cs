@@ -5,6 +5,7 @@ using FM.Common.ClientServerApi;
 using FM.Common.ClientServerApi.Admin;
 using FM.Common.DataModel;
 using FM.Common.Framework;
+using AdminDashboardData = FM.Common.ClientServerApi.AdminDashboardData;
 
 namespace FM.Client.Model.WcfProxies
 {
