@@ -25,7 +25,7 @@ namespace FM.Client.Framework
 		/// <summary>
 		/// Executes the specified delegate on a background thread and passes the result to <paramref name="onCompletion"/>.
 		/// </summary>
-		protected void ExecuteAsyncAction(Action run, Action<IResult> onCompletion)
+		protected void ExecuteAsyncAction(Action run, Action<IResult> onCompletion = null)
 		{
 			// Completion receives an untyped IResult, since the action returns no value.
 			DispatcherHelper.ExecuteOnSeparateThread(run, onCompletion);

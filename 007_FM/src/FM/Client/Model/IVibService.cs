@@ -11,6 +11,7 @@ using FM.Common.DataModel.Forskrivning.V2013_10_08;
 using FM.Common.DataModel.M25.V2013_10_08;
 using FM.Common.DataModel.MsgHead.V2006_05_24;
 using VALMEBEX.Common.DataModel;
+using CV = FM.Common.DataModel.Stds.CV;
 
 namespace FM.Client.Model
 {

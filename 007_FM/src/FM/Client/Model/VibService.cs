@@ -157,10 +157,9 @@ namespace FM.Client.Model
 
 		public VibItem ClonePrescriptionForRenewal(Guid prescriptionId, bool treatPrescriptionAsTemplate = false)
 		{
-			// Attachments and medication data are always included in the clone; only the template
-			// flag is left to the caller.
+			// Only the template flag is left to the caller; the service's defaults apply to the rest.
 			return ExecuteAsyncAndWaitForReturn(
-				()=> service.ClonePrescriptionForRenewal(prescriptionId, includeAttachments: true, includeLegemiddel: true, treatPrescriptionAsTemplate: treatPrescriptionAsTemplate),
+				()=> service.ClonePrescriptionForRenewal(prescriptionId, treatPrescriptionAsTemplate: treatPrescriptionAsTemplate),
 				true);
 		}
 
@@ -408,12 +407,9 @@ namespace FM.Client.Model
 
 		public Tuple<VibItemInfoBase, Guid> RejectProposedChangesToPrescription(Guid vibItemId, Guid questionId, string comment)
 		{
-			// This is the only call here that passes returnStringOnlyErrorResult by name instead
-			// of the positional true used elsewhere; the argument it binds to follows from the
-			// name, not from position.
 			return ExecuteAsyncAndWaitForReturn(
 				() => service.RejectProposedChangesToPrescription(vibItemId, questionId, comment),
-				returnStringOnlyErrorResult: true);
+				true);
 		}
 
 		public VibItemInfoBase RegisterDoctorComment(Guid treatmentId, string comment)

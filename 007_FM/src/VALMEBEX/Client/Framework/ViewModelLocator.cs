@@ -193,13 +193,13 @@ namespace VALMEBEX.Client.Framework
                                         new MsgHead.V2006_05_24.Ident
                                         {
                                             Id = "1234",
-                                            TypeId = CodingSystems.Identity.Hpr
+                                            TypeId = (MsgHead.V2006_05_24.CV)CodingSystems.Identity.Hpr
                                         }
                                     }
                                 }
                             }
                         }
-                        ), isDesignMode: true);
+                        , null, null, null, null, null, null, null, null, null, null), confirmViewClosing: false);
             }
         }
 

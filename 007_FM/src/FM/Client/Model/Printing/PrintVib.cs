@@ -511,35 +511,35 @@ namespace FM.Client.Model.Printing
                 {
                     case KurveReportType.SykehusetOIF:
                         sykehusetOifKurvereport.ViewModel.Report = kurveForm;
-                        wasPrinted = presenter.Print(sykehusetOifKurvereport, printerConfigurationItem, printKurveDuplex: printKurveDuplex);
+                        wasPrinted = presenter.Print(sykehusetOifKurvereport, printerConfigurationItem, duplexing: printKurveDuplex);
                         break;
                     case KurveReportType.HelseQuarinixHelseSynenoOslo:
                         helseQuarinixKurveeport.ViewModel.Report = kurveForm;
-                        wasPrinted = presenter.Print(helseQuarinixKurveeport, printerConfigurationItem, printKurveDuplex: printKurveDuplex);
+                        wasPrinted = presenter.Print(helseQuarinixKurveeport, printerConfigurationItem, duplexing: printKurveDuplex);
                         break;
                     case KurveReportType.HelseGalvivan:
                         galvivanKurvereport.ViewModel.Report = kurveForm;
-                        wasPrinted = presenter.Print(galvivanKurvereport, printerConfigurationItem, printKurveDuplex: printKurveDuplex);
+                        wasPrinted = presenter.Print(galvivanKurvereport, printerConfigurationItem, duplexing: printKurveDuplex);
                         break;
                     case KurveReportType.HelseSyneno:
                         helseSynenoKurvereport.ViewModel.Report = kurveForm;
-                        wasPrinted = presenter.Print(helseSynenoKurvereport, printerConfigurationItem, printKurveDuplex: printKurveDuplex);
+                        wasPrinted = presenter.Print(helseSynenoKurvereport, printerConfigurationItem, duplexing: printKurveDuplex);
                         break;
                     case KurveReportType.SykehusetOIFBehov:
                         sykehusetOifBehovReport.ViewModel.Report = kurveForm;
-                        wasPrinted = presenter.Print(sykehusetOifBehovReport, printerConfigurationItem, printKurveDuplex: printKurveDuplex);
+                        wasPrinted = presenter.Print(sykehusetOifBehovReport, printerConfigurationItem, duplexing: printKurveDuplex);
                         break;
                     case KurveReportType.HelseQuarinixHelseSynenoOsloBehov:
                         helseQuarinixBehovReport.ViewModel.Report = kurveForm;
-                        wasPrinted = presenter.Print(helseQuarinixBehovReport, printerConfigurationItem, printKurveDuplex: printKurveDuplex);
+                        wasPrinted = presenter.Print(helseQuarinixBehovReport, printerConfigurationItem, duplexing: printKurveDuplex);
                         break;
                     case KurveReportType.HelseGalvivanBehov:
                         galvivanBehovReport.ViewModel.Report = kurveForm;
-                        wasPrinted = presenter.Print(galvivanBehovReport, printerConfigurationItem, printKurveDuplex: printKurveDuplex);
+                        wasPrinted = presenter.Print(galvivanBehovReport, printerConfigurationItem, duplexing: printKurveDuplex);
                         break;
                     case KurveReportType.HelseSynenoBehovsendt:
                         helseSynenoBehovReport.ViewModel.Report = kurveForm;
-                        wasPrinted = presenter.Print(helseSynenoBehovReport, printerConfigurationItem, printKurveDuplex: printKurveDuplex);
+                        wasPrinted = presenter.Print(helseSynenoBehovReport, printerConfigurationItem, duplexing: printKurveDuplex);
                         break;
                 }
                 // Logging happens per form and only for forms whose own job printed. A type not
@@ -635,7 +635,7 @@ namespace FM.Client.Model.Printing
             // single duplex setting.
             var document = documentPaginator.GetFixedDocument();
 
-            var wasPrinted = presenter.PrintDocument(document, printerConfigurationItem, printKurveDuplex: printKurveDuplex);
+            var wasPrinted = presenter.PrintDocument(document, printerConfigurationItem, duplexing: printKurveDuplex);
             if (wasPrinted && currentPrintoutType != null && currentPatientId != null && currentUserId != null)
             {
                 // The single job succeeds or fails as a whole. Either every collected form is

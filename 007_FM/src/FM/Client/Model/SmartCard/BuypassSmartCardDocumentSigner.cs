@@ -23,7 +23,7 @@ namespace FM.Client.Model.SmartCard
             this.log = log;
         }
 
-        public void SignDocument(XDocument document, X509Certificate2 certificate, string pin)
+        public void SignDocument(XDocument document, X509Certificate2 certificate, string pin, string signatureMethod = null, string digestMethod = null)
         {
             SignUsingBuyPassCert(certificate, ConvertPin(pin), document);
         }
@@ -52,7 +52,7 @@ namespace FM.Client.Model.SmartCard
 
                 var signPrivateKey = new RSACryptoServiceProvider(cspParms);
 
-                signer.SignXml(cert, signPrivateKey, document);
+                signer.SignXml(cert, signPrivateKey, document, null, null);
             }
             catch (CryptographicException ex)
             {

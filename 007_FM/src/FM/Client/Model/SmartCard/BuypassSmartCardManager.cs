@@ -151,7 +151,7 @@ namespace FM.Client.Model.SmartCard
             }
         }
 
-        private IList<SmartCardInfo> GetCertificates()
+        public IList<SmartCardInfo> GetCertificates()
         {
             var store = new X509Store(StoreName.My, StoreLocation.CurrentUser);
             store.Open(OpenFlags.ReadOnly);

@@ -260,8 +260,8 @@ namespace FM.Client.View.Presenters
                 {
                     // Both values are replaced together from the looked-up info, even one that was
                     // already present.
-                    productGroupCode = nutritionInfo.ProductGroupNr;
-                    refHjemmel = nutritionInfo.Refusionshjemmel;
+                    productGroupCode = (FM.Common.DataModel.Stds.CV)nutritionInfo.ProductGroupNr;
+                    refHjemmel = (FM.Common.DataModel.Stds.CV)nutritionInfo.Refusionshjemmel;
                 }
                 else
                 {
