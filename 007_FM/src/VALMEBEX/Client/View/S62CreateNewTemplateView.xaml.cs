@@ -27,13 +27,13 @@ namespace VALMEBEX.Client.View
 
         public override DataTemplate SelectTemplate(object item, DependencyObject container)
         {
-            if (item is ViewModel.HelperClasses.Common.LibTemplateItem)
+            if (item is FM.Client.ViewModel.HelperClasses.Common.LibTemplateItem)
                 return LibTemplate;
 
-            if (item is ViewModel.HelperClasses.Common.NibTemplateItem)
+            if (item is FM.Client.ViewModel.HelperClasses.Common.NibTemplateItem)
                 return NibTemplate;
 
-            if (item is ViewModel.HelperClasses.Common.FibTemplateItem)
+            if (item is FM.Client.ViewModel.HelperClasses.Common.FibTemplateItem)
                 return FibTemplate;
 
             else return base.SelectTemplate(item, container);
