@@ -22,6 +22,7 @@ using FM.Common.Framework.Wcf;
 using StructureMap;
 using Environment = System.Environment;
 using I18NProperties = FM.Client.ViewModel.I18NProperties;
+using IContext = FM.Client.Framework.IContext;
 using PropertyMetadata = System.Windows.PropertyMetadata;
 
 namespace FM.Client.App
@@ -317,7 +318,7 @@ namespace FM.Client.App
             }
       }
 
-      public class AppRegistry : StructureMap.Configuration.DSL.Registry
+      public class AppRegistry : StructureMap.Registry
       {
             public AppRegistry()
             {

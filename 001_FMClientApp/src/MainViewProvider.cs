@@ -5,7 +5,7 @@ using FM.Client.Model.EpjApi;
 using FM.Client.View;
 using FM.Client.View.Presenters;
 using FM.Client.ViewModel;
-using FM.Common.DataModel.CodingSystems;
+using static FM.Common.DataModel.CodingSystems;
 using FM.Common.Framework;
 using FM.Common.Framework.I18N;
 using FM.Common.Framework.Logging;
@@ -16,6 +16,7 @@ using System.Linq;
 using System.Runtime.InteropServices;
 using System.Windows;
 using I18NProperties = FM.Client.ViewModel.I18NProperties;
+using VALMEBEX.Client.Framework;
 
 namespace FM.Client.App
 {
@@ -278,7 +279,7 @@ namespace FM.Client.App
                 }
 
                 amCurrentlyWaitingForHiddenViews = true;
-                progressPresenter.ShowProgressDialogAndDoNothing(I18NProperties.Instance.AppPleaseWaitWhileAppCloses);
+                progressPresenter.ShowProgressDialogAndDoNothing(I18NProperties.Instance.AppPleaseWaitWhileAppCloses, false);
 
                 // Polls for up to 10 seconds off the UI thread, then closes the dialog and calls
                 // Close again whatever the outcome; that attempt re-enters OnClosing with the wait

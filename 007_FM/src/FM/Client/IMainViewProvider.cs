@@ -18,6 +18,11 @@ namespace FM.Client
     {
         ClosedNormally,
         UnsavedChanges,
-        UnsentMessages
+        UnsentMessages,
+
+        // The names the main window's provider (001) uses for the same three outcomes.
+        SuccessfulyClosedWindow = ClosedNormally,
+        CancelClosingWindow = UnsavedChanges,
+        PrescriptionsNotSent = UnsentMessages
     }
 }
