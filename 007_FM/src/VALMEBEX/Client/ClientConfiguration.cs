@@ -16,8 +16,9 @@ namespace VALMEBEX.Client
         public Uri WcfBaseAddress
         {
             // The address is read on every access, so a changed server setting takes effect
-            // without restarting; new Uri throws if it is not a valid host.
-            get { return new Uri("net.tcp://" + clientRegistryProvider.ServerAddress); }
+            // without restarting; new Uri throws if it is not a valid host. The first configured
+            // address (the registry now holds a list; the connection manager fails over among them).
+            get { return new Uri("net.tcp://" + clientRegistryProvider.ServerAddresses[0]); }
         }
     }
 }

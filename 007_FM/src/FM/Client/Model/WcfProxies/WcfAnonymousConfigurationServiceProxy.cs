@@ -2,7 +2,6 @@ using System;
 using FM.Client.Framework.Wcf;
 using FM.Common.ClientServerApi.Anonymous;
 using FM.Common.Framework.Wcf;
-using Res = FM.Common.Properties.Resources;
 
 namespace FM.Client.Model.WcfProxies
 {

@@ -3,7 +3,6 @@ using FM.Client.Framework.Wcf;
 using FM.Common.ClientServerApi;
 using FM.Common.ClientServerApi.Anonymous;
 using FM.Common.Framework;
-using Res = FM.Common.Properties.Resources;
 
 namespace FM.Client.Model.WcfProxies
 {

@@ -2,7 +2,6 @@ using System;
 using FM.Common.DataModel.EpjApi;
 using FM.Common.DataModel.EpjApi.ValidatorHelpers;
 using FM.Common.Framework.I18N;
-using Res = FM.Common.Properties.Resources;
 using I18NProperties = FM.Client.ViewModel.I18NProperties;
 
 namespace FM.Client.Model.EpjApi.ValidatorHelpers
