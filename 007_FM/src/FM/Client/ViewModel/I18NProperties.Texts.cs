@@ -86,6 +86,7 @@ namespace FM.Client.ViewModel
             Define("C12TestRFAsyncWaiting", @"Test RF async waiting");
             Define("C12TestRFSignMessageSelectedUser", @"Test RF sign message selected user: {0}");
             Define("C12TestRfAsyncUserCancelled", @"Test rf async user cancelled");
+            Define("CannotRenewReasonForSomeReason", @"Cannot renew reason for some reason");
             Define("ClipboardAdmission", @"Clipboard admission: {0} {1}");
             Define("ClipboardAdmissionSources", @"Clipboard admission sources");
             Define("ClipboardDischarge", @"Clipboard discharge: {0} {1}");
@@ -199,6 +200,8 @@ namespace FM.Client.ViewModel
             Define("S00PopupRegisterMultidoseDoctor", @"Popup register multidose doctor");
             Define("S00PopupRegisterMultidoseDoctorTitle", @"Popup register multidose doctor title");
             Define("S00PopupUnhandledMultidoseItems", @"Popup unhandled multidose items");
+            Define("S00PrescriptionsForAnotherPatientLocally", @"Prescriptions for another patient locally: {0}");
+            Define("S00PrescriptionsForAnotherPatientLocallyTitle", @"Prescriptions for another patient locally title");
             Define("S00PreventVibConfirmationUnhandledAFItemsMessage", @"Prevent vib confirmation unhandled AF items message");
             Define("S00PreventVibConfirmationUnhandledAFItemsTitle", @"Prevent vib confirmation unhandled AF items title");
             Define("S00PrintButtonTooltipNoKurve", @"Print button tooltip no kurve");
@@ -232,11 +235,15 @@ namespace FM.Client.ViewModel
             Define("S00UpdatePreliminaryAdmissionVib", @"Update preliminary admission vib");
             Define("S00VIBHasChangedNotification", @"S 00 VIB has changed notification");
             Define("S00YesButton", @"Yes button");
+            Define("S01AcceptButtonTooltip", @"Accept button tooltip");
             Define("S01AddedByPll", @"Added by pll");
+            Define("S01AfPrescriptionsHeaderText", @"Af prescriptions header text");
+            Define("S01AfPrescriptionsWithPLLHeaderText", @"Af prescriptions with PLL header text");
             Define("S01AnswerDetails", @"Answer details: {0}");
             Define("S01AnswerNo", @"Answer no");
             Define("S01AnswerOtherMandatory", @"Answer other mandatory");
             Define("S01AnswerYes", @"Answer yes");
+            Define("S01CannotAcceptDueToCannotRenew", @"Cannot accept due to cannot renew");
             Define("S01CannotAnswerQuestionsRfLookupNeeded", @"Cannot answer questions rf lookup needed");
             Define("S01CommentToPharmacy", @"Comment to pharmacy");
             Define("S01CreatingPrescriptionsForProtocol", @"Creating prescriptions for protocol");
@@ -246,15 +253,23 @@ namespace FM.Client.ViewModel
             Define("S01LibCommentDeleteMessage", @"Lib comment delete message");
             Define("S01LibCommentDeleteTitle", @"Lib comment delete title");
             Define("S01LibDetailCommentCaption", @"Lib detail comment caption");
+            Define("S01ManyPrescriptionsFromOtherHeader", @"Many prescriptions from other header: {0}");
+            Define("S01ManyPrescriptionsFromOtherHelpLinkText", @"Many prescriptions from other help link text");
+            Define("S01ManyPrescriptionsFromOtherText", @"Many prescriptions from other text: {0} {1}");
             Define("S01MedicationReviewButton", @"Medication review button");
             Define("S01MedicationReviewTooltip", @"Medication review tooltip");
+            Define("S01NegativeRenewAnswer", @"Negative renew answer");
             Define("S01PharmacyQuestions", @"Pharmacy questions");
             Define("S01QuestionAnsweredOnAStoppedItemExtraLine", @"Question answered on a stopped item extra line: {0}");
             Define("S01QuestionNote", @"Question note");
             Define("S01QuestionNoteOther", @"Question note other");
+            Define("S01ReseptAlreadyExists", @"Resept already exists");
+            Define("S01ReseptAlreadyExistsTitle", @"Resept already exists title");
             Define("S01SavePharmacyCommentsTooltip", @"Save pharmacy comments tooltip");
             Define("S01SeeStrukturedDosing", @"See struktured dosing");
             Define("S01ShouldDeleteComment", @"Should delete comment");
+            Define("S01StartNewAkJournalMessage", @"Start new ak journal message: {0}");
+            Define("S01StartNewAkJournalTitle", @"Start new ak journal title");
             Define("S01StoppedByPll", @"Stopped by pll");
             Define("S01To05AcceptDraftAndRecallMessage", @"To 05 accept draft and recall message");
             Define("S01To05AcceptDraftAndRecallTitle", @"To 05 accept draft and recall title");
@@ -262,6 +277,7 @@ namespace FM.Client.ViewModel
             Define("S01To05Atc", @"To 05 atc");
             Define("S01To05BEHOV", @"To 05 BEHOV");
             Define("S01To05Bruksomrade", @"To 05 bruksomrade");
+            Define("S01To05CannotImportToAnInstallationThatDoesntHandleDrafts", @"To 05 cannot import to an installation that doesnt handle drafts");
             Define("S01To05CannotRenewReasonNotActiveInFest", @"To 05 cannot renew reason not active in fest");
             Define("S01To05CannotRenewReasonNotActiveInFestTitle", @"To 05 cannot renew reason not active in fest title");
             Define("S01To05CannotRenewReasonNotFoundInFest", @"To 05 cannot renew reason not found in fest");
@@ -312,8 +328,17 @@ namespace FM.Client.ViewModel
             Define("S01To05InvalidStructuredDosingCancelRenew", @"To 05 invalid structured dosing cancel renew");
             Define("S01To05InvalidStructuredDosingContinueRenew", @"To 05 invalid structured dosing continue renew");
             Define("S01To05InvalidStructuredDosingMessage", @"To 05 invalid structured dosing message");
+            Define("S01To05IsReadOnly", @"To 05 is read only");
             Define("S01To05IssuedBy", @"To 05 issued by");
+            Define("S01To05ItemNotActiveInFest", @"To 05 item not active in fest");
+            Define("S01To05ItemNotFoundInFest", @"To 05 item not found in fest");
+            Define("S01To05ItemsNotRewnewed", @"To 05 items not rewnewed");
             Define("S01To05KUR", @"To 05 KUR");
+            Define("S01To05KnowPrescriptionForAnotherPatient", @"To 05 know prescription for another patient");
+            Define("S01To05LinkToLibButton", @"To 05 link to lib button");
+            Define("S01To05LinkToLibButtonAsDelivery", @"To 05 link to lib button as delivery");
+            Define("S01To05LinkToLibButtonTooltip", @"To 05 link to lib button tooltip");
+            Define("S01To05LinkToLibButtonTooltipM8", @"To 05 link to lib button tooltip m 8");
             Define("S01To05LocalChangesOnImportTitle", @"To 05 local changes on import title");
             Define("S01To05LocalChangesTitle", @"To 05 local changes title");
             Define("S01To05LocalPrescription", @"To 05 local prescription");
@@ -326,6 +351,8 @@ namespace FM.Client.ViewModel
             Define("S01To05NibReimbursementBasisCode", @"To 05 nib reimbursement basis code");
             Define("S01To05NibUsageInstructions", @"To 05 nib usage instructions");
             Define("S01To05No", @"To 05 no");
+            Define("S01To05NotAllItemsWillBeRenewedTitle", @"To 05 not all items will be renewed title");
+            Define("S01To05OnlyOneItemCanBeImported", @"To 05 only one item can be imported");
             Define("S01To05PatientDischargeMessage", @"To 05 patient discharge message");
             Define("S01To05PatientDischargeTitle", @"To 05 patient discharge title");
             Define("S01To05PatientHasBlockedUserRF", @"To 05 patient has blocked user RF");
@@ -341,6 +368,11 @@ namespace FM.Client.ViewModel
             Define("S01To05ProgressProcessingM911", @"To 05 progress processing m 911");
             Define("S01To05ProgressProcessingM95", @"To 05 progress processing m 95");
             Define("S01To05ProposedToSeponateText", @"To 05 proposed to seponate text");
+            Define("S01To05ReasonForIgnoringCaveWarningTitle", @"To 05 reason for ignoring cave warning title");
+            Define("S01To05RecallMessageRecallButton", @"To 05 recall message recall button");
+            Define("S01To05RecallMessageSeponerButton", @"To 05 recall message seponer button");
+            Define("S01To05RecallMessageText", @"To 05 recall message text");
+            Define("S01To05RecallMessageTitle", @"To 05 recall message title");
             Define("S01To05RefHjemmelIsIncompleteHeader", @"To 05 ref hjemmel is incomplete header");
             Define("S01To05RefHjemmelIsIncompleteText", @"To 05 ref hjemmel is incomplete text");
             Define("S01To05Reimbursement", @"To 05 reimbursement");
@@ -352,21 +384,41 @@ namespace FM.Client.ViewModel
             Define("S01To05RejectSamstemmingDraftCancelButtonText", @"To 05 reject samstemming draft cancel button text");
             Define("S01To05RejectSamstemmingDraftContinueButtonText", @"To 05 reject samstemming draft continue button text");
             Define("S01To05RejectSamstemmingDraftQuestion", @"To 05 reject samstemming draft question");
+            Define("S01To05RenewButtonToolTipInvalidHelfo", @"To 05 renew button tool tip invalid helfo");
             Define("S01To05RenewErrorDueToHReseptPermissionsMessage", @"To 05 renew error due to h resept permissions message");
             Define("S01To05RenewErrorDueToHReseptPermissionsTitle", @"To 05 renew error due to h resept permissions title");
             Define("S01To05Renewing3Aor3BRefusjonMessage", @"To 05 renewing 3 aor 3 b refusjon message");
+            Define("S01To05SearchDisabledTooltip", @"To 05 search disabled tooltip");
             Define("S01To05SeeStrukturedDosing", @"To 05 see struktured dosing");
+            Define("S01To05SelectedItemsValidation", @"To 05 selected items validation");
+            Define("S01To05SourceIsDelviered", @"To 05 source is delviered");
+            Define("S01To05SourceIsEpj", @"To 05 source is epj");
+            Define("S01To05SourceIsKj", @"To 05 source is kj");
+            Define("S01To05SourceIsPll", @"To 05 source is pll");
+            Define("S01To05SourceIsRf", @"To 05 source is rf");
+            Define("S01To05SourceIsUnknown", @"To 05 source is unknown");
+            Define("S01To05SourceIsVib", @"To 05 source is vib");
             Define("S01To05SpcNotAvailableMessage", @"To 05 spc not available message");
             Define("S01To05SpcNotAvailableTitle", @"To 05 spc not available title");
             Define("S01To05StopDate", @"To 05 stop date");
             Define("S01To05StructuredDosingWarningDescription", @"To 05 structured dosing warning description");
             Define("S01To05StructuredDosingWarningNewDssn", @"To 05 structured dosing warning new dssn: {0}");
             Define("S01To05StructuredDosingWarningOldDssn", @"To 05 structured dosing warning old dssn: {0}");
+            Define("S01To05UndoDisabledToolTipForDraft", @"To 05 undo disabled tool tip for draft");
+            Define("S01To05UpdatesBlocked", @"To 05 updates blocked");
             Define("S01To05Vergeinnsynsreservasjon", @"To 05 vergeinnsynsreservasjon");
             Define("S01To05ViewSpcInformationMenu", @"To 05 view spc information menu");
             Define("S01To05Yes", @"To 05 yes");
             Define("S01To05originalPrescription", @"To 05 original prescription");
+            Define("S02DiscardTopText", @"Discard top text");
+            Define("S03DraftDiscardTopText", @"Draft discard top text");
             Define("S03ProductCodeNotFoundInFest", @"Product code not found in fest");
+            Define("S04ItemIsPartOfActiveTreatment", @"Item is part of active treatment");
+            Define("S04LoadingHistoric", @"Loading historic");
+            Define("S04RenewButtonTooltip", @"Renew button tooltip");
+            Define("S04RenewWithChangeButtonTooltip", @"Renew with change button tooltip");
+            Define("S04UnknownGroup", @"Unknown group");
+            Define("S05DiscardTopText", @"Discard top text");
             Define("S05DraftNewProposalText", @"Draft new proposal text");
             Define("S06AdmissionDate", @"Admission date: {0} {1}");
             Define("S06AdmissionIndicatorText", @"Admission indicator text");
@@ -650,6 +702,7 @@ namespace FM.Client.ViewModel
             Define("S110Title", @"Title");
             Define("S15AKWeekNumber", @"S 15 AK week number: {0}");
             Define("S15AkDosingWithStopDate", @"Ak dosing with stop date: {0} {1} {2} {3}");
+            Define("S15AlreadyHasActiveAkMessage", @"Already has active ak message");
             Define("S15AlreadyHasMultipleAkMessage", @"Already has multiple ak message");
             Define("S15AlreadyHasMultipleAkTitle", @"Already has multiple ak title");
             Define("S15ApplicationDraft", @"Application draft");
@@ -695,6 +748,8 @@ namespace FM.Client.ViewModel
             Define("S15PrescriberMustBeLocal", @"Prescriber must be local");
             Define("S15PrescriptionLockedAlert", @"Prescription locked alert");
             Define("S15PrescriptionLockedAlertTitle", @"Prescription locked alert title");
+            Define("S15PrintAkJournalQuestion", @"Print ak journal question");
+            Define("S15PrintAkJournalTitle", @"Print ak journal title");
             Define("S15RefusjonNeedsToBeAdded", @"Refusjon needs to be added");
             Define("S15ReitText", @"Reit text");
             Define("S15SaturdayFull", @"Saturday full");
@@ -816,6 +871,14 @@ namespace FM.Client.ViewModel
             Define("S34CreateDraftLabel", @"Create draft label");
             Define("S34DoubleSignFromAssistants", @"Double sign from assistants");
             Define("S34DoubleSignLabel", @"Double sign label");
+            Define("S34InstallationTypeIsDentist", @"Installation type is dentist");
+            Define("S34InstallationTypeIsFastlege", @"Installation type is fastlege");
+            Define("S34InstallationTypeIsHospital", @"Installation type is hospital");
+            Define("S34InstallationTypeIsOther", @"Installation type is other");
+            Define("S34InstallationTypeIsPlo", @"Installation type is plo");
+            Define("S34PrinterConfigStorageModeComputer", @"Printer config storage mode computer");
+            Define("S34PrinterConfigStorageModeComputerAndUser", @"Printer config storage mode computer and user");
+            Define("S34PrinterConfigStorageModeUser", @"Printer config storage mode user");
             Define("S34RemoveLibLabel", @"Remove lib label");
             Define("S35Deliveries", @"Deliveries");
             Define("S35PrescriptionNodeLabel", @"Prescription node label");
@@ -880,6 +943,8 @@ namespace FM.Client.ViewModel
             Define("S44TitleForM271Unregister", @"Title for m 271 unregister");
             Define("S44TitleForM911", @"Title for m 911");
             Define("S44TitleForM97", @"Title for m 97");
+            Define("S47CloseReportQuestion", @"Close report question");
+            Define("S47CloseReportTitle", @"Close report title");
             Define("S50CaveWarningAdditionalInfoCaption", @"Cave warning additional info caption: {0}");
             Define("S50CaveWarningAdditionalInfoRequired", @"Cave warning additional info required");
             Define("S50CaveWarningHandlingRequired", @"Cave warning handling required");
@@ -1142,6 +1207,7 @@ namespace FM.Client.ViewModel
         public string C12TestRFAsyncWaiting { get { return Translate("C12TestRFAsyncWaiting"); } }
         public string C12TestRFSignMessageSelectedUser(params object[] args) { return string.Format(Translate("C12TestRFSignMessageSelectedUser"), args); }
         public string C12TestRfAsyncUserCancelled { get { return Translate("C12TestRfAsyncUserCancelled"); } }
+        public string CannotRenewReasonForSomeReason { get { return Translate("CannotRenewReasonForSomeReason"); } }
         public string ClipboardAdmission(params object[] args) { return string.Format(Translate("ClipboardAdmission"), args); }
         public string ClipboardAdmissionSources { get { return Translate("ClipboardAdmissionSources"); } }
         public string ClipboardDischarge(params object[] args) { return string.Format(Translate("ClipboardDischarge"), args); }
@@ -1255,6 +1321,8 @@ namespace FM.Client.ViewModel
         public string S00PopupRegisterMultidoseDoctor { get { return Translate("S00PopupRegisterMultidoseDoctor"); } }
         public string S00PopupRegisterMultidoseDoctorTitle { get { return Translate("S00PopupRegisterMultidoseDoctorTitle"); } }
         public string S00PopupUnhandledMultidoseItems { get { return Translate("S00PopupUnhandledMultidoseItems"); } }
+        public string S00PrescriptionsForAnotherPatientLocally(params object[] args) { return string.Format(Translate("S00PrescriptionsForAnotherPatientLocally"), args); }
+        public string S00PrescriptionsForAnotherPatientLocallyTitle { get { return Translate("S00PrescriptionsForAnotherPatientLocallyTitle"); } }
         public string S00PreventVibConfirmationUnhandledAFItemsMessage { get { return Translate("S00PreventVibConfirmationUnhandledAFItemsMessage"); } }
         public string S00PreventVibConfirmationUnhandledAFItemsTitle { get { return Translate("S00PreventVibConfirmationUnhandledAFItemsTitle"); } }
         public string S00PrintButtonTooltipNoKurve { get { return Translate("S00PrintButtonTooltipNoKurve"); } }
@@ -1288,11 +1356,15 @@ namespace FM.Client.ViewModel
         public string S00UpdatePreliminaryAdmissionVib { get { return Translate("S00UpdatePreliminaryAdmissionVib"); } }
         public string S00VIBHasChangedNotification { get { return Translate("S00VIBHasChangedNotification"); } }
         public string S00YesButton { get { return Translate("S00YesButton"); } }
+        public string S01AcceptButtonTooltip { get { return Translate("S01AcceptButtonTooltip"); } }
         public string S01AddedByPll { get { return Translate("S01AddedByPll"); } }
+        public string S01AfPrescriptionsHeaderText { get { return Translate("S01AfPrescriptionsHeaderText"); } }
+        public string S01AfPrescriptionsWithPLLHeaderText { get { return Translate("S01AfPrescriptionsWithPLLHeaderText"); } }
         public string S01AnswerDetails(params object[] args) { return string.Format(Translate("S01AnswerDetails"), args); }
         public string S01AnswerNo { get { return Translate("S01AnswerNo"); } }
         public string S01AnswerOtherMandatory { get { return Translate("S01AnswerOtherMandatory"); } }
         public string S01AnswerYes { get { return Translate("S01AnswerYes"); } }
+        public string S01CannotAcceptDueToCannotRenew { get { return Translate("S01CannotAcceptDueToCannotRenew"); } }
         public string S01CannotAnswerQuestionsRfLookupNeeded { get { return Translate("S01CannotAnswerQuestionsRfLookupNeeded"); } }
         public string S01CommentToPharmacy { get { return Translate("S01CommentToPharmacy"); } }
         public string S01CreatingPrescriptionsForProtocol { get { return Translate("S01CreatingPrescriptionsForProtocol"); } }
@@ -1302,15 +1374,23 @@ namespace FM.Client.ViewModel
         public string S01LibCommentDeleteMessage { get { return Translate("S01LibCommentDeleteMessage"); } }
         public string S01LibCommentDeleteTitle { get { return Translate("S01LibCommentDeleteTitle"); } }
         public string S01LibDetailCommentCaption { get { return Translate("S01LibDetailCommentCaption"); } }
+        public string S01ManyPrescriptionsFromOtherHeader(params object[] args) { return string.Format(Translate("S01ManyPrescriptionsFromOtherHeader"), args); }
+        public string S01ManyPrescriptionsFromOtherHelpLinkText { get { return Translate("S01ManyPrescriptionsFromOtherHelpLinkText"); } }
+        public string S01ManyPrescriptionsFromOtherText(params object[] args) { return string.Format(Translate("S01ManyPrescriptionsFromOtherText"), args); }
         public string S01MedicationReviewButton { get { return Translate("S01MedicationReviewButton"); } }
         public string S01MedicationReviewTooltip { get { return Translate("S01MedicationReviewTooltip"); } }
+        public string S01NegativeRenewAnswer { get { return Translate("S01NegativeRenewAnswer"); } }
         public string S01PharmacyQuestions { get { return Translate("S01PharmacyQuestions"); } }
         public string S01QuestionAnsweredOnAStoppedItemExtraLine(params object[] args) { return string.Format(Translate("S01QuestionAnsweredOnAStoppedItemExtraLine"), args); }
         public string S01QuestionNote { get { return Translate("S01QuestionNote"); } }
         public string S01QuestionNoteOther { get { return Translate("S01QuestionNoteOther"); } }
+        public string S01ReseptAlreadyExists { get { return Translate("S01ReseptAlreadyExists"); } }
+        public string S01ReseptAlreadyExistsTitle { get { return Translate("S01ReseptAlreadyExistsTitle"); } }
         public string S01SavePharmacyCommentsTooltip { get { return Translate("S01SavePharmacyCommentsTooltip"); } }
         public string S01SeeStrukturedDosing { get { return Translate("S01SeeStrukturedDosing"); } }
         public string S01ShouldDeleteComment { get { return Translate("S01ShouldDeleteComment"); } }
+        public string S01StartNewAkJournalMessage(params object[] args) { return string.Format(Translate("S01StartNewAkJournalMessage"), args); }
+        public string S01StartNewAkJournalTitle { get { return Translate("S01StartNewAkJournalTitle"); } }
         public string S01StoppedByPll { get { return Translate("S01StoppedByPll"); } }
         public string S01To05AcceptDraftAndRecallMessage { get { return Translate("S01To05AcceptDraftAndRecallMessage"); } }
         public string S01To05AcceptDraftAndRecallTitle { get { return Translate("S01To05AcceptDraftAndRecallTitle"); } }
@@ -1318,6 +1398,7 @@ namespace FM.Client.ViewModel
         public string S01To05Atc { get { return Translate("S01To05Atc"); } }
         public string S01To05BEHOV { get { return Translate("S01To05BEHOV"); } }
         public string S01To05Bruksomrade { get { return Translate("S01To05Bruksomrade"); } }
+        public string S01To05CannotImportToAnInstallationThatDoesntHandleDrafts { get { return Translate("S01To05CannotImportToAnInstallationThatDoesntHandleDrafts"); } }
         public string S01To05CannotRenewReasonNotActiveInFest { get { return Translate("S01To05CannotRenewReasonNotActiveInFest"); } }
         public string S01To05CannotRenewReasonNotActiveInFestTitle { get { return Translate("S01To05CannotRenewReasonNotActiveInFestTitle"); } }
         public string S01To05CannotRenewReasonNotFoundInFest { get { return Translate("S01To05CannotRenewReasonNotFoundInFest"); } }
@@ -1368,8 +1449,17 @@ namespace FM.Client.ViewModel
         public string S01To05InvalidStructuredDosingCancelRenew { get { return Translate("S01To05InvalidStructuredDosingCancelRenew"); } }
         public string S01To05InvalidStructuredDosingContinueRenew { get { return Translate("S01To05InvalidStructuredDosingContinueRenew"); } }
         public string S01To05InvalidStructuredDosingMessage { get { return Translate("S01To05InvalidStructuredDosingMessage"); } }
+        public string S01To05IsReadOnly { get { return Translate("S01To05IsReadOnly"); } }
         public string S01To05IssuedBy { get { return Translate("S01To05IssuedBy"); } }
+        public string S01To05ItemNotActiveInFest { get { return Translate("S01To05ItemNotActiveInFest"); } }
+        public string S01To05ItemNotFoundInFest { get { return Translate("S01To05ItemNotFoundInFest"); } }
+        public string S01To05ItemsNotRewnewed { get { return Translate("S01To05ItemsNotRewnewed"); } }
         public string S01To05KUR { get { return Translate("S01To05KUR"); } }
+        public string S01To05KnowPrescriptionForAnotherPatient { get { return Translate("S01To05KnowPrescriptionForAnotherPatient"); } }
+        public string S01To05LinkToLibButton { get { return Translate("S01To05LinkToLibButton"); } }
+        public string S01To05LinkToLibButtonAsDelivery { get { return Translate("S01To05LinkToLibButtonAsDelivery"); } }
+        public string S01To05LinkToLibButtonTooltip { get { return Translate("S01To05LinkToLibButtonTooltip"); } }
+        public string S01To05LinkToLibButtonTooltipM8 { get { return Translate("S01To05LinkToLibButtonTooltipM8"); } }
         public string S01To05LocalChangesOnImportTitle { get { return Translate("S01To05LocalChangesOnImportTitle"); } }
         public string S01To05LocalChangesTitle { get { return Translate("S01To05LocalChangesTitle"); } }
         public string S01To05LocalPrescription { get { return Translate("S01To05LocalPrescription"); } }
@@ -1382,6 +1472,8 @@ namespace FM.Client.ViewModel
         public string S01To05NibReimbursementBasisCode { get { return Translate("S01To05NibReimbursementBasisCode"); } }
         public string S01To05NibUsageInstructions { get { return Translate("S01To05NibUsageInstructions"); } }
         public string S01To05No { get { return Translate("S01To05No"); } }
+        public string S01To05NotAllItemsWillBeRenewedTitle { get { return Translate("S01To05NotAllItemsWillBeRenewedTitle"); } }
+        public string S01To05OnlyOneItemCanBeImported { get { return Translate("S01To05OnlyOneItemCanBeImported"); } }
         public string S01To05PatientDischargeMessage { get { return Translate("S01To05PatientDischargeMessage"); } }
         public string S01To05PatientDischargeTitle { get { return Translate("S01To05PatientDischargeTitle"); } }
         public string S01To05PatientHasBlockedUserRF { get { return Translate("S01To05PatientHasBlockedUserRF"); } }
@@ -1397,6 +1489,11 @@ namespace FM.Client.ViewModel
         public string S01To05ProgressProcessingM911 { get { return Translate("S01To05ProgressProcessingM911"); } }
         public string S01To05ProgressProcessingM95 { get { return Translate("S01To05ProgressProcessingM95"); } }
         public string S01To05ProposedToSeponateText { get { return Translate("S01To05ProposedToSeponateText"); } }
+        public string S01To05ReasonForIgnoringCaveWarningTitle { get { return Translate("S01To05ReasonForIgnoringCaveWarningTitle"); } }
+        public string S01To05RecallMessageRecallButton { get { return Translate("S01To05RecallMessageRecallButton"); } }
+        public string S01To05RecallMessageSeponerButton { get { return Translate("S01To05RecallMessageSeponerButton"); } }
+        public string S01To05RecallMessageText { get { return Translate("S01To05RecallMessageText"); } }
+        public string S01To05RecallMessageTitle { get { return Translate("S01To05RecallMessageTitle"); } }
         public string S01To05RefHjemmelIsIncompleteHeader { get { return Translate("S01To05RefHjemmelIsIncompleteHeader"); } }
         public string S01To05RefHjemmelIsIncompleteText { get { return Translate("S01To05RefHjemmelIsIncompleteText"); } }
         public string S01To05Reimbursement { get { return Translate("S01To05Reimbursement"); } }
@@ -1408,21 +1505,41 @@ namespace FM.Client.ViewModel
         public string S01To05RejectSamstemmingDraftCancelButtonText { get { return Translate("S01To05RejectSamstemmingDraftCancelButtonText"); } }
         public string S01To05RejectSamstemmingDraftContinueButtonText { get { return Translate("S01To05RejectSamstemmingDraftContinueButtonText"); } }
         public string S01To05RejectSamstemmingDraftQuestion { get { return Translate("S01To05RejectSamstemmingDraftQuestion"); } }
+        public string S01To05RenewButtonToolTipInvalidHelfo { get { return Translate("S01To05RenewButtonToolTipInvalidHelfo"); } }
         public string S01To05RenewErrorDueToHReseptPermissionsMessage { get { return Translate("S01To05RenewErrorDueToHReseptPermissionsMessage"); } }
         public string S01To05RenewErrorDueToHReseptPermissionsTitle { get { return Translate("S01To05RenewErrorDueToHReseptPermissionsTitle"); } }
         public string S01To05Renewing3Aor3BRefusjonMessage { get { return Translate("S01To05Renewing3Aor3BRefusjonMessage"); } }
+        public string S01To05SearchDisabledTooltip { get { return Translate("S01To05SearchDisabledTooltip"); } }
         public string S01To05SeeStrukturedDosing { get { return Translate("S01To05SeeStrukturedDosing"); } }
+        public string S01To05SelectedItemsValidation { get { return Translate("S01To05SelectedItemsValidation"); } }
+        public string S01To05SourceIsDelviered { get { return Translate("S01To05SourceIsDelviered"); } }
+        public string S01To05SourceIsEpj { get { return Translate("S01To05SourceIsEpj"); } }
+        public string S01To05SourceIsKj { get { return Translate("S01To05SourceIsKj"); } }
+        public string S01To05SourceIsPll { get { return Translate("S01To05SourceIsPll"); } }
+        public string S01To05SourceIsRf { get { return Translate("S01To05SourceIsRf"); } }
+        public string S01To05SourceIsUnknown { get { return Translate("S01To05SourceIsUnknown"); } }
+        public string S01To05SourceIsVib { get { return Translate("S01To05SourceIsVib"); } }
         public string S01To05SpcNotAvailableMessage { get { return Translate("S01To05SpcNotAvailableMessage"); } }
         public string S01To05SpcNotAvailableTitle { get { return Translate("S01To05SpcNotAvailableTitle"); } }
         public string S01To05StopDate { get { return Translate("S01To05StopDate"); } }
         public string S01To05StructuredDosingWarningDescription { get { return Translate("S01To05StructuredDosingWarningDescription"); } }
         public string S01To05StructuredDosingWarningNewDssn(params object[] args) { return string.Format(Translate("S01To05StructuredDosingWarningNewDssn"), args); }
         public string S01To05StructuredDosingWarningOldDssn(params object[] args) { return string.Format(Translate("S01To05StructuredDosingWarningOldDssn"), args); }
+        public string S01To05UndoDisabledToolTipForDraft { get { return Translate("S01To05UndoDisabledToolTipForDraft"); } }
+        public string S01To05UpdatesBlocked { get { return Translate("S01To05UpdatesBlocked"); } }
         public string S01To05Vergeinnsynsreservasjon { get { return Translate("S01To05Vergeinnsynsreservasjon"); } }
         public string S01To05ViewSpcInformationMenu { get { return Translate("S01To05ViewSpcInformationMenu"); } }
         public string S01To05Yes { get { return Translate("S01To05Yes"); } }
         public string S01To05originalPrescription { get { return Translate("S01To05originalPrescription"); } }
+        public string S02DiscardTopText { get { return Translate("S02DiscardTopText"); } }
+        public string S03DraftDiscardTopText { get { return Translate("S03DraftDiscardTopText"); } }
         public string S03ProductCodeNotFoundInFest { get { return Translate("S03ProductCodeNotFoundInFest"); } }
+        public string S04ItemIsPartOfActiveTreatment { get { return Translate("S04ItemIsPartOfActiveTreatment"); } }
+        public string S04LoadingHistoric { get { return Translate("S04LoadingHistoric"); } }
+        public string S04RenewButtonTooltip { get { return Translate("S04RenewButtonTooltip"); } }
+        public string S04RenewWithChangeButtonTooltip { get { return Translate("S04RenewWithChangeButtonTooltip"); } }
+        public string S04UnknownGroup { get { return Translate("S04UnknownGroup"); } }
+        public string S05DiscardTopText { get { return Translate("S05DiscardTopText"); } }
         public string S05DraftNewProposalText { get { return Translate("S05DraftNewProposalText"); } }
         public string S06AdmissionDate(params object[] args) { return string.Format(Translate("S06AdmissionDate"), args); }
         public string S06AdmissionIndicatorText { get { return Translate("S06AdmissionIndicatorText"); } }
@@ -1706,6 +1823,7 @@ namespace FM.Client.ViewModel
         public string S110Title { get { return Translate("S110Title"); } }
         public string S15AKWeekNumber(params object[] args) { return string.Format(Translate("S15AKWeekNumber"), args); }
         public string S15AkDosingWithStopDate(params object[] args) { return string.Format(Translate("S15AkDosingWithStopDate"), args); }
+        public string S15AlreadyHasActiveAkMessage { get { return Translate("S15AlreadyHasActiveAkMessage"); } }
         public string S15AlreadyHasMultipleAkMessage { get { return Translate("S15AlreadyHasMultipleAkMessage"); } }
         public string S15AlreadyHasMultipleAkTitle { get { return Translate("S15AlreadyHasMultipleAkTitle"); } }
         public string S15ApplicationDraft { get { return Translate("S15ApplicationDraft"); } }
@@ -1751,6 +1869,8 @@ namespace FM.Client.ViewModel
         public string S15PrescriberMustBeLocal { get { return Translate("S15PrescriberMustBeLocal"); } }
         public string S15PrescriptionLockedAlert { get { return Translate("S15PrescriptionLockedAlert"); } }
         public string S15PrescriptionLockedAlertTitle { get { return Translate("S15PrescriptionLockedAlertTitle"); } }
+        public string S15PrintAkJournalQuestion { get { return Translate("S15PrintAkJournalQuestion"); } }
+        public string S15PrintAkJournalTitle { get { return Translate("S15PrintAkJournalTitle"); } }
         public string S15RefusjonNeedsToBeAdded { get { return Translate("S15RefusjonNeedsToBeAdded"); } }
         public string S15ReitText { get { return Translate("S15ReitText"); } }
         public string S15SaturdayFull { get { return Translate("S15SaturdayFull"); } }
@@ -1872,6 +1992,14 @@ namespace FM.Client.ViewModel
         public string S34CreateDraftLabel { get { return Translate("S34CreateDraftLabel"); } }
         public string S34DoubleSignFromAssistants { get { return Translate("S34DoubleSignFromAssistants"); } }
         public string S34DoubleSignLabel { get { return Translate("S34DoubleSignLabel"); } }
+        public string S34InstallationTypeIsDentist { get { return Translate("S34InstallationTypeIsDentist"); } }
+        public string S34InstallationTypeIsFastlege { get { return Translate("S34InstallationTypeIsFastlege"); } }
+        public string S34InstallationTypeIsHospital { get { return Translate("S34InstallationTypeIsHospital"); } }
+        public string S34InstallationTypeIsOther { get { return Translate("S34InstallationTypeIsOther"); } }
+        public string S34InstallationTypeIsPlo { get { return Translate("S34InstallationTypeIsPlo"); } }
+        public string S34PrinterConfigStorageModeComputer { get { return Translate("S34PrinterConfigStorageModeComputer"); } }
+        public string S34PrinterConfigStorageModeComputerAndUser { get { return Translate("S34PrinterConfigStorageModeComputerAndUser"); } }
+        public string S34PrinterConfigStorageModeUser { get { return Translate("S34PrinterConfigStorageModeUser"); } }
         public string S34RemoveLibLabel { get { return Translate("S34RemoveLibLabel"); } }
         public string S35Deliveries { get { return Translate("S35Deliveries"); } }
         public string S35PrescriptionNodeLabel { get { return Translate("S35PrescriptionNodeLabel"); } }
@@ -1936,6 +2064,8 @@ namespace FM.Client.ViewModel
         public string S44TitleForM271Unregister { get { return Translate("S44TitleForM271Unregister"); } }
         public string S44TitleForM911 { get { return Translate("S44TitleForM911"); } }
         public string S44TitleForM97 { get { return Translate("S44TitleForM97"); } }
+        public string S47CloseReportQuestion { get { return Translate("S47CloseReportQuestion"); } }
+        public string S47CloseReportTitle { get { return Translate("S47CloseReportTitle"); } }
         public string S50CaveWarningAdditionalInfoCaption(params object[] args) { return string.Format(Translate("S50CaveWarningAdditionalInfoCaption"), args); }
         public string S50CaveWarningAdditionalInfoRequired { get { return Translate("S50CaveWarningAdditionalInfoRequired"); } }
         public string S50CaveWarningHandlingRequired { get { return Translate("S50CaveWarningHandlingRequired"); } }
