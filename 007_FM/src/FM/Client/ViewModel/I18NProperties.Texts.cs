@@ -94,22 +94,7 @@ namespace FM.Client.ViewModel
             Define("ClipboardIndication", @"Clipboard indication");
             Define("ClipboardPreliminaryAdmission", @"Clipboard preliminary admission: {0} {1}");
             Define("ClipboardSteppedMedicationsFenbenor", @"Clipboard stepped medications fenbenor");
-            Define("DbMergeEndSuccess", @"Db merge end success");
-            Define("EpjApiInstitutionNotConfigured", @"Epj api institution not configured");
-            Define("EpjApiInstitutionNotFound", @"Epj api institution not found");
-            Define("EpjApiInstitutionSpecificationRequired", @"Epj api institution specification required");
-            Define("EpjApiLoginInvalidHerId", @"Epj api login invalid her id");
-            Define("EpjApiLoginRequiredHerId", @"Epj api login required her id");
-            Define("EpjApiPatienHasInvalidRolleDefinition", @"Epj api patien has invalid rolle definition");
-            Define("EpjApiPatientAddressIncomplete", @"Epj api patient address incomplete");
-            Define("EpjApiPatientFirstOrLastnameMissing", @"Epj api patient first or lastname missing");
-            Define("EpjApiPatientHasMultipleDnr", @"Epj api patient has multiple dnr");
-            Define("EpjApiPatientHasMultipleFnr", @"Epj api patient has multiple fnr");
-            Define("EpjApiPatientHasNoValidId", @"Epj api patient has no valid id");
-            Define("EpjApiPatientIdentificationIncomplete", @"Epj api patient identification incomplete");
-            Define("EpjApiPatientXxxInvalid", @"Epj api patient xxx invalid");
             Define("EpjApiSkrivBrukerInfoValidationFailedDoctorAndNurseOrAssistant", @"Epj api skriv bruker info validation failed doctor and nurse or assistant");
-            Define("EpjApiSkrivCaveValidationFailedEmptyAtc", @"Epj api skriv cave validation failed empty atc");
             Define("EpjApiSkrivPaseitnNoPassword", @"Epj api skriv paseitn no password");
             Define("EpjApiSkrivPasientCAVEIdIsNotAGuid", @"Epj api skriv pasient CAVE id is not a guid: {0}");
             Define("EpjApiSkrivPasientNoUserName", @"Epj api skriv pasient no user name");
@@ -248,7 +233,6 @@ namespace FM.Client.ViewModel
             Define("S01CommentToPharmacy", @"Comment to pharmacy");
             Define("S01CreatingPrescriptionsForProtocol", @"Creating prescriptions for protocol");
             Define("S01CreatingPrescriptionsForProtocolProgress", @"Creating prescriptions for protocol progress: {0} {1} {2}");
-            Define("S01GridColumnDeliveryMode", @"Grid column delivery mode");
             Define("S01HasExternalHeadTreatmentTooltip", @"Has external head treatment tooltip");
             Define("S01LibCommentDeleteMessage", @"Lib comment delete message");
             Define("S01LibCommentDeleteTitle", @"Lib comment delete title");
@@ -273,10 +257,6 @@ namespace FM.Client.ViewModel
             Define("S01StoppedByPll", @"Stopped by pll");
             Define("S01To05AcceptDraftAndRecallMessage", @"To 05 accept draft and recall message");
             Define("S01To05AcceptDraftAndRecallTitle", @"To 05 accept draft and recall title");
-            Define("S01To05Amount", @"To 05 amount");
-            Define("S01To05Atc", @"To 05 atc");
-            Define("S01To05BEHOV", @"To 05 BEHOV");
-            Define("S01To05Bruksomrade", @"To 05 bruksomrade");
             Define("S01To05CannotImportToAnInstallationThatDoesntHandleDrafts", @"To 05 cannot import to an installation that doesnt handle drafts");
             Define("S01To05CannotRenewReasonNotActiveInFest", @"To 05 cannot renew reason not active in fest");
             Define("S01To05CannotRenewReasonNotActiveInFestTitle", @"To 05 cannot renew reason not active in fest title");
@@ -284,38 +264,16 @@ namespace FM.Client.ViewModel
             Define("S01To05CannotRenewReasonNotFoundInFestTitle", @"To 05 cannot renew reason not found in fest title");
             Define("S01To05DeliveryRequestRemovedWhenRenewingCaption", @"To 05 delivery request removed when renewing caption");
             Define("S01To05DeliveryRequestRemovedWhenRenewingMessage", @"To 05 delivery request removed when renewing message");
-            Define("S01To05DraftImportByLinkingNoUser", @"To 05 draft import by linking no user");
-            Define("S01To05DraftImportRequiringRenewalNoUser", @"To 05 draft import requiring renewal no user");
-            Define("S01To05DraftImportTextDraftChages", @"To 05 draft import text draft chages");
             Define("S01To05DraftImportToRecall", @"To 05 draft import to recall: {0} {1} {2}");
-            Define("S01To05DraftImportToRecallNoUser", @"To 05 draft import to recall no user: {0}");
             Define("S01To05DraftImportToRecallSingleUser", @"To 05 draft import to recall single user: {0} {1}");
             Define("S01To05DraftImportToRenew", @"To 05 draft import to renew: {0} {1} {2}");
-            Define("S01To05DraftImportToRenewNoUser", @"To 05 draft import to renew no user: {0}");
             Define("S01To05DraftImportToRenewSingleUser", @"To 05 draft import to renew single user: {0} {1}");
             Define("S01To05DraftImportToRenewWithChange", @"To 05 draft import to renew with change: {0} {1} {2}");
             Define("S01To05DraftImportToRenewWithChangeSingleUser", @"To 05 draft import to renew with change single user: {0} {1}");
-            Define("S01To05DraftImportToRenewWithoutChangeNoUser", @"To 05 draft import to renew without change no user: {0}");
             Define("S01To05DraftImportToStop", @"To 05 draft import to stop: {0} {1} {2}");
-            Define("S01To05DraftImportToStopNoUser", @"To 05 draft import to stop no user: {0}");
             Define("S01To05DraftImportToStopSingleUser", @"To 05 draft import to stop single user: {0} {1}");
             Define("S01To05DraftImportToStopWithRecall", @"To 05 draft import to stop with recall: {0} {1} {2}");
             Define("S01To05DraftImportToStopWithRecallSingleUser", @"To 05 draft import to stop with recall single user: {0} {1}");
-            Define("S01To05DraftNewProposalText", @"To 05 draft new proposal text");
-            Define("S01To05DraftRecallText", @"To 05 draft recall text");
-            Define("S01To05DraftRenewWithChangeText", @"To 05 draft renew with change text");
-            Define("S01To05DraftRenewWithoutChangeText", @"To 05 draft renew without change text");
-            Define("S01To05Dssn", @"To 05 dssn");
-            Define("S01To05FAST", @"To 05 FAST");
-            Define("S01To05FibCode", @"To 05 fib code");
-            Define("S01To05FibComment", @"To 05 fib comment");
-            Define("S01To05FibIsLockedYesNo", @"To 05 fib is locked yes no");
-            Define("S01To05FibName", @"To 05 fib name");
-            Define("S01To05FibReimbursementBasisCode", @"To 05 fib reimbursement basis code");
-            Define("S01To05FibUsageInstructions", @"To 05 fib usage instructions");
-            Define("S01To05ForholdsregelVedInntak", @"To 05 forholdsregel ved inntak");
-            Define("S01To05FromStruckturedDosing", @"To 05 from strucktured dosing");
-            Define("S01To05GenericSubstitutionAllowed", @"To 05 generic substitution allowed");
             Define("S01To05GridColumnRfToolTipRfUnknown", @"To 05 grid column rf tool tip rf unknown");
             Define("S01To05GridColumnRfToolTipRfUnknownWithDate", @"To 05 grid column rf tool tip rf unknown with date: {0}");
             Define("S01To05GridColumnRfToolTipUnknownWithDate", @"To 05 grid column rf tool tip unknown with date: {0}");
@@ -329,45 +287,25 @@ namespace FM.Client.ViewModel
             Define("S01To05InvalidStructuredDosingContinueRenew", @"To 05 invalid structured dosing continue renew");
             Define("S01To05InvalidStructuredDosingMessage", @"To 05 invalid structured dosing message");
             Define("S01To05IsReadOnly", @"To 05 is read only");
-            Define("S01To05IssuedBy", @"To 05 issued by");
             Define("S01To05ItemNotActiveInFest", @"To 05 item not active in fest");
             Define("S01To05ItemNotFoundInFest", @"To 05 item not found in fest");
             Define("S01To05ItemsNotRewnewed", @"To 05 items not rewnewed");
-            Define("S01To05KUR", @"To 05 KUR");
             Define("S01To05KnowPrescriptionForAnotherPatient", @"To 05 know prescription for another patient");
             Define("S01To05LinkToLibButton", @"To 05 link to lib button");
             Define("S01To05LinkToLibButtonAsDelivery", @"To 05 link to lib button as delivery");
             Define("S01To05LinkToLibButtonTooltip", @"To 05 link to lib button tooltip");
             Define("S01To05LinkToLibButtonTooltipM8", @"To 05 link to lib button tooltip m 8");
-            Define("S01To05LocalChangesOnImportTitle", @"To 05 local changes on import title");
-            Define("S01To05LocalChangesTitle", @"To 05 local changes title");
-            Define("S01To05LocalPrescription", @"To 05 local prescription");
-            Define("S01To05LockedPrescription", @"To 05 locked prescription");
-            Define("S01To05MedicationName", @"To 05 medication name");
-            Define("S01To05NibCode", @"To 05 nib code");
-            Define("S01To05NibComment", @"To 05 nib comment");
-            Define("S01To05NibIsLockedYesNo", @"To 05 nib is locked yes no");
-            Define("S01To05NibName", @"To 05 nib name");
-            Define("S01To05NibReimbursementBasisCode", @"To 05 nib reimbursement basis code");
-            Define("S01To05NibUsageInstructions", @"To 05 nib usage instructions");
-            Define("S01To05No", @"To 05 no");
             Define("S01To05NotAllItemsWillBeRenewedTitle", @"To 05 not all items will be renewed title");
             Define("S01To05OnlyOneItemCanBeImported", @"To 05 only one item can be imported");
             Define("S01To05PatientDischargeMessage", @"To 05 patient discharge message");
             Define("S01To05PatientDischargeTitle", @"To 05 patient discharge title");
             Define("S01To05PatientHasBlockedUserRF", @"To 05 patient has blocked user RF");
-            Define("S01To05PrescriptionChangesDraftPrescription", @"To 05 prescription changes draft prescription");
-            Define("S01To05PrescriptionChangesLocalPrescription", @"To 05 prescription changes local prescription");
-            Define("S01To05PrescriptionChangesOldPrescription", @"To 05 prescription changes old prescription");
-            Define("S01To05PrescriptionChangesRFPrescription", @"To 05 prescription changes RF prescription");
-            Define("S01To05PrescriptionUse", @"To 05 prescription use");
             Define("S01To05ProgressProcessingCombinedQuery", @"To 05 progress processing combined query");
             Define("S01To05ProgressProcessingCombinedQueryTitle", @"To 05 progress processing combined query title");
             Define("S01To05ProgressProcessingKjQuery", @"To 05 progress processing kj query");
             Define("S01To05ProgressProcessingKjQueryTitle", @"To 05 progress processing kj query title");
             Define("S01To05ProgressProcessingM911", @"To 05 progress processing m 911");
             Define("S01To05ProgressProcessingM95", @"To 05 progress processing m 95");
-            Define("S01To05ProposedToSeponateText", @"To 05 proposed to seponate text");
             Define("S01To05ReasonForIgnoringCaveWarningTitle", @"To 05 reason for ignoring cave warning title");
             Define("S01To05RecallMessageRecallButton", @"To 05 recall message recall button");
             Define("S01To05RecallMessageSeponerButton", @"To 05 recall message seponer button");
@@ -375,8 +313,6 @@ namespace FM.Client.ViewModel
             Define("S01To05RecallMessageTitle", @"To 05 recall message title");
             Define("S01To05RefHjemmelIsIncompleteHeader", @"To 05 ref hjemmel is incomplete header");
             Define("S01To05RefHjemmelIsIncompleteText", @"To 05 ref hjemmel is incomplete text");
-            Define("S01To05Reimbursement", @"To 05 reimbursement");
-            Define("S01To05Reiterations", @"To 05 reiterations");
             Define("S01To05RejecSamstemmingDrafttHeader", @"To 05 rejec samstemming draftt header");
             Define("S01To05RejectDraftChainEverything", @"To 05 reject draft chain everything");
             Define("S01To05RejectDraftChainLastOperation", @"To 05 reject draft chain last operation");
@@ -389,7 +325,6 @@ namespace FM.Client.ViewModel
             Define("S01To05RenewErrorDueToHReseptPermissionsTitle", @"To 05 renew error due to h resept permissions title");
             Define("S01To05Renewing3Aor3BRefusjonMessage", @"To 05 renewing 3 aor 3 b refusjon message");
             Define("S01To05SearchDisabledTooltip", @"To 05 search disabled tooltip");
-            Define("S01To05SeeStrukturedDosing", @"To 05 see struktured dosing");
             Define("S01To05SelectedItemsValidation", @"To 05 selected items validation");
             Define("S01To05SourceIsDelviered", @"To 05 source is delviered");
             Define("S01To05SourceIsEpj", @"To 05 source is epj");
@@ -400,16 +335,12 @@ namespace FM.Client.ViewModel
             Define("S01To05SourceIsVib", @"To 05 source is vib");
             Define("S01To05SpcNotAvailableMessage", @"To 05 spc not available message");
             Define("S01To05SpcNotAvailableTitle", @"To 05 spc not available title");
-            Define("S01To05StopDate", @"To 05 stop date");
             Define("S01To05StructuredDosingWarningDescription", @"To 05 structured dosing warning description");
             Define("S01To05StructuredDosingWarningNewDssn", @"To 05 structured dosing warning new dssn: {0}");
             Define("S01To05StructuredDosingWarningOldDssn", @"To 05 structured dosing warning old dssn: {0}");
             Define("S01To05UndoDisabledToolTipForDraft", @"To 05 undo disabled tool tip for draft");
             Define("S01To05UpdatesBlocked", @"To 05 updates blocked");
-            Define("S01To05Vergeinnsynsreservasjon", @"To 05 vergeinnsynsreservasjon");
             Define("S01To05ViewSpcInformationMenu", @"To 05 view spc information menu");
-            Define("S01To05Yes", @"To 05 yes");
-            Define("S01To05originalPrescription", @"To 05 original prescription");
             Define("S02DiscardTopText", @"Discard top text");
             Define("S03DraftDiscardTopText", @"Draft discard top text");
             Define("S03ProductCodeNotFoundInFest", @"Product code not found in fest");
@@ -419,7 +350,6 @@ namespace FM.Client.ViewModel
             Define("S04RenewWithChangeButtonTooltip", @"Renew with change button tooltip");
             Define("S04UnknownGroup", @"Unknown group");
             Define("S05DiscardTopText", @"Discard top text");
-            Define("S05DraftNewProposalText", @"Draft new proposal text");
             Define("S06AdmissionDate", @"Admission date: {0} {1}");
             Define("S06AdmissionIndicatorText", @"Admission indicator text");
             Define("S06AfterChangeIndicatorText", @"After change indicator text");
@@ -1215,22 +1145,7 @@ namespace FM.Client.ViewModel
         public string ClipboardIndication { get { return Translate("ClipboardIndication"); } }
         public string ClipboardPreliminaryAdmission(params object[] args) { return string.Format(Translate("ClipboardPreliminaryAdmission"), args); }
         public string ClipboardSteppedMedicationsFenbenor { get { return Translate("ClipboardSteppedMedicationsFenbenor"); } }
-        public string DbMergeEndSuccess { get { return Translate("DbMergeEndSuccess"); } }
-        public string EpjApiInstitutionNotConfigured { get { return Translate("EpjApiInstitutionNotConfigured"); } }
-        public string EpjApiInstitutionNotFound { get { return Translate("EpjApiInstitutionNotFound"); } }
-        public string EpjApiInstitutionSpecificationRequired { get { return Translate("EpjApiInstitutionSpecificationRequired"); } }
-        public string EpjApiLoginInvalidHerId { get { return Translate("EpjApiLoginInvalidHerId"); } }
-        public string EpjApiLoginRequiredHerId { get { return Translate("EpjApiLoginRequiredHerId"); } }
-        public string EpjApiPatienHasInvalidRolleDefinition { get { return Translate("EpjApiPatienHasInvalidRolleDefinition"); } }
-        public string EpjApiPatientAddressIncomplete { get { return Translate("EpjApiPatientAddressIncomplete"); } }
-        public string EpjApiPatientFirstOrLastnameMissing { get { return Translate("EpjApiPatientFirstOrLastnameMissing"); } }
-        public string EpjApiPatientHasMultipleDnr { get { return Translate("EpjApiPatientHasMultipleDnr"); } }
-        public string EpjApiPatientHasMultipleFnr { get { return Translate("EpjApiPatientHasMultipleFnr"); } }
-        public string EpjApiPatientHasNoValidId { get { return Translate("EpjApiPatientHasNoValidId"); } }
-        public string EpjApiPatientIdentificationIncomplete { get { return Translate("EpjApiPatientIdentificationIncomplete"); } }
-        public string EpjApiPatientXxxInvalid { get { return Translate("EpjApiPatientXxxInvalid"); } }
         public string EpjApiSkrivBrukerInfoValidationFailedDoctorAndNurseOrAssistant { get { return Translate("EpjApiSkrivBrukerInfoValidationFailedDoctorAndNurseOrAssistant"); } }
-        public string EpjApiSkrivCaveValidationFailedEmptyAtc { get { return Translate("EpjApiSkrivCaveValidationFailedEmptyAtc"); } }
         public string EpjApiSkrivPaseitnNoPassword { get { return Translate("EpjApiSkrivPaseitnNoPassword"); } }
         public string EpjApiSkrivPasientCAVEIdIsNotAGuid(params object[] args) { return string.Format(Translate("EpjApiSkrivPasientCAVEIdIsNotAGuid"), args); }
         public string EpjApiSkrivPasientNoUserName { get { return Translate("EpjApiSkrivPasientNoUserName"); } }
@@ -1369,7 +1284,6 @@ namespace FM.Client.ViewModel
         public string S01CommentToPharmacy { get { return Translate("S01CommentToPharmacy"); } }
         public string S01CreatingPrescriptionsForProtocol { get { return Translate("S01CreatingPrescriptionsForProtocol"); } }
         public string S01CreatingPrescriptionsForProtocolProgress(params object[] args) { return string.Format(Translate("S01CreatingPrescriptionsForProtocolProgress"), args); }
-        public string S01GridColumnDeliveryMode { get { return Translate("S01GridColumnDeliveryMode"); } }
         public string S01HasExternalHeadTreatmentTooltip { get { return Translate("S01HasExternalHeadTreatmentTooltip"); } }
         public string S01LibCommentDeleteMessage { get { return Translate("S01LibCommentDeleteMessage"); } }
         public string S01LibCommentDeleteTitle { get { return Translate("S01LibCommentDeleteTitle"); } }
@@ -1394,10 +1308,6 @@ namespace FM.Client.ViewModel
         public string S01StoppedByPll { get { return Translate("S01StoppedByPll"); } }
         public string S01To05AcceptDraftAndRecallMessage { get { return Translate("S01To05AcceptDraftAndRecallMessage"); } }
         public string S01To05AcceptDraftAndRecallTitle { get { return Translate("S01To05AcceptDraftAndRecallTitle"); } }
-        public string S01To05Amount { get { return Translate("S01To05Amount"); } }
-        public string S01To05Atc { get { return Translate("S01To05Atc"); } }
-        public string S01To05BEHOV { get { return Translate("S01To05BEHOV"); } }
-        public string S01To05Bruksomrade { get { return Translate("S01To05Bruksomrade"); } }
         public string S01To05CannotImportToAnInstallationThatDoesntHandleDrafts { get { return Translate("S01To05CannotImportToAnInstallationThatDoesntHandleDrafts"); } }
         public string S01To05CannotRenewReasonNotActiveInFest { get { return Translate("S01To05CannotRenewReasonNotActiveInFest"); } }
         public string S01To05CannotRenewReasonNotActiveInFestTitle { get { return Translate("S01To05CannotRenewReasonNotActiveInFestTitle"); } }
@@ -1405,38 +1315,16 @@ namespace FM.Client.ViewModel
         public string S01To05CannotRenewReasonNotFoundInFestTitle { get { return Translate("S01To05CannotRenewReasonNotFoundInFestTitle"); } }
         public string S01To05DeliveryRequestRemovedWhenRenewingCaption { get { return Translate("S01To05DeliveryRequestRemovedWhenRenewingCaption"); } }
         public string S01To05DeliveryRequestRemovedWhenRenewingMessage { get { return Translate("S01To05DeliveryRequestRemovedWhenRenewingMessage"); } }
-        public string S01To05DraftImportByLinkingNoUser { get { return Translate("S01To05DraftImportByLinkingNoUser"); } }
-        public string S01To05DraftImportRequiringRenewalNoUser { get { return Translate("S01To05DraftImportRequiringRenewalNoUser"); } }
-        public string S01To05DraftImportTextDraftChages { get { return Translate("S01To05DraftImportTextDraftChages"); } }
         public string S01To05DraftImportToRecall(params object[] args) { return string.Format(Translate("S01To05DraftImportToRecall"), args); }
-        public string S01To05DraftImportToRecallNoUser(params object[] args) { return string.Format(Translate("S01To05DraftImportToRecallNoUser"), args); }
         public string S01To05DraftImportToRecallSingleUser(params object[] args) { return string.Format(Translate("S01To05DraftImportToRecallSingleUser"), args); }
         public string S01To05DraftImportToRenew(params object[] args) { return string.Format(Translate("S01To05DraftImportToRenew"), args); }
-        public string S01To05DraftImportToRenewNoUser(params object[] args) { return string.Format(Translate("S01To05DraftImportToRenewNoUser"), args); }
         public string S01To05DraftImportToRenewSingleUser(params object[] args) { return string.Format(Translate("S01To05DraftImportToRenewSingleUser"), args); }
         public string S01To05DraftImportToRenewWithChange(params object[] args) { return string.Format(Translate("S01To05DraftImportToRenewWithChange"), args); }
         public string S01To05DraftImportToRenewWithChangeSingleUser(params object[] args) { return string.Format(Translate("S01To05DraftImportToRenewWithChangeSingleUser"), args); }
-        public string S01To05DraftImportToRenewWithoutChangeNoUser(params object[] args) { return string.Format(Translate("S01To05DraftImportToRenewWithoutChangeNoUser"), args); }
         public string S01To05DraftImportToStop(params object[] args) { return string.Format(Translate("S01To05DraftImportToStop"), args); }
-        public string S01To05DraftImportToStopNoUser(params object[] args) { return string.Format(Translate("S01To05DraftImportToStopNoUser"), args); }
         public string S01To05DraftImportToStopSingleUser(params object[] args) { return string.Format(Translate("S01To05DraftImportToStopSingleUser"), args); }
         public string S01To05DraftImportToStopWithRecall(params object[] args) { return string.Format(Translate("S01To05DraftImportToStopWithRecall"), args); }
         public string S01To05DraftImportToStopWithRecallSingleUser(params object[] args) { return string.Format(Translate("S01To05DraftImportToStopWithRecallSingleUser"), args); }
-        public string S01To05DraftNewProposalText { get { return Translate("S01To05DraftNewProposalText"); } }
-        public string S01To05DraftRecallText { get { return Translate("S01To05DraftRecallText"); } }
-        public string S01To05DraftRenewWithChangeText { get { return Translate("S01To05DraftRenewWithChangeText"); } }
-        public string S01To05DraftRenewWithoutChangeText { get { return Translate("S01To05DraftRenewWithoutChangeText"); } }
-        public string S01To05Dssn { get { return Translate("S01To05Dssn"); } }
-        public string S01To05FAST { get { return Translate("S01To05FAST"); } }
-        public string S01To05FibCode { get { return Translate("S01To05FibCode"); } }
-        public string S01To05FibComment { get { return Translate("S01To05FibComment"); } }
-        public string S01To05FibIsLockedYesNo { get { return Translate("S01To05FibIsLockedYesNo"); } }
-        public string S01To05FibName { get { return Translate("S01To05FibName"); } }
-        public string S01To05FibReimbursementBasisCode { get { return Translate("S01To05FibReimbursementBasisCode"); } }
-        public string S01To05FibUsageInstructions { get { return Translate("S01To05FibUsageInstructions"); } }
-        public string S01To05ForholdsregelVedInntak { get { return Translate("S01To05ForholdsregelVedInntak"); } }
-        public string S01To05FromStruckturedDosing { get { return Translate("S01To05FromStruckturedDosing"); } }
-        public string S01To05GenericSubstitutionAllowed { get { return Translate("S01To05GenericSubstitutionAllowed"); } }
         public string S01To05GridColumnRfToolTipRfUnknown { get { return Translate("S01To05GridColumnRfToolTipRfUnknown"); } }
         public string S01To05GridColumnRfToolTipRfUnknownWithDate(params object[] args) { return string.Format(Translate("S01To05GridColumnRfToolTipRfUnknownWithDate"), args); }
         public string S01To05GridColumnRfToolTipUnknownWithDate(params object[] args) { return string.Format(Translate("S01To05GridColumnRfToolTipUnknownWithDate"), args); }
@@ -1450,45 +1338,25 @@ namespace FM.Client.ViewModel
         public string S01To05InvalidStructuredDosingContinueRenew { get { return Translate("S01To05InvalidStructuredDosingContinueRenew"); } }
         public string S01To05InvalidStructuredDosingMessage { get { return Translate("S01To05InvalidStructuredDosingMessage"); } }
         public string S01To05IsReadOnly { get { return Translate("S01To05IsReadOnly"); } }
-        public string S01To05IssuedBy { get { return Translate("S01To05IssuedBy"); } }
         public string S01To05ItemNotActiveInFest { get { return Translate("S01To05ItemNotActiveInFest"); } }
         public string S01To05ItemNotFoundInFest { get { return Translate("S01To05ItemNotFoundInFest"); } }
         public string S01To05ItemsNotRewnewed { get { return Translate("S01To05ItemsNotRewnewed"); } }
-        public string S01To05KUR { get { return Translate("S01To05KUR"); } }
         public string S01To05KnowPrescriptionForAnotherPatient { get { return Translate("S01To05KnowPrescriptionForAnotherPatient"); } }
         public string S01To05LinkToLibButton { get { return Translate("S01To05LinkToLibButton"); } }
         public string S01To05LinkToLibButtonAsDelivery { get { return Translate("S01To05LinkToLibButtonAsDelivery"); } }
         public string S01To05LinkToLibButtonTooltip { get { return Translate("S01To05LinkToLibButtonTooltip"); } }
         public string S01To05LinkToLibButtonTooltipM8 { get { return Translate("S01To05LinkToLibButtonTooltipM8"); } }
-        public string S01To05LocalChangesOnImportTitle { get { return Translate("S01To05LocalChangesOnImportTitle"); } }
-        public string S01To05LocalChangesTitle { get { return Translate("S01To05LocalChangesTitle"); } }
-        public string S01To05LocalPrescription { get { return Translate("S01To05LocalPrescription"); } }
-        public string S01To05LockedPrescription { get { return Translate("S01To05LockedPrescription"); } }
-        public string S01To05MedicationName { get { return Translate("S01To05MedicationName"); } }
-        public string S01To05NibCode { get { return Translate("S01To05NibCode"); } }
-        public string S01To05NibComment { get { return Translate("S01To05NibComment"); } }
-        public string S01To05NibIsLockedYesNo { get { return Translate("S01To05NibIsLockedYesNo"); } }
-        public string S01To05NibName { get { return Translate("S01To05NibName"); } }
-        public string S01To05NibReimbursementBasisCode { get { return Translate("S01To05NibReimbursementBasisCode"); } }
-        public string S01To05NibUsageInstructions { get { return Translate("S01To05NibUsageInstructions"); } }
-        public string S01To05No { get { return Translate("S01To05No"); } }
         public string S01To05NotAllItemsWillBeRenewedTitle { get { return Translate("S01To05NotAllItemsWillBeRenewedTitle"); } }
         public string S01To05OnlyOneItemCanBeImported { get { return Translate("S01To05OnlyOneItemCanBeImported"); } }
         public string S01To05PatientDischargeMessage { get { return Translate("S01To05PatientDischargeMessage"); } }
         public string S01To05PatientDischargeTitle { get { return Translate("S01To05PatientDischargeTitle"); } }
         public string S01To05PatientHasBlockedUserRF { get { return Translate("S01To05PatientHasBlockedUserRF"); } }
-        public string S01To05PrescriptionChangesDraftPrescription { get { return Translate("S01To05PrescriptionChangesDraftPrescription"); } }
-        public string S01To05PrescriptionChangesLocalPrescription { get { return Translate("S01To05PrescriptionChangesLocalPrescription"); } }
-        public string S01To05PrescriptionChangesOldPrescription { get { return Translate("S01To05PrescriptionChangesOldPrescription"); } }
-        public string S01To05PrescriptionChangesRFPrescription { get { return Translate("S01To05PrescriptionChangesRFPrescription"); } }
-        public string S01To05PrescriptionUse { get { return Translate("S01To05PrescriptionUse"); } }
         public string S01To05ProgressProcessingCombinedQuery { get { return Translate("S01To05ProgressProcessingCombinedQuery"); } }
         public string S01To05ProgressProcessingCombinedQueryTitle { get { return Translate("S01To05ProgressProcessingCombinedQueryTitle"); } }
         public string S01To05ProgressProcessingKjQuery { get { return Translate("S01To05ProgressProcessingKjQuery"); } }
         public string S01To05ProgressProcessingKjQueryTitle { get { return Translate("S01To05ProgressProcessingKjQueryTitle"); } }
         public string S01To05ProgressProcessingM911 { get { return Translate("S01To05ProgressProcessingM911"); } }
         public string S01To05ProgressProcessingM95 { get { return Translate("S01To05ProgressProcessingM95"); } }
-        public string S01To05ProposedToSeponateText { get { return Translate("S01To05ProposedToSeponateText"); } }
         public string S01To05ReasonForIgnoringCaveWarningTitle { get { return Translate("S01To05ReasonForIgnoringCaveWarningTitle"); } }
         public string S01To05RecallMessageRecallButton { get { return Translate("S01To05RecallMessageRecallButton"); } }
         public string S01To05RecallMessageSeponerButton { get { return Translate("S01To05RecallMessageSeponerButton"); } }
@@ -1496,8 +1364,6 @@ namespace FM.Client.ViewModel
         public string S01To05RecallMessageTitle { get { return Translate("S01To05RecallMessageTitle"); } }
         public string S01To05RefHjemmelIsIncompleteHeader { get { return Translate("S01To05RefHjemmelIsIncompleteHeader"); } }
         public string S01To05RefHjemmelIsIncompleteText { get { return Translate("S01To05RefHjemmelIsIncompleteText"); } }
-        public string S01To05Reimbursement { get { return Translate("S01To05Reimbursement"); } }
-        public string S01To05Reiterations { get { return Translate("S01To05Reiterations"); } }
         public string S01To05RejecSamstemmingDrafttHeader { get { return Translate("S01To05RejecSamstemmingDrafttHeader"); } }
         public string S01To05RejectDraftChainEverything { get { return Translate("S01To05RejectDraftChainEverything"); } }
         public string S01To05RejectDraftChainLastOperation { get { return Translate("S01To05RejectDraftChainLastOperation"); } }
@@ -1510,7 +1376,6 @@ namespace FM.Client.ViewModel
         public string S01To05RenewErrorDueToHReseptPermissionsTitle { get { return Translate("S01To05RenewErrorDueToHReseptPermissionsTitle"); } }
         public string S01To05Renewing3Aor3BRefusjonMessage { get { return Translate("S01To05Renewing3Aor3BRefusjonMessage"); } }
         public string S01To05SearchDisabledTooltip { get { return Translate("S01To05SearchDisabledTooltip"); } }
-        public string S01To05SeeStrukturedDosing { get { return Translate("S01To05SeeStrukturedDosing"); } }
         public string S01To05SelectedItemsValidation { get { return Translate("S01To05SelectedItemsValidation"); } }
         public string S01To05SourceIsDelviered { get { return Translate("S01To05SourceIsDelviered"); } }
         public string S01To05SourceIsEpj { get { return Translate("S01To05SourceIsEpj"); } }
@@ -1521,16 +1386,12 @@ namespace FM.Client.ViewModel
         public string S01To05SourceIsVib { get { return Translate("S01To05SourceIsVib"); } }
         public string S01To05SpcNotAvailableMessage { get { return Translate("S01To05SpcNotAvailableMessage"); } }
         public string S01To05SpcNotAvailableTitle { get { return Translate("S01To05SpcNotAvailableTitle"); } }
-        public string S01To05StopDate { get { return Translate("S01To05StopDate"); } }
         public string S01To05StructuredDosingWarningDescription { get { return Translate("S01To05StructuredDosingWarningDescription"); } }
         public string S01To05StructuredDosingWarningNewDssn(params object[] args) { return string.Format(Translate("S01To05StructuredDosingWarningNewDssn"), args); }
         public string S01To05StructuredDosingWarningOldDssn(params object[] args) { return string.Format(Translate("S01To05StructuredDosingWarningOldDssn"), args); }
         public string S01To05UndoDisabledToolTipForDraft { get { return Translate("S01To05UndoDisabledToolTipForDraft"); } }
         public string S01To05UpdatesBlocked { get { return Translate("S01To05UpdatesBlocked"); } }
-        public string S01To05Vergeinnsynsreservasjon { get { return Translate("S01To05Vergeinnsynsreservasjon"); } }
         public string S01To05ViewSpcInformationMenu { get { return Translate("S01To05ViewSpcInformationMenu"); } }
-        public string S01To05Yes { get { return Translate("S01To05Yes"); } }
-        public string S01To05originalPrescription { get { return Translate("S01To05originalPrescription"); } }
         public string S02DiscardTopText { get { return Translate("S02DiscardTopText"); } }
         public string S03DraftDiscardTopText { get { return Translate("S03DraftDiscardTopText"); } }
         public string S03ProductCodeNotFoundInFest { get { return Translate("S03ProductCodeNotFoundInFest"); } }
@@ -1540,7 +1401,6 @@ namespace FM.Client.ViewModel
         public string S04RenewWithChangeButtonTooltip { get { return Translate("S04RenewWithChangeButtonTooltip"); } }
         public string S04UnknownGroup { get { return Translate("S04UnknownGroup"); } }
         public string S05DiscardTopText { get { return Translate("S05DiscardTopText"); } }
-        public string S05DraftNewProposalText { get { return Translate("S05DraftNewProposalText"); } }
         public string S06AdmissionDate(params object[] args) { return string.Format(Translate("S06AdmissionDate"), args); }
         public string S06AdmissionIndicatorText { get { return Translate("S06AdmissionIndicatorText"); } }
         public string S06AfterChangeIndicatorText { get { return Translate("S06AfterChangeIndicatorText"); } }
