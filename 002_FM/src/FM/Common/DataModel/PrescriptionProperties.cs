@@ -100,7 +100,7 @@ namespace FM.Common.DataModel
             public enum ConditionSourceType
             {
                 [EnumMember] Medication = 0,
-                [EnumMember] Refusjon2 = 1
+                [EnumMember] Refusjon2 = 1,
                 [EnumMember]
                 FromFestPrescribable,
                 [EnumMember]

@@ -33,6 +33,10 @@ namespace FM.Common.DataModel
         [DataMember]
         public Guid? TreatmentId { get; set; }
 
+        /// <summary>A recall (M5) of a prescription held only in RF, with its list item; null for other entries.</summary>
+        [DataMember]
+        public M5VibItemRf M5VibItemRf { get; set; }
+
         [DataMember]
         public string M1OwnerUserRole { get; private set; }
 

@@ -6,6 +6,12 @@ namespace FM.Common.DataModel
     /// </summary>
     public class ResponsibleDoctor
     {
+        public System.Guid Id { get; set; }
+
+        public bool ShowLastNameFirstInFullName { get; set; }
+
+        public string FullName => Utilities.FormatFullName.GetFullName(GivenName, null, FamilyName, ShowLastNameFirstInFullName);
+
         public string FamilyName { get; set; }
 
         public string GivenName { get; set; }

@@ -59,9 +59,21 @@ namespace FM.Common.Framework
 	        }
 	    }
 
+		/// <summary>
+		/// The security of the net.tcp binding: the program's config file may name it (appSettings
+		/// "WcfSecurityMode", a SecurityMode name such as None, for a runtime without a TLS listener);
+		/// without that setting TransportWithMessageCredential.
+		/// </summary>
+		private static SecurityMode ConfiguredSecurityMode()
+		{
+			SecurityMode mode;
+			var setting = System.Configuration.ConfigurationManager.AppSettings["WcfSecurityMode"];
+			return Enum.TryParse(setting, out mode) ? mode : SecurityMode.TransportWithMessageCredential;
+		}
+
 		public static Binding BindingForService(bool isServerSide)
 		{
-			var binding = new NetTcpBinding(SecurityMode.TransportWithMessageCredential)
+			var binding = new NetTcpBinding(ConfiguredSecurityMode())
 			{
 				Security =
 				{
