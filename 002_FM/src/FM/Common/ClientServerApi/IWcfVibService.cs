@@ -141,6 +141,9 @@ namespace FM.Common.ClientServerApi
         FM.Common.DataModel.VibItem PersistVibItem(FM.Common.DataModel.VibItem item);
 
         [OperationContract]
+        FM.Common.ClientServerApi.VibItemInfoBase AcceptProposedChangesToPrescription(System.Guid vibItemId, System.Guid questionId, string comment, System.Guid? historyGroupId = null);
+
+        [OperationContract]
         System.Tuple<FM.Common.ClientServerApi.VibItemInfoBase, System.Guid> RejectProposedChangesToPrescription(System.Guid vibItemId, System.Guid questionId, string comment);
 
         [OperationContract]

@@ -99,6 +99,23 @@ namespace FM.Common.ClientServerApi
 		[OperationContract]
 		MedicationWarnings GetCaveWarnings(Guid vibItemId);
 
+		/// <summary>Stores a handling that came from the central list (PLL) so that it is sent on.</summary>
+		[OperationContract]
+		void PersistForForwarding(InteractionWarningBase warning);
+
+		/// <summary>
+		/// Makes one handling of a warning the active one and the others in its chain inactive; warningType
+		/// is the warning's class name (InteractionWarning, DoubleMedicationWarning, ...).
+		/// </summary>
+		[OperationContract]
+		void SetHandledWarningAsActive(Guid activeWarningId, List<Guid> warningsInChainIds, string warningType);
+
+		[OperationContract]
+		void SetCaveWarningHandledByInternalId(Guid handledCaveId, bool isActive);
+
+		[OperationContract]
+		void SetCaveWarningHandled(Guid treatmentId, Guid caveGroupId, string medicationName, bool isHandled, string additionalInfo, bool isActive);
+
 		[OperationContract]
 		ProtocolWarningCheckResult CheckProtocolWarnings(Guid protocolId, IList<LibItemInfo> currentMedications);
 	}

@@ -14,6 +14,8 @@ namespace FM.Common.DataModel
         NoAvailability,
         Eresept,
         PllAlwaysUse,
-        No
+        No,
+        Required,
+        Optional
     }
 }

@@ -12,8 +12,14 @@ namespace FM.Common.DataModel
     [DataContract]
     public class Prescriber
     {
+        /// <summary>An empty prescriber (IsEmpty).</summary>
+        public Prescriber()
+        {
+        }
+
         public Prescriber(User user)
         {
+            User = user;
             Id = user.Id;
             Username = user.UserName;
             Name = user.FullName;
@@ -48,6 +54,9 @@ namespace FM.Common.DataModel
         /// <summary>The local user's best role name (User.GetBestRole); null for a prescriber known only by name and HPR.</summary>
         [DataMember]
         public string Role { get; private set; }
+
+        /// <summary>The local user this prescriber was made from (not sent over the wire); null otherwise.</summary>
+        public User User { get; private set; }
 
         /// <summary>True when the prescriber is a user of this installation.</summary>
         public bool IsLocal => Id.HasValue;

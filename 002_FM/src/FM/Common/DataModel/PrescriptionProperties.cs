@@ -104,7 +104,9 @@ namespace FM.Common.DataModel
                 [EnumMember]
                 FromFestPrescribable,
                 [EnumMember]
-                FromFestLegemiddelproduct
+                FromFestLegemiddelproduct,
+                [EnumMember]
+                StructuredCondition
             }
         }
         [DataMember]

@@ -12,7 +12,7 @@ namespace FM.Common.DataModel.EpjApi.ValidatorHelpers
         /// Checks login details and the sender's HER id, returning the incoming result unchanged
         /// when nothing fails.
         /// </summary>
-        public static ValidationResult<TEpjApiSvar> IsValid<TEpjApiSvar>(LoginInfo loginInfo, IInstitutionCache institutionCache, ValidationResult<TEpjApiSvar> ret, Organisasjon organisasjon) where TEpjApiSvar : IEpjApiSvar, new()
+        public static ValidationResult<TEpjApiSvar> IsValid<TEpjApiSvar>(LoginInfo loginInfo, IInstitutionCache institutionCache, ValidationResult<TEpjApiSvar> ret = null, Organisasjon organisasjon = null) where TEpjApiSvar : IEpjApiSvar, new()
         {
             var i18N = I18NProperties.Instance;
             try
