@@ -141,6 +141,9 @@ namespace FM.Common.ClientServerApi
         FM.Common.DataModel.VibItem PersistVibItem(FM.Common.DataModel.VibItem item);
 
         [OperationContract]
+        FM.Common.DataModel.LesVarerIBrukLists LoadVibItemsForLesVarerIBruk(System.Guid patientId, bool convertM1ToV24, System.DateTime? vibDate = null, System.DateTime? vibEndDate = null, bool includeDeleted = false);
+
+        [OperationContract]
         FM.Common.ClientServerApi.VibItemInfoBase AcceptProposedChangesToPrescription(System.Guid vibItemId, System.Guid questionId, string comment, System.Guid? historyGroupId = null);
 
         [OperationContract]

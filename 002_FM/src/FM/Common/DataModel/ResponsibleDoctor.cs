@@ -12,6 +12,9 @@ namespace FM.Common.DataModel
 
         public string FullName => Utilities.FormatFullName.GetFullName(GivenName, null, FamilyName, ShowLastNameFirstInFullName);
 
+        /// <summary>The name as reports print it: family name first.</summary>
+        public string FullNameReportFormat => Utilities.FormatFullName.GetFullName(GivenName, null, FamilyName, true);
+
         public string FamilyName { get; set; }
 
         public string GivenName { get; set; }

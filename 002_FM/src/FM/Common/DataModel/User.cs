@@ -118,6 +118,17 @@ namespace FM.Common.DataModel
 
         public Ident HprIdent => HealthcareProfessional?.Idents.FirstOrDefault(i => i.TypeId == CodingSystems.Identity.Hpr);
 
+        /// <summary>The user's HER id (the ident of type Her), or null.</summary>
+        public Ident HerIdent => HealthcareProfessional?.Idents.FirstOrDefault(i => i.TypeId == CodingSystems.Identity.Her);
+
+        public string LastName => FamilyName;
+
+        /// <summary>The first letter of each name, e.g. "OJN" for Ola Johan Nordmann.</summary>
+        public string Initials => Utilities.FormatFullName.GetInitials(GivenName, HealthcareProfessional?.MiddleName, FamilyName);
+
+        /// <summary>The initials a user signs a confirmation with on printouts (the user's initials).</summary>
+        public string ConfirmingInitials => Initials;
+
         /// <summary>The first of the user's specialities, or null when there is none.</summary>
         public CodedValue GetFirstSpeciality => Specialities?.FirstOrDefault()?.Speciality;
 
