@@ -272,6 +272,32 @@ namespace FM.Common.ClientServerApi
         /// </summary>
         public VibItem Item { get; set; }
 
+        /// <summary>The prescribed medication as XML (brand, package or active substance, as Resept.Legemiddel gives it); null for other items.</summary>
+        [DataMember]
+        public XElement Legemiddel { get; private set; }
+
+        /// <summary>The state of an application to the medicines agency (SLV) for this prescription, if any.</summary>
+        [DataMember]
+        public SlvApplicationStatus StatusSlv { get; private set; }
+
+        /// <summary>The pharmacy the prescription is reserved for dispensing by, if any.</summary>
+        [DataMember]
+        public string ReseptReservertForEkspederingAv { get; private set; }
+
+        /// <summary>The prescription's status in RF.</summary>
+        public CodedString ReseptStatus => RfReseptStatus;
+
+        /// <summary>True when RF's status says that SLV has rejected the application.</summary>
+        public bool IsRejectedBySlv => RfReseptStatus?.V == CodingSystems.ReseptStatus.AvslattSoknadFraSlv.V;
+
+        /// <summary>The last delivery's date (DateTime.MinValue: none).</summary>
+        public DateTime Utleveringsdato => LastDeliveryDate;
+
+        /// <summary>The structured dosings, typed.</summary>
+        public IList<Dosering> Doserings => Doseringer?.Select(x => (Dosering)x).ToList();
+
+        public bool HasStructuredDosing => Doseringer != null && Doseringer.Any();
+
         /// <summary>
         /// Permission flags and user data pass to the base as for the other item kinds; the
         /// prescription's own values are read from the viewer, which must not be null.
@@ -284,6 +310,9 @@ namespace FM.Common.ClientServerApi
             var vibItem = viewer.VibItem;
 
             this.Item = vibItem;
+            this.Legemiddel = vibItem.Prescription?.Legemiddel?.UnTyped;
+            this.StatusSlv = vibItem.SlvApplicationStatus;
+            this.ReseptReservertForEkspederingAv = vibItem.DeliveryInfo?.ReservedForDeliveryBy;
             this.LegemiddelId = viewer.Id;
             this.NavnFormStyrke = viewer.NavnFormStyrke;
             this.FreeTextMedicationId = vibItem.PrescriptionProperties.FreeTextMedicationId;
