@@ -31,7 +31,7 @@ namespace FM.Common.ClientServerApi
 		/// passed explicitly, even when null.
 		/// </summary>
 		[OperationContract]
-		MedicationWarnings GetMedicationWarningsForPreparation(Guid patientId, Guid preparationId, IList<InteractionMedication> currentMedications, Guid? treatmentId);
+		MedicationWarnings GetMedicationWarningsForPreparation(Guid patientId, Guid preparationId, IList<InteractionMedication> currentMedications, Guid? treatmentId = null);
 
 		[OperationContract]
 		MedicationWarnings GetMedicationWarningsForVibItemById(Guid vibItemId, bool isImporting, DateTime? admissionDateTime, IList<InteractionMedication> currentMedications, CodedValue newRefHjemmel = null, bool convertToElectronicOrPrintoutPrescription = false, Guid? patientId = null);

@@ -8,7 +8,7 @@ namespace FM.Common.DataModel.Warnings
     {
 
         [JsonConstructor]
-        public Practitioner(string givenName, string familyName, string hpr, string herId)
+        public Practitioner(string givenName, string familyName, string hpr, string herId = null)
         {
             GivenName = givenName;
             FamilyName = familyName;
