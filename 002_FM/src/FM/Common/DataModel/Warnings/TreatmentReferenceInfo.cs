@@ -10,7 +10,7 @@ namespace FM.Common.DataModel.Warnings
     [DataContract]
     public class TreatmentReferenceInfo
     {
-        public TreatmentReferenceInfo(Guid? id, Guid? externalId)
+        public TreatmentReferenceInfo(Guid? id, Guid? externalId = null)
         {
             Id = id;
             ExternalId = externalId;
