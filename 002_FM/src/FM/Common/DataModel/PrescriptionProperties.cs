@@ -101,12 +101,9 @@ namespace FM.Common.DataModel
             {
                 [EnumMember] Medication = 0,
                 [EnumMember] Refusjon2 = 1,
-                [EnumMember]
-                FromFestPrescribable,
-                [EnumMember]
-                FromFestLegemiddelproduct,
-                [EnumMember]
-                StructuredCondition
+                [EnumMember] FromFestPrescribable = 2,
+                [EnumMember] FromFestLegemiddelproduct = 3,
+                [EnumMember] StructuredCondition = 4
             }
         }
         [DataMember]
