@@ -2,11 +2,9 @@ using System.ServiceModel;
 
 namespace FM.Common.ClientServerApi.Admin
 {
-    /// <summary>The request service for administrators: the same Invoke as IWcfRequestService, on its own endpoint.</summary>
+    /// <summary>The request service for administrators: IWcfRequestService's Invoke (inherited, so the operation is one), on its own endpoint.</summary>
     [ServiceContract]
-    public interface IWcfAdminRequestService
+    public interface IWcfAdminRequestService : IWcfRequestService
     {
-        [OperationContract]
-        object Invoke(Request request);
     }
 }

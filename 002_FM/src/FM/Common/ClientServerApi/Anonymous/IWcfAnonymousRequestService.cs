@@ -2,11 +2,9 @@ using System.ServiceModel;
 
 namespace FM.Common.ClientServerApi.Anonymous
 {
-    /// <summary>The request service for callers not signed in: the same Invoke as IWcfRequestService, on its own endpoint.</summary>
+    /// <summary>The request service for callers not signed in: IWcfRequestService's Invoke (inherited, so the operation is one), on its own endpoint.</summary>
     [ServiceContract]
-    public interface IWcfAnonymousRequestService
+    public interface IWcfAnonymousRequestService : IWcfRequestService
     {
-        [OperationContract]
-        object Invoke(Request request);
     }
 }
