@@ -10,4 +10,10 @@ namespace FM.Common.DataModel
 
         public static bool FromPaperM8(this CodedString source) => CodingSystems.ItemSource.FromPaperM8(source);
     }
+
+    /// <summary>The ReseptStatus tests of CodingSystems as extension methods of the status code, as FM.Core calls them.</summary>
+    public static class ReseptStatusExtensions
+    {
+        public static bool EkspederbarOrUnderEkspedering(this CodedString status) => CodingSystems.ReseptStatus.EkspederbarOrUnderEkspedering(status);
+    }
 }

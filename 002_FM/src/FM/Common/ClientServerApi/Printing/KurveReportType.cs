@@ -38,6 +38,24 @@ namespace FM.Common.ClientServerApi.Printing
         EldeMexOIFKYS,
         SyraDex,
         SyraDexBehov,
-        SyraDexKYS
+        SyraDexKYS,
+        // The forms FM.Core's LibOnKurveFormReportGenerator keys its layouts by (appended).
+        A4DenToDen,
+        A4LandscapeDenToDen,
+        RedDenToDen,
+        A4LandscapeRedDenToDen,
+        A4DenTilDen,
+        A4LandscapeDenTilDen,
+        RedDenTilDen,
+        A4LandscapeRedDenTilDen,
+        A4DenTilDenKur,
+        A4LandscapeDenTilDenKur,
+        RedDenTilDenKur,
+        A4LandscapeRedDenTilDenKur,
+        A4DenToDenKur,
+        A4LandscapeDenToDenKur,
+        VaeskeBehandlingsRapport,
+        VaeskeBehandlingsRapportSideHder,
+        VaeskeBehandlingsRapportSideHdr
     }
 }

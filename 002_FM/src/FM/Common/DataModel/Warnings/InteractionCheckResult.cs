@@ -84,10 +84,23 @@ namespace FM.Common.DataModel.Warnings
         [DataMember]
         public int? AtcLevelForDoubleMedicationTooltip { get; set; }
 
+        /// <summary>The severity the check found for this medication's interactions, if any.</summary>
+        [DataMember]
+        public InteractionWarning.InteractionSeverity? Severity { get; set; }
+
+        /// <summary>False once an interaction of another severity than Severity is found.</summary>
+        [DataMember]
+        public bool SeverityMatches { get; set; }
+
+        /// <summary>True when one of the medication's interactions is marked as handled.</summary>
+        [DataMember]
+        public bool HasMarkedAsHandled { get; set; }
+
         public InteractionCheckResult(Guid vibItemId, string prescriptionId)
         {
             VibItemId = vibItemId;
             PrescriptionId = prescriptionId;
+            SeverityMatches = true;
             InteractsRedAgainst = new List<string>();
             InteractsOrangeAgainst = new List<string>();
             InteractsGreenAgainst = new List<string>();
