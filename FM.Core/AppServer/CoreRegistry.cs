@@ -23,6 +23,9 @@ namespace FM.Core.AppServer
             Scan(scan =>
             {
                 scan.AssemblyContainingType<CoreRegistry>();
+                // The prescription forms measure text with WPF (PresentationCore), which Mono lacks: a scan that
+                // touches the measuring class (and its nested SizedString) would stop the whole registry.
+                scan.Exclude(type => type.FullName.StartsWith("FM.Core.AppServer.ReseptReport.ReportTextFormatter"));
                 scan.WithDefaultConventions();
                 scan.SingleImplementationsOfInterface();
                 scan.AddAllTypesOf<IService>();
