@@ -134,7 +134,7 @@ namespace FM.Common.DataModel.MsgHead.V2006_05_24
 		/// <summary>
 		/// Copies the values of the project's plain CodedValue; null stays null.
 		/// </summary>
-		public static explicit operator CV(global::FM.Common.DataModel.CodedValue value)
+		public static implicit operator CV(global::FM.Common.DataModel.CodedValue value)
 		{
 			if (ReferenceEquals(value, null))
 				return null;
@@ -150,7 +150,7 @@ namespace FM.Common.DataModel.MsgHead.V2006_05_24
 		/// <summary>
 		/// Copies the values of the same data type from the Stds schema; null stays null.
 		/// </summary>
-		public static explicit operator CV(global::FM.Common.DataModel.Stds.CV value)
+		public static implicit operator CV(global::FM.Common.DataModel.Stds.CV value)
 		{
 			if (ReferenceEquals(value, null))
 				return null;
