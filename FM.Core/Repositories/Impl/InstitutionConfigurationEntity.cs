@@ -20,6 +20,13 @@ namespace FM.Core.Repositories.Impl
         private string _Name;
         private Guid _OrganizationHierarchyId;
         private int? _MaxLengthOfM95Period;
+        private string _HerId;
+        private string _RshId;
+        private string _EnhId;
+        private string _StreetAddress;
+        private string _PostalCode;
+        private string _City;
+        private string _PhoneNumber;
         private EntitySet<ConsentGivenByEntity> _ConsentGivenByEntities;
         private EntityRef<InstitutionLogoEntity> _InstitutionLogoEntity;
         private EntitySet<M95PeriodsConfigurationEntity> _M95PeriodsConfigurationEntities;
@@ -130,6 +137,111 @@ namespace FM.Core.Repositories.Impl
                     this.SendPropertyChanging();
                     this._MaxLengthOfM95Period = value;
                     this.SendPropertyChanged("MaxLengthOfM95Period");
+                }
+            }
+        }
+
+        [Column(Storage = "_HerId", DbType = "NVarChar(MAX)")]
+        public string HerId
+        {
+            get { return this._HerId; }
+            set
+            {
+                if (this._HerId != value)
+                {
+                    this.SendPropertyChanging();
+                    this._HerId = value;
+                    this.SendPropertyChanged("HerId");
+                }
+            }
+        }
+
+        [Column(Storage = "_RshId", DbType = "NVarChar(MAX)")]
+        public string RshId
+        {
+            get { return this._RshId; }
+            set
+            {
+                if (this._RshId != value)
+                {
+                    this.SendPropertyChanging();
+                    this._RshId = value;
+                    this.SendPropertyChanged("RshId");
+                }
+            }
+        }
+
+        [Column(Storage = "_EnhId", DbType = "NVarChar(MAX)")]
+        public string EnhId
+        {
+            get { return this._EnhId; }
+            set
+            {
+                if (this._EnhId != value)
+                {
+                    this.SendPropertyChanging();
+                    this._EnhId = value;
+                    this.SendPropertyChanged("EnhId");
+                }
+            }
+        }
+
+        [Column(Storage = "_StreetAddress", DbType = "NVarChar(MAX)")]
+        public string StreetAddress
+        {
+            get { return this._StreetAddress; }
+            set
+            {
+                if (this._StreetAddress != value)
+                {
+                    this.SendPropertyChanging();
+                    this._StreetAddress = value;
+                    this.SendPropertyChanged("StreetAddress");
+                }
+            }
+        }
+
+        [Column(Storage = "_PostalCode", DbType = "NVarChar(MAX)")]
+        public string PostalCode
+        {
+            get { return this._PostalCode; }
+            set
+            {
+                if (this._PostalCode != value)
+                {
+                    this.SendPropertyChanging();
+                    this._PostalCode = value;
+                    this.SendPropertyChanged("PostalCode");
+                }
+            }
+        }
+
+        [Column(Storage = "_City", DbType = "NVarChar(MAX)")]
+        public string City
+        {
+            get { return this._City; }
+            set
+            {
+                if (this._City != value)
+                {
+                    this.SendPropertyChanging();
+                    this._City = value;
+                    this.SendPropertyChanged("City");
+                }
+            }
+        }
+
+        [Column(Storage = "_PhoneNumber", DbType = "NVarChar(MAX)")]
+        public string PhoneNumber
+        {
+            get { return this._PhoneNumber; }
+            set
+            {
+                if (this._PhoneNumber != value)
+                {
+                    this.SendPropertyChanging();
+                    this._PhoneNumber = value;
+                    this.SendPropertyChanged("PhoneNumber");
                 }
             }
         }

@@ -175,6 +175,57 @@ namespace FM.Common.ClientServerApi.DynamicReports
         PrescriberEmail,
         PrescriberHprNumber,
         CanUseForMedicationReviewStatistics,
+        [EnumMember]
+        SetOfUsage,
+
+        [EnumMember]
+        DosagePerDay,
+
+        [EnumMember]
+        Repit,
+
+        [EnumMember]
+        Reimbursement,
+
+        [EnumMember]
+        SentAccessApplication,
+
+        [EnumMember]
+        AccessApplicationReply,
+
+        [EnumMember]
+        DMPReply,
+
+        [EnumMember]
+        Created,
+
+        [EnumMember]
+        CreatedDate,
+
+        [EnumMember]
+        PrescriberGpName,
+
+        [EnumMember]
+        ReservationAgainstSubstitution,
+
+        [EnumMember]
+        ReservationReason,
+
+        [EnumMember]
+        Dispensation,
+
+        [EnumMember]
+        WithDrawn,
+
+        [EnumMember]
+        WithDrawnDate,
+
+        [EnumMember]
+        Abandoned,
+
+        [EnumMember]
+        AbandonedDate,
+
 
         /// <summary>
         /// The names the client's column chooser (S41) gives the same columns (its labels name them).
@@ -274,6 +325,7 @@ namespace FM.Common.ClientServerApi.DynamicReports
         SLVApplicationStatusDate = SLVReplyDate,
         SlvApplicationStatusDate = SLVReplyDate,
         Signed = Prescriber,
+        ATCCode = AtcCode,
     }
 
     /// <summary>
