@@ -10,7 +10,7 @@ namespace FM.DataExporter.ExportTests
     using ExportLogic;
     using FM.Common.Framework;
     using FM.DataExporter.Framework;
-    using dordetor.xmlstds.eresept.forskrivningsmodul.export._2019_11_13.PasientExport;
+    using static dordetor.xmlstds.eresept.forskrivningsmodul.export._2019_11_13.PasientExport;
     
     /// <summary>
     /// Checks exported patient data against the database, writing SUCCESS or FAILED lines to the

@@ -16,5 +16,19 @@ namespace FM.Core.Repositories
         PersistM1Document = 0x2,
 
         PersistM5Document = 0x4,
+
+        AllowCreatePrivateCopy = 0x8,
+
+        AllowDraftWithoutPatientLock = 0x10,
+
+        ExportAdditionalDataToFrAfterUpdate = 0x20,
+
+        OnlyPersistCurrentState = 0x40,
+
+        Prescription = 0x80,
+
+        UpdateDefaultSigner = 0x100,
+
+        UpdateFrFolder = 0x200,
     };
 }
