@@ -21,6 +21,14 @@ namespace FM.Tests.Common
             new PatientLimitedInfo(Guid.NewGuid(), "Kari", null, "Nordmann", gender, null, null, null, null, null, false,
                 null, null, false, false, false, false, false, null);
 
+        [Fact]
+        public void The_common_registry_builds_the_privilege_checks()
+        {
+            var container = new StructureMap.Container(new FM.Common.CommonRegistry());
+
+            Assert.IsType<CheckUserPrivilege>(container.GetInstance<ICheckUserPrivilege>());
+        }
+
         [Theory]
         [InlineData("Doctor", "Dentist", true)]
         [InlineData("Dentist", "Doctor", false)]

@@ -35,6 +35,9 @@ namespace FM.Common
 
             ForSingletonOf<ILog>().Use<Log>();
 
+            // Its class is not named by the convention; CheckUserPrivilege and the server's services take it.
+            For<Utilities.ICheckPrescriptionApproveConditions>().Use<Utilities.PrescriptionApproveConditionChecker>();
+
             // The document converters are found by the namespace they convert from: each is named by
             // its DocumentConverterAttribute, which is how DocumentConverterBase and
             // EpjApiDocumentConverterBase look them up. The root converters, which walk a document
