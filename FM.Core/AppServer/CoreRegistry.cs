@@ -1,6 +1,7 @@
 namespace FM.Core.AppServer
 {
     using FM.Common.Framework;
+    using FM.Core.Framework;
     using FM.Core.Repositories.Impl;
 
     using StructureMap;
@@ -8,7 +9,9 @@ namespace FM.Core.AppServer
     /// <summary>
     /// The application server's registrations, added after CommonRegistry by
     /// ApplicationServerBootstrapper. Every interface I{Name} of FM.Core resolves to its class
-    /// {Name}, an interface with one class only to that class; every IService is registered so the
+    /// {Name}, an interface with one class only to that class; each message type's IMessageHandler&lt;T&gt; to
+    /// its handler (MessagePipeline routes by it), each IEntityLinkBuilder&lt;T&gt; likewise (LinkBuilder);
+    /// every IService is registered so the
     /// application server can start them all. The data context provider lives for one request
     /// scope, as the repositories of one request share its connection; the server-wide state
     /// (the application server itself, the TIB runner, the host name) is single.
@@ -20,9 +23,14 @@ namespace FM.Core.AppServer
             Scan(scan =>
             {
                 scan.AssemblyContainingType<CoreRegistry>();
+                // The prescription forms measure text with WPF (PresentationCore), which Mono lacks: a scan that
+                // touches the measuring class (and its nested SizedString) would stop the whole registry.
+                scan.Exclude(type => type.FullName.StartsWith("FM.Core.AppServer.ReseptReport.ReportTextFormatter"));
                 scan.WithDefaultConventions();
                 scan.SingleImplementationsOfInterface();
                 scan.AddAllTypesOf<IService>();
+                scan.ConnectImplementationsToTypesClosing(typeof(IMessageHandler<>));
+                scan.ConnectImplementationsToTypesClosing(typeof(IEntityLinkBuilder<>));
             });
 
             ForSingletonOf<IApplicationServer>().Use<ApplicationServer>();

@@ -22,6 +22,7 @@ using FM.Core.Exceptions;
 using FM.Core.Repositories;
 using FM.Core.Repositories.Impl;
 using Kortversjon = FM.Common.ClientServerApi.KortdoseAndDoseUnit;
+using LibViewer = VALMEBEX.Common.DataModel.Viewer.LibViewer;
 
 namespace FM.Core.AppServer
 {
@@ -142,7 +143,7 @@ namespace FM.Core.AppServer
         /// </summary>
         public IList<MedicineSearchResultItem> SearchForNewTemplateMedication(string searchCriteria, Guid? institutionId, bool searchVaccines, bool useSimpleSearch)
         {
-            var result = medicationSearch.Search(searchCriteria, searchVaccines, ignoreMerkevare: true, simpleSearch: useSimpleSearch, currentInstitutionId: institutionId).Select(x => ConvertData(x));
+            var result = medicationSearch.Search(searchCriteria, searchVaccines, ignoreMerkevare: true, useSimpleSearch: useSimpleSearch, selectedInstitutionId: institutionId).Select(x => ConvertData(x));
             var filteredResult = FilterDeregisteredItems(result);
             return filteredResult.Where(item => item.Type != MedicineSearchResultItemType.Template).ToList();
         }
@@ -298,13 +299,13 @@ namespace FM.Core.AppServer
             {
                 var medications = new List<MedicineSearchResultItem>();
 
-                if (medicationType == MedicationType.LegemiddelVirkestoff)
+                if (medicationType == MedicationType.Virkestoff)
                 {
                     var virkestoffIds = medicationService.GetOppfVirkestoffsByLegemiddelMerkevareId(existingCaveMedicationId).Select(item => ((OppfVirkestoff)item).Virkestoff.Id).ToList();
-                    medications = medicationSearch.SearchUsingIds(virkestoffIds).Select(item => ConvertData(item)).ToList();
+                    medications = medicationSearch.SearchUsingIds(virkestoffIds, null, null).Select(item => ConvertData(item)).ToList();
                 }
 
-                else if (medicationType == MedicationType.LegemiddelMerkevare)
+                else if (medicationType == MedicationType.Merkevare)
                 {
                     var oppfVirkestoffs = medicationService.GetOppfVirkestoffsByVirkestoffIds(new List<string> { existingCaveMedicationId });
                     var virkestoffs = oppfVirkestoffs?.Select(item => ((OppfVirkestoff)item).Virkestoff).ToList();
@@ -328,7 +329,7 @@ namespace FM.Core.AppServer
                         }
                     }
 
-                    var virkestoffMedications = medicationSearch.SearchUsingIds(virkestoffIds).Select(item => ConvertData(item)).ToList();
+                    var virkestoffMedications = medicationSearch.SearchUsingIds(virkestoffIds, null, null).Select(item => ConvertData(item)).ToList();
                     medications.AddRange(virkestoffMedications);
                 }
 
@@ -367,9 +368,9 @@ namespace FM.Core.AppServer
                     // document. Other types contribute nothing.
                     switch (vibItem.MedicationType)
                     {
-                        case MedicationType.LegemiddelMerkevare:
+                        case MedicationType.Merkevare:
                         case MedicationType.LegemiddelpakningMedReseptFormat:
-                        case MedicationType.LegemiddelVirkestoff:                            
+                        case MedicationType.Virkestoff:                            
                             myString = vibItem.Prescription.Legemiddel.Id;
                             break;
                         case MedicationType.FreeTextMedication:
@@ -524,11 +525,11 @@ namespace FM.Core.AppServer
         {
             switch (itemType)
             {
-                case MedicineSearchResultItemType.Merkevare:
+                case MedicineSearchResultItemType.LegemiddelMerkevare:
                     var merkevareSearchDetails = ((OppfLegemiddelMerkevare)GetOppfLegemiddelMerkevareBySearchId(searchId)).LegemiddelMerkevare;
                     return GetDetailsForMerkevare(merkevareSearchDetails);
 
-                case MedicineSearchResultItemType.Pakning:
+                case MedicineSearchResultItemType.LegemiddelPakning:
                     var pakningSearchDetails = ((OppfLegemiddelpakning)GetOppfLegemiddelpakningBySearchId(searchId)).Legemiddelpakning;
                     return GetDetailsForPakning(pakningSearchDetails);
 
@@ -537,7 +538,7 @@ namespace FM.Core.AppServer
                     return GetDetailsForVirkestoff(virkestoffSearchDetails);
 
                 case MedicineSearchResultItemType.Template:                    
-                    var vibItem = vibItemRepo.LoadVibItemById(prescriptionTemplateRepository.GetPrescriptionIdFromTemplateId(Guid.Parse(searchId)));
+                    var vibItem = vibItemRepo.LoadVibItemById(prescriptionTemplateRepository.GetPrescriptionIdFromTemplateId(Guid.Parse(searchId)), false);
                     var item = new LibViewer(vibItem);
 
                     if (item.IsMerkevare)
@@ -701,7 +702,7 @@ namespace FM.Core.AppServer
                 AtcCode = x.Atc,
                 Amount = $"{x.Amount} {x.AmountUnit}",
                 Dosing = new List<Kortversjon>(),
-                Type = MedicineSearchResultItemType.FreeText,
+                Type = MedicineSearchResultItemType.FreeTextMedication,
                 TemplateType = null,
                 IsVilkarOfType10 = false,
                 DeRegisterDate = null,
@@ -726,7 +727,7 @@ namespace FM.Core.AppServer
         private IEnumerable<Virkestoff> GetVirkestoffListForMedication(string medicationId, MedicationType medicationType)
         {
             IEnumerable<Virkestoff> virkestoffs = new List<Virkestoff>();
-            if (medicationType == MedicationType.LegemiddelMerkevare)
+            if (medicationType == MedicationType.Merkevare)
             {
                 var oppfVirkestoffs = medicationService.GetOppfVirkestoffsByLegemiddelMerkevareId(medicationId);
                 virkestoffs = oppfVirkestoffs?.Select(oppfVirkestoff => ((OppfVirkestoff)oppfVirkestoff).Virkestoff).ToList();
@@ -736,7 +737,7 @@ namespace FM.Core.AppServer
                 var oppfVirkestoffs = medicationService.GetOppfVirkestoffsByLegemiddelpakningId(medicationId);
                 virkestoffs = oppfVirkestoffs?.Select(oppfVirkestoff => ((OppfVirkestoff)oppfVirkestoff).Virkestoff).ToList();
             }
-            else if (medicationType == MedicationType.LegemiddelVirkestoff)
+            else if (medicationType == MedicationType.Virkestoff)
             {
                 var oppfVirkestoffs = medicationService.GetOppfVirkestoffsByLegemiddelVirkestoffId(medicationId);
                 virkestoffs = oppfVirkestoffs?.Select(oppfVirkestoff => ((OppfVirkestoff)oppfVirkestoff).Virkestoff).ToList();
@@ -765,17 +766,17 @@ namespace FM.Core.AppServer
 
             switch (itemType)
             {
-                case MedicineSearchResultItemType.Merkevare:
+                case MedicineSearchResultItemType.LegemiddelMerkevare:
                     AddVilkarForLegemiddelMerkevare(searchId, ret, medicationInFest);
                     break;
-                case MedicineSearchResultItemType.Pakning:
+                case MedicineSearchResultItemType.LegemiddelPakning:
                     AddVilkarForPakning(searchId, ret, medicationInFest);
                     break;
                 case MedicineSearchResultItemType.Virkestoff:
                     AddVilkarForLegemiddelVirkestoff(searchId, ret, medicationInFest);
                     break;
                 case MedicineSearchResultItemType.Template:
-                    var vibItem = vibItemRepo.LoadVibItemById(prescriptionTemplateRepository.GetPrescriptionIdFromTemplateId(Guid.Parse(searchId)));
+                    var vibItem = vibItemRepo.LoadVibItemById(prescriptionTemplateRepository.GetPrescriptionIdFromTemplateId(Guid.Parse(searchId)), false);
                     var item = new LibViewer(vibItem);
 
                     if (item.IsFreeText)
@@ -800,7 +801,7 @@ namespace FM.Core.AppServer
                     AddVilkarForPreparation(ret, preparationRepository.Load(new Guid(searchId)));
                     break;
                 case MedicineSearchResultItemType.Vaccine:
-                case MedicineSearchResultItemType.FreeText:
+                case MedicineSearchResultItemType.FreeTextMedication:
                     break;
 
                 default:
@@ -838,11 +839,11 @@ namespace FM.Core.AppServer
         {
             switch (itemType)
             {
-                case MedicineSearchResultItemType.Merkevare:
+                case MedicineSearchResultItemType.LegemiddelMerkevare:
                     var merkevare = legemiddelMerkevareRepo.Get(searchId);
                     return refusjonService.GetRefusjonGroupsForLegemiddelMerkevare(merkevare.LegemiddelMerkevare.Id);
 
-                case MedicineSearchResultItemType.Pakning:
+                case MedicineSearchResultItemType.LegemiddelPakning:
                     var pakning = legemiddelPakningRepo.Get(searchId);
                     if (pakning.Legemiddelpakning.Refusjon != null)
                         return
@@ -857,7 +858,7 @@ namespace FM.Core.AppServer
                                 virkestoff.LegemiddelVirkestoff.Refusjon.SelectMany(x => x.RefRefusjonsgruppe).ToList()).Select(item => item).ToList();
                     break;
                 case MedicineSearchResultItemType.Template:
-                    var vibItem = vibItemRepo.LoadVibItemById(prescriptionTemplateRepository.GetPrescriptionIdFromTemplateId(Guid.Parse(searchId)));
+                    var vibItem = vibItemRepo.LoadVibItemById(prescriptionTemplateRepository.GetPrescriptionIdFromTemplateId(Guid.Parse(searchId)), false);
                     var item = new LibViewer(vibItem);
 
                     if (item.IsFreeText)
@@ -899,7 +900,7 @@ namespace FM.Core.AppServer
                     var blanding = preparationRepository.Load(new Guid(searchId));
                     return refusjonService.GetRefusjonGroupsForPreparation(blanding.Legemiddelblanding.Untyped);
                 case MedicineSearchResultItemType.Vaccine:
-                case MedicineSearchResultItemType.FreeText:
+                case MedicineSearchResultItemType.FreeTextMedication:
                     break;
 
                 default:
@@ -918,11 +919,11 @@ namespace FM.Core.AppServer
         {
             switch (itemType)
             {
-                case MedicineSearchResultItemType.Merkevare:
+                case MedicineSearchResultItemType.LegemiddelMerkevare:
                     var merkevare = legemiddelMerkevareRepo.Get(searchId);
                     return slvWarningService.GetVarselSlvByLegemiddelMerkevareId(merkevare.LegemiddelMerkevare.Id);
 
-                case MedicineSearchResultItemType.Pakning:
+                case MedicineSearchResultItemType.LegemiddelPakning:
                     var pakning = legemiddelPakningRepo.Get(searchId);
                     return slvWarningService.GetVarselSlvByLegemiddelPakning(pakning.Legemiddelpakning.Varenr);
 
@@ -932,7 +933,7 @@ namespace FM.Core.AppServer
 
                 case MedicineSearchResultItemType.Template:
                     IList<XElement> cares = new List<XElement>();
-                    var vibItem = vibItemRepo.LoadVibItemById(prescriptionTemplateRepository.GetPrescriptionIdFromTemplateId(Guid.Parse(searchId)));
+                    var vibItem = vibItemRepo.LoadVibItemById(prescriptionTemplateRepository.GetPrescriptionIdFromTemplateId(Guid.Parse(searchId)), false);
                     var item = new LibViewer(vibItem);
 
                     if (item.IsFreeText)
@@ -968,11 +969,11 @@ namespace FM.Core.AppServer
 
             switch (itemType)
             {
-                case MedicineSearchResultItemType.Merkevare:
+                case MedicineSearchResultItemType.LegemiddelMerkevare:
                     var oppfMerkevare = (OppfLegemiddelMerkevare)GetOppfLegemiddelMerkevareBySearchId(searchId);
                     return wcfWarningService.GetMedicationWarningsForLegemiddelMerkevare(patientId, oppfMerkevare, currentMedications);
 
-                case MedicineSearchResultItemType.Pakning:
+                case MedicineSearchResultItemType.LegemiddelPakning:
                     var oppfPakning = (OppfLegemiddelpakning)GetOppfLegemiddelpakningBySearchId(searchId);
                     return wcfWarningService.GetMedicationWarningsForLegemiddelpakning(patientId, oppfPakning, currentMedications);
 
@@ -980,18 +981,18 @@ namespace FM.Core.AppServer
                     var oppfVirkestoff = (OppfLegemiddelVirkestoff)GetOppfLegemiddelVirkestoffBySearchId(searchId);
                     return wcfWarningService.GetMedicationWarningsForLegemiddelVirkestoff(patientId, oppfVirkestoff, currentMedications);
 
-                case MedicineSearchResultItemType.FreeText:
+                case MedicineSearchResultItemType.FreeTextMedication:
                     var freeTextMedicationId = Guid.Parse(searchId);
                     return wcfWarningService.GetMedicationWarningsForFreeTextMedication(patientId, freeTextMedicationId, currentMedications);
 
                 case MedicineSearchResultItemType.Preparation:
                     var preparationId = Guid.Parse(searchId);
-                    return wcfWarningService.GetMedicationWarningsForPreparation(patientId, preparationId, currentMedications);
+                    return wcfWarningService.GetMedicationWarningsForPreparation(patientId, preparationId, currentMedications, null);
 
                 case MedicineSearchResultItemType.Template:
                     var returnData = new MedicationWarnings();
 
-                    var vibItem = vibItemRepo.LoadVibItemById(prescriptionTemplateRepository.GetPrescriptionIdFromTemplateId(Guid.Parse(searchId)));
+                    var vibItem = vibItemRepo.LoadVibItemById(prescriptionTemplateRepository.GetPrescriptionIdFromTemplateId(Guid.Parse(searchId)), false);
                     var item = new LibViewer(vibItem);
                     // The free-text and preparation checks run first. The brand, package and
                     // substance chain runs last and overwrites returnData when it matches. When
@@ -1004,7 +1005,7 @@ namespace FM.Core.AppServer
                     if (item.IsPreparation && vibItem.PrescriptionProperties.PreparationId != null)
                     {
                         var id = vibItem.PrescriptionProperties.PreparationId.Value.ToString();
-                        returnData = wcfWarningService.GetMedicationWarningsForPreparation(patientId, new Guid(id), currentMedications);
+                        returnData = wcfWarningService.GetMedicationWarningsForPreparation(patientId, new Guid(id), currentMedications, null);
                     }
                     if (item.IsMerkevare)
                     {
@@ -1152,15 +1153,15 @@ namespace FM.Core.AppServer
             switch (itemType)
             {
                 case 'M':
-                    return MedicineSearchResultItemType.Merkevare;
+                    return MedicineSearchResultItemType.LegemiddelMerkevare;
                 case 'P':
-                    return MedicineSearchResultItemType.Pakning;
+                    return MedicineSearchResultItemType.LegemiddelPakning;
                 case 'V':
                     return MedicineSearchResultItemType.Virkestoff;
                 case 'S':
                     return MedicineSearchResultItemType.Vaccine;
                 case 'F':
-                    return MedicineSearchResultItemType.FreeText;
+                    return MedicineSearchResultItemType.FreeTextMedication;
                 case 'B':
                     return MedicineSearchResultItemType.Preparation;
                 case 'T':
@@ -1420,7 +1421,7 @@ namespace FM.Core.AppServer
         /// </summary>
         public IList<MedicineSearchResultItem> SearchForDynamicReportFiltering(string searchCriteria, bool useSimpleSearch)
         {
-            return medicationSearch.Search(searchCriteria, searchVaccines: false, ignoreMerkevare: false, simpleSearch: useSimpleSearch, currentInstitutionId: null).Select(item => ConvertData(item)).ToList();
+            return medicationSearch.Search(searchCriteria, searchVaccines: false, ignoreMerkevare: false, useSimpleSearch: useSimpleSearch, selectedInstitutionId: null).Select(item => ConvertData(item)).ToList();
         }
     }
 }

@@ -10,6 +10,7 @@ using FM.Common.DataModel.M1.V2013_10_08;
 using FM.Common.DataModel.M30.V2013_10_08;
 using FM.Core.Businesslogic.ReseptFormidler;
 using FM.Core.Repositories.Impl;
+using ReseptDokLegemiddel = FM.Common.DataModel.M1.V2013_10_08.ReseptDokLegemiddel;
 
 namespace FM.Core.Repositories
 {
@@ -69,6 +70,10 @@ namespace FM.Core.Repositories
         /// includeRemoved default to false.
         /// </summary>
         VibItem LoadVibItemById(Guid id, bool filterOutPllQuestions, bool includeDeleted = false, bool includeRemoved = false);
+        /// <summary>
+        /// The form the callers that do not filter use: as LoadVibItemById(id, false).
+        /// </summary>
+        VibItem LoadVibItemById(Guid id);
         /// <summary>
         /// Both switches default to false. Passing true changes which entry in the draft chain
         /// counts as the answer.

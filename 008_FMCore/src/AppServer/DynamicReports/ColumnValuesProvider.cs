@@ -17,6 +17,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Xml.Linq;
+using UtleveringsrapportFastlege = FM.Common.DataModel.M8.V2013_10_08.UtleveringsrapportFastlege;
 
 namespace FM.Core.AppServer.DynamicReports
 {
@@ -128,7 +129,7 @@ namespace FM.Core.AppServer.DynamicReports
                         res = data.IsDeleted.GetValueOrDefault(false) ? I18N.UiYes : I18N.UiNo;
                         break;
                     case ReportColumn.DeletedTime:
-                        res = I18N.ShortDate(data.DeletedTime);
+                        res = data.DeletedTime.HasValue ? I18N.ShortDate(data.DeletedTime.Value) : string.Empty;
                         break;
                     case ReportColumn.Delivery:
                         res = deliveries != null && deliveries.Count > 0 ? I18N.UiYes : I18N.UiNo;
@@ -155,7 +156,7 @@ namespace FM.Core.AppServer.DynamicReports
                         res = data.IdentityValue;
                         break;
                     case ReportColumn.RecallDate:
-                        res = I18N.ShortDate(data.RecalledRfDate);
+                        res = data.RecalledRfDate.HasValue ? I18N.ShortDate(data.RecalledRfDate.Value) : string.Empty;
                         break;
                     case ReportColumn.Recalled:
                         res = data.IsRecalled.GetValueOrDefault(false) ? I18N.UiYes : I18N.UiNo;
@@ -164,7 +165,7 @@ namespace FM.Core.AppServer.DynamicReports
                         res = data.SlvApplicationStatusValue;
                         break;
                     case ReportColumn.SlvApplicationStatusDate:
-                        res = I18N.ShortDate(data.SlvApplicationStatusDate);
+                        res = data.SlvApplicationStatusDate.HasValue ? I18N.ShortDate(data.SlvApplicationStatusDate.Value) : string.Empty;
                         break;
                     case ReportColumn.Substance:
                         res = data.Virkestoffs;
@@ -218,7 +219,7 @@ namespace FM.Core.AppServer.DynamicReports
                         res = data.ReviewDate.ToString();
                         break;
                     case ReportColumn.TreatmentStopDate:
-                        res = I18N.ShortDate(data.TreatmentStopDate);
+                        res = data.TreatmentStopDate.HasValue ? I18N.ShortDate(data.TreatmentStopDate.Value) : string.Empty;
                         break;
                     default:
                         res = string.Empty;
@@ -418,7 +419,7 @@ namespace FM.Core.AppServer.DynamicReports
                             // compounded.
                             if (forskrivning.Bruk == Legemiddelbruk.Vaksine)
                             {
-                                resultString = PrescriptionTypes.Vaccine.ToString();
+                                resultString = PrescriptionTypes.Vaccines.ToString();
                             }
                             else if (forskrivning.Legemiddelblanding != null)
                             {
@@ -426,15 +427,15 @@ namespace FM.Core.AppServer.DynamicReports
                             }
                             else if (forskrivning.LegemiddelMerkevare != null)
                             {
-                                resultString = forskrivning.LegemiddelMerkevare.Preparattype == PreparationType.Vaksine ? PrescriptionTypes.Vaccine.ToString() : PrescriptionTypes.Compounded.ToString();
+                                resultString = forskrivning.LegemiddelMerkevare.Preparattype == PreparationType.Vaksine ? PrescriptionTypes.Vaccines.ToString() : PrescriptionTypes.Compounded.ToString();
                             }
                             else if (forskrivning.Legemiddelpakning != null)
                             {
-                                resultString = forskrivning.Legemiddelpakning.Preparattype == PreparationType.Vaksine ? PrescriptionTypes.Vaccine.ToString() : PrescriptionTypes.Compounded.ToString();
+                                resultString = forskrivning.Legemiddelpakning.Preparattype == PreparationType.Vaksine ? PrescriptionTypes.Vaccines.ToString() : PrescriptionTypes.Compounded.ToString();
                             }
                             else if (forskrivning.LegemiddelVirkestoff != null)
                             {
-                                resultString = forskrivning.LegemiddelVirkestoff.Preparattype == PreparationType.Vaksine ? PrescriptionTypes.Vaccine.ToString() : PrescriptionTypes.Compounded.ToString();
+                                resultString = forskrivning.LegemiddelVirkestoff.Preparattype == PreparationType.Vaksine ? PrescriptionTypes.Vaccines.ToString() : PrescriptionTypes.Compounded.ToString();
                             }
                         }
                         else if (resept.ReseptDokHandelsvare != null)

@@ -2,9 +2,6 @@ using Xml.Schema.Linq;
 using System.Runtime.Serialization;
 using FM.Common.ClientServerApi;
 using FM.Common.DataModel;
-using FM.Common.DataModel.Forskrivningsrett;
-using FM.Common.Forskrivning.Utilities;
-using FM.Common.Utils;
 
 namespace FM.Common.DataModel 
 {

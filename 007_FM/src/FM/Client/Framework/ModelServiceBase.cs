@@ -1,5 +1,6 @@
 using System;
 using FM.Common;
+using VALMEBEX.Client.Framework;
 
 namespace FM.Client.Framework
 {
@@ -24,7 +25,7 @@ namespace FM.Client.Framework
 		/// <summary>
 		/// Executes the specified delegate on a background thread and passes the result to <paramref name="onCompletion"/>.
 		/// </summary>
-		protected void ExecuteAsyncAction(Action run, Action<IResult> onCompletion)
+		protected void ExecuteAsyncAction(Action run, Action<IResult> onCompletion = null)
 		{
 			// Completion receives an untyped IResult, since the action returns no value.
 			DispatcherHelper.ExecuteOnSeparateThread(run, onCompletion);

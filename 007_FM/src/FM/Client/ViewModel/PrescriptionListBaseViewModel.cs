@@ -1,6 +1,4 @@
-using FM.Client.AkSignatureValidation;
 using FM.Client.Model;
-using FM.Client.RectangularMachineSupport;
 using FM.Client.View;
 using FM.Client.View.Presenters;
 using FM.Client.ViewModel.HelperClasses;
@@ -13,25 +11,13 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
 using FM.Client.Framework;
-using FM.Client.GUIElements;
-using FM.Client.GUIElements.SuggestionBox;
-using FM.Client.Model.BusinessLookups;
-using FM.Client.Model.EPrescriptionServices;
 using FM.Client.Model.Printing;
-using FM.Client.Utility.Uce;
-using FM.Client.ViewModel.Common;
-using FM.Client.ViewModel.HelperClasses.S01.UsePlan;
-using FM.ClientServerApi.EPrescription;
 using FM.Common.ClientServerApi;
 using FM.Common.DataModel;
-using FM.Common.DataModel.Serializer;
 using FM.Common.Framework;
-using FM.Common.Framework.ExtensionMethods;
-using FM.Common.Log;
-using FM.Common.Utility;
-using FM.HprClientServerApi;
 using CodingSystems = FM.Common.DataModel.CodingSystems;
 using StoppedPrescriptionIds = FM.Client.View.Presenters.StoppedPrescriptionIds;
+using VALMEBEX.Client.Framework;
 
 namespace FM.Client.ViewModel
 {
@@ -702,9 +688,9 @@ namespace FM.Client.ViewModel
                 printVib.PrintAkJournal(
                     libItemInfo.HistoryGroupId,
                     Context.ResponsibleDoctorId,
-                    visitDate: null, visitStartTime: null,
-                    doPreview: true,
-                    printerUserName: printerUsername,
+                    null, null,
+                    false,
+                    Context.Patient.Id,
                     Context.DistrictOrganization,
                     Context.Sone,
                     Context.Delsone);
@@ -991,7 +977,7 @@ namespace FM.Client.ViewModel
             if (itemsToRejectAndRemove.Count > 0)
             {
                 var updatedItems =
-                    VibService.Reject(itemsToRejectAndRemove.Select(p => p.Id).ToList(), Context.Patient.Id);
+                    VibService.Reject(itemsToRejectAndRemove.Select(p => p.Id).ToList(), Context.Patient.Id, false);
 
                 if (updatedItems != null && updatedItems.Count > 0)
                 {
@@ -1038,7 +1024,7 @@ namespace FM.Client.ViewModel
         /// </summary>
         /// <typeparam name="TPrescription">VibItemTyhpe</typeparam>
         /// <param name="prescriptions">list to stop</param>
-        protected bool StopPrescriptionList<TPrescription>(List<TPrescription> prescriptions, bool reloadLib, bool updateApprovedBy, bool recallIsRequired) where TPrescription : TVibListItem
+        protected bool StopPrescriptionList<TPrescription>(List<TPrescription> prescriptions, bool reloadLib = true, bool updateApprovedBy = true, bool recallIsRequired = false) where TPrescription : TVibListItem
         {
             // Returns true when the S27 dialog stopped at least one row. Rows stopped or confirmed
             // stopped today are taken out at once; other stops only trigger the optional reload.

@@ -12,11 +12,8 @@ using System.Windows.Input;
 using System.Windows.Media;
 using System.Windows.Shapes;
 using FM.Client.Framework;
-using FM.Client.Framework.InjectionHelpers;
 using FM.Client.Model;
 using FM.Client.View.Presenters;
-using FM.Client.View.Views;
-using FM.Client.VM.Converters;
 using FM.Client.ViewModel.HelperClasses;
 using FM.Client.ViewModel.HelperClasses.Common;
 using FM.Client.ViewModel.HelperClasses.S00;
@@ -24,14 +21,12 @@ using FM.Client.ViewModel.HelperClasses.S01;
 using FM.Client.ViewModel.HelperClasses.S02;
 using FM.Client.ViewModel.HelperClasses.S03;
 using FM.Client.ViewModel.HelperClasses.S04;
-using FM.Client.ViewModel.TraceItemManager;
 using FM.Common;
 using FM.Common.ClientServerApi;
 using FM.Common.DataModel;
-using FM.Common.DataModel.CodingSystems;
 using FM.Common.Framework;
-using PropertyChanged;
 using VALMEBEX.Client.Framework;
+using static FM.Common.DataModel.CodingSystems;
 
 namespace FM.Client.ViewModel
 {
@@ -575,7 +570,7 @@ namespace FM.Client.ViewModel
                 case AvailableViews.Legemidler:
                     groups = PrepareGroups(itemCollection);
                     history = new ObservableCollection<IPrescriptionHistoryGroup>(
-                                groups.Select(groupItem => new PrescriptionLibHistoryGroup(
+                                groups.Select(groupItem => new PrescriptionHistoryGroup(
                                     !userGroupHistoryByYear ? groupItem.Key : null,
                                     !userGroupHistoryByYear ? null : (short?)short.Parse(groupItem.Key),
                                     groupItem.Value,
@@ -1102,10 +1097,10 @@ namespace FM.Client.ViewModel
         private void StopPrescription()
         {
             var selectedItems = GetSelectedVibItems().ToList();
-            // Each item is stopped as not long-term.
-            var items = selectedItems.Select( item => StopItem.FromVibListItemBase( item, isLongTerm:false ) ).ToList();
+            // Each item is stopped without a required recall.
+            var items = selectedItems.Select( item => StopItem.FromVibListItemBase( item, recallIsRequired: false ) ).ToList();
                                                                                                                 
-            var stoppedItems = s27Presenter.ShowS27( items, true, false, stopSlv: true);
+            var stoppedItems = s27Presenter.ShowS27( items, true, false);
             SetSelectedVibItems(selectedItems.Select(p => p.Id));
             // Only prescriptions that the dialog reports as stopped, or confirmed stopped today,
             // are removed from the list.

@@ -8,7 +8,7 @@ using VALMEBEX.Client.Framework;
 
 namespace FM.Client.ViewModel
 {
-    [HelpContext(HelpContextEnum.S100MedicineReviewDatepicker)]
+    [HelpContext(HelpContexts.ScreenS100)]
     public class S100MedicineReviewDatepickerViewModel : ContextAwareViewModelBase<S100MedicineReviewDatepickerViewModel>, IPopupViewModel
     {
         private readonly IViewAndModelProvider provider;
@@ -144,7 +144,7 @@ namespace FM.Client.ViewModel
                         PressedButton = 1;
                     }
                 },
-                openModal: false);
+                false);
         }
 
         private void ButtonPressed(int idx)

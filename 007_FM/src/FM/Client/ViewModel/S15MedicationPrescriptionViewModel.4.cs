@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
 using System.Windows;
-using FM.Client.Dosering;
 using FM.Client.Framework;
 using FM.Client.Model;
 using FM.Client.Model.Printing;
@@ -14,22 +13,19 @@ using FM.Client.ViewModel.HelperClasses;
 using FM.Client.ViewModel.HelperClasses.Common;
 using FM.Client.ViewModel.HelperClasses.S15;
 using FM.Client.ViewModel.HelperClasses.StructuredDosing;
-using FM.Client.Framework.Utilities;
 using FM.Common;
 using FM.Common.ClientServerApi;
 using FM.Common.DataModel;
-using FM.Common.DataModel.CodingSystems;
 using FM.Common.DataModel.Stds;
 using FM.Common.DataModel.Viewer;
 using FM.Common.Framework;
 using FM.Common.Utilities;
-using FM.Stylesheets.HelperClasses.Utilities;
-using IoC;
 using StructureMap;
-using Thula.DoseConverter;
 using FM.Common.DataModel.M30.V2013_10_08;
 using StringConstants = FM.Common.DataModel.StringConstants;
 using VALMEBEX.Client.Framework;
+using static FM.Common.DataModel.CodingSystems;
+using Alvitia.DoseConverter;
 
 namespace FM.Client.ViewModel
 {

@@ -1,12 +1,9 @@
-using FM.Client.Components.Commands;
 using FM.Client.Framework;
 using FM.Client.View.Presenters;
 using FM.Client.ViewModel.HelperClasses.Common;
 using FM.Client.ViewModel.HelperClasses.S40;
 using FM.Common.DataModel;
 using FM.Common.DataModel.Inbox;
-using FM.Common.DataModel.Inventory;
-using FM.Common.DataModel.SLV;
 using FM.Common.Framework;
 using FM.Common.WhatsNew;
 using System;
@@ -22,6 +19,7 @@ using FM.Common.ClientServerApi;
 using Navigation = FM.Common.DataModel.Inbox.Navigation;
 using StructureMap;
 using VALMEBEX.Client.Framework;
+using IContext = FM.Client.Framework.IContext;
 
 namespace FM.Client.ViewModel
 {
@@ -623,7 +621,7 @@ namespace FM.Client.ViewModel
 					var newContext = contextBuilder.ForPatient(result.Value,
 						new AuthenticatedUserInformation {Created = Context.Created, User = Context.User}, 
 					Context,
-						vibItemId?.ToString(), Context.ResponsibleInstitution, Context.ResponsibleWard, Context.ResponsiblePost);
+						vibItemId?.ToString(), Context.ResponsibleInstitution, Context.ResponsibleWard, Context.ResponsiblePost, null, null, Context.Sone, Context.Delsone, Context.DistrictOrganization);
 					
 					var navigated = navigator.TryChangeContext(newContext, true);
 					if(navigated.Item1)

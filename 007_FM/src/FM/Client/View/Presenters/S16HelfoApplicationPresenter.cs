@@ -1,3 +1,4 @@
+using VALMEBEX.Client.Framework;
 namespace FM.Client.View.Presenters
 {
     using System;
@@ -18,6 +19,7 @@ namespace FM.Client.View.Presenters
     using FM.Common.Framework;
     using FM.Common.Framework.I18N;
     using StructureMap.Attributes;
+    using I18NProperties = FM.Client.ViewModel.I18NProperties;
 
     /// <summary>
     /// Registered with StructureMap under the interface's plugin key, so callers resolve this
@@ -258,8 +260,8 @@ namespace FM.Client.View.Presenters
                 {
                     // Both values are replaced together from the looked-up info, even one that was
                     // already present.
-                    productGroupCode = nutritionInfo.ProductGroupNr;
-                    refHjemmel = nutritionInfo.Refusionshjemmel;
+                    productGroupCode = (FM.Common.DataModel.Stds.CV)nutritionInfo.ProductGroupNr;
+                    refHjemmel = (FM.Common.DataModel.Stds.CV)nutritionInfo.Refusionshjemmel;
                 }
                 else
                 {

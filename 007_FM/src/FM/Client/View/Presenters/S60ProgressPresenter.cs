@@ -1,7 +1,6 @@
 using System.Linq;
 using System.Windows.Threading;
 using FM.Client.Framework;
-using FM.Client.View.Screens;
 using FM.Client.ViewModel;
 using System;
 
@@ -97,7 +96,7 @@ namespace FM.Client.View.Presenters
             var viewAndViewModel = provider.For<S60ProgressViewModel>();
             viewAndViewModel.ViewModel.MainText = mainText;
             viewAndViewModel.ViewModel.ShowSubText = showSubText;
-            navigator.NavigateTo(viewAndViewModel, null, null, isDialog: false);
+            navigator.NavigateTo(viewAndViewModel, null, null, preventCloseOnStart: false);
             try
             {
                 run();
@@ -113,7 +112,7 @@ namespace FM.Client.View.Presenters
             var viewAndViewModel = provider.For<S60ProgressViewModel>();
             viewAndViewModel.ViewModel.MainText = mainText;
             viewAndViewModel.ViewModel.ShowSubText = showSubText;
-            navigator.NavigateTo(viewAndViewModel, null, null, isDialog: false);
+            navigator.NavigateTo(viewAndViewModel, null, null, preventCloseOnStart: false);
             try
             {
                 return run();

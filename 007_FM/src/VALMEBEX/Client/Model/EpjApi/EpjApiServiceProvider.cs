@@ -1,5 +1,4 @@
 using VALMEBEX.Client.Framework.Wcf;
-using VALMEBEX.Client.Framework.Wcf.ServerAddress;
 using VALMEBEX.Client.Model.WcfProxies;
 using VALMEBEX.Common.ClientServerApi;
 using FM.Common.ClientServerApi.Anonymous;
@@ -8,6 +7,7 @@ using FM.Client.Model.EpjApi;
 using FM.Common.ClientServerApi;
 using FM.Common.ClientServerApi.Anonymous;
 using FM.Common.Framework.Wcf;
+using FM.Client.Model.WcfProxies;
 
 namespace VALMEBEX.Client.Model.EpjApi 
 {

@@ -2,8 +2,8 @@ using System.Collections.Generic;
 using System.Linq;
 using FM.Common.ClientServerApi.DynamicReports;
 using FM.Common.DataModel;
-using FM.Common.DataModel.CodingSystems;
 using VALMEBEX.Common.ClientServerApi.DynamicReports;
+using static FM.Common.DataModel.CodingSystems;
 
 namespace FM.Client.ViewModel.HelperClasses.S41
 {
