@@ -75,7 +75,7 @@ namespace FM.Core.Businesslogic
 
             if (isOrganizationUpdateRunning)
             {
-                festUpdateStatus = AdminDashboardData.FestUpdateStatuses.Running;
+                festUpdateStatus = AdminDashboardData.FestUpdateStatuses.InProgress;
             }
             else
             {
@@ -118,19 +118,19 @@ namespace FM.Core.Businesslogic
 
                 if (isFestUpdateRunning)
                 {
-                    festUpdateStatus = AdminDashboardData.FestUpdateStatuses.Running;
+                    festUpdateStatus = AdminDashboardData.FestUpdateStatuses.InProgress;
                 }
                 else
                 {
                     var tuple = festUpdateService.GetLatestUpdatesInfo();
 
-                    // No latest run means NotAvailable; a run with no recorded outcome means
-                    // Unknown; otherwise the outcome maps to Success or Failure.
+                    // No latest run means NeverExecuted; a run with no recorded outcome means
+                    // Unknown; otherwise the outcome maps to Succeeded or Failed.
                     festUpdateStatus = tuple.Item1 == null
-                                           ? AdminDashboardData.FestUpdateStatuses.NotAvailable
+                                           ? AdminDashboardData.FestUpdateStatuses.NeverExecuted
                                            : tuple.Item1.WasUpdateSuccessful == null
                                                  ? AdminDashboardData.FestUpdateStatuses.Unknown
-                                                 : tuple.Item1.WasUpdateSuccessful.Value ? AdminDashboardData.FestUpdateStatuses.Success : AdminDashboardData.FestUpdateStatuses.Failure;
+                                                 : tuple.Item1.WasUpdateSuccessful.Value ? AdminDashboardData.FestUpdateStatuses.Succeeded : AdminDashboardData.FestUpdateStatuses.Failed;
                     // The date is the start time of the latest run, and null when there is none.
                     festUpdateStatusDate = tuple.Item1?.StartTime;
                 }
@@ -138,7 +138,7 @@ namespace FM.Core.Businesslogic
 
             var data = new AdminDashboardData
             {
-                SystemMode = serverConfig.InStagingMode ? AdminDashboardData.SystemModes.Testing : AdminDashboardData.SystemModes.Production,
+                SystemMode = serverConfig.InStagingMode ? AdminDashboardData.SystemModes.Staging : AdminDashboardData.SystemModes.Production,
                 FestUpdateStatus = festUpdateStatus,
                 FestUpdateStatusDate = festUpdateStatusDate,
                 NextFestUpdate = scheduleManager?.GetNextRunTime("Fixed Time Schedule for FEST"),
