@@ -66,6 +66,17 @@ namespace FM.Tests.Core
         }
 
         [Fact]
+        public void EachMessageTypeOfTheServerResolvesToItsOwnHandler()
+        {
+            ApplicationServerBootstrapper.Bootstrap();
+
+            Assert.IsType<FM.Core.MessageHandlers.Verify.VerifyMessageHandler>(
+                ObjectFactory.GetInstance<IMessageHandler<FM.Common.DataModel.MV.V2017_01_01.Verify>>());
+            Assert.Equal(typeof(FM.Core.MessageHandlers.M25.M253MessageHandler),
+                ObjectFactory.Container.Model.For<IMessageHandler<FM.Common.DataModel.M253.V2013_10_08.LegemidlerIBruk>>().Default.ReturnedType);
+        }
+
+        [Fact]
         public void AMessageTypeWithoutHandlerIsAnError()
         {
             var handler = new RecordingHandler();
