@@ -376,7 +376,7 @@ namespace FM.Core.Repositories
             var record = ObjectRepositoryCastingSupport.TypeCastXElementToT<T>(((IDocumentConverter)documentConverter).ConvertDocument(xElement));
             if (!entity.IsActive)
             {
-                record.Status = Oppforingsstatus.Inactive;
+                record.Status = (FM.Common.DataModel.Stds.CS)Oppforingsstatus.Inactive;
             }
             return record;
         }
