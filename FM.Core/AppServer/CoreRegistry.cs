@@ -2,7 +2,6 @@ namespace FM.Core.AppServer
 {
     using FM.Common.Framework;
     using FM.Core.Framework;
-    using FM.Core.Repositories;
     using FM.Core.Repositories.Impl;
 
     using StructureMap;
@@ -34,8 +33,6 @@ namespace FM.Core.AppServer
                 scan.ConnectImplementationsToTypesClosing(typeof(IEntityLinkBuilder<>));
             });
 
-            // Every catalogue record type is read through the one generic record store.
-            For(typeof(IFestRecordRepository<>)).Use(typeof(FestRecordRepository<>));
             ForSingletonOf<IApplicationServer>().Use<ApplicationServer>();
             ForSingletonOf<IResolveHostName>().Use<ResolveHostName>();
 
