@@ -53,9 +53,9 @@ namespace FM.Client.ViewModel
             Items = new ObservableCollection<PrescriptionAuditTrailViewer>();
 
             EventDateFilter = new PrescriptionDateFilter(clock, true, false, I18N.S101EventPeriod);
-            PatientFilter = new PatientFilter(patientSearchPresenter, true, single: true, hideColumns: false, null);
-            EventTypeFilter = new EventTypeFilter(fixTitle: true, multipleChoices: true, new List<DefaultFilterItem>(), false);
-            BrukerFilter = new BrukerFilter(searchInHerPresenter, fixTitle: true, single: true, hideColumns: false, title: I18N.S101EventUser, tooltipText: I18N.S101AddEventUser);
+            PatientFilter = new PatientFilter(patientSearchPresenter, true, false, false, null);
+            EventTypeFilter = new EventTypeFilter(true, true, new List<DefaultFilterItem>(), false);
+            BrukerFilter = new BrukerFilter(searchInHerPresenter, true, false, false, I18N.S101EventUser, I18N.S101AddEventUser);
         }
 
         #region Actions
