@@ -388,7 +388,7 @@ namespace FM.Client.ViewModel
         public void TestRfSearchUser()
         {
             // If the search is cancelled or returns no user, the current selection stays as it is.
-            var user = s17SearchInHerPresenter.SearchForPrescriber(includeJustMe: true)?.User;
+            var user = s17SearchInHerPresenter.SearchForPrescriber(searchLocalOnly: true)?.User;
 
             if(user != null )
             {

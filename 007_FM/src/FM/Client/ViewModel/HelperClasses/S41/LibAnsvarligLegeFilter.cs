@@ -43,7 +43,7 @@ namespace FM.Client.ViewModel.HelperClasses.S41
 
             try
             {
-                var prescriber = searchInHerPresenter.SearchForPrescriber(doNoSearch: true);
+                var prescriber = searchInHerPresenter.SearchForPrescriber(searchLocalOnly: true);
 
                 // A prescriber without an Id is not added; the filter item is keyed on the Hpr
                 // value.
