@@ -13,7 +13,7 @@ namespace FM.Core.AppServer.ReseptReport
     /// <summary>
     /// The contract LibViewerWraper serves; its members are the ones LibViewerWraper offers.
     /// </summary>
-    public interface IVibItemViewer
+    public partial interface IVibItemViewer
     {
         string Name { get; }
         string Amount { get; }
@@ -38,5 +38,31 @@ namespace FM.Core.AppServer.ReseptReport
         bool IsFreeText { get; }
         CodedString PrescriptionGroup { get; }
         bool HasSlvApplication { get; }
+    }
+}
+
+namespace FM.Core.AppServer.ReseptReport
+{
+    /// <summary>
+    /// The code system the reimbursement code of a viewed item belongs to (LibViewerWrapper.ReimbursementType).
+    /// </summary>
+    public enum ReimbursementKodeverkType
+    {
+        NotApplicable,
+        ICD,
+        ICPC
+    }
+}
+
+namespace FM.Core.AppServer.ReseptReport
+{
+    /// <summary>
+    /// The code system the reimbursement code of a viewed item belongs to (LibViewerWrapper.ReimbursementType).
+    /// </summary>
+    public enum ReimbursementKodeverkType
+    {
+        NotApplicable,
+        ICD,
+        ICPC
     }
 }

@@ -22,6 +22,8 @@ using FM.Core.Businesslogic.Samstemming;
 using FM.Core.Exceptions;
 using FM.Core.Framework.Logging;
 using FM.Core.Repositories;
+using LibViewer = VALMEBEX.Common.DataModel.Viewer.LibViewer;
+using PatientLimitedInfo = VALMEBEX.Common.DataModel.PatientLimitedInfo;
 
 namespace FM.Core.AppServer
 {
@@ -320,7 +322,7 @@ namespace FM.Core.AppServer
                     // data and the response id. It is not reused from storage.
                     if (m5.CurrentState == VibItemStates.M5Pending) // Ved pending Utlevering, overskrives OutgoingMsgHead på M5 fra db, slik vi alltid får med injiserte medisiner fra Add Medication
                     {
-                        var cancellationM5Head = msgHeadGenerator.NewMsgHeadReadyForSigning(m5.M5Info.OutgoingMsgHead.MessageClassType, pat, recallGenerator.UpdateTilbakekalling(m5.M5Info.OutgoingMsgHead, responseId), MsgHeadReceiver.Rf, orgInM5, doctorUser);
+                        var cancellationM5Head = msgHeadGenerator.NewMsgHeadReadyForSigning(m5.M5Info.OutgoingMsgHead.MessageClassType, pat, recallGenerator.UpdateTilbakekalling(m5.M5Info.OutgoingMsgHead, responseId), MsgHeadReceiver.Rf, orgInM5, doctorUser, null);
                         m5.M5Info.UpdateM5(cancellationM5Head);
                     }
 
@@ -376,7 +378,7 @@ namespace FM.Core.AppServer
                     // stored prescription and the current patient.
                     if (m1.CurrentState == VibItemStates.M1Pending || m1.CurrentState == VibItemStates.Draft) // Ved pending Utlevering, overskrives OutgoingMsgHead på M5 fra db, slik vi alltid får med injiserte medisiner fra Add Medication. 
                     {
-			  			var m1Head = msgHeadGenerator.NewMsgHeadReadyForSigning(m1.LocalMsgHead.MessageClassType, pat, reseptGenerator.NewResept(m1.LocalResept), MsgHeadReceiver.Rf, m1.PrescriptionProperties.ResponsibleOrganisation, doctorUser);
+			  			var m1Head = msgHeadGenerator.NewMsgHeadReadyForSigning(m1.LocalMsgHead.MessageClassType, pat, reseptGenerator.NewResept(m1.LocalResept), MsgHeadReceiver.Rf, m1.PrescriptionProperties.ResponsibleOrganisation, doctorUser, null);
                         m1.UpdateM1(m1Head);
                     }
 
@@ -487,7 +489,7 @@ namespace FM.Core.AppServer
 
                             if (m5.CurrentState == VibItemStates.M5Pending) // Ved pending Utlevering, overskrives OutgoingMsgHead på M5 fra db, slik vi alltid får med injiserte medisiner fra Add Medication
                             {
-                                var cancellationM5Head = msgHeadGenerator.NewMsgHeadReadyForSigning(m5.M5Info.OutgoingMsgHead.MessageClassType, pat, recallGenerator.UpdateTilbakekalling(m5.M5Info.OutgoingMsgHead, responseId),MsgHeadReceiver.Rf, m5.PrescriptionProperties.ResponsibleOrganisation);
+                                var cancellationM5Head = msgHeadGenerator.NewMsgHeadReadyForSigning(m5.M5Info.OutgoingMsgHead.MessageClassType, pat, recallGenerator.UpdateTilbakekalling(m5.M5Info.OutgoingMsgHead, responseId),MsgHeadReceiver.Rf, m5.PrescriptionProperties.ResponsibleOrganisation, userInformation.User, null);
                                 m5.M5Info.UpdateM5(cancellationM5Head);
                             }
 
@@ -543,7 +545,7 @@ namespace FM.Core.AppServer
             queueManager.SetPatient(patientId, false);
             var info = queueManager.MessageInfo;
             info.RequestId = requestId;
-            var latestPll = m25MessagesRepository.GetLatestM25MessageForPatient(patientId);
+            var latestPll = m25MessagesRepository.GetLatestM25MessageForPatient(patientId, false, false);
 
             info.QueueHasUnhandledCaveInPll = samstemmingList.PllHasUnhandledCave(patientId, latestPll, mdHerId);
             return info;
@@ -586,7 +588,7 @@ namespace FM.Core.AppServer
 
         public PatientMergeResultInfo MergePatients(XElement primary, XElement secondary, string ansvarligLegeHprId, bool isEpjMerged = false)
         {
-            var patient = epjPatientPersister.UpdatePatientFromEpj((Pasient) primary);
+            var patient = epjPatientPersister.UpdatePatientFromEpj((Pasient) primary, true);
             return patientRepository.MergePatients(patient, (Pasient) secondary, ansvarligLegeHprId, isEpjMerged);
         }
 
@@ -835,7 +837,7 @@ namespace FM.Core.AppServer
                     var caveInfos = pasientData.Cave.Select(cave => new CaveInfo(cave, patientItem, clock)).ToList();
                     try
                     {
-                        patientRepository.SaveCaveInfos(patientItem.Id, caveInfos);
+                        patientRepository.SaveCaveInfos(patientItem.Id, caveInfos, false, false);
                     }
 					catch (Exception)
                     {
@@ -986,7 +988,7 @@ namespace FM.Core.AppServer
         /// </summary>
         public bool HasKnownReferenceNumbers(Guid patientId)
         {
-            var vibitems = vibItemRepository.LoadActiveVibItemsForPatient(patientId).ToList();
+            var vibitems = vibItemRepository.LoadActiveVibItemsForPatient(patientId, false).ToList();
             var items = vibItemRepository.LoadStoppedVibItemsInStateInRfOrM5FailedAndHaveRefNr(patientId);
             vibitems.AddRange(items);
             return vibitems.Select(vibItem => new{vibItem, resept = vibItem.Prescription}).Where(a => a.resept != null).Where(a => !string.IsNullOrWhiteSpace(a.resept.RefNr)).Select(a => a.resept.RefNr).Any();
@@ -999,7 +1001,7 @@ namespace FM.Core.AppServer
 
         public void UpdatePlannedMedicationReview(Guid patientId, DateTime time)
         {
-            patientRepository.UpdatePlannedMedicationReview(patientId, time );
+            patientRepository.UpdatePlannedMedicationReview(patientId, time, true);
         }
 
         /// <summary>

@@ -9,7 +9,7 @@ using FM.Common.ClientServerApi.Printing;
 using FM.Common.DataModel;
 using static FM.Common.DataModel.CodingSystems;
 using FM.Common.DataModel.DocumentConverter;
-using FM.Common.DataModel.DocumentConverter.V25ToV24;
+using VALMEBEX.Common.DataModel.DocumentConverter.V25ToV24;
 using FM.Common.DataModel.EpjApi;
 using FM.Common.DataModel.Forskrivning.V2013_10_08;
 using FM.Common.DataModel.M1.V2013_10_08;
@@ -35,6 +35,8 @@ using FM.Core.MailBox;
 using FM.Core.Repositories;
 using FM.Core.AppServer.ReseptReport;
 using Xml.Schema.Linq;
+using BaseTemplateSearchCriteria = VALMEBEX.Common.DataModel.BaseTemplateSearchCriteria;
+using IVibItemToReseptConverter = FM.Core.Businesslogic.Epj.IVibItemToReseptConverter;
 
 namespace FM.Core.AppServer
 {
@@ -489,7 +491,7 @@ namespace FM.Core.AppServer
                 libItem.Item = this.vibItemRepository.LoadVibItemById(libItem.VibItemId, false);
             }
 
-            return this.samstemmingConverter.FromLibItemInfo(libItem, false);
+            return this.samstemmingConverter.FromLibItemInfo(libItem, false, false);
         }
 
         public SamstemmingItem LoadSamstemmingItem(Guid vibItemId)
@@ -499,7 +501,7 @@ namespace FM.Core.AppServer
             {
                 var patientInfo = this.patientRepository.GetPatientLimitedInfoById(vibItem.PatientId);
                 var libItem = this.vibItemWrapper.WrapSingleVibItem(vibItem, patientInfo, this.GetLastKnownM96Query(vibItem.PatientId)) as LibItemInfo;
-                return this.samstemmingConverter.FromLibItemInfo(libItem);
+                return this.samstemmingConverter.FromLibItemInfo(libItem, false, false);
             }
             return null;
         }
@@ -708,7 +710,7 @@ namespace FM.Core.AppServer
             return new Tuple<VibItemUndoResponse, VibItemUndoResponse>(new VibItemUndoResponse
             {
                 Item = recalledVibItemLoaded != null ? this.vibItemWrapper.WrapSingleVibItemWithCaveAndSlvCheck(recalledVibItemLoaded, patientId) : null,
-                SamstemmingItem = returnSamstemmingItem && recalledVibItemLoaded != null ? this.samstemmingConverter.FromVibItem(recalledVibItemLoaded, patientInfo, this.GetLastKnownM96Query(patientId), inSamstemming: recalledVibItemLoaded.InVib == false) : null,
+                SamstemmingItem = returnSamstemmingItem && recalledVibItemLoaded != null ? this.samstemmingConverter.FromVibItem(recalledVibItemLoaded, patientInfo, this.GetLastKnownM96Query(patientId), isExternal: recalledVibItemLoaded.InVib == false) : null,
                 WasItemRemoved = recalledVibItem == null
             }, undoResponse);
         }
@@ -865,7 +867,7 @@ namespace FM.Core.AppServer
             // is still returned.
             if (stateMachine.CanSave)
             {
-                stateMachine.Save(recallOldVibItem, RecallReasonCodes.Fornyelse);
+                stateMachine.Save(recallOldVibItem, RecallReasonCodes.Fornyelse, vibItem.ItemSource);
                 vibItem = stateMachine.Item;
 
                 if (recallOldVibItem)
@@ -878,7 +880,7 @@ namespace FM.Core.AppServer
                 if (vibItemData.LinkMedicineToKortdose && vibItemData.PrescriptionProperties.ShortDosing != null)
                 {
                     var kortdose = vibItemData.PrescriptionProperties.ShortDosing.V;
-                    var kortdoseWithDoseUnit = this.kortdoseRepository.GetKortdose(kortdose);
+                    var kortdoseWithDoseUnit = this.kortdoseRepository.GetKortdose(kortdose, vibItem.PrescriptionProperties.DoseUnit);
 
                     this.kortdoseRepository.AddMedicationLink(kortdoseWithDoseUnit.Id, vibItem.MedicationType, vibItem.MedicationId, vibItem.PrescriptionProperties.DoseUnit);
                 }
@@ -895,10 +897,10 @@ namespace FM.Core.AppServer
 
         public StopResult StopPrescription(Guid vibItemId, string reason, CodedString codedReason, DateTime stopDate, bool recallFromRf, Guid patientId, bool updateApprovedBy, bool stoppedInDischarge)
         {
-            var stopResult = this.reseptStopper.Stop(vibItemId, reason, codedReason, stopDate, recallFromRf, updateApprovedBy: updateApprovedBy, stoppedInDischarge: stoppedInDischarge);
+            var stopResult = this.reseptStopper.Stop(vibItemId, reason, codedReason, stopDate, recallFromRf, RecallReasonCodes.Discontinuation, updateApprovedBy: updateApprovedBy, stoppedInDischarge: stoppedInDischarge);
             // Follow-up work after the stop runs only for users who may change prescriptions. The
             // stop itself is done in every case.
-            if (this.checkUserPrivilege.CanChangePrescriptions(this.userInformation.User, userAuthenticated: this.userInformation.IsUserAuthenticated))
+            if (this.checkUserPrivilege.CanChangePrescriptions(this.userInformation.User, this.vibItemRepository.LoadVibItemById(vibItemId, false), this.patientRepository.GetPatientLimitedInfoById(patientId), this.userInformation.IsUserAuthenticated))
             {
                 var patientInfo = this.patientRepository.GetPatientLimitedInfoById(patientId);
                 var user = this.userRepository.GetUserByUserId(this.userInformation.UserId);
@@ -1063,7 +1065,7 @@ namespace FM.Core.AppServer
                 }
 
                 // The previous version is always recalled when a renewal is saved.
-                stateMachine.Save(true, RecallReasonCodes.Søknadsbehandling);
+                stateMachine.Save(true, RecallReasonCodes.Søknadsbehandling, prescriptionToRenew.ItemSource);
                 prescriptionToRenew = stateMachine.Item;
                 this.previousVersionsRecaller.RecallPreviousVersionsIfNeeded(prescriptionToRenew, "Fornyelse", RecallReasonCodes.Søknadsbehandling);
 
@@ -1196,7 +1198,7 @@ namespace FM.Core.AppServer
                     }
                     else
                     {
-                        isValid = this.productTreeService.IsHandelsvarePrescribableToPatient(vibItem.PatientId, handelsvare.ProdGruppe);
+                        isValid = this.productTreeService.IsHandelsvarePrescribableToPatient(vibItem.PatientId, handelsvare.ProdGruppe, null);
                     }
                 }
                 else
@@ -1452,7 +1454,7 @@ namespace FM.Core.AppServer
             // recall whose remote status allows recall.
             if (machine.CanRecall || this.CanOverrideCanRecall(vibItem))
             {
-                machine.Recall(RecallReasonCodes.SlettetAvForskriver, recallReason, isPatientPll: isPatientPll, proposedToRecall: itemProposedToRecall);
+                machine.Recall(RecallReasonCodes.SlettetAvForskriver, recallReason, isPatientPll: isPatientPll, itemProposedToRecall: itemProposedToRecall);
                 vibItem = machine.Item;
             }
             return vibItem;
@@ -1529,7 +1531,7 @@ namespace FM.Core.AppServer
                 if (vibItemData.LinkMedicineToKortdose && vibItemData.PrescriptionProperties.ShortDosing != null)
                 {
                     var kortdose = vibItemData.PrescriptionProperties.ShortDosing.V;
-                    var kortdoseWithDoseUnit = this.kortdoseRepository.GetKortdose(kortdose);
+                    var kortdoseWithDoseUnit = this.kortdoseRepository.GetKortdose(kortdose, prescriptionToModify.PrescriptionProperties.DoseUnit);
 
                     this.kortdoseRepository.AddMedicationLink(kortdoseWithDoseUnit.Id, prescriptionToModify.MedicationType, prescriptionToModify.MedicationId, prescriptionToModify.PrescriptionProperties.DoseUnit);
                 }
@@ -1561,7 +1563,7 @@ namespace FM.Core.AppServer
 
             // The accepted item is preferred. Otherwise the first result is used, such as a
             // previous item in the chain.
-            return this.samstemmingConverter.FromLibItemInfo((res.FirstOrDefault(r => r.VibItemId == id) ?? res.First()) as LibItemInfo);
+            return this.samstemmingConverter.FromLibItemInfo((res.FirstOrDefault(r => r.VibItemId == id) ?? res.First()) as LibItemInfo, false, false);
         }
 
         public IList<VibItemInfoBase> Accept(IList<Guid> ids, Guid patientId, IList<Guid> recallIds)
@@ -1744,7 +1746,7 @@ namespace FM.Core.AppServer
             prescriptionData.HandelsvareProductGroup = productInfo.ProductGroupNr;
             prescriptionData.Refusionshjemmel = productInfo.Refusionshjemmel;
             var resept = this.reseptGenerator.NewResept(null, medForbMatr, prescriptionData);
-            return this.vibItemBuilder.CreateNewVibItem(Guid.Empty, prescriptionData.PrescriptionType, prescriptionData.PrescriptionProperties, null, resept, null, prescriptionData.ProductTreeNodeId, false, note: prescriptionData.Note);
+            return this.vibItemBuilder.CreateNewVibItem(Guid.Empty, prescriptionData.PrescriptionType, prescriptionData.PrescriptionProperties, null, resept, null, prescriptionData.ProductTreeNodeId, false, comment: prescriptionData.Note);
         }
 
         public VibItemInfoBase CreateNewHandelsvarePrescription(Guid patientId, HandelsvarePrescriptionData prescriptionData)
@@ -1768,7 +1770,7 @@ namespace FM.Core.AppServer
             {
                 var applications = this.helfoApplicationRepository.LoadApplicationsForPatient(patientId);
                 var viewer = new HelfoApplicationsViewer(applications, this.clock);
-                var helfoStatus = viewer.GetHelfoStatusForNutrition(productInfo.ProductGroupNr.V);
+                var helfoStatus = viewer.GetHelfoStatusForNutrition(productInfo.ProductGroupNr.V, null);
                 if (helfoStatus?.Item2?.ApplicationInfo != null)
                 {
                     var applicationDocumentAndReplies = this.helfoApplicationRepository.GetApplicationDocumentAndReplies(helfoStatus.Item2.ApplicationInfo.Id, helfoStatus.Item2.ApplicationInfo.ApplicationItemId);
@@ -1795,7 +1797,7 @@ namespace FM.Core.AppServer
                 DischargeDate = prescriptionData.DischargeDate,
                 Note = prescriptionData.Note,
             });
-            var vibItem = this.vibItemBuilder.CreateNewVibItem(patient.Id, prescriptionData.PrescriptionType, prescriptionData.PrescriptionProperties, null, resept, null, prescriptionData.ProductTreeNodeId, false, prescriptionData.DischargeDate, note: prescriptionData.Note, prescriber: prescriptionData.Prescriber);
+            var vibItem = this.vibItemBuilder.CreateNewVibItem(patient.Id, prescriptionData.PrescriptionType, prescriptionData.PrescriptionProperties, null, resept, null, prescriptionData.ProductTreeNodeId, false, prescriptionData.DischargeDate, comment: prescriptionData.Note, forskriver: prescriptionData.Prescriber);
             var stateMachine = this.stateMachineProvider.GetStateMachineForItem(vibItem);
             if (stateMachine.CanSave)
             {
@@ -1806,7 +1808,7 @@ namespace FM.Core.AppServer
                 {
                     this.reseptGenerator.UpdateM1(document, medForbMatr, prescriptionData, patient);
                     vibItem.UpdateM1(msgHead);
-                    stateMachine.Save(true, RecallReasonCodes.Fornyelse);
+                    stateMachine.Save(true, RecallReasonCodes.Fornyelse, vibItem.ItemSource);
                     vibItem = stateMachine.Item;
                 }
             }
@@ -1870,7 +1872,7 @@ namespace FM.Core.AppServer
                 {
                     this.reseptGenerator.UpdateM1(document, medForbMatr, prescriptionData, patient);
                     vibItem.UpdateM1(msgHead);
-                    stateMachine.Save(recallOldVibItem, RecallReasonCodes.Fornyelse);
+                    stateMachine.Save(recallOldVibItem, RecallReasonCodes.Fornyelse, vibItem.ItemSource);
                     changeComplete = true;
                     vibItem = stateMachine.Item;
                 }
@@ -2013,7 +2015,7 @@ namespace FM.Core.AppServer
             var currentPatient = this.patientRepository.GetPatientById(patientId, false);
             
             var beginVib = this.vibItemRepository.LoadVibAtPointInTime(patientId, startDate, true);
-            var vibInChange = this.vibItemRepository.LoadVibWithChangesInATimePeriod(patientId, startDate, endDate);
+            var vibInChange = this.vibItemRepository.LoadVibWithChangesInATimePeriod(patientId, startDate, endDate, false, false);
             
             // Treatments with a draft in the period are left out of both snapshots, so unfinished
             // changes are not compared.
@@ -2117,7 +2119,7 @@ namespace FM.Core.AppServer
 
         public Tuple<VibItemInfoBase, Guid> RejectProposedChangesToPrescription(Guid vibItemId, Guid questionId, string comment)
         {
-            return this.multidoseHandler.RejectProposedChangesToPrescription(vibItemId, questionId, comment);
+            return this.multidoseHandler.RejectProposedChangesToPrescription(vibItemId, questionId, comment, false);
         }
 
         public VibItemInfoBase RegisterDoctorComment(Guid vibItemId, string comment)
@@ -2158,7 +2160,7 @@ namespace FM.Core.AppServer
             {
                 throw new ArgumentException("Unable to load external Vib item");
             }
-            return this.linkVibItems.LinkToVibItem(libPrescriptionId, newPrescriptionId, recallPrescription, false, questionId, comment, patientId, newVibItem.ExternalId, localPrescriptionIsHead, isLibAnsvarlig, linkAsDelivery);
+            return this.linkVibItems.LinkToVibItem(libPrescriptionId, newPrescriptionId, recallPrescription, false, questionId, comment, patientId, newVibItem.ExternalId, localPrescriptionIsHead, isLibAnsvarlig, linkAsDelivery, false, false, false, false);
 
         }
 
@@ -2170,7 +2172,7 @@ namespace FM.Core.AppServer
         private VibItem LoadVibItemInfoForRemoteItem(XElement item, Guid patientId, bool forImport = false, CodedString state = null, CodedString reseptStatus = null)
         {
             var patient = this.patientRepository.GetPatientById(patientId, false);
-            return this.createVibItemFromEnkeltoppforingVib.CreateUnpersistedVibItem((Common.DataModel.M25.V2013_10_08.EnkeltoppforingLIB)item, patient, forImport, state, reseptStatus);
+            return this.createVibItemFromEnkeltoppforingVib.CreateUnpersistedVibItem((Common.DataModel.M25.V2013_10_08.EnkeltoppforingLIB)item, patient, forImport, state, reseptStatus, null);
         }
 
         public VibItemInfoBase LoadLibItemInfoForRemoteItem(XElement item, Guid patientId, CodedString state)
@@ -2243,10 +2245,10 @@ namespace FM.Core.AppServer
             var remoteIds = this.vibItemRepository.LoadVibItemByMessageId(externalRfId, false);
             if (remoteIds != null)
             {
-                var item = this.linkVibItems.LinkToVibItem(localPrescriptionId, remoteIds.Id, true, false, null, string.Empty, patientId, remoteIds.HistoryGroupId)?.NewItem as LibItemInfo;
+                var item = this.linkVibItems.LinkToVibItem(localPrescriptionId, remoteIds.Id, true, false, null, string.Empty, patientId, remoteIds.HistoryGroupId, false, false, false, false, false, false, false)?.NewItem as LibItemInfo;
                 if (item != null)
                 {
-                    samstemmingItem = this.samstemmingConverter.FromLibItemInfo(item);
+                    samstemmingItem = this.samstemmingConverter.FromLibItemInfo(item, false, false);
                 }
             }
             return samstemmingItem;
@@ -2263,7 +2265,7 @@ namespace FM.Core.AppServer
             if (localItemId.HasValue && localItemId.Value != Guid.Empty)
             {
                 item = this.linkVibItems.LinkToVibItem(localItemId.Value, prescriptionId, true, false, null,
-                    string.Empty, patientId, externalId, false, localUserIsLibAnsvarlig)?.NewItem;
+                    string.Empty, patientId, externalId, false, localUserIsLibAnsvarlig, false, false, false, false, false)?.NewItem;
             }
             return item;
         }
@@ -2324,7 +2326,7 @@ namespace FM.Core.AppServer
                 this.vibItemRepository.UpdateExternalId(vibItem.Id, treatmentId);
                 var patientInfo = this.patientRepository.GetPatientLimitedInfoById(vibItem.PatientId);
                 
-                var libInfoItem = this.samstemmingConverter.FromVibItem(vibItem, patientInfo, this.GetLastKnownM96Query(vibItem.PatientId));
+                var libInfoItem = this.samstemmingConverter.FromVibItem(vibItem, patientInfo, this.GetLastKnownM96Query(vibItem.PatientId), false);
 
                 if (undoableParentVibItem != null)
                 {
@@ -2422,7 +2424,7 @@ namespace FM.Core.AppServer
             {
                 if (removeAndLinkIdInfo.HeadId != null && removeAndLinkIdInfo.HeadId.Value != Guid.Empty)
                 {
-                    this.linkVibItems.LinkRemoteItemsAutomatically(patientId, removeAndLinkIdInfo.HeadId.Value, removeAndLinkIdInfo.LocalId, removeAndLinkIdInfo.ExternalId, false);
+                    this.linkVibItems.LinkRemoteItemsAutomatically(patientId, removeAndLinkIdInfo.HeadId.Value, removeAndLinkIdInfo.LocalId, removeAndLinkIdInfo.ExternalId, false, false);
                 }
             }
 
@@ -2444,7 +2446,7 @@ namespace FM.Core.AppServer
                     cancelFailure = I18N.S09CancelFailureNoRestorePoint;
                     if (this.vibItemRepository.RestoreVib(result.AuditRestoreId.Value) != null)
                     {
-                        this.patientDischargeRepository.SetDischargeStatus(result.Id, PatientDischargeStatus.Cancelled);
+                        this.patientDischargeRepository.SetDischargeStatus(result.Id, PatientDischargeStatus.Canceled);
                         cancelFailure = null;
                     }
                     // The M25 changed list is flushed whenever a restore was attempted, even if it
@@ -2490,7 +2492,7 @@ namespace FM.Core.AppServer
                 {
                     item = this.samstemmingConverter.FromVibItem(recalledItem,
                         this.patientRepository.GetPatientLimitedInfoById(patientId),
-                        this.GetLastKnownM96Query(patientId));
+                        this.GetLastKnownM96Query(patientId), false);
                 }
             }
             return item;
@@ -2504,7 +2506,7 @@ namespace FM.Core.AppServer
             {
                 item = this.samstemmingConverter.FromVibItem(vibItem,
                     this.patientRepository.GetPatientLimitedInfoById(patientId),
-                    this.GetLastKnownM96Query(patientId));
+                    this.GetLastKnownM96Query(patientId), false);
             }
 
             return item;
@@ -2531,7 +2533,7 @@ namespace FM.Core.AppServer
             vibItem.InVib = inVib;
             this.vibItemRepository.Update(vibItem, skipUpdateRemoteOtherPrescriptionRefs: true);
             var patientInfo = this.patientRepository.GetPatientLimitedInfoById(vibItem.PatientId);
-            return this.samstemmingConverter.FromVibItem(vibItem, patientInfo, this.GetLastKnownM96Query(vibItem.PatientId));
+            return this.samstemmingConverter.FromVibItem(vibItem, patientInfo, this.GetLastKnownM96Query(vibItem.PatientId), false);
 
         }
 
@@ -2546,7 +2548,7 @@ namespace FM.Core.AppServer
             vibItem.TreatmentStop = null;
             this.vibItemRepository.Update(vibItem, VibItemUpdateFlags.AllowUndo, skipUpdateRemoteOtherPrescriptionRefs: true);
             var patientInfo = this.patientRepository.GetPatientLimitedInfoById(vibItem.PatientId);
-            return this.samstemmingConverter.FromVibItem(vibItem, patientInfo, this.GetLastKnownM96Query(vibItem.PatientId));
+            return this.samstemmingConverter.FromVibItem(vibItem, patientInfo, this.GetLastKnownM96Query(vibItem.PatientId), false);
         }
     }
 }

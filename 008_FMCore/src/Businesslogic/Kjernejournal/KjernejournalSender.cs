@@ -18,9 +18,11 @@ using FM.Core.MessageHandlers.M8;
 using FM.Core.Repositories;
 using FM.Core.Repositories.Kjernejournal;
 using FM.Core.Repositories.Kjernejournal.Api;
+using FM.Common.DataModel.M81.V2013_10_08;
 
 namespace FM.Core.Businesslogic.Kjernejournal
 {
+    using Resept = FM.Core.Repositories.Kjernejournal.Resept;
     public class KjernejournalSender : IKjernejournalSender
     {
         private readonly IVibItemRepository vibItemRepository;

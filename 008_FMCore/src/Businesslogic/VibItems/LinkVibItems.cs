@@ -16,7 +16,6 @@ using FM.Core.Businesslogic.Samstemming;
 using FM.Core.Businesslogic.StateMachine;
 using FM.Core.Businesslogic.VibItems;
 using FM.Core.Repositories;
-using ValidationResult = FM.Common.ClientServerApi.ValidationResult;
 
 namespace FM.Core.Businesslogic.VibItems
 {
@@ -366,7 +365,7 @@ namespace FM.Core.Businesslogic.VibItems
                 // reloaded to read the persisted version id.
                 if (updatedVibItem != null && updatedVibItem.PatientId != Guid.Empty && updatedVibItem.IsLib && !updatedVibItem.IsVaccine && !updatedVibItem.PrescriptionProperties.IsLocked)
                 {
-                    var libItem = vibItemRepository.LoadVibItemById(updatedVibItem.Id);
+                    var libItem = vibItemRepository.LoadVibItemById(updatedVibItem.Id, false);
                     if (libItem != null && !libItem.ItemSource.FromM25() && !libItem.ItemSource.FromM25())
                     {
                         patientRepository.SetPatientLibUpdated(libItem.PatientId, libItem.PrescriptionProperties.PrescriptionVersionId);
@@ -470,7 +469,8 @@ namespace FM.Core.Businesslogic.VibItems
                    m8DocumentId,
                    remotePrescriptionDelivery.Utlevering,
                    remotePrescriptionDelivery.Ref10Id,
-                   !remotePrescriptionDelivery.IsM8);
+                   !remotePrescriptionDelivery.IsM8,
+                   remotePrescriptionDelivery.Papirresept == true);
             }
 
             var remotePrescriptionStateMachine = stateMachineProvider.GetStateMachineForItem(remotePrescription);

@@ -31,7 +31,7 @@ namespace FM.Common.ClientServerApi
 		/// passed explicitly, even when null.
 		/// </summary>
 		[OperationContract]
-		MedicationWarnings GetMedicationWarningsForPreparation(Guid patientId, Guid preparationId, IList<InteractionMedication> currentMedications, Guid? treatmentId);
+		MedicationWarnings GetMedicationWarningsForPreparation(Guid patientId, Guid preparationId, IList<InteractionMedication> currentMedications, Guid? treatmentId = null);
 
 		[OperationContract]
 		MedicationWarnings GetMedicationWarningsForVibItemById(Guid vibItemId, bool isImporting, DateTime? admissionDateTime, IList<InteractionMedication> currentMedications, CodedValue newRefHjemmel = null, bool convertToElectronicOrPrintoutPrescription = false, Guid? patientId = null);
@@ -98,6 +98,23 @@ namespace FM.Common.ClientServerApi
 
 		[OperationContract]
 		MedicationWarnings GetCaveWarnings(Guid vibItemId);
+
+		/// <summary>Stores a handling that came from the central list (PLL) so that it is sent on.</summary>
+		[OperationContract]
+		void PersistForForwarding(InteractionWarningBase warning);
+
+		/// <summary>
+		/// Makes one handling of a warning the active one and the others in its chain inactive; warningType
+		/// is the warning's class name (InteractionWarning, DoubleMedicationWarning, ...).
+		/// </summary>
+		[OperationContract]
+		void SetHandledWarningAsActive(Guid activeWarningId, List<Guid> warningsInChainIds, string warningType);
+
+		[OperationContract]
+		void SetCaveWarningHandledByInternalId(Guid handledCaveId, bool isActive);
+
+		[OperationContract]
+		void SetCaveWarningHandled(Guid treatmentId, Guid caveGroupId, string medicationName, bool isHandled, string additionalInfo, bool isActive);
 
 		[OperationContract]
 		ProtocolWarningCheckResult CheckProtocolWarnings(Guid protocolId, IList<LibItemInfo> currentMedications);

@@ -6,6 +6,15 @@ namespace FM.Common.DataModel
     /// </summary>
     public class ResponsibleDoctor
     {
+        public System.Guid Id { get; set; }
+
+        public bool ShowLastNameFirstInFullName { get; set; }
+
+        public string FullName => Utilities.FormatFullName.GetFullName(GivenName, null, FamilyName, ShowLastNameFirstInFullName);
+
+        /// <summary>The name as reports print it: family name first.</summary>
+        public string FullNameReportFormat => Utilities.FormatFullName.GetFullName(GivenName, null, FamilyName, true);
+
         public string FamilyName { get; set; }
 
         public string GivenName { get; set; }

@@ -6,7 +6,7 @@ using FM.Common.DataModel.EpjApi;
 using FM.Common.DataModel;
 using FM.Common.ClientServerApi;
 
-namespace VALMEBEX.Common.DataModel
+namespace FM.Common.DataModel
 {
     /// <summary>
     /// The client-side local representation of an AR item.

@@ -1,6 +1,5 @@
 using FM.Client.Framework;
 using FM.Client.Model.SmartCard;
-using FM.Client.View.Screens;
 using FM.Client.ViewModel;
 using System.Windows.Threading;
 
@@ -35,7 +34,7 @@ namespace FM.Client.View.Presenters
                     ret = vm.SelectedItem;
 
                     frame.Continue = false;
-                }, isDialog: false);
+                }, preventCloseOnStart: false);
             Dispatcher.PushFrame(frame);
 
             return ret;
