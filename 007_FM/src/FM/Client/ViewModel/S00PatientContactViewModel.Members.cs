@@ -13,6 +13,7 @@ using FM.Client.ViewModel.HelperClasses.Common;
 using FM.Client.ViewModel.HelperClasses.S00;
 using FM.Client.ViewModel.HelperClasses.S01;
 using FM.Common.ClientServerApi;
+using FM.Common.ClientServerApi.DynamicReports;
 using FM.Common.DataModel;
 using FM.Common.Framework;
 using FM.Common.Utilities;
