@@ -13,7 +13,7 @@ namespace FM.Client.ViewModel
         private readonly I18NProperties i18N;
         public string ExpirationDateFormatted =>
             CertificateData.ExpirationDate.HasValue
-                ? i18N.ShortDate(CertificateData.ExpirationDate)
+                ? i18N.ShortDate(CertificateData.ExpirationDate.Value)
                 : i18N.S34Unknown;
         
         public string IntendedPurpose =>

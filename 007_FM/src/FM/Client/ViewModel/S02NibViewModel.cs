@@ -16,6 +16,7 @@ using FM.Common.DataModel.Viewer;
 using FM.Common.Framework;
 using FM.Client.Model;
 using VALMEBEX.Client.Framework;
+using HelfoApplicationStatus = FM.Common.DataModel.Viewer.HelfoApplicationStatus;
 
 namespace FM.Client.ViewModel
 {
@@ -274,11 +275,11 @@ namespace FM.Client.ViewModel
             // An item can be renewed only if its Helfo status is neither NotApplied nor Rejected.
             // Products whose nutrition code starts with the Fenylketonuri product group are exempt
             // from this rule. The &= operator can only narrow what the base class allowed.
-            CanRenew &= Vib.SelectedItems.All(x => !(x.HelfoStatus == HelfoApplicationStatus.NotApplied || x.HelfoStatus == HelfoApplicationStatus.Rejected) || x.Item.NutritionCode.StartsWith(codingSystems.ProductGroup.Fenylketonuri));
+            CanRenew &= Vib.SelectedItems.All(x => !(x.HelfoStatus == HelfoApplicationStatus.None || x.HelfoStatus == HelfoApplicationStatus.Rejected) || x.Item.NutritionCode.StartsWith(codingSystems.ProductGroup.Fenylketonuri));
             CanStopPrescription &= Vib.SelectedItems.All(x => x.IsActive);
             // Renew-all requires at least one active item and at least one item that passes the
             // Helfo rule. These may be different items.
-            CanRenewAll &= Vib.Items.Any(x => x.IsActive) && Vib.Items.Any(x => !(x.HelfoStatus == HelfoApplicationStatus.NotApplied || x.HelfoStatus == HelfoApplicationStatus.Rejected) || x.Item.NutritionCode.StartsWith(codingSystems.ProductGroup.Fenylketonuri));
+            CanRenewAll &= Vib.Items.Any(x => x.IsActive) && Vib.Items.Any(x => !(x.HelfoStatus == HelfoApplicationStatus.None || x.HelfoStatus == HelfoApplicationStatus.Rejected) || x.Item.NutritionCode.StartsWith(codingSystems.ProductGroup.Fenylketonuri));
             CanSendRequestToHelfo = Context != null && checkUserPrivilege.CanSendHelfoApplications(Context.User);
             // A template can only be made from exactly one selected item. Read-only users are
             // always blocked.

@@ -28,7 +28,6 @@ namespace FM.Client.ViewModel
     using FM.Common.DataModel.Viewer;
 
 
-    using I18N = I18N.Client.ViewModel.I18NS15MedicationPrescriptionViewModel;
     using Patient = FM.Common.DataModel.MsgHead.V2006_05_24.Patient;
 
     /// <summary>

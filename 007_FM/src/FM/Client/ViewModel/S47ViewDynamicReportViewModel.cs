@@ -4,6 +4,7 @@ using FM.Client.Model;
 using FM.Client.ViewModel.HelperClasses.S47;
 using VALMEBEX.Client.Framework;
 using VALMEBEX.Common.ClientServerApi.DynamicReports;
+using FM.Common.ClientServerApi.DynamicReports;
 
 namespace FM.Client.ViewModel
 {

@@ -139,7 +139,7 @@ namespace FM.Client.ViewModel.HelperClasses.Common
                 if (dynamicReportsViewModel != null && Context?.User?.InboxPreferences?.ReportId != null)
                 {
                     // Added to support the navigation to an inbox report
-                    DynamicReports.ReportInfo reportInfo = new DynamicReports.ReportInfo();
+                    FM.Common.ClientServerApi.DynamicReports.ReportInfo reportInfo = new FM.Common.ClientServerApi.DynamicReports.ReportInfo();
                     foreach (Guid reportKey in Context.User.InboxPreferences.GeneratedReportList.GetKeys())
                     {
                         reportInfo = dynamicReportsService.GetReportPage(reportKey, Context.User.InboxPreferences.GeneratedReportList[reportKey]);
@@ -169,7 +169,7 @@ namespace FM.Client.ViewModel.HelperClasses.Common
         /// <summary>
         /// Sets the generated reports and their tabs
         /// </summary>
-        private void SetGeneratedReports(DynamicReports.ReportInfo currentReport)
+        private void SetGeneratedReports(FM.Common.ClientServerApi.DynamicReports.ReportInfo currentReport)
         {
             if (Context.User.InboxPreferences?.ReportId != null)
             {

@@ -16,6 +16,9 @@ using FM.Common.Framework.I18N;
 
 namespace FM.Client.ViewModel.HelperClasses.S02
 {
+    // The Viewer enum, not HelperClasses' HelfoApplicationStatus class (another version's copy).
+    using HelfoApplicationStatus = FM.Common.DataModel.Viewer.HelfoApplicationStatus;
+
     /// <summary>
     /// List of a patient's nutrition prescriptions, grouped by active state and sorted by
     /// descending issue date, like the equipment list.
@@ -42,6 +45,7 @@ namespace FM.Client.ViewModel.HelperClasses.S02
             // them by issue date.
             items
                 .OrderBy(x => x.IsActiveString)
+                .ToList()
                 .ForEach(Add);
             // Grouping and custom sort are only set when a collection view with group descriptions
             // exists.

@@ -26,7 +26,7 @@ namespace FM.Client.ViewModel.HelperClasses.S15
     {
         public FM.Common.Framework.I18N.I18NProperties I18N
         {
-			get { return Common.Framework.I18N.I18NProperties.Instance; }
+			get { return FM.Common.Framework.I18N.I18NProperties.Instance; }
         }
 
         public override string GroupName
