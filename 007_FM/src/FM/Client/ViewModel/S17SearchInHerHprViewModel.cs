@@ -1311,7 +1311,7 @@ namespace FM.Client.ViewModel
 
         private void InitializeMunicipalCodes()
         {
-            Municipalities = CodingSystems.MunicipalCodes.All;
+            Municipalities = CodingSystems.MunicipalCodes.All.ToList();
             var old = new CodedString { V = string.Empty, DN = I18N.S17AllMunicipalities };
             // This inserts into the list returned by MunicipalCodes.All. If that property returns
             // a shared list, every call adds another "all" entry to it.

@@ -54,7 +54,7 @@ namespace FM.Client.ViewModel
 
                 // Appends the "until" text and date only when a validity end is set, for example
                 // "Granted until 01.02.2024".
-                return val.StatusValidUntil != null ? string.Format("{0} {1} {2}", statusT, I18NProperties.Instance.S10Until, I18NProperties.Instance.ShortDate(val.StatusValidUntil)) : statusT;
+                return val.StatusValidUntil != null ? string.Format("{0} {1} {2}", statusT, I18NProperties.Instance.S10Until, I18NProperties.Instance.ShortDate(val.StatusValidUntil.Value)) : statusT;
             }
         }
 

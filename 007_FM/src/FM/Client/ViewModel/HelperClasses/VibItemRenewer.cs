@@ -107,7 +107,7 @@ namespace FM.Client.ViewModel.HelperClasses
             User user,
             bool isPllMaintained)
         {
-            var prescription = vibService.GetVibItemInfo(prescriptionId, patient.Id);
+            var prescription = vibService.GetVibItemInfo(prescriptionId, patient.Id, false);
             var renewed = Renew(patient, organisationResponsible, prescription, reason, responsibleDoctorId, 
                admissionDateTime, currentMedications, user, isPllMaintained);
             return renewed;
@@ -992,7 +992,7 @@ namespace FM.Client.ViewModel.HelperClasses
         {
             // Here a template is used as the renewal source, and it is always converted to an
             // electronic or printout prescription.
-            return RenewWithChangeContinue(patient, vibService.GetVibItemInfo(templateId, patient.Id), true, currentMedications,
+            return RenewWithChangeContinue(patient, vibService.GetVibItemInfo(templateId, patient.Id, false), true, currentMedications,
                 interactionPopupsToShow, showDoubleMedicationWarnings, false, medicationWarnings, showWarnings);
         }
         

@@ -14,6 +14,7 @@ using FM.Common.DataModel.AppRec.V2004_11_20;
 using FM.Common.DataModel.MsgHead.V2006_05_24;
 using FM.Common.DataModel.M97.V2018_07_01;
 using VALMEBEX.Client.Framework;
+using CV = FM.Common.DataModel.AppRec.V2004_11_20.CV;
 
 namespace FM.Client.ViewModel.HelperClasses.S00
 {
@@ -621,7 +622,7 @@ namespace FM.Client.ViewModel.HelperClasses.S00
 
                 // The M9.5 answer is handled here only when the first answer had no errors or
                 // included a patient-reservation error.
-                if (m95ResponseHandler != null && (preErrors.Any(e => e.V == EReseptErrorCodes.PatientReservations.V) || !preErrors.Any()))
+                if (m95ResponseHandler != null && (preErrors.Any(e => e.V == CodingSystems.EReseptErrorCodes.PatientReservations.V) || !preErrors.Any()))
                 {
                     // Both of the below conditions mean that there will not be a second RF lookup, which means that we should fetch the M95 response
                     if (processedRfLookupResponse.SamstemmingNeeded == false || processedRfLookupResponse.PatientReservations == true || processedRfLookupResponse.RfHasLockedPrescriptions == true)

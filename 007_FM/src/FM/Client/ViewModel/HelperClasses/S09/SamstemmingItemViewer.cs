@@ -233,9 +233,9 @@ namespace FM.Client.ViewModel.HelperClasses.S09
         public SamstemmingItemViewer PreviousItem => previousItem;
         public string PackageInformationDetails => item?.PackageInformationDetails;
         public string Reit => item?.Reit;
-        public string PrescribedDate => item?.PrescribedDate != null ? I18N.ShortDate(item.PrescribedDate) : null;
+        public string PrescribedDate => item?.PrescribedDate != null ? I18N.ShortDate(item.PrescribedDate.Value) : null;
 
-        public List<DeliverySummaryInfo> DeliverySummaryInfo => item?.DeliverySummaryInfo;
+        public IList<DeliverySummaryInfo> DeliverySummaryInfo => item?.DeliverySummaryInfo;
         public System.Collections.Generic.IList<PrescriptionQuestion> PrescriptionQuestions => item?.PrescriptionQuestions;
         public System.Collections.Generic.IList<PrescriptionQuestion> MessageFromDoctor => item?.MessageFromDoctor;
         public CodedString CurrentVibItemState => item?.CurrentVibItemState;
