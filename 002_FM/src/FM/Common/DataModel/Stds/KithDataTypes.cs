@@ -121,7 +121,7 @@ namespace FM.Common.DataModel.Stds
 		/// <summary>
 		/// Copies the values of the project's plain CodedString; null stays null.
 		/// </summary>
-		public static explicit operator CS(global::FM.Common.DataModel.CodedString value)
+		public static implicit operator CS(global::FM.Common.DataModel.CodedString value)
 		{
 			if (ReferenceEquals(value, null))
 				return null;
@@ -235,7 +235,7 @@ namespace FM.Common.DataModel.Stds
 		/// <summary>
 		/// Copies the values of the project's plain CodedValue; null stays null.
 		/// </summary>
-		public static explicit operator CV(global::FM.Common.DataModel.CodedValue value)
+		public static implicit operator CV(global::FM.Common.DataModel.CodedValue value)
 		{
 			if (ReferenceEquals(value, null))
 				return null;

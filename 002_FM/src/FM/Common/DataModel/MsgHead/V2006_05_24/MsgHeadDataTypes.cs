@@ -20,7 +20,7 @@ namespace FM.Common.DataModel.MsgHead.V2006_05_24
 		/// <summary>
 		/// Copies the values of the project's plain CodedString; null stays null.
 		/// </summary>
-		public static explicit operator CS(global::FM.Common.DataModel.CodedString value)
+		public static implicit operator CS(global::FM.Common.DataModel.CodedString value)
 		{
 			if (ReferenceEquals(value, null))
 				return null;
