@@ -385,7 +385,7 @@ namespace FM.Core.AppServer.ReseptReport
 
                     if (item == null)
                     {
-                        item = createVibItemFromEnkeltoppforingVib.CreateUnpersistedVibItem(prescription, patient);
+                        item = createVibItemFromEnkeltoppforingVib.CreateUnpersistedVibItem(prescription, patient, false, null, null, null);
                     }
                 }
             }
