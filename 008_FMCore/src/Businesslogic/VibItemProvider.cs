@@ -1,3 +1,7 @@
+using FM.Common.ClientServerApi;
+using VALMEBEX.Common.DataModel.Viewer;
+using FM.Common.DataModel.Forskrivning.V2013_10_08;
+using ListeelementLocalType = FM.Common.DataModel.M96.V2021_02_01.M96.ListeelementLocalType;
 namespace FM.Core.Businesslogic
 {
     using System;
@@ -479,7 +483,7 @@ namespace FM.Core.Businesslogic
 
                             if (reseptStatus == ReseptStatus.Tilbakekalt)
                             {
-                                IStateMachineActions sm = stateMachineProvider.GetStateMachineForItem(knownPrescription, false, false, checkExternalResources: false);
+                                IStateMachineActions sm = stateMachineProvider.GetStateMachineForItem(knownPrescription, false, false);
                                 if (sm.CanSetToRecalledRf)
                                 {
                                     sm.SetToRecalledRf(m5MsgHead, tilbakekalling, newReseptId);
@@ -807,7 +811,7 @@ namespace FM.Core.Businesslogic
             LibViewer viewer = new LibViewer(vibItem);
 
             // Merge more detailed prescriptions.
-            Resept resept = vibItem.Prescription;
+            FM.Common.DataModel.M1.V2013_10_08.Resept resept = vibItem.Prescription;
             if (resept == null)
             {
                 return;
@@ -881,7 +885,7 @@ namespace FM.Core.Businesslogic
                 item.SlvApplicationStatus = new SlvApplicationStatus { Status = listeelement.StatusSoknadSlv, StatusDate = listeelement.SendtSLVDato.GetValueOrDefault(clock.Now) };
             }
 
-            Resept resept = item.Prescription;
+            FM.Common.DataModel.M1.V2013_10_08.Resept resept = item.Prescription;
             if(resept != null)
             { 
                 item.PrescriptionProperties.ShortDosing = resept.ReseptDokLegemiddel?.Forskrivning?.Kortdose;
@@ -1132,7 +1136,7 @@ namespace FM.Core.Businesslogic
         /// </summary>
         public void CreateVirkestoffList(VibItem item)
         {
-            Resept resept = item.Prescription;
+            FM.Common.DataModel.M1.V2013_10_08.Resept resept = item.Prescription;
             if (resept == null)
             {
                 return;

@@ -12,6 +12,7 @@ using FM.Common.Utilities;
 using FM.Core.Repositories.Impl;
 using System.Linq.Expressions;
 using FM.Common;
+using VALMEBEX.Common.DataModel;
 
 namespace FM.Core.Repositories
 {
@@ -416,7 +417,7 @@ namespace FM.Core.Repositories
         /// columns. Columns not in the DataTable, such as the patient and user id columns, stay
         /// NULL.
         /// </summary>
-        private static void BulkCopy(FmDataContext db, DataTable conversionDataTable, string tableName, int batchSize)
+        private static void BulkCopy(FmDataContext db, DataTable conversionDataTable, string tableName, int batchSize = 0)
         {
             var copy = new SqlBulkCopy((SqlConnection)db.Connection)
             {

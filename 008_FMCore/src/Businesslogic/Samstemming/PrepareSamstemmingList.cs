@@ -17,6 +17,7 @@ using FM.Core.Businesslogic.MedicationWarningCheckers;
 using FM.Core.Repositories;
 using StructureMap;
 using M252LegemidlerIBruk = FM.Common.DataModel.M252.V2013_10_08.LegemidlerIBruk;
+using PatientLimitedInfo = VALMEBEX.Common.DataModel.PatientLimitedInfo;
 
 namespace FM.Core.Businesslogic.Samstemming
 {
@@ -521,7 +522,7 @@ namespace FM.Core.Businesslogic.Samstemming
             return true;
         }
 
-        private static bool BothAreNullOrEqual(CV rCv, CV sCv)
+        private static bool BothAreNullOrEqual(FM.Common.DataModel.Stds.CV rCv, FM.Common.DataModel.Stds.CV sCv)
         {
             // A null on either side counts as equal, so a field that is missing on just one side
             // never makes prescriptions differ. Only two present, unequal values do.
@@ -779,7 +780,7 @@ namespace FM.Core.Businesslogic.Samstemming
             {
                 MsgHead m25Head = (MsgHead) m25Item.M25Message;
                 entryDoctor = m25Head.MsgInfo.Sender.Organisation.HealthcareProfessional != null
-                    ? m25Head.MsgInfo.Sender.Organisation.HealthcareProfessional.FullName()
+                    ? m25Head.MsgInfo.Sender.Organisation.HealthcareProfessional.FullName(false)
                     : string.Empty;
                 entryOrganization = m25Head.MsgInfo.Sender.Organisation.OrganisationName;
 

@@ -102,7 +102,8 @@ namespace FM.Common.DataModel
                 [EnumMember] Medication = 0,
                 [EnumMember] Refusjon2 = 1,
                 [EnumMember] FromFestPrescribable = 2,
-                [EnumMember] FromFestLegemiddelproduct = 3
+                [EnumMember] FromFestLegemiddelproduct = 3,
+                [EnumMember] StructuredCondition = 4
             }
         }
         [DataMember]

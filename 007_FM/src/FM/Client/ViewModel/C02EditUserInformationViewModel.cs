@@ -9,22 +9,20 @@ using System.Windows;
 using System.Xml.Linq;
 using FM.Client.Framework;
 using FM.Client.Model;
-using FM.Client.Modules.ReportPrinter.Model;
 using FM.Client.View.Presenters;
 using FM.Common.ClientServerApi.DynamicReports;
 using FM.Common.DataModel;
-using FM.Common.DataModel.CodingSystems;
 using FM.Common.DataModel.MsgHead.V2006_05_24;
 using FM.Common.Framework;
 using Address = FM.Common.DataModel.MsgHead.V2006_05_24.Address;
 using CS = FM.Common.DataModel.MsgHead.V2006_05_24.CS;
 using CV = FM.Common.DataModel.MsgHead.V2006_05_24.CV;
-using DN = FM.Common.DataModel.MsgHead.V2006_05_24.DN;
 using HealthcareProfessional = FM.Common.DataModel.MsgHead.V2006_05_24.HealthcareProfessional;
 using Ident = FM.Common.DataModel.MsgHead.V2006_05_24.Ident;
 using OrganizationHierarchy = FM.Common.DataModel.OrganizationHierarchy;
 using TeleCom = FM.Common.DataModel.MsgHead.V2006_05_24.TeleCom;
 using URL = FM.Common.DataModel.MsgHead.V2006_05_24.URL;
+using static FM.Common.DataModel.CodingSystems;
 
 namespace FM.Client.ViewModel
 {

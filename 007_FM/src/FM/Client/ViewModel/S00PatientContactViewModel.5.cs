@@ -1,28 +1,12 @@
-using FM.Client.Config;
 using FM.Client.Framework;
-using FM.Client.Framework.Events;
-using FM.Client.Framework.Message;
 using FM.Client.Model;
-using FM.Client.Model.DrugList;
-using FM.Client.Model.FormularyLookup;
-using FM.Client.Model.PatientSearch.ErrorHandling;
-using FM.Client.Model.PatientSearch.FilterAndSort;
 using FM.Client.Model.Printing;
-using FM.Client.Model.PrivilegeChecks;
-using FM.Client.Model.RFStatus;
-using FM.Client.Model.Warnings;
 using FM.Client.Properties;
 using FM.Common;
 using FM.Common.ClientServerApi;
 using FM.Common.DataModel;
-using FM.Common.DataModel.CodingSystems;
-using FM.Common.DataModel.Effectuation;
-using FM.Common.DataModel.Printing;
 using FM.Common.DataModel.Warnings;
-using FM.Common.DataModel.Warnings.SupportedLanguageProviders;
-using FM.Common.TicketProvider;
 using FM.Common.Utilities;
-using FM.Stylesheets.ToolTipEvents;
 using StructureMap;
 using System;
 using System.Collections;
@@ -32,6 +16,7 @@ using System.Windows;
 using System.Windows.Input;
 using InteractionMedication = FM.Common.DataModel.Warnings.InteractionMedication;
 using VALMEBEX.Client.Framework;
+using static FM.Common.DataModel.CodingSystems;
 
 namespace FM.Client.ViewModel
 {
@@ -66,7 +51,7 @@ namespace FM.Client.ViewModel
 			HasPendingM1WithoutHRefhjemmel = messageInfo.QueueHasPendingM1WithoutHRefhjemmel;
 			HasPendingHPrescriptions = messageInfo.QueueHasPendingM1WithHRefhjemmel;
 			QueueHasOnlyDraftsPending = messageInfo.QueueHasOnlyDraftsPending;
-			QueueHasM251PendingMessage = messageInfo.QueueHasM25Message || CheckUserPrivilege.ShouldMaintainPll(
+			QueueHasM251PendingMessage = messageInfo.QueueHasM25Message || checkUserPrivilege.ShouldMaintainPll(
 				Context.User, Context.PllAvailability, Context?.Patient.IsPll ?? false,
 				Context.Patient.GetMultidoseDoctor(clock)?.LocalUser != null, Context.Patient.LastRfQueryWasLimited);
 			// The M25 flag can be raised by the maintenance rule alone. In that case no M25
@@ -470,7 +455,7 @@ namespace FM.Client.ViewModel
 			{
 				foreach (var oldPrescription in oldPrescriptions)
 				{
-					if (DoRemovePrescriptions(oldPrescription))
+					if (DoRemovePrescriptions(oldPrescription, false))
 					{
 						anyPrescriptionWasRemoved = true;
 					}

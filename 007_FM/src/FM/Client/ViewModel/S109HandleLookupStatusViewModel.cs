@@ -2,13 +2,10 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Linq.Expressions;
 using System.Windows;
-using FM.Client.Business.Lookup;
-using FM.Client.Business.Patient;
 using FM.Client.Framework;
 using FM.Client.View.Presenters;
 using FM.Common.ClientServerApi;
 using StructureMap;
-using I18N = FM.Client.Business.I18N;
 using VALMEBEX.Client.Framework;
 
 namespace FM.Client.ViewModel

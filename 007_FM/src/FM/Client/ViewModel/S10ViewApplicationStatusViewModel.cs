@@ -13,9 +13,6 @@ using FM.Client.ViewModel.HelperClasses;
 using FM.Common;
 using FM.Common.ClientServerApi;
 using FM.Common.DataModel;
-using FM.Client.Framework.Data;
-using FM.Common.DataModel.M12.V2017_12_01;
-using FM.Common.DataModel.M15.V2006_07_01;
 using FM.Common.DataModel.MsgHead.V2006_05_24;
 using FM.Common.Framework;
 using VALMEBEX.Client.Framework;
@@ -548,7 +545,7 @@ namespace FM.Client.ViewModel
 					// meanwhile. If the presenter throws, the flag stays true.
 					changingApplication = true;
                     var success = s16Presenter.ShowS16ForExistingApplication(selectedApplication, CurrentMedications,
-                        isDraft: false);
+                        isDraftHelfoApp: false);
 					changingApplication = false;
 					if (success)
 					{
@@ -607,7 +604,7 @@ namespace FM.Client.ViewModel
 			if (SelectedApplication?.Value is SlvListItem)
 			{
 				var id = (SelectedApplication.Value as SlvListItem).Id;
-				if (renewer.RenewWithChange(Context.Patient, id, Context.AdmissionDateTime, CurrentMedications, Context.User, autoselectmedication: false))
+				if (renewer.RenewWithChange(Context.Patient, id, Context.AdmissionDateTime, CurrentMedications, Context.User))
 				{
 				    HasPerformedPrescriptionChanges = true;
 				}
@@ -658,7 +655,7 @@ namespace FM.Client.ViewModel
 			if (SelectedApplication?.Value is HelfoListItem)
 			{
 				var selectedApplication = Context.Patient.HelfoApplication.Where(x => x.ApplicationInfo.Id == SelectedApplication.Value.Id).ToList();
-				if (selectedApplication.Any() && s16Presenter.ShowS16ForExistingApplication(selectedApplication, CurrentMedications, isDraft: true))
+				if (selectedApplication.Any() && s16Presenter.ShowS16ForExistingApplication(selectedApplication, CurrentMedications, isDraftHelfoApp: true))
 				{
                     LoadApplications();
                     HasPerformedPrescriptionChanges = true;

@@ -1,11 +1,11 @@
 using System;
 using System.Linq;
 using System.Windows;
-using FM.Client.Services;
 using FM.Client.Framework;
 using FM.Client.ViewModel.HelperClasses.S15;
 using FM.Common.Utilities;
 using VALMEBEX.Client.Framework;
+using VALMEBEX.Common.Utilities;
 namespace FM.Client.ViewModel
 {
     public partial class S15MedicationPrescriptionViewModel : ContextAwareViewModelBase<S15MedicationPrescriptionViewModel>, IPopupViewModel, IContextChangeParticipant

@@ -5,9 +5,7 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Input;
 using FM.Client.Framework;
-using FM.Client.ServerProxies.PrescriptionsAndMedication;
 using FM.Client.ViewModel.HelperClasses;
-using FM.Client.ViewModel.HelperClasses.AntiCoagulant;
 using FM.Client.ViewModel.HelperClasses.Common;
 using FM.Client.ViewModel.HelperClasses.S15;
 using FM.Client.ViewModel.HelperClasses.S91;
@@ -19,6 +17,7 @@ using FM.Common.DataModel.Warnings;
 using FM.Common.Utilities;
 using VALMEBEX.Client.Framework;
 using VALMEBEX.Common.DataModel;
+using VALMEBEX.Common.Utilities;
 
 namespace FM.Client.ViewModel
 {

@@ -14,26 +14,18 @@ using FM.Client.ViewModel.HelperClasses.Common;
 using FM.Client.ViewModel.HelperClasses.S15;
 using FM.Client.ViewModel.HelperClasses.S50;
 using FM.Client.ViewModel.HelperClasses.StructuredDosing;
-using FM.Client.ViewModel.HelperClasses.VaccinationProgram;
 using FM.Common;
 using FM.Common.ClientServerApi;
-using FM.Common.Collections;
 using FM.Common.DataModel;
 using FM.Common.DataModel.Stds;
 using FM.Common.DataModel.Viewer;
 using FM.Common.DataModel.Warnings;
-using FM.Common.Extensions;
 using FM.Common.Framework;
 using FM.Common.Utilities;
-using FM.Common.Utilities.Arithmetic;
-using FM.Client.Model.ReceiptTemplate;
-using FM.Client.View.Hosts.S31;
-using FM.Client.ViewModel.HelperClasses.S31;
-using FM.Common.Utilities.Extensions;
-using Thula.DoseConverter;
 using DateTime = System.DateTime;
 using VALMEBEX.Client.Framework;
 using VALMEBEX.Common.DataModel;
+using Alvitia.DoseConverter;
 
 namespace FM.Client.ViewModel
 {

@@ -3,11 +3,8 @@ using FM.Client.Model;
 using FM.Client.Model.HtmlPreview;
 using FM.Client.Model.Printing;
 using FM.Client.Model.SmartCard;
-using FM.Client.Stylesheets;
 using FM.Client.View;
 using FM.Client.View.Presenters;
-using FM.Client.View.UserControls.Merknad;
-using FM.Client.ViewModel.BackgroundManager;
 using FM.Client.ViewModel.HelperClasses;
 using FM.Client.ViewModel.HelperClasses.Common;
 using FM.Common.ClientServerApi;
@@ -26,6 +23,7 @@ using System.Threading.Tasks;
 using System.Windows;
 using System.Windows.Input;
 using VALMEBEX.Client.Framework;
+using S89InsertEditGeneralCommentViewModel = FM.Client.ViewModel.S82InsertEditGeneralCommentViewModel;
 
 namespace FM.Client.ViewModel
 {

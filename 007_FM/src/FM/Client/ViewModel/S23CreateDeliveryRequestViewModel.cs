@@ -8,7 +8,6 @@ using System.Windows;
 using System.Windows.Input;
 using FM.Client.Components;
 using FM.Client.Framework;
-using FM.Client.Framework.I18N;
 using FM.Client.Model;
 using FM.Common.DataModel;
 using FM.Common.DataModel.Felleskomponent.V1;
@@ -21,6 +20,7 @@ using Felleskomponent = FM.Common.DataModel.Felleskomponent;
 using Stds = FM.Common.DataModel.Stds;
 using VALMEBEX.Client.Framework;
 using FM.Common.DataModel.Stds;
+using CS = FM.Common.DataModel.Stds.CS;
 
 #endregion
 
@@ -465,7 +465,7 @@ namespace FM.Client.ViewModel
             if( result.Successful )
             {
                 DispensingAgentList = new ObservableCollection<DeliveryAgentModel>( result.Value.Select( agent => new DeliveryAgentModel( agent ) ) );
-                TempItemsDataProgressState = DispensingAgentList.Any() ? DataProgressState.Ok : DataProgressState.Empty;
+                TempItemsDataProgressState = DispensingAgentList.Any() ? DataProgressState.Ok : DataProgressState.OkNoData;
             }
             else { TempItemsDataProgressState = DataProgressState.LoadingFailed; }
 
@@ -836,7 +836,7 @@ namespace FM.Client.ViewModel
                                                                    && ( deliveryAgent.Validity == ArItemValidity.Updating ) )
                     .Select( deliveryAgent => deliveryAgent.DeliveryAgent as IArItemLocal );
 
-                TempItemsDataProgressState = DispensingAgentList.Any() ? DataProgressState.Ok : DataProgressState.Empty;
+                TempItemsDataProgressState = DispensingAgentList.Any() ? DataProgressState.Ok : DataProgressState.OkNoData;
                 addressRegisterService.ValidateArItems( itemsToValidate.ToList(), ValidateItemsCallback );
             }
             else { TempItemsDataProgressState = DataProgressState.LoadingFailed; }

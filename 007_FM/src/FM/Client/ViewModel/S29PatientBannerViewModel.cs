@@ -5,15 +5,14 @@ using System.Linq;
 using System.Windows;
 using FM.Client.Framework;
 using FM.Client.Model;
-using FM.Client.ViewModel.S00.CurrentMedications;
-using FM.Client.ViewModel.Views.Main;
 using FM.Common.ClientServerApi;
 using FM.Common.DataModel;
-using FM.Common.DataModel.CodingSystems;
 using FM.Common.DataModel.MsgHead.V2006_05_24;
 using FM.Common.Framework;
 using PatientItem = FM.Common.DataModel.PatientItem;
 using VALMEBEX.Client.Framework;
+using S89InsertEditGeneralCommentViewModel = FM.Client.ViewModel.S82InsertEditGeneralCommentViewModel;
+using VALMEBEX.Client.ViewModel;
 
 namespace FM.Client.ViewModel
 {

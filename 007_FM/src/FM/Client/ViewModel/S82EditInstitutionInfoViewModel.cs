@@ -4,12 +4,10 @@ using FM.Client.Model;
 using FM.Client.View.Presenters;
 using FM.Client.ViewModel.HelperClasses;
 using FM.Client.ViewModel.HelperClasses.Common;
-using FM.Client.ViewModel.HelperClasses.S82;
 using FM.Common;
 using FM.Common.ClientServerApi;
 using FM.Common.ClientServerApi.Admin;
 using FM.Common.DataModel;
-using FM.Common.DataModel.Admin;
 using FM.Common.Framework.I18N;
 using FM.Common.Framework.OpenIdConnect;
 using FM.Common.Utilities;
@@ -98,7 +96,7 @@ namespace FM.Client.ViewModel
             CallbackFor(x => x.IsTestingConnection).Is(UpdateCanSave);
 
             // An empty or missing structure switches the structure area to its no-data state.
-            CallbackFor(x => x.CurrentStructure).Is(() => { StructureDataProgressState = CurrentStructure != null && CurrentStructure.Count > 0 ? DataProgressState.Ok : DataProgressState.NoData; });
+            CallbackFor(x => x.CurrentStructure).Is(() => { StructureDataProgressState = CurrentStructure != null && CurrentStructure.Count > 0 ? DataProgressState.Ok : DataProgressState.OkNoData; });
 
             CallbackFor(x => x.SelectedInstitution).Is(UpdateCertificateAndRfState);
             CallbackFor(x => x.SelectedEncryptionCertificate).Is(UpdateCanTestRf);

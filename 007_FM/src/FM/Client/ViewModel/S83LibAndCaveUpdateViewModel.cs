@@ -9,12 +9,11 @@ using FM.Client.Model;
 using FM.Client.View.Presenters;
 using FM.Client.ViewModel.HelperClasses;
 using FM.Client.ViewModel.HelperClasses.Common;
-using FM.Client.ViewModel.HelperClasses.S83;
 using FM.Common.ClientServerApi;
 using FM.Common.DataModel;
-using FM.Common.Extensions;
 using FM.Common.Framework;
 using VALMEBEX.Client.Framework;
+using FM.Client.ViewModel.HelperClasses.S83;
 
 namespace FM.Client.ViewModel
 {
@@ -842,7 +841,7 @@ namespace FM.Client.ViewModel
                 patientService.SetPatientPendingAction(patientItem.Id, action, false);
                 if (patientItem.PendingActions != null)
                 {
-                    patientItem.PendingActions.RemoveAll(x => x.V == action.V);
+                    patientItem.PendingActions = patientItem.PendingActions.Where(x => x.V != action.V).ToList();
                 }
             }
         }
@@ -851,7 +850,7 @@ namespace FM.Client.ViewModel
         {
             navigator.Close(this);
             // The list is reloaded after the popup closes, so it shows the reconciled state.
-            S00.LoadForPatient(false);
+            S00.LoadForPatient(null, false);
         }
 
         #endregion

@@ -1,8 +1,8 @@
 using System;
 using System.Collections.Generic;
-using FM.Client.ViewModel.HelperClasses.S10;
 using FM.Common.ClientServerApi;
 using FM.Common.Framework.I18N;
+using FM.Common.DataModel;
 
 namespace FM.Client.ViewModel
 {

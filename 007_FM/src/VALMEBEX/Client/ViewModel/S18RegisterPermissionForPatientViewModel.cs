@@ -1,9 +1,9 @@
 using FM.Client.Framework;
 using FM.Client.Model.SmartCard;
+using IRegisterPatientConsent = FM.Client.ViewModel.IRegisterPatientConsent;
 namespace VALMEBEX.Client.ViewModel
 {
     using VALMEBEX.Client.Framework;
-    using VALMEBEX.Client.Health;
     using VALMEBEX.Client.Model;
     using FM.Client.Model.SmartCard;
     using Model;

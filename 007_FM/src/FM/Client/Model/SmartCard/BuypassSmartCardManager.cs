@@ -4,6 +4,7 @@ using System.Linq;
 using System.Security.Cryptography.X509Certificates;
 using System.Threading;
 using FM.Client.Framework;
+using VALMEBEX.Client.Framework;
 
 namespace FM.Client.Model.SmartCard
 {
@@ -150,7 +151,7 @@ namespace FM.Client.Model.SmartCard
             }
         }
 
-        private IList<SmartCardInfo> GetCertificates()
+        public IList<SmartCardInfo> GetCertificates()
         {
             var store = new X509Store(StoreName.My, StoreLocation.CurrentUser);
             store.Open(OpenFlags.ReadOnly);

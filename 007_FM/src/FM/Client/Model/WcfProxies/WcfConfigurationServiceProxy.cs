@@ -5,11 +5,11 @@ namespace FM.Client.Model.WcfProxies
     using System.Xml.Linq;
 
     using FM.Client.Framework.Wcf;
-    using FM.Common.Api;
     using FM.Common.ClientServerApi;
     using FM.Common.ClientServerApi.Admin;
     using FM.Common.DataModel;
     using FM.Common.Framework;
+    using AdminDashboardData = FM.Common.ClientServerApi.AdminDashboardData;
 
     /// <summary>
     /// Proxy for accessing a remote instance of IWcfConfigurationService.

@@ -2,7 +2,7 @@ using FM.Client.Framework;
 using FM.Client.Model;
 using FM.Client.ViewModel;
 using FM.Common.DataModel;
-using FM.Common.DataModel.CodingSystems;
+using static FM.Common.DataModel.CodingSystems;
 using FM.Common.DataModel.Forskrivning.V2013_10_08;
 using FM.Common.DataModel.Viewer;
 using FM.Common.Framework;
@@ -12,6 +12,9 @@ using System.Linq;
 using System.Windows.Threading;
 using FM.Common.ClientServerApi;
 using FM.Common.DataModel.M30.V2013_10_08;
+using I18NProperties = FM.Client.ViewModel.I18NProperties;
+using VALMEBEX.Client.Framework;
+using Boolean = System.Boolean;
 
 namespace FM.Client.View.Presenters
 {

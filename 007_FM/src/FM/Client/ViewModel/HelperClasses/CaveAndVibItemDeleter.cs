@@ -2,8 +2,9 @@ using FM.Client.Framework;
 using FM.Client.Model;
 using FM.Common.ClientServerApi;
 using FM.Common.DataModel;
-using FM.Common.DataModel.CodingSystems;
 using FM.Common.Framework.I18N;
+using static FM.Common.DataModel.CodingSystems;
+using VALMEBEX.Client.Framework;
 
 namespace FM.Client.ViewModel.HelperClasses
 {

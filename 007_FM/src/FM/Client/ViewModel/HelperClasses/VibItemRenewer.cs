@@ -7,13 +7,10 @@ using FM.Client.View.Presenters;
 using FM.Client.ViewModel.HelperClasses.S15;
 using FM.Client.ViewModel.HelperClasses.S38;
 using FM.Client.ViewModel.HelperClasses.StructuredDosing;
-using FM.Client.Worker;
 using FM.Common;
 using FM.Common.ClientServerApi;
 using FM.Common.ConditionValidators;
 using FM.Common.DataModel;
-using FM.Common.DataModel.CodingSystems;
-using FM.Common.DataModel.Extensions;
 using FM.Common.DataModel.Forskrivning.V2013_10_08;
 using FM.Common.DataModel.M1.V2013_10_08;
 using FM.Common.DataModel.MsgHead.V2006_05_24;
@@ -22,13 +19,14 @@ using FM.Common.DataModel.Viewer;
 using FM.Common.DataModel.Warnings;
 using FM.Common.Framework;
 using FM.Common.Framework.I18N;
-using FM.Common.ServiceSupport;
 using FM.Common.Utilities;
 using FM.Common.Utilities.DoseConverter;
-using FM.Common.WebServiceInterfaces;
-using Thula.DoseConverter;
 using VALMEBEX.Common.DataModel;
 using VALMEBEX.Common.DataModel.Viewer;
+using static FM.Common.DataModel.CodingSystems;
+using VALMEBEX.Client.Framework;
+using Alvitia.DoseConverter;
+using CV = FM.Common.DataModel.Stds.CV;
 
 namespace FM.Client.ViewModel.HelperClasses
 {

@@ -6,8 +6,8 @@ using FM.Client.Model;
 using FM.Client.Properties;
 using FM.Common.ClientServerApi;
 using FM.Common.DataModel.Inbox;
-using FM.Common.Resources;
 using VALMEBEX.Client.Framework;
+using DynamicReports = VALMEBEX.Common.ClientServerApi.DynamicReports;
 
 namespace FM.Client.ViewModel.HelperClasses.Common
 {

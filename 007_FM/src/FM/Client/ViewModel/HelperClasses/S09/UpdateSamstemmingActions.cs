@@ -4,9 +4,9 @@ using System.Linq;
 using FM.Client.Model;
 using FM.Common.ClientServerApi;
 using FM.Common.DataModel;
-using FM.Common.DataModel.CodingSystems;
 using FM.Common.Framework;
 using VALMEBEX.Common.DataModel;
+using static FM.Common.DataModel.CodingSystems;
 
 namespace FM.Client.ViewModel.HelperClasses.S09
 {
