@@ -53,16 +53,3 @@ namespace FM.Core.AppServer.ReseptReport
         ICPC
     }
 }
-
-namespace FM.Core.AppServer.ReseptReport
-{
-    /// <summary>
-    /// The code system the reimbursement code of a viewed item belongs to (LibViewerWrapper.ReimbursementType).
-    /// </summary>
-    public enum ReimbursementKodeverkType
-    {
-        NotApplicable,
-        ICD,
-        ICPC
-    }
-}
