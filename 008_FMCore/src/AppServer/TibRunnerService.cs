@@ -18,7 +18,7 @@ namespace FM.Core.AppServer
     /// interaction type makes the dictionary Add throw, after the second runner has already been
     /// started.
     /// </summary>
-    internal class TibRunnerService : ITibRunnerService
+    public class TibRunnerService : ITibRunnerService
     {
         private readonly IServiceLocator serviceLocator;
         private readonly IDictionary<string, TibServiceRunner> runners = new Dictionary<string, TibServiceRunner>();
