@@ -286,5 +286,25 @@ namespace FM.Client.Model.WcfProxies
             // medications, so they cannot be shared with the interaction checks.
             return Execute(x => x.CheckProtocolWarnings(protocolId, currentMedications));
         }
+
+        public void PersistForForwarding(InteractionWarningBase warning)
+        {
+            Execute(x => x.PersistForForwarding(warning));
+        }
+
+        public void SetHandledWarningAsActive(Guid activeWarningId, List<Guid> warningsInChainIds, string warningType)
+        {
+            Execute(x => x.SetHandledWarningAsActive(activeWarningId, warningsInChainIds, warningType));
+        }
+
+        public void SetCaveWarningHandledByInternalId(Guid handledCaveId, bool isActive)
+        {
+            Execute(x => x.SetCaveWarningHandledByInternalId(handledCaveId, isActive));
+        }
+
+        public void SetCaveWarningHandled(Guid treatmentId, Guid caveGroupId, string medicationName, bool isHandled, string additionalInfo, bool isActive)
+        {
+            Execute(x => x.SetCaveWarningHandled(treatmentId, caveGroupId, medicationName, isHandled, additionalInfo, isActive));
+        }
     }
 }
