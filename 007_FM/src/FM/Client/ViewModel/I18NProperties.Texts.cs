@@ -810,8 +810,6 @@ namespace FM.Client.ViewModel
             Define("S34PrinterConfigStorageModeComputerAndUser", @"Printer config storage mode computer and user");
             Define("S34PrinterConfigStorageModeUser", @"Printer config storage mode user");
             Define("S34RemoveLibLabel", @"Remove lib label");
-            Define("S35Deliveries", @"Deliveries");
-            Define("S35PrescriptionNodeLabel", @"Prescription node label");
             Define("S35Title", @"Title");
             Define("S40HeaderTabGenerateReport", @"Header tab generate report");
             Define("S40HeaderTabInbox", @"Header tab inbox");
@@ -1861,8 +1859,6 @@ namespace FM.Client.ViewModel
         public string S34PrinterConfigStorageModeComputerAndUser { get { return Translate("S34PrinterConfigStorageModeComputerAndUser"); } }
         public string S34PrinterConfigStorageModeUser { get { return Translate("S34PrinterConfigStorageModeUser"); } }
         public string S34RemoveLibLabel { get { return Translate("S34RemoveLibLabel"); } }
-        public string S35Deliveries { get { return Translate("S35Deliveries"); } }
-        public string S35PrescriptionNodeLabel { get { return Translate("S35PrescriptionNodeLabel"); } }
         public string S35Title { get { return Translate("S35Title"); } }
         public string S40HeaderTabGenerateReport { get { return Translate("S40HeaderTabGenerateReport"); } }
         public string S40HeaderTabInbox { get { return Translate("S40HeaderTabInbox"); } }
