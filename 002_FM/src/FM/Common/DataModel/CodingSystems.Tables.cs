@@ -189,7 +189,7 @@ namespace FM.Common.DataModel
             public static CodedString EmptyLib => new CodedString { V = "103", DN = "Tom LIB" };
             public static CodedString EmptyLibAndReImported => new CodedString { V = "104", DN = "Tom LIB, importert på nytt" };
             private static IList<CodedString> All => new List<CodedString> { Discarded, RejectedProposal, EmptyLib, EmptyLibAndReImported };
-            public static CodedString CvFromValue(string value) => FromList(All, value) ?? VibItemDeletionReason.FromValue(value);
+            public static CodedValue CvFromValue(string value) => (FromList(All, value) ?? VibItemDeletionReason.FromValue(value)) is CodedString cs ? new CodedValue { V = cs.V, DN = cs.DN } : null;
             public static bool IsEmptyLibDeletion(string value) => value == EmptyLib.V || value == EmptyLibAndReImported.V;
         }
 
@@ -348,6 +348,7 @@ namespace FM.Common.DataModel
             /// <summary>The entry with the value of the given code, else the fallback.</summary>
             public static CodedValue GetByValueOrNull(ICodedValue value, CodedValue fallback = null) =>
                 value == null ? fallback : All.FirstOrDefault(x => x.V == value.V) ?? fallback;
+            public static CodedValue GetByValueOrNull(string value, CodedValue fallback = null) => value == null ? fallback : All.FirstOrDefault(x => x.V == value) ?? fallback;
         }
 
         /// <summary>Seriousness of a CAVE reaction; values numbered in declared order.</summary>

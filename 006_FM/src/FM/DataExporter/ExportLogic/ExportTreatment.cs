@@ -303,7 +303,7 @@ namespace FM.DataExporter.ExportLogic
                     {
                         var qItem = new LegemiddelbehandlingLocalType.SporsmalLocalType
                         {
-                            Kode = CV.FromCodedValue(qType),
+                            Kode = CV.FromCodedValue(CodingSystems.PrescriptionQuestionTypesKodeverk.All.First(x => x.V == qType.V)),
                             Merknad = question.Comment,
                             Mottaker = question.Institution,
                             Stiller = question.Pharmacy,

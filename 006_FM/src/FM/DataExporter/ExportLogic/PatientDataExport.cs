@@ -21,15 +21,14 @@ using FM.Common.DataModel.DocumentConverter;
 using FM.Common.DataModel.DocumentConverter.V24ToV25;
 using FM.Common.DataModel.M1.V2013_10_08;
 using FM.Common.DataModel.M12.V2017_12_01;
-using FM.Common.DataModel.M251.V2016_01_01;
 using FM.Common.DataModel.M30.V2013_10_08;
 using FM.Common.DataModel.MsgHead;
 using FM.Common.DataModel.Stds;
-using FM.Common.DataModel.V2007_01_M25_PatientListQuery;
 using FM.Common.Framework;
 using FM.Common.Utilities;
 using FM.Core.Repositories;
 using FM.Core.Repositories.Impl;
+using VALMEBEX.Common.DataModel;
 using FM.FhirDataExporter.ExportLogic.Cache;
 using FM.DataExporter.Framework;
 using FM.DataExporter.ExportTests;
@@ -463,7 +462,7 @@ namespace FM.DataExporter.ExportLogic
                         var patMessage = patientMessages.FirstOrDefault(x => x.MessageLogId == item.ParentId);
                         if (patMessage != null)
                         {
-                            ret.Melding.Add(new PasientExport.MeldingerLocalType.MeldingLocalType { MsgId=patMessage.MessageId, GenDate = patMessage.GenDate, Type = CS.FromCodedString(CodingSystems.MessageType.FromValue(patMessage.MessageType)), MeldingsFil = patMessage.FileName, Id = patMessage.MessageLogId, Korrespondance = patMessage.IsMessageLog, State = patMessage.LogState });
+                            ret.Melding.Add(new PasientExport.MeldingerLocalType.MeldingLocalType { MsgId=patMessage.MessageId, GenDate = patMessage.GenDate ?? DateTime.MinValue, Type = CS.FromCodedString(CodingSystems.MessageType.FromValue(patMessage.MessageType)), MeldingsFil = patMessage.FileName, Id = patMessage.MessageLogId, Korrespondance = patMessage.IsMessageLog, State = patMessage.LogState });
                             // The parent was found in patientMessages, so the orphan check is
                             // satisfied and the throw below is bypassed.
                             continue;
@@ -1123,7 +1122,7 @@ namespace FM.DataExporter.ExportLogic
                             // Seriousness and likelihood are matched on the first character of
                             // each code value.
                             var alvorlighetsgrad = caveEnt.Seriousness != null ? CodingSystems.CaveSeriousness.All.FirstOrDefault(x => x.V[0] == caveItem.Item1.Seriousness) : null;
-                            legemiddelreaksjonLocalType.CAVE.Alvorlighetsgrad = CS.FromCodedString(alvorlighetsgrad);
+                            legemiddelreaksjonLocalType.CAVE.Alvorlighetsgrad = CS.FromCodedString(alvorlighetsgrad == null ? null : new CodedString { V = alvorlighetsgrad.V, DN = alvorlighetsgrad.DN });
 
                             var caveItemSannsynlighet = caveEnt.Likelihood != null ? CodingSystems.CaveLikelihood.All.FirstOrDefault(x => x.V[0] == caveItem.Item1.Likelihood) : null;
                             var caveSannsynlighet = caveItemSannsynlighet != null ? CodingSystems.CaveLikelihood.ToCaveSannsynlighet(caveItemSannsynlighet.V) : null;
@@ -1383,7 +1382,7 @@ namespace FM.DataExporter.ExportLogic
                                     FM.Common.DataModel.Stds.CV val2 = this.refusjonRepository.GetActiveRefusjonsgruppeByGruppeNr("Individuell refusjon").ToList()[0].Refusjonskode.Where(code => code.Refusjonskode1.V.Equals(row.RefKodeV) && code.Refusjonskode1.S.Equals(row.RefKodeS)).Select(code => code.Refusjonskode1).FirstOrDefault();
                                     if (val2 == null)
                                     {
-                                        val2 = new CodedValue { V = row.RefKodeV, S = row.RefKodeS, DN = $"{row.RefKodeV} ({row.RefKodeS})" };
+                                        val2 = (FM.Common.DataModel.Stds.CV)new CodedValue { V = row.RefKodeV, S = row.RefKodeS, DN = $"{row.RefKodeV} ({row.RefKodeS})" };
                                     }
 
                                     retItem.RefKode = CV.FromCodedValue(val2);
