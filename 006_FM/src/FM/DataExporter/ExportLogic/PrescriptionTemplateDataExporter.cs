@@ -2,6 +2,7 @@ namespace FM.DataExporter.ExportLogic
 {
     using System;
     using System.Collections.Generic;
+    using System.Linq;
     using System.Threading;
     using System.Threading.Tasks;
     using System.Threading.Tasks.Dataflow;
@@ -11,6 +12,7 @@ namespace FM.DataExporter.ExportLogic
     using System.Runtime.InteropServices;
     using FM.Common.DataModel;
     using FM.Core.Repositories.Impl;
+    using FM.Common.Framework;
     using dordetor.xmlstds.eresept.forskrivningsmodul.export._2019_11_13;
     using Maler = dordetor.xmlstds.eresept.forskrivningsmodul.export._2019_11_13.ExportImport.ForskrivningsMalerLocalType;
     using Mal = dordetor.xmlstds.eresept.forskrivningsmodul.export._2019_11_13.ExportImport.ForskrivningsMalerLocalType.MalLocalType;
@@ -80,6 +82,74 @@ namespace FM.DataExporter.ExportLogic
             // one.
             exportImport.ForskrivningsMaler = this.result != null && this.result.Count > 0 ? new Maler { Mal = this.result } : null;
             return exportImport;
+        }
+
+        /// <summary>
+        /// Reads one template with the active version of its prescription and that version's M1,
+        /// and adds it to the result. Any failure drops just this template and is only logged, as
+        /// in the other exporters, so the block keeps going.
+        /// </summary>
+        private void HandleSingleTemplate(Guid templateId)
+        {
+            try
+            {
+                using (var connection = new SqlConnection(this.databaseConfiguration.DatabaseConnectionString))
+                {
+                    if (connection.State != System.Data.ConnectionState.Open) { connection.Open(); }
+                    using (var db = new FmDataContext(connection))
+                    {
+                        db.ObjectTrackingEnabled = false;
+                        var row = (from t in db.PrescriptionTemplateEntities.Where(t => t.Id == templateId)
+                                   from v in db.PrescriptionVersionEntities.Where(v => v.PrescriptionId == t.PrescriptionId && v.IsActive).DefaultIfEmpty()
+                                   from d in db.DocumentEntities.Where(d => d.Id == v.M1DocumentId).DefaultIfEmpty()
+                                   from o in db.OrganizationHierarchyEntities.Where(o => o.Id == t.OrganizationId).DefaultIfEmpty()
+                                   from i in db.InstitutionConfigurationEntities.Where(i => i.OrganizationHierarchyId == o.RootId).DefaultIfEmpty()
+                                   select new { Template = t, Version = v, Document = d, Institution = i }).FirstOrDefault();
+                        if (row == null) { return; }
+                        using (new RequestScope())
+                        {
+                            var version = row.Version;
+                            var resept = row.Document == null ? null : ExportTreatment.GetMsgHead(row.Document.Data, this.converter)?.FindSingleDocument<FM.Common.DataModel.M1.V2013_10_08.Resept>();
+                            CV diagnosis = null;
+                            if (!string.IsNullOrWhiteSpace(version?.DiagnosisV) && !string.IsNullOrWhiteSpace(version?.DiagnosisS))
+                            {
+                                diagnosis = CV.FromCodedValue(codingSystems.FindDiagnosis(version.DiagnosisV, version.DiagnosisS));
+                            }
+                            var mal = new Mal
+                            {
+                                Id = row.Template.Id.ToString(),
+                                Navn = row.Template.Name,
+                                BrukerId = row.Template.UserId?.ToString(),
+                                InstitusjonsId = row.Institution?.Id.ToString(),
+                                ForskrivningsType = version?.PrescriptionType,
+                                SoktIndividRefusjon = resept?.SoktIndividRefusjon,
+                                Vergeinnsynsreservasjon = resept?.Vergeinnsynsreservasjon,
+                                TilEgenPraksis = resept?.TilEgenPraksis,
+                                RekvLegensNavn = resept?.RekvLegensNavn,
+                                RefNr = !string.IsNullOrWhiteSpace(resept?.RefNr) ? resept.RefNr : null,
+                                OppdatertFest = resept?.OppdatertFest ?? DateTime.MinValue,
+                                LastResept = version?.IsLocked,
+                                Indikasjon = !string.IsNullOrWhiteSpace(version?.Indikasjon) || diagnosis != null
+                                    ? new Indikasjon { Diagnose = diagnosis, Indikasjon1 = !string.IsNullOrWhiteSpace(version?.Indikasjon) ? version.Indikasjon : null }
+                                    : null,
+                                ReseptDokLegemiddel = ReseptDokLegemiddel.FromReseptDok(resept?.ReseptDokLegemiddel, version?.PreparationId?.ToString()),
+                                ReseptDokHandelsvare = ReseptDokHandelsvare.FromReseptDok(resept?.ReseptDokHandelsvare),
+                                ForholdsregelVedInntak = version?.ForholdsregelVedInntakV,
+                                BegrunnelseReservasjonGeneriskBytte = version?.BegrunnelseGeneriskBytte
+                            };
+                            // List<T> is not thread-safe, and parallel handlers add to it.
+                            lock (this.locker)
+                            {
+                                this.result.Add(mal);
+                            }
+                        }
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                this.exportLog.Log(ex.ToString());
+            }
         }
     }
 }
