@@ -4,6 +4,7 @@ using static FM.Common.DataModel.CodingSystems;
 using FM.Common.DataModel.MsgHead.V2006_05_24;
 using FM.Core.Repositories.Impl;
 using Hl7.Fhir.Model;
+using Patient = Hl7.Fhir.Model.Patient;
 using SFM.Fhir.Model.Extensions;
 
 namespace FM.FhirDataExporter.Builders

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
+using FM.Common;
 using FM.Common.DataModel;
 using FM.Common.DataModel.DocumentConverter;
 using FM.Common.DataModel.Forskrivning.V2013_10_08;
@@ -560,7 +561,7 @@ namespace FM.FhirDataExporter.ExportLogic
                     {
                         if (questionType != null)
                         {
-                            comment.Type = new Coding(questionType?.S, questionType?.V, questionType?.DN);
+                            comment.Type = new Coding(CodingSystems.PrescriptionQuestionTypes.Oid, questionType?.V, questionType?.DN);
                         }
                         comment.Merknad = prescriptionQuestionEntity.Comment;
                         comment.Id = prescriptionQuestionEntity.Id.ToString();

@@ -25,9 +25,6 @@ using FM.FhirDataExporter.ExportTests;
 using FM.FhirDataExporter.Framework;
 using FM.HelperClasses;
 using FM.FhirDataExporter.Repositories;
-using Patient = dordetor.xmlstds.eresept.forskrivningsmodul.export._2019_11_13.PasientExport.Pasient;
-using PatientPrimaryPh = dordetor.xmlstds.eresept.forskrivningsmodul.export._2019_11_13.PasientExport.Fastlege;
-using PatientSecondaryPh = dordetor.xmlstds.eresept.forskrivningsmodul.export._2019_11_13.PasientExport.MultidoseLege;
 
 namespace FM.FhirDataExporter.ExportLogic
 {

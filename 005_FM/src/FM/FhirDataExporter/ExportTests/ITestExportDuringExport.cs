@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
 using FM.FhirDataExporter.ExportLogic;
-using dordetor.xmlstds.eresept.forskrivningsmodul.export._2019_11_13.PasientExport;
+using static dordetor.xmlstds.eresept.forskrivningsmodul.export._2019_11_13.PasientExport;
 
 namespace FM.FhirDataExporter.ExportTests
 {
