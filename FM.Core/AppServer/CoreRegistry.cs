@@ -2,6 +2,7 @@ namespace FM.Core.AppServer
 {
     using FM.Common.Framework;
     using FM.Core.Framework;
+    using FM.Core.Repositories;
     using FM.Core.Repositories.Impl;
 
     using StructureMap;
@@ -33,6 +34,8 @@ namespace FM.Core.AppServer
                 scan.ConnectImplementationsToTypesClosing(typeof(IEntityLinkBuilder<>));
             });
 
+            // The default conventions pair no open generic types: each catalogue record type's repository.
+            For(typeof(IFestRecordRepository<>)).Use(typeof(FestRecordRepository<>));
             ForSingletonOf<IApplicationServer>().Use<ApplicationServer>();
             ForSingletonOf<IResolveHostName>().Use<ResolveHostName>();
 
