@@ -6,7 +6,7 @@ using OfficeOpenXml.Style;
 
 namespace FM.WebReports
 {
-    class HReseptExporter : IHReseptExporter
+    public class HReseptExporter : IHReseptExporter
     {
         /// <summary>
         /// Each prescription gives one "F" row followed by one "U" row per delivery. With excel

@@ -6,6 +6,7 @@ using FM.Core.Businesslogic.Medication;
 using FM.Core.Repositories;
 using FM.Core.Repositories.Impl;
 using FM.WebReports.Models;
+using Organisation = FM.Common.DataModel.MsgHead.V2006_05_24.Organisation;
 using System;
 using System.Collections.Generic;
 using System.Data.SqlClient;
@@ -85,7 +86,7 @@ namespace FM.WebReports.FmDataAccess
 
         private static HReportPrescription CreatePrescriptionFromVibItem(VibItem vibItem, PatientItem patient, bool showLastNameFirstInFullName)
         {
-            var viewer = new Common.DataModel.Viewer.LibViewer(vibItem);
+            var viewer = new VALMEBEX.Common.DataModel.Viewer.LibViewer(vibItem);
             // The main address is tried before the extra ones, and the first with a county wins;
             // if none has a county, the county is an empty string.
             var patientAddress = new[] { patient.Patient.Address }.Union(patient.PatientAddress).FirstOrDefault(x => x.County != null);
