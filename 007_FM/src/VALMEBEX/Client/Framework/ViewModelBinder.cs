@@ -129,7 +129,7 @@ namespace VALMEBEX.Client.Framework
                                     || // ListBox|ListView|ComboBox SelectedItem|Text property
                                     ((element is ToggleButton) && (dp.Name == "IsChecked")) // ToggleButton (e.g. RadioButton|CheckBox) IsChecked
                                     || ((element is DatePicker) && (dp.Name == "SelectedDate")) // DatePicker SelectedDate
-                                    || ((element is PasswordBox) && (dp == ViewModel.HelperClasses.PasswordBoxAssistant.BoundPassword)) // PasswordBox BoundPassword
+                                    || ((element is PasswordBox) && (dp == global::FM.FhirDataExporter.Authentication.PasswordBoxAssistant.BoundPassword)) // PasswordBox BoundPassword
                                     ||
                                     (dp == Components.Properties.ValidationRuleProperty) // any custom bindable property with a ValidationRule
                     ;
