@@ -79,50 +79,57 @@ namespace FM.Core.AppServer
 
         public void Start()
         {
-            State = ServiceState.Initializing;
-            var role = serverRegistryProvider.ServerRole;
-            var configured = HasBeenConfigured;
+            // The services are created and started inside one request scope: the repositories they are
+            // built with share its data context provider, as the repositories of one WCF call do. When the
+            // scope ends the provider closes its connection; a data context made later over that closed
+            // connection opens it for each query (LINQ to SQL), and the pipelines open scopes of their own.
+            using (new RequestScope())
+            {
+                State = ServiceState.Initializing;
+                var role = serverRegistryProvider.ServerRole;
+                var configured = HasBeenConfigured;
 
-            try
-            {
-                Services = serviceLocator.GetAll<IService>()
-                    .Where(service => service.SupportedRoles.Contains(role))
-                    .Where(service => configured || service.CanRunWithoutConfiguration)
-                    .OrderBy(service => service.Priority)
-                    .ToList();
-            }
-            catch (Exception e)
-            {
-                // A service whose dependencies cannot be built stops them all from being created.
-                ErrorMessage = "The services could not be created: " + e.Message;
-                State = ServiceState.Error;
-                return;
-            }
-
-            var failures = new List<string>();
-            foreach (var service in Services)
-            {
                 try
                 {
-                    service.Start();
-                    startedServices.Add(service);
+                    Services = serviceLocator.GetAll<IService>()
+                        .Where(service => service.SupportedRoles.Contains(role))
+                        .Where(service => configured || service.CanRunWithoutConfiguration)
+                        .OrderBy(service => service.Priority)
+                        .ToList();
                 }
                 catch (Exception e)
                 {
-                    failures.Add(service.Name + ": " + e.Message);
+                    // A service whose dependencies cannot be built stops them all from being created.
+                    ErrorMessage = "The services could not be created: " + e.Message;
+                    State = ServiceState.Error;
+                    return;
                 }
 
-                ServiceWMI.Publish(service, serviceLocator.Get<ILog>());
-            }
+                var failures = new List<string>();
+                foreach (var service in Services)
+                {
+                    try
+                    {
+                        service.Start();
+                        startedServices.Add(service);
+                    }
+                    catch (Exception e)
+                    {
+                        failures.Add(service.Name + ": " + e.Message);
+                    }
 
-            if (failures.Any())
-            {
-                ErrorMessage = string.Join(Environment.NewLine, failures);
-                State = ServiceState.Error;
-            }
-            else
-            {
-                State = ServiceState.Started;
+                    ServiceWMI.Publish(service, serviceLocator.Get<ILog>());
+                }
+
+                if (failures.Any())
+                {
+                    ErrorMessage = string.Join(Environment.NewLine, failures);
+                    State = ServiceState.Error;
+                }
+                else
+                {
+                    State = ServiceState.Started;
+                }
             }
         }
 

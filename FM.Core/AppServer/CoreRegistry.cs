@@ -1,7 +1,11 @@
 namespace FM.Core.AppServer
 {
+    using System.Linq;
+
     using FM.Common.Framework;
     using FM.Core.Framework;
+    using FM.Core.Framework.Monitoring;
+    using FM.Core.Framework.Tib.Persistence;
     using FM.Core.Repositories;
     using FM.Core.Repositories.Impl;
 
@@ -38,6 +42,22 @@ namespace FM.Core.AppServer
             For(typeof(IFestRecordRepository<>)).Use(typeof(FestRecordRepository<>));
             ForSingletonOf<IApplicationServer>().Use<ApplicationServer>();
             ForSingletonOf<IResolveHostName>().Use<ResolveHostName>();
+
+            // The TIB's messages are kept in SQL Server; each change of their state also updates the
+            // performance counters (the decorator wraps the persister).
+            For<IMessagePersister>().Use<SqlServer2005Persister>();
+            For<IMessagePersister>().DecorateAllWith<PerformanceCountersMessagePersisterDecorator>();
+
+            // The scan sees exported types only: an internal class {Name} beside its interface I{Name}
+            // pairs with it by the same default convention.
+            foreach (var contract in typeof(CoreRegistry).Assembly.GetExportedTypes().Where(type => type.IsInterface && type.Name.StartsWith("I")))
+            {
+                var type = contract.Assembly.GetType(contract.Namespace + "." + contract.Name.Substring(1));
+                if (type != null && !type.IsPublic && !type.IsAbstract && contract.IsAssignableFrom(type))
+                {
+                    For(contract).Use(type);
+                }
+            }
 
             For<IDataContextProvider>().LifecycleIs(new RequestScopeLifecycle()).Use<DataContextProvider>();
         }

@@ -103,6 +103,11 @@ namespace FM.Core.Exceptions
             : base(new VibItemImportFault(existingVibItemId.ToString()), new FaultReason($"The prescription is already imported as {existingVibItemId}."))
         {
         }
+
+        public VibItemAlreadyImportedException(string msgHeadId)
+            : base(new VibItemImportFault(msgHeadId), new FaultReason($"The prescription is already imported (message {msgHeadId})."))
+        {
+        }
     }
 
     /// <summary>

@@ -101,6 +101,49 @@ namespace FM.Core.AppServer
       StartService<WcfPatientHistoryService, IWcfPatientHistoryService>(uri); 
       StartService<WcfMessageSenderService, IWcfMessageSenderService>(uri);      
       StartService<WcfMarkM25GeneralCommentAsRead, IWcfMarkM25GeneralCommentAsRead>(uri);
+      // The contracts the client's proxies call directly (each on its own endpoint) and a class of the
+      // server implements.
+      StartService<WcfAddressRegisterService, IWcfAddressRegisterService>(uri);
+      StartService<WcfKortdoseService, IWcfAdminKortdoseService>(uri);
+      StartService<WcfAkJournalService, IWcfAkJournalService>(uri);
+      StartService<WcfAnonymousLoggingService, IWcfAnonymousLoggingService>(uri);
+      StartService<WcfApplicationService, IWcfApplicationService>(uri);
+      StartService<WcfConfigurationWizardService, IWcfConfigurationWizardService>(uri);
+      StartService<WcfCodingSystemService, IWcfCodingSystemService>(uri);
+      StartService<WcfFestUpdateService, FM.Common.ClientServerApi.IWcfFestUpdateService>(uri);
+      StartService<WcfFreeTextMedicationService, IWcfFreeTextMedicationService>(uri);
+      StartService<WcfHpRegistryService, IWcfHpRegistryService>(uri);
+      StartService<WcfInboxService, IWcfInboxService>(uri);
+      StartService<WcfInstitutionService, IWcfInstitutionService>(uri);
+      StartService<WcfKortdoseService, IWcfKortdoseService>(uri);
+      StartService<WcfLibCommentService, IWcfLibCommentService>(uri);
+      StartService<WcfLoggingService, FM.Common.ClientServerApi.IWcfLoggingService>(uri);
+      StartService<WcfM95PeriodsService, IWcfM95PeriodsService>(uri);
+      StartService<WcfMappingService, IWcfMappingService>(uri);
+      StartService<WcfMedicationInteractionService, IWcfMedicationInteractionService>(uri);
+      StartService<WcfMedicationReviewService, IWcfMedicationReviewService>(uri);
+      StartService<WcfMedicationSearchService, IWcfMedicationSearchService>(uri);
+      StartService<WcfMedicationService, IWcfMedicationService>(uri);
+      StartService<WcfMessageProcesserService, IWcfMessageProcesserService>(uri);
+      StartService<WcfMessageReprocessService, VALMEBEX.Common.ClientServerApi.IWcfMessageReprocessService>(uri);
+      StartService<WcfMessageRequestService, IWcfMessageRequestService>(uri);
+      StartService<WcfNewEpjApiService, IWcfNewEpjApiService>(uri);
+      StartService<WcfOpioidLinkService, IWcfOpioidLinkService>(uri);
+      StartService<WcfOrganizationHierarchyService, IWcfOrganizationHierarchyService>(uri);
+      StartService<WcfOrganizationUpdateService, IWcfOrganizationUpdateService>(uri);
+      StartService<WcfPatientLoggingService, IWcfPatientLoggingService>(uri);
+      StartService<WcfPatientService, IWcfPatientService>(uri);
+      StartService<WcfPreparationService, IWcfPreparationService>(uri);
+      StartService<WcfPrescriptionProtocolService, IWcfPrescriptionProtocolService>(uri);
+      StartService<WcfPrescriptionTemplateService, IWcfPrescriptionTemplateService>(uri);
+      StartService<WcfPrintService, IWcfPrintService>(uri);
+      StartService<WcfProductTreeService, IWcfProductTreeService>(uri);
+      StartService<WcfRateService, IWcfRateService>(uri);
+      StartService<WcfShipmentLocationService, IWcfShipmentLocationService>(uri);
+      StartService<WcfSlvWarningService, IWcfSlvWarningService>(uri);
+      StartService<WcfSybevelService, IWcfSybevelService>(uri);
+      StartService<WcfUsageLogService, IWcfUsageLogService>(uri);
+      StartService<WcfVibService, IWcfVibService>(uri);
     }
 
     /// <summary>

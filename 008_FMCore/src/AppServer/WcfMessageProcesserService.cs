@@ -70,11 +70,12 @@ namespace FM.Core.AppServer
                                          : m95PeriodsRepository.GetLatestPatientConsentInfo(vibItem.PatientId,
                                                                                             currentInstitution?.InstitutionId ?? Guid.Empty, true);
 
-            var newlyProcessedVibItemInfo = vibItemInfoWrapper.WrapSingleVibItem(vibItem, latestRegisteredM96Date, patientConsentInfo);
+            // The wrapper of this version takes the patient's summary (none here) and no consent info.
+            var newlyProcessedVibItemInfo = vibItemInfoWrapper.WrapSingleVibItem(vibItem, null, latestRegisteredM96Date);
 
             // The target entry is read again after processing rather than reused, and it shares
             // the source patient's M96 date and consent info.
-            var existingVibItemInfo = vibItemInfoWrapper.WrapSingleVibItem(vibService.GetVibItem(attachToVibItemId, false), latestRegisteredM96Date, patientConsentInfo);
+            var existingVibItemInfo = vibItemInfoWrapper.WrapSingleVibItem(vibService.GetVibItem(attachToVibItemId, false), null, latestRegisteredM96Date);
 
             return new Tuple<VibItemInfoBase, VibItemInfoBase>(newlyProcessedVibItemInfo, existingVibItemInfo);
         }

@@ -71,8 +71,9 @@ namespace FM.Core.AppServer
             var ppci = m95PeriodsRepository.GetLatestPatientConsentInfo(vibItem.PatientId, institution?.InstitutionId ?? Guid.Empty, true);
             // Both items belong to the same patient's data, so one patient summary and one consent
             // lookup are shared between them.
-            var reprocessedVibItem = vibItemInfoWrapper.WrapSingleVibItem(vibItem, patientLimitedInfo, lastM95, ppci);
-            var vibItemAttachedTo = vibItemInfoWrapper.WrapSingleVibItem(wcfvibService.GetVibItem(attachToVibItemId, false), patientLimitedInfo, lastM95, ppci);
+            // The wrapper of this version takes no consent info.
+            var reprocessedVibItem = vibItemInfoWrapper.WrapSingleVibItem(vibItem, patientLimitedInfo, lastM95);
+            var vibItemAttachedTo = vibItemInfoWrapper.WrapSingleVibItem(wcfvibService.GetVibItem(attachToVibItemId, false), patientLimitedInfo, lastM95);
 
             return new Tuple<VibItemInfoBase, VibItemInfoBase>(reprocessedVibItem, vibItemAttachedTo);
         }

@@ -641,12 +641,13 @@ namespace FM.Core.AppServer
             var proposedSeponationInDraftPeriod = (defaultUndoableItem.CurrentState == VibItemStates.M5Pending || defaultUndoableItem.CurrentState == VibItemStates.M5Failed)
                                                   && defaultUndoableItem.MultidoseStatus == MultidoseProposedLibStatus.Handled 
                                                   && defaultUndoableItem.Questions != null 
-                                                  && defaultUndoableItem.Questions.Any(x => x.Type == PrescriptionQuestionTypes.ShouldBeIncludedInLib && x.Answer != null && x.Answer.Type == PrescriptionAnswerTypes.ItemNotAddedToVib);
+                                                  && defaultUndoableItem.Questions.Any(x => x.Type?.V == PrescriptionQuestionTypes.ShouldBeIncludedInLib.V && x.Answer != null && x.Answer.Type == PrescriptionAnswerTypes.ItemNotAddedToVib);
             var allowRecallableVibStatesWithDraftHandling = allowRecallableVibStates || proposedSeponationInDraftPeriod;
 
             // recalledVibItem is null when the undo removed the item entirely. Much of the logic
-            // below branches on that.
-            var recalledVibItem = this.vibItemRepository.Undo(vibItemId, forceRecallPreviousVersion: allowRecallableVibStatesWithDraftHandling);
+            // below branches on that. The repository's Undo takes no flag to force the recall of the
+            // previous version (allowRecallableVibStatesWithDraftHandling): it decides from the items' states.
+            var recalledVibItem = this.vibItemRepository.Undo(vibItemId);
             var patientInfo = this.patientRepository.GetPatientLimitedInfoById(patientId);
             var userProvider = this.userRepository.GetUserByUserId(this.userInformation.UserId);
 
@@ -912,11 +913,11 @@ namespace FM.Core.AppServer
                         if (vibItem != null)
                         {
                             // Unsent ItemNotStopped answers to stop questions now become
-                            // ItemStopped, because the item has just been stopped. ToList takes a
+                            // ItemStopped (an accepted answer), because the item has just been stopped. ToList takes a
                             // snapshot before the updates.
-                            foreach (var question in vibItem.Questions.Where(x => (x.Type == PrescriptionQuestionTypes.ShouldBeStopped && x.Answer != null) && (x.Answer.Sent != true && x.Answer.Type == PrescriptionAnswerTypes.ItemNotStopped)).ToList())
+                            foreach (var question in vibItem.Questions.Where(x => (x.Type?.V == PrescriptionQuestionTypes.ShouldBeStopped.V && x.Answer != null) && (x.Answer.Sent != true && x.Answer.Type == PrescriptionAnswerTypes.ItemNotStopped)).ToList())
                             {
-                                this.vibItemRepository.UpdateAnswer(question.Answer.Id, null, PrescriptionAnswerTypes.ItemStopped.V);
+                                this.vibItemRepository.UpdateAnswer(question.Answer.Id, null, PrescriptionAnswerTypes.ItemStopped.V, true);
                             }
                         }
                     }
@@ -939,7 +940,7 @@ namespace FM.Core.AppServer
             }
             else
             {
-                item = this.multidoseHandler.RejectProposedChangesToPrescription(vibItemId, idOfQuestionToReject, doNotRecallCurrentItem: true).Item1;
+                item = this.multidoseHandler.RejectProposedChangesToPrescription(vibItemId, idOfQuestionToReject, null, preventDelete: true).Item1;
             }
             // The resulting item is reloaded with removed rows included, so the version id used to
             // mark the list updated reflects the saved state.
@@ -1780,8 +1781,8 @@ namespace FM.Core.AppServer
                         // A nutrition application whose occupational-injury cause and decision are
                         // both true switches reimbursement to C800.
                         if (newestAppMessage?.SoknadNaringsmiddel?.Yrkesskade != null && 
-                            newestAppMessage.SoknadNaringsmiddel.Yrkesskade.Arsak == CodingSystems.Boolean.True && 
-                            newestAppMessage.SoknadNaringsmiddel.Yrkesskade.Vedtak == CodingSystems.Boolean.True)
+                            newestAppMessage.SoknadNaringsmiddel.Yrkesskade.Arsak?.V == CodingSystems.Boolean.True.V && 
+                            newestAppMessage.SoknadNaringsmiddel.Yrkesskade.Vedtak?.V == CodingSystems.Boolean.True.V)
                         {
                             prescriptionData.Refusionshjemmel = refusionsHjemmel = CodingSystems.ReimbursementBasisOfMedicalReasons.C800;
                         }
@@ -2023,10 +2024,10 @@ namespace FM.Core.AppServer
             beginVib = beginVib.Where(x => !draftPrescriptions.Contains(x.HistoryGroupId));
             vibInChange = vibInChange.Where(x => !draftPrescriptions.Contains(x.HistoryGroupId));
 
-            var vibAtBeginDate = this.vibStatusReportGenerator.Generate(currentPatient, vib: beginVib, vibDateTime: startDate, useTimeOfDay: true);
+            var vibAtBeginDate = this.vibStatusReportGenerator.Generate(currentPatient, null, beginVib, null, null, startDate, null, false);
             // Passing the start date as the last M95 time makes changes after the start show up in
             // the end snapshot.
-            var vibAtEndDate = this.vibStatusReportGenerator.Generate(currentPatient, vib: vibInChange, lastM95Time: startDate, vibDateTime: endDate, useTimeOfDay: true);
+            var vibAtEndDate = this.vibStatusReportGenerator.Generate(currentPatient, null, vibInChange, null, startDate, endDate, null, false);
             var changeList = vibAtBeginDate.Lib.Select(libPrescription => new VibCompare(I18N.SamstemmingLIB, libPrescription.TreatmentId, libPrescription.AtcCode, libPrescription.NavnFormStyrke, string.IsNullOrEmpty(libPrescription.ShortDosing) ? libPrescription.Dssn : libPrescription.ShortDosing, libPrescription.RecallDate)).ToList();
 
             foreach (var endItem in vibAtEndDate.Lib)

@@ -98,9 +98,9 @@ namespace FM.Core.Repositories
         /// updatePrescriptionQuestions default to true, and the rest to false. Callers that name
         /// only some options by position depend on this parameter order, so do not reorder it.
         /// </summary>
-        void Update(VibItem vibItem, VibItemUpdateFlags updateFlags, bool keepLastEditedBy = true, bool addUndoCheckpoint = false,
+        void Update(VibItem vibItem, VibItemUpdateFlags updateFlags = VibItemUpdateFlags.None, bool keepLastEditedBy = true, bool addUndoCheckpoint = false,
                     bool updateApprovedBy = false, bool addUndoableVibItemId = false, bool forceUpdateLastVibItemId = false, 
-                    bool updatePrescriptionQuestions = true, bool updateExternalId = false, bool ensurePublicM1 = false);
+                    bool updatePrescriptionQuestions = true, bool updateExternalId = false, bool ensurePublicM1 = false, bool skipUpdateRemoteOtherPrescriptionRefs = false);
         /// <summary>
         /// Removing questions and expiring pending M5 messages are both on by default. Pass false
         /// to keep either of them.

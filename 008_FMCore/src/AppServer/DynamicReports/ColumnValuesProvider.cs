@@ -358,7 +358,7 @@ namespace FM.Core.AppServer.DynamicReports
                         data.Bruksomrade = resept.ReseptDokLegemiddel?.Forskrivning.Bruksomrade ?? string.Empty;
                         break;
                     case ReportColumn.SubstituteReservation:
-                        data.Byttereservasjon = resept.ReseptDokLegemiddel?.BytteresRekvirent != null && resept.ReseptDokLegemiddel.BytteresRekvirent == FM.Common.DataModel.CodingSystems.Boolean.True;
+                        data.Byttereservasjon = resept.ReseptDokLegemiddel?.BytteresRekvirent != null && resept.ReseptDokLegemiddel.BytteresRekvirent.V == FM.Common.DataModel.CodingSystems.Boolean.True.V;
                         break;
                     case ReportColumn.Medication:
                         data.Legemiddelnavn = resept.Legemiddel?.NavnFormStyrke ?? resept.ReseptDokLegemiddel?.Forskrivning?.Legemiddelblanding?.NavnFormStyrke() ?? string.Empty;

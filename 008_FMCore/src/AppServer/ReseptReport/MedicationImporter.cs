@@ -5,6 +5,7 @@ using System.Linq;
 using System.ServiceModel;
 using FM.Common.ClientServerApi;
 using FM.Common.ClientServerApi.Epj;
+using VALMEBEX.Common.ClientServerApi.Epj;
 using FM.Common.ClientServerApi.Faults;
 using FM.Common.DataModel;
 using static FM.Common.DataModel.CodingSystems;

@@ -474,7 +474,7 @@ namespace FM.Core.AppServer.ReseptReport
             {
                 // Unanswered questions are kept, and so are messages from the doctor even when
                 // answered. Any other answered question is dropped.
-                var filtered = sporsmal.Where(s => s.Svar == null || s.Kode == PrescriptionQuestionTypes.MessageFromDoctor);
+                var filtered = sporsmal.Where(s => s.Svar == null || s.Kode?.V == PrescriptionQuestionTypes.MessageFromDoctor.V);
 
                 if (filtered.Any())
                 {

@@ -24,7 +24,7 @@ namespace FM.Core.AppServer.ScheduledTasks
                 // IRfVerify is resolved on each run rather than in the constructor, so every run
                 // gets whatever instance the locator returns at that moment.
                 var verify = serviceLocator.Get<IRfVerify>();
-                verify.SendRFVerifyIfNeeded();
+                verify.CheckSystemVersionAndSendRFVerify(false);
         }
 
         public string Name

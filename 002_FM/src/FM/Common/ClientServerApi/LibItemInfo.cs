@@ -18,7 +18,7 @@ namespace FM.Common.ClientServerApi
     /// </summary>
     [DataContract]
     [KnownType(typeof(ActiveIngredient))]
-    public class LibItemInfo : VibItemInfoBase
+    public class LibItemInfo : VibItemInfoBase, ISortableLibItemInfo
     {
         /// <summary>
         /// FEST id of the drug (brand name, package or substance), or the id of the free-text
@@ -85,6 +85,13 @@ namespace FM.Common.ClientServerApi
 
         [DataMember]
         public IList<SortedStrength> SortedStrength { get; private set; }
+
+        /// <summary>
+        /// Orders the prescriptions by their active ingredients' strengths (the standard LIB sorting).
+        /// </summary>
+        public IStrengthAndOrderComparer SortedStrengthSorting => new StrengthAndOrderComparer { ActiveIngredients = SortedStrength };
+
+        DateTime? ISortableLibItemInfo.ReseptSendDate => ReseptSentDate;
 
         /// <summary>
         /// "F", "K", "B" or "V" for fixed, course, as needed or vaccine; empty for other use.

@@ -650,7 +650,7 @@ namespace FM.Core.AppServer.WebServices.V2019_07_26
 
                 if (user == null || (validatePassword && !string.Equals(user.EpjPassword, loginInfo.Passord)))
                 {
-                    validationResult = new FM.Common.DataModel.ValidationResult<TEpjApiSvar>(FM.Common.DataModel.EpjApi.ErrorStatus.Invalid_BrukernavnEllerPassord);
+                    validationResult = new FM.Common.DataModel.ValidationResult<TEpjApiSvar>(FM.Common.DataModel.ApiCodes.ReturnCode.Unauthorized);
                 }
             }
 

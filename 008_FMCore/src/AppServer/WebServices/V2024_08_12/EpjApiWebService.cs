@@ -8,7 +8,7 @@ using FM.Common.Framework;
 using FM.Core.Repositories;
 using FM.Common.DataModel;
 using DataModel = FM.Common.DataModel;
-using ServerSideConstants = FM.Common.DataModel.EpjApi.ServerSideConstants;
+using ReturnCode = FM.Common.DataModel.ApiCodes.ReturnCode;
 using ValidatorHelpers = FM.Common.DataModel.EpjApi.ValidatorHelpers;
 
 namespace FM.Core.AppServer.WebServices.V2024_08_12
@@ -219,7 +219,7 @@ namespace FM.Core.AppServer.WebServices.V2024_08_12
                     return EpjApiConverter.ConvertSimilar<LesVarerIBrukSvar>(validResult.EpjApiSvar);
                 }
 
-                var response = locator.Get<IWcfNewEpjApiService>().LesVarerIBruk(request.Untyped, convertM1ToV24, skalSpecialLogikkBrukes: true);
+                var response = locator.Get<IWcfNewEpjApiService>().LesVarerIBruk(request.Untyped, convertM1ToV24, false);
                 return EpjApiConverter.ConvertSimilar<LesVarerIBrukSvar>(response);
             });
         }
@@ -368,7 +368,7 @@ namespace FM.Core.AppServer.WebServices.V2024_08_12
             {
                 var request = EpjApiConverter.ConvertSimilar<DataModel.EpjApi.SkrivPasient>(parameter);
                 var validResult = CommonValidation<DataModel.EpjApi.SkrivPasientSvar>(request.LoginInfo);
-                var coreResult = !validResult.IsValid ? validResult.EpjApiSvar : locator.Get<IWcfNewEpjApiService>().SkrivPasient(request.Untyped);
+                var coreResult = !validResult.IsValid ? validResult.EpjApiSvar : (DataModel.EpjApi.SkrivPasientSvar)locator.Get<IWcfNewEpjApiService>().SkrivPasient(request.Untyped);
                 try
                 {
                     return EpjApiConverter.ConvertSimilar<SkrivPasientSvar>(coreResult);
@@ -454,7 +454,7 @@ namespace FM.Core.AppServer.WebServices.V2024_08_12
         private ValidationResult<TEpjApiSvar> CommonValidation<TEpjApiSvar>(DataModel.EpjApi.LoginInfo loginInfo, DataModel.EpjApi.Organisasjon organisasjon = null, bool validatePassword = true)
             where TEpjApiSvar : IEpjApiSvar, new()
         {
-            var validResult = new ValidationResult<TEpjApiSvar>(ServerSideConstants.EpjApiSpec.StatusCode.OK, null, null, null, true);
+            var validResult = new ValidationResult<TEpjApiSvar>(ReturnCode.OK, null, null, null, true);
             var cache = locator.Get<IInstitutionCache>();
 
             if (organisasjon != null)
@@ -471,7 +471,7 @@ namespace FM.Core.AppServer.WebServices.V2024_08_12
                     var user = locator.Get<IUserRepository>().GetUserByUserName(loginInfo.BrukerNavn);
                     if (user == null || (validatePassword && !string.Equals(user.EpjPassword, loginInfo.Passord)))
                     {
-                        validResult = new ValidationResult<TEpjApiSvar>(ServerSideConstants.EpjApiSpec.StatusCode.WrongPasswordDenyingAccess, null, null, null, false);
+                        validResult = new ValidationResult<TEpjApiSvar>(ReturnCode.Unauthorized, null, null, null, false);
                     }
                 }
             }
