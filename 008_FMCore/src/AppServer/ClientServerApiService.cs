@@ -120,7 +120,6 @@ namespace FM.Core.AppServer
       StartService<WcfLoggingService, FM.Common.ClientServerApi.IWcfLoggingService>(uri);
       StartService<WcfM95PeriodsService, IWcfM95PeriodsService>(uri);
       StartService<WcfMappingService, IWcfMappingService>(uri);
-      StartService<WcfMedicationInteractionService, IWcfMedicationInteractionService>(uri);
       StartService<WcfMedicationReviewService, IWcfMedicationReviewService>(uri);
       StartService<WcfMedicationSearchService, IWcfMedicationSearchService>(uri);
       StartService<WcfMedicationService, IWcfMedicationService>(uri);

@@ -129,7 +129,36 @@ namespace FM.Common.Framework
 
 		public static Uri UriForService<TContract>(Uri baseAddress)
 		{
-			return new Uri(baseAddress, typeof(TContract).Name);
+			return new Uri(ContractBaseAddress(baseAddress, typeof(TContract)), typeof(TContract).Name);
+		}
+
+		/// <summary>
+		/// The base address of a contract's endpoint. Mono's net.tcp lets one service host listen on a
+		/// port (.NET shares the port among the hosts of a process): where the program's config file sets
+		/// appSettings "WcfPortPerContract" to true, each service contract of FM.Common listens on a port of
+		/// its own, the base address's port plus its place among them (by full name, from 1). Server and
+		/// clients reach the same address, as both take it from here.
+		/// </summary>
+		private static Uri ContractBaseAddress(Uri baseAddress, Type contract)
+		{
+			bool portPerContract;
+			if (!bool.TryParse(System.Configuration.ConfigurationManager.AppSettings["WcfPortPerContract"], out portPerContract) || !portPerContract)
+			{
+				return baseAddress;
+			}
+
+			Type[] types;
+			try
+			{
+				types = typeof(WcfConfiguration).Assembly.GetTypes();
+			}
+			catch (ReflectionTypeLoadException e)
+			{
+				types = e.Types.Where(type => type != null).ToArray();
+			}
+
+			var contracts = types.Where(type => type.IsInterface && type.IsDefined(typeof(ServiceContractAttribute), false)).OrderBy(type => type.FullName, StringComparer.Ordinal).ToList();
+			return new UriBuilder(baseAddress) { Port = baseAddress.Port + 1 + contracts.IndexOf(contract) }.Uri;
 		}
 
 		public static EndpointIdentity EndpointIdentityForService()
