@@ -10,6 +10,8 @@ namespace FM.Core.AppServer
     using FM.Core.Repositories.Impl;
 
     using StructureMap;
+    using StructureMap.Graph;
+    using StructureMap.Graph.Scanning;
 
     /// <summary>
     /// The application server's registrations, added after CommonRegistry by
@@ -33,6 +35,7 @@ namespace FM.Core.AppServer
                 scan.Exclude(type => type.FullName.StartsWith("FM.Core.AppServer.ReseptReport.ReportTextFormatter"));
                 scan.WithDefaultConventions();
                 scan.SingleImplementationsOfInterface();
+                scan.With(new InternalClassConvention());
                 scan.AddAllTypesOf<IService>();
                 scan.ConnectImplementationsToTypesClosing(typeof(IMessageHandler<>));
                 scan.ConnectImplementationsToTypesClosing(typeof(IEntityLinkBuilder<>));
@@ -48,18 +51,26 @@ namespace FM.Core.AppServer
             For<IMessagePersister>().Use<SqlServer2005Persister>();
             For<IMessagePersister>().DecorateAllWith<PerformanceCountersMessagePersisterDecorator>();
 
-            // The scan sees exported types only: an internal class {Name} beside its interface I{Name}
-            // pairs with it by the same default convention.
-            foreach (var contract in typeof(CoreRegistry).Assembly.GetExportedTypes().Where(type => type.IsInterface && type.Name.StartsWith("I")))
+            For<IDataContextProvider>().LifecycleIs(new RequestScopeLifecycle()).Use<DataContextProvider>();
+        }
+
+        /// <summary>
+        /// The scan sees exported types only: an internal class {Name} beside its interface I{Name}
+        /// pairs with it by the same default convention.
+        /// </summary>
+        private class InternalClassConvention : IRegistrationConvention
+        {
+            public void ScanTypes(TypeSet types, Registry registry)
             {
-                var type = contract.Assembly.GetType(contract.Namespace + "." + contract.Name.Substring(1));
-                if (type != null && !type.IsPublic && !type.IsAbstract && contract.IsAssignableFrom(type))
+                foreach (var contract in types.FindTypes(TypeClassification.Interfaces).Where(type => type.Name.StartsWith("I")))
                 {
-                    For(contract).Use(type);
+                    var type = contract.Assembly.GetType(contract.Namespace + "." + contract.Name.Substring(1));
+                    if (type != null && !type.IsPublic && !type.IsAbstract && contract.IsAssignableFrom(type))
+                    {
+                        registry.For(contract).Use(type);
+                    }
                 }
             }
-
-            For<IDataContextProvider>().LifecycleIs(new RequestScopeLifecycle()).Use<DataContextProvider>();
         }
     }
 }
