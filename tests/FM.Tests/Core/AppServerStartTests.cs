@@ -5,6 +5,7 @@ using System.Net;
 using System.Net.Sockets;
 using System.ServiceModel;
 using System.Text;
+using System.Threading.Tasks;
 using FM.Common.ClientServerApi.Anonymous;
 using FM.Common.Framework;
 using Xunit;
@@ -117,6 +118,11 @@ namespace FM.Tests.Core
                 RedirectStandardError = true
             });
 
+            // Both streams are read to their end, so the server never waits on a full pipe.
+            var errors = new StringBuilder();
+            server.ErrorDataReceived += (sender, e) => errors.AppendLine(e.Data);
+            server.BeginErrorReadLine();
+
             var output = new StringBuilder();
             string line;
             while ((line = server.StandardOutput.ReadLine()) != null)
@@ -124,11 +130,13 @@ namespace FM.Tests.Core
                 output.AppendLine(line);
                 if (line.StartsWith("Server state:"))
                 {
+                    var rest = server.StandardOutput;
+                    Task.Run(() => rest.ReadToEnd());
                     return output.ToString();
                 }
             }
 
-            throw new InvalidOperationException("The server stopped before it reported its state: " + output + server.StandardError.ReadToEnd());
+            throw new InvalidOperationException("The server stopped before it reported its state: " + output + errors);
         }
 
         private static int FreePort()
