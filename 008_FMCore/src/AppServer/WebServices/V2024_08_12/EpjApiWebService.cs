@@ -151,7 +151,7 @@ namespace FM.Core.AppServer.WebServices.V2024_08_12
                                    return EpjApiConverter.ConvertSimilar<LesCaveSvar>(validResult.EpjApiSvar);
                                }
 
-                               var response = locator.Get<IWcfNewEpjApiService>().LesCave(request.Untyped);
+                               var response = (DataModel.EpjApi.LesCaveSvar)locator.Get<IWcfNewEpjApiService>().LesCave(request.Untyped);
                                return EpjApiConverter.ConvertSimilar<LesCaveSvar>(response);
                            });
         }
@@ -174,7 +174,7 @@ namespace FM.Core.AppServer.WebServices.V2024_08_12
                     return EpjApiConverter.ConvertSimilar<LesVarslingerSvar>(validResult.EpjApiSvar);
                 }
 
-                var response = locator.Get<IWcfNewEpjApiService>().LesVarslinger(request.Untyped);
+                var response = (DataModel.EpjApi.LesVarslingerSvar)locator.Get<IWcfNewEpjApiService>().LesVarslinger(request.Untyped);
                 return EpjApiConverter.ConvertSimilar<LesVarslingerSvar>(response);
             });
         }
@@ -197,7 +197,7 @@ namespace FM.Core.AppServer.WebServices.V2024_08_12
                     return EpjApiConverter.ConvertSimilar<LesTakstSvar>(validResult.EpjApiSvar);
                 }
 
-                var response = locator.Get<IWcfNewEpjApiService>().LesTakst(request.Untyped);
+                var response = (DataModel.EpjApi.LesTakstSvar)locator.Get<IWcfNewEpjApiService>().LesTakst(request.Untyped);
                 return EpjApiConverter.ConvertSimilar<LesTakstSvar>(response);
             });
         }
@@ -219,7 +219,7 @@ namespace FM.Core.AppServer.WebServices.V2024_08_12
                     return EpjApiConverter.ConvertSimilar<LesVarerIBrukSvar>(validResult.EpjApiSvar);
                 }
 
-                var response = locator.Get<IWcfNewEpjApiService>().LesVarerIBruk(request.Untyped, convertM1ToV24, false);
+                var response = (DataModel.EpjApi.LesVarerIBrukSvar)locator.Get<IWcfNewEpjApiService>().LesVarerIBruk(request.Untyped, convertM1ToV24, false);
                 return EpjApiConverter.ConvertSimilar<LesVarerIBrukSvar>(response);
             });
         }
@@ -241,7 +241,7 @@ namespace FM.Core.AppServer.WebServices.V2024_08_12
                     return EpjApiConverter.ConvertSimilar<SkrivBrukerInfoSvar>(validResult.EpjApiSvar);
                 }
 
-                var response = locator.Get<IWcfNewEpjApiService>().SkrivBrukerInfo(request.Untyped);
+                var response = (DataModel.EpjApi.SkrivBrukerInfoSvar)locator.Get<IWcfNewEpjApiService>().SkrivBrukerInfo(request.Untyped);
                 return EpjApiConverter.ConvertSimilar<SkrivBrukerInfoSvar>(response);
             });
         }
@@ -263,7 +263,7 @@ namespace FM.Core.AppServer.WebServices.V2024_08_12
                     return EpjApiConverter.ConvertSimilar<SkrivCaveSvar>(validResult.EpjApiSvar);
                 }
 
-                var response = locator.Get<IWcfNewEpjApiService>().SkrivCave(request.Untyped);
+                var response = (DataModel.EpjApi.SkrivCaveSvar)locator.Get<IWcfNewEpjApiService>().SkrivCave(request.Untyped);
                 return EpjApiConverter.ConvertSimilar<SkrivCaveSvar>(response);
             });
         }
@@ -285,7 +285,7 @@ namespace FM.Core.AppServer.WebServices.V2024_08_12
                     return EpjApiConverter.ConvertSimilar<SkrivKorrespondanseInfoSvar>(validResult.EpjApiSvar);
                 }
 
-                var response = locator.Get<IWcfNewEpjApiService>().SkrivKorrespondanseInfo(request.Untyped);
+                var response = (DataModel.EpjApi.SkrivKorrespondanseInfoSvar)locator.Get<IWcfNewEpjApiService>().SkrivKorrespondanseInfo(request.Untyped);
                 return EpjApiConverter.ConvertSimilar<SkrivKorrespondanseInfoSvar>(response);
             });
         }
@@ -307,7 +307,7 @@ namespace FM.Core.AppServer.WebServices.V2024_08_12
                     return EpjApiConverter.ConvertSimilar<LesSisteVibCaveOppdateringSvar>(validResult.EpjApiSvar);
                 }
 
-                var response = locator.Get<IWcfNewEpjApiService>().LesSisteVibCaveOppdatering(request.Untyped);
+                var response = (DataModel.EpjApi.LesSisteVibCaveOppdateringSvar)locator.Get<IWcfNewEpjApiService>().LesSisteVibCaveOppdatering(request.Untyped);
                 return EpjApiConverter.ConvertSimilar<LesSisteVibCaveOppdateringSvar>(response);
             });
         }
@@ -330,7 +330,7 @@ namespace FM.Core.AppServer.WebServices.V2024_08_12
                     return EpjApiConverter.ConvertSimilar<LesAntallMeldingerForSigneringSvar>(validResult.EpjApiSvar);
                 }
 
-                var response = locator.Get<IWcfNewEpjApiService>().LesAntallMeldingerForSignering(request.Untyped);
+                var response = (DataModel.EpjApi.LesAntallMeldingerForSigneringSvar)locator.Get<IWcfNewEpjApiService>().LesAntallMeldingerForSignering(request.Untyped);
                 return EpjApiConverter.ConvertSimilar<LesAntallMeldingerForSigneringSvar>(response);
             });
         }
@@ -351,7 +351,7 @@ namespace FM.Core.AppServer.WebServices.V2024_08_12
                     return EpjApiConverter.ConvertSimilar<SlaSammenPasienterSvar>(validResult.EpjApiSvar);
                 }
 
-                var response = locator.Get<IWcfNewEpjApiService>().SlaSammenPasienter(request.Untyped);
+                var response = (DataModel.EpjApi.SlaSammenPasienterSvar)locator.Get<IWcfNewEpjApiService>().SlaSammenPasienter(request.Untyped);
                 return EpjApiConverter.ConvertSimilar<SlaSammenPasienterSvar>(response);
             });
         }
@@ -403,7 +403,7 @@ namespace FM.Core.AppServer.WebServices.V2024_08_12
                     return EpjApiConverter.ConvertSimilar<LesPasientStatusSvar>(validResult.EpjApiSvar);
                 }
 
-                var response = locator.Get<IWcfNewEpjApiService>().LesPasientStatus(request.Untyped);
+                var response = (DataModel.EpjApi.LesPasientStatusSvar)locator.Get<IWcfNewEpjApiService>().LesPasientStatus(request.Untyped);
                 return EpjApiConverter.ConvertSimilar<LesPasientStatusSvar>(response);
             });
         }
@@ -423,7 +423,7 @@ namespace FM.Core.AppServer.WebServices.V2024_08_12
                     return EpjApiConverter.ConvertSimilar<SkrivLibVedUtskrivningSvar>(validResult.EpjApiSvar);
                 }
 
-                var response = locator.Get<IWcfNewEpjApiService>().SkrivLibVedUtskrivning(request.Untyped);
+                var response = (DataModel.EpjApi.SkrivLibVedUtskrivningSvar)locator.Get<IWcfNewEpjApiService>().SkrivLibVedUtskrivning(request.Untyped);
                 return EpjApiConverter.ConvertSimilar<SkrivLibVedUtskrivningSvar>(response);
             });
         }
@@ -441,7 +441,7 @@ namespace FM.Core.AppServer.WebServices.V2024_08_12
                     return EpjApiConverter.ConvertSimilar<SkrivSystemInfoSvar>(validResult.EpjApiSvar);
                 }
 
-                var response = locator.Get<IWcfNewEpjApiService>().SkrivSystemInfo(request.Untyped);
+                var response = (DataModel.EpjApi.SkrivSystemInfoSvar)locator.Get<IWcfNewEpjApiService>().SkrivSystemInfo(request.Untyped);
                 return EpjApiConverter.ConvertSimilar<SkrivSystemInfoSvar>(response);
             });
         }
