@@ -31,7 +31,7 @@ namespace FM.Core.Repositories
         bool PatientExists(Pasient pasient);
         bool PatientIdentIdExists(List<string> identIds);
         void DeleteAll();
-        void SaveCaveInfo(Guid patientId, CaveInfo caveInfo, bool updatedFromM25, bool fromSkrivCave);
+        void SaveCaveInfo(Guid patientId, CaveInfo caveInfo, bool updatedFromM25, bool fromSkrivCave = false);
         /// <summary>
         /// The original cave entry is passed in so it can be kept as history beside the new one.
         /// </summary>

@@ -9,8 +9,6 @@ using System.Data.Linq;
 using System.Data.Linq.Mapping;
 using System.Linq;
 using static FM.Common.DataModel.CodingSystems;
-using Name = FM.Common.DataModel.MsgHead.V2006_05_24.Name;
-using Identification = FM.Common.DataModel.MsgHead.V2006_05_24.Identification;
 using Address = FM.Common.DataModel.MsgHead.V2006_05_24.Address;
 // ReSharper disable PossibleMultipleEnumeration
 
@@ -395,7 +393,7 @@ namespace FM.Core.Repositories
 
             if (obj.PendingActions != null && obj.PendingActions.Any())
             {
-                obj.PendingActions.ForEach(x => {
+                obj.PendingActions.ToList().ForEach(x => {
                     db.PatientPendingActionEntities.InsertOnSubmit(new PatientPendingActionEntity {
                         PatientId = obj.Id,
                         Action = Int32.Parse(x.V)

@@ -10,6 +10,7 @@ using FM.Common.DataModel.M30;
 using FM.Common.DataModel.Stds;
 using FM.Core.MessageHandlers;
 using FM.Core.Repositories.Impl;
+using VALMEBEX.Common.DataModel;
 
 namespace FM.Core.Repositories
 {
@@ -26,7 +27,7 @@ namespace FM.Core.Repositories
             // With deletedOnly false only non-deleted caves pass; with deletedOnly true only
             // deleted ones, and doNotIncludeDeletedCave additionally drops those whose DeletedCave
             // flag is set. The third argument has no effect when deletedOnly is false.
-            foreach (var cave in patient.CaveEntities.Where(aCave => deletedOnly ? (aCave.IsDeleted && (!doNotIncludeDeletedCave || !aCave.DeletedCave)) : !aCave.IsDeleted))
+            foreach (var cave in patient.CaveEntities.Where(aCave => deletedOnly ? (aCave.IsDeleted == true && (!doNotIncludeDeletedCave || !aCave.DeletedCave)) : aCave.IsDeleted != true))
             {
                 // DeactivatedBy holds a user name; when no matching user is found the raw name is
                 // shown instead of a full name.
@@ -62,7 +63,7 @@ namespace FM.Core.Repositories
                     DeletedForReason       = (cave.DeletedForReason != null ? CodingSystems.VibItemDeletionReason.FromValue(cave.DeletedForReason.Value.ToString()) : null),
                     Disproved              = cave.Disproved,
                     DisprovedComment       = cave.DisprovedComment,
-                    Seriousness            = cave.Seriousness != null ? CodingSystems.CaveSeriousness.All.FirstOrDefault(s => s.V == cave.Seriousness.ToString()) : null,
+                    Seriousness            = cave.Seriousness != null ? CodingSystems.CaveSeriousness.All.Where(s => s.V == cave.Seriousness.ToString()).Select(s => new CodedString { V = s.V, DN = s.DN }).FirstOrDefault() : null,
                     FirstDiscoveredCode    = CaveFirstDiscoveredCodeConverter.FromChar(cave.FirstDiscoveredCode),
                     FirstDiscoveredAge     = cave.FirstDiscoveredAge,
                     FirstDiscoveredDate    = cave.FirstDiscoveredDate,

@@ -48,12 +48,15 @@ namespace FM.Core.Repositories.Impl
         private DateTime? _LastLimitedM95Time;
         private Guid? _LastLookupDoneByUser;
         private DateTime? _LastReceivedM253;
-        private DateTime? _LastRfLookupWithM251;
-        private DateTime? _LastRfLookupWithM252;
+        private bool? _LastRfLookupWithM251;
+        private bool? _LastRfLookupWithM252;
         private bool? _PermissionToReceiveM8;
         private DateTime? _PermissionToReceiveM8Date;
         private DateTime? _PlannedMedicationReview;
         private bool? _HasPlannedNextReview;
+        private Guid? _MergedPatientId;
+        private DateTime? _MergeDate;
+        private string _RefToParent;
         private EntitySet<CaveEntity> _CaveEntities;
         private EntitySet<HelfoApplicationEntity> _HelfoApplicationEntities;
         private EntitySet<HelseIdPatientTokenEntity> _HelseIdPatientTokenEntities;
@@ -565,6 +568,58 @@ namespace FM.Core.Repositories.Impl
             }
         }
 
+        /// <summary>
+        /// Set on a patient merged into another: the surviving patient's id, and when it was merged
+        /// (PatientRepository.MergePatientsDb); the exporters skip such rows.
+        /// </summary>
+        [Column(Storage = "_MergedPatientId", DbType = "UniqueIdentifier")]
+        public Guid? MergedPatientId
+        {
+            get { return this._MergedPatientId; }
+            set
+            {
+                if (this._MergedPatientId != value)
+                {
+                    this.SendPropertyChanging();
+                    this._MergedPatientId = value;
+                    this.SendPropertyChanged("MergedPatientId");
+                }
+            }
+        }
+
+        [Column(Storage = "_MergeDate", DbType = "DateTime")]
+        public DateTime? MergeDate
+        {
+            get { return this._MergeDate; }
+            set
+            {
+                if (this._MergeDate != value)
+                {
+                    this.SendPropertyChanging();
+                    this._MergeDate = value;
+                    this.SendPropertyChanged("MergeDate");
+                }
+            }
+        }
+
+        /// <summary>
+        /// The RefToParent of the patient's last M25 conversation (PatientRepository.GetRefToParent).
+        /// </summary>
+        [Column(Storage = "_RefToParent", DbType = "NVarChar(MAX)")]
+        public string RefToParent
+        {
+            get { return this._RefToParent; }
+            set
+            {
+                if (this._RefToParent != value)
+                {
+                    this.SendPropertyChanging();
+                    this._RefToParent = value;
+                    this.SendPropertyChanged("RefToParent");
+                }
+            }
+        }
+
         [Column(Storage = "_LastKjLookup", DbType = "DateTime")]
         public DateTime? LastKjLookup
         {
@@ -655,8 +710,8 @@ namespace FM.Core.Repositories.Impl
             }
         }
 
-        [Column(Storage = "_LastRfLookupWithM251", DbType = "DateTime")]
-        public DateTime? LastRfLookupWithM251
+        [Column(Storage = "_LastRfLookupWithM251", DbType = "Bit")]
+        public bool? LastRfLookupWithM251
         {
             get { return this._LastRfLookupWithM251; }
             set
@@ -670,8 +725,8 @@ namespace FM.Core.Repositories.Impl
             }
         }
 
-        [Column(Storage = "_LastRfLookupWithM252", DbType = "DateTime")]
-        public DateTime? LastRfLookupWithM252
+        [Column(Storage = "_LastRfLookupWithM252", DbType = "Bit")]
+        public bool? LastRfLookupWithM252
         {
             get { return this._LastRfLookupWithM252; }
             set

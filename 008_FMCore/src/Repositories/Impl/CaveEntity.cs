@@ -91,6 +91,8 @@ namespace FM.Core.Repositories.Impl
 
         private bool _Disproved;
 
+        private bool _DeletedCave;
+
         private EntitySet<CaveDetailEntity> _CaveDetailEntities;
 
         private EntityRef<UserEntity> _User;
@@ -788,6 +790,28 @@ namespace FM.Core.Repositories.Impl
                     this.SendPropertyChanging();
                     this._Disproved = value;
                     this.SendPropertyChanged("Disproved");
+                }
+            }
+        }
+
+        /// <summary>
+        /// Set on a deleted entry whose deletion the patient's M25.1 need not carry again
+        /// (PatientRepository.ConvertToCaveInfo leaves such entries out on request).
+        /// </summary>
+        [global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_DeletedCave", DbType="Bit NOT NULL")]
+        public bool DeletedCave
+        {
+            get
+            {
+                return this._DeletedCave;
+            }
+            set
+            {
+                if ((this._DeletedCave != value))
+                {
+                    this.SendPropertyChanging();
+                    this._DeletedCave = value;
+                    this.SendPropertyChanged("DeletedCave");
                 }
             }
         }

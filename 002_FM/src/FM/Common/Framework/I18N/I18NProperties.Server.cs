@@ -247,6 +247,10 @@ namespace FM.Common.Framework.I18N
             Define("EpjApiLesVarerIBrukDoubleMedicationComment", @"Les varer i bruk double medication comment");
             Define("EpjApiLesVarerIBrukStopBeforeStartDateError", @"Les varer i bruk stop before start date error");
             Define("EpjApiMergePatientsError", @"Merge patients error: {0}");
+            Define("EpjApiPrimaryPatientNotRegistered", @"The primary patient is not registered");
+            Define("EpjApiSecondaryPatientNotRegistered", @"The secondary patient is not registered");
+            Define("EpjApiSecondaryPatientHasPendingDrafts", @"The secondary patient has pending drafts");
+            Define("EpjApiResponsibleDoctorNotFound", @"Responsible doctor not found: {0}");
             Define("EpjApiSkrivLibVedUtskrivningSigningQueueNotEmptyOrDraftsExist", @"Skriv lib ved utskrivning signing queue not empty or drafts exist");
             Define("EpjApiSkrivPasientCouldNotInsertUnstructuredHistory", @"Skriv pasient could not insert unstructured history");
             Define("EpjApiSkrivPasientCouldNotInsertUpdatePatient", @"Skriv pasient could not insert update patient");
@@ -1332,6 +1336,22 @@ namespace FM.Common.Framework.I18N
         public string EpjApiMergePatientsError(params object[] args)
         {
             return string.Format(Translate("EpjApiMergePatientsError"), args);
+        }
+        public string EpjApiPrimaryPatientNotRegistered
+        {
+            get { return Translate("EpjApiPrimaryPatientNotRegistered"); }
+        }
+        public string EpjApiSecondaryPatientNotRegistered
+        {
+            get { return Translate("EpjApiSecondaryPatientNotRegistered"); }
+        }
+        public string EpjApiSecondaryPatientHasPendingDrafts
+        {
+            get { return Translate("EpjApiSecondaryPatientHasPendingDrafts"); }
+        }
+        public string EpjApiResponsibleDoctorNotFound(params object[] args)
+        {
+            return string.Format(Translate("EpjApiResponsibleDoctorNotFound"), args);
         }
         public string EpjApiNotSpecified
         {
