@@ -66,6 +66,7 @@ namespace FM.Core.Repositories
         /// When roles is null, users are not filtered by role.
         /// </summary>
         IList<UserListItem> SearchUsers(string searchTerm, RepositorySearchType searchType, List<string> roles = null);
+        FM.Common.DataModel.Warnings.Practitioner GetPractitionerByUserId(Guid? userId);
 
         string GetFullNameByUserId(Guid userId);
         void UpdateIsSamstemmingHelpExpandedFlag(Guid userId, bool flagValue);

@@ -20,7 +20,7 @@ namespace FM.Core.Repositories
     /// lists, and the general comments they carry. Latest dates per message type are cached in
     /// memory and dropped after each registration of that type.
     /// </summary>
-    public class M25MessagesRepository : IM25MessagesRepository
+    public partial class M25MessagesRepository : IM25MessagesRepository
     {
         private readonly IDataContextProvider dataContextProvider;
         private readonly IClock clock;

@@ -110,7 +110,7 @@ namespace FM.Core.Repositories
                 UseIcpc = user.UseIcpc,
                 AssociatedSmartCardThumbprints = smartCardThumbprints.ToList(),
                 PrescriptionPrivileges = (PrescriptionPrivileges)Enum.Parse(typeof (PrescriptionPrivileges), user.PrescriptionPrivileges, true),
-                Privileges = CodingSystems.UserPrivileges.All.Where(privilege => privileges.Contains(privilege.V)).ToList(),
+                Privileges = CodingSystems.UserPrivileges.All.Where(privilege => privileges.Contains(privilege.V)).Select(privilege => new CodedValue { V = privilege.V, DN = privilege.DN }).ToList(),
                 ShowLastNameFirstInFullName = serverConfiguration.ShowLastNameFirstInFullName,
                 HasRightToPrescribeMedications = user.HasRightToPrescribeMedications ?? false,
                 PredefinedReportPrivileges = reportPrivileges.Select(x => x.PredefinedReportId).ToList(),
