@@ -188,7 +188,7 @@ namespace FM.Core.Repositories
                                             LEFT JOIN dbo.M25Messages primM25 ON primM25.Id = a.Id";
                     CopyPatientTable(context.M25MessageEntities, periodSql, "a", null, secondaryDatabase, mergeLogId,
                     i18N.DbMergeStartCopyPatientM25Messages, i18N.DbMergeEndCopyPatientM25Messages,
-                    additionalSql: "AND primM25.Id IS NULL AND a.MsgId NOT IN (SELECT TOP 1 MsgId FROM M25Messages WHERE MsgId = a.MsgId)");
+                    where: "AND primM25.Id IS NULL AND a.MsgId NOT IN (SELECT TOP 1 MsgId FROM M25Messages WHERE MsgId = a.MsgId)");
 
                     // The documents of M25 messages are reached through the secondary messages, so
                     // a document is still selected even when its message was skipped above.

@@ -217,9 +217,12 @@ namespace FM.Core.Repositories
 		/// match; otherwise it copies only the unmapped ones. The where text is inserted as
 		/// written, so it must begin with AND.
 		/// </summary>
-		private void CopyPatientTable<TEntity>(Table<TEntity> table, string joins, string tablePrefix, IList<string> skipColumns, string secondaryDatabase, Guid mergeLogId, string startLogMessage, string endLogMessage, bool mappedPatients = false, string where = "", bool distinct = false, bool convertPatientMapping = false) where TEntity : class
+		private void CopyPatientTable<TEntity>(Table<TEntity> table, string joins, string tablePrefix, IList<string> skipColumns, string secondaryDatabase, Guid mergeLogId, string startLogMessage, string endLogMessage, bool mappedPatients = false, string where = "", bool distinct = false, bool convertPatientMapping = false, bool existField = false) where TEntity : class
 		{
 			mergeLogRepository.Log(mergeLogId, MergeLogSeverity.Debug, startLogMessage, String.Empty);
+			// existField: rows the primary database already holds (same Id) are not copied again.
+			if (existField)
+				where += $" AND NOT EXISTS (SELECT 1 FROM {table.GetTableNameForEntity()} existing WHERE existing.Id = {tablePrefix}.Id)";
 
 			var tableName = table.GetTableNameForEntity();
 			var distinctString = distinct ? "DISTINCT" : "";

@@ -10,6 +10,7 @@ namespace FM.Core.Repositories
     using static FM.Common.DataModel.CodingSystems;
     using FM.Common.DataModel.DocumentConverter;
     using FM.Common.DataModel.M2.V2017_12_01;
+    using Soknadssvar = FM.Common.DataModel.M12.V2017_12_01.Soknadssvar;
     using FM.Common.DataModel.M30.V2013_10_08;
     using FM.Common.DataModel.MsgHead.V2006_05_24;
     using FM.Common.DataModel.Stds;

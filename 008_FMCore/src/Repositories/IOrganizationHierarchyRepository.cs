@@ -52,7 +52,7 @@ namespace FM.Core.Repositories
 		/// and then update institutions and default prescription types accordingly if that is wanted as well.
 		/// </summary>
 		/// <param name="nodes">The nodes that should be updated, along with their parents</param>
-		void UpdateNodes(IEnumerable<Tuple<Businesslogic.OrganizationHierarchyUpdates.OrganizationHierarchyNode, Businesslogic.OrganizationHierarchyUpdates.OrganizationHierarchyNode>> nodes);
+		void UpdateNodes(IEnumerable<Tuple<FM.Common.DataModel.OrganizationHierarchy, FM.Common.DataModel.OrganizationHierarchy>> nodes);
 
         /// <summary>
         /// Updates the organizational hierarchy (nodes, institution and default prescription type) with the given hierarchy. 

@@ -598,7 +598,7 @@ namespace FM.Core.Repositories
                     // A prescription counts as complete when its delivery details match the
                     // summaries, or when it did not come in idsFromM96; a null result with FromM96
                     // set counts as incomplete.
-                    var prescriptionNode = new PrescriptionNode(m1Id, m1.Item2.MsgInfo.GenDate, completeness.HasValue && completeness.Value || !sessionIdAndFromM96.Item2);
+                    var prescriptionNode = new PrescriptionNode(m1Id, m1.Item2.MsgInfo.GenDate, completeness.HasValue && completeness.Value || !sessionIdAndFromM96.Item2, null);
                     using (var db = dataContextProvider.GetNewDataContext())
                     {
                         var deliveryIdsQuery = from s in db.M96SessionMessageDeliveryEntities

@@ -19,7 +19,7 @@ namespace FM.Core.Repositories
     /// <summary>
     /// Knows how to perform database operations on Prescription Protocols. 
     /// </summary>
-    internal class PrescriptionProtocolRepository : IPrescriptionProtocolRepository
+    internal partial class PrescriptionProtocolRepository : IPrescriptionProtocolRepository
     {
         private readonly FM.Core.Repositories.Impl.IDataContextProvider dataContextProvider;
         private readonly IPrescriptionTemplateRepository templateRepository;

@@ -16,7 +16,7 @@ namespace FM.Core.Repositories.Kjernejournal {
         /// </summary>
         System.Collections.Generic.Dictionary<System.Guid, FM.Common.DataModel.KjChanges> DoLegemiddelVarslingLookup(System.Collections.Generic.IEnumerable<FM.Common.DataModel.KjVarslingPatientInfo> patientsWithKjLookup, string wardEnhId);
         
-        FM.Core.Repositories.Kjernejournal.Api.LegemiddelResponse LookupPatientMedications(FM.Common.ClientServerApi.KjLookupOptions options);
+        FM.Core.Repositories.Kjernejournal.LegemiddelResponse LookupPatientMedications(FM.Common.ClientServerApi.KjLookupOptions options);
         
         /// <summary>
         /// Must be called before lookups so requests carry the organisation.

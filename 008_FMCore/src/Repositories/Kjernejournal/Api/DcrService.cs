@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
 using FM.Common.Framework.OpenIdConnect.DCR;
+using FM.Common.Framework.OpenIdConnect.Helpers;
 
 namespace FM.Core.Repositories.Kjernejournal.Api
 {

@@ -254,27 +254,27 @@ namespace FM.Core.Repositories.Kjernejournal.Api
 
                 var accessToken = GetClientCredentialsAccessToken(authorizationWardId);
 
-                // Consent maps to Item0 when the user asked and the patient allowed, Item1 when
-                // the user asked and the patient refused, and Item2 when the user never asked.
+                // Consent maps to HPMOTTATTSAMTYKKE when the user asked and the patient allowed, HPAKUTT when
+                // the user asked and the patient refused, and HPUNNTAK when the user never asked.
                 var helseindikatorRequest =
                     new HelseindikatorRequest()
                     {
-                        Samtykke = userAskedForConsent ? lookupConsent == ConsentValue.Allowed ? HelseindikatorRequestSamtykke.Item0 : HelseindikatorRequestSamtykke.Item1 : HelseindikatorRequestSamtykke.Item2,
+                        Samtykke = userAskedForConsent ? lookupConsent == ConsentValue.Allowed ? HelseindikatorRequestSamtykke.HPMOTTATTSAMTYKKE : HelseindikatorRequestSamtykke.HPAKUTT : HelseindikatorRequestSamtykke.HPUNNTAK,
                         Fnr = fnr
                     };
 
                 // The request is logged as pending before the call, so a failed call still leaves
                 // its request in the log.
                 var logId = outgoingSynchronousMessageLogRepository.LogPendingRequestMessage(
-                    webserviceName: "Helseindikator",
-                    request: KJRestInterface.SerializeToXml(helseindikatorRequest));
+                    "Helseindikator",
+                    KJRestInterface.SerializeToXml(helseindikatorRequest));
 
                 result = swaggerClient.HentHelseindikatorUsingPOSTAsync($"{"Bearer "}{accessToken}", helseindikatorRequest).GetAwaiter().GetResult();
 
                 outgoingSynchronousMessageLogRepository.LogSuccessfulResponseMessage(
-                    webserviceName: "Helseindikator",
-                    response: KJRestInterface.SerializeToXml(result),
-                    id: logId);
+                    "Helseindikator",
+                    KJRestInterface.SerializeToXml(result),
+                    logId);
             }
             catch (SwaggerException ex)
             {

@@ -68,7 +68,7 @@ namespace FM.Core.Repositories.Kjernejournal
         public LegemiddelResponse LookupPatientMedications(KjLookupOptions options)
         {
             LegemiddelResponse legemiddelResponse = null;
-            var patient = patientRepository.GetPatientById(options.PatientId, withFastings: false);
+            var patient = patientRepository.GetPatientById(options.PatientId, false);
 
             var request = this.GetFinnLegemidlerRequest(patient, options);
 
