@@ -4,7 +4,6 @@ using FM.Common.Framework;
 using FM.Common.Framework.I18N;
 using FM.Common.Utilities;
 using FM.Core.Repositories.Impl;
-using Relevance.GlobalSettings;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -90,27 +89,20 @@ namespace FM.Core.Repositories
             {
                 var medicationASubstance = item.Item2;
                 var medicationBSubstance = item.Item3;
-                // One interaction can match more than one medication with the same Id, so names
+                // One interaction can match more than one medication with the same substance, so names
                 // and history groups are collected as lists.
-                var medicationAList = medications.Where(med => med.Item1.Id == item.Item1.GuiMedA).Select(x => new Tuple<string, Guid?>(x.Item2.NavnFormStyrke, x.Item2.HistoryGroupId)).ToList();
-                var medicationBList = medications.Where(med => med.Item1.Id == item.Item1.GuiMedB).Select(x => new Tuple<string, Guid?>(x.Item2.NavnFormStyrke, x.Item2.HistoryGroupId)).ToList();
+                var medicationAList = medications.Where(med => med.Item1.Hash == medicationASubstance.SubstanceIdentification).Select(x => new Tuple<string, Guid?>(x.Item2.NavnFormStyrke, x.Item2.HistoryGroupId)).ToList();
+                var medicationBList = medications.Where(med => med.Item1.Hash == medicationBSubstance.SubstanceIdentification).Select(x => new Tuple<string, Guid?>(x.Item2.NavnFormStyrke, x.Item2.HistoryGroupId)).ToList();
 
                 var severity = ConvertToSeverity(item.Item1.Relevance);
 
-                var packages = new List<InteractionApprovalPackageEntity>();
+                // Each medication on side A gets the B medications in its interaction lists, and
+                // each on side B the A medications.
+                medications.Where(med => med.Item1.Hash == medicationASubstance.SubstanceIdentification).ToList().ForEach(med =>
+                    UpdateInteractionsForMedication(medicationASubstance, medicationBSubstance, medicationBList, med, severity, handledInteractions, handledTreatments, db));
 
-                medications.Where(med => med.Item1.Id == item.Item1.GuiMedA && med.Item2.IsPackage()).ToList().ForEach(med =>
-                {
-                    // The substance group of the matched substance is used when there is one;
-                    // otherwise the interaction's own SubstanceA is used. Only package items are
-                    // looked up.
-                    packages.AddRange(GetInteractionApprovalPackages(medicationASubstance != null ? medicationASubstance.SubstanceGroupId : item.Item1.SubstanceA, db, record => record.Package.FestPakningId == med.Item1.ItemId));
-                });
-
-                medications.Where(med => med.Item1.Id == item.Item1.GuiMedB && med.Item2.IsPackage()).ToList().ForEach(med =>
-                {
-                    packages.AddRange(GetInteractionApprovalPackages(medicationBSubstance != null ? medicationBSubstance.SubstanceGroupId : item.Item1.SubstanceB, db, record => record.Package.FestPakningId == med.Item1.ItemId));
-                });
+                medications.Where(med => med.Item1.Hash == medicationBSubstance.SubstanceIdentification).ToList().ForEach(med =>
+                    UpdateInteractionsForSubMedication(medicationASubstance, medicationBSubstance, medicationAList, med, severity, handledInteractions, handledTreatments, db));
             }
         }
 
