@@ -46,9 +46,10 @@ namespace FM.Core.Repositories
         private readonly ILegemiddelRepository legemiddelRepository;
 
         /// <summary>
-        /// A patient is read with its cave rows and their details in the same round trip.
+        /// A patient is read with its cave rows and their details in the same round trip. One instance for all:
+        /// a compiled query runs only on contexts with the load options it first ran with.
         /// </summary>
-        private readonly DataLoadOptions dataLoadOptions;
+        private static readonly DataLoadOptions dataLoadOptions = CreateLoadOptions();
 
         public PatientRepository(
             IDataContextProvider dataContextProvider,
@@ -81,10 +82,14 @@ namespace FM.Core.Repositories
             this.codingSystems = codingSystems;
             this.legemiddelRepository = legemiddelRepository;
             this.i18N = I18NProperties.Instance;
+        }
 
-            this.dataLoadOptions = new DataLoadOptions();
-            this.dataLoadOptions.LoadWith<PatientEntity>(p => p.CaveEntities);
-            this.dataLoadOptions.LoadWith<CaveEntity>(c => c.CaveDetailEntities);
+        private static DataLoadOptions CreateLoadOptions()
+        {
+            var options = new DataLoadOptions();
+            options.LoadWith<PatientEntity>(p => p.CaveEntities);
+            options.LoadWith<CaveEntity>(c => c.CaveDetailEntities);
+            return options;
         }
 
         /// <summary>

@@ -246,6 +246,17 @@ namespace FM.Core.Repositories
         Guid? GetActiveAnticoagulantJournalHistoryGroupId(Guid patientId);
         IEnumerable<VibItem> GetAllAnticoagulantVibItems(Guid patientId, bool onlyActiveItems);
         bool HasAnticoagulantVibItems(Guid patientId, bool onlyActiveItems);
+        /// <summary>
+        /// The M25 lines not matched yet, looked up by their ReseptId among the patient's prescriptions: with
+        /// renewable true the lines whose prescription can be renewed, else the lines to reject. Item1 is the line's
+        /// key, Item2 the local prescription, Item3 whether the line is rejected, Item4 whether its ReseptId
+        /// conflicts with another line of the message.
+        /// </summary>
+        IEnumerable<Tuple<Guid, VibItem, bool, bool>> LoadVibItemsForSamstemmingViaReseptId(Dictionary<Guid, M25Samstemming> m25Lines, bool renewable, Guid patientId);
+        /// <summary>
+        /// Whether a medication with the ATC code and active ingredients can be an anticoagulant.
+        /// </summary>
+        bool GetCanBeAntiCoagulant(string atc, IList<string> ingredientNames);
         VibItem GetLastValidAkDosing(Guid historyId);
 
         PrescriptionQuestion GetQuestionByQuestionId(Guid? questionId);

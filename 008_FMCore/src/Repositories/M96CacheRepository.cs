@@ -778,16 +778,8 @@ namespace FM.Core.Repositories
                 if (rfResept?.Item2 != null)
                 {
                     vibItem =
-                        vibItemBuilder.CreateVibItemForRfResept(patientId, rfResept.Item2,
-                                                                new FM.Common.DataModel.M96.V2015_05_01.M96.
-                                                                    ListeelementLocalType
-                                                                {
-                                                                    ReseptId = m96Message.M1DocumentId.ToString(),
-                                                                    Status = CodingSystems.ReseptStatus.FromValue(m96Message.ReseptStatus),
-                                                                    TilbakekallingStatus = m96Message.TilbakekallingStatus
-                                                                },
-                                                                null,
-                                                                true);
+                        vibItemBuilder.CreateVibItemForExternalResept(patientId, rfResept.Item2, null, null,
+                                                                true, CodingSystems.ReseptStatus.FromValue(m96Message.ReseptStatus), null, null, false, null);
                     // Deliveries and summaries are read from the same session as the message, so
                     // items from other sessions do not mix in.
                     vibItem.DeliveryInfo.M6Items =

@@ -43,6 +43,8 @@ namespace FM.Core.Repositories.Impl
 		private string _ReseptGruppe;
 		
 		private string _Strength;
+
+		private string _StrengtUnit;
 		
 		private EntityRef<FreeTextMedicationEntity> _FreeTextMedicationEntity;
 		
@@ -350,6 +352,28 @@ namespace FM.Core.Repositories.Impl
 					this.SendPropertyChanging();
 					this._Strength = value;
 					this.SendPropertyChanged("Strength");
+				}
+			}
+		}
+
+		/// <summary>
+		/// The unit of Strength (PreparationConverter stores the ingredient's amount unit here and
+		/// reads it back into the mixture's quantity).
+		/// </summary>
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_StrengtUnit", DbType="NVarChar(50)")]
+		public string StrengtUnit
+		{
+			get
+			{
+				return this._StrengtUnit;
+			}
+			set
+			{
+				if ((this._StrengtUnit != value))
+				{
+					this.SendPropertyChanging();
+					this._StrengtUnit = value;
+					this.SendPropertyChanged("StrengtUnit");
 				}
 			}
 		}
