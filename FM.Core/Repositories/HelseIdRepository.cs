@@ -12,7 +12,8 @@ namespace FM.Core.Repositories
     /// <summary>
     /// The HelseId state the core journal's lookups rest on: each organization's HelseId client (its id and cached
     /// client access token; the client's key lies in the key store) and, per patient, ward and user, the patient
-    /// ticket and the user's access and refresh tokens (dbo.HelseIdPatientTokens).
+    /// ticket and the user's access and refresh tokens (dbo.HelseIdPatientTokens). A missing ward is compared as
+    /// NULL (LINQ to SQL would compare a null value as "= NULL", which matches nothing).
     /// </summary>
     public class HelseIdRepository : IHelseIdRepository
     {
@@ -81,7 +82,7 @@ namespace FM.Core.Repositories
         public string LoadPatientTicket(Guid patientId, Guid helseClientId, string authorizationWardId)
         {
             return dataContextProvider.GetNewDataContext().HelseIdPatientTokenEntities
-                .Where(t => t.PatientId == patientId && t.HelseClientId == helseClientId && t.WardEnhId == authorizationWardId && t.Ticket != null)
+                .Where(t => t.PatientId == patientId && t.HelseClientId == helseClientId && (authorizationWardId == null ? t.WardEnhId == null : t.WardEnhId == authorizationWardId) && t.Ticket != null)
                 .OrderByDescending(t => t.TicketDate)
                 .Select(t => t.Ticket)
                 .FirstOrDefault();
@@ -94,7 +95,7 @@ namespace FM.Core.Repositories
         {
             var userId = userInformation.UserId;
             var row = dataContextProvider.GetNewDataContext().HelseIdPatientTokenEntities
-                .FirstOrDefault(t => t.PatientId == patientId && t.WardEnhId == authorizationWardId && t.UserId == userId && t.AccessToken != null);
+                .FirstOrDefault(t => t.PatientId == patientId && (authorizationWardId == null ? t.WardEnhId == null : t.WardEnhId == authorizationWardId) && t.UserId == userId && t.AccessToken != null);
             return row == null
                 ? null
                 : new PatientTokenInformation
@@ -132,7 +133,7 @@ namespace FM.Core.Repositories
         private HelseIdPatientTokenEntity UserRow(FmDataContext db, Guid patientId, Guid helseClientId, string wardEnhId)
         {
             var userId = userInformation.UserId;
-            var row = db.HelseIdPatientTokenEntities.FirstOrDefault(t => t.PatientId == patientId && t.HelseClientId == helseClientId && t.WardEnhId == wardEnhId && t.UserId == userId);
+            var row = db.HelseIdPatientTokenEntities.FirstOrDefault(t => t.PatientId == patientId && t.HelseClientId == helseClientId && (wardEnhId == null ? t.WardEnhId == null : t.WardEnhId == wardEnhId) && t.UserId == userId);
             if (row == null)
             {
                 row = new HelseIdPatientTokenEntity { Id = SequentialGuid.NewGuid(), PatientId = patientId, HelseClientId = helseClientId, WardEnhId = wardEnhId, UserId = userId };

@@ -84,7 +84,7 @@ namespace FM.Core.Repositories
             if (keepDistinct)
             {
                 var subject = item.SubjectId?.V;
-                db.UserMailMessageEntities.DeleteAllOnSubmit(db.UserMailMessageEntities.Where(m => m.Id != item.Id && m.IsUnread && m.UserId == item.ReceiverId && m.SubjectId == subject && m.PatientId == item.PatientId && m.PrescriptionId == item.PrescriptionId));
+                db.UserMailMessageEntities.DeleteAllOnSubmit(db.UserMailMessageEntities.Where(m => m.Id != item.Id && m.IsUnread && m.UserId == item.ReceiverId && m.SubjectId == subject && (item.PatientId == null ? m.PatientId == null : m.PatientId == item.PatientId) && (item.PrescriptionId == null ? m.PrescriptionId == null : m.PrescriptionId == item.PrescriptionId)));
             }
 
             CopyTo(item, entity);

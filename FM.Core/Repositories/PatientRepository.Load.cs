@@ -531,7 +531,7 @@ namespace FM.Core.Repositories
             var latest = db.PrescriptionAuditTrailEntities
                 .Where(a => ids.Contains(a.Patient))
                 .GroupBy(a => a.Patient)
-                .Select(g => g.OrderByDescending(a => a.Timestamp).First())
+                .Select(g => g.OrderByDescending(a => a.Timestamp).FirstOrDefault())
                 .ToList();
             return latest.ToDictionary(
                 a => a.Patient,
