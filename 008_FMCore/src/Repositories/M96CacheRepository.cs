@@ -598,7 +598,7 @@ namespace FM.Core.Repositories
                     // A prescription counts as complete when its delivery details match the
                     // summaries, or when it did not come in idsFromM96; a null result with FromM96
                     // set counts as incomplete.
-                    var prescriptionNode = new PrescriptionNode(m1Id, m1.Item2.MsgInfo.GenDate, completeness.HasValue && completeness.Value || !sessionIdAndFromM96.Item2);
+                    var prescriptionNode = new PrescriptionNode(m1Id, m1.Item2.MsgInfo.GenDate, completeness.HasValue && completeness.Value || !sessionIdAndFromM96.Item2, null);
                     using (var db = dataContextProvider.GetNewDataContext())
                     {
                         var deliveryIdsQuery = from s in db.M96SessionMessageDeliveryEntities
@@ -778,16 +778,8 @@ namespace FM.Core.Repositories
                 if (rfResept?.Item2 != null)
                 {
                     vibItem =
-                        vibItemBuilder.CreateVibItemForRfResept(patientId, rfResept.Item2,
-                                                                new FM.Common.DataModel.M96.V2015_05_01.M96.
-                                                                    ListeelementLocalType
-                                                                {
-                                                                    ReseptId = m96Message.M1DocumentId.ToString(),
-                                                                    Status = CodingSystems.ReseptStatus.FromValue(m96Message.ReseptStatus),
-                                                                    TilbakekallingStatus = m96Message.TilbakekallingStatus
-                                                                },
-                                                                null,
-                                                                true);
+                        vibItemBuilder.CreateVibItemForExternalResept(patientId, rfResept.Item2, null, null,
+                                                                true, CodingSystems.ReseptStatus.FromValue(m96Message.ReseptStatus), null, null, false, null);
                     // Deliveries and summaries are read from the same session as the message, so
                     // items from other sessions do not mix in.
                     vibItem.DeliveryInfo.M6Items =
