@@ -7,8 +7,6 @@ using System.Xml.Schema;
 using Xml.Schema.Linq;
 using FM.Common.DataModel.AppRec.V2004_11_20;
 using FM.Common.Framework;
-using M6_DEPRECATED = FM.Common.DataModel.M6.DEPRECATED;
-using M8_DEPRECATED = FM.Common.DataModel.M8.DEPRECATED;
 using M12_DEPRECATED = FM.Common.DataModel.M12.DEPRECATED;
 using M1 = FM.Common.DataModel.M1;
 using M6 = FM.Common.DataModel.M6;
@@ -51,8 +49,9 @@ namespace FM.Core
             // These deprecated message versions are matched by hand on local name and namespace
             // before the global element lookup. The dictionary lookup would not resolve them to
             // these types.
-            var typeOfLocalName = typeof(M6_DEPRECATED.V2010_05_01.UtleveringsrapportRekvirent);
-            var typeOfFastlege = typeof(M8_DEPRECATED.V2010_06_07.UtleveringsrapportFastlege);
+            // The 2010 M6/M8 schema classes stand in no part: the current classes give the same local names.
+            var typeOfLocalName = typeof(M6.V2013_10_08.UtleveringsrapportRekvirent);
+            var typeOfFastlege = typeof(M8.V2013_10_08.UtleveringsrapportFastlege);
             var petShortName = typeof(M12_DEPRECATED.V2010_07_01.Soknadssvar);
             Type type;
 

@@ -9,6 +9,8 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using VALMEBEX.Common.DataModel.Viewer;
+using FM.Common.DataModel.M12.V2017_12_01;
+using FM.Common.DataModel.M15.V2006_07_01;
 
 namespace FM.Core.Businesslogic
 {

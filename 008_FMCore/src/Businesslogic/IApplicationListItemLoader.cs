@@ -2,6 +2,8 @@ using System;
 using System.Collections.Generic;
 using FM.Common.ClientServerApi;
 using FM.Common.DataModel.MsgHead.V2006_05_24;
+using FM.Common.DataModel.M12.V2017_12_01;
+using FM.Common.DataModel.M15.V2006_07_01;
 
 namespace FM.Core.Businesslogic
 {

@@ -18,6 +18,7 @@ namespace FM.Core.Businesslogic
     using FM.Common.Framework;
     using FM.Common.Framework.I18N;
     using FM.Common.Utilities;
+    using FM.Common.Utilities.DoseConverter;
     using FM.Core.Businesslogic.ReseptFormidler;
     using FM.Core.Businesslogic.StateMachine;
     using FM.Core.Businesslogic.StateMachine.Actions;
@@ -600,12 +601,12 @@ namespace FM.Core.Businesslogic
             newVibItem.DeliverySummaries = deliverySummaries;
             newVibItem.ItemSource = itemSource;
             newVibItem.NewReseptId = newReseptId;
-            newVibItem.RfIdHistoryInfo = !string.IsNullOrEmpty(listeelement?.ReseptId) ? new RfIdHistoryInfo(listeelement.ReseptId) : new RfIdHistoryInfo();
+            newVibItem.RfIdHistoryInfo = !string.IsNullOrEmpty(listeelement?.ReseptId) ? new RfIdHistoryInfo(listeelement.ReseptId, null, false) : new RfIdHistoryInfo();
 
             if (!string.IsNullOrEmpty(previousReseptId))
             {
                 // We don't know whether this (forrige resept id) is an id for an M25 that we have or an id from VIB. Ending in 0007 could indicate an VIB id.
-                newVibItem.RfIdHistoryInfo.Add(new RfIdsAndItemSource(previousReseptId, listeelement?.ReseptId));
+                newVibItem.RfIdHistoryInfo.Add(new RfIdsAndItemSource(previousReseptId, listeelement?.ReseptId, false));
             }
 
             VibItemUpdateFlags updateFlag = VibItemUpdateFlags.PersistM1Document;

@@ -6,6 +6,7 @@ using FM.Common.DataModel.Forskrivning.V2013_10_08;
 using FM.Common.DataModel.Viewer;
 using FM.Common.Framework;
 using FM.Core.Repositories;
+using FM.Common.DataModel.M12.V2017_12_01;
 
 namespace FM.Core.Businesslogic.HelfoApplications
 {
@@ -207,7 +208,7 @@ namespace FM.Core.Businesslogic.HelfoApplications
 			else if (preparationId.HasValue)
 			{
 				applications = helper.GetValidHelfoApplicationsForPreparation(preparationId.Value, reimbursmentBasis)
-				.Select(app => new Tuple<HelfoApplicationStatus, HelfoApplication, LegemiddelMerkevare>(app.Item1, app.Item2, app.Item2?.ApplicationInfo?.LegemiddelMerkevare))
+				.Select(app => new Tuple<HelfoApplicationStatus, HelfoApplication, LegemiddelMerkevare>(app.Item1, app.Item2, (LegemiddelMerkevare)app.Item2?.ApplicationInfo?.LegemiddelMerkevare))
 				.ToList();
 			}
 			else if (medication != null)
@@ -223,7 +224,7 @@ namespace FM.Core.Businesslogic.HelfoApplications
 						if (CodingSystems.ReimbursementBasisOfMedicalReasons.AreComparable(app.Item2.ApplicationInfo.RefHjemmel, reimbursmentBasis))
 						{
 							applications.Add(new Tuple<HelfoApplicationStatus, HelfoApplication, LegemiddelMerkevare>(
-								app.Item1, app.Item2, app.Item2?.ApplicationInfo?.LegemiddelMerkevare));
+								app.Item1, app.Item2, (LegemiddelMerkevare)app.Item2?.ApplicationInfo?.LegemiddelMerkevare));
 						}
 					}
 				}
@@ -232,7 +233,7 @@ namespace FM.Core.Businesslogic.HelfoApplications
 					// The ATC level used for matching comes from server configuration.
 					applications.AddRange(
 						helper.GetValidHelfoApplicationsForAtcCodes(medication.AtcCode(), serverConfiguration.AtcLevelForApplicationMatching, reimbursmentBasis)
-							.Select(app => new Tuple<HelfoApplicationStatus, HelfoApplication, LegemiddelMerkevare>(app.Item1, app.Item2, app.Item2?.ApplicationInfo?.LegemiddelMerkevare)));
+							.Select(app => new Tuple<HelfoApplicationStatus, HelfoApplication, LegemiddelMerkevare>(app.Item1, app.Item2, (LegemiddelMerkevare)app.Item2?.ApplicationInfo?.LegemiddelMerkevare)));
 				}
 			}
 

@@ -113,19 +113,19 @@ namespace FM.Core.Businesslogic.MultidoseHandlers
                 var questions = eVib.Sporsmal.Select(y => new PrescriptionQuestion
                 {
                     Id = SequentialGuid.NewGuid(),
-                    Type = CodingSystems.PrescriptionQuestionTypes.All.FirstOrDefault(z => z.V == y.Kode.V),
+                    Type = CodingSystems.PrescriptionQuestionTypesKodeverk.All.FirstOrDefault(z => z.V == y.Kode.V),
                     Comment = !string.IsNullOrEmpty(y.Merknad) ? string.Format(y.Merknad) : null,
                     Timestamp = y.Tidspunkt != DateTime.MinValue ? y.Tidspunkt : this.clock.Now,
                     Institution = y.Mottaker,
                     Pharmacy = y.Stiller
                 }).ToList();
                 
-                if (questions.All(x => x.Type != CodingSystems.PrescriptionQuestionTypes.ShouldBeIncludedInLib))
+                if (questions.All(x => x.Type?.V != CodingSystems.PrescriptionQuestionTypes.ShouldBeIncludedInLib.V))
                 {
                     questions.Add(new PrescriptionQuestion
                     {
                         Id = SequentialGuid.NewGuid(),
-                        Type = CodingSystems.PrescriptionQuestionTypes.ShouldBeIncludedInLib,
+                        Type = CodingSystems.PrescriptionQuestionTypes.ShouldBeIncludedInLib.ToQuestionType(),
                         Timestamp = this.clock.Now,
                         Pharmacy = pharmacyHerId,
                         Source = QuestionSource.System
@@ -143,7 +143,7 @@ namespace FM.Core.Businesslogic.MultidoseHandlers
                     new PrescriptionQuestion
                     {
                         Id = SequentialGuid.NewGuid(),
-                        Type = CodingSystems.PrescriptionQuestionTypes.ShouldBeIncludedInLib,
+                        Type = CodingSystems.PrescriptionQuestionTypes.ShouldBeIncludedInLib.ToQuestionType(),
                         Timestamp = this.clock.Now,
                         Pharmacy = pharmacyHerId
                     }
@@ -252,7 +252,7 @@ namespace FM.Core.Businesslogic.MultidoseHandlers
                 M15Item = new List<M15Item>(),
                 PreviousVibItemId = Guid.Empty,
                 TreatmentStartDate = eVib.DatoOppstart,
-                TreatmentStop = Utilities.ConvertSeponering(eVib.Seponering, Utilities.ConvertReseptDokLegemiddel(eVib.ReseptDokLegemiddelB64, converter), Utilities.StoppedByExternalUser(eVib)),
+                TreatmentStop = Samstemming.Utilities.ConvertSeponering(eVib.Seponering, Samstemming.Utilities.ConvertReseptDokLegemiddel(eVib.ReseptDokLegemiddelB64, converter), Samstemming.Utilities.StoppedByExternalUser(eVib)),
                 MedicationWarningIgnoreList = new List<Guid>(),
                 AntiCoagulantDosingProperties = new AntiCoagulantDosingProperties(),
                 IsAnticoagulant = false,
@@ -261,7 +261,7 @@ namespace FM.Core.Businesslogic.MultidoseHandlers
                 Questions = eVib.Sporsmal != null && eVib.Sporsmal.Any() ? eVib.Sporsmal.Select(y => new PrescriptionQuestion
                 {
                     Id = SequentialGuid.NewGuid(),
-                    Type = CodingSystems.PrescriptionQuestionTypes.All.FirstOrDefault(z => z.V == y.Kode.V),
+                    Type = CodingSystems.PrescriptionQuestionTypesKodeverk.All.FirstOrDefault(z => z.V == y.Kode.V),
                     Comment = !string.IsNullOrEmpty(y.Merknad) ? string.Format(y.Merknad) : null,
                     Timestamp = y.Tidspunkt != DateTime.MinValue ? y.Tidspunkt : this.clock.Now,
                     Institution = y.Mottaker,

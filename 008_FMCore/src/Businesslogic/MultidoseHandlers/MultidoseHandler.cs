@@ -85,7 +85,7 @@ namespace FM.Core.Businesslogic.MultidoseHandlers
             // and the rejected question is not a renewal question; a rejected renewal of a New
             // item is kept.
             bool discardNew = !preventDelete && vibItem.MultidoseStatus == MultidoseProposedLibStatus.New
-                && (question == null || question.Type != PrescriptionQuestionTypes.ShouldBeRenewed);
+                && (question == null || question.Type?.V != PrescriptionQuestionTypes.ShouldBeRenewed.V);
 
             if (question != null)
             {
@@ -102,26 +102,26 @@ namespace FM.Core.Businesslogic.MultidoseHandlers
             {
                 // Unanswered stop questions get an accepted fake answer only when a New item is
                 // discarded, so none stays open on a discarded item.
-                if (vibItem.Questions.Any(x => x.Answer == null && x.Type == PrescriptionQuestionTypes.ShouldBeStopped))
+                if (vibItem.Questions.Any(x => x.Answer == null && x.Type?.V == PrescriptionQuestionTypes.ShouldBeStopped.V))
                 {
-                    vibItem.Questions.Where(x => x.Answer == null && x.Type == PrescriptionQuestionTypes.ShouldBeStopped).ToList().ForEach(AddStopQuestionAnswer); //add fake answer only for discard or discard new cases
+                    vibItem.Questions.Where(x => x.Answer == null && x.Type?.V == PrescriptionQuestionTypes.ShouldBeStopped.V).ToList().ForEach(AddStopQuestionAnswer); //add fake answer only for discard or discard new cases
                 }
             }
 
             // Rejecting inclusion in the list also answers every open renewal question as not
             // renewed.
-            if (question != null && question.Type == PrescriptionQuestionTypes.ShouldBeIncludedInLib)
+            if (question != null && question.Type?.V == PrescriptionQuestionTypes.ShouldBeIncludedInLib.V)
             {
-                if (vibItem.Questions.Any(x => x.Answer == null && x.Type == PrescriptionQuestionTypes.ShouldBeRenewed))
+                if (vibItem.Questions.Any(x => x.Answer == null && x.Type?.V == PrescriptionQuestionTypes.ShouldBeRenewed.V))
                 {
-                    vibItem.Questions.Where(x => x.Answer == null && x.Type == PrescriptionQuestionTypes.ShouldBeRenewed).ToList().ForEach(AddNotRenewedAnswer);
+                    vibItem.Questions.Where(x => x.Answer == null && x.Type?.V == PrescriptionQuestionTypes.ShouldBeRenewed.V).ToList().ForEach(AddNotRenewedAnswer);
                 }
             }
 
             // Other open questions of the same type get the same accepted flag and answer type as
             // the rejected one, without its comment; free-form OtherQuestion entries are left to
             // be answered one by one.
-            if (question != null && question.Answer != null && question.Type != PrescriptionQuestionTypes.OtherQuestion
+            if (question != null && question.Answer != null && question.Type?.V != PrescriptionQuestionTypes.OtherQuestion.V
                                      && vibItem.Questions.Any(x => x.Type == question.Type && x.Answer == null))
             {
                 // ToList takes a snapshot before answers are assigned, so the filter is not
@@ -193,19 +193,19 @@ namespace FM.Core.Businesslogic.MultidoseHandlers
         /// </summary>
         public CodedString GetMultidoseStatus(EnkeltoppforingLIB eVib)
         {
-            if (eVib.Sporsmal.Any(x => x.Kode == PrescriptionQuestionTypes.ShouldBeIncludedInLib))
+            if (eVib.Sporsmal.Any(x => x.Kode?.V == PrescriptionQuestionTypes.ShouldBeIncludedInLib.V))
             {
                 return MultidoseProposedLibStatus.New;
             }
-            else if (eVib.Sporsmal.Any(x => x.Kode == PrescriptionQuestionTypes.ShouldBeStopped))
+            else if (eVib.Sporsmal.Any(x => x.Kode?.V == PrescriptionQuestionTypes.ShouldBeStopped.V))
             {
                 return MultidoseProposedLibStatus.Stop;
             }
-            else if (eVib.Sporsmal.Any(x => x.Kode == PrescriptionQuestionTypes.ShouldBeRenewed))
+            else if (eVib.Sporsmal.Any(x => x.Kode?.V == PrescriptionQuestionTypes.ShouldBeRenewed.V))
             {
                 return MultidoseProposedLibStatus.Renew;
             }
-            else if (eVib.Sporsmal.Any(x => x.Kode == PrescriptionQuestionTypes.OtherQuestion))
+            else if (eVib.Sporsmal.Any(x => x.Kode?.V == PrescriptionQuestionTypes.OtherQuestion.V))
             {
                 return MultidoseProposedLibStatus.Question;
             }
@@ -218,19 +218,19 @@ namespace FM.Core.Businesslogic.MultidoseHandlers
         /// </summary>
         public CodedString GetMultidoseStatus(VibItem vibItem)
         {
-            if (vibItem.Questions.Any(x => x.Answer == null && x.Type == PrescriptionQuestionTypes.ShouldBeIncludedInLib))
+            if (vibItem.Questions.Any(x => x.Answer == null && x.Type?.V == PrescriptionQuestionTypes.ShouldBeIncludedInLib.V))
             {
                 return MultidoseProposedLibStatus.New;
             }
-            else if (vibItem.Questions.Any(x => x.Answer == null && x.Type == PrescriptionQuestionTypes.ShouldBeStopped))
+            else if (vibItem.Questions.Any(x => x.Answer == null && x.Type?.V == PrescriptionQuestionTypes.ShouldBeStopped.V))
             {
                 return MultidoseProposedLibStatus.Stop;
             }
-            else if (vibItem.Questions.Any(x => x.Answer == null && x.Type == PrescriptionQuestionTypes.ShouldBeRenewed))
+            else if (vibItem.Questions.Any(x => x.Answer == null && x.Type?.V == PrescriptionQuestionTypes.ShouldBeRenewed.V))
             {
                 return MultidoseProposedLibStatus.Renew;
             }
-            else if (vibItem.Questions.Any(x => x.Answer == null && x.Type == PrescriptionQuestionTypes.OtherQuestion))
+            else if (vibItem.Questions.Any(x => x.Answer == null && x.Type?.V == PrescriptionQuestionTypes.OtherQuestion.V))
             {
                 return MultidoseProposedLibStatus.Question;
             }

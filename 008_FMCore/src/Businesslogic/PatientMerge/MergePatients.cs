@@ -39,7 +39,7 @@ namespace FM.Core.Businesslogic.PatientMerge
         /// </summary>
         public PatientMergeResultInfo Merge(Pasient primary, Pasient secondary, string ansvarligLegeHprId, bool isEpjMerged = false)
         {
-            var primaryPatient = epjPatientPersister.UpdatePatientFromEpj(primary, updateXxxIdFromEpj: false);
+            var primaryPatient = epjPatientPersister.UpdatePatientFromEpj(primary, false);
             var result = patientRepository.MergePatients(primaryPatient, secondary, ansvarligLegeHprId, isEpjMerged);
             NotifyUserOfMerge(result);
             return result;
@@ -66,7 +66,7 @@ namespace FM.Core.Businesslogic.PatientMerge
                     Sent = clock.Now,
                 };
 
-                inboxService.CreateInboxItem(notificationMail, transferToEpj: false);
+                inboxService.CreateInboxItem(notificationMail);
             }
         }
 

@@ -1,5 +1,5 @@
 using FM.Common.DataModel;
-using TilbakekallingType = FM.Common.DataModel.Tilbakekalling.V2014_06_27.Tilbakekalling;
+using TilbakekallingType = FM.Common.DataModel.M5.V2013_04_16.Tilbakekalling;
 using Xml.Schema.Linq;
 
 namespace FM.Core.Businesslogic.Resept

@@ -668,7 +668,7 @@ namespace FM.Core.Businesslogic.Resept
                 RefHjemmel = prescriptionData.Refusionshjemmel,
                 RefKode = prescriptionData.Refusionshjemmel == CodingSystems.ReimbursementBasisOfMedicalReasons.ReimbursementBasisHResept && prescriptionData.Refusionskode.S == "2.16.578.1.12.4.1.1.7170" ? null : prescriptionData.Refusionskode,
                 Reiterasjon = prescriptionData.AllowedReUseCount,
-                BytteresRekvirent = prescriptionData.GenericSubstitutionNotAllowed ? CodingSystems.Boolean.True : null,
+                BytteresRekvirent = prescriptionData.GenericSubstitutionNotAllowed ? CodingSystems.Boolean.True.ToCs() : null,
                 Mengde = null,
                 LegemiddelUtenMt = string.IsNullOrWhiteSpace(prescriptionData.ReasonForDrugAuthorizationRequest)
                                 ? null : new LegemiddelUtenMt
@@ -689,8 +689,8 @@ namespace FM.Core.Businesslogic.Resept
                 {
                     reseptDokLegemiddel.Mengde = new PQ
                                                       {
-                                                          U = prescriptionData.PrescribeAmount.U, 
-                                                          V = prescriptionData.PrescribeAmount.V
+                                                          U = ((PQ)prescriptionData.PrescribeAmount).U, 
+                                                          V = ((PQ)prescriptionData.PrescribeAmount).V
                                                       };
                 }
 
@@ -702,8 +702,8 @@ namespace FM.Core.Businesslogic.Resept
             {
                 reseptDokLegemiddel.Mengde = new PQ
                 {
-                    U = prescriptionData.AmountInPackages.U,
-                    V = prescriptionData.AmountInPackages.V
+                    U = ((PQ)prescriptionData.AmountInPackages).U,
+                    V = ((PQ)prescriptionData.AmountInPackages).V
                 };
             }
 

@@ -4,6 +4,7 @@ using FM.Common.DataModel.MsgHead.V2006_05_24;
 using FM.Common.DataModel.Stds;
 using FM.Common.Framework;
 using FM.Core.Businesslogic.Resept;
+using FM.Common.DataModel.M241.V2009_02_20;
 
 namespace FM.Core.Businesslogic.ReseptFormidler
 {

@@ -20,7 +20,7 @@ using FM.Core.Businesslogic.Resept;
 using FM.Core.Businesslogic.Samstemming;
 using FM.Core.Repositories;
 using FM.Core.Utilities;
-using Legemiddelblanding = FM.Common.DataModel.Legemiddelblanding;
+using Legemiddelblanding = FM.Common.DataModel.Forskrivning.V2013_10_08.Legemiddelblanding;
 using MsgHeadCS = FM.Common.DataModel.MsgHead.V2006_05_24.CS;
 using Helseperson = FM.Common.DataModel.M251.V2013_10_08.Helseperson;
 using Organisasjon = FM.Common.DataModel.M251.V2013_10_08.Organisasjon;
@@ -90,8 +90,8 @@ namespace FM.Core.Businesslogic.ReseptFormidler
                 EnkeltoppforingLIB = this.GetVib(patient, newReseptIds, forwardQuestions, vibDoctorsAndPllContract),
                 Allergi = this.GetPatientAllergies(patient),
                 Vikar = vibDoctorsAndPllContract?.LocalUser != null && vibDoctorsAndPllContract.Hpr != userInformation.HprId
-                    ? CodingSystems.Boolean.True
-                    : CodingSystems.Boolean.False,
+                    ? CodingSystems.Boolean.True.ToCs()
+                    : CodingSystems.Boolean.False.ToCs(),
                 Merknad = generalComment?.Message
             };
             var reference = this.patientRepository.GetRefToParent(patient.Id);
@@ -1049,7 +1049,7 @@ namespace FM.Core.Businesslogic.ReseptFormidler
                 foreach (var q in item.Questions.Where(x =>
                     CodingSystems.PrescriptionQuestionTypesKodeverk.All.Contains(x.Type)))
                 {
-                    if (q.Answer != null && q.Type != CodingSystems.PrescriptionQuestionTypes.MessageFromDoctor)
+                    if (q.Answer != null && q.Type?.V != CodingSystems.PrescriptionQuestionTypes.MessageFromDoctor.V)
                     {
                         retVal.Add(new Sporsmal
                         {
@@ -1067,7 +1067,7 @@ namespace FM.Core.Businesslogic.ReseptFormidler
                             }
                         });
                     }
-                    else if (q.Answer == null && q.Type == CodingSystems.PrescriptionQuestionTypes.MessageFromDoctor)
+                    else if (q.Answer == null && q.Type?.V == CodingSystems.PrescriptionQuestionTypes.MessageFromDoctor.V)
                     {
                         retVal.Add(new Sporsmal
                         {
@@ -1104,7 +1104,7 @@ namespace FM.Core.Businesslogic.ReseptFormidler
         private byte[] GetReseptDok(VibItem prescription)
         {
             prescription.PublicM1Resept.RemoveEmptyElementsAndElementsNotUsedInM1();
-            var res = prescription.PublicM1Resept.FixXmlSorting().ReseptDokLegemiddel.Untyped;
+            var res = ((FM.Common.DataModel.M1.V2013_10_08.Resept)prescription.PublicM1Resept.FixXmlSorting()).ReseptDokLegemiddel.Untyped;
             return System.Text.Encoding.UTF8.GetBytes(this.serverConfiguration.EReseptV25
                 ? res.ToString()
                 : this.documentConverter.ConvertDocument(res).ToString());
@@ -1475,16 +1475,16 @@ namespace FM.Core.Businesslogic.ReseptFormidler
                         : new FreeTextMedication { LegemiddelMerkevare = vibItem.Prescription.ReseptDokLegemiddel.Forskrivning.LegemiddelMerkevare };
                     break;
                 case MedicationType.Merkevare:
-                    medication = this.medicationService.GetOppfLegemiddelMerkevareByMerkevareId(vibItem.MedicationId)
+                    medication = ((OppfLegemiddelMerkevare)this.medicationService.GetOppfLegemiddelMerkevareByMerkevareId(vibItem.MedicationId))
                         ?.Legemiddel;
                     break;
                 case MedicationType.Pakning:
                     medication =
-                        this.medicationService.GetOppfLegemiddelPakningByPakningId(vibItem.MedicationId)?.Legemiddel;
+                        ((OppfLegemiddelpakning)this.medicationService.GetOppfLegemiddelPakningByPakningId(vibItem.MedicationId))?.Legemiddel;
                     break;
                 case MedicationType.Virkestoff:
-                    medication = this.medicationService.GetOppfLegemiddelVirkestoffByLegemiddelVirkestoffId(
-                        vibItem.MedicationId)?.Legemiddel;
+                    medication = ((OppfLegemiddelVirkestoff)this.medicationService.GetOppfLegemiddelVirkestoffByLegemiddelVirkestoffId(
+                        vibItem.MedicationId))?.Legemiddel;
                     break;
                 case MedicationType.Blanding:
                     prep = vibItem.PrescriptionProperties.PreparationId.HasValue

@@ -91,7 +91,7 @@ namespace FM.Core.Businesslogic.ReseptFormidler
                                     if (dbLegemiddelmerking.ItemSource.V == ItemSource.M25FromRf.V)
                                         vibItemRepository.UpdateItemSource(dbLegemiddelmerking.Id, dbLegemiddelmerking.ItemSource);
 
-                                    dbLegemiddelmerking.SetMultidoseStatus();
+                                    MultidoseProposedLibStatus.SetMultidoseStatus(dbLegemiddelmerking);
 
                                     if (dbLegemiddelmerking.MultidoseStatus == MultidoseProposedLibStatus.Handled)
                                     {
@@ -107,7 +107,7 @@ namespace FM.Core.Businesslogic.ReseptFormidler
 
                                         // Doctor messages that were sent and have an answer are
                                         // dropped from the item once it is handled.
-                                        var sentQuestions = dbLegemiddelmerking.Questions.ToList().FindAll(q => q.Type == PrescriptionQuestionTypes.MessageFromDoctor && q.Sent == true && q.Answer != null).ToList();
+                                        var sentQuestions = dbLegemiddelmerking.Questions.ToList().FindAll(q => q.Type?.V == PrescriptionQuestionTypes.MessageFromDoctor.V && q.Sent == true && q.Answer != null).ToList();
 
                                         if (sentQuestions.Any())
                                         {

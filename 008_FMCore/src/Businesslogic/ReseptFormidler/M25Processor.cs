@@ -732,7 +732,7 @@ namespace FM.Core.Businesslogic.ReseptFormidler
                     var isExpired = doses != null && doses.Forskrivning != null && doses.Forskrivning.Bruk != null && doses.Forskrivning.Bruk.V == CodingSystems.Legemiddelbruk.Kur.V && doses.Forskrivning.Dosering != null && doses.Forskrivning.Dosering.Any() && doses.Forskrivning.Dosering.Last().Sluttidspunkt != null && doses.Forskrivning.Dosering.Last().Sluttidspunkt.ToDateTime() != null && doses.Forskrivning.Dosering.Last().Sluttidspunkt.ToDateTime().Value < clock.Now;
 
                     //check if already rejected
-                    if (enkeltoppforingLib.Sporsmal != null && enkeltoppforingLib.Sporsmal.Any(y => y.Kode == CodingSystems.PrescriptionQuestionTypes.ShouldBeIncludedInLib && y.Svar != null && y.Svar.Kode == CodingSystems.PrescriptionAnswerTypes.ItemNotAddedToVib))
+                    if (enkeltoppforingLib.Sporsmal != null && enkeltoppforingLib.Sporsmal.Any(y => y.Kode?.V == CodingSystems.PrescriptionQuestionTypes.ShouldBeIncludedInLib.V && y.Svar != null && y.Svar.Kode == CodingSystems.PrescriptionAnswerTypes.ItemNotAddedToVib))
                     {
                         continue;
                     }
@@ -1204,7 +1204,7 @@ namespace FM.Core.Businesslogic.ReseptFormidler
 
                             if (status == MultidoseProposedLibStatus.New || resept.RemoteItem.LinkToVibItemId != null)
                             {
-                                var lastQuestion = localItem.Questions != null && localItem.Questions.Any() ? localItem.Questions.FirstOrDefault(y => (y.Type == CodingSystems.PrescriptionQuestionTypes.ShouldBeIncludedInLib || y.Type == CodingSystems.PrescriptionQuestionTypes.ProposedToAddWithoutQuestion)) : null;
+                                var lastQuestion = localItem.Questions != null && localItem.Questions.Any() ? localItem.Questions.FirstOrDefault(y => (y.Type?.V == CodingSystems.PrescriptionQuestionTypes.ShouldBeIncludedInLib.V || y.Type?.V == CodingSystems.PrescriptionQuestionTypes.ProposedToAddWithoutQuestion.V)) : null;
                                 var questionId = lastQuestion?.Id ?? Guid.Empty;
                                 if (resept.RemoteItem.ExecuteOperation && resept.RemoteItem.LinkToVibItemId == null)
                                 {
@@ -1236,7 +1236,7 @@ namespace FM.Core.Businesslogic.ReseptFormidler
                             {
                                 // A renewal status implies that a "should be renewed" question
                                 // exists. First throws if there is none.
-                                var questionId = localItem.Questions.First(y => y.Type == CodingSystems.PrescriptionQuestionTypes.ShouldBeRenewed).Id;
+                                var questionId = localItem.Questions.First(y => y.Type?.V == CodingSystems.PrescriptionQuestionTypes.ShouldBeRenewed.V).Id;
                                 if (resept.RemoteItem.ExecuteOperation)
                                 {
                                     multidoseHandler.AcceptProposedChangesToPrescription(id, Guid.Empty, I18N.M25AutoAnswerRenewPositive);
@@ -1255,7 +1255,7 @@ namespace FM.Core.Businesslogic.ReseptFormidler
                             }
                             // A stop status implies that a "should be stopped" question exists.
                             // Accepting it is only needed when the user did not keep the item.
-                            var stopQuestionId = localItem.Questions.First(y => y.Type == CodingSystems.PrescriptionQuestionTypes.ShouldBeStopped).Id;
+                            var stopQuestionId = localItem.Questions.First(y => y.Type?.V == CodingSystems.PrescriptionQuestionTypes.ShouldBeStopped.V).Id;
                             if (!resept.RemoteItem.ExecuteOperation)
                             {
                                 multidoseHandler.AcceptProposedChangesToPrescription(id, stopQuestionId, I18N.M25AutoAnswerStopPrescription);
@@ -1586,7 +1586,7 @@ namespace FM.Core.Businesslogic.ReseptFormidler
             }
             else if (vibItem.Questions != null && vibItem.Questions.Any())
             {
-                vibItem.Questions = vibItem.Questions.Where(x => x.Type == CodingSystems.PrescriptionQuestionTypes.MessageFromDoctor && !x.Sent.GetValueOrDefault(false)).ToList();
+                vibItem.Questions = vibItem.Questions.Where(x => x.Type?.V == CodingSystems.PrescriptionQuestionTypes.MessageFromDoctor.V && !x.Sent.GetValueOrDefault(false)).ToList();
                 reportChange = true;
             }
             return reportChange;
@@ -1877,14 +1877,14 @@ namespace FM.Core.Businesslogic.ReseptFormidler
                                 new PrescriptionQuestion
                                     { 
                                         Id = SequentialGuid.NewGuid(), 
-                                        Type = CodingSystems.PrescriptionQuestionTypes.ProposedToAddWithoutQuestion 
+                                        Type = CodingSystems.PrescriptionQuestionTypes.ProposedToAddWithoutQuestion.ToQuestionType() 
                                     } 
                             }
                     : new List<PrescriptionQuestion>()
                     : eVib.Sporsmal.Select(y => new PrescriptionQuestion
                         {
                             Id = SequentialGuid.NewGuid(), 
-                            Type = CodingSystems.PrescriptionQuestionTypes.All.FirstOrDefault(z => z.V == y.Kode.V), 
+                            Type = CodingSystems.PrescriptionQuestionTypesKodeverk.All.FirstOrDefault(z => z.V == y.Kode.V), 
                             Comment = !string.IsNullOrEmpty(y.Merknad) ? String.Format(y.Merknad) : null, 
                             Timestamp = y.Tidspunkt != DateTime.MinValue ? y.Tidspunkt : (DateTime?)clock.Now,
                             Institution = y.Mottaker,

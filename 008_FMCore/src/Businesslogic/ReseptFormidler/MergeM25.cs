@@ -45,7 +45,7 @@ namespace FM.Core.Businesslogic.ReseptFormidler
                 
                 // Registration always runs before the merge, so even a forced merge records the
                 // message.
-                var m252Wasnt1AlreadySavedInTheDb = m25MessagesRepository.RegisterM25Message(patientId, M25MessageType.M252Response, msgHead, true);
+                var m252Wasnt1AlreadySavedInTheDb = m25MessagesRepository.RegisterM25Message(patientId, M25MessageType.M252Response, msgHead, true, false);
 
                 if (m252Wasnt1AlreadySavedInTheDb || forceMerge)
                 {
@@ -59,7 +59,7 @@ namespace FM.Core.Businesslogic.ReseptFormidler
                 var duplicatedLibIds = HasDuplicatedLibIds(msgHead, M25MessageType.M253Response);
                 if (duplicatedLibIds) throw new ArgumentException("M25.3 message contains duplicated entries (same Id on more than one EnkeltoppforingLIB element). Processing of the message has been aborted.");
 
-                var m253Wasnt1AlreadySavedInTheDb = m25MessagesRepository.RegisterM25Message(patientId, M25MessageType.M253Response, msgHead, true);
+                var m253Wasnt1AlreadySavedInTheDb = m25MessagesRepository.RegisterM25Message(patientId, M25MessageType.M253Response, msgHead, true, false);
 
                 if (m253Wasnt1AlreadySavedInTheDb || forceMerge)
                 {
@@ -148,7 +148,7 @@ namespace FM.Core.Businesslogic.ReseptFormidler
                             }
                             // Registration happens before merging. A message already stored is
                             // merged again only when doSamstemming is set.
-                            var m251Wasnt1AlreadySavedInTheDb = m25MessagesRepository.RegisterM25Message(patientId, M25MessageType.M251Response, message, false);
+                            var m251Wasnt1AlreadySavedInTheDb = m25MessagesRepository.RegisterM25Message(patientId, M25MessageType.M251Response, message, false, false);
                             if (m251Wasnt1AlreadySavedInTheDb || doSamstemming)
                             {
                                 m251Tuple = new Tuple<M251.LegemidlerIBruk, DateTime>(message.FindSingleDocument<M251.LegemidlerIBruk>(), message.MsgInfo.GenDate);
@@ -166,7 +166,7 @@ namespace FM.Core.Businesslogic.ReseptFormidler
                                 m25MessageType = M25MessageType.M252Response;
                                 continue;
                             }
-                            var m252Wasnt1AlreadySavedInTheDb = m25MessagesRepository.RegisterM25Message(patientId, M25MessageType.M252Response, message, false);
+                            var m252Wasnt1AlreadySavedInTheDb = m25MessagesRepository.RegisterM25Message(patientId, M25MessageType.M252Response, message, false, false);
                             if (m252Wasnt1AlreadySavedInTheDb || doSamstemming)
                             {
                                 m252Tuple = new Tuple<M252.LegemidlerIBruk, DateTime>(message.FindSingleDocument<M252.LegemidlerIBruk>(), message.MsgInfo.GenDate);
@@ -184,7 +184,7 @@ namespace FM.Core.Businesslogic.ReseptFormidler
                                 m25MessageType = M25MessageType.M253Response;
                                 continue;
                             }
-                            var m253Wasnt1AlreadySavedInTheDb = m25MessagesRepository.RegisterM25Message(patientId, M25MessageType.M253Response, message, false);
+                            var m253Wasnt1AlreadySavedInTheDb = m25MessagesRepository.RegisterM25Message(patientId, M25MessageType.M253Response, message, false, false);
                             if (m253Wasnt1AlreadySavedInTheDb || doSamstemming)
                             {
                                 m253Tuple = new Tuple<M253.LegemidlerIBruk, DateTime>(message.FindSingleDocument<M253.LegemidlerIBruk>(), message.MsgInfo.GenDate);
@@ -581,7 +581,7 @@ namespace FM.Core.Businesslogic.ReseptFormidler
             {
                 // Keeps unanswered questions and every message from the doctor, answered or not.
                 // Returns null rather than an empty list when nothing qualifies.
-                var spt = sporsmal.Where(s => s.Svar == null || s.Kode == PrescriptionQuestionTypes.MessageFromDoctor);
+                var spt = sporsmal.Where(s => s.Svar == null || s.Kode?.V == PrescriptionQuestionTypes.MessageFromDoctor.V);
 
                 if (spt.Any())
                 {

@@ -91,45 +91,45 @@ namespace FM.Core.Businesslogic.ReseptFormidler
             // you are implicitly also declining/accepting all other propositions of legacy type
 
             // accept a renew -> decline all others
-            if (question.Type == PrescriptionQuestionTypes.ShouldBeRenewed)
+            if (question.Type?.V == PrescriptionQuestionTypes.ShouldBeRenewed.V)
             {
                 // The Any check only skips an empty loop; the Where below uses the same filter.
-                if (item.Questions.Any(x => (x.Type == PrescriptionQuestionTypes.ShouldBeStopped || x.Type == PrescriptionQuestionTypes.ShouldBeIncludedInLib) && x.Answer == null))
+                if (item.Questions.Any(x => (x.Type?.V == PrescriptionQuestionTypes.ShouldBeStopped.V || x.Type?.V == PrescriptionQuestionTypes.ShouldBeIncludedInLib.V) && x.Answer == null))
                 {
                     var stopOrAddQuestions = item.Questions.
-                        Where(q => (q.Type == PrescriptionQuestionTypes.ShouldBeStopped || q.Type == PrescriptionQuestionTypes.ShouldBeIncludedInLib) && q.Answer == null)
+                        Where(q => (q.Type?.V == PrescriptionQuestionTypes.ShouldBeStopped.V || q.Type?.V == PrescriptionQuestionTypes.ShouldBeIncludedInLib.V) && q.Answer == null)
                         .ToList();
                     foreach (var renewQuestion in stopOrAddQuestions)
                     {
                         // answer as accepted if it's an 'included' question, since Renew means declining stop and prescribing anyway
-                        renewQuestion.Answer = new PrescriptionAnswer { Accepted = renewQuestion.Type == PrescriptionQuestionTypes.ShouldBeIncludedInLib, Type = renewQuestion.Type == PrescriptionQuestionTypes.ShouldBeIncludedInLib ? PrescriptionAnswerTypes.ItemAddedToVib : PrescriptionAnswerTypes.ItemNotStopped, Timestamp = clock.Now };
+                        renewQuestion.Answer = new PrescriptionAnswer { Accepted = renewQuestion.Type?.V == PrescriptionQuestionTypes.ShouldBeIncludedInLib.V, Type = renewQuestion.Type?.V == PrescriptionQuestionTypes.ShouldBeIncludedInLib.V ? PrescriptionAnswerTypes.ItemAddedToVib : PrescriptionAnswerTypes.ItemNotStopped, Timestamp = clock.Now };
                     }
                 }
             }
             // accept a stop -> decline all others
-            else if (question.Type == PrescriptionQuestionTypes.ShouldBeStopped)
+            else if (question.Type?.V == PrescriptionQuestionTypes.ShouldBeStopped.V)
             {
-                if (item.Questions.Any(x => (x.Type == PrescriptionQuestionTypes.ShouldBeRenewed || x.Type == PrescriptionQuestionTypes.ShouldBeIncludedInLib) && x.Answer == null))
+                if (item.Questions.Any(x => (x.Type?.V == PrescriptionQuestionTypes.ShouldBeRenewed.V || x.Type?.V == PrescriptionQuestionTypes.ShouldBeIncludedInLib.V) && x.Answer == null))
                 {
                     var renewOrAddQuestions = item.Questions.
-                        Where(q => (q.Type == PrescriptionQuestionTypes.ShouldBeRenewed || q.Type == PrescriptionQuestionTypes.ShouldBeIncludedInLib) && q.Answer == null)
+                        Where(q => (q.Type?.V == PrescriptionQuestionTypes.ShouldBeRenewed.V || q.Type?.V == PrescriptionQuestionTypes.ShouldBeIncludedInLib.V) && q.Answer == null)
                         .ToList();
                     foreach (var stopQuestion in renewOrAddQuestions)
                     {
                         // answer as declined if it's an 'included' question, since Stop means declining renew
-                        stopQuestion.Answer = new PrescriptionAnswer { Accepted = false, Type = stopQuestion.Type == PrescriptionQuestionTypes.ShouldBeIncludedInLib ? PrescriptionAnswerTypes.ItemNotAddedToVib : PrescriptionAnswerTypes.ItemNotRenewed, Timestamp = clock.Now };
+                        stopQuestion.Answer = new PrescriptionAnswer { Accepted = false, Type = stopQuestion.Type?.V == PrescriptionQuestionTypes.ShouldBeIncludedInLib.V ? PrescriptionAnswerTypes.ItemNotAddedToVib : PrescriptionAnswerTypes.ItemNotRenewed, Timestamp = clock.Now };
                     }
                 }
             }
             // accept an include -> decline a stop question
-            else if (question.Type == PrescriptionQuestionTypes.ShouldBeIncludedInLib)
+            else if (question.Type?.V == PrescriptionQuestionTypes.ShouldBeIncludedInLib.V)
             {
                 // Accepting an include leaves open renew questions untouched; only stop questions
                 // conflict with it.
-                if (item.Questions.Any(x => x.Type == PrescriptionQuestionTypes.ShouldBeStopped && x.Answer == null))
+                if (item.Questions.Any(x => x.Type?.V == PrescriptionQuestionTypes.ShouldBeStopped.V && x.Answer == null))
                 {
                     var stopQuestions = item.Questions.
-                        Where(q => q.Type == PrescriptionQuestionTypes.ShouldBeStopped && q.Answer == null)
+                        Where(q => q.Type?.V == PrescriptionQuestionTypes.ShouldBeStopped.V && q.Answer == null)
                         .ToList();
                     foreach (var stopQuestion in stopQuestions)
                     {
@@ -156,7 +156,7 @@ namespace FM.Core.Businesslogic.ReseptFormidler
             // Must be decided from the status computed before this question is answered, since
             // answering the include question removes the New status. Rejecting a renew question
             // never counts as rejecting a new item, even while the status is New.
-            var rejectNew = vibItem.MultidoseStatus == MultidoseProposedLibStatus.New && (question == null || question.Type != PrescriptionQuestionTypes.ShouldBeRenewed);
+            var rejectNew = vibItem.MultidoseStatus == MultidoseProposedLibStatus.New && (question == null || question.Type?.V != PrescriptionQuestionTypes.ShouldBeRenewed.V);
 
             if (question != null)
             {
@@ -172,9 +172,9 @@ namespace FM.Core.Businesslogic.ReseptFormidler
             // handle NOT accepted 'Ny' propositions: if the user is REJECTING a ny, then automatically reject any stop questions
             if (rejectNew)
             {
-                if (vibItem.Questions.Any(x => x.Answer == null && x.Type == PrescriptionQuestionTypes.ShouldBeStopped))
+                if (vibItem.Questions.Any(x => x.Answer == null && x.Type?.V == PrescriptionQuestionTypes.ShouldBeStopped.V))
                 {
-                    var stopQuestions = vibItem.Questions.Where(x => x.Answer == null && x.Type == PrescriptionQuestionTypes.ShouldBeStopped).ToList();
+                    var stopQuestions = vibItem.Questions.Where(x => x.Answer == null && x.Type?.V == PrescriptionQuestionTypes.ShouldBeStopped.V).ToList();
                     // These stop questions are marked accepted with a fake-question answer type,
                     // since the item goes away when the new proposal is rejected.
                     stopQuestions.ForEach(x => x.Answer = new PrescriptionAnswer { Accepted = true, Type = PrescriptionAnswerTypesForFakeQuestions.StopQuestionAnswered, Timestamp = clock.Now });
@@ -182,11 +182,11 @@ namespace FM.Core.Businesslogic.ReseptFormidler
             }
 
             //handle NOT accepted propositions TO add: if the user is REJECTING a proposition about including the item in the liste/vib, then automatically refuse all conflicting renew-questions
-            if (question != null && question.Type == PrescriptionQuestionTypes.ShouldBeIncludedInLib)
+            if (question != null && question.Type?.V == PrescriptionQuestionTypes.ShouldBeIncludedInLib.V)
             {
-                if (vibItem.Questions.Any(x => x.Answer == null && x.Type == PrescriptionQuestionTypes.ShouldBeRenewed))
+                if (vibItem.Questions.Any(x => x.Answer == null && x.Type?.V == PrescriptionQuestionTypes.ShouldBeRenewed.V))
                 {
-                    var renewQuestions = vibItem.Questions.Where(x => x.Answer == null && x.Type == PrescriptionQuestionTypes.ShouldBeRenewed).ToList();
+                    var renewQuestions = vibItem.Questions.Where(x => x.Answer == null && x.Type?.V == PrescriptionQuestionTypes.ShouldBeRenewed.V).ToList();
                     renewQuestions.ForEach(x => x.Answer = new PrescriptionAnswer { Accepted = false, Type = PrescriptionAnswerTypes.ItemNotRenewed, Timestamp = clock.Now });
                 }
             }
@@ -254,10 +254,10 @@ namespace FM.Core.Businesslogic.ReseptFormidler
         /// </summary>
         public CodedString GetMultidoseStatus(EnkeltoppforingLIB eVib)
         {
-            if (eVib.Sporsmal.Any(x => x.Kode == PrescriptionQuestionTypes.ShouldBeIncludedInLib)) return MultidoseProposedLibStatus.New;
-            if (eVib.Sporsmal.Any(x => x.Kode == PrescriptionQuestionTypes.ShouldBeStopped)) return MultidoseProposedLibStatus.Stop;
-            if (eVib.Sporsmal.Any(x => x.Kode == PrescriptionQuestionTypes.ShouldBeRenewed)) return MultidoseProposedLibStatus.Renew;
-            if (eVib.Sporsmal.Any(x => x.Kode == PrescriptionQuestionTypes.OtherQuestion)) return MultidoseProposedLibStatus.Question;
+            if (eVib.Sporsmal.Any(x => x.Kode?.V == PrescriptionQuestionTypes.ShouldBeIncludedInLib.V)) return MultidoseProposedLibStatus.New;
+            if (eVib.Sporsmal.Any(x => x.Kode?.V == PrescriptionQuestionTypes.ShouldBeStopped.V)) return MultidoseProposedLibStatus.Stop;
+            if (eVib.Sporsmal.Any(x => x.Kode?.V == PrescriptionQuestionTypes.ShouldBeRenewed.V)) return MultidoseProposedLibStatus.Renew;
+            if (eVib.Sporsmal.Any(x => x.Kode?.V == PrescriptionQuestionTypes.OtherQuestion.V)) return MultidoseProposedLibStatus.Question;
             return null;
         }
 
@@ -269,16 +269,16 @@ namespace FM.Core.Businesslogic.ReseptFormidler
         public CodedString GetMultidoseStatus(VibItem vibItem)
         {
             if (vibItem.Questions.Any(x => x.Answer == null &&
-                (x.Type == PrescriptionQuestionTypes.ShouldBeIncludedInLib || x.Type == PrescriptionQuestionTypes.ProposedToAddWithoutQuestion)))
+                (x.Type?.V == PrescriptionQuestionTypes.ShouldBeIncludedInLib.V || x.Type?.V == PrescriptionQuestionTypes.ProposedToAddWithoutQuestion.V)))
                 return MultidoseProposedLibStatus.New;
             
-            if (vibItem.Questions.Any(x => x.Answer == null && x.Type == PrescriptionQuestionTypes.ShouldBeStopped))
+            if (vibItem.Questions.Any(x => x.Answer == null && x.Type?.V == PrescriptionQuestionTypes.ShouldBeStopped.V))
                 return MultidoseProposedLibStatus.Stop;
             
-            if (vibItem.Questions.Any(x => x.Answer == null && x.Type == PrescriptionQuestionTypes.ShouldBeRenewed))
+            if (vibItem.Questions.Any(x => x.Answer == null && x.Type?.V == PrescriptionQuestionTypes.ShouldBeRenewed.V))
                 return MultidoseProposedLibStatus.Renew;
             
-            if (vibItem.Questions.Any(x => x.Answer == null && x.Type == PrescriptionQuestionTypes.OtherQuestion))
+            if (vibItem.Questions.Any(x => x.Answer == null && x.Type?.V == PrescriptionQuestionTypes.OtherQuestion.V))
                 return MultidoseProposedLibStatus.Question;
 
             if (vibItem.Questions.Any() && vibItem.Questions.All(x => x.Answer != null)) return MultidoseProposedLibStatus.Handled;

@@ -71,7 +71,7 @@ namespace FM.Core.Businesslogic.ReseptFormidler
                             // A local item is created only when the prescription id is blank or is
                             // not yet stored. Otherwise the stored item is loaded below.
                             if (string.IsNullOrWhiteSpace(line.External.ReseptId) ||
-                                !vibItemRepository.ValidateSingleReseptIdUniqueness(line.External.ReseptId))
+                                !vibItemRepository.ValidateSingleReseptIdUniqueness(line.External.ReseptId, true))
                             {
                                 VibItem headOfHistoryChain = line.External.LibId == null ? null : vibItemRepository.LoadHeadOfHistoryChainByExternalId(line.External.LibId.Value);
                                 bool alreadyUpdatedOrCancelled = false;
@@ -88,7 +88,7 @@ namespace FM.Core.Businesslogic.ReseptFormidler
                                 if (!alreadyUpdatedOrCancelled)
                                 {
                                     result.NeedsLibRefresh |= createVibItemFromEnkeltoppforingVib.CreateVibItem(enkeltoppforingLib, !isUpdateOrRecreatedCancelled,
-                                                                                                                 patient.Id);
+                                                                                                                 patient.Id, isRegisteringAsLibAns);
                                 }
                             }
 
@@ -113,12 +113,12 @@ namespace FM.Core.Businesslogic.ReseptFormidler
                                 vibItemFromMessage.Questions = line.External.PrescriptionQuestions ?? new List<PrescriptionQuestion>();
                                 // The include-in-Lib question is added only once. Its sender is
                                 // the prescriber for M251 and the pharmacy for M25.
-                                if (vibItemFromMessage.Questions.All(y => y.Type != PrescriptionQuestionTypes.ShouldBeIncludedInLib))
+                                if (vibItemFromMessage.Questions.All(y => y.Type?.V != PrescriptionQuestionTypes.ShouldBeIncludedInLib.V))
                                 {
                                     vibItemFromMessage.Questions.Add(new PrescriptionQuestion
                                     {
                                         Id = SequentialGuid.NewGuid(),
-                                        Type = PrescriptionQuestionTypes.ShouldBeIncludedInLib,
+                                        Type = PrescriptionQuestionTypes.ShouldBeIncludedInLib.ToQuestionType(),
                                         Timestamp = clock.Now,
                                         Pharmacy = m251Date != null ? null : pharmacyHerId,
                                         Pll = m251Date != null ? line.External.PrescribedBy : null,
@@ -130,9 +130,9 @@ namespace FM.Core.Businesslogic.ReseptFormidler
                                 {
                                     // For M251, a stopped entry answers every open renewal
                                     // question with "not renewed".
-                                    if (vibItemFromMessage.Questions.Any(y => y.Type == PrescriptionQuestionTypes.ShouldBeRenewed) && enkeltoppforingLib.Seponering != null)
+                                    if (vibItemFromMessage.Questions.Any(y => y.Type?.V == PrescriptionQuestionTypes.ShouldBeRenewed.V) && enkeltoppforingLib.Seponering != null)
                                     {
-                                        foreach (PrescriptionQuestion q in vibItemFromMessage.Questions.Where(y => y.Type == PrescriptionQuestionTypes.ShouldBeRenewed))
+                                        foreach (PrescriptionQuestion q in vibItemFromMessage.Questions.Where(y => y.Type?.V == PrescriptionQuestionTypes.ShouldBeRenewed.V))
                                         {
                                             q.Answer = new PrescriptionAnswer
                                             {
@@ -243,7 +243,7 @@ namespace FM.Core.Businesslogic.ReseptFormidler
                                                           new PrescriptionQuestion
                                                           {
                                                                   Id = SequentialGuid.NewGuid(),
-                                                                  Type = PrescriptionQuestionTypes.FakeConfirmAutoStop,
+                                                                  Type = PrescriptionQuestionTypes.FakeConfirmAutoStop.ToQuestionType(),
                                                                   Timestamp = m251Date ?? clock.Now,
                                                                   Pharmacy = m251Date != null ? null : pharmacyHerId,
                                                                   Pll = !string.IsNullOrWhiteSpace(stopInfoName) ? stopInfoName : m251Date != null ? line.External.PrescribedBy : null,

@@ -14,6 +14,7 @@ using FM.Core.Businesslogic.Samstemming;
 using FM.Core.Businesslogic.StateMachine;
 using FM.Core.Repositories;
 using PatientLimitedInfo = VALMEBEX.Common.DataModel.PatientLimitedInfo;
+using CV = FM.Common.DataModel.AppRec.V2004_11_20.CV;
 
 namespace FM.Core.Businesslogic.ReseptFormidler
 {

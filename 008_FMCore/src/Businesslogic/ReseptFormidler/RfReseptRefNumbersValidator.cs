@@ -67,7 +67,7 @@ namespace FM.Core.Businesslogic.ReseptFormidler
             {
                 VibItemsFromFm = (from libItem in rfLookupResponse.Samstemming.LibItems
                     where libItem.Local?.LocalLibItemInfo != null
-                    select libItem.Local.LocalLibItemInfo).ToList(),
+                    select libItem.Local.LocalLibItemInfo).ToList<VibItemInfoBase>(),
                 VibItemsFromRf = rfLookupResponse.Samstemming.VibItemsFromM96,
                 ReferenceNumbers = newReferenceNumbers
             };

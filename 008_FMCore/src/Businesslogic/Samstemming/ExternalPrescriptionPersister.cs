@@ -101,8 +101,7 @@ namespace FM.Core.Businesslogic.Samstemming
                     // An item's own source is kept, and the call's source fills it only when it is
                     // missing.
                     vibItem.ItemSource = vibItem.ItemSource ?? source;
-                    vibItemRepository.Update(vibItem, VibItemUpdateFlags.PersistM1Document, false,
-                        inPrescribingProcess: true, persistingM96Order: true);
+                    vibItemRepository.Update(vibItem, VibItemUpdateFlags.PersistM1Document, false);
 
                     if (vibItem.SlvApplicationStatus != null)
                     {
@@ -116,7 +115,7 @@ namespace FM.Core.Businesslogic.Samstemming
                     if (canLink)
                     {
                         vibLinker.LinkRemoteItemsAutomatically(patient.Id,
-                            vibItem.Id, linkable.Id, vibItem.ExternalId, isMdAndLocal: patient.HasLocalMultidoseDoctor);
+                            vibItem.Id, linkable.Id, vibItem.ExternalId, userIsLibAnsvarlig: patient.HasLocalMultidoseDoctor);
                     }
                 }
             }
@@ -128,7 +127,7 @@ namespace FM.Core.Businesslogic.Samstemming
         /// </summary>
         public PersistM25Result PersistM25Message(PatientItem patient, object m25, IList<VibItem> vibItemsFromRf,
             bool isAsync, bool fromKj, bool isRegisteringAsLibansvarlig, Common.DataModel.MsgHead.V2006_05_24.MsgHead m25MsgHead, 
-            bool m25WasNeverProcessedBefore, IList<EnkeltoppforingLIB> stoppedList, 
+            bool m25WasNeverProcessedBefore, IList<FM.Common.DataModel.M251.V2013_10_08.EnkeltoppforingLIB> stoppedList, 
             bool persistStopInfo, DateTime? m25Date)
         {
             var returnInfo = new PersistM25Result { MessageType = M25MessageType.M251 };
@@ -295,7 +294,7 @@ namespace FM.Core.Businesslogic.Samstemming
                     // discarded.
                     if (!existingFromRfVibItem.InVib && VibItemStates.IsInPendingM5State(existingFromRfVibItem.CurrentState))
                     {
-                        var undoneVibItem = vibItemRepository.Undo(existingFromRfVibItem.Id,inPrescribingProcess: true);
+                        var undoneVibItem = vibItemRepository.Undo(existingFromRfVibItem.Id);
 
                         vibItemsFromRf[vibItemsFromRf.IndexOf(existingFromRfVibItem)].CurrentState =
                             undoneVibItem.CurrentState;
@@ -314,8 +313,7 @@ namespace FM.Core.Businesslogic.Samstemming
                     if (anyChange)
                     {
                         existingFromRfVibItem.ItemSource = source;
-                        vibItemRepository.Update(existingFromRfVibItem, VibItemUpdateFlags.None,
-                            persistingM1Document: true, inPrescribingProcess: true);
+                        vibItemRepository.Update(existingFromRfVibItem, VibItemUpdateFlags.None);
                     }
                 }
 
@@ -365,7 +363,7 @@ namespace FM.Core.Businesslogic.Samstemming
                                                     PrescriptionType.RegistrationOnly || existingStatus)) &&
                                            (!existingVibItem.InVib ||
                                             existingVibItem.PrescriptionCreateTime <
-                                            items[i].PrescriptionIssueDate.GetValueOrDefault())
+                                            items[i].PrescriptionIssueDate)
                                                ? Utilities.KeyLibItemPropertiesDiffer(existingVibItem, incomingVibItem)
                                                : true;
 
@@ -403,8 +401,7 @@ namespace FM.Core.Businesslogic.Samstemming
                         incomingVibItem.Id = SequentialGuid.NewGuid();
 
                     incomingVibItem.ItemSource = source;
-                    vibItemRepository.Update(incomingVibItem, VibItemUpdateFlags.PersistM1Document,
-                        inPrescribingProcess: true, persistingM96Order: true);
+                    vibItemRepository.Update(incomingVibItem, VibItemUpdateFlags.PersistM1Document);
                     items[i].ExternalVibItem =
                         vibWrapper.WrapSingleVibItem(incomingVibItem, patient.LimitedInfo,lastKnownM96Query);
                     items[i].InternalId = incomingVibItem.Id;
@@ -442,7 +439,7 @@ namespace FM.Core.Businesslogic.Samstemming
                                 if (existingVib != null)
                                 {
                                     vibItemsFromRf[vibItemsFromRf.IndexOf(existingVib)] =
-                                        vibItemRepository.LoadVibItemById(existingVib.Id, expandedLoad: true);
+                                        vibItemRepository.LoadVibItemById(existingVib.Id);
                                 }
 
                                 // After the relink, the existing item is reloaded as the chain
@@ -456,7 +453,7 @@ namespace FM.Core.Businesslogic.Samstemming
                                 // The session item is rebuilt from the linked result, replacing
                                 // the converted incoming data for the rest of this iteration.
                                 items[i] = samstemmingConverter.FromLibItemInfo(lRes.NewItem as LibItemInfo,
-                                    fromM25: true, inRf: true, patientId: patient.Id, fromRf: false);
+                                    fromM96: false, fromM25: true, patientId: patient.Id);
                             }
                             else if (items[i].LibId != null && existingVibItem.ExternalId == null)
                             {
@@ -512,7 +509,7 @@ namespace FM.Core.Businesslogic.Samstemming
                     // With no register copy, the source falls back to the existing item's source,
                     // then the stored source for the prescription id, then the computed source.
                     var currentSource = existingFromRfVibItem == null
-                        ? existingSource ?? vibItemRepository.GetKnownItemSource(items[i].ReseptId)
+                        ? existingSource ?? vibItemRepository.GetKnownItemSource(items[i].ReseptId, false, false, false)
                         : source;
 
                     if (currentSource == null)
@@ -567,7 +564,7 @@ namespace FM.Core.Businesslogic.Samstemming
                                 if (existingVib != null)
                                 {
                                     vibItemsFromRf[vibItemsFromRf.IndexOf(existingVib)] =
-                                        vibItemRepository.LoadVibItemById(existingVib.Id, expandedLoad: true);
+                                        vibItemRepository.LoadVibItemById(existingVib.Id);
                                 }
 
                                 existingVibItem = incomingVibItem.ExternalId.HasValue
@@ -590,16 +587,15 @@ namespace FM.Core.Businesslogic.Samstemming
                                     if (prevVibItem.TreatmentStop == null && incomingVibItem.TreatmentStop != null)
                                     {
                                         prevVibItem.TreatmentStop = incomingVibItem.TreatmentStop;
-                                        vibItemRepository.Update(prevVibItem, VibItemUpdateFlags.PersistM1Document,
-                                            inPrescribingProcess: true);
+                                        vibItemRepository.Update(prevVibItem, VibItemUpdateFlags.PersistM1Document);
                                     }
 
                                     var lRes = vibLinker.LinkToVibItem(existingVibItem.Id, prevVibItem.Id, false, isRemoteItem, null, "", patient.Id, null, false,
-                                        isMdAndLocal: localMultidoseDoctor);
+                                        userIsLibansvarlig: localMultidoseDoctor);
                                     if (lRes?.NewItem != null)
                                     {
                                         items[i] = samstemmingConverter.FromLibItemInfo(lRes.NewItem as LibItemInfo,
-                                            fromM25: true, inRf: true, patientId: patient.Id, fromRf: false);
+                                            fromM96: false, fromM25: true, patientId: patient.Id);
                                         items[i].IncomingVibItem =
                                             vibItemRepository.LoadVibItemById(prevVibItem.Id, false);
                                     }
@@ -614,16 +610,15 @@ namespace FM.Core.Businesslogic.Samstemming
                                     var m1 = reseptGenerator.CreateM1FromReseptDokLegemiddel(patient.Patient, items[i].ReseptDokLegemiddel);
                                     incomingVibItem.UpdateM1(m1);
                                     incomingVibItem.Id = SequentialGuid.NewGuid();
-                                    vibItemRepository.Update(incomingVibItem, VibItemUpdateFlags.PersistM1Document,
-                                        inPrescribingProcess: true, persistingM96Order: true);
+                                    vibItemRepository.Update(incomingVibItem, VibItemUpdateFlags.PersistM1Document);
 
 
                                     var lRes = vibLinker.LinkToVibItem(existingVibItem.Id, incomingVibItem.Id, false, existingVibItem.InVib, null, "", patient.Id, null, false
-                                        , isMdAndLocal: localMultidoseDoctor);
+                                        , userIsLibansvarlig: localMultidoseDoctor);
                                     if (lRes?.NewItem != null)
                                     {
                                         items[i] = samstemmingConverter.FromLibItemInfo(lRes.NewItem as LibItemInfo,
-                                            fromM25: true, inRf: true, patientId: patient.Id, fromRf: false);
+                                            fromM96: false, fromM25: true, patientId: patient.Id);
                                         items[i].IncomingVibItem =
                                             vibItemRepository.LoadVibItemById(prevVibItem.Id, false);
                                     }
@@ -701,7 +696,7 @@ namespace FM.Core.Businesslogic.Samstemming
                 {
                     if (incomingIsStop || persistedItem.PrescriptionType == PrescriptionType.RegistrationOnly && persistedIsStop)
                     {
-                        reseptStopper.Stop(persistedItem.Id, "", SeponeringReasonM25.TreatmentFinished, sItem.TreatmentStop.StopDate);
+                        reseptStopper.Stop(persistedItem.Id, "", SeponeringReasonM25.TreatmentFinished, sItem.TreatmentStop.StopDate, false, RecallReasonCodes.None);
                         return;
                     }
                 }
@@ -779,7 +774,7 @@ namespace FM.Core.Businesslogic.Samstemming
 
                         persistedItem.TreatmentStop = treatmentStop;
                         persistedItem.ItemSource = presumedItemSource;
-                        vibItemRepository.Update(persistedItem, inPrescribingProcess: true);
+                        vibItemRepository.Update(persistedItem, VibItemUpdateFlags.None);
                     }
 
                     // The register copy gets the stop separately unless it is the same record that
@@ -791,7 +786,7 @@ namespace FM.Core.Businesslogic.Samstemming
                         inRfM25Prescription.TreatmentStop = treatmentStop;
                         inRfM25Prescription.AutomaticallyStopped = treatmentStop.IsStopped(clock, true);
                         inRfM25Prescription.ItemSource = presumedItemSource;
-                        vibItemRepository.Update(inRfM25Prescription, inPrescribingProcess: true);
+                        vibItemRepository.Update(inRfM25Prescription, VibItemUpdateFlags.None);
                         var extId = (inRfM25Prescription.ExternalId ?? persistedItem.ExternalId);
                         if (extId != null)
                         {
@@ -805,14 +800,14 @@ namespace FM.Core.Businesslogic.Samstemming
                     {
                         prevHead.TreatmentStop = treatmentStop;
                         prevHead.AutomaticallyStopped = persistedItem.AutomaticallyStopped = treatmentStop.IsStopped(clock, true);
-                        vibItemRepository.Update(prevHead, inPrescribingProcess: true);
+                        vibItemRepository.Update(prevHead, VibItemUpdateFlags.None);
                         sItem.MatchedItemStopUpdatedInSession = true;
                     }
                 }
                 else if (storeAsStopped)
                 {
                     persistedItem.TreatmentStop = sItem.TreatmentStop;
-                    vibItemRepository.Update(persistedItem, inPrescribingProcess: true);
+                    vibItemRepository.Update(persistedItem, VibItemUpdateFlags.None);
                 }
 
                 // The external view always shows the incoming stop date, whichever records were
@@ -845,10 +840,9 @@ namespace FM.Core.Businesslogic.Samstemming
                     // The item is always stored outside the local list. It is then reloaded
                     // through its previous item for the returned view.
                     newVibItem.InVib = false;
-                    vibItemRepository.Update(newVibItem, VibItemUpdateFlags.PersistM1Document,
-                        inPrescribingProcess: true, persistingM96Order: true);
+                    vibItemRepository.Update(newVibItem, VibItemUpdateFlags.PersistM1Document);
                     result = samstemmingConverter.FromVibItem(
-                        vibItemRepository.LoadPreviousVibItemById(newVibItem.Id), patientLimitedInfo, lastKnownM96Query, inRf: true);
+                        vibItemRepository.LoadPreviousVibItemById(newVibItem.Id), patientLimitedInfo, lastKnownM96Query, isExternal: true);
                     result.FromM25 = true;
                 }
             }
@@ -870,7 +864,7 @@ namespace FM.Core.Businesslogic.Samstemming
                 // A reservation flag limits the removal pass below to the current user's items.
                 fromMessageForNotification = m96Processor.M96Message.Pasientreservasjon == true;
                 m96Items = vibItemBuilder.ConvertAndCreateVibItemForExternalResept(
-                    patient.Id, m96Processor, m96Message.MsgInfo.GenDate, true, null, CodingSystems.ItemSource.Rf);
+                    patient.Id, m96Processor, m96Message.MsgInfo.GenDate, true, null, CodingSystems.ItemSource.Rf, null, false);
 
                 var idChains = new ReseptIdChains();
                 
@@ -896,7 +890,7 @@ namespace FM.Core.Businesslogic.Samstemming
                                     {
                                         var merge = vibLinker.LinkRemoteItemsAutomatically(
                                             patient.Id, headItem.Id, currentHead.Id, headItem.ExternalId,
-                                            isMdAndLocal: patient.CurrentMultidoseDoctor?.LocalUser != null);
+                                            userIsLibAnsvarlig: patient.CurrentMultidoseDoctor?.LocalUser != null);
                                         if (merge != null)
                                         {
                                             m96Items[i] = merge;
@@ -944,7 +938,7 @@ namespace FM.Core.Businesslogic.Samstemming
 
                                             var merge = vibLinker.LinkRemoteItemsAutomatically(
                                                 patient.Id, headItem.Id, existing.Id, headItem.ExternalId,
-                                                isMdAndLocal: patient.CurrentMultidoseDoctor?.LocalUser != null);
+                                                userIsLibAnsvarlig: patient.CurrentMultidoseDoctor?.LocalUser != null);
                                             if (merge != null)
                                             {
                                                 var m25 = (CodingSystems.ItemSource.FromM25(merge.ItemSource) || CodingSystems.ItemSource.FromM25(existing.ItemSource));
@@ -983,7 +977,7 @@ namespace FM.Core.Businesslogic.Samstemming
             // given the live list.
             var m96ItemsClone = new List<VibItem>(m96Items);
 
-            rfFmVibComparer.CompareAndUpdate(m96Items, existingFromRfInVib, patient.Id);
+            rfFmVibComparer.CompareAndUpdate(m96Items, existingFromRfInVib, patient.Id, true);
 
             // Active, future-stopped, pending-recall and stopped-in-register items whose
             // prescription id is absent from the message are candidates for NotInRf.

@@ -425,7 +425,7 @@ namespace FM.Core.Businesslogic.Samstemming
 				false,
 				preventRecalls,
 				patientId: patient.Id,
-				isOutpatientUser: patient?.CurrentMultidoseDoctor?.LocalUser != null,
+				userIsLibansvarlig: patient?.CurrentMultidoseDoctor?.LocalUser != null,
 				keepPrescriptionTypeOnDischarge: keepPrescriptionTypeOnDischarge);
 		}
 

@@ -308,7 +308,7 @@ namespace FM.Core.Businesslogic.Samstemming
 
 
                 //Convert from VibItem to Samstemming if matched
-                var match = historyMatch != null ? converters.FromVibItem(historyMatch, patientLimitedInfo, lastM96Query, forMatching:false) : null;
+                var match = historyMatch != null ? converters.FromVibItem(historyMatch, patientLimitedInfo, lastM96Query, isExternal: false) : null;
 
                 if (match != null)
                 {
@@ -365,7 +365,7 @@ namespace FM.Core.Businesslogic.Samstemming
                             historyMatch = headOfChain;//In practice this must mean that head of chain cannot be externally mathced, otherwise it would have been merged in
                     }
 
-                    match = historyMatch != null ? converters.FromVibItem(historyMatch, patientLimitedInfo, lastM96Query, forMatching: false) : null;
+                    match = historyMatch != null ? converters.FromVibItem(historyMatch, patientLimitedInfo, lastM96Query, isExternal: false) : null;
                 }
 
                 if (match != null)

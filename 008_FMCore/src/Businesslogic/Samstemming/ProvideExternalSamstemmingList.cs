@@ -137,7 +137,7 @@ namespace FM.Core.Businesslogic.Samstemming
                             }
 
                             m25Match.CanRecall = converters.CanRecall(m25Match, patient.LimitedInfo);
-                            m25Match.PrescriptionNode = new PrescriptionNode(m96VibItem.M1ConvertedClone, m96VibItem.PublicMsgHead);
+                            m25Match.PrescriptionNode = new PrescriptionNode(m96VibItem.M1ConvertedClone, m96VibItem.PublicMsgHead, null);
                             m25Match.HasSignedM1 = m96VibItem.M1ConvertedClone?.Signature != null;
 
                             if (newBaseLib != null)
@@ -169,7 +169,7 @@ namespace FM.Core.Businesslogic.Samstemming
                         }
                         else
                         {
-                            SamstemmingItem samstemmingItem = converters.FromVibItem(m96VibItem, patient.LimitedInfo, lastM95Time);
+                            SamstemmingItem samstemmingItem = converters.FromVibItem(m96VibItem, patient.LimitedInfo, lastM95Time, true);
 
                             // IsLib is always true at this point; only a null from the converter
                             // stops the add.

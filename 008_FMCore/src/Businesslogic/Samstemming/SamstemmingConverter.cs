@@ -103,7 +103,7 @@ namespace FM.Core.Businesslogic.Samstemming
                     // EVibElement can serve both M251 and M252 entries.
                     var item = (M25.EnkeltoppforingLIB)x;
                     var resept = Utilities.ConvertReseptDokLegemiddel(x.ReseptDokLegemiddelB64, this.converter);
-                    var incomingVibItem = this.createVibItemFromEnkeltoppforingVib.CreateUnpersistedVibItem(item, patient, true, VibItemStates.NotInRf, null);
+                    var incomingVibItem = this.createVibItemFromEnkeltoppforingVib.CreateUnpersistedVibItem(item, patient, true, VibItemStates.NotInRf, null, null);
                     // The matching local or external item decides InternalId, delivery data and
                     // history. Without a match, a new sequential Guid is used.
                     var externalVibItem = LoadExternalVibItemByMessageId(incomingVibItem, patient.LimitedInfo, lastKnownM96Query, x.ReseptId);
@@ -128,7 +128,7 @@ namespace FM.Core.Businesslogic.Samstemming
                         IncomingVibItem = incomingVibItem,
                         ExternalVibItem = externalVibItem,
                         IsHeadOfHistoryChain = true,
-                        PrescriptionNode = new PrescriptionNode(incomingVibItem?.M1ConvertedClone, incomingVibItem?.PublicMsgHead),
+                        PrescriptionNode = new PrescriptionNode(incomingVibItem?.M1ConvertedClone, incomingVibItem?.PublicMsgHead, null),
                         HasSignedM1 = incomingVibItem?.M1ConvertedClone?.Signature != null,
                         FromKj = fromKj,
                         PrescribedDate = x.DatoOppstart,
@@ -255,7 +255,7 @@ namespace FM.Core.Businesslogic.Samstemming
                         IncomingVibItem = incomingVibItem,
                         ExternalVibItem = externalVibItem,
                         IsHeadOfHistoryChain = true,
-                        PrescriptionNode = new PrescriptionNode(incomingVibItem?.M1ConvertedClone, incomingVibItem?.PublicMsgHead),
+                        PrescriptionNode = new PrescriptionNode(incomingVibItem?.M1ConvertedClone, incomingVibItem?.PublicMsgHead, null),
                         HasSignedM1 = incomingVibItem?.M1ConvertedClone?.Signature != null,
                         FromKj = fromKj,
                         PrescribedDate = x.DatoOppstart,
@@ -302,7 +302,7 @@ namespace FM.Core.Businesslogic.Samstemming
                         IncomingVibItem = incomingVibItem,
                         ExternalVibItem = externalVibItem,
                         IsHeadOfHistoryChain = true,
-                        PrescriptionNode = new PrescriptionNode(incomingVibItem?.M1ConvertedClone, incomingVibItem?.PublicMsgHead),
+                        PrescriptionNode = new PrescriptionNode(incomingVibItem?.M1ConvertedClone, incomingVibItem?.PublicMsgHead, null),
                         HasSignedM1 = incomingVibItem?.M1ConvertedClone?.Signature != null,
                         FromKj = fromKj,
                         PrescribedDate = x.DatoOppstart,
@@ -510,7 +510,7 @@ namespace FM.Core.Businesslogic.Samstemming
                 DiscardComment = libItemInfo.DiscardComment,
                 IsRemoved = libItemInfo.IsRemovedLocally,
                 IsFullyDelivered = item.HasBeenDelivered,
-                PrescriptionNode = new PrescriptionNode(item.M1ConvertedClone, item.PublicMsgHead),
+                PrescriptionNode = new PrescriptionNode(item.M1ConvertedClone, item.PublicMsgHead, null),
                 IsExternal = isExternal,
                 FromKj = CodingSystems.ItemSource.FromKj(item.ItemSource),
                 IsPaperM8 = CodingSystems.ItemSource.FromPaperM8(item.ItemSource),
@@ -849,19 +849,19 @@ namespace FM.Core.Businesslogic.Samstemming
         private static int GetSortOrderForQuestion(PrescriptionQuestion question)
         {
             var sortOrder = 0;
-            if (question.Type == CodingSystems.PrescriptionQuestionTypes.ShouldBeIncludedInLib)
+            if (question.Type?.V == CodingSystems.PrescriptionQuestionTypes.ShouldBeIncludedInLib.V)
             {
                 sortOrder = 1;
             }
-            else if (question.Type == CodingSystems.PrescriptionQuestionTypes.ShouldBeStopped)
+            else if (question.Type?.V == CodingSystems.PrescriptionQuestionTypes.ShouldBeStopped.V)
             {
                 sortOrder = 2;
             }
-            else if (question.Type == CodingSystems.PrescriptionQuestionTypes.ShouldBeRenewed)
+            else if (question.Type?.V == CodingSystems.PrescriptionQuestionTypes.ShouldBeRenewed.V)
             {
                 sortOrder = 3;
             }
-            else if (question.Type == CodingSystems.PrescriptionQuestionTypes.OtherQuestion)
+            else if (question.Type?.V == CodingSystems.PrescriptionQuestionTypes.OtherQuestion.V)
             {
                 sortOrder = 4;
             }
@@ -1148,7 +1148,7 @@ namespace FM.Core.Businesslogic.Samstemming
         /// Maps the usage code to one letter: Fast gives F, Kur gives K, VedBehov gives B, Vaksine
         /// gives V. Null or an unknown code gives an empty string.
         /// </summary>
-        private static string GetBruk(FM.Common.DataModel.MsgHead.V2006_05_24.CS bruk)
+        private static string GetBruk(FM.Common.DataModel.Stds.CS bruk)
         {
             if (bruk != null)
             {

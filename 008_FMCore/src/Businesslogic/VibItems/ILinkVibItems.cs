@@ -15,8 +15,8 @@ namespace FM.Core.Businesslogic.VibItems
         /// </summary>
         LinkInfo LinkToVibItem(
                                 Guid localVibItemId, Guid remoteVibItemId, bool recallLocalPrescription, bool preventRecalls,
-                                Guid? questionId, string comment, Guid patientId, Guid? externalId,
-                                bool localPrescriptionIsHead, bool userIsLibansvarlig, bool linkAsDelivery, bool isRegisteringAsLibAnsvarlig, bool inVibLinking, bool keepPrescriptionTypeOnDischarge, bool undoRemoved);
+                                Guid? questionId = null, string comment = null, Guid patientId = default(Guid), Guid? externalId = null,
+                                bool localPrescriptionIsHead = false, bool userIsLibansvarlig = false, bool linkAsDelivery = false, bool isRegisteringAsLibAnsvarlig = false, bool inVibLinking = false, bool keepPrescriptionTypeOnDischarge = false, bool undoRemoved = false);
 
         /// <summary>
         /// Links items during reconciliation. The M25 list and responsibility arguments are
@@ -37,6 +37,6 @@ namespace FM.Core.Businesslogic.VibItems
             Guid headItemId,
             Guid vibItemId,
             Guid? externalId,
-            bool userIsLibAnsvarlig, bool undoRemoved);
+            bool userIsLibAnsvarlig, bool undoRemoved = false);
     }
 }

@@ -7,6 +7,7 @@ using FM.Common.DataModel.MsgHead.V2006_05_24;
 using FM.Core.Framework;
 using FM.Core.MailBox;
 using FM.Core.Repositories;
+using FM.Common.DataModel.M12.V2017_12_01;
 
 namespace FM.Core.MessageHandlers.M12
 {

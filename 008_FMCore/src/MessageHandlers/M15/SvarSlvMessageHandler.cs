@@ -6,6 +6,7 @@ using FM.Common.DataModel.MsgHead.V2006_05_24;
 using FM.Core.Framework;
 using FM.Core.MailBox;
 using FM.Core.Repositories;
+using FM.Common.DataModel.M15.V2006_07_01;
 
 namespace FM.Core.MessageHandlers.M15
 {

@@ -84,7 +84,7 @@ namespace FM.Core.MessageHandlers.M25
 					}
 
 					// Keep it
-					m25MessagesRepository.RegisterM25Message(patient.Id, M25MessageType.IncrementalMessage, msgHead, true);
+					m25MessagesRepository.RegisterM25Message(patient.Id, M25MessageType.IncrementalMessage, msgHead, true, false);
 
 					// Delete old message notification items about M25.2s or pharmacy comments.
 					inboxRepository.DeleteItemsBySubject(patient.Id, new List<CodedString>
@@ -169,7 +169,7 @@ namespace FM.Core.MessageHandlers.M25
 			// A comment counts only while it is a non-blank doctor message whose answer has not
 			// been marked as sent; an unset Sent value counts as unsent.
 			var hasComment = vibItems != null && vibItems.Any(x => x.PrescriptionQuestions != null && x.PrescriptionQuestions.Any(q =>
-				q.Type == PrescriptionQuestionTypes.MessageFromDoctor &&
+				q.Type?.V == PrescriptionQuestionTypes.MessageFromDoctor.V &&
 				q.Answer != null &&
 				!string.IsNullOrWhiteSpace(q.Answer.Comment) &&
 				(!q.Answer.Sent.HasValue || !q.Answer.Sent.Value)));

@@ -123,7 +123,7 @@ namespace FM.Core.Businesslogic.Medication.SearchIndexing
                 .Select(a => new { a, kortdoses = this.dosingHelper.GetKortdoses(a.administreringLegemiddel) })
                 .Where(a => a.kortdoses != null)
                 .Select(a => new { a, dosingUnit = this.dosingHelper.GetDosingUnitAsString(a.a.administreringLegemiddel) })
-                .Select(a => new Tuple<IEnumerable<CV>, string, string>(a.a.kortdoses, a.dosingUnit, a.a.a.oppfLegemiddelMerkevare.LegemiddelMerkevare.Id))
+                .Select(a => new Tuple<IEnumerable<CV>, string, string>(a.a.kortdoses, a.dosingUnit, a.a.a.a.oppfLegemiddelMerkevare.LegemiddelMerkevare.Id))
                 .ToList();
             // Merkevare links must exist before the local step runs, and the local step copies
             // manual Merkevare links onto each of their packages.
@@ -145,7 +145,7 @@ namespace FM.Core.Businesslogic.Medication.SearchIndexing
                 .Select(a => new { a, kortdoses = this.dosingHelper.GetKortdoses(a.administreringLegemiddel) })
                 .Where(a => a.kortdoses != null)
                 .Select(a => new { a, dosingUnit = this.dosingHelper.GetDosingUnitAsString(a.a.administreringLegemiddel) })
-                .Select(a => new Tuple<IEnumerable<CV>, string, string>(a.a.kortdoses, a.dosingUnit, a.a.a.oppfLegemiddelpakning.Legemiddelpakning.Varenr))
+                .Select(a => new Tuple<IEnumerable<CV>, string, string>(a.a.kortdoses, a.dosingUnit, a.a.a.a.oppfLegemiddelpakning.Legemiddelpakning.Varenr))
                 .ToList();
             this.ProcessKortdoses(db, kortdosesWithUnit, MedicationType.Pakning);
             logger.WriteDone();
@@ -160,7 +160,7 @@ namespace FM.Core.Businesslogic.Medication.SearchIndexing
                 .Select(a => new { a, administreringLegemiddel = a.legemiddelVirkestoff.AdministreringLegemiddel })
                 .Select(a => new { a, kortdoses = this.CreateDosingForVirkestoff(a.a.oppfLegemiddelVirkestoff.LegemiddelVirkestoff) })
                 .Where(a => a.kortdoses != null)
-                .Select(a => new Tuple<Dictionary<CV, IList<CodedValue>>, string>(a.kortdoses, a.a.oppfLegemiddelVirkestoff.LegemiddelVirkestoff.Id))
+                .Select(a => new Tuple<Dictionary<CV, IList<CodedValue>>, string>(a.kortdoses, a.a.a.oppfLegemiddelVirkestoff.LegemiddelVirkestoff.Id))
                 .ToList();
             this.ProcessKortdosesForVirkestoff(db, kortdosesWithUnit);
             logger.WriteDone();

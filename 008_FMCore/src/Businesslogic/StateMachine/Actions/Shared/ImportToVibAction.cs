@@ -102,7 +102,7 @@ namespace FM.Core.Businesslogic.StateMachine.Actions.Shared
                         deliveryRepository.Save(vibItem.Id, vibItem.DeliverySummaries.ToList());
                     }
 
-                    vibItemRepository.Update(vibItem, flags, sendMessageToDoctors: false, dataAddedDuringImport: dataAddedDuringImport);
+                    vibItemRepository.Update(vibItem, flags);
                     retVal = vibItemRepository.LoadVibItemById(vibItem.Id, false);
 
                     if (vibItem.ExternalId != null)
@@ -167,7 +167,7 @@ namespace FM.Core.Businesslogic.StateMachine.Actions.Shared
                     }
                     // This update must happen before the history chain move and the M6/M8
                     // processing, because they rely on IsHeadOfHistoryChain being stored.
-                    vibItemRepository.Update(vibItem, flags, sendMessageToDoctors: false, dataAddedDuringImport: dataAddedDuringImport);
+                    vibItemRepository.Update(vibItem, flags);
 
                     //It is necessary to call MoveHistoryChainToVib explicitly, it was previously
                     //part of the above VibItemRepository.Update but IVibItemRepository.Update is

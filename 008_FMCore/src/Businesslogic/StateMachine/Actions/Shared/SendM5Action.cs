@@ -14,6 +14,7 @@ using static FM.Common.DataModel.CodingSystems;
 using FM.Common.DataModel.MsgHead;
 using FM.Common.DataModel.MsgHead.V2006_05_24;
 using FM.Common.DataModel.XmlDsig.V2000_09;
+using FM.Common.DataModel.M52.V2013_12_01;
 
 namespace FM.Core.Businesslogic.StateMachine.Actions.Shared
 {
@@ -224,7 +225,7 @@ namespace FM.Core.Businesslogic.StateMachine.Actions.Shared
             // UpdateFrFolder is set only when the caller asks for the M5 to be stored.
             var flags = (persistM5 ? VibItemUpdateFlags.UpdateFrFolder : VibItemUpdateFlags.None) |
                         (sentToFr ? VibItemUpdateFlags.AllowUndo : VibItemUpdateFlags.None);
-            vibItemRepository.Update(item, flags, sendMessageToDoctors: true, dataAddedDuringImport: false);
+            vibItemRepository.Update(item, flags);
             var patientInfo = patientRepository.GetPatientLimitedInfoById(item.PatientId);
             var user = userRepository.GetUserByUserId(userInformation.UserId);
             mailSender.UpdateMessagesToDoctorsIfNeeded(null, patientInfo, user);

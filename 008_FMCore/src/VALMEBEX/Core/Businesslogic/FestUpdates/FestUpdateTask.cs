@@ -24,7 +24,6 @@ using FM.Core.MessageHandlers.M30;
 using FM.Core.Repositories;
 using FM.Core.Repositories.Cache;
 using DataModel = FM.Common.DataModel.M30.V2013_10_08;
-using ITransactionWrapper = FM.Core.Repositories.ITransactionWrapper;
 
 namespace FM.Core.Businesslogic.FestUpdates
 {
