@@ -3,8 +3,6 @@ namespace FM.Tests.Core
     using System;
     using System.Collections.Generic;
     using System.Linq;
-    using System.Runtime.Remoting.Messaging;
-    using System.Runtime.Remoting.Proxies;
     using System.Xml.Linq;
 
     using FM.Common.DataModel;
@@ -17,8 +15,6 @@ namespace FM.Tests.Core
 
     using Xunit;
 
-    using IMessage = System.Runtime.Remoting.Messaging.IMessage;
-
     /// <summary>
     /// An M15 (the answer to a special-approval application) is registered on the prescription it answers: the
     /// document, and the approval status with its reason and date; an answer to no known prescription is an error.
@@ -26,35 +22,6 @@ namespace FM.Tests.Core
     /// </summary>
     public class SvarSlvMessageHandlerTests
     {
-        /// <summary>Records every call of an interface; answers from the given functions, else the default value.</summary>
-        private class Recorder<T> : RealProxy
-        {
-            private readonly Dictionary<string, Func<object[], object>> answers = new Dictionary<string, Func<object[], object>>();
-
-            public Recorder() : base(typeof(T)) { }
-
-            public List<Tuple<string, object[]>> Calls { get; } = new List<Tuple<string, object[]>>();
-
-            public T Instance => (T)this.GetTransparentProxy();
-
-            public Recorder<T> Answer(string method, Func<object[], object> answer)
-            {
-                this.answers[method] = answer;
-                return this;
-            }
-
-            public override IMessage Invoke(IMessage msg)
-            {
-                var call = (IMethodCallMessage)msg;
-                this.Calls.Add(Tuple.Create(call.MethodName, call.Args));
-                var returnType = ((System.Reflection.MethodInfo)call.MethodBase).ReturnType;
-                var result = this.answers.TryGetValue(call.MethodName, out var answer)
-                    ? answer(call.Args)
-                    : returnType.IsValueType && returnType != typeof(void) ? Activator.CreateInstance(returnType) : null;
-                return new ReturnMessage(result, null, 0, call.LogicalCallContext, call);
-            }
-        }
-
         private static SvarSLV Answer(string reseptId, string granted, string reason)
         {
             return (SvarSLV)XElement.Parse(
@@ -75,8 +42,8 @@ namespace FM.Tests.Core
         public void ARejectionIsRegisteredOnThePrescriptionItAnswers()
         {
             var prescription = new VibItem { Id = Guid.NewGuid(), PatientId = Guid.NewGuid() };
-            var prescriptions = new Recorder<IVibItemRepository>().Answer("LoadVibItemByMessageId", args => (string)args[0] == "RID-7" ? prescription : null);
-            var handler = new SvarSlvMessageHandler(prescriptions.Instance, new Recorder<IUserRepository>().Instance, new Recorder<IMailSender>().Instance);
+            var prescriptions = new CallRecorder<IVibItemRepository>().Answer("LoadVibItemByMessageId", args => (string)args[0] == "RID-7" ? prescription : null);
+            var handler = new SvarSlvMessageHandler(prescriptions.Instance, new CallRecorder<IUserRepository>().Instance, new CallRecorder<IMailSender>().Instance);
             var documentId = Guid.NewGuid();
 
             handler.ProcessMessage(Answer("RID-7", CsBoolean.False, "Ikke dokumentert"), documentId, Context());
@@ -96,8 +63,8 @@ namespace FM.Tests.Core
         public void AnApprovalIsGrantedAndAnAnswerToAnUnknownPrescriptionIsRefusedUnregistered()
         {
             var prescription = new VibItem { Id = Guid.NewGuid() };
-            var prescriptions = new Recorder<IVibItemRepository>().Answer("LoadVibItemByMessageId", args => (string)args[0] == "RID-7" ? prescription : null);
-            var handler = new SvarSlvMessageHandler(prescriptions.Instance, new Recorder<IUserRepository>().Instance, new Recorder<IMailSender>().Instance);
+            var prescriptions = new CallRecorder<IVibItemRepository>().Answer("LoadVibItemByMessageId", args => (string)args[0] == "RID-7" ? prescription : null);
+            var handler = new SvarSlvMessageHandler(prescriptions.Instance, new CallRecorder<IUserRepository>().Instance, new CallRecorder<IMailSender>().Instance);
 
             handler.ProcessMessage(Answer("RID-7", CsBoolean.True, ""), Guid.NewGuid(), Context());
             Assert.Equal(CodingSystems.StatusSoknadSlv.Granted, ((SlvApplicationStatus)prescriptions.Calls.Single(c => c.Item1 == "RegisterSlvStatus").Item2[1]).Status);
