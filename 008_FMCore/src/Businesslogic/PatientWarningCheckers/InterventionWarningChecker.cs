@@ -12,6 +12,8 @@ using FM.Core.Repositories;
 
 namespace FM.Core.Businesslogic.PatientWarningCheckers
 {
+    using IConstructMedicationWarnings = VALMEBEX.Common.DataModel.Warnings.IConstructMedicationWarnings;
+
     /// <summary>
     /// Turns pharmacist interventions on dispensing reports into warnings. It works both from inbox
     /// notices (M6/M8 with intervention) and from the prescription's own delivery history.

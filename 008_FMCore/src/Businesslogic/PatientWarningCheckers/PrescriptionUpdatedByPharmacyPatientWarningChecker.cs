@@ -12,6 +12,8 @@ using FM.Core.Repositories;
 
 namespace FM.Core.Businesslogic.PatientWarningCheckers
 {
+	using IConstructMedicationWarnings = VALMEBEX.Common.DataModel.Warnings.IConstructMedicationWarnings;
+
 	/// <summary>
 	/// A checker than tells if a prescription has been changed by a pharmacy after a medication renewal (M6/M8 is received)
 	/// Warnings:
