@@ -23,7 +23,7 @@ namespace FM.Core.Businesslogic.Export
     /// <summary>
     /// The contract ExportTask serves; its members are the ones ExportTask offers.
     /// </summary>
-    public interface IExportTask
+    public interface IExportTask : IBackgroundTask<string>
     {
         bool Start(string path);
         void DoExport(string path);
