@@ -16,6 +16,7 @@ namespace FM.Common.DataModel
         PllAlwaysUse,
         No,
         Required,
-        Optional
+        Optional,
+        Unavailable
     }
 }

@@ -164,6 +164,14 @@ namespace FM.Client.Framework
          return date.ToString("d"); //09.11.2003
       }
 
+      /// <summary>
+      /// No date gives an empty text.
+      /// </summary>
+      public string ShortDate(DateTime? date)
+      {
+         return date.HasValue ? ShortDate(date.Value) : string.Empty;
+      }
+
       public string ShortDateTime(DateTime dateTime)
       {
          return dateTime.ToString("g"); //09.11.2003 19:20
