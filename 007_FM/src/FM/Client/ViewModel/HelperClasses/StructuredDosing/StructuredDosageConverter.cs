@@ -113,15 +113,17 @@ namespace FM.Client.ViewModel.HelperClasses.StructuredDosing
             {
                 var first = dosering.Starttidspunkt.ToDateTime() ?? start;
                 var end = dosering.Sluttidspunkt.ToDateTime();
+                // The row works its period out again when a dose is set, so the period is set
+                // after the doses.
                 var dose = new SimpleStructuredDose(codingSystems, doseUnit)
                 {
-                    FirstDay = (first.Date - start.Date).Days + 1,
-                    LastDay = end.HasValue ? (int?)((end.Value.Date.AddDays(-1) - start.Date).Days + 1) : null,
+                    PreviousDose = previous,
                     Morning = SlotAmount(dosering, CodingSystems.TimeOfDay.Morgen),
                     Midday = SlotAmount(dosering, CodingSystems.TimeOfDay.MidtPaDagen),
                     Evening = SlotAmount(dosering, CodingSystems.TimeOfDay.Kveld),
                     Night = SlotAmount(dosering, CodingSystems.TimeOfDay.Natt),
-                    PreviousDose = previous
+                    FirstDay = (first.Date - start.Date).Days + 1,
+                    LastDay = end.HasValue ? (int?)((end.Value.Date.AddDays(-1) - start.Date).Days + 1) : null
                 };
                 if (previous != null)
                 {
