@@ -243,6 +243,8 @@ namespace FM.Client
             For<IS15RefusjonConfigProvider>().Use<S15RefusjonConfigProvider>();
             For<IRefusjonConfigProvider>().Use<RefusjonConfigProvider>();
             For<IHelfoApplicationStatusProvider>().Use<HelfoApplicationStatusProvider>();
+            // The prescription form (S15) takes the common layer's status provider, which the model's provider implements.
+            For<FM.Common.DataModel.Viewer.IHelfoApplicationStatusProvider>().Use<FM.Client.Model.HelfoApplicationStatusProvider>();
             For<IFlattenOrganizationHierarchyTreeForCombobox>().Use<FlattenOrganizationHierarchyTreeForCombobox>();
             For<ITemplateEditor>().Use<TemplateEditor>();
             For<IMedicationFetcher>().Use<MedicationFetcher>();
