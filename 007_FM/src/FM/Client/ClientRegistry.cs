@@ -42,8 +42,8 @@ using Alvitia.DoseConverter;
 
 using IEpjApi = FM.Common.ClientServerApi.Epj.IEpjApi;
 using IInstitutionCache = FM.Common.DataModel.EpjApi.IInstitutionCache;
-using IHelfoApplicationStatusProvider = FM.Client.ViewModel.HelperClasses.IHelfoApplicationStatusProvider;
-using HelfoApplicationStatusProvider = FM.Client.ViewModel.HelperClasses.HelfoApplicationStatusProvider;
+using IHelfoApplicationStatusProvider = FM.Common.DataModel.Viewer.IHelfoApplicationStatusProvider;
+using HelfoApplicationStatusProvider = FM.Client.Model.HelfoApplicationStatusProvider;
 using IAmountAndLastUntilCalculator = FM.Client.Model.Utilities.IAmountAndLastUntilCalculator;
 using AmountAndLastUntilCalculator = FM.Client.Model.Utilities.AmountAndLastUntilCalculator;
 using IValidatePrescriptionAmountRules = FM.Client.Model.Utilities.IValidatePrescriptionAmountRules;
@@ -243,8 +243,6 @@ namespace FM.Client
             For<IS15RefusjonConfigProvider>().Use<S15RefusjonConfigProvider>();
             For<IRefusjonConfigProvider>().Use<RefusjonConfigProvider>();
             For<IHelfoApplicationStatusProvider>().Use<HelfoApplicationStatusProvider>();
-            // The prescription form (S15) takes the common layer's status provider, which the model's provider implements.
-            For<FM.Common.DataModel.Viewer.IHelfoApplicationStatusProvider>().Use<FM.Client.Model.HelfoApplicationStatusProvider>();
             For<IFlattenOrganizationHierarchyTreeForCombobox>().Use<FlattenOrganizationHierarchyTreeForCombobox>();
             For<ITemplateEditor>().Use<TemplateEditor>();
             For<IMedicationFetcher>().Use<MedicationFetcher>();
