@@ -4,7 +4,6 @@ using FM.Client.Framework;
 using FM.Common.ClientServerApi;
 using FM.Common.DataModel;
 using FM.Common.DataModel.M30.V2013_10_08;
-using FM.Common.DataModel.M35.V2012_04_01;
 using FM.Common.DataModel.Warnings;
 
 namespace FM.Client.Model

@@ -1,4 +1,3 @@
-using FM.Common.DataModel.M95.V2008_04_01;
 using FM.Common.DataModel.MsgHead.V2006_05_24;
 
 namespace FM.Client.Model.HtmlPreview

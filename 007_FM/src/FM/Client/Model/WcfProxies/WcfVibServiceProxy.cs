@@ -145,7 +145,7 @@ Execute(x => x.UpdateRequestedByDoctorId(requestingDoctorId, created, patientId,
 /// </summary>
 public System.Collections.Generic.IList<FM.Common.ClientServerApi.LibItemInfo> PerformCaveCheck(System.Guid patientId, System.Collections.Generic.IList<FM.Common.ClientServerApi.LibItemInfo> items, bool groupByLegemiddelId = false) {
 return Execute(x => x.PerformCaveCheck(patientId, items, groupByLegemiddelId));}
-public System.Collections.Generic.IList<FM.Common.ClientServerApi.VibItemInfoBase> GetPrescriptionTemplates(FM.Common.DataModel.BaseTemplateSearchCriteria criteria) {
+public System.Collections.Generic.IList<FM.Common.ClientServerApi.VibItemInfoBase> GetPrescriptionTemplates(VALMEBEX.Common.DataModel.BaseTemplateSearchCriteria criteria) {
 return Execute(x => x.GetPrescriptionTemplates(criteria));}
 public void UpdateTemplateName(string templateId, string templateName) {
 Execute(x => x.UpdateTemplateName(templateId, templateName));}
