@@ -1,7 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Runtime.Remoting.Messaging;
-using System.Runtime.Remoting.Proxies;
 using System.Xml.Linq;
 using FM.Client.Model.Utilities;
 using FM.Common.ClientServerApi;
@@ -12,7 +10,6 @@ using Xunit;
 using AmountAndLastUntilCalculator = FM.Client.Model.Utilities.AmountAndLastUntilCalculator;
 using PrescriptionAmountRuleType = FM.Client.Model.Utilities.PrescriptionAmountRuleType;
 using ValidatePrescriptionAmountRules = FM.Client.Model.Utilities.ValidatePrescriptionAmountRules;
-using IMessage = System.Runtime.Remoting.Messaging.IMessage;
 
 namespace FM.Tests.Client
 {
@@ -24,23 +21,13 @@ namespace FM.Tests.Client
     {
         private static readonly XNamespace M30 = "http://www.kith.no/xmlstds/eresept/m30/2013-10-08";
 
-        /// <summary>
-        /// The coding system service as FEST serves it: only the package size units (stk). A proxy of the
-        /// contract, as the client's WCF channel is one (the contract names a LINQ to SQL type this project does not reference).
-        /// </summary>
-        private class CodingSystemServer : RealProxy
+        /// <summary>The coding system service as FEST serves it: only the package size units (stk).</summary>
+        private static IWcfCodingSystemService CodingSystemServer()
         {
-            public CodingSystemServer() : base(typeof(IWcfCodingSystemService)) { }
-
-            public override IMessage Invoke(IMessage msg)
-            {
-                var call = (IMethodCallMessage)msg;
-                if (call.MethodName != nameof(IWcfCodingSystemService.GetCodingSystem)) throw new NotSupportedException(call.MethodName);
-                var kodeverk = (string)call.InArgs[0] != PackageSizeUnit.oid ? null
+            return new ContractProxy<IWcfCodingSystemService>().On(nameof(IWcfCodingSystemService.GetCodingSystem), args =>
+                (string)args[0] != PackageSizeUnit.oid ? null
                     : new XElement(M30 + "OppfKodeverk",
-                        new XElement(M30 + "Element", new XElement(M30 + "Kode", "stk"), new XElement(M30 + "Term", new XElement(M30 + "Term", "stk"))));
-                return new ReturnMessage(kodeverk, null, 0, call.LogicalCallContext, call);
-            }
+                        new XElement(M30 + "Element", new XElement(M30 + "Kode", "stk"), new XElement(M30 + "Term", new XElement(M30 + "Term", "stk"))))).Contract;
         }
 
         private class FixedClock : IClock
@@ -53,7 +40,7 @@ namespace FM.Tests.Client
 
         private static AmountAndLastUntilCalculator Calculator(out ICodingSystems codingSystems)
         {
-            codingSystems = new CodingSystems((IWcfCodingSystemService)new CodingSystemServer().GetTransparentProxy());
+            codingSystems = new CodingSystems(CodingSystemServer());
             return new AmountAndLastUntilCalculator(
                 new ConvertPackageQuantityToDoseAmount(codingSystems), new ConvertDoseAmountToPackageQuantity(codingSystems), new FixedClock());
         }
