@@ -1,11 +1,14 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Threading;
+using FM.Client.Framework;
 using FM.Client.Model;
 using FM.Client.Model.PatientImport;
 using FM.Common.ClientServerApi;
 using FM.Common.ClientServerApi.StagingModeOnly.Anonymous;
 using FM.Common.DataModel;
+using VALMEBEX.Client.Framework;
 using Xunit;
 
 namespace FM.Tests.Client
@@ -30,7 +33,14 @@ namespace FM.Tests.Client
                 return Stored != null && Stored.Id == id ? Stored : null;
             }
 
-            public Guid SaveFreeTextMedication(FreeTextMedicationData data) { throw new NotSupportedException(); }
+            public Guid SaveFreeTextMedication(FreeTextMedicationData data)
+            {
+                CallingThread = Environment.CurrentManagedThreadId;
+                if (Fault != null) throw Fault;
+                Stored = data;
+                return Guid.NewGuid();
+            }
+
             public FreeTextMedication LoadFreeTextMedication(Guid freeTextMedicationId) { throw new NotSupportedException(); }
             public void SetMedicationActive(Guid id, bool active) { throw new NotSupportedException(); }
             public IList<FreeTextMedicationData> GetFreeTextMedicationByCriteria(AllTypesTemplateSearchCriteria criteria) { throw new NotSupportedException(); }
@@ -59,6 +69,47 @@ namespace FM.Tests.Client
 
             // The worker's own AggregateException is unwrapped; the caller gets one wrapper around the server's fault.
             Assert.Same(server.Fault, ex.InnerException);
+        }
+
+        /// <summary>
+        /// Waits for a model call's callback the way the client's UI thread does: the calling thread keeps
+        /// its dispatcher running (the program's DispatcherHelper pumps it) until the callback has run.
+        /// </summary>
+        private static IResult<T> Callback<T>(Action<Action<IResult<T>>> call, out int callbackThread)
+        {
+            IResult<T> result = null;
+            var thread = 0;
+            var done = new ManualResetEventSlim();
+            call(r => { result = r; thread = Environment.CurrentManagedThreadId; done.Set(); });
+            DispatcherHelper.ExecuteOnSeparateThreadAndWaitForReturn(() => done.Wait(TimeSpan.FromSeconds(20)));
+            callbackThread = thread;
+            return result;
+        }
+
+        [Fact]
+        public void Saving_reports_the_new_id_to_the_callback_on_the_calling_thread()
+        {
+            var server = new FreeTextServer();
+            var data = new FreeTextMedicationData { Name = "Kremgrunnlag" };
+
+            var result = Callback<Guid>(callback => new FreeTextMedicationService(server).SaveFreeTextMedication(data, callback), out var callbackThread);
+
+            Assert.True(result.Successful);
+            Assert.NotEqual(Guid.Empty, result.Value);
+            Assert.Same(data, server.Stored);
+            Assert.Equal(Environment.CurrentManagedThreadId, callbackThread);
+            Assert.NotEqual(callbackThread, server.CallingThread);
+        }
+
+        [Fact]
+        public void A_failed_save_reports_the_servers_fault_to_the_callback()
+        {
+            var server = new FreeTextServer { Fault = new TimeoutException("no answer") };
+
+            var result = Callback<Guid>(callback => new FreeTextMedicationService(server).SaveFreeTextMedication(new FreeTextMedicationData(), callback), out _);
+
+            Assert.False(result.Successful);
+            Assert.Same(server.Fault, result.Exception);
         }
 
         /// <summary>The import contract: the whole log so far, and whether the import still runs.</summary>
