@@ -2,6 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.Runtime.Remoting.Messaging;
 using System.Runtime.Remoting.Proxies;
+using System.Threading;
+using FM.Client.Framework;
+using VALMEBEX.Client.Framework;
 
 namespace FM.Tests.Client
 {
@@ -46,5 +49,25 @@ namespace FM.Tests.Client
                 return new ReturnMessage(ex, call);
             }
         }
+    }
+
+    internal static class ModelCalls
+    {
+        /// <summary>
+        /// Waits for a model call's callback the way the client's UI thread does: the calling thread keeps
+        /// its dispatcher running (the program's DispatcherHelper pumps it) until the callback has run.
+        /// </summary>
+        public static IResult<T> Callback<T>(Action<Action<IResult<T>>> call, out int callbackThread)
+        {
+            IResult<T> result = null;
+            var thread = 0;
+            var done = new ManualResetEventSlim();
+            call(r => { result = r; thread = Environment.CurrentManagedThreadId; done.Set(); });
+            DispatcherHelper.ExecuteOnSeparateThreadAndWaitForReturn(() => done.Wait(TimeSpan.FromSeconds(20)));
+            callbackThread = thread;
+            return result;
+        }
+
+        public static IResult<T> Callback<T>(Action<Action<IResult<T>>> call) => Callback(call, out _);
     }
 }

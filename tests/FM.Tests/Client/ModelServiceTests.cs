@@ -1,14 +1,12 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.Threading;
 using FM.Client.Framework;
 using FM.Client.Model;
 using FM.Client.Model.PatientImport;
 using FM.Common.ClientServerApi;
 using FM.Common.ClientServerApi.StagingModeOnly.Anonymous;
 using FM.Common.DataModel;
-using VALMEBEX.Client.Framework;
 using Xunit;
 
 namespace FM.Tests.Client
@@ -71,28 +69,13 @@ namespace FM.Tests.Client
             Assert.Same(server.Fault, ex.InnerException);
         }
 
-        /// <summary>
-        /// Waits for a model call's callback the way the client's UI thread does: the calling thread keeps
-        /// its dispatcher running (the program's DispatcherHelper pumps it) until the callback has run.
-        /// </summary>
-        private static IResult<T> Callback<T>(Action<Action<IResult<T>>> call, out int callbackThread)
-        {
-            IResult<T> result = null;
-            var thread = 0;
-            var done = new ManualResetEventSlim();
-            call(r => { result = r; thread = Environment.CurrentManagedThreadId; done.Set(); });
-            DispatcherHelper.ExecuteOnSeparateThreadAndWaitForReturn(() => done.Wait(TimeSpan.FromSeconds(20)));
-            callbackThread = thread;
-            return result;
-        }
-
         [Fact]
         public void Saving_reports_the_new_id_to_the_callback_on_the_calling_thread()
         {
             var server = new FreeTextServer();
             var data = new FreeTextMedicationData { Name = "Kremgrunnlag" };
 
-            var result = Callback<Guid>(callback => new FreeTextMedicationService(server).SaveFreeTextMedication(data, callback), out var callbackThread);
+            var result = ModelCalls.Callback<Guid>(callback => new FreeTextMedicationService(server).SaveFreeTextMedication(data, callback), out var callbackThread);
 
             Assert.True(result.Successful);
             Assert.NotEqual(Guid.Empty, result.Value);
@@ -106,7 +89,7 @@ namespace FM.Tests.Client
         {
             var server = new FreeTextServer { Fault = new TimeoutException("no answer") };
 
-            var result = Callback<Guid>(callback => new FreeTextMedicationService(server).SaveFreeTextMedication(new FreeTextMedicationData(), callback), out _);
+            var result = ModelCalls.Callback<Guid>(callback => new FreeTextMedicationService(server).SaveFreeTextMedication(new FreeTextMedicationData(), callback), out _);
 
             Assert.False(result.Successful);
             Assert.Same(server.Fault, result.Exception);
