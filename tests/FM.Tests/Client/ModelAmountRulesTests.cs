@@ -4,6 +4,7 @@ using System.Xml.Linq;
 using FM.Client.Model.Utilities;
 using FM.Common.ClientServerApi;
 using FM.Common.DataModel;
+using FM.Common.DataModel.Forskrivning.V2013_10_08;
 using FM.Common.Framework;
 using FM.Common.Utilities;
 using Xunit;
@@ -107,6 +108,21 @@ namespace FM.Tests.Client
             Assert.Equal(10, calculator.CalculateAmountToPrescribe(Today, Today.AddDays(29), OneTabletADay(), cs.Form.NotSpecified, cs.DoseringEnhet.Tablett, 2, "stk"));
             // A prescription unit the dose unit does not convert to gives no amount.
             Assert.Null(calculator.CalculateAmountToPrescribe(Today, Today.AddDays(29), OneTabletADay(), cs.Form.NotSpecified, cs.DoseringEnhet.Tablett, 0, "ml"));
+        }
+    
+        [Fact]
+        public void A_package_amount_is_counted_in_units_and_the_packages_to_prescribe_are_rounded_up()
+        {
+            var calculator = Calculator(out var cs);
+            // Two blister packs of 10 tablets in one package: 20 tablets a package.
+            var package = new List<Pakningsinfo> { new Pakningsinfo { Mengde = 10, Antall = 2, EnhetPakning = cs.PackageSizeUnit.Stk } };
+
+            Assert.Equal(40, calculator.CalculateTotalPrescribed(1, package, 1, cs.Form.NotSpecified, cs.DoseringEnhet.Tablett).V);
+            // 30 tablets for 30 days: one package is too few.
+            Assert.Equal(2, calculator.CalculateAmountToPrescribe(Today, Today.AddDays(29), OneTabletADay(), package, 0, cs.Form.NotSpecified, cs.DoseringEnhet.Tablett));
+            // With more than one package kind the count cannot be told.
+            Assert.Null(calculator.CalculateAmountToPrescribe(Today, Today.AddDays(29), OneTabletADay(), new List<Pakningsinfo> { package[0], package[0] }, 0, cs.Form.NotSpecified, cs.DoseringEnhet.Tablett));
+            Assert.Null(calculator.CalculateTotalPrescribed(1, new List<Pakningsinfo>(), 0, cs.Form.NotSpecified, cs.DoseringEnhet.Tablett));
         }
     }
 }
