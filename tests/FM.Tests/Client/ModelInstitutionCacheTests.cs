@@ -18,7 +18,7 @@ namespace FM.Tests.Client
     [Collection("ObjectFactory")]
     public class ModelInstitutionCacheTests
     {
-        private class InstitutionServer : IWcfInstitutionService
+        private class InstitutionServer : IWcfEpjApiInstitutionService
         {
             public IList<Institution> Institutions = new List<Institution>();
             public int Loads;
@@ -96,6 +96,26 @@ namespace FM.Tests.Client
             clock.Now = clock.Now.AddMinutes(2);
             Assert.Same(clinic, cache.GetInstitutionByHerId("30"));
             Assert.Equal(2, server.Loads);
+        }
+    
+        [Fact]
+        public void Within_an_EPJ_API_request_the_institutions_come_from_the_EPJ_APIs_own_service()
+        {
+            var regular = new InstitutionServer { Institutions = { medicine } };
+            var epjApi = new InstitutionServer { Institutions = { clinic } };
+            ObjectFactory.Initialize(x =>
+            {
+                x.For<IWcfInstitutionService>().Use(regular);
+                x.For<IWcfEpjApiInstitutionService>().Use(epjApi);
+            });
+            var cache = new InstitutionCache(new StructureMapServiceLocator(), new Clock());
+
+            using (new RequestScope())
+            {
+                Assert.Same(clinic, cache.GetFirstInstitution());
+            }
+
+            Assert.Equal(0, regular.Loads);
         }
     }
 }
