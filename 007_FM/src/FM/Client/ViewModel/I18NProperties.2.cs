@@ -451,9 +451,9 @@ namespace FM.Client.ViewModel
             get { return Translate("S15ExternalInfomation"); }
         }
 
-        public string S15ExternalInformationSourcesTooltip
+        public string S15ExternalInformationSourcesTooltip(params object[] args)
         {
-            get { return Translate("S15ExternalInformationSourcesTooltip"); }
+            return string.Format(Translate("S15ExternalInformationSourcesTooltip"), args);
         }
 
         public string S15ErrorDueToOutdatedFestDataTitle

@@ -713,7 +713,7 @@ You need to stop the prescription and re-create based on valid medicine.");
             Define("S15ViewFelleskatalogenMenu", @"Felleskatalogen");
             Define("S15NorskElektroniskLegehandbokMenu", @"Norsk Elektronisk Legehåndbok");
             Define("S15ExternalInfomation", @"Extern info");
-            Define("S15ExternalInformationSourcesTooltip", @"Lookup in external information sources");
+            Define("S15ExternalInformationSourcesTooltip", "Lookup in external information sources:\n{0}");
             Define("S15ErrorDueToOutdatedFestDataTitle", @"Operation currently not supported.");
             Define("S15ErrorDueToOutdatedFestDataMessage", @"Using a prescription which is based on outdated FEST data is currently not supported.");
             Define("S15SearchForMedicationTooltip", @"Substitute medication");

@@ -118,7 +118,7 @@ namespace FM.Client.ViewModel
             }
         }
 
-        private void InitAdvancedStructuredDosing(AdvancedStructuredDosingInfo aSDosing)
+        private void InitAdvancedStructuredDosing(AdvancedStructuredDosingInfo aSDosing = null)
         {
             // In AK mode the structured dosing is left untouched.
             if (this.IsInAKMode)

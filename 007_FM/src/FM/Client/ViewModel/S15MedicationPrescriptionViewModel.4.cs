@@ -26,6 +26,8 @@ using StringConstants = FM.Common.DataModel.StringConstants;
 using VALMEBEX.Client.Framework;
 using static FM.Common.DataModel.CodingSystems;
 using Alvitia.DoseConverter;
+using IHelfoApplicationStatusProvider = FM.Common.DataModel.Viewer.IHelfoApplicationStatusProvider;
+using IAmountAndLastUntilCalculator = FM.Client.Model.Utilities.IAmountAndLastUntilCalculator;
 
 namespace FM.Client.ViewModel
 {
@@ -530,7 +532,7 @@ namespace FM.Client.ViewModel
             MedicationList = new ObservableCollection<AmountUnitItem>();
             ApplicationList = new List<string>();
             KortdoseList = new KortdoseListWrapper();
-            ForholdsRegelVedInntakList = new ComboboxListWrapper<CV>(null);
+            ForholdsRegelVedInntakList = new ComboboxListWrapper<CV>();
             VirkestoffList = new List<string>();
             RefusjonskodeList = new ObservableCollection<IRefusjonskodeViewer>();
             HelfoApplications3List = new List<HelfoApplicationProxy>();

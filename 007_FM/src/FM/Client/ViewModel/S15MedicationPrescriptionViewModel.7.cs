@@ -85,7 +85,7 @@ namespace FM.Client.ViewModel
 
         private void ShowOutdatedFestError()
         {
-            messageBoxPresenter.ShowNotification(I18N.S15ErrorDueToOutdatedFestDataTitle, I18N.S15ErrorDueToOutdatedFestDataMessage, isError: true);
+            messageBoxPresenter.ShowNotification(I18N.S15ErrorDueToOutdatedFestDataTitle, I18N.S15ErrorDueToOutdatedFestDataMessage);
         }
 
         public void InitializeByOldVibItem(VibItem vibItem, ILegemiddel medication, FreeTextMedication freeTextMedication, Preparation preparation, bool addToHistoryChainOfOldVibItem, bool preventRecall, bool canRecall, bool linkToLocalBeforePersisting)
@@ -535,7 +535,7 @@ namespace FM.Client.ViewModel
             bool forskrivningHasStructuredDosing = forskrivning?.Dosering != null && forskrivning.Dosering.Any();
             // When no DoseUnit was saved, the unit is taken from the structured dosing if one
             // exists. Otherwise it stays null.
-            var oldKortdoseSelected = !vibItem.PrescriptionProperties.ShortDosing.IsNullOrEmpty() ?
+            var oldKortdoseSelected = !CodedValue.IsNullOrEmpty(vibItem.PrescriptionProperties.ShortDosing) ?
                 new KortdoseAndDoseUnit
                 {
                     ShortDose = vibItem.PrescriptionProperties.ShortDosing,

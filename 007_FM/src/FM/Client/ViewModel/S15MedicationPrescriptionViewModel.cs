@@ -26,6 +26,8 @@ using DateTime = System.DateTime;
 using VALMEBEX.Client.Framework;
 using VALMEBEX.Common.DataModel;
 using Alvitia.DoseConverter;
+using IHelfoApplicationStatusProvider = FM.Common.DataModel.Viewer.IHelfoApplicationStatusProvider;
+using IAmountAndLastUntilCalculator = FM.Client.Model.Utilities.IAmountAndLastUntilCalculator;
 
 namespace FM.Client.ViewModel
 {

@@ -27,18 +27,18 @@ namespace FM.Client.ViewModel.HelperClasses.S15
             PrescribableItem = new S15Legemiddel(legemiddel);
         }
 
-        public AmountUnitItem(ILegemiddel legemiddel, string festId, string description, bool isOutdated) : this(description, isOutdated)
+        public AmountUnitItem(ILegemiddel legemiddel, string festId, string description, bool isOutdated = false) : this(description, isOutdated)
         {
             PrescribableItem = new S15Legemiddel(legemiddel, festId);
         }
 
-        public AmountUnitItem(ILegemiddel freeTextMedication, Guid freeTextMedicationId, string description, bool isOutdated) : this(description, isOutdated)
+        public AmountUnitItem(ILegemiddel freeTextMedication, Guid freeTextMedicationId, string description, bool isOutdated = false) : this(description, isOutdated)
         {
             // Free-text medication carries no FEST id, only its own Guid.
             PrescribableItem = new S15Legemiddel(freeTextMedication, null, freeTextMedicationId);
         }
 
-        public AmountUnitItem(S15Preparation preparation, string description, bool isOutdated) : this(description, isOutdated)
+        public AmountUnitItem(S15Preparation preparation, string description, bool isOutdated = false) : this(description, isOutdated)
         {
             PrescribableItem = preparation;
         }

@@ -54,9 +54,9 @@ namespace FM.Client.ViewModel.HelperClasses.S15
     }
     public class S15KortdoseItem : S15KortdoseComboboxItem
     {
-        public FM.Common.Framework.I18N.I18NProperties I18N
+        public FM.Client.ViewModel.I18NProperties I18N
         {
-            get { return FM.Common.Framework.I18N.I18NProperties.Instance; }
+            get { return FM.Client.ViewModel.I18NProperties.Instance; }
         }
 
         /// <summary>
