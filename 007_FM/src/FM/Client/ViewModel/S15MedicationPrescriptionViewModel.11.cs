@@ -290,7 +290,7 @@ namespace FM.Client.ViewModel
             CallbackFor(x => x.IsCheckedRefusjonsHjemmelHPrescriptionButton).Is(RefusjonChanged);
             CallbackFor(x => x.RefusjonskodeSelected).Is(() =>
             {
-                InstituertAvIsRequired = RefusjonskodeSelected != null && !RefusjonskodeSelected.ShowAsValid && RefusjonskodeSelected.CanBeMadeValidWithInstituertAv;
+                InstituertAvIsRequired = RefusjonskodeSelected != null && !RefusjonskodeSelected.Valid && RefusjonskodeSelected.CanBeMadeValidWithInstituertAv;
                 RefusjonsKodeSelectedNeedsRevalidation = InstituertAvIsRequired;
                 RefusjonkodeVilkar = RefusjonskodeSelected != null && RefusjonskodeSelected.RefVilkar != null ? string.Join(Environment.NewLine, RefusjonskodeSelected.RefVilkar) : null;
                 RefusjonsberettighetBruk = RefusjonskodeSelected != null ? RefusjonskodeSelected.RefusjonsberettigetBruk : null;

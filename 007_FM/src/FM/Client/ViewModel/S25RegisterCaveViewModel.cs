@@ -178,7 +178,7 @@ namespace FM.Client.ViewModel
             IDeleteCaveAndVibItem deleteCaveAndVibItem,
             IMessageBoxPresenter messageBoxPresenter)
         {
-            Title = FM.Common.Framework.I18N.I18NProperties.Instance.S25Title;
+            Title = I18NProperties.Instance.S25Title;
 
             CaveList = new ObservableCollection<CaveItemViewer>();
             CaveListView = new ListCollectionView(CaveList);

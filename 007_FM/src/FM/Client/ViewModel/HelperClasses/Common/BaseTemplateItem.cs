@@ -15,7 +15,7 @@ namespace FM.Client.ViewModel.HelperClasses.Common
         private bool expanded;
         private bool isChecked;
 
-        public FM.Common.Framework.I18N.I18NProperties I18N { get; private set; }
+        public FM.Client.ViewModel.I18NProperties I18N { get; private set; }
 
         /// <summary>
         /// If UntypedItem is not used and some implementing types do not

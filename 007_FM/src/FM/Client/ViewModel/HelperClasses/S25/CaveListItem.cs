@@ -9,6 +9,7 @@ namespace FM.Client.ViewModel.HelperClasses.S25
     using FM.Common.DataModel;
     using Framework;
     using FM.Common.Framework.I18N;
+    using I18NProperties = FM.Client.ViewModel.I18NProperties;
 
     /// <summary>
     /// List row for one recorded allergy or intolerance entry, exposing display strings, visibility

@@ -7,6 +7,7 @@ namespace FM.Client.ViewModel.HelperClasses.S50
 
     using FM.Common.DataModel.Warnings;
     using FM.Common.Framework.I18N;
+    using I18NProperties = FM.Client.ViewModel.I18NProperties;
 
     /// <summary>
     /// Helper class to translate OutdatedRefusjonWarning.ReasonType enum

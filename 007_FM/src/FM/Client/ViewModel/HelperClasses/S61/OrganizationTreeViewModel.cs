@@ -7,6 +7,7 @@ namespace FM.Client.ViewModel.HelperClasses.S61
 
     using FM.Common.DataModel;
     using FM.Common.Framework.I18N;
+    using I18NProperties = FM.Client.ViewModel.I18NProperties;
 
     /// <summary>
     /// The organization tree view model.
