@@ -268,7 +268,7 @@ namespace FM.Client.ViewModel
             {
                 lastAsyncTestRun = clock.Now;
                 // Closing the dialog calls CancelAsycnTest, which stops the timer.
-                s60ProgressPresenter.ShowProgressDialogAndDoNothing(I18N.C12TestRFAsync, showSpinner: true, onClosing: CancelAsycnTest);
+                s60ProgressPresenter.ShowProgressDialogAndDoNothing(I18N.C12TestRFAsync, true, true, CancelAsycnTest);
                 S60ProgressViewModel.ReportProgress(I18N.C12TestRFAsyncWaiting);
                 dispatcherTimer.Start();
             }

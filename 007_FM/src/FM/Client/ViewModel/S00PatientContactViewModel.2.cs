@@ -388,7 +388,7 @@ namespace FM.Client.ViewModel
         {
             if (!result.Successful)
             {
-                messageBoxPresenter.ShowNotification(I18N.S00RemoveDeliveryRequestErrorCaption, I18N.S00RemoveDeliveryRequestError, isWarning: true);
+                messageBoxPresenter.ShowNotification(I18N.S00RemoveDeliveryRequestErrorCaption, I18N.S00RemoveDeliveryRequestError);
             }
 
             // Reloads whether removal succeeded or failed, so the buttons reflect the server

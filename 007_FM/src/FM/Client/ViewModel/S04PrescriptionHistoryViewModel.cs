@@ -1215,8 +1215,7 @@ namespace FM.Client.ViewModel
             {
                 MessageBoxPresenter.ShowNotification(
                     I18N.S01To05ReasonForIgnoringCaveWarningTitle,
-                    item.ReasonForIgnoringCaveWarning,
-                    huskLTV: true);
+                    item.ReasonForIgnoringCaveWarning);
             }
         }
     }

@@ -232,9 +232,9 @@ namespace FM.Client.ViewModel
                 if (Prescription != null
                     && Prescription.DeliveryInfo != null)
                 {
-                    joinedList.AddRange(Prescription.DeliveryInfo.M6Item.Select(m6 => new M6DeliveryGridLine(m6)));
+                    joinedList.AddRange(Prescription.DeliveryInfo.M6Items.Select(m6 => new M6DeliveryGridLine(m6)));
 
-                    joinedList.AddRange(Prescription.DeliveryInfo.M8Item.Select(m8 => new M8DeliveryGridLine(m8)));
+                    joinedList.AddRange(Prescription.DeliveryInfo.M8Items.Select(m8 => new M8DeliveryGridLine(m8)));
 
                     joinedList.AddRange(
                             Prescription.DeliveryInfo.SisteUtlevering.Select(su => new SisteUtleveringGridLine(su)));

@@ -76,10 +76,10 @@ namespace FM.Client.ViewModel
             // the "not valid" text, a cleared field gets the "empty" text.
             this.RuleFor(x => x.PlanedMedReviewDate)
                 .When(x => x.PlanedMedReviewDate.HasValue)
-                .Must(x => x.Value >= clock.Today).WithMessage(I18N.S100DateNotValid, stopValidationOnFirstFailure: false);
+                .Must(x => x.Value >= clock.Today).WithMessage(I18N.S100DateNotValid);
             this.RuleFor(x => x.PlanedMedReviewDate)
                 .When(x => !x.PlanedMedReviewDate.HasValue)
-                .Must(x => x.HasValue).WithMessage(I18N.S100InvalidEmptyDate, stopValidationOnFirstFailure: false);
+                .Must(x => x.HasValue).WithMessage(I18N.S100InvalidEmptyDate);
             // ExecuteNow runs the callback once immediately, so the OK button state matches the
             // initial date before the user changes anything.
             this.CallbackFor(x => x.PlanedMedReviewDate)

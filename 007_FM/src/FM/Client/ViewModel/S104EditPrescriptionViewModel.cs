@@ -329,7 +329,7 @@ namespace FM.Client.ViewModel
 
             return new ImportData
             {
-                Administrering = this.SelectedDeliveryMode.ToChar(),
+                Administrering = DeliveryModeConverter.ToChar(this.SelectedDeliveryMode),
                 Application = this.SelectedApplication,
                 Bruk = !string.IsNullOrWhiteSpace(this.SelectedUse) ? CodingSystems.Legemiddelbruk.GetBruk(this.SelectedUse.First().ToString()) : null,
                 Comment = this.Comment,
@@ -349,7 +349,7 @@ namespace FM.Client.ViewModel
         {
             // Any delivery mode that maps to a character counts as a change. The default mode maps
             // to no character.
-            if (this.SelectedDeliveryMode.ToChar().HasValue)
+            if (DeliveryModeConverter.ToChar(this.SelectedDeliveryMode).HasValue)
             {
                 return true;
             }

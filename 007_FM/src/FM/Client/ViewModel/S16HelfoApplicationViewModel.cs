@@ -30,6 +30,8 @@ using VALMEBEX.Client.Framework;
 using VALMEBEX.Common.DataModel;
 using VALMEBEX.Common.DataModel.Viewer;
 using CV = FM.Common.DataModel.Stds.CV;
+using Ident = FM.Common.DataModel.Felleskomponent.V1.Ident;
+using IHelfoApplicationStatusProvider = FM.Common.DataModel.Viewer.IHelfoApplicationStatusProvider;
 
 namespace FM.Client.ViewModel
 {

@@ -932,7 +932,7 @@ namespace FM.Client.ViewModel
             }
         }
 
-        [KeyGesture(Key.Return)]
+        [KeyGesture(Key.Return, ModifierKeys.None)]
         public void Search()
         {
             if (IsSearchEnabled)

@@ -38,7 +38,7 @@ namespace FM.Client.ViewModel
         /// </summary>
         private readonly Address newAddress = new Address
         {
-            Type = (CS)new CodedString
+            Type = (FM.Common.DataModel.MsgHead.V2006_05_24.CS)new CodedString
             {
                 DN = I18NProperties.Instance.S23NewAddressType
             }
@@ -728,7 +728,7 @@ namespace FM.Client.ViewModel
                     City = fellesAddress.City,
                     PostalCode = fellesAddress.PostalCode,
                     StreetAdr = fellesAddress.StreetAdr,
-                    Type = (CS)fellesAddress.Type
+                    Type = (FM.Common.DataModel.MsgHead.V2006_05_24.CS)fellesAddress.Type
                 };
 
                 dirty = true;

@@ -492,7 +492,7 @@ namespace FM.Client.ViewModel
                 }
                 else
                 {
-                    FastLegeFullName = fastLege.FullName();
+                    FastLegeFullName = fastLege.FullName;
                     // The responsible doctor record carries no name, so a second lookup fills in
                     // only the name. FastLegeHprId is set from the record whether or not that
                     // lookup succeeds.

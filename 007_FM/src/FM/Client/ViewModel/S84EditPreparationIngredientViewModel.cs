@@ -626,7 +626,7 @@ namespace FM.Client.ViewModel
 
         public string Title { get { return I18N.S84EditPreparationIngredient; } }
 
-        [KeyGesture(Key.Return)]
+        [KeyGesture(Key.Return, ModifierKeys.None)]
         public void SearchForMedicine()
         {
             // Raised before the search dialog opens and lowered after it closes, so the

@@ -220,8 +220,8 @@ namespace FM.Client.ViewModel
 
             // These rules only supply validation messages (display: false). Whether the buttons
             // are enabled is worked out separately in UpdateCanVerify.
-            this.RuleFor(x => x.PatientMappingFile).Must(x => !string.IsNullOrEmpty(this.PatientMappingFile)).WithMessage(I18N.S90MustHavePatientFile, display: false);
-            this.RuleFor(x => x.SecondaryDatabase).Must(x => this.SecondaryDatabase != null).WithMessage(I18N.S90MustHaveSecondaryDatabase, display: false);
+            this.RuleFor(x => x.PatientMappingFile).Must(x => !string.IsNullOrEmpty(this.PatientMappingFile)).WithMessage(I18N.S90MustHavePatientFile);
+            this.RuleFor(x => x.SecondaryDatabase).Must(x => this.SecondaryDatabase != null).WithMessage(I18N.S90MustHaveSecondaryDatabase);
             
             this.CallbackFor(x => x.PatientMappingFile).Is(this.UpdateCanVerify);
             // Changing the secondary database turns off CanStartMerge, so a successful check on

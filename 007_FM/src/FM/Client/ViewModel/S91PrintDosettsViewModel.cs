@@ -155,8 +155,8 @@ namespace FM.Client.ViewModel
 
             // Together these rules require either a date or both a year and a week. Either one on
             // its own is enough.
-            this.RuleFor(x => x.WeekOfYear).When(x => !x.DateSelected.HasValue).Must(x => x.HasValue).WithMessage(I18N.S91EnterWeekOrSelectDate, display: false);
-            this.RuleFor(x => x.DateSelected).When(x => !x.Year.HasValue || !x.WeekOfYear.HasValue).Must(x => x.HasValue).WithMessage(I18N.S91SelectDateOrEnterWeek, display: false);
+            this.RuleFor(x => x.WeekOfYear).When(x => !x.DateSelected.HasValue).Must(x => x.HasValue).WithMessage(I18N.S91EnterWeekOrSelectDate);
+            this.RuleFor(x => x.DateSelected).When(x => !x.Year.HasValue || !x.WeekOfYear.HasValue).Must(x => x.HasValue).WithMessage(I18N.S91SelectDateOrEnterWeek);
 
             this.UpdateOkButton();
         }

@@ -133,6 +133,21 @@ namespace FM.Common.DataModel.Stds
 		}
 
 		/// <summary>
+		/// Copies the code and display name of the project's plain CodedValue (a yes/no code list
+		/// value filling a message's CS field); null stays null.
+		/// </summary>
+		public static implicit operator CS(global::FM.Common.DataModel.CodedValue value)
+		{
+			if (ReferenceEquals(value, null))
+				return null;
+			return new CS
+			{
+				V = value.V,
+				DN = value.DN,
+			};
+		}
+
+		/// <summary>
 		/// Copies the values of the same data type from the MsgHead schema; null stays null.
 		/// </summary>
 		public static implicit operator CS(global::FM.Common.DataModel.MsgHead.V2006_05_24.CS value)

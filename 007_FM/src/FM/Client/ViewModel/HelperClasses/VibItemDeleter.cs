@@ -40,7 +40,7 @@ namespace FM.Client.ViewModel.HelperClasses
 
             // The reason selected in the dialog is sent along with the deletion.
             var result = vibService.DeleteFromVib(vibItemId, selection.Item2);
-            return new Tuple<bool, VibItemInfoBase>(true, result);
+            return new Tuple<bool, VibItemInfoBase>(true, result.NexItemAfterDelete);
         }
     }
 }

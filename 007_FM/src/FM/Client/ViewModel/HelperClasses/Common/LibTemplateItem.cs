@@ -205,7 +205,7 @@ namespace FM.Client.ViewModel.HelperClasses.Common
                 // amount; otherwise use package info, then prescription package info, then "1"
                 // plus the not-specified value. For example, 2 packages with no info give "2 x 1 "
                 // plus that value.
-                result = prescriptionData.PrescriptionProperties.AmountInPackages != null && prescriptionData.PrescriptionProperties.AmountInPackages.U == packageNotSpecifiedValue ? prescriptionData.NumberOfPackages + " x " + prescriptionData.PrescriptionProperties.AmountInPackages.V + " " + prescriptionData.PrescriptionProperties.AmountInPackages.U : prescriptionData.NumberOfPackages + " x " + (prescribablePackage.Pakningsinfo.Any() ? prescribablePackage.Pakningsinfo.AsString() : prescribablePackage.PakningsinfoResept.Any() ? prescribablePackage.PakningsinfoResept.AsString() : "1 " + packageNotSpecifiedValue);
+                result = prescriptionData.PrescriptionProperties.AmountInPackages != null && prescriptionData.PrescriptionProperties.AmountInPackages.U == packageNotSpecifiedValue ? prescriptionData.NumberOfPackages + " x " + prescriptionData.PrescriptionProperties.AmountInPackages.V + " " + prescriptionData.PrescriptionProperties.AmountInPackages.U : prescriptionData.NumberOfPackages + " x " + (prescribablePackage.Pakningsinfo.Any() ? PakningsInfoFormatter.AsString(prescribablePackage.Pakningsinfo) : prescribablePackage.PakningsinfoResept.Any() ? PakningsInfoFormatter.AsString(prescribablePackage.PakningsinfoResept) : "1 " + packageNotSpecifiedValue);
 
             }
             return result;

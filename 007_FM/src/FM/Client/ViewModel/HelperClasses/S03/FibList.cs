@@ -43,7 +43,7 @@ namespace FM.Client.ViewModel.HelperClasses.S03
             // order; the view's custom sort then orders them by issue date.
             items
                 .OrderBy(x => x.IsActiveString)
-                .ForEach(Add);
+                .ToList().ForEach(Add);
             // Grouping and custom sort are only applied when a collection view with group
             // descriptions exists; otherwise the list stays in insertion order.
             var view = this.GetListCollectionView;
