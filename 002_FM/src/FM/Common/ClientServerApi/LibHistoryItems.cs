@@ -42,9 +42,9 @@ namespace FM.Common.ClientServerApi
                                               string atcCode,
                                               IList<SortedStrength> sortedStrengths,
                                               bool isProposedToSeponate,
-                                              string reasonForIgnoringCaveWarning,
-                                              bool isAnticoagulant,
-                                              bool canBeAnticoagulant)
+                                              string reasonForIgnoringCaveWarning = null,
+                                              bool isAnticoagulant = false,
+                                              bool canBeAnticoagulant = false)
         {
             foreach (var item in Items)
             {

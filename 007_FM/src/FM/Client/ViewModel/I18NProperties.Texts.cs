@@ -371,7 +371,7 @@ namespace FM.Client.ViewModel
             Define("S06StopApprovedByTitle", @"Stop approved by title");
             Define("S06StopSuggestedByTitle", @"Stop suggested by title");
             Define("S06StopTreatmentHeader", @"Stop treatment header");
-            Define("S06StoppedAt", @"Stopped at");
+            Define("S06StoppedAt", @"Stopped at {0} {1}");
             Define("S06StoppedByTitle", @"Stopped by title");
             Define("S06VibConfirmationOtherTooltip", @"Vib confirmation other tooltip: {0} {1} {2}");
             Define("S06VibConfirmationTooltip", @"Vib confirmation tooltip: {0} {1} {2} {3} {4}");
@@ -1420,7 +1420,7 @@ namespace FM.Client.ViewModel
         public string S06StopApprovedByTitle { get { return Translate("S06StopApprovedByTitle"); } }
         public string S06StopSuggestedByTitle { get { return Translate("S06StopSuggestedByTitle"); } }
         public string S06StopTreatmentHeader { get { return Translate("S06StopTreatmentHeader"); } }
-        public string S06StoppedAt { get { return Translate("S06StoppedAt"); } }
+        public string S06StoppedAt(params object[] args) { return string.Format(Translate("S06StoppedAt"), args); }
         public string S06StoppedByTitle { get { return Translate("S06StoppedByTitle"); } }
         public string S06VibConfirmationOtherTooltip(params object[] args) { return string.Format(Translate("S06VibConfirmationOtherTooltip"), args); }
         public string S06VibConfirmationTooltip(params object[] args) { return string.Format(Translate("S06VibConfirmationTooltip"), args); }

@@ -6,6 +6,7 @@ using System.Linq;
 using System.Collections.ObjectModel;
 using System.Windows.Input;
 using FM.Client.Framework;
+using VALMEBEX.Client.Framework;
 using FM.Client.Model;
 using FM.Client.ViewModel.HelperClasses;
 using FM.Common;
@@ -207,7 +208,7 @@ namespace FM.Client.ViewModel
 			{
 				if (refToParentError)
 				{
-					s60ProgressPresenter.ShowProgressDialogAndDoNothing(I18N.S00RFLookupTitle, thisWillBeTheLastMessageToUser: true);
+					s60ProgressPresenter.ShowProgressDialogAndDoNothing(I18N.S00RFLookupTitle, false);
 					S60ProgressViewModel.ReportProgress(I18N.S00M251IsBeenSentAfterRefToParentError);
 				}
 
@@ -404,11 +405,11 @@ namespace FM.Client.ViewModel
 				{
 					if (this.vibChangesProvider.VIBHasChangedSinceLastConfirmation(this.Context))
 					{
-						this.messageBoxPresenter.ShowNotification(I18N.S00PrintVibLibNotAvailableVibChangedTitle, I18N.S00PrintVibLibNotAvailableVibChanged, thisWillBeTheLastMessageToUser: true);
+						this.messageBoxPresenter.ShowNotification(I18N.S00PrintVibLibNotAvailableVibChangedTitle, I18N.S00PrintVibLibNotAvailableVibChanged);
 					}
 					else if (Context.LatestVibConfirmation == null)
 					{
-						this.messageBoxPresenter.ShowNotification(I18N.S00PrintVibLibNotAvailableTitle, I18N.S00PrintVibLibNotAvailable, thisWillBeTheLastMessageToUser: true);
+						this.messageBoxPresenter.ShowNotification(I18N.S00PrintVibLibNotAvailableTitle, I18N.S00PrintVibLibNotAvailable);
 					}
 					else
 					{
@@ -437,7 +438,7 @@ namespace FM.Client.ViewModel
 				Context.OtherVibConfirmation == null &&
 				Context.AfterChangeConfirmation == null)
 			{
-				this.messageBoxPresenter.ShowNotification(I18N.S00PrintLibOnKurveFormButton, I18N.S00KurveNotAvailable, thisWillBeTheLastMessageToUser: true);
+				this.messageBoxPresenter.ShowNotification(I18N.S00PrintLibOnKurveFormButton, I18N.S00KurveNotAvailable);
 			}
 			else if (!this.vibChangesProvider.VIBHasChangedSinceLastConfirmation(this.Context))
 			{
@@ -445,7 +446,7 @@ namespace FM.Client.ViewModel
 			}
 			else
 			{
-				this.messageBoxPresenter.ShowNotification(I18N.S00PrintLibOnKurveFormButton, I18N.S00KurveNotAvailableVIBChanges, thisWillBeTheLastMessageToUser: true);
+				this.messageBoxPresenter.ShowNotification(I18N.S00PrintLibOnKurveFormButton, I18N.S00KurveNotAvailableVIBChanges);
 			}
 		}
 

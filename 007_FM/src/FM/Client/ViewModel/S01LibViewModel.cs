@@ -597,7 +597,7 @@ namespace FM.Client.ViewModel
                 Vib.Items.Any(x => x.IsSelected && (x.IsProposedToSeponateOrDraft || x.IsDraftRecall)) ? I18N.S01To05UndoDisabledToolTipForDraft : I18N.S01To05UndoButtonTooltip;
         }
 
-        [KeyGesture(Key.Enter)]
+        [KeyGesture(Key.Enter, ModifierKeys.None)]
         public void SearchMedicine()
         {
             if (S00.ViewModelIsBusy) return;

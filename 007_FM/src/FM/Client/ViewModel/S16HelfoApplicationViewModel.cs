@@ -1250,7 +1250,7 @@ namespace FM.Client.ViewModel
             }
             else
             {
-                IsCheckedFirstApplication = m2.Forstegangs == CodingSystems.Boolean.True;
+                IsCheckedFirstApplication = m2.Forstegangs?.V == CodingSystems.Boolean.True.V;
                 IsCheckedUpdateOfPreviousApplication = m2.Oppdatert;
             }
 
@@ -1277,8 +1277,8 @@ namespace FM.Client.ViewModel
                 IsCheckedChronicDisease = CS2Bool(m2.SoknadNaringsmiddel.KroniskSykdom);
                 if (m2.SoknadNaringsmiddel.Yrkesskade != null)
                 {
-                    IsCheckedWorkInjury = m2.SoknadNaringsmiddel.Yrkesskade.Vedtak == CodingSystems.Boolean.True;
-                    IsCheckedWorkInjuryIsReasonForTreatment = m2.SoknadNaringsmiddel.Yrkesskade.Arsak == CodingSystems.Boolean.True;
+                    IsCheckedWorkInjury = m2.SoknadNaringsmiddel.Yrkesskade.Vedtak?.V == CodingSystems.Boolean.True.V;
+                    IsCheckedWorkInjuryIsReasonForTreatment = m2.SoknadNaringsmiddel.Yrkesskade.Arsak?.V == CodingSystems.Boolean.True.V;
                 }
             }
             else if (m2.Yrkesskade != null) //Can be an application for prescription drugs with reimbursementbasis yrkesskade
@@ -1286,8 +1286,8 @@ namespace FM.Client.ViewModel
                 NoPreviousTreatmentItemSelected = m2.Yrkesskade.IngenTidlBehandling;
                 IsCheckedPreviousTreatments = NoPreviousTreatmentItemSelected == null;
                 AddPreviousMedicines(m2.Yrkesskade.TidligereBehandling);
-                IsCheckedWorkInjury = m2.Yrkesskade.Vedtak == CodingSystems.Boolean.True;
-                IsCheckedWorkInjuryIsReasonForTreatment = m2.Yrkesskade.Arsak == CodingSystems.Boolean.True;
+                IsCheckedWorkInjury = m2.Yrkesskade.Vedtak?.V == CodingSystems.Boolean.True.V;
+                IsCheckedWorkInjuryIsReasonForTreatment = m2.Yrkesskade.Arsak?.V == CodingSystems.Boolean.True.V;
                 if (m2.Yrkesskade.OmsoktLegemiddel != null && m2.Yrkesskade.OmsoktLegemiddel.Count > 0 && m2.Yrkesskade.OmsoktLegemiddel[0].ReseptklasseAB != null)
                 {
                     PopulateOpioids(m2.Yrkesskade.OmsoktLegemiddel[0].ReseptklasseAB);
@@ -1635,7 +1635,7 @@ namespace FM.Client.ViewModel
         {
             if (legemiddelblanding.Mengde == null || legemiddelblanding.Mengde.V == null)
             {
-                messageBoxPresenter.ShowNotification(I18NProperties.Instance.S15InvalidPreparationTitle, I18NProperties.Instance.S15InvalidPreparationText, ignoreIfOtherNotifcationsAreActive: true);
+                messageBoxPresenter.ShowNotification(I18NProperties.Instance.S15InvalidPreparationTitle, I18NProperties.Instance.S15InvalidPreparationText);
 
                 var preparation = s14Presenter.EditPreparation(legemiddelblanding.Id);
                 if (preparation?.PackageSize == null || string.IsNullOrEmpty(preparation.PackageUnit))
@@ -1752,7 +1752,7 @@ namespace FM.Client.ViewModel
                         var selectedLegemiddelMerkevare = omsoktLegemiddel.Where(m => m.LegemiddelMerkevare != null && m.LegemiddelMerkevare.Id == appInfo.BrandNameId).FirstOrDefault();
                         if (selectedLegemiddelMerkevare != null)
                         {
-                            Medications.Add(new S15Legemiddel(selectedLegemiddelMerkevare.LegemiddelMerkevare));
+                            Medications.Add(new S15Legemiddel(selectedLegemiddelMerkevare.LegemiddelMerkevare, null));
                         }
                     }
                     if (appInfo.FreeTextMedicationId != null)
@@ -1840,7 +1840,7 @@ namespace FM.Client.ViewModel
                     var selectedLegemiddelMerkevare = omsoktLegemiddel.Where(m => m.LegemiddelMerkevare != null && m.LegemiddelMerkevare.Id == item.BrandNameId).FirstOrDefault();
                     if (selectedLegemiddelMerkevare != null)
                     {
-                        Medications.Add(new S15Legemiddel(selectedLegemiddelMerkevare.LegemiddelMerkevare));
+                        Medications.Add(new S15Legemiddel(selectedLegemiddelMerkevare.LegemiddelMerkevare, null));
                     }
                 }
                 if (item.FreeTextMedicationId != null)

@@ -486,7 +486,7 @@ namespace FM.Client.ViewModel
                         // When no user matches the HPR id, the name falls back to the responsible
                         // doctor with the Fastlege role, and then to "Unknown".
                         var fastlegeOrgName = patientLoadResult.ResponsibleDoctors.FirstOrDefault(x => x.Role == CodingSystems.RoleToPatientM25.Fastlege);
-                        FastlegeText = fastlegeOrgName != null && !string.IsNullOrEmpty(fastlegeOrgName.FullName()) ? fastlegeOrgName.FullName() : I18N.S26Unknown;
+                        FastlegeText = fastlegeOrgName != null && !string.IsNullOrEmpty(fastlegeOrgName.FullName) ? fastlegeOrgName.FullName : I18N.S26Unknown;
                         FastlegeHpr = fastlegeOrgName?.HprId;
                     }
                 }

@@ -12,6 +12,8 @@ using FM.Common.Framework.I18N;
 
 namespace FM.Client.ViewModel.HelperClasses.S05
 {
+    using HelfoApplicationStatus = FM.Common.DataModel.Viewer.HelfoApplicationStatus;
+
     /// <summary>
     /// Row view model for one vaccine in the patient's list, with dates, status texts, warnings and
     /// the reimbursement application status.
