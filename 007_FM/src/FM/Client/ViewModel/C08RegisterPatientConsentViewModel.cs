@@ -13,6 +13,7 @@ using FM.Common.DataModel;
 using FM.Common.DataModel.MsgHead.V2006_05_24;
 using FM.Common.Framework;
 using static FM.Common.DataModel.CodingSystems;
+using ConsentGivenBy = FM.Common.ClientServerApi.ConsentGivenBy;
 
 namespace FM.Client.ViewModel
 {

@@ -1280,7 +1280,7 @@ namespace FM.Client.ViewModel
             // Passing false here means no actions have been taken yet in this session.
             this.UpdateWholeLibAvailability(false);
             FilterRemovedVisibility = Visibility.Collapsed;
-            IsHelpExpanded = Context.User.IsSamstemmingHelpExpanded ?? true;
+            IsHelpExpanded = Context.User.IsSamstemmingHelpExpanded;
 
             // With a cave tab, the automatic LIB removals wait until the cave is handled and
             // UpdateLibListWithCaves runs. Without one, they run straight away.

@@ -9,6 +9,8 @@ namespace FM.Client.ViewModel.HelperClasses.S09
 	public static class PropertyNames
 	{
 		public const string DetailsVisible = "DetailsVisible";
+		public const string NeedsHandling = "NeedsHandling";
+		public const string WillNeedHandling = "WillNeedHandling";
 		public const string Undoing = "Undoing";
 		public const string Stopping = "Stopping";
 		public const string Recalling = "Recalling";

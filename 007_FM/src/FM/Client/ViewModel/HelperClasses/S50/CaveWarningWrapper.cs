@@ -14,6 +14,7 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Input;
 using FM.Common.Framework.I18N;
+using Command = FM.Client.ViewModel.HelperClasses.Common.Command;
 
 namespace FM.Client.ViewModel.HelperClasses.S50
 {
