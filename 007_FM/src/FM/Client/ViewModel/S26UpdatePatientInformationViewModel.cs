@@ -22,7 +22,7 @@ namespace FM.Client.ViewModel
 {
     #region
 
-    [HelpContext(HelpContexts.S26UpdatePatientInformationHC)]
+    [HelpContext(HelpContexts.ScreenS26)]
     #endregion
 
     public class S26UpdatePatientInformationViewModel : ContextAwareViewModelBase<S26UpdatePatientInformationViewModel>, IPopupViewModel, IContextChangeParticipant
@@ -94,7 +94,7 @@ namespace FM.Client.ViewModel
             this.RuleFor(x => x.IsCheckedExcludeFromMedicationReview)
                 .When(x => x.OpenedFromReportModule)
                 .Must(x => IsCheckedExcludeFromMedicationReview)
-                .WithMessage(I18N.S26ExcludeFormMedicationReviewInfo, withParameter: false);
+                .WithMessage(I18N.S26ExcludeFormMedicationReviewInfo);
         }
 
         #endregion

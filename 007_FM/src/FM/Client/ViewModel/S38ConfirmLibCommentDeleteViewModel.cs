@@ -7,7 +7,7 @@ using VALMEBEX.Client.Framework;
 
 namespace FM.Client.ViewModel
 {
-    [HelpContext(HelpContexts.LibDetailComment)]
+    [HelpContext(HelpContexts.ScreenS38)]
     public class S38ConfirmLibCommentDeleteViewModel : ViewModelBase<S38ConfirmLibCommentDeleteViewModel>, IPopupViewModel, IContextChangeParticipant
     {
         /// <summary>

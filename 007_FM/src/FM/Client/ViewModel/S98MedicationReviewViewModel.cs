@@ -13,7 +13,7 @@ using VALMEBEX.Client.Framework;
 
 namespace FM.Client.ViewModel
 {
-    [HelpContext(HelpContextIds.MedicationReview)]
+    [HelpContext(HelpContexts.ScreenS98)]
     public class S98MedicationReviewViewModel : ContextAwareViewModelBase<S98MedicationReviewViewModel>, IPopupViewModel, IContextChangeParticipant
     {
         #region Private variables
