@@ -1477,9 +1477,10 @@ namespace FM.Client.ViewModel
                 ? MedicationWarnings.OfType<PreviouslyDiscontinuedWarning>().Select(x => x.DiscontinuationId).ToList()
                 : new List<Guid>();
 
-            if (PrescriptionBeingEdited && !IsRenewing && currentVibItemId != Guid.Empty && !IsEditingTemplate)
+            // An edit (of a prescription, or of a template: no patient) changes the item in place.
+            if (PrescriptionBeingEdited && !IsRenewing && currentVibItemId != Guid.Empty)
             {
-                NewPrescription = vibService.ChangeVibitem(currentVibItemId, data, discontinuationIds, patientId);
+                NewPrescription = vibService.ChangeVibitem(currentVibItemId, data, discontinuationIds, patientId != Guid.Empty ? (Guid?)patientId : null);
                 ReplacedPrescriptionId = currentVibItemId;
             }
             else
