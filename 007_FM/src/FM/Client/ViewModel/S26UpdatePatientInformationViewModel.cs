@@ -22,7 +22,7 @@ namespace FM.Client.ViewModel
 {
     #region
 
-    [HelpContext(HelpContexts.S26UpdatePatientInformationHC)]
+    [HelpContext(HelpContexts.ScreenS26)]
     #endregion
 
     public class S26UpdatePatientInformationViewModel : ContextAwareViewModelBase<S26UpdatePatientInformationViewModel>, IPopupViewModel, IContextChangeParticipant
@@ -94,7 +94,7 @@ namespace FM.Client.ViewModel
             this.RuleFor(x => x.IsCheckedExcludeFromMedicationReview)
                 .When(x => x.OpenedFromReportModule)
                 .Must(x => IsCheckedExcludeFromMedicationReview)
-                .WithMessage(I18N.S26ExcludeFormMedicationReviewInfo, withParameter: false);
+                .WithMessage(I18N.S26ExcludeFormMedicationReviewInfo);
         }
 
         #endregion
@@ -486,7 +486,7 @@ namespace FM.Client.ViewModel
                         // When no user matches the HPR id, the name falls back to the responsible
                         // doctor with the Fastlege role, and then to "Unknown".
                         var fastlegeOrgName = patientLoadResult.ResponsibleDoctors.FirstOrDefault(x => x.Role == CodingSystems.RoleToPatientM25.Fastlege);
-                        FastlegeText = fastlegeOrgName != null && !string.IsNullOrEmpty(fastlegeOrgName.FullName()) ? fastlegeOrgName.FullName() : I18N.S26Unknown;
+                        FastlegeText = fastlegeOrgName != null && !string.IsNullOrEmpty(fastlegeOrgName.FullName) ? fastlegeOrgName.FullName : I18N.S26Unknown;
                         FastlegeHpr = fastlegeOrgName?.HprId;
                     }
                 }
