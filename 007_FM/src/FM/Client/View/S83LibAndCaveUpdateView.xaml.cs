@@ -1,5 +1,6 @@
 using FM.Client.View.HelperClasses;
 using FM.Client.ViewModel;
+using FM.Client.ViewModel.HelperClasses.S83;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Documents;

@@ -396,6 +396,34 @@ namespace FM.Client.View.Presenters
             }
         }
 
+        /// <summary>
+        /// Shows the item's warnings (interactions already handled filtered out) and the privilege
+        /// warning, if any, before S15 opens for the item. A cancelled dialog gives LetUserDecide:
+        /// the item is left as it is and S15 does not open.
+        /// </summary>
+        private MedicationWarningActionResultEnum ShowWarnings(VibItem vibItem, MedicationWarnings medicationWarnings, InteractionPopups interactionPopupsToShow,
+            bool showDoubleMedicationWarnings, PrivilegeWarning privilegeWarning)
+        {
+            var warnings = new List<Warning>();
+            if (medicationWarnings != null)
+            {
+                warnings.AddRange(medicationWarnings.DataWarnings.Warnings);
+                warnings.AddRange(this.filterInteractionPopUpWarnings.FilterOutHandledInteractions(medicationWarnings.ClinicalWarnings, interactionPopupsToShow, showDoubleMedicationWarnings));
+            }
+            if (privilegeWarning != null)
+            {
+                warnings.Add(privilegeWarning);
+            }
+            if (!warnings.Any())
+            {
+                return MedicationWarningActionResultEnum.None;
+            }
+
+            var result = this.s50Presenter.ShowMedicationWarningListWithPrivilegeWarning(warnings, medicationWarnings?.PrescriptionDiff, vibItem.PrescriptionName,
+                vibItem.HistoryGroupId != Guid.Empty ? vibItem.HistoryGroupId : (Guid?)null, vibItem.VirkestoffList.Select(x => x.Name).ToList(), MedicationWarningActionTypeEnum.RenewWithChange);
+            return result == MedicationWarningActionResultEnum.Cancel ? MedicationWarningActionResultEnum.LetUserDecide : result;
+        }
+
         public CreateOrEditItemResults RenewPrescriptionWithChange(VibItem vibItem, ILegemiddel medicine, MedicationWarnings medicationWarnings, bool showWarnings, bool saveDiscontinuationIds, IList<LibItemInfo> currentMedications, InteractionPopups interactionPopupsToShow, bool showDoubleMedicationWarnings,
             bool suggestAlternatives = false, bool viewMsgHead = false, PrivilegeWarning privilegeWarning = null, bool preventRecall = false, bool canRecall = false, bool linkToLocalBeforePersisting = false)
         {

@@ -1,6 +1,7 @@
 namespace VALMEBEX.Client.View.Presenters
 {
     using VALMEBEX.Common.ClientServerApi;
+    using FM.Client.ViewModel;
 
     public interface IS88CompareDraftToPrescriptionPresenter
     {

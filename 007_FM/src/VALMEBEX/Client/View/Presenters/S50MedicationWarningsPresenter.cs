@@ -175,20 +175,20 @@ namespace VALMEBEX.Client.View.Presenters
                         // offered.
                         case MedicationWarningActionTypeEnum.Renew:
                             {
-                                allActionsInContext = new List<Warning.Actions> { Warning.Actions.CancelOption, Warning.Actions.RenewWithChangeOption };
+                                allActionsInContext = new List<Warning.Actions> { Warning.Actions.Cancel, Warning.Actions.RenewWithChange };
                                 var allowedActions = GetAllowedActions(vm.Warnings.ToList(), allActionsInContext);
-                                if (allowedActions.Contains(Warning.Actions.CancelOption))
+                                if (allowedActions.Contains(Warning.Actions.Cancel))
                                 {
                                     vm.DefaultAction = MedicationWarningActionResultEnum.Cancel;
 
                                     vm.OkButtonText = i18N.S50RenewStoppedContinueButtonText;
                                     vm.CancelButtonText = i18N.S50RenewStoppedCancelButtonText;
 
-                                    vm.ChangeButtonVisibility = SetButtonVisibility(allowedActions, Warning.Actions.RenewWithChangeOption);
+                                    vm.ChangeButtonVisibility = SetButtonVisibility(allowedActions, Warning.Actions.RenewWithChange);
                                     vm.ChangeButtonText = i18N.S50RenewWithChangeButtonText;
                                     vm.ChangeAction = MedicationWarningActionResultEnum.RenewWithChange;
                                 }
-                                else if (allowedActions.Contains(Warning.Actions.RenewWithChangeOption))
+                                else if (allowedActions.Contains(Warning.Actions.RenewWithChange))
                                 {
                                     SetRenewWithChange(i18N, vm);
                                 }
@@ -229,7 +229,7 @@ namespace VALMEBEX.Client.View.Presenters
                             }
                         case MedicationWarningActionTypeEnum.ImportWithChange:
                             {
-                                allActionsInContext = new List<Warning.Actions> { Warning.Actions.ImportWithChangeOption };
+                                allActionsInContext = new List<Warning.Actions> { Warning.Actions.ImportWithChange };
                                 var allowedActions = GetAllowedActions(vm.Warnings.ToList(), allActionsInContext);
                                 if (allowedActions.Any())
                                 {
@@ -266,9 +266,9 @@ namespace VALMEBEX.Client.View.Presenters
                         // "close".
                         case MedicationWarningActionTypeEnum.UpdateLib:
                             {
-                                allActionsInContext = new List<Warning.Actions> { Warning.Actions.UpdateLibOption };
+                                allActionsInContext = new List<Warning.Actions> { Warning.Actions.Update };
                                 var allowedActions = GetAllowedActions(vm.Warnings.ToList(), allActionsInContext);
-                                if (allowedActions.Contains(Warning.Actions.UpdateLibOption))
+                                if (allowedActions.Contains(Warning.Actions.Update))
                                 {
                                     vm.DefaultAction = MedicationWarningActionResultEnum.UpdateLib;
 
@@ -285,24 +285,24 @@ namespace VALMEBEX.Client.View.Presenters
                                 break;
                             }
                         // Updating the library has priority over changing. The change button shows
-                        // next to Update only if ChangeOption is also allowed. If only
-                        // ChangeOption is allowed, update-with-change becomes the main action.
+                        // next to Update only if UpdateWithChange is also allowed. If only
+                        // UpdateWithChange is allowed, update-with-change becomes the main action.
                         case MedicationWarningActionTypeEnum.Update:
                             {
-                                allActionsInContext = new List<Warning.Actions> { Warning.Actions.UpdateLibOption, Warning.Actions.ChangeOption };
+                                allActionsInContext = new List<Warning.Actions> { Warning.Actions.Update, Warning.Actions.UpdateWithChange };
                                 var allowedActions = GetAllowedActions(vm.Warnings.ToList(), allActionsInContext);
-                                if (allowedActions.Contains(Warning.Actions.UpdateLibOption))
+                                if (allowedActions.Contains(Warning.Actions.Update))
                                 {
                                     vm.DefaultAction = MedicationWarningActionResultEnum.Update;
 
                                     vm.OkButtonText = i18N.S50UpdateButtonText;
                                     vm.CancelButtonText = i18N.S50UpdateCancelButtonText;
 
-                                    vm.ChangeButtonVisibility = SetButtonVisibility(allowedActions, Warning.Actions.ChangeOption);
+                                    vm.ChangeButtonVisibility = SetButtonVisibility(allowedActions, Warning.Actions.UpdateWithChange);
                                     vm.ChangeButtonText = i18N.S50UpdateWithChangeButtonText;
                                     vm.ChangeAction = MedicationWarningActionResultEnum.UpdateWithChange;
                                 }
-                                else if (allowedActions.Contains(Warning.Actions.ChangeOption))
+                                else if (allowedActions.Contains(Warning.Actions.UpdateWithChange))
                                 {
                                     vm.DefaultAction = MedicationWarningActionResultEnum.UpdateWithChange;
                                     vm.OkButtonText = i18N.S50UpdateWithChangeButtonText;
@@ -317,11 +317,11 @@ namespace VALMEBEX.Client.View.Presenters
                             }
                         case MedicationWarningActionTypeEnum.StopPrescription:
                             {
-                                allActionsInContext = new List<Warning.Actions> { Warning.Actions.StopTreatment };
+                                allActionsInContext = new List<Warning.Actions> { Warning.Actions.StopPrescription };
                                 var allowedActions = GetAllowedActions(vm.Warnings.ToList(), allActionsInContext);
-                                if (allowedActions.Contains(Warning.Actions.StopTreatment))
+                                if (allowedActions.Contains(Warning.Actions.StopPrescription))
                                 {
-                                    vm.DefaultAction = MedicationWarningActionResultEnum.StopTreatment;
+                                    vm.DefaultAction = MedicationWarningActionResultEnum.StopPrescription;
 
                                     vm.OkButtonText = i18N.S50StopPrescriptionText;
                                     vm.CancelButtonText = i18N.S50DoNotStopPrescriptionText;
@@ -336,7 +336,7 @@ namespace VALMEBEX.Client.View.Presenters
                         // context options is enough to allow it.
                         case MedicationWarningActionTypeEnum.ContinueOrCancel:
                             {
-                                allActionsInContext = new List<Warning.Actions> { Warning.Actions.CancelOption, Warning.Actions.RenewWithChangeOption };
+                                allActionsInContext = new List<Warning.Actions> { Warning.Actions.Cancel, Warning.Actions.RenewWithChange };
                                 var allowedActions = GetAllowedActions(vm.Warnings.ToList(), allActionsInContext);
                                 if (allowedActions.Intersect(allActionsInContext).Any())
                                 {
@@ -377,7 +377,7 @@ namespace VALMEBEX.Client.View.Presenters
         /// </summary>
         private static List<Warning.Actions> GetAllActionsForImport()
         {
-            return new List<Warning.Actions>() { Warning.Actions.AcceptOtherClinician, Warning.Actions.ImportWithChangeOption };
+            return new List<Warning.Actions>() { Warning.Actions.AcceptOtherClinician, Warning.Actions.ImportWithChange };
         }
 
         /// <summary>

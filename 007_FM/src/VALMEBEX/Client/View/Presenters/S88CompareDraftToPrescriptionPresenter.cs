@@ -8,6 +8,7 @@ namespace VALMEBEX.Client.View.Presenters
     using VALMEBEX.Client.Framework;
     using VALMEBEX.Client.ViewModel;
     using VALMEBEX.Common.ClientServerApi;
+    using FM.Client.ViewModel;
 
     public class S88CompareDraftToPrescriptionPresenter : ViewModelPresenterBase, IS88CompareDraftToPrescriptionPresenter
     {
