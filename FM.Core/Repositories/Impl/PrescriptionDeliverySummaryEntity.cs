@@ -7,7 +7,8 @@ namespace FM.Core.Repositories.Impl
 
     /// <summary>
     /// Maps the rows of dbo.PrescriptionDeliverySummaries. Written from the repositories' use of it and from the
-    /// associations the other entity classes declare towards it.
+    /// associations the other entity classes declare towards it. The delivery columns are those of the M96 session's
+    /// delivery summaries (M96SessionDeliverySummaryEntity), which hold the same DeliverySummaryInfo.
     /// </summary>
     [Table(Name = "dbo.PrescriptionDeliverySummaries")]
     public partial class PrescriptionDeliverySummaryEntity : INotifyPropertyChanging, INotifyPropertyChanged
@@ -15,6 +16,12 @@ namespace FM.Core.Repositories.Impl
         private static readonly PropertyChangingEventArgs emptyChangingEventArgs = new PropertyChangingEventArgs(string.Empty);
 
         private Guid _PrescriptionId;
+        private string _Varenr;
+        private string _Name;
+        private decimal? _PackageSizeValue;
+        private string _PackageSizeUnit;
+        private decimal? _DeliveredPackagesTotal;
+        private decimal? _DeliveredPackagesLast;
         private DateTime? _TimeOfLastDelivery;
         private EntityRef<PrescriptionEntity> _PrescriptionEntity;
 
@@ -43,6 +50,96 @@ namespace FM.Core.Repositories.Impl
                     this.SendPropertyChanging();
                     this._PrescriptionId = value;
                     this.SendPropertyChanged("PrescriptionId");
+                }
+            }
+        }
+
+        [Column(Storage = "_Varenr", DbType = "NVarChar(255)")]
+        public string Varenr
+        {
+            get { return this._Varenr; }
+            set
+            {
+                if (this._Varenr != value)
+                {
+                    this.SendPropertyChanging();
+                    this._Varenr = value;
+                    this.SendPropertyChanged("Varenr");
+                }
+            }
+        }
+
+        [Column(Storage = "_Name", DbType = "NVarChar(255)")]
+        public string Name
+        {
+            get { return this._Name; }
+            set
+            {
+                if (this._Name != value)
+                {
+                    this.SendPropertyChanging();
+                    this._Name = value;
+                    this.SendPropertyChanged("Name");
+                }
+            }
+        }
+
+        [Column(Storage = "_PackageSizeValue", DbType = "Decimal(18,5)")]
+        public decimal? PackageSizeValue
+        {
+            get { return this._PackageSizeValue; }
+            set
+            {
+                if (this._PackageSizeValue != value)
+                {
+                    this.SendPropertyChanging();
+                    this._PackageSizeValue = value;
+                    this.SendPropertyChanged("PackageSizeValue");
+                }
+            }
+        }
+
+        [Column(Storage = "_PackageSizeUnit", DbType = "NVarChar(20)")]
+        public string PackageSizeUnit
+        {
+            get { return this._PackageSizeUnit; }
+            set
+            {
+                if (this._PackageSizeUnit != value)
+                {
+                    this.SendPropertyChanging();
+                    this._PackageSizeUnit = value;
+                    this.SendPropertyChanged("PackageSizeUnit");
+                }
+            }
+        }
+
+        [Column(Storage = "_DeliveredPackagesTotal", DbType = "Decimal(9,2)")]
+        public decimal? DeliveredPackagesTotal
+        {
+            get { return this._DeliveredPackagesTotal; }
+            set
+            {
+                if (this._DeliveredPackagesTotal != value)
+                {
+                    this.SendPropertyChanging();
+                    this._DeliveredPackagesTotal = value;
+                    this.SendPropertyChanged("DeliveredPackagesTotal");
+                }
+            }
+        }
+
+        [Column(Storage = "_DeliveredPackagesLast", DbType = "Decimal(9,2)")]
+        public decimal? DeliveredPackagesLast
+        {
+            get { return this._DeliveredPackagesLast; }
+            set
+            {
+                if (this._DeliveredPackagesLast != value)
+                {
+                    this.SendPropertyChanging();
+                    this._DeliveredPackagesLast = value;
+                    this.SendPropertyChanged("DeliveredPackagesLast");
                 }
             }
         }
