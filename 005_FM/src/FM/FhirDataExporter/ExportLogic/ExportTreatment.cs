@@ -9,6 +9,7 @@ using FM.Common.DataModel.Forskrivning.V2013_10_08;
 using FM.Common.DataModel.M1.V2013_10_08;
 using FM.FhirDataExporter.Builders;
 using Hl7.Fhir.Model;
+using Hl7.Fhir.Support;
 using SFM.Fhir.Model.Extensions;
 using SFM.Fhir.Model.Extensions.MedicationStatement;
 using SFM.Fhir.Model.Extensions.ReseptAmendment;
@@ -449,9 +450,9 @@ namespace FM.FhirDataExporter.ExportLogic
                 }
 
                 // Uses the treatment start when it is known, otherwise the version creation time,
-                // formatted with the current culture's DateTime.ToString.
+                // written as a FHIR dateTime (as the composition's date is).
                 fhirMedicationStatement.DateAsserted =
-                    (version.TreatmentStartDate ?? version.Created).ToString();
+                    new FhirDateTime(version.TreatmentStartDate ?? version.Created).ToString();
 
                 // A note is always added, even when Comment is empty.
                 fhirMedicationStatement.Note = new List<Annotation>
@@ -1166,7 +1167,7 @@ namespace FM.FhirDataExporter.ExportLogic
                 }
 
                 fhirNutritionStatement.DateAsserted =
-                    (version.TreatmentStartDate ?? version.Created).ToString();
+                    new FhirDateTime(version.TreatmentStartDate ?? version.Created).ToString();
 
                 if (prescription.User != null)
                 {
@@ -1391,7 +1392,7 @@ namespace FM.FhirDataExporter.ExportLogic
                     Type = ResourceType.Patient.ToString()
                 };
 
-                fhirBandagePrescription.Created = (version.TreatmentStartDate ?? version.Created).ToString();
+                fhirBandagePrescription.Created = (version.TreatmentStartDate ?? version.Created).ToFhirDate();
 
                 if (prescription.User != null)
                 {
