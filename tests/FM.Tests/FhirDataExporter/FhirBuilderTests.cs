@@ -105,53 +105,70 @@ namespace FM.Tests.FhirDataExporter
             Assert.Equal("N02BE01", build(c => { }).Code.Text);
         }
 
+        // The M1 message as the patient's messages hold it (an ERM1 with its prescription document).
+        private static string M1(string dokument) =>
+            "<MsgHead xmlns='http://www.kith.no/xmlstds/msghead/2006-05-24'>" +
+            "<MsgInfo><Type V='ERM1' DN='Resept'/><MIGversion>v1.2 2006-05-24</MIGversion>" +
+            "<GenDate>2024-03-05T10:00:00</GenDate><MsgId>7d1c9b6e-0f4a-4c55-9c1e-1d2b3c4d5e6f</MsgId></MsgInfo>" +
+            "<Document><RefDoc><MsgType V='XML' DN='XML-instans'/><Content>" +
+            "<Resept xmlns='http://www.kith.no/xmlstds/eresept/m1/2013-10-08' xmlns:fs='http://www.kith.no/xmlstds/eresept/forskrivning/2013-10-08'>" +
+            "<Forskrivningsdato>2024-03-05</Forskrivningsdato><Utloper>2025-03-05</Utloper><RefNr>R1</RefNr>" + dokument +
+            "<OppdatertFest>2024-03-01T08:30:00</OppdatertFest></Resept></Content></RefDoc></Document></MsgHead>";
+
+        // A treatment of one prescription with one active version whose M1 is among the patient's messages.
+        private static PrescriptionEntity Treatment(Guid patientId, string m1, out TreatmentEntity treatment, out ExportPatientMessage message, DateTime? stopDate = null)
+        {
+            var m1DocumentId = Guid.NewGuid();
+            message = new ExportPatientMessage { MessageId = m1DocumentId.ToString(), DocumentId = m1DocumentId, MessageType = "ERM1", RawMessage = m1 };
+            treatment = new TreatmentEntity { Id = Guid.NewGuid(), PatientId = patientId };
+            var prescription = new PrescriptionEntity { Id = Guid.NewGuid(), IsHeadOfHistoryChain = true, TreatmentEntity = treatment };
+            new PrescriptionVersionEntity
+            {
+                PrescriptionEntity = prescription, Id = Guid.NewGuid(), IsActive = true, Created = new DateTime(2024, 3, 5),
+                M1DocumentId = m1DocumentId, TreatmentStopDate = stopDate, Dssn = "1 tablett ved behov", Comment = "Etter behov"
+            };
+            return prescription;
+        }
+
+        private static MedicationBundleBuilder Export(PatientEntity patient, ExportPatientMessage[] patientMessages, params TreatmentEntity[] treatments)
+        {
+            var messages = new TwoIdList<ExportPatientMessage>(patientMessages);
+            ObjectFactory.Initialize(x => x.AddRegistry<CommonRegistry>());
+            var builder = new MedicationBundleBuilder(new SystemClock()) { Patient = PatientBuilder.GenerateFhirPatient(patient) };
+            foreach (var treatment in treatments)
+            {
+                ExportTreatment.ExportSingleTreatment(treatment, messages, null, ObjectFactory.GetInstance<IRootDocumentConverter>(), builder, null, "");
+            }
+
+            return builder;
+        }
+
         [Fact]
         public void A_medicine_treatment_is_exported_as_a_MedicationStatement_with_its_Medication_and_delivery_summary()
         {
-            const string m1 = "<MsgHead xmlns='http://www.kith.no/xmlstds/msghead/2006-05-24'>" +
-                "<MsgInfo><Type V='ERM1' DN='Resept'/><MIGversion>v1.2 2006-05-24</MIGversion>" +
-                "<GenDate>2024-03-05T10:00:00</GenDate><MsgId>7d1c9b6e-0f4a-4c55-9c1e-1d2b3c4d5e6f</MsgId></MsgInfo>" +
-                "<Document><RefDoc><MsgType V='XML' DN='XML-instans'/><Content>" +
-                "<Resept xmlns='http://www.kith.no/xmlstds/eresept/m1/2013-10-08' xmlns:fs='http://www.kith.no/xmlstds/eresept/forskrivning/2013-10-08'>" +
-                "<Forskrivningsdato>2024-03-05</Forskrivningsdato><Utloper>2025-03-05</Utloper><RefNr>R1</RefNr>" +
+            var patient = Patient("01017012345");
+            var prescription = Treatment(patient.Id, M1(
                 "<ReseptDokLegemiddel><Varegruppekode V='1' DN='Legemiddel'/><Antall>2</Antall><Reiterasjon>1</Reiterasjon>" +
                 "<fs:Forskrivning><fs:Bruksomrade>Mot smerter</fs:Bruksomrade>" +
                 "<fs:LegemiddelMerkevare><fs:Atc V='N02BE01' DN='Paracetamol'/><fs:NavnFormStyrke>Paracet tab 500 mg</fs:NavnFormStyrke>" +
-                "<fs:Id>ID_PARACET</fs:Id></fs:LegemiddelMerkevare></fs:Forskrivning></ReseptDokLegemiddel>" +
-                "<OppdatertFest>2024-03-01T08:30:00</OppdatertFest></Resept></Content></RefDoc></Document></MsgHead>";
-            var m1DocumentId = Guid.NewGuid();
-            var messages = new TwoIdList<ExportPatientMessage>(new[]
-            {
-                new ExportPatientMessage { MessageId = "m1", DocumentId = m1DocumentId, MessageType = "ERM1", RawMessage = m1 }
-            });
-            var patient = Patient("01017012345");
-            var treatment = new TreatmentEntity { Id = Guid.NewGuid(), PatientId = patient.Id };
-            var prescription = new PrescriptionEntity
-            {
-                Id = Guid.NewGuid(), IsLib = true, IsHeadOfHistoryChain = true, PrescriberHpr = "4711", PrescriberName = "Dr. Lege",
-                TreatmentEntity = treatment
-            };
-            new PrescriptionVersionEntity
-            {
-                PrescriptionEntity = prescription,
-                Id = Guid.NewGuid(), IsActive = true, Created = new DateTime(2024, 3, 5), M1DocumentId = m1DocumentId,
-                TreatmentStopDate = DateTime.Today.AddDays(-1), Dssn = "1 tablett ved behov"
-            };
+                "<fs:Id>ID_PARACET</fs:Id></fs:LegemiddelMerkevare></fs:Forskrivning></ReseptDokLegemiddel>"), out var treatment, out var m1, DateTime.Today.AddDays(-1));
+            prescription.IsLib = true;
+            prescription.PrescriberHpr = "4711";
+            prescription.PrescriberName = "Dr. Lege";
             new PrescriptionDeliverySummaryEntity
             {
                 PrescriptionEntity = prescription, Varenr = "123456", Name = "Paracet", PackageSizeValue = 20, PackageSizeUnit = "stk",
                 DeliveredPackagesTotal = 3, DeliveredPackagesLast = 1, TimeOfLastDelivery = new DateTime(2024, 4, 1)
             };
-            ObjectFactory.Initialize(x => x.AddRegistry<CommonRegistry>());
-            var builder = new MedicationBundleBuilder(new SystemClock()) { Patient = PatientBuilder.GenerateFhirPatient(patient) };
 
-            ExportTreatment.ExportSingleTreatment(treatment, messages, null, ObjectFactory.GetInstance<IRootDocumentConverter>(), builder, null, "");
+            var builder = Export(patient, new[] { m1 }, treatment);
             var bundle = StoredAndReadBack(builder.GenerateBundle());
 
             var statement = Entry<MedicationStatement>(bundle);
             Assert.Equal(prescription.Id.ToString(), statement.Id);
             Assert.Equal(MedicationStatement.MedicationStatementStatusCodes.Stopped, statement.Status);
             Assert.Equal(builder.GetFullUrl(builder.Patient), statement.Subject.Reference);
+            Assert.Equal("2024-03-05", statement.DateAsserted.Substring(0, 10));
             Assert.Equal("1 tablett ved behov", statement.Dosage.Single().Text);
             var medication = Entry<Medication>(bundle);
             Assert.Equal(bundle.Entry.Single(e => e.Resource is Medication).FullUrl, ((ResourceReference)statement.Medication).Reference);
@@ -163,6 +180,32 @@ namespace FM.Tests.FhirDataExporter
             Assert.Equal(20m, delivery.GetExtensionValue<Quantity>("pakningsstr").Value);
             var section = bundle.Entry.Select(e => e.Resource).OfType<Composition>().Single().Section.First();
             Assert.Equal(bundle.Entry.Single(e => e.Resource is MedicationStatement).FullUrl, section.Entry.Single().Reference);
+        }
+
+        [Fact]
+        public void Nutrition_and_bandage_treatments_are_exported_as_a_NutritionStatement_and_a_Basic_in_the_other_prescriptions_section()
+        {
+            const string handelsvare = "<ReseptDokHandelsvare><Varegruppekode V='2' DN='Handelsvare'/><Antall>1</Antall>" +
+                                       "<Bruksveiledning>Etter behov</Bruksveiledning><ProdGruppe V='PG1' DN='Sondeernaering'/></ReseptDokHandelsvare>";
+            var patient = Patient("01017012345");
+            var nutrition = Treatment(patient.Id, M1(handelsvare), out var nutritionTreatment, out var nutritionM1);
+            nutrition.IsNib = true;
+            var bandage = Treatment(patient.Id, M1(handelsvare), out var bandageTreatment, out var bandageM1);
+            bandage.IsFib = true;
+
+            var bundle = StoredAndReadBack(Export(patient, new[] { nutritionM1, bandageM1 }, nutritionTreatment, bandageTreatment).GenerateBundle());
+
+            var statement = Entry<MedicationStatement>(bundle);
+            Assert.Equal("http://ehelse.no/fhir/StructureDefinition/sfm-NutritionStatement", statement.Meta.Profile.Single());
+            Assert.Equal("Etter behov", statement.Dosage.Single().PatientInstruction);
+            Assert.Equal("PG1", Entry<Medication>(bundle).Code.Coding.Single().Code);
+            Assert.Equal("urn:uuid:PG1", ((ResourceReference)statement.Medication).Reference);
+            var basic = (Basic)bundle.Entry.Single(e => e.Resource.Id == bandage.Id.ToString()).Resource;
+            Assert.Equal("http://ehelse.no/fhir/StructureDefinition/sfm-BandaPrescription", basic.Meta.Profile.Single());
+            Assert.Equal("2024-03-05", basic.Created);
+            var other = bundle.Entry.Select(e => e.Resource).OfType<Composition>().Single().Section.Single(x => x.Title == "OtherPrescriptions");
+            Assert.Equal(new[] { "MedicationStatement", "Basic" }, other.Entry.Select(r => r.Type));
+            Assert.Equal(new[] { "urn:uuid:" + nutrition.Id, "urn:uuid:" + bandage.Id }, other.Entry.Select(r => r.Reference));
         }
 
         [Fact]
