@@ -15,7 +15,7 @@ namespace FM.Core.Repositories.Impl
 	/// and their reference properties are kept in step, and so are both sides of every association.
 	/// </summary>
 	[global::System.Data.Linq.Mapping.TableAttribute(Name="dbo.Prescriptions")]
-	public class PrescriptionEntity : INotifyPropertyChanging, INotifyPropertyChanged
+	public partial class PrescriptionEntity : INotifyPropertyChanging, INotifyPropertyChanged
 	{
 		
 		/// <summary>
