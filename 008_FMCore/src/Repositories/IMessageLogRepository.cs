@@ -31,6 +31,10 @@ namespace FM.Core.Repositories
 	    /// </summary>
 	    string GetM912(string m911MessageId);
 	    M95ResponseOnHoldItem GetM96(Guid patientId, Guid? m95MessageId);
+	    /// <summary>
+	    /// Deletes the logged M96 replies with their documents (the DeleteM96Messages task).
+	    /// </summary>
+	    void DeleteM96MessageHistory();
         /// <summary>
         /// Both parts are about the latest message of the given type for the patient; the timestamp
         /// may be null.
