@@ -21,6 +21,7 @@ namespace FM.Client.ViewModel
             Define("S00PopupPatientHasUnsentItemsMessage", @"Prescriptions waiting to be sent/printed are not sent if the window is closed now.");
             Define("S00PopupPatientHasUnsentItemsQuestion", @"Do you want to close anyway?");
             Define("S100NoMedicineReviewDone", @"No medicine review has been done");
+            Define("S81OkButonDoctor", @"Mark as read");
             return true;
         }
 
@@ -29,6 +30,7 @@ namespace FM.Client.ViewModel
         public string S00PopupPatientHasUnsentItemsMessage { get { return Translate("S00PopupPatientHasUnsentItemsMessage"); } }
         public string S00PopupPatientHasUnsentItemsQuestion { get { return Translate("S00PopupPatientHasUnsentItemsQuestion"); } }
         public string S100NoMedicineReviewDone { get { return Translate("S100NoMedicineReviewDone"); } }
+        public string S81OkButonDoctor { get { return Translate("S81OkButonDoctor"); } }
 
         /// <summary>
         /// True when every defined text has a Norwegian translation that is not blank (the
