@@ -21,6 +21,7 @@ using System.Windows.Controls;
 using System.Windows.Data;
 using System.Windows.Input;
 using FM.Common.DataModel.Forskrivning.V2013_10_08;
+using FM.Common;
 using VALMEBEX.Client.Framework;
 using static FM.Common.DataModel.CodingSystems;
 

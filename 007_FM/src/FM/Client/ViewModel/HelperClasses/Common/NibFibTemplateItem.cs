@@ -25,7 +25,7 @@ namespace FM.Client.ViewModel.HelperClasses.Common
         {
             Expanded = true;
             // Uses the material name when there is one, otherwise the product group display name.
-            Name = handelsvareInfo.MedForbMatr != null ? handelsvareInfo.MedForbMatr.Navn : handelsvareInfo.ProductGroupNr.DN;
+            Name = handelsvareInfo.MedForbMatr != null ? ((FM.Common.DataModel.Forskrivning.V2013_10_08.MedForbMatr)handelsvareInfo.MedForbMatr).Navn : handelsvareInfo.ProductGroupNr.DN;
             // The long name comes from the reimbursement code with the same product group value;
             // with no match it falls back to Name.
             var reason = CodingSystems.ReimbursementBasisOfMedicalReasons.All.Where(code => code.V == handelsvareInfo.ProductGroupNr.V).FirstOrDefault();
