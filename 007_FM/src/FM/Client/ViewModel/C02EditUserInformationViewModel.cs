@@ -1169,7 +1169,7 @@ namespace FM.Client.ViewModel
             Telecoms.Add(new TeleCom
             {
                 TeleAddress = new URL { V = new Uri("tel:") },
-                TypeTelecom = TelecomList.GetListTelecom.First()
+                TypeTelecom = (CS)TelecomList.GetListTelecom.First()
             });
         }
 

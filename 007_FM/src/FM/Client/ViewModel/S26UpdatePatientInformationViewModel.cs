@@ -521,7 +521,7 @@ namespace FM.Client.ViewModel
             // Contains compares the type objects with the coding system entries. Whether an
             // existing address counts as matching depends on how that type's equality is defined.
             registeredAddresses.AddRange(CodingSystems.AddressType.All
-                                                       .Where(addressType => !registeredAddresses.Select(address => address.Address.Type).Contains(addressType))
+                                                       .Where(addressType => !registeredAddresses.Select(address => (CodedString)address.Address.Type).Contains(addressType))
                                                        .Select(addressType => new PatientAddress(new Address {Type = addressType}, false)).ToList());
 
 
