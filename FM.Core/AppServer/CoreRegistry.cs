@@ -1,11 +1,17 @@
 namespace FM.Core.AppServer
 {
+    using System.Linq;
+
     using FM.Common.Framework;
     using FM.Core.Framework;
+    using FM.Core.Framework.Monitoring;
+    using FM.Core.Framework.Tib.Persistence;
     using FM.Core.Repositories;
     using FM.Core.Repositories.Impl;
 
     using StructureMap;
+    using StructureMap.Graph;
+    using StructureMap.Graph.Scanning;
 
     /// <summary>
     /// The application server's registrations, added after CommonRegistry by
@@ -29,6 +35,7 @@ namespace FM.Core.AppServer
                 scan.Exclude(type => type.FullName.StartsWith("FM.Core.AppServer.ReseptReport.ReportTextFormatter"));
                 scan.WithDefaultConventions();
                 scan.SingleImplementationsOfInterface();
+                scan.With(new InternalClassConvention());
                 scan.AddAllTypesOf<IService>();
                 scan.ConnectImplementationsToTypesClosing(typeof(IMessageHandler<>));
                 scan.ConnectImplementationsToTypesClosing(typeof(IEntityLinkBuilder<>));
@@ -39,7 +46,31 @@ namespace FM.Core.AppServer
             ForSingletonOf<IApplicationServer>().Use<ApplicationServer>();
             ForSingletonOf<IResolveHostName>().Use<ResolveHostName>();
 
+            // The TIB's messages are kept in SQL Server; each change of their state also updates the
+            // performance counters (the decorator wraps the persister).
+            For<IMessagePersister>().Use<SqlServer2005Persister>();
+            For<IMessagePersister>().DecorateAllWith<PerformanceCountersMessagePersisterDecorator>();
+
             For<IDataContextProvider>().LifecycleIs(new RequestScopeLifecycle()).Use<DataContextProvider>();
+        }
+
+        /// <summary>
+        /// The scan sees exported types only: an internal class {Name} beside its interface I{Name}
+        /// pairs with it by the same default convention.
+        /// </summary>
+        private class InternalClassConvention : IRegistrationConvention
+        {
+            public void ScanTypes(TypeSet types, Registry registry)
+            {
+                foreach (var contract in types.FindTypes(TypeClassification.Interfaces).Where(type => type.Name.StartsWith("I")))
+                {
+                    var type = contract.Assembly.GetType(contract.Namespace + "." + contract.Name.Substring(1));
+                    if (type != null && !type.IsPublic && !type.IsAbstract && contract.IsAssignableFrom(type))
+                    {
+                        registry.For(contract).Use(type);
+                    }
+                }
+            }
         }
     }
 }

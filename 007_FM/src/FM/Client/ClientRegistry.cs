@@ -42,8 +42,8 @@ using Alvitia.DoseConverter;
 
 using IEpjApi = FM.Common.ClientServerApi.Epj.IEpjApi;
 using IInstitutionCache = FM.Common.DataModel.EpjApi.IInstitutionCache;
-using IHelfoApplicationStatusProvider = FM.Client.ViewModel.HelperClasses.IHelfoApplicationStatusProvider;
-using HelfoApplicationStatusProvider = FM.Client.ViewModel.HelperClasses.HelfoApplicationStatusProvider;
+using IHelfoApplicationStatusProvider = FM.Common.DataModel.Viewer.IHelfoApplicationStatusProvider;
+using HelfoApplicationStatusProvider = FM.Client.Model.HelfoApplicationStatusProvider;
 using IAmountAndLastUntilCalculator = FM.Client.Model.Utilities.IAmountAndLastUntilCalculator;
 using AmountAndLastUntilCalculator = FM.Client.Model.Utilities.AmountAndLastUntilCalculator;
 using IValidatePrescriptionAmountRules = FM.Client.Model.Utilities.IValidatePrescriptionAmountRules;
