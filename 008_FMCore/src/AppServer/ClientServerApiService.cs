@@ -131,6 +131,7 @@ namespace FM.Core.AppServer
       StartService<WcfOrganizationHierarchyService, IWcfOrganizationHierarchyService>(uri);
       StartService<WcfOrganizationUpdateService, IWcfOrganizationUpdateService>(uri);
       StartService<WcfPatientLoggingService, IWcfPatientLoggingService>(uri);
+      StartService<WcfPatientService, IWcfPatientService>(uri);
       StartService<WcfPreparationService, IWcfPreparationService>(uri);
       StartService<WcfPrescriptionProtocolService, IWcfPrescriptionProtocolService>(uri);
       StartService<WcfPrescriptionTemplateService, IWcfPrescriptionTemplateService>(uri);
