@@ -45,6 +45,7 @@ namespace FM.Core.AppServer
             For(typeof(IFestRecordRepository<>)).Use(typeof(FestRecordRepository<>));
             ForSingletonOf<IApplicationServer>().Use<ApplicationServer>();
             ForSingletonOf<IResolveHostName>().Use<ResolveHostName>();
+            For<VALMEBEX.Common.DataModel.Warnings.IConstructMedicationWarnings>().Use<VALMEBEX.Common.DataModel.Warnings.MedicationWarningProvider>();
 
             // The TIB's messages are kept in SQL Server; each change of their state also updates the
             // performance counters (the decorator wraps the persister).
