@@ -19,30 +19,6 @@ namespace FM.Tests.Client
     /// </summary>
     public class ProtocolSearchTests
     {
-        /// <summary>
-        /// Records a service interface's calls and answers them through the given function.
-        /// </summary>
-        private class Service : RealProxy
-        {
-            private readonly Func<IMethodCallMessage, object> answer;
-
-            public Service(Type type, Func<IMethodCallMessage, object> answer) : base(type)
-            {
-                this.answer = answer;
-            }
-
-            public override IMessage Invoke(IMessage msg)
-            {
-                var call = (IMethodCallMessage)msg;
-                return new ReturnMessage(answer(call), null, 0, call.LogicalCallContext, call);
-            }
-
-            public static T For<T>(Func<IMethodCallMessage, object> answer)
-            {
-                return (T)new Service(typeof(T), answer).GetTransparentProxy();
-            }
-        }
-
         private readonly List<object[]> searches = new List<object[]>();
 
         private S12MedicationSearchByIndicationViewModel Search(params string[] protocolNames)
