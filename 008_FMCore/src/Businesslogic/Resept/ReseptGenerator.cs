@@ -668,7 +668,7 @@ namespace FM.Core.Businesslogic.Resept
                 RefHjemmel = prescriptionData.Refusionshjemmel,
                 RefKode = prescriptionData.Refusionshjemmel == CodingSystems.ReimbursementBasisOfMedicalReasons.ReimbursementBasisHResept && prescriptionData.Refusionskode.S == "2.16.578.1.12.4.1.1.7170" ? null : prescriptionData.Refusionskode,
                 Reiterasjon = prescriptionData.AllowedReUseCount,
-                BytteresRekvirent = prescriptionData.GenericSubstitutionNotAllowed ? CodingSystems.Boolean.True.ToCs() : null,
+                BytteresRekvirent = prescriptionData.GenericSubstitutionNotAllowed ? CodingSystems.Boolean.True : null,
                 Mengde = null,
                 LegemiddelUtenMt = string.IsNullOrWhiteSpace(prescriptionData.ReasonForDrugAuthorizationRequest)
                                 ? null : new LegemiddelUtenMt

@@ -90,8 +90,8 @@ namespace FM.Core.Businesslogic.ReseptFormidler
                 EnkeltoppforingLIB = this.GetVib(patient, newReseptIds, forwardQuestions, vibDoctorsAndPllContract),
                 Allergi = this.GetPatientAllergies(patient),
                 Vikar = vibDoctorsAndPllContract?.LocalUser != null && vibDoctorsAndPllContract.Hpr != userInformation.HprId
-                    ? CodingSystems.Boolean.True.ToCs()
-                    : CodingSystems.Boolean.False.ToCs(),
+                    ? CodingSystems.Boolean.True
+                    : CodingSystems.Boolean.False,
                 Merknad = generalComment?.Message
             };
             var reference = this.patientRepository.GetRefToParent(patient.Id);

@@ -29,7 +29,7 @@ namespace FM.Core.Businesslogic.ReseptFormidler
             // the message is built.
             var content = new M271
             {
-                Status = deregister ? CodingSystems.RegisterMultidoseDoctorStatus.DeRegister.ToCs() : CodingSystems.RegisterMultidoseDoctorStatus.Register.ToCs(),
+                Status = deregister ? CodingSystems.RegisterMultidoseDoctorStatus.DeRegister : CodingSystems.RegisterMultidoseDoctorStatus.Register,
                 GjelderFra = clock.Now
             };
             return generator.NewMsgHeadReadyForSigning(
