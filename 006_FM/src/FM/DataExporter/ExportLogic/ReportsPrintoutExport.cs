@@ -21,7 +21,6 @@ using FM.Common.Framework;
 using FM.Core.Repositories;
 using FM.DataExporter.Components;
 using FM.DataExporter.Components.Reporting;
-using FM.Client.View;
 using FM.DataExporter.Framework;
 using dordetor.xmlstds.eresept.forskrivningsmodul.export._2019_11_13;
 using Row = FM.Common.DataModel.Reporting.Row;
