@@ -275,6 +275,22 @@ namespace FM.Core.Repositories
             };
         }
 
+        /// <summary>
+        /// Whether the short dose's encoded dosing has a fixed-time dose with interval 1 (every day), or the short dose
+        /// encodes no dosing (VibItemRepository.HasMismatchingDosing: a prescription with the short dose and a daily
+        /// dosing mismatches only when the short dose's own dosing is not daily).
+        /// </summary>
+        public static bool HasIntervalOneInDosingOrNotFound(FmDataContext db, FM.Common.DataModel.DocumentConverter.IRootDocumentConverter converter, string kortdoseValue)
+        {
+            var dosings = db.KortdoseEncodingPeriodEntities.Where(p => p.KortdoseValue == kortdoseValue && p.DoseringXml != null).Select(p => p.DoseringXml).ToList();
+            if (!dosings.Any())
+            {
+                return true;
+            }
+
+            return dosings.Any(x => XElement.Parse(x).DescendantsAndSelf().Any(e => e.Name.LocalName == "Intervall" && (string)e.Attribute("V") == "1"));
+        }
+
         private static bool Contains(string value, string filter)
         {
             return value != null && value.IndexOf(filter, StringComparison.OrdinalIgnoreCase) >= 0;

@@ -18,8 +18,7 @@ using FM.Common.Utilities.DoseConverter;
 using FM.Core.Repositories.Impl;
 using StructureMap.Attributes;
 using Alvitia.DoseConverter;
-using Document = FM.Common.DataModel.Document;
-using DoseForm = FM.Common.DataModel.Forskrivning.DoseForm;
+using Thula = Alvitia;
 using Organisation = FM.Common.DataModel.M1.V2013_10_08.Organisasjon;
 using Organization = FM.Common.DataModel.MsgHead.V2006_05_24.Organisation;
 
@@ -86,7 +85,7 @@ namespace FM.Core.Repositories
             // unanswered or unsent question remains other than a message from the doctor. A stop
             // date of DateTime.MinValue is treated as no stop date.
             var stoppedButRepetitonNotRecalled =
-                !isVaccine && FM.Common.DataModel.VibItemStates.CanBeShownAsStopped(prescriptionVersion.CurrentState) &&
+                !isVaccine && FM.Common.DataModel.VibItemStates.CanBeShownAsStopped(VibItemStates.FromValue(prescriptionVersion.CurrentState)) &&
                 prescriptionVersion.TreatmentStopDate.HasValue &&
                 prescriptionVersion.TreatmentStopDate.Value > DateTime.MinValue &&
                 ((prescriptionVersion.TreatmentStopDate.Value < clock.Today &&

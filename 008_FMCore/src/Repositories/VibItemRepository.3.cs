@@ -231,7 +231,7 @@ namespace FM.Core.Repositories
                     Pharmacy = item.Pharmacy,
                     Id = item.Id,
                     Timestamp = item.Timestamp,
-                    Type = CodingSystems.PrescriptionQuestionTypes.FromValue(item.Type),
+                    Type = CodingSystems.PrescriptionQuestionTypes.FromValue(item.Type) is CodedString type ? new CodedValue { V = type.V, DN = type.DN } : null,
                     Sent = item.Sent,
                     SentTimestamp = item.SentTimestamp,
                     NotVisible = item.NotVisible.GetValueOrDefault(false),

@@ -255,7 +255,7 @@ namespace FM.Core.Repositories
 
                     // Load including deleted records, since the subject was deleted by the audited
                     // operation; SourceId and SourceVersionId must be set or Value throws.
-                    VibItem item = LoadVibItemById(subject.SourceId.Value, deleted: true, loadDocument: true);
+                    VibItem item = LoadVibItemById(subject.SourceId.Value, false, includeDeleted: true);
                     RestoreToVersion(item, subject.SourceVersionId.Value);
                     this.UnDeleteIfRecent(item, auditEntry.TimeStamp);
                 }

@@ -125,7 +125,7 @@ namespace FM.Core.Repositories
                 IOrderedEnumerable<PrescriptionDeliverySummaryEntity>> result = loadHeadOfHistoryChainByExternalIdPrecompiledQuery(db, externalId, null, includeRemoved);
             // When the newest version is still awaiting an M1 response and a previous item is
             // linked, the previous item is returned instead of the pending one.
-            if (result != null && VibItemStates.IsInPendingM1State(result.Item2.CurrentState) && !GuidUtils.IsNullOrEmpty(result.Item1.LastVibItemId))
+            if (result != null && VibItemStates.IsInPendingM1State(VibItemStates.FromValue(result.Item2.CurrentState)) && !GuidUtils.IsNullOrEmpty(result.Item1.LastVibItemId))
             {
                 result = CallCompiledQueryForLoadPreviousVibItemById(db, result.Item1.LastVibItemId.Value, false, includeRemoved);
             }

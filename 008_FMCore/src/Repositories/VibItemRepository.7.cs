@@ -267,7 +267,7 @@ namespace FM.Core.Repositories
                     if (versionToDelete != null && versions.Count != 0 && (isRejecting || versionToDelete.CurrentState == VibItemStates.Draft.V
                         || versionToDelete.IsProposedToSeponate.GetValueOrDefault(false)
                         || versionToDelete.Created + TimeSpan.FromHours(24) >= clock.Now
-                        || VibItemStates.CanBeUndoneAfter24Hours(versionToDelete.CurrentState)))
+                        || VibItemStates.CanBeUndoneAfter24Hours(VibItemStates.FromValue(versionToDelete.CurrentState))))
                     {
                     }
                     else

@@ -10,7 +10,6 @@ using FM.Common.Utilities;
 using FM.Core.Businesslogic;
 using FM.Core.Businesslogic.Medication.SearchIndexing;
 using FM.Core.Repositories.Impl;
-using Helpers = FM.Core.Common.Helpers;
 
 namespace FM.Core.Repositories
 {

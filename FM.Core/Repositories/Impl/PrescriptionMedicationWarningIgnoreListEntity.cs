@@ -16,7 +16,7 @@ namespace FM.Core.Repositories.Impl
 
         private Guid _Id;
         private Guid _PrescriptionId;
-        private string _DiscontinuationId;
+        private Guid _DiscontinuationId;
         private EntityRef<PrescriptionEntity> _PrescriptionEntity;
 
         public PrescriptionMedicationWarningIgnoreListEntity()
@@ -63,8 +63,8 @@ namespace FM.Core.Repositories.Impl
             }
         }
 
-        [Column(Storage = "_DiscontinuationId", DbType = "NVarChar(MAX)")]
-        public string DiscontinuationId
+        [Column(Storage = "_DiscontinuationId", DbType = "UniqueIdentifier NOT NULL")]
+        public Guid DiscontinuationId
         {
             get { return this._DiscontinuationId; }
             set
