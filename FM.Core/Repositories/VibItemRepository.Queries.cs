@@ -63,6 +63,8 @@ namespace FM.Core.Repositories
             loadLibItemInfoHistoryForPatientQuery = QueryLibItemInfoHistoryForPatient;
             loadStoppedNotDeletedLibItemsForPllPatientSinceCompiledQuery = QueryStoppedNotDeletedLibItemsForPllPatientSince;
             LoadPreviousItemIfStillHeadAndInVibQuery = QueryPreviousItemIfStillHeadAndInVib;
+            loadStoppedVibItemsInStateInRfOrM5FailedAndHaveRefNrPrecompiledQuery = QueryStoppedVibItemsInStateInRfOrM5FailedAndHaveRefNr;
+            loadM251VibItemChainPrecompiledQuery = QueryM251VibItemChain;
 
             // Read-only contexts (ObjectTrackingEnabled false) load no deferred rows: ConvertToVibItem then reads the
             // versions of a prescription (imported items), the free-text medication and the answers of the questions.
