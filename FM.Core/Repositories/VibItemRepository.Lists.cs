@@ -36,7 +36,7 @@ namespace FM.Core.Repositories
             DateTime today = clock.Today;
             string m1Pending = VibItemStates.M1Pending.V, inRf = VibItemStates.InRf.V;
             FmDataContext db = ReadOnlyContext();
-            var rows = ToVibItemRows(WhereActive(WhereNotDeletedOrDiscarded(QueryPatientHeads(db, patientId), null, false), today)
+            var rows = ToVibItemRows(db, WhereActive(WhereNotDeletedOrDiscarded(QueryPatientHeads(db, patientId), null, false), today)
                 .Where(r => (r.Version.CurrentState == m1Pending || r.Version.CurrentState == inRf) && r.Version.Created >= today)
                 .OrderBy(r => r.Version.Created));
             return ConvertRows(db, patientId, rows);
@@ -56,8 +56,8 @@ namespace FM.Core.Repositories
         public IEnumerable<FibItemInfo> LoadFibItemInfoHistoryForPatient(Guid patientId)
         {
             FmDataContext db = ReadOnlyContext();
-            var rows = ToVibItemRows(QueryVibItemRowSources(db)
-                .Where(r => r.Treatment.PatientId == patientId && r.Prescription.IsFib && r.Prescription.IsDeleted != true && !r.Prescription.IsTemplate)
+            var rows = ToVibItemRows(db, QueryVibItemRowSources(db)
+                .Where(r => r.Treatment.PatientId == patientId && r.Prescription.IsFib && (r.Prescription.IsDeleted == null || r.Prescription.IsDeleted == false) && !r.Prescription.IsTemplate)
                 .OrderBy(r => r.Version.Created));
             return VibWrapper.WrapVib(ConvertRows(db, patientId, rows)).OfType<FibItemInfo>().ToList();
         }
@@ -72,8 +72,8 @@ namespace FM.Core.Repositories
         public IEnumerable<VibItem> LoadAllAKVibItemsWithJournalForPatient(Guid patientId)
         {
             FmDataContext db = ReadOnlyContext();
-            var rows = ToVibItemRows(QueryVibItemRowSources(db)
-                .Where(r => r.Treatment.PatientId == patientId && r.Treatment.IsAnticoagulant == true && r.Version.HasAkJournal == true && r.Prescription.IsDeleted != true));
+            var rows = ToVibItemRows(db, QueryVibItemRowSources(db)
+                .Where(r => r.Treatment.PatientId == patientId && r.Treatment.IsAnticoagulant == true && r.Version.HasAkJournal == true && (r.Prescription.IsDeleted == null || r.Prescription.IsDeleted == false)));
             return ConvertRows(db, patientId, rows);
         }
 
@@ -109,7 +109,7 @@ namespace FM.Core.Repositories
             else
                 rows = rows.Where(r => r.Version.PreparationId == preparationId);
 
-            var items = vibItemsDistinctor.FilterEquivalentItems(ConvertRows(db, patientId, ToVibItemRows(rows)));
+            var items = vibItemsDistinctor.FilterEquivalentItems(ConvertRows(db, patientId, ToVibItemRows(db, rows)));
             return VibWrapper.WrapVib(items).OfType<LibItemInfo>().ToList();
         }
 
@@ -146,8 +146,8 @@ namespace FM.Core.Repositories
                 return;
 
             FmDataContext db = ReadOnlyContext();
-            var rows = ToVibItemRows(QueryPatientHeads(db, patientId)
-                .Where(r => r.Prescription.IsDeleted != true && wanted.Contains(r.Treatment.ExternalId))
+            var rows = ToVibItemRows(db, QueryPatientHeads(db, patientId)
+                .Where(r => (r.Prescription.IsDeleted == null || r.Prescription.IsDeleted == false) && wanted.Contains(r.Treatment.ExternalId))
                 .OrderBy(r => r.Version.Created)).ToList();
             foreach (VibItem item in ConvertRows(db, patientId, rows))
             {
@@ -176,7 +176,7 @@ namespace FM.Core.Repositories
         private IList<VibItem> LoadPatientHeads(Guid patientId, System.Linq.Expressions.Expression<Func<VibItemRowSource, bool>> filter)
         {
             FmDataContext db = ReadOnlyContext();
-            var rows = ToVibItemRows(QueryPatientHeads(db, patientId).Where(r => r.Prescription.IsDeleted != true).Where(filter).OrderBy(r => r.Version.Created));
+            var rows = ToVibItemRows(db, QueryPatientHeads(db, patientId).Where(r => (r.Prescription.IsDeleted == null || r.Prescription.IsDeleted == false)).Where(filter).OrderBy(r => r.Version.Created));
             return ConvertRows(db, patientId, rows);
         }
     }

@@ -178,7 +178,7 @@ namespace FM.Core.Repositories
             Guid? externalId = treatment.ExternalId;
             Guid? otherTreatmentId = (from t in db.TreatmentEntities
                                       where t.PatientId == patientId && t.Id != treatmentId && t.ExternalId == externalId
-                                            && t.PrescriptionEntities.Any(h => h.IsHeadOfHistoryChain && h.IsDeleted != true && h.PrescriptionVersionEntities.Any(v => v.IsActive && v.InVib != inVib))
+                                            && t.PrescriptionEntities.Any(h => h.IsHeadOfHistoryChain && (h.IsDeleted == null || h.IsDeleted == false) && h.PrescriptionVersionEntities.Any(v => v.IsActive && v.InVib != inVib))
                                       select (Guid?)t.Id).FirstOrDefault();
             return otherTreatmentId.HasValue ? QueryOtherTreatmentInfo(db, otherTreatmentId.Value) : null;
         }

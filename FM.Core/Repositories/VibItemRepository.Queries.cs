@@ -83,12 +83,11 @@ namespace FM.Core.Repositories
             public DocumentEntity M1Document { get; set; }
             public DocumentEntity M5Document { get; set; }
             public TreatmentEntity Treatment { get; set; }
-            public IEnumerable<PrescriptionDeliverySummaryEntity> Deliveries { get; set; }
         }
 
         /// <summary>
         /// Every prescription with its active version, its latest SLV status (by status date, then by creation), its M1
-        /// and M5 documents, its treatment and its delivery summaries. Filter on Prescription, Version and Treatment.
+        /// and M5 documents and its treatment. Filter on Prescription, Version and Treatment.
         /// </summary>
         private static IQueryable<VibItemRowSource> QueryVibItemRowSources(FmDataContext db)
         {
@@ -103,17 +102,23 @@ namespace FM.Core.Repositories
                            .OrderByDescending(s => s.SlvApplicationStatusDate).ThenByDescending(s => s.Created).FirstOrDefault(),
                        M1Document = db.DocumentEntities.FirstOrDefault(d => d.Id == v.M1DocumentId),
                        M5Document = db.DocumentEntities.FirstOrDefault(d => d.Id == v.M5DocumentId),
-                       Treatment = p.TreatmentEntity,
-                       Deliveries = db.PrescriptionDeliverySummaryEntities.Where(d => d.PrescriptionId == p.Id)
+                       Treatment = p.TreatmentEntity
                    };
         }
 
-        /// <summary>Runs the rows' query and makes the tuples ConvertToVibItem is called with.</summary>
-        private static IQueryable<VibItemRow> ToVibItemRows(IQueryable<VibItemRowSource> rows)
+        /// <summary>
+        /// Runs the rows' query and makes the tuples ConvertToVibItem is called with; the delivery summaries of the rows'
+        /// prescriptions are read in one more query (newest delivery first).
+        /// </summary>
+        private static IQueryable<VibItemRow> ToVibItemRows(FmDataContext db, IQueryable<VibItemRowSource> rows)
         {
-            return rows.ToList()
+            var sources = rows.ToList();
+            var ids = sources.Select(r => r.Prescription.Id).Distinct().ToList();
+            var deliveries = ids.Count == 0 ? new List<PrescriptionDeliverySummaryEntity>() : db.PrescriptionDeliverySummaryEntities.Where(d => ids.Contains(d.PrescriptionId)).ToList();
+            var deliveriesByPrescription = deliveries.ToLookup(d => d.PrescriptionId);
+            return sources
                 .Select(r => new VibItemRow(r.Prescription, r.Version, r.SlvStatus, r.M1Document, r.M5Document, r.Treatment,
-                    (r.Deliveries ?? Enumerable.Empty<PrescriptionDeliverySummaryEntity>()).ToList().OrderByDescending(d => d.TimeOfLastDelivery)))
+                    deliveriesByPrescription[r.Prescription.Id].OrderByDescending(d => d.TimeOfLastDelivery)))
                 .AsQueryable();
         }
 
@@ -127,7 +132,7 @@ namespace FM.Core.Repositories
                 return rows;
             string emptyLib = CodingSystems.VibItemDeletionReasonExtension.EmptyLib.V;
             string emptyLibAndReImported = CodingSystems.VibItemDeletionReasonExtension.EmptyLibAndReImported.V;
-            return rows.Where(r => r.Prescription.IsDeleted != true
+            return rows.Where(r => (r.Prescription.IsDeleted == null || r.Prescription.IsDeleted == false)
                                    || (includeRemoved && (r.Prescription.DeletedForReason == emptyLib || r.Prescription.DeletedForReason == emptyLibAndReImported)));
         }
 
@@ -139,21 +144,21 @@ namespace FM.Core.Repositories
 
         private static VibItemRow QueryVibItemById(FmDataContext db, Guid id, bool includeDeleted, bool includeRemoved)
         {
-            return ToVibItemRows(WhereNotDeletedOrIncluded(QueryVibItemRowSources(db).Where(r => r.Prescription.Id == id), includeDeleted, includeRemoved)).FirstOrDefault();
+            return ToVibItemRows(db, WhereNotDeletedOrIncluded(QueryVibItemRowSources(db).Where(r => r.Prescription.Id == id), includeDeleted, includeRemoved)).FirstOrDefault();
         }
 
         /// <summary>The prescription of the chain that follows previousVibItemId (its LastVibItemId) and is not deleted.</summary>
         private static VibItemRow QueryVibItemByPreviousVibItemId(FmDataContext db, Guid previousVibItemId, Guid historyGroupId)
         {
-            return ToVibItemRows(QueryVibItemRowSources(db)
-                .Where(r => r.Prescription.LastVibItemId == previousVibItemId && r.Prescription.TreatmentId == historyGroupId && r.Prescription.IsDeleted != true)
+            return ToVibItemRows(db, QueryVibItemRowSources(db)
+                .Where(r => r.Prescription.LastVibItemId == previousVibItemId && r.Prescription.TreatmentId == historyGroupId && (r.Prescription.IsDeleted == null || r.Prescription.IsDeleted == false))
                 .OrderByDescending(r => r.Version.Created)).FirstOrDefault();
         }
 
         private static VibItemRow QueryHeadOfHistoryChain(FmDataContext db, Guid historyGroupId)
         {
-            return ToVibItemRows(QueryVibItemRowSources(db)
-                .Where(r => r.Prescription.TreatmentId == historyGroupId && r.Prescription.IsHeadOfHistoryChain && r.Prescription.IsDeleted != true)
+            return ToVibItemRows(db, QueryVibItemRowSources(db)
+                .Where(r => r.Prescription.TreatmentId == historyGroupId && r.Prescription.IsHeadOfHistoryChain && (r.Prescription.IsDeleted == null || r.Prescription.IsDeleted == false))
                 .OrderByDescending(r => r.Version.Created)).FirstOrDefault();
         }
 
@@ -162,13 +167,13 @@ namespace FM.Core.Repositories
             var rows = QueryVibItemRowSources(db).Where(r => r.Treatment.ExternalId == externalId && r.Prescription.IsHeadOfHistoryChain);
             if (excludeVibId.HasValue)
                 rows = rows.Where(r => r.Prescription.Id != excludeVibId.Value);
-            return ToVibItemRows(WhereNotDeletedOrIncluded(rows, false, includeRemoved).OrderByDescending(r => r.Version.Created)).FirstOrDefault();
+            return ToVibItemRows(db, WhereNotDeletedOrIncluded(rows, false, includeRemoved).OrderByDescending(r => r.Version.Created)).FirstOrDefault();
         }
 
         /// <summary>The patient's list items (LIB) that the user stopped with a stop comment.</summary>
         private static IQueryable<VibItemRow> QueryActivelyStoppedLibItemsWithStopComment(FmDataContext db, Guid patientId)
         {
-            return ToVibItemRows(QueryPatientHeads(db, patientId).Where(r => r.Prescription.IsLib && r.Prescription.IsDeleted != true
+            return ToVibItemRows(db, QueryPatientHeads(db, patientId).Where(r => r.Prescription.IsLib && (r.Prescription.IsDeleted == null || r.Prescription.IsDeleted == false)
                 && r.Version.TreamentStoppedActivelyByUser == true && r.Version.TreatmentStopComment != null && r.Version.TreatmentStopComment != ""));
         }
 
@@ -178,15 +183,15 @@ namespace FM.Core.Repositories
         /// </summary>
         private static IQueryable<VibItemRow> QueryActiveVibItemsForPatient(FmDataContext db, Guid patientId, DateTime today, DateTime? discardedSince, bool includeDiscarded)
         {
-            return ToVibItemRows(WhereActive(WhereNotDeletedOrDiscarded(QueryPatientHeads(db, patientId), discardedSince, includeDiscarded), today));
+            return ToVibItemRows(db, WhereActive(WhereNotDeletedOrDiscarded(QueryPatientHeads(db, patientId), discardedSince, includeDiscarded), today));
         }
 
         private static IQueryable<VibItemRowSource> WhereNotDeletedOrDiscarded(IQueryable<VibItemRowSource> rows, DateTime? discardedSince, bool includeDiscarded)
         {
             if (!includeDiscarded)
-                return rows.Where(r => r.Prescription.IsDeleted != true);
+                return rows.Where(r => (r.Prescription.IsDeleted == null || r.Prescription.IsDeleted == false));
             DateTime since = discardedSince ?? DateTime.MinValue;
-            return rows.Where(r => r.Prescription.IsDeleted != true || (r.Prescription.IsDiscarded == true && r.Prescription.DeletedTime >= since));
+            return rows.Where(r => (r.Prescription.IsDeleted == null || r.Prescription.IsDeleted == false) || (r.Prescription.IsDiscarded == true && r.Prescription.DeletedTime >= since));
         }
 
         private static IQueryable<VibItemRowSource> WhereActive(IQueryable<VibItemRowSource> rows, DateTime today)
@@ -199,7 +204,7 @@ namespace FM.Core.Repositories
         private static IQueryable<VibItemRow> QueryStoppedInRfVibItemsForPatient(FmDataContext db, Guid patientId, DateTime today, DateTime? discardedSince, bool includeDiscarded)
         {
             string inRf = VibItemStates.InRf.V;
-            return ToVibItemRows(QueryPatientHeads(db, patientId).Where(r => r.Prescription.IsDeleted != true && r.Version.CurrentState == inRf
+            return ToVibItemRows(db, QueryPatientHeads(db, patientId).Where(r => (r.Prescription.IsDeleted == null || r.Prescription.IsDeleted == false) && r.Version.CurrentState == inRf
                 && r.Version.TreatmentStopDate != null && r.Version.TreatmentStopDate < today));
         }
 
@@ -211,7 +216,7 @@ namespace FM.Core.Repositories
         {
             var rows = QueryVibItemRowSources(db).Where(r => r.Treatment.PatientId == patientId);
             if (!includeDeleted)
-                rows = rows.Where(r => r.Prescription.IsDeleted != true);
+                rows = rows.Where(r => (r.Prescription.IsDeleted == null || r.Prescription.IsDeleted == false));
             if (onlyHeads)
                 rows = rows.Where(r => r.Prescription.IsHeadOfHistoryChain);
             if (onlyInVib)
@@ -220,7 +225,7 @@ namespace FM.Core.Repositories
                 rows = rows.Where(r => r.Version.IsSlvApplicationSent);
             if (!includeTemplates)
                 rows = rows.Where(r => !r.Prescription.IsTemplate);
-            return ToVibItemRows(rows.OrderBy(r => r.Version.Created));
+            return ToVibItemRows(db, rows.OrderBy(r => r.Version.Created));
         }
 
         private static IQueryable<SortedStrength> QuerySortedStrength(FmDataContext db, Guid prescriptionVersionId)
@@ -278,7 +283,7 @@ namespace FM.Core.Repositories
             string registration = CodingSystems.PrescriptionType.RegistrationOnly.V;
             return (from p in db.PrescriptionEntities
                     from v in p.PrescriptionVersionEntities
-                    where p.TreatmentEntity.PatientId == patientId && v.IsActive && p.IsDeleted != true && !p.IsTemplate
+                    where p.TreatmentEntity.PatientId == patientId && v.IsActive && (p.IsDeleted == null || p.IsDeleted == false) && !p.IsTemplate
                           && (states.Contains(v.CurrentState) || (includeRegistrationOnlyInDraftState && v.CurrentState == draft && v.PrescriptionType == registration))
                     orderby v.Created
                     select new { p.Id, p.TreatmentId, v.Created, v.LastEditedBy, v.CurrentState, v.PrescriptionType, v.OwnerUserRole }).ToList()
@@ -308,19 +313,19 @@ namespace FM.Core.Repositories
         /// </summary>
         private static IQueryable<VibItemRow> QueryActiveAndFutureStoppedAndPendingRecall(FmDataContext db, Guid patientId, DateTime today, DateTime? discardedSince, bool includeDiscarded)
         {
-            return ToVibItemRows(WhereActiveOrPendingRecall(WhereNotDeletedOrDiscarded(QueryPatientHeads(db, patientId), discardedSince, includeDiscarded), today, false));
+            return ToVibItemRows(db, WhereActiveOrPendingRecall(WhereNotDeletedOrDiscarded(QueryPatientHeads(db, patientId), discardedSince, includeDiscarded), today, false));
         }
 
         /// <summary>As QueryActiveAndFutureStoppedAndPendingRecall, and the items the running discharge has marked (DischargeState set).</summary>
         private static IQueryable<VibItemRow> QueryActiveAndFutureStoppedAndPendingRecallInDischarge(FmDataContext db, Guid patientId, DateTime today, DateTime? discardedSince, bool includeDiscarded)
         {
-            return ToVibItemRows(WhereActiveOrPendingRecall(WhereNotDeletedOrDiscarded(QueryPatientHeads(db, patientId), discardedSince, includeDiscarded), today, true));
+            return ToVibItemRows(db, WhereActiveOrPendingRecall(WhereNotDeletedOrDiscarded(QueryPatientHeads(db, patientId), discardedSince, includeDiscarded), today, true));
         }
 
         /// <summary>The list items (LIB) of QueryActiveAndFutureStoppedAndPendingRecall that the M25.1 list reports.</summary>
         private static IQueryable<VibItemRow> QueryActiveAndFutureStoppedAndPendingRecallForM251(FmDataContext db, Guid patientId, DateTime today, DateTime? discardedSince, bool includeDiscarded)
         {
-            return ToVibItemRows(WhereActiveOrPendingRecall(WhereNotDeletedOrDiscarded(QueryPatientHeads(db, patientId).Where(r => r.Prescription.IsLib), discardedSince, includeDiscarded), today, false));
+            return ToVibItemRows(db, WhereActiveOrPendingRecall(WhereNotDeletedOrDiscarded(QueryPatientHeads(db, patientId).Where(r => r.Prescription.IsLib), discardedSince, includeDiscarded), today, false));
         }
 
         private static IQueryable<VibItemRowSource> WhereActiveOrPendingRecall(IQueryable<VibItemRowSource> rows, DateTime today, bool inDischarge)
@@ -336,13 +341,13 @@ namespace FM.Core.Repositories
         /// <summary>The patient's list items stopped automatically (not deleted).</summary>
         private static IQueryable<VibItemRow> QueryAutomaticallyStopped(FmDataContext db, Guid patientId, DateTime today, DateTime? discardedSince, bool includeDiscarded)
         {
-            return ToVibItemRows(QueryPatientHeads(db, patientId).Where(r => r.Prescription.IsLib && r.Prescription.IsDeleted != true && r.Version.AutomaticallyStopped == true));
+            return ToVibItemRows(db, QueryPatientHeads(db, patientId).Where(r => r.Prescription.IsLib && (r.Prescription.IsDeleted == null || r.Prescription.IsDeleted == false) && r.Version.AutomaticallyStopped == true));
         }
 
         /// <summary>The patient's deleted items (heads of their chains); discarded ones only with includeDiscarded.</summary>
         private static IQueryable<VibItemRow> QueryDeletedPrescriptions(FmDataContext db, Guid patientId, bool includeDiscarded)
         {
-            return ToVibItemRows(QueryPatientHeads(db, patientId).Where(r => r.Prescription.IsDeleted == true && (includeDiscarded || r.Prescription.IsDiscarded != true))
+            return ToVibItemRows(db, QueryPatientHeads(db, patientId).Where(r => r.Prescription.IsDeleted == true && (includeDiscarded || (r.Prescription.IsDiscarded == null || r.Prescription.IsDiscarded == false)))
                 .OrderByDescending(r => r.Prescription.DeletedTime));
         }
 
@@ -352,8 +357,8 @@ namespace FM.Core.Repositories
         /// </summary>
         private static IQueryable<VibItemRow> QueryExternalVibItemsForPatient(FmDataContext db, Guid patientId, DateTime stoppedSince, bool includeDeleted)
         {
-            return ToVibItemRows(QueryPatientHeads(db, patientId).Where(r => !r.Version.InVib && r.Prescription.ReseptRfId != null && r.Prescription.ReseptRfId != ""
-                && (includeDeleted || r.Prescription.IsDeleted != true)
+            return ToVibItemRows(db, QueryPatientHeads(db, patientId).Where(r => !r.Version.InVib && r.Prescription.ReseptRfId != null && r.Prescription.ReseptRfId != ""
+                && (includeDeleted || (r.Prescription.IsDeleted == null || r.Prescription.IsDeleted == false))
                 && (r.Version.TreatmentStopDate == null || r.Version.TreatmentStopDate >= stoppedSince)));
         }
     }
