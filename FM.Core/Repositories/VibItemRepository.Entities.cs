@@ -73,7 +73,7 @@ namespace FM.Core.Repositories
                 LastEditedBy = vibItem.AuthoringInfo?.LastEditedBy ?? userInformation.UserId,
                 ApprovedBy = vibItem.AuthoringInfo?.ApprovedBy,
                 CurrentState = vibItem.CurrentState?.V ?? VibItemStates.Draft.V,
-                InVib = !vibItem.NotImportedToVib,
+                InVib = vibItem.InVib,
                 PrescriptionType = vibItem.PrescriptionType?.V,
                 RecalledRfDate = vibItem.RecalledRfDate,
                 RecalledRfComment = vibItem.RecalledRfComment,
@@ -86,7 +86,8 @@ namespace FM.Core.Repositories
                 IsSlvApplicationSent = vibItem.IsSlvApplicationSent,
                 HelfoApplicationId = vibItem.HelfoApplicationId,
                 TreatmentStartDate = vibItem.TreatmentStartDate,
-                TreatmentStopDate = stop == null || stop.StopDate == DateTime.MinValue ? (properties.IsProposedToSeponate ? properties.ProposedToSeponateDate : (DateTime?)null) : stop.StopDate,
+                TreatmentStopDate = stop == null || stop.StopDate == DateTime.MinValue ? (properties.IsProposedToSeponate ? properties.ProposedToSeponateDate : (DateTime?)null)
+                    : stop.PersistedStopDateTime?.Date == stop.StopDate ? stop.PersistedStopDateTime : stop.StopDate,
                 TreatmentStopActionTime = stop == null || stop.ActionTime == DateTime.MinValue ? (DateTime?)null : stop.ActionTime,
                 TreatmentStopComment = properties.IsProposedToSeponate ? properties.ProposedToSeponateComment : stop?.Comment,
                 TreatmentStopReason = properties.IsProposedToSeponate ? properties.ProposedToSeponateReason?.V : stop?.Reason?.V,
