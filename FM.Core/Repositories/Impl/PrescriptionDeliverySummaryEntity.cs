@@ -54,7 +54,7 @@ namespace FM.Core.Repositories.Impl
             }
         }
 
-        [Column(Storage = "_Varenr", DbType = "NVarChar(255)")]
+        [Column(Storage = "_Varenr", DbType = "NVarChar(255) NOT NULL", IsPrimaryKey = true)]
         public string Varenr
         {
             get { return this._Varenr; }
