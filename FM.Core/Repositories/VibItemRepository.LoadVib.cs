@@ -122,6 +122,49 @@ namespace FM.Core.Repositories
                 .FirstOrDefault();
         }
 
+        /// <summary>
+        /// The patient's prescriptions, not deleted, stopped by today, in RF or failed to recall (M5), with a
+        /// reference number.
+        /// </summary>
+        private static IQueryable<VibItemRow> QueryStoppedVibItemsInStateInRfOrM5FailedAndHaveRefNr(FmDataContext db, Guid patientId)
+        {
+            var inRf = VibItemStates.InRf.V;
+            var m5Failed = VibItemStates.M5Failed.V;
+            var today = clock.Today;
+            return QueryVibItemRows(db, db.PrescriptionVersionEntities
+                .Where(v => v.IsActive && v.PrescriptionEntity.TreatmentEntity.PatientId == patientId && v.PrescriptionEntity.IsDeleted != true &&
+                            v.TreatmentStopDate != null && v.TreatmentStopDate <= today &&
+                            (v.CurrentState == inRf || v.CurrentState == m5Failed) &&
+                            (v.HasReferenceNumber || (v.PrescriptionEntity.RefNr != null && v.PrescriptionEntity.RefNr != ""))));
+        }
+
+        /// <summary>
+        /// The entries of the chain (not deleted) as the M25.1 reads them, newest first, each with its M1 document.
+        /// </summary>
+        private static IQueryable<Tuple<M251VibItem, DocumentEntity>> QueryM251VibItemChain(FmDataContext db, Guid historyGroupId)
+        {
+            return from v in db.PrescriptionVersionEntities
+                   let p = v.PrescriptionEntity
+                   where v.IsActive && p.TreatmentId == historyGroupId && p.IsDeleted != true
+                   orderby v.Created descending
+                   select new Tuple<M251VibItem, DocumentEntity>(
+                       new M251VibItem
+                       {
+                           Id = p.Id,
+                           RfId = p.ReseptRfId,
+                           IsHeadOfHistoryChain = p.IsHeadOfHistoryChain,
+                           IsLocked = v.IsLocked,
+                           ReseptStatus = CodingSystems.ReseptStatus.FromValue(v.ReseptStatus),
+                           PrescriptionCreateTime = v.CreateTime,
+                           PrescriptionType = CodingSystems.PrescriptionType.FromValue(v.PrescriptionType),
+                           MultidosePrescriptionType = p.MultidoseReseptType == null ? null : CodingSystems.VibItemTypeM25.FromValue(p.MultidoseReseptType.Value.ToString()),
+                           StateChangeDate = v.Created,
+                           CurrentState = VibItemStates.FromValue(v.CurrentState),
+                           ItemSource = CodingSystems.ItemSource.FromValue(v.ItemSource),
+                       },
+                       db.DocumentEntities.FirstOrDefault(d => d.Id == v.M1DocumentId));
+        }
+
         private M25DatesInfo GetM25Dates(TreatmentEntity treatment, IDictionary<Guid, M25DatesInfo> cache = null)
         {
             if (treatment == null)
@@ -185,8 +228,7 @@ namespace FM.Core.Repositories
                 .Where(v => v.PrescriptionEntity.TreatmentEntity.PatientId == patientId && !v.PrescriptionEntity.IsTemplate && v.Created <= time &&
                             (includeDrafts || v.CurrentState != draft) &&
                             (includeStopDrafts || (v.IsProposedToSeponate != true && v.IsDraftRecall != true)));
-            return versions.Where(v => !versions.Any(o => o.PrescriptionEntity.TreatmentId == v.PrescriptionEntity.TreatmentId &&
-                                                           (o.Created > v.Created || (o.Created == v.Created && o.Id.CompareTo(v.Id) > 0))));
+            return versions.Where(v => !versions.Any(o => o.PrescriptionEntity.TreatmentId == v.PrescriptionEntity.TreatmentId && o.Created > v.Created));
         }
 
         #endregion
@@ -441,6 +483,42 @@ namespace FM.Core.Repositories
                 UpdatedBy = userRepository.GetFullNameByUserId(e.LastEditedBy),
                 DosingDate = e.DosingDate,
                 ControlDate = e.ControlDate
+            }).ToList();
+        }
+
+        public IEnumerable<Guid> LoadPrescriptionIdsForActiveAndFutureStoppedAndPendingRecallVibItemsForM251(Guid patientId)
+        {
+            return LoadActiveAndFutureStoppedAndPendingRecallVibItemsForM251(patientId).Select(x => x.Id).ToList();
+        }
+
+        public IList<VibItem> LoadStoppedVibItemsInStateInRfOrM5FailedAndHaveRefNr(Guid patientId)
+        {
+            var db = dataContextProvider.GetNewDataContext();
+            return ConvertVibItemRows(db, QueryStoppedVibItemsInStateInRfOrM5FailedAndHaveRefNr(db, patientId));
+        }
+
+        /// <summary>
+        /// The chain's entries, newest first, with what the M1 document adds: its RF id, expiry, "doctor's name"
+        /// mark and delivery method.
+        /// </summary>
+        public List<M251VibItem> LoadVibItemChainForM25(Guid historyGroupId)
+        {
+            var db = dataContextProvider.GetNewDataContext();
+            return QueryM251VibItemChain(db, historyGroupId).ToList().Select(x =>
+            {
+                var item = x.Item1;
+                var m1 = ConvertXmlStringToTypedObject<FM.Common.DataModel.MsgHead.V2006_05_24.MsgHead>(x.Item2?.Data);
+                var resept = m1 != null && m1.ExistsSingleDocumentOfType<FM.Common.DataModel.M1.V2013_10_08.Resept>()
+                    ? m1.FindSingleDocument<FM.Common.DataModel.M1.V2013_10_08.Resept>()
+                    : null;
+                item.RfId = m1?.MsgInfo?.MsgId ?? item.RfId;
+                if (resept != null)
+                {
+                    item.Utloper = resept.Utloper;
+                    item.RekvLegensNavn = resept.RekvLegensNavn ?? false;
+                    item.MetodeEkspedering = resept.EkspAnm?.MetodeEkspedering;
+                }
+                return item;
             }).ToList();
         }
 
