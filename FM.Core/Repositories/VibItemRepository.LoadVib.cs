@@ -25,16 +25,22 @@ namespace FM.Core.Repositories
         /// </summary>
         private static IQueryable<VibItemRow> QueryVibItemRows(FmDataContext db, IQueryable<PrescriptionVersionEntity> versions)
         {
-            return from v in versions
-                   let p = v.PrescriptionEntity
-                   select new VibItemRow(
-                       p,
-                       v,
-                       p.PrescriptionSlvStatusEntities.OrderByDescending(s => s.SlvApplicationStatusDate).ThenByDescending(s => s.Created).FirstOrDefault(),
-                       db.DocumentEntities.FirstOrDefault(d => d.Id == v.M1DocumentId),
-                       db.DocumentEntities.FirstOrDefault(d => d.Id == v.M5DocumentId),
-                       p.TreatmentEntity,
-                       p.PrescriptionDeliverySummaryEntities.OrderByDescending(d => d.TimeOfLastDelivery));
+            // The tuples are made in memory: LINQ to SQL reads the rows, the deliveries come through the prescription.
+            return (from v in versions
+                    let p = v.PrescriptionEntity
+                    select new
+                    {
+                        Prescription = p,
+                        Version = v,
+                        SlvStatus = p.PrescriptionSlvStatusEntities.OrderByDescending(s => s.SlvApplicationStatusDate).ThenByDescending(s => s.Created).FirstOrDefault(),
+                        M1Document = db.DocumentEntities.FirstOrDefault(d => d.Id == v.M1DocumentId),
+                        M5Document = db.DocumentEntities.FirstOrDefault(d => d.Id == v.M5DocumentId),
+                        Treatment = p.TreatmentEntity
+                    })
+                .AsEnumerable()
+                .Select(r => new VibItemRow(r.Prescription, r.Version, r.SlvStatus, r.M1Document, r.M5Document, r.Treatment,
+                    r.Prescription.PrescriptionDeliverySummaryEntities.OrderByDescending(d => d.TimeOfLastDelivery)))
+                .AsQueryable();
         }
 
         /// <summary>
@@ -143,26 +149,30 @@ namespace FM.Core.Repositories
         /// </summary>
         private static IQueryable<Tuple<M251VibItem, DocumentEntity>> QueryM251VibItemChain(FmDataContext db, Guid historyGroupId)
         {
-            return from v in db.PrescriptionVersionEntities
-                   let p = v.PrescriptionEntity
-                   where v.IsActive && p.TreatmentId == historyGroupId && p.IsDeleted != true
-                   orderby v.Created descending
-                   select new Tuple<M251VibItem, DocumentEntity>(
-                       new M251VibItem
-                       {
-                           Id = p.Id,
-                           RfId = p.ReseptRfId,
-                           IsHeadOfHistoryChain = p.IsHeadOfHistoryChain,
-                           IsLocked = v.IsLocked,
-                           ReseptStatus = CodingSystems.ReseptStatus.FromValue(v.ReseptStatus),
-                           PrescriptionCreateTime = v.CreateTime,
-                           PrescriptionType = CodingSystems.PrescriptionType.FromValue(v.PrescriptionType),
-                           MultidosePrescriptionType = p.MultidoseReseptType == null ? null : CodingSystems.VibItemTypeM25.FromValue(p.MultidoseReseptType.Value.ToString()),
-                           StateChangeDate = v.Created,
-                           CurrentState = VibItemStates.FromValue(v.CurrentState),
-                           ItemSource = CodingSystems.ItemSource.FromValue(v.ItemSource),
-                       },
-                       db.DocumentEntities.FirstOrDefault(d => d.Id == v.M1DocumentId));
+            return (from v in db.PrescriptionVersionEntities
+                    let p = v.PrescriptionEntity
+                    where v.IsActive && p.TreatmentId == historyGroupId && p.IsDeleted != true
+                    orderby v.Created descending
+                    select new { Prescription = p, Version = v, M1Document = db.DocumentEntities.FirstOrDefault(d => d.Id == v.M1DocumentId) })
+                .AsEnumerable()
+                .Select(r => new Tuple<M251VibItem, DocumentEntity>(
+                    new M251VibItem
+                    {
+                        Id = r.Prescription.Id,
+                        RfId = r.Prescription.ReseptRfId,
+                        IsHeadOfHistoryChain = r.Prescription.IsHeadOfHistoryChain,
+                        IsLocked = r.Version.IsLocked,
+                        ReseptStatus = CodingSystems.ReseptStatus.FromValue(r.Version.ReseptStatus),
+                        PrescriptionCreateTime = r.Version.CreateTime,
+                        PrescriptionType = CodingSystems.PrescriptionType.FromValue(r.Version.PrescriptionType),
+                        MultidosePrescriptionType = r.Prescription.MultidoseReseptType == null ? null : CodingSystems.VibItemTypeM25.FromValue(r.Prescription.MultidoseReseptType.Value.ToString()),
+                        StateChangeDate = r.Version.Created,
+                        CurrentState = VibItemStates.FromValue(r.Version.CurrentState),
+                        ItemSource = CodingSystems.ItemSource.FromValue(r.Version.ItemSource),
+                        NewReseptId = Guid.TryParse(r.Prescription.NewReseptId, out var newReseptId) ? newReseptId : (Guid?)null,
+                    },
+                    r.M1Document))
+                .AsQueryable();
         }
 
         private M25DatesInfo GetM25Dates(TreatmentEntity treatment, IDictionary<Guid, M25DatesInfo> cache = null)
