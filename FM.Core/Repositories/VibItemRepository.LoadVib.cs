@@ -53,10 +53,10 @@ namespace FM.Core.Repositories
             var emptyLib = CodingSystems.VibItemDeletionReasonExtension.EmptyLib.V;
             return QueryVibItemRows(db, db.PrescriptionVersionEntities
                 .Where(v => v.IsActive && v.PrescriptionEntity.ReseptRfId == rfId &&
-                            (v.PrescriptionEntity.IsDeleted != true ||
+                            ((v.PrescriptionEntity.IsDeleted == null || v.PrescriptionEntity.IsDeleted == false) ||
                              (includeDiscarded && v.PrescriptionEntity.IsDiscarded == true) ||
                              (includeRemoved && v.PrescriptionEntity.DeletedForReason == emptyLib) ||
-                             (includeDeleted && v.PrescriptionEntity.IsDiscarded != true && (v.PrescriptionEntity.DeletedForReason == null || v.PrescriptionEntity.DeletedForReason != emptyLib))))
+                             (includeDeleted && (v.PrescriptionEntity.IsDiscarded == null || v.PrescriptionEntity.IsDiscarded == false) && (v.PrescriptionEntity.DeletedForReason == null || v.PrescriptionEntity.DeletedForReason != emptyLib))))
                 .OrderByDescending(v => v.PrescriptionEntity.IsHeadOfHistoryChain)
                 .ThenByDescending(v => v.Created));
         }
@@ -67,7 +67,7 @@ namespace FM.Core.Repositories
         private static IQueryable<VibItemRow> QueryVibItemByNewReseptId(FmDataContext db, string reseptId)
         {
             return QueryVibItemRows(db, db.PrescriptionVersionEntities
-                .Where(v => v.IsActive && v.PrescriptionEntity.NewReseptId == reseptId && v.PrescriptionEntity.IsDeleted != true)
+                .Where(v => v.IsActive && v.PrescriptionEntity.NewReseptId == reseptId && (v.PrescriptionEntity.IsDeleted == null || v.PrescriptionEntity.IsDeleted == false))
                 .OrderByDescending(v => v.PrescriptionEntity.IsHeadOfHistoryChain)
                 .ThenByDescending(v => v.Created));
         }
@@ -78,7 +78,7 @@ namespace FM.Core.Repositories
         private static VibItemRow QueryVibItemForSigningById(FmDataContext db, Guid id)
         {
             return QueryVibItemRows(db, db.PrescriptionVersionEntities
-                .Where(v => v.IsActive && v.PrescriptionId == id && v.PrescriptionEntity.IsDeleted != true)).FirstOrDefault();
+                .Where(v => v.IsActive && v.PrescriptionId == id && (v.PrescriptionEntity.IsDeleted == null || v.PrescriptionEntity.IsDeleted == false))).FirstOrDefault();
         }
 
         /// <summary>
@@ -94,9 +94,9 @@ namespace FM.Core.Repositories
             return QueryVibItemRows(db, db.PrescriptionVersionEntities
                 .Where(productGroup)
                 .Where(v => v.IsActive && v.PrescriptionEntity.TreatmentEntity.PatientId == patientId &&
-                            !v.PrescriptionEntity.IsHeadOfHistoryChain && !v.PrescriptionEntity.IsTemplate && v.PrescriptionEntity.IsDeleted != true &&
+                            !v.PrescriptionEntity.IsHeadOfHistoryChain && !v.PrescriptionEntity.IsTemplate && (v.PrescriptionEntity.IsDeleted == null || v.PrescriptionEntity.IsDeleted == false) &&
                             db.PrescriptionVersionEntities.Any(h => h.IsActive && h.InVib && h.PrescriptionEntity.IsHeadOfHistoryChain &&
-                                                                    h.PrescriptionEntity.IsDeleted != true &&
+                                                                    (h.PrescriptionEntity.IsDeleted == null || h.PrescriptionEntity.IsDeleted == false) &&
                                                                     h.PrescriptionEntity.TreatmentId == v.PrescriptionEntity.TreatmentId))
                 .OrderByDescending(v => v.Created));
         }
@@ -108,7 +108,7 @@ namespace FM.Core.Repositories
         {
             return QueryVibItemRows(db, db.PrescriptionVersionEntities
                 .Where(v => v.IsActive && v.PrescriptionEntity.TreatmentEntity.PatientId == patientId && v.PrescriptionEntity.IsLib &&
-                            v.PrescriptionEntity.IsHeadOfHistoryChain && v.PrescriptionEntity.IsDeleted != true &&
+                            v.PrescriptionEntity.IsHeadOfHistoryChain && (v.PrescriptionEntity.IsDeleted == null || v.PrescriptionEntity.IsDeleted == false) &&
                             v.TreatmentStopDate != null && v.TreatmentStopDate >= since && v.TreatmentStopDate <= today));
         }
 
@@ -120,7 +120,7 @@ namespace FM.Core.Repositories
         {
             return db.PrescriptionVersionEntities
                 .Where(v => v.IsActive && v.InVib && v.PrescriptionId != id && v.PrescriptionEntity.IsHeadOfHistoryChain &&
-                            v.PrescriptionEntity.IsDeleted != true && v.PrescriptionEntity.TreatmentEntity.PatientId == patientId &&
+                            (v.PrescriptionEntity.IsDeleted == null || v.PrescriptionEntity.IsDeleted == false) && v.PrescriptionEntity.TreatmentEntity.PatientId == patientId &&
                             ((externalId != null && v.PrescriptionEntity.TreatmentEntity.ExternalId == externalId) ||
                              (rfId != null && v.PrescriptionEntity.ReseptRfId == rfId)))
                 .OrderByDescending(v => v.Created)
@@ -138,7 +138,7 @@ namespace FM.Core.Repositories
             var m5Failed = VibItemStates.M5Failed.V;
             var today = clock.Today;
             return QueryVibItemRows(db, db.PrescriptionVersionEntities
-                .Where(v => v.IsActive && v.PrescriptionEntity.TreatmentEntity.PatientId == patientId && v.PrescriptionEntity.IsDeleted != true &&
+                .Where(v => v.IsActive && v.PrescriptionEntity.TreatmentEntity.PatientId == patientId && (v.PrescriptionEntity.IsDeleted == null || v.PrescriptionEntity.IsDeleted == false) &&
                             v.TreatmentStopDate != null && v.TreatmentStopDate <= today &&
                             (v.CurrentState == inRf || v.CurrentState == m5Failed) &&
                             (v.HasReferenceNumber || (v.PrescriptionEntity.RefNr != null && v.PrescriptionEntity.RefNr != ""))));
@@ -151,7 +151,7 @@ namespace FM.Core.Repositories
         {
             return (from v in db.PrescriptionVersionEntities
                     let p = v.PrescriptionEntity
-                    where v.IsActive && p.TreatmentId == historyGroupId && p.IsDeleted != true
+                    where v.IsActive && p.TreatmentId == historyGroupId && (p.IsDeleted == null || p.IsDeleted == false)
                     orderby v.Created descending
                     select new { Prescription = p, Version = v, M1Document = db.DocumentEntities.FirstOrDefault(d => d.Id == v.M1DocumentId) })
                 .AsEnumerable()
@@ -221,7 +221,7 @@ namespace FM.Core.Repositories
         {
             var db = dataContextProvider.GetNewDataContext();
             var row = QueryVibItemRows(db, db.PrescriptionVersionEntities
-                .Where(v => v.IsActive && v.PrescriptionEntity.TreatmentId == historyGroupId && v.PrescriptionEntity.IsDeleted != true)
+                .Where(v => v.IsActive && v.PrescriptionEntity.TreatmentId == historyGroupId && (v.PrescriptionEntity.IsDeleted == null || v.PrescriptionEntity.IsDeleted == false))
                 .Where(activeVersionFilter)
                 .OrderByDescending(v => v.Created)).FirstOrDefault();
             return ConvertVibItemRow(db, row);
@@ -237,7 +237,7 @@ namespace FM.Core.Repositories
             var versions = db.PrescriptionVersionEntities
                 .Where(v => v.PrescriptionEntity.TreatmentEntity.PatientId == patientId && !v.PrescriptionEntity.IsTemplate && v.Created <= time &&
                             (includeDrafts || v.CurrentState != draft) &&
-                            (includeStopDrafts || (v.IsProposedToSeponate != true && v.IsDraftRecall != true)));
+                            (includeStopDrafts || ((v.IsProposedToSeponate == null || v.IsProposedToSeponate == false) && (v.IsDraftRecall == null || v.IsDraftRecall == false))));
             return versions.Where(v => !versions.Any(o => o.PrescriptionEntity.TreatmentId == v.PrescriptionEntity.TreatmentId && o.Created > v.Created));
         }
 
@@ -357,7 +357,7 @@ namespace FM.Core.Repositories
             var idList = ids?.Distinct().ToList() ?? new List<Guid>();
             if (!idList.Any())
                 return new List<VibItem>();
-            return LoadVibItemsWhere(v => idList.Contains(v.PrescriptionId) && v.PrescriptionEntity.IsDeleted != true);
+            return LoadVibItemsWhere(v => idList.Contains(v.PrescriptionId) && (v.PrescriptionEntity.IsDeleted == null || v.PrescriptionEntity.IsDeleted == false));
         }
 
         #endregion
@@ -367,7 +367,7 @@ namespace FM.Core.Repositories
         public IEnumerable<VibItem> LoadLibItemsWithStopDateWithingDateRange(Guid patientId, DateTime start, DateTime stop)
         {
             return LoadVibItemsWhere(v => v.PrescriptionEntity.TreatmentEntity.PatientId == patientId && v.PrescriptionEntity.IsLib &&
-                                          v.PrescriptionEntity.IsHeadOfHistoryChain && v.PrescriptionEntity.IsDeleted != true &&
+                                          v.PrescriptionEntity.IsHeadOfHistoryChain && (v.PrescriptionEntity.IsDeleted == null || v.PrescriptionEntity.IsDeleted == false) &&
                                           v.TreatmentStopDate != null && v.TreatmentStopDate >= start && v.TreatmentStopDate <= stop);
         }
 
@@ -389,7 +389,7 @@ namespace FM.Core.Repositories
         public IList<VibItem> LoadPrescriptionsToExportForPatient(Guid patientId)
         {
             return LoadVibItemsWhere(v => v.PrescriptionEntity.TreatmentEntity.PatientId == patientId && !v.PrescriptionEntity.IsTemplate &&
-                                          v.PrescriptionEntity.IsHeadOfHistoryChain && v.InVib && v.PrescriptionEntity.IsDeleted != true);
+                                          v.PrescriptionEntity.IsHeadOfHistoryChain && v.InVib && (v.PrescriptionEntity.IsDeleted == null || v.PrescriptionEntity.IsDeleted == false));
         }
 
         /// <summary>
@@ -398,7 +398,7 @@ namespace FM.Core.Repositories
         public IList<VibItem> LoadPrescriptionHistoryToExportForPatient(Guid patientId)
         {
             return LoadVibItemsWhere(v => v.PrescriptionEntity.TreatmentEntity.PatientId == patientId && !v.PrescriptionEntity.IsTemplate &&
-                                          !v.PrescriptionEntity.IsHeadOfHistoryChain && v.PrescriptionEntity.IsDeleted != true)
+                                          !v.PrescriptionEntity.IsHeadOfHistoryChain && (v.PrescriptionEntity.IsDeleted == null || v.PrescriptionEntity.IsDeleted == false))
                 .OrderBy(x => x.HistoryGroupId).ThenBy(x => x.StateChangeDate).ToList();
         }
 
@@ -427,7 +427,7 @@ namespace FM.Core.Repositories
             var db = dataContextProvider.GetNewDataContext();
             var versions = QueryVersionsStandingAt(db, patientId, pointInTime, false, false)
                 .Where(v => v.InVib && (v.TreatmentStopDate == null || v.TreatmentStopDate >= pointInTime.Date) &&
-                            (v.PrescriptionEntity.IsDeleted != true || (includeDeleted && v.PrescriptionEntity.DeletedTime > pointInTime)));
+                            ((v.PrescriptionEntity.IsDeleted == null || v.PrescriptionEntity.IsDeleted == false) || (includeDeleted && v.PrescriptionEntity.DeletedTime > pointInTime)));
             return ConvertVibItemRows(db, QueryVibItemRows(db, versions));
         }
 
@@ -441,7 +441,7 @@ namespace FM.Core.Repositories
             var db = dataContextProvider.GetNewDataContext();
             var versions = QueryVersionsStandingAt(db, patientId, endTime, true, includeStoppDrafts)
                 .Where(v => ((v.InVib && (v.TreatmentStopDate == null || v.TreatmentStopDate >= startTime.Date)) || v.Created >= startTime) &&
-                            (v.PrescriptionEntity.IsDeleted != true || (includeDeleted && v.PrescriptionEntity.DeletedTime >= startTime)));
+                            ((v.PrescriptionEntity.IsDeleted == null || v.PrescriptionEntity.IsDeleted == false) || (includeDeleted && v.PrescriptionEntity.DeletedTime >= startTime)));
             return ConvertVibItemRows(db, QueryVibItemRows(db, versions));
         }
 
@@ -471,7 +471,7 @@ namespace FM.Core.Repositories
             var entries = (from a in db.PrescriptionAnticoagulantEntities
                            let v = a.PrescriptionVersionEntity
                            let t = v.PrescriptionEntity.TreatmentEntity
-                           where v.IsActive && v.CurrentState == draft && v.PrescriptionEntity.IsDeleted != true && t.IsAnticoagulant == true &&
+                           where v.IsActive && v.CurrentState == draft && (v.PrescriptionEntity.IsDeleted == null || v.PrescriptionEntity.IsDeleted == false) && t.IsAnticoagulant == true &&
                                  (controlDateStart == null || a.ControlDate >= controlDateStart) &&
                                  (controlDateEnd == null || a.ControlDate <= controlDateEnd) &&
                                  (allPatients || ids.Contains(t.PatientId))
@@ -578,8 +578,8 @@ namespace FM.Core.Repositories
             {
                 var reseptId = line.Value.ReseptId;
                 var chainIds = db.PrescriptionEntities
-                    .Where(p => p.TreatmentEntity.PatientId == patientId && p.IsDeleted != true && !p.IsTemplate &&
-                                (renewable ? p.NewReseptId == reseptId && p.ReseptRfId != reseptId : p.ReseptRfId == reseptId))
+                    .Where(p => p.TreatmentEntity.PatientId == patientId && (p.IsDeleted == null || p.IsDeleted == false) && !p.IsTemplate &&
+                                (renewable ? p.NewReseptId == reseptId && (p.ReseptRfId == null || p.ReseptRfId != reseptId) : p.ReseptRfId == reseptId))
                     .Select(p => p.TreatmentId)
                     .ToList();
                 var chainId = chainIds.FirstOrDefault(id => id != null);
@@ -587,7 +587,7 @@ namespace FM.Core.Repositories
                     continue;
 
                 var head = ConvertVibItemRow(db, QueryVibItemRows(db, db.PrescriptionVersionEntities
-                    .Where(v => v.IsActive && v.PrescriptionEntity.TreatmentId == chainId && v.PrescriptionEntity.IsHeadOfHistoryChain && v.PrescriptionEntity.IsDeleted != true)
+                    .Where(v => v.IsActive && v.PrescriptionEntity.TreatmentId == chainId && v.PrescriptionEntity.IsHeadOfHistoryChain && (v.PrescriptionEntity.IsDeleted == null || v.PrescriptionEntity.IsDeleted == false))
                     .OrderByDescending(v => v.Created)).FirstOrDefault());
                 if (head == null)
                     continue;
@@ -613,7 +613,7 @@ namespace FM.Core.Repositories
                 return;
             var taken = new HashSet<Guid>(samstemming.Values.Where(x => x?.VibItem != null).Select(x => x.VibItem.Id));
             var candidates = LoadVibItemsWhere(v => v.PrescriptionEntity.TreatmentEntity.PatientId == patientId && v.PrescriptionEntity.IsLib &&
-                                                    v.PrescriptionEntity.IsHeadOfHistoryChain && v.InVib && v.PrescriptionEntity.IsDeleted != true &&
+                                                    v.PrescriptionEntity.IsHeadOfHistoryChain && v.InVib && (v.PrescriptionEntity.IsDeleted == null || v.PrescriptionEntity.IsDeleted == false) &&
                                                     v.PrescriptionEntity.TreatmentEntity.ExternalId == null);
             foreach (var line in open)
             {
@@ -675,7 +675,7 @@ namespace FM.Core.Repositories
             return db.DynamicReportsViewEntities.Where(x => ids.Contains(x.PatientId) &&
                                                             (end == null || x.CreateTime < end) &&
                                                             (x.TreatmentStopDate == null || x.TreatmentStopDate >= startTime) &&
-                                                            (includeDeleted || x.IsDeleted != true));
+                                                            (includeDeleted || (x.IsDeleted == null || x.IsDeleted == false)));
         }
 
         private VibItemWithPreviousVibItemRfIdAndDraftBasis ToLesVarerIBrukItem(VibItem item)
