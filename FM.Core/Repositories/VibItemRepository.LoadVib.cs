@@ -271,7 +271,7 @@ namespace FM.Core.Repositories
 
         /// <summary>
         /// Walks back the chain from the given entry (the entry itself included) past the drafts and returns the
-        /// first entry that is no draft. With testForInactiveInRf an entry recalled in RF or never sent there does
+        /// first entry that is no draft. With testForInactiveInRf an entry recalled in RF or marked not in RF does
         /// not count either, so the walk goes on to the entry that was last active in RF.
         /// </summary>
         public VibItem LoadLastNonDraftInDraftChain(Guid id, bool skipRecallDraftTest = false, bool testForInactiveInRf = false)
