@@ -99,6 +99,11 @@ namespace FM.Core.Repositories
     /// <summary>The names shown for the stop of a history item (IVibItemRepository.GetStopNamesForHistoryItem).</summary>
     public class NameInfoForActiveStop
     {
+        /// <summary>The local user who stopped the item, if a local user did.</summary>
+        public string StoppedByName { get; set; }
+
+        /// <summary>The name a stop made outside (in the exchange or the PLL) came with.</summary>
+        public string StoppedByExternalName { get; set; }
     }
 
     /// <summary>Who removed a prescription from the list, when, and why (VibItemRepository.LoadRemovalInfo).</summary>
