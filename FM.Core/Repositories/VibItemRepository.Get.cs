@@ -158,7 +158,7 @@ namespace FM.Core.Repositories
             var db = dataContextProvider.GetNewDataContext();
             var replaced = (from p in db.PrescriptionEntities
                             from v in p.PrescriptionVersionEntities
-                            where p.TreatmentEntity.PatientId == patientId && p.TreatmentEntity.ExternalId != null && p.IsLib && v.ReplacedByLinking == true
+                            where p.TreatmentEntity.PatientId == patientId && p.TreatmentEntity.ExternalId != null && p.IsLib && v.IsActive && v.ReplacedByLinking == true
                             select new { p.TreatmentEntity.ExternalId, Date = v.ReplacedByNewHeadDate ?? v.Created }).ToList();
 
             return replaced.Where(r => lastM251Date == null || r.Date > lastM251Date.Value)
@@ -408,7 +408,8 @@ namespace FM.Core.Repositories
         }
 
         /// <summary>
-        /// The heads of the patient's anticoagulant treatments; with onlyActiveItems those in the list and not stopped.
+        /// The prescriptions on the patient's anticoagulant treatments; with onlyActiveItems only the chain heads in the
+        /// list that are neither deleted nor stopped before today (the rule HasAnticoagulantVibItems uses).
         /// </summary>
         public IEnumerable<VibItem> GetAllAnticoagulantVibItems(Guid patientId, bool onlyActiveItems)
         {
@@ -416,9 +417,9 @@ namespace FM.Core.Repositories
             var today = clock.Today;
             var ids = (from p in db.PrescriptionEntities
                        from v in p.PrescriptionVersionEntities
-                       where p.TreatmentEntity.PatientId == patientId && p.TreatmentEntity.IsAnticoagulant == true
-                             && v.IsActive && p.IsHeadOfHistoryChain && (p.IsDeleted == null || p.IsDeleted == false)
-                             && (!onlyActiveItems || (v.InVib && (v.TreatmentStopDate == null || v.TreatmentStopDate >= today)))
+                       where p.TreatmentEntity.PatientId == patientId && p.TreatmentEntity.IsAnticoagulant == true && v.IsActive
+                             && (!onlyActiveItems || (p.IsHeadOfHistoryChain && (p.IsDeleted == null || p.IsDeleted == false) && v.InVib
+                                                      && (v.TreatmentStopDate == null || v.TreatmentStopDate >= today)))
                        orderby v.Created descending
                        select p.Id).ToList();
 
