@@ -12,7 +12,7 @@ namespace FM.Core.Repositories
 {
     /// <summary>
     /// The save path: a VibItem is mapped to its rows (GetEntitiesForPrescription) and stored in one
-    /// SubmitChanges, a new prescription version when undo is allowed, else the active version in place.
+    /// SubmitChanges as a new active prescription version; the previous one stays as history.
     /// </summary>
     public partial class VibItemRepository : IVibItemRepository
     {
@@ -32,6 +32,7 @@ namespace FM.Core.Repositories
         /// Stores the item and returns its prescription id. forceNew stores it as a new prescription
         /// (new id); a template has no treatment. An item with an empty HistoryGroupId gets a new
         /// treatment. Documents are stored by the flags; a document not asked for keeps the stored one.
+        /// OnlyPersistCurrentState writes only the state (and an asked-for M5) onto the active version.
         /// </summary>
         private Guid InternalUpdate(VibItem vibItem, VibItemUpdateFlags updateFlags, bool keepLastEditedBy, bool isTemplate, bool forceNew,
             bool addUndoCheckpoint, bool updateApprovedBy, bool addUndoableVibItemId, bool forceUpdateLastVibItemId,
@@ -46,6 +47,13 @@ namespace FM.Core.Repositories
             using (var context = dataContextProvider.GetNewDataContext())
             {
                 var prescription = context.PrescriptionEntities.FirstOrDefault(p => p.Id == vibItem.Id);
+                // A template made from a patient's prescription is stored as a copy of it.
+                if (prescription != null && isTemplate && !prescription.IsTemplate)
+                {
+                    vibItem.Id = SequentialGuid.NewGuid();
+                    prescription = null;
+                }
+
                 var activeVersion = prescription == null ? null
                     : context.PrescriptionVersionEntities.FirstOrDefault(v => v.PrescriptionId == prescription.Id && v.IsActive);
 
@@ -96,6 +104,9 @@ namespace FM.Core.Repositories
                 context.PrescriptionMedicationWarningIgnoreListEntities.InsertAllOnSubmit(entities.PrescriptionMedicationWarningIgnoreList);
                 context.DocumentEntities.InsertAllOnSubmit(entities.Documents);
 
+                // Every update stores a new version and keeps the active one as history: undo steps
+                // back to the newest older version, and only a version stored with AllowUndo can be
+                // undone. A document not asked for is shared with the previous version.
                 var userId = userInformation.UserId;
                 if (activeVersion != null)
                 {
@@ -105,65 +116,30 @@ namespace FM.Core.Repositories
                         version.PublicM1DocumentId = activeVersion.M1DocumentId;
                     if (!IsPersistM5DocumentFlagSet(flags))
                         version.M5DocumentId = activeVersion.M5DocumentId;
-                    if (!updateApprovedBy)
-                        version.ApprovedBy = activeVersion.ApprovedBy;
+                    activeVersion.IsActive = false;
                 }
 
                 if (!keepLastEditedBy || version.LastEditedBy == Guid.Empty)
                     version.LastEditedBy = userId;
                 if (updateApprovedBy)
                     version.ApprovedBy = userId;
-
-                // Undo steps back to the previous version, so a change that may be undone keeps
-                // the active version as history and stores a new one.
-                var newVersion = activeVersion == null || IsAllowUndoFlagSet(flags);
-                Guid versionId;
-                PrescriptionAnticoagulantEntity storedAnticoagulant = null;
-                if (newVersion)
-                {
-                    versionId = version.Id = SequentialGuid.NewGuid();
-                    version.PrescriptionId = prescription.Id;
-                    version.IsActive = true;
-                    version.Created = clock.Now;
-                    version.CanUndo = IsAllowUndoFlagSet(flags);
-                    if (userId != Guid.Empty)
-                        version.CreatedBy = userId;
-                    version.UndoCheckpoint = addUndoCheckpoint ? true : (bool?)null;
-                    version.UndoableVibItemId = addUndoableVibItemId ? vibItem.UndoableVibItemId : null;
-                    if (activeVersion != null)
-                        activeVersion.IsActive = false;
-                    context.PrescriptionVersionEntities.InsertOnSubmit(version);
-                }
-                else
-                {
-                    versionId = activeVersion.Id;
-                    CopyColumns(version, activeVersion, nameof(version.PrescriptionId), nameof(version.IsActive), nameof(version.Created),
-                        nameof(version.CreatedBy), nameof(version.CanUndo), nameof(version.UndoCheckpoint), nameof(version.UndoableVibItemId));
-                    if (addUndoCheckpoint)
-                        activeVersion.UndoCheckpoint = true;
-                    if (addUndoableVibItemId)
-                        activeVersion.UndoableVibItemId = vibItem.UndoableVibItemId;
-
-                    // Strengths are stored anew; FEST conditions are keyed by version and condition,
-                    // so only the changed ones are deleted or added.
-                    context.PrescriptionSortedStrengthEntities.DeleteAllOnSubmit(activeVersion.PrescriptionSortedStrengthEntities);
-                    var conditionIds = entities.PrescriptionFestConditionList.Select(c => c.FestConditionId).ToList();
-                    var storedConditionIds = activeVersion.PrescriptionFestConditionEntities.Select(c => c.FestConditionId).ToList();
-                    context.PrescriptionFestConditionEntities.DeleteAllOnSubmit(activeVersion.PrescriptionFestConditionEntities.Where(c => !conditionIds.Contains(c.FestConditionId)));
-                    entities.PrescriptionFestConditionList = entities.PrescriptionFestConditionList.Where(c => !storedConditionIds.Contains(c.FestConditionId)).ToList();
-                    storedAnticoagulant = context.PrescriptionAnticoagulantEntities.FirstOrDefault(x => x.PrescriptionVersionId == versionId);
-                }
+                if (userId != Guid.Empty)
+                    version.CreatedBy = userId;
+                if (addUndoCheckpoint)
+                    version.UndoCheckpoint = true;
+                version.UndoableVibItemId = addUndoableVibItemId ? vibItem.UndoableVibItemId : null;
+                version.CanUndo = IsAllowUndoFlagSet(flags);
+                version.IsActive = true;
+                version.Created = clock.Now;
+                version.PrescriptionId = prescription.Id;
+                var versionId = version.Id = SequentialGuid.NewGuid();
+                context.PrescriptionVersionEntities.InsertOnSubmit(version);
 
                 entities.PrescriptionSortedStrengthList.ForEach(s => s.PrescriptionVersionsId = versionId);
                 entities.PrescriptionFestConditionList.ForEach(c => c.PrescriptionVersionId = versionId);
                 context.PrescriptionSortedStrengthEntities.InsertAllOnSubmit(entities.PrescriptionSortedStrengthList);
                 context.PrescriptionFestConditionEntities.InsertAllOnSubmit(entities.PrescriptionFestConditionList);
-
-                if (storedAnticoagulant != null && entities.PrescriptionAnticoagulant != null)
-                    CopyColumns(entities.PrescriptionAnticoagulant, storedAnticoagulant);
-                else if (storedAnticoagulant != null)
-                    context.PrescriptionAnticoagulantEntities.DeleteOnSubmit(storedAnticoagulant);
-                else if (entities.PrescriptionAnticoagulant != null)
+                if (entities.PrescriptionAnticoagulant != null)
                 {
                     entities.PrescriptionAnticoagulant.PrescriptionVersionId = versionId;
                     context.PrescriptionAnticoagulantEntities.InsertOnSubmit(entities.PrescriptionAnticoagulant);
