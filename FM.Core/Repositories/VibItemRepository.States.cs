@@ -250,10 +250,11 @@ namespace FM.Core.Repositories
             if (string.IsNullOrWhiteSpace(reseptId))
                 return false;
 
+            var excluded = excludedId ?? Guid.Empty;
             var context = dataContextProvider.GetNewDataContext();
             return (from p in context.PrescriptionEntities
                     from v in p.PrescriptionVersionEntities
-                    where v.IsActive && p.ReseptRfId == reseptId && !p.IsTemplate && (excludedId == null || p.Id != excludedId.Value)
+                    where v.IsActive && p.ReseptRfId == reseptId && !p.IsTemplate && p.Id != excluded
                           && (includeDeleted || p.IsDeleted == null || p.IsDeleted == false)
                           && (includeNotInVib || v.InVib)
                     select p.Id).Any();
@@ -279,12 +280,13 @@ namespace FM.Core.Repositories
             if (refNrs == null || !refNrs.Any())
                 return;
 
+            var refs = refNrs.ToList();
             var rfIds = rfReseptIds?.ToList() ?? new List<string>();
             var context = dataContextProvider.GetNewDataContext();
             var versions = (from t in context.TreatmentEntities
                             from p in t.PrescriptionEntities
                             from v in p.PrescriptionVersionEntities
-                            where t.PatientId == patientId && v.IsActive && p.RefNr != null && refNrs.Contains(p.RefNr) && v.CurrentState == VibItemStates.InRf.V
+                            where t.PatientId == patientId && v.IsActive && p.RefNr != null && refs.Contains(p.RefNr) && v.CurrentState == VibItemStates.InRf.V
                             select new { p.ReseptRfId, Version = v }).ToList()
                 .Where(x => x.ReseptRfId == null || !rfIds.Contains(x.ReseptRfId)).ToList();
             if (!versions.Any())
@@ -318,8 +320,8 @@ namespace FM.Core.Repositories
         {
             var context = dataContextProvider.GetNewDataContext();
             var now = clock.Now;
-            var questions = context.PrescriptionQuestionEntities.Where(q => q.TreatmentId == treatmentId && q.Sent != true).ToList();
-            var answers = context.PrescriptionAnswerEntities.Where(a => a.PrescriptionQuestionEntity.TreatmentId == treatmentId && a.Sent != true).ToList();
+            var questions = context.PrescriptionQuestionEntities.Where(q => q.TreatmentId == treatmentId && (q.Sent == null || q.Sent == false)).ToList();
+            var answers = context.PrescriptionAnswerEntities.Where(a => a.PrescriptionQuestionEntity.TreatmentId == treatmentId && (a.Sent == null || a.Sent == false)).ToList();
             questions.ForEach(q => { q.Sent = true; q.SentTimestamp = now; });
             answers.ForEach(a => { a.Sent = true; a.SentTimestamp = now; });
             if (!questions.Any() && !answers.Any())
