@@ -150,7 +150,8 @@ namespace FM.Core.Repositories
 
                 context.SubmitChanges();
 
-                vibItem.PrescriptionProperties.PrescriptionVersionId = versionId;
+                if (vibItem.PrescriptionProperties != null)
+                    vibItem.PrescriptionProperties.PrescriptionVersionId = versionId;
                 return prescription.Id;
             }
         }
