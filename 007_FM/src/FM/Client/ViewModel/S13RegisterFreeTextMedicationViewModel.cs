@@ -96,7 +96,10 @@ namespace FM.Client.ViewModel
         /// </summary>
         public bool IsPersonalOnly { get; set; }
 
-        public bool IsPubliclyAvailable { get; set; }
+        /// <summary>
+        /// The free text is active (offered in searches); a new one is.
+        /// </summary>
+        public bool IsPubliclyAvailable { get; set; } = true;
 
         /// <summary>
         /// The user may keep the free text as his own.

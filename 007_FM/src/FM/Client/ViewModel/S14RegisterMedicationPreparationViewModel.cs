@@ -120,7 +120,10 @@ namespace FM.Client.ViewModel
             }
         }
 
-        public bool IsPubliclyAvailable { get; set; }
+        /// <summary>
+        /// The preparation is active (offered in searches); a new one is.
+        /// </summary>
+        public bool IsPubliclyAvailable { get; set; } = true;
 
         public bool IsForPersonalOnly { get; set; }
 

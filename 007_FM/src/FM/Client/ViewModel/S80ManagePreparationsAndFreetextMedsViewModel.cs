@@ -15,6 +15,7 @@ namespace FM.Client.ViewModel
     /// The user's own preparations and free text (unregistered) medications in one list (S80):
     /// searched by name, deactivated (Delete) and activated again (Undelete).
     /// </summary>
+    [HelpContext(HelpContexts.ScreenS80)]
     public class S80ManagePreparationsAndFreetextMedsViewModel : ContextAwareViewModelBase<S80ManagePreparationsAndFreetextMedsViewModel>, IPopupViewModel
     {
         private readonly IViewNavigator navigator;
