@@ -632,7 +632,7 @@ namespace FM.Client.ViewModel
                 }
             }
 
-            SelectedItem = item;
+            selectedItem = item;
             navigator.Close(this);
         }
 
