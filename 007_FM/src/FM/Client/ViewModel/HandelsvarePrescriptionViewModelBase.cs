@@ -117,6 +117,7 @@ namespace FM.Client.ViewModel
             {
                 selectedNode = value;
                 RaisePropertyChanged(x => x.SelectedNode);
+                RaisePropertyChanged(x => x.CanSave);
                 OnSelectedNodeChanged();
             }
         }
@@ -203,6 +204,7 @@ namespace FM.Client.ViewModel
             {
                 editTemplateVisibility = value;
                 RaisePropertyChanged(x => x.EditTemplateVisibility);
+                RaisePropertyChanged(x => x.CanSave);
                 RaisePropertyChanged(x => x.Title);
             }
         }

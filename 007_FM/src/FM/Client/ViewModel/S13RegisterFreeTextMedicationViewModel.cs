@@ -39,6 +39,9 @@ namespace FM.Client.ViewModel
         private Visibility isPubliclyAvailableVisibility = Visibility.Visible;
         private string medicineName;
         private CV selectedAtc;
+        private string strength;
+        private ComboBoxElementItem selectedStrengthUnit;
+        private string strengthDenominator;
         private ComboBoxElementItem selectedForm;
         private ComboBoxElementItem selectedAmountUnit;
         private CodedString selectedPrescriptionGroup;
@@ -57,6 +60,15 @@ namespace FM.Client.ViewModel
             AmountUnits = ToItems(codingSystems.PackageSizeUnit.All);
             StrengthUnits = ToItems(codingSystems.StrengthUnit.All);
             PrescriptionGroups = CodingSystems.PrescriptionGroup.All;
+
+            // The Save button asks CanSave again whenever a field changes.
+            PropertyChanged += (sender, args) =>
+            {
+                if (args.PropertyName != "CanSave")
+                {
+                    RaisePropertyChanged(() => CanSave);
+                }
+            };
 
             RuleFor(x => x.MedicineName)
                 .MustNotBeNullOrWhiteSpace()
@@ -157,11 +169,35 @@ namespace FM.Client.ViewModel
             }
         }
 
-        public string Strength { get; set; }
+        public string Strength
+        {
+            get { return strength; }
+            set
+            {
+                strength = value;
+                RaisePropertyChanged(() => Strength);
+            }
+        }
 
-        public ComboBoxElementItem SelectedStrengthUnit { get; set; }
+        public ComboBoxElementItem SelectedStrengthUnit
+        {
+            get { return selectedStrengthUnit; }
+            set
+            {
+                selectedStrengthUnit = value;
+                RaisePropertyChanged(() => SelectedStrengthUnit);
+            }
+        }
 
-        public string StrengthDenominator { get; set; }
+        public string StrengthDenominator
+        {
+            get { return strengthDenominator; }
+            set
+            {
+                strengthDenominator = value;
+                RaisePropertyChanged(() => StrengthDenominator);
+            }
+        }
 
         public ComboBoxElementItem SelectedStrengthDenominatorUnit { get; set; }
 

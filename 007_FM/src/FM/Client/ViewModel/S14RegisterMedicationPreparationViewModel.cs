@@ -66,6 +66,16 @@ namespace FM.Client.ViewModel
             PackageUnits = codingSystems.PackageSizeUnit.All ?? new List<CodedValue>();
             PreparationTypes = LoadPreparationTypes(codingSystemService);
 
+            // The Save button asks CanSave again whenever a field or the ingredient list changes.
+            PropertyChanged += (sender, args) =>
+            {
+                if (args.PropertyName != "CanSave")
+                {
+                    RaisePropertyChanged(() => CanSave);
+                }
+            };
+            Items.CollectionChanged += (sender, args) => RaisePropertyChanged(() => CanSave);
+
             RuleFor(x => x.MedicineName)
                 .MustNotBeNullOrWhiteSpace()
                 .WithMessage(I18N.S14ValidationErrorPreparationName);
