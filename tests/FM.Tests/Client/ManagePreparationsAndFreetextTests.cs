@@ -108,7 +108,7 @@ namespace FM.Tests.Client
                 filter.Shows(new MedicineSearchResultItem { Type = type, TemplateType = held });
 
             Assert.False(shows(MedicineSearchResultItemType.LegemiddelMerkevare, null));
-            Assert.True(shows(MedicineSearchResultItemType.InternallistItem, MedicineSearchResultItemType.LegemiddelMerkevare));
+            Assert.True(shows(MedicineSearchResultItemType.Template, MedicineSearchResultItemType.LegemiddelMerkevare));
             Assert.False(shows(MedicineSearchResultItemType.InternallistItem, MedicineSearchResultItemType.LegemiddelPakning));
             Assert.True(shows(MedicineSearchResultItemType.FreeTextMedication, null));
             Assert.True(shows(MedicineSearchResultItemType.Preparation, null));

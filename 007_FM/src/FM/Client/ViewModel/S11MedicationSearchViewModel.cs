@@ -522,7 +522,7 @@ namespace FM.Client.ViewModel
         public void RemoveFromInternListe()
         {
             var item = SelectedItem;
-            if (!CanRemoveFromInternListe || item == null || !item.IsInternallist)
+            if (!CanRemoveFromInternListe || item == null || !IsInternalListHit(item.Item))
             {
                 return;
             }
@@ -549,7 +549,12 @@ namespace FM.Client.ViewModel
                 return;
             }
 
-            var warnings = medicationSearchService.GetMedicationWarningsBySearchId(Context.Patient.Id, item.Item.Id, GetItemType(item.Item), GetInteractionMedications());
+            if (!HasWarnings(item.Item))
+            {
+                return;
+            }
+
+            var warnings = medicationSearchService.GetMedicationWarningsBySearchId(Context.Patient.Id, item.Item.Id, GetServerItemType(item.Item), GetInteractionMedications());
             s50Presenter.ShowMedicationWarningList(warnings ?? new MedicationWarnings(), item.Name, null, GetActiveIngredientNames(item.Item));
         }
 
@@ -588,18 +593,22 @@ namespace FM.Client.ViewModel
 
             ClearSelection();
             var hit = item.Item;
-            var type = GetItemType(hit);
             CurrentSearchMedicineSearchResultItem = hit;
             SelectedItemKortdoses = hit.Dosing;
             SelectedDose = dosage != null && dosage.ShortDose != null ? dosage.ShortDose.V : null;
 
-            if (item.IsInternallist)
+            if (IsInternalListHit(hit))
             {
                 SelectedTemplateId = medicationSearchService.GetTemplateIdBySearchId(hit.Id);
             }
+            else if (IsSubstanceHit(hit))
+            {
+                var virkestoff = medicationSearchService.GetOppfVirkestoffBySearchId(hit.Id);
+                SelectedVirkestoff = virkestoff != null ? virkestoff.Virkestoff : null;
+            }
             else
             {
-                switch (type)
+                switch (hit.Type)
                 {
                     case MedicineSearchResultItemType.FreeTextMedication:
                         SelectedFreeTextMedication = medicationSearchService.GetFreeTextMedicationBySearchId(hit.Id);
@@ -607,10 +616,6 @@ namespace FM.Client.ViewModel
                         break;
                     case MedicineSearchResultItemType.Preparation:
                         SelectedPreparation = medicationSearchService.GetPreparation(hit.Id);
-                        break;
-                    case MedicineSearchResultItemType.Virkestoff:
-                        var virkestoff = medicationSearchService.GetOppfVirkestoffBySearchId(hit.Id);
-                        SelectedVirkestoff = virkestoff != null ? virkestoff.Virkestoff : null;
                         break;
                     default:
                         SelectedLegemiddel = GetOppfLegemiddel(hit);
@@ -620,16 +625,17 @@ namespace FM.Client.ViewModel
                 }
             }
 
-            // A template, a brand, a package or an active ingredient level hit stands for FEST
-            // medication: its warnings and whether it is an anticoagulant go with it.
+            // A template or a brand, package or legemiddelvirkestoff hit stands for FEST medication:
+            // whether it is an anticoagulant goes with it.
             if (SelectedLegemiddel != null || SelectedTemplateId != Guid.Empty)
             {
                 var ingredientIds = (hit.ActiveIngredients ?? new List<MedicationSearchResultActiveIngredient>()).Select(x => x.VirkestoffId).ToList();
                 IsDefinedAsAnticoagulant = medicationSearchService.GetIsDefinedAsAnticoagulant(ingredientIds, hit.AtcCode);
-                if (ShowMedicationWarnings && Context != null && Context.Patient != null)
-                {
-                    MedicationWarnings = medicationSearchService.GetMedicationWarningsBySearchId(Context.Patient.Id, hit.Id, type, GetInteractionMedications());
-                }
+            }
+
+            if (ShowMedicationWarnings && Context != null && Context.Patient != null && HasWarnings(hit))
+            {
+                MedicationWarnings = medicationSearchService.GetMedicationWarningsBySearchId(Context.Patient.Id, hit.Id, GetServerItemType(hit), GetInteractionMedications());
             }
 
             selectedItem = item;
@@ -709,8 +715,17 @@ namespace FM.Client.ViewModel
                 return;
             }
 
-            var type = GetItemType(item.Item);
-            var inFest = type != MedicineSearchResultItemType.FreeTextMedication && type != MedicineSearchResultItemType.Preparation;
+            if (IsSubstanceHit(item.Item))
+            {
+                Conditions = new List<Vilkar>();
+                Reimbursements = new List<Refusjonsgruppe>();
+                SelectedItemDetails = null;
+                return;
+            }
+
+            var type = GetServerItemType(item.Item);
+            var inFest = type != MedicineSearchResultItemType.FreeTextMedication && type != MedicineSearchResultItemType.Preparation
+                         && type != MedicineSearchResultItemType.Vaccine;
             Conditions = (medicationSearchService.GetVilkarBySearchId(type, item.Item.Id, inFest) ?? Enumerable.Empty<Vilkar>()).ToList();
             Reimbursements = inFest
                 ? (medicationSearchService.GetRefusjonsgruppeBySearchId(type, item.Item.Id) ?? Enumerable.Empty<Refusjonsgruppe>()).ToList()
@@ -720,13 +735,20 @@ namespace FM.Client.ViewModel
 
         private IOppfLegemiddel GetOppfLegemiddel(MedicineSearchResultItem hit)
         {
-            switch (GetItemType(hit))
+            if (IsInternalListHit(hit) || IsSubstanceHit(hit))
+            {
+                return null;
+            }
+
+            switch (hit.Type)
             {
                 case MedicineSearchResultItemType.LegemiddelMerkevare:
+                case MedicineSearchResultItemType.Vaccine:
                     return medicationSearchService.GetOppfLegemiddelMerkevareBySearchId(hit.Id);
                 case MedicineSearchResultItemType.LegemiddelPakning:
                     return medicationSearchService.GetOppfLegemiddelpakningBySearchId(hit.Id);
                 case MedicineSearchResultItemType.LegemiddelVirkestoff:
+                case MedicineSearchResultItemType.Virkestoff:
                     return medicationSearchService.GetOppfLegemiddelvirkestoffBySearchId(hit.Id);
                 default:
                     return null;
@@ -734,11 +756,44 @@ namespace FM.Client.ViewModel
         }
 
         /// <summary>
-        /// The level of a hit; an internal list hit's is the level of the item it holds.
+        /// The search service marks internal list hits as templates (the item they hold in TemplateType).
         /// </summary>
-        private static MedicineSearchResultItemType GetItemType(MedicineSearchResultItem hit)
+        private static bool IsInternalListHit(MedicineSearchResultItem hit)
         {
-            return hit.Type == MedicineSearchResultItemType.InternallistItem && hit.TemplateType.HasValue ? hit.TemplateType.Value : hit.Type;
+            return hit.Type == MedicineSearchResultItemType.Template || hit.Type == MedicineSearchResultItemType.InternallistItem;
+        }
+
+        /// <summary>
+        /// In the active ingredient and intolerance searches a "V" hit is an active ingredient (a
+        /// substance); elsewhere it is a legemiddelvirkestoff.
+        /// </summary>
+        private bool IsSubstanceHit(MedicineSearchResultItem hit)
+        {
+            return hit.Type == MedicineSearchResultItemType.Virkestoff
+                   && (SearchType == S11SearchType.Virkestoff || SearchType == S11SearchType.DynamicReportsVirkestoffFilter || SearchType == S11SearchType.Cave);
+        }
+
+        /// <summary>
+        /// The item type the search service's detail, condition and warning look-ups take: a
+        /// template for an internal list hit, "Virkestoff" for a legemiddelvirkestoff.
+        /// </summary>
+        private static MedicineSearchResultItemType GetServerItemType(MedicineSearchResultItem hit)
+        {
+            if (IsInternalListHit(hit))
+            {
+                return MedicineSearchResultItemType.Template;
+            }
+
+            return hit.Type == MedicineSearchResultItemType.LegemiddelVirkestoff ? MedicineSearchResultItemType.Virkestoff : hit.Type;
+        }
+
+        /// <summary>
+        /// The search service has warnings for brands, packages, legemiddelvirkestoff, free texts,
+        /// preparations and templates.
+        /// </summary>
+        private bool HasWarnings(MedicineSearchResultItem hit)
+        {
+            return !IsSubstanceHit(hit) && hit.Type != MedicineSearchResultItemType.Vaccine;
         }
 
         private static IList<string> GetActiveIngredientNames(MedicineSearchResultItem hit)

@@ -4,8 +4,8 @@ namespace FM.Client.ViewModel.HelperClasses.S11
 {
     /// <summary>
     /// Which hits of a medication search S11 shows for its "search in" and type check boxes: FEST
-    /// hits by FEST and their level (brand, package, active ingredient), internal list hits by the
-    /// internal list and the level of the item they hold, preparations by the preparation box, and
+    /// hits by FEST and their level (brand, package, active ingredient), internal list hits (the
+    /// search service's templates) by the internal list and the level of the item they hold, preparations by the preparation box, and
     /// free text (unregistered) medications with the brand level (the brand box carries the
     /// "unregistered" label).
     /// </summary>
@@ -26,7 +26,7 @@ namespace FM.Client.ViewModel.HelperClasses.S11
                 return false;
             }
 
-            if (item.Type == MedicineSearchResultItemType.InternallistItem)
+            if (item.Type == MedicineSearchResultItemType.InternallistItem || item.Type == MedicineSearchResultItemType.Template)
             {
                 return InternalList && item.TemplateType.HasValue && ShowsLevel(item.TemplateType.Value, true);
             }
