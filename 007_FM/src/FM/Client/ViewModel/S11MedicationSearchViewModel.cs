@@ -532,8 +532,8 @@ namespace FM.Client.ViewModel
                 return;
             }
 
-            var templateId = medicationSearchService.GetTemplateIdBySearchId(item.Item.Id);
-            vibService.DeleteTemplate(templateId.ToString());
+            // An internal list hit's search id is its template's id.
+            vibService.DeleteTemplate(item.Item.Id);
             searchResultItems.Remove(item.Item);
             ApplyFilter();
         }
