@@ -22,10 +22,14 @@ namespace FM.Client.View.Presenters
         ContinueOrCancel,
         CaveOnly,
         ImportWithChange,
-        Change
+        Change,
+        CreatePrescription,
+        ImportWithNewHandling,
+        Accept,
+        Normal
     };
 
-    public interface IS50MedicationWarningsPresenter
+    public partial interface IS50MedicationWarningsPresenter
     {
         /// <summary>
         /// Display only: returns nothing, so the chosen action cannot be read back; it defaults to

@@ -5,6 +5,7 @@ using FM.Client.Framework;
 using FM.Common.Framework.I18N;
 using FM.Common.ClientServerApi;
 using FM.Client.ViewModel;
+using VALMEBEX.Client.ViewModel;
 using FM.Common.DataModel;
 using FM.Common.Utilities.DoseConverter;
 using Alvitia.DoseConverter;

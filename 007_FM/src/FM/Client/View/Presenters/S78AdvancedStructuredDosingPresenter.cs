@@ -3,6 +3,7 @@ using System.Windows.Threading;
 using FM.Client.Framework;
 using FM.Common.Framework.I18N;
 using FM.Client.ViewModel;
+using VALMEBEX.Client.ViewModel;
 using FM.Client.ViewModel.HelperClasses.S15;
 using FM.Client.ViewModel.HelperClasses.StructuredDosing;
 using FM.Common.ClientServerApi;

@@ -15,6 +15,9 @@ using VALMEBEX.Client.Model;
 using FM.Client.Framework;
 using FM.Client.Model;
 using FM.Client.View.Presenters;
+using FM.Client.ViewModel;
+using FM.Common.ClientServerApi;
+using FM.Common.Utilities;
 using FM.Client.ViewModel.HelperClasses.Common;
 using FM.Common.DataModel;
 using FM.Common.DataModel.Warnings;
@@ -32,18 +35,24 @@ namespace VALMEBEX.Client.View.Presenters
         private readonly IStartWebBrowser browser;
         private readonly IUserService userService;
         private readonly ICheckUserPrivilege checkUserPrivilege;
+        private readonly IWcfWarningService wcfWarningService;
+        private readonly IPatientService patientService;
 
         public S50MedicationWarningsPresenter(
             IViewNavigator navigator,
             IViewAndModelProvider provider,
             IStartWebBrowser browser,
             IUserService userService,
-            ICheckUserPrivilege checkUserPrivilege)
+            ICheckUserPrivilege checkUserPrivilege,
+            IWcfWarningService wcfWarningService,
+            IPatientService patientService)
             : base(navigator, provider)
         {
             this.browser = browser;
             this.userService = userService;
             this.checkUserPrivilege = checkUserPrivilege;
+            this.wcfWarningService = wcfWarningService;
+            this.patientService = patientService;
         }
 
         public void ShowMedicationWarningList(MedicationWarnings warnings, string medicationName, Guid? treatmentId, IList<string> virkestoffList,
@@ -102,6 +111,81 @@ namespace VALMEBEX.Client.View.Presenters
         public MedicationWarningActionResultEnum ConfirmMedicationWarningsForImporting(MedicationWarnings warnings, string medicationName, IList<string> virkestoffList)
         {
             return DoConfirmMedicationWarningList(warnings, medicationName, null, virkestoffList, warnings.PrescriptionDiff, MedicationWarningActionTypeEnum.Import);
+        }
+
+        /// <summary>
+        /// Importing with a new handling: on Import every interaction warning shown becomes a new
+        /// handling of the treatment (a new id, handled now, with the comment given in the dialog),
+        /// stored; the result carries the last stored id.
+        /// </summary>
+        public ShowMedicationWarningResult ConfirmMedicationWarningsForImporting(MedicationWarnings warnings, Guid treatmentId, Guid? externalId, string medicationName)
+        {
+            var result = new ShowMedicationWarningResult
+            {
+                ResultAction = DoConfirmMedicationWarningList(warnings, medicationName, treatmentId, null, warnings.PrescriptionDiff, MedicationWarningActionTypeEnum.ImportWithNewHandling)
+            };
+            if (result.ResultAction != MedicationWarningActionResultEnum.Import)
+            {
+                return result;
+            }
+
+            foreach (var warning in warnings.ClinicalWarnings.OfType<InteractionWarningBase>())
+            {
+                warning.Id = SequentialGuid.NewGuid();
+                warning.IsMarkedAsHandled = true;
+                warning.HandledTimeStamp = DateTime.Now;
+                warning.FromPll = false;
+                wcfWarningService.PersistForForwarding(warning);
+
+                result.WarningId = warning.Id.Value;
+                result.WarningsWereHandled = true;
+            }
+
+            return result;
+        }
+
+        /// <summary>
+        /// Importing with a new handled-CAVE record: on Import the CAVE is marked handled for the
+        /// treatment (not yet active); the result carries the id of the record the patient then has.
+        /// </summary>
+        public ShowMedicationWarningResult ConfirmMedicationWarningsForImportingWithNewCaveRegistration(MedicationWarnings warnings, Guid treatmentId, Guid? externalId, string medicationName)
+        {
+            var result = new ShowMedicationWarningResult
+            {
+                ResultAction = DoConfirmMedicationWarningList(warnings, medicationName, treatmentId, null, warnings.PrescriptionDiff, MedicationWarningActionTypeEnum.ImportWithNewHandling)
+            };
+            if (result.ResultAction != MedicationWarningActionResultEnum.Import)
+            {
+                return result;
+            }
+
+            var caveGroupIds = warnings.ClinicalWarnings.OfType<CaveWarning>()
+                .Select(x => x.WarningInfos.Select(i => i.FirstNamedCaveGroupId).FirstOrDefault(g => g != Guid.Empty))
+                .Where(g => g != Guid.Empty)
+                .ToList();
+            foreach (var caveGroupId in caveGroupIds)
+            {
+                wcfWarningService.SetCaveWarningHandled(treatmentId, caveGroupId, medicationName, true, null, false);
+                result.WarningsWereHandled = true;
+            }
+
+            var context = navigator.CurrentContext;
+            if (result.WarningsWereHandled && context != null && context.Patient != null)
+            {
+                var patient = patientService.GetPatient(context.Patient.Id);
+                var handledCave = (patient?.CaveInfoIncludingDiscarded ?? new List<CaveInfo>())
+                    .Where(x => caveGroupIds.Contains(x.CaveGroupId) && x.HandledTreatments != null)
+                    .SelectMany(x => x.HandledTreatments)
+                    .Where(x => x.Id.HasValue && x.MedicationTreatmentInfo != null && x.MedicationTreatmentInfo.RefersToTreatment(treatmentId, externalId) && x.Medication == medicationName)
+                    .OrderByDescending(x => x.HandledTimeStamp)
+                    .FirstOrDefault();
+                if (handledCave != null)
+                {
+                    result.WarningId = handledCave.Id.Value;
+                }
+            }
+
+            return result;
         }
 
         public MedicationWarningActionResultEnum ConfirmMedicationWarningsForImportingWithChange(MedicationWarnings warnings, string medicationName, IList<string> virkestoffList)
@@ -225,6 +309,15 @@ namespace VALMEBEX.Client.View.Presenters
                                 {
                                     SetCancelOnly(i18N, vm, i18N.S50ImportCancelButtonText);
                                 }
+                                break;
+                            }
+                        case MedicationWarningActionTypeEnum.ImportWithNewHandling:
+                            {
+                                // The import registers a new handling of the warnings, so it
+                                // does not depend on what the warnings allow.
+                                vm.DefaultAction = MedicationWarningActionResultEnum.Import;
+                                vm.OkButtonText = i18N.S50ImportContinueButtonText;
+                                vm.CancelButtonText = i18N.S50ImportCancelButtonText;
                                 break;
                             }
                         case MedicationWarningActionTypeEnum.ImportWithChange:

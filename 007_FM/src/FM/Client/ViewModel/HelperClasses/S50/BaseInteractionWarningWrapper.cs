@@ -137,6 +137,11 @@ namespace FM.Client.ViewModel.HelperClasses.S50
 		}
 
 		/// <summary>
+		/// A handling that came from the central list (PLL) is stored so that it is sent on.
+		/// </summary>
+		public bool NeedsPersisting => Warning.FromPll;
+
+		/// <summary>
 		/// Empty by default; derived wrappers recompute their validation flags here, and every
 		/// state-changing setter calls it before raising its notification.
 		/// </summary>

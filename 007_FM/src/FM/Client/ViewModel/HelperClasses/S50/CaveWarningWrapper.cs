@@ -115,7 +115,7 @@ namespace FM.Client.ViewModel.HelperClasses.S50
 			if (caveItem != null)
 			{
 				CaveItemViewer =
-					new CaveItemViewer(caveItem, null, true, false, false, false, context.Patient.Id, null, null, null, true);
+					new CaveItemViewer(null, null, null, caveItem, false, null, true, false, false, false, context.Patient.Id, null, true, null, null, null, null, null, null, context);
 			}
 			// Runs last, because it depends on MarkAsHandledIsRequired being set.
 			PrepareWarning();
