@@ -25,10 +25,7 @@ namespace FM.Client.ViewModel
             this.navigator = navigator;
             this.organizationHierachyService = organizationHierachyService;
 
-            if (!IsInDesignMode)
-            {
-                LoadOrganizationTree();
-            }
+            LoadOrganizationTree();
         }
 
         public string Title => I18N.S61AvailableOrgHier;
