@@ -1,6 +1,7 @@
 using System.Collections.ObjectModel;
 using System.Linq;
 using FM.Client.Framework;
+using VALMEBEX.Client.Framework;
 using FM.Client.Model;
 using FM.Client.ViewModel.HelperClasses.S61;
 
@@ -12,6 +13,7 @@ namespace FM.Client.ViewModel
     /// properties), and Save stores each tree with its default types through the organization
     /// hierarchy service.
     /// </summary>
+    [HelpContext(HelpContexts.ScreenS73)]
     public class S73DefaultPrescriptionTypeViewModel : ViewModelBase<S73DefaultPrescriptionTypeViewModel>, IPopupViewModel
     {
         private readonly IViewNavigator navigator;

@@ -18,6 +18,7 @@ namespace FM.Client.ViewModel
     /// prescription templates it holds, and its scope (personal, an organization unit, or global).
     /// Save stores it through the protocol service and hands the saved id to the caller's callback.
     /// </summary>
+    [HelpContext(HelpContexts.ScreenS75)]
     public class S75EditPrescriptionProtocolViewModel : ContextAwareViewModelBase<S75EditPrescriptionProtocolViewModel>, IPopupViewModel
     {
         private readonly IViewNavigator navigator;

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
 using VALMEBEX.Client.Framework;
+using FM.Client;
 using FM.Client.Framework;
 using FM.Client.Model;
 using FM.Client.ViewModel;
@@ -17,6 +18,7 @@ namespace VALMEBEX.Client.ViewModel
     /// protocols, default prescription types, preparations, free-text medications) show; the view
     /// hands this view model the tabs' own view models.
     /// </summary>
+    [HelpContext(HelpContexts.ScreenS61)]
     public class S61OrganizationHierarchyViewModel : ContextAwareViewModelBase<S61OrganizationHierarchyViewModel>, IPopupViewModel
     {
         private readonly IViewNavigator navigator;
