@@ -63,7 +63,7 @@ namespace FM.Client.ViewModel
             // Application.Windows during the loop. Every open MessageWindow is closed, not only
             // this dialog.
             System.Windows.Application.Current.Windows
-                .OfType<MessageWindow>()
+                .OfType<View.MessageWindow>()
                 .ToList()
                 .ForEach(x => x.Close())
                 ;

@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using FM.Client.Framework;
 using FM.Client.ViewModel;
+using VALMEBEX.Client.ViewModel;
 using FM.Common.ClientServerApi;
 using FM.Common.DataModel.MsgHead.V2006_05_24;
 

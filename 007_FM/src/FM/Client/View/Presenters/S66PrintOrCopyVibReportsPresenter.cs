@@ -2,6 +2,7 @@ using System;
 using System.Windows.Threading;
 using FM.Client.Framework;
 using FM.Client.ViewModel;
+using VALMEBEX.Client.ViewModel;
 
 namespace FM.Client.View.Presenters
 {
