@@ -42,7 +42,7 @@ namespace FM.Client.ViewModel
             // Shifts of the blue pre-printed form in cm, -1 to 1 by 0.1 (PrintReseptQueue turns them into pixels).
             ShiftValues = Enumerable.Range(-10, 21).Select(x => x / 10.0).ToList();
             GetInputBins = name => PrinterUtils.GetInputBins(name);
-            GetPrinters = () => PrinterUtils.GetAvailablePrintQueues().Select(x => x.FullName).ToList();
+            GetPrinters = MachinePrinters;
         }
 
         public string Title
@@ -243,6 +243,16 @@ namespace FM.Client.ViewModel
         public void Close()
         {
             navigator.Close(this);
+        }
+
+        private static IList<string> MachinePrinters()
+        {
+            var names = new List<string>();
+            foreach (var queue in PrinterUtils.GetAvailablePrintQueues())
+            {
+                names.Add(queue.FullName);
+            }
+            return names;
         }
 
         private static PrinterConfigurationItem Find(IList<PrinterConfigurationItem> items, PrintoutType type)
