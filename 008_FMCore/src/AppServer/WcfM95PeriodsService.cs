@@ -53,5 +53,10 @@ namespace FM.Core.AppServer
         {
             return repository.GetLatestPatientConsentInfo(patientId, institutionId, onlyNotExpired);
         }
+
+        public void SavePatientConsentInfo(Guid patientId, PatientConsentInfo consentInfo)
+        {
+            repository.SaveConsentInfo(patientId, consentInfo);
+        }
     }
 }

@@ -215,11 +215,15 @@ namespace FM.Client
 
             // These HTML transformers are singletons and are used by every caller. Any per-call
             // state kept on them is shared.
+            // Left out of the build (README): the transformers load the compiled stylesheets of 010
+            // (XsltResources), which cannot be built; define XSLT_RESOURCES once they are.
+#if XSLT_RESOURCES
             ForSingletonOf<ISigningQueueToHtmlTransformer>().Use<SigningQueueToHtmlTransformer>();
             ForSingletonOf<IPrescriptionToHtmlTransformer>().Use<PrescriptionToHtmlTransformer>();
             ForSingletonOf<IDeliveryToHtmlTransformer>().Use<DeliveryToHtmlTransformer>();
             ForSingletonOf<IHelfoApplicationToHtmlTransformer>().Use<HelfoApplicationToHtmlTransformer>();
             ForSingletonOf<IMultidoseToHtmlTransformer>().Use<MultidoseToHtmlTransformer>();
+#endif
 
             For<IRenewVibItems>().Use<VibItemRenewer>();
             // The same VibItemRenewer class serves two interfaces. Because neither is a singleton,

@@ -119,6 +119,26 @@ namespace FM.Client
             public bool ShowStructuredDosingTabByDefault { get; private set; }
 
             /// <summary>
+            /// Set by the builder from the system parameters; false in the admin context.
+            /// </summary>
+            public bool HandlingWarningsIsRequiredBeforeSendingPll { get; internal set; }
+
+            private PatientConsentInfo patientConsentToQueryRf;
+
+            public PatientConsentInfo PatientConsentToQueryRf
+            {
+                get => patientConsentToQueryRf;
+                set
+                {
+                    patientConsentToQueryRf = value;
+                    NotifyPropertyChanged(nameof(PatientConsentToQueryRf));
+                    NotifyPropertyChanged(nameof(PatientHasGivenPermissionToQueryRf));
+                }
+            }
+
+            public bool? PatientHasGivenPermissionToQueryRf => PatientConsentToQueryRf?.IsConsentGiven;
+
+            /// <summary>
             /// Creating any context clears the clipboard when cleaning is enabled and a clipboard
             /// service is given.
             /// </summary>

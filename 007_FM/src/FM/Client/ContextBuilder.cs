@@ -406,6 +406,7 @@ namespace FM.Client
                 defaultPrescriptionType, ShowPreliminaryAdmissionScreen, AdmissionDischargeAlertTimeoutInDays, CanTreatmentsBePaused, admissionHospitalAndCurrentInstBelongToSameBranch,
                 EReseptV25, checkUserPrivilege, AllowS15AKMode, sone, IsPlo, RememberPrescriptionType, delsone, districtOrganization, IsDentist, IsFastLege, medicationReviewService, allowLocalEditOnImport,
                 parentContext, showStructuredDosingTabByDefault);
+            context.HandlingWarningsIsRequiredBeforeSendingPll = configurationService.HandlingWarningsIsRequiredBeforeSendingPll();
             return context;
         }
 

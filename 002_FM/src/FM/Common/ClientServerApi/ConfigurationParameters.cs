@@ -113,6 +113,15 @@ namespace FM.Common.ClientServerApi
         public string HelseIdClientConfigurationScope { get; set; }
         [DataMember]
         public int PatientDischargeTimeout { get; set; }
+        /// <summary>Minutes after which the RF status from the last M9.5 lookup counts as stale; 0 or less: never.</summary>
+        [DataMember]
+        public int M95TimeoutMinutes { get; set; }
+        /// <summary>Whether the patient's consent to RF lookups is registered for a chosen period (C08).</summary>
+        [DataMember]
+        public bool UseTimeLimitedRfLookupConsent { get; set; }
+        /// <summary>Whether medication warnings must be handled before the PLL is sent.</summary>
+        [DataMember]
+        public bool HandlingWarningsIsRequiredBeforeSendingPll { get; set; }
         [DataMember]
         public bool OperationSupplierShowReminderWhenMissing { get; set; }
         [DataMember]

@@ -31,5 +31,10 @@ namespace FM.Common.ClientServerApi
         [OperationContract]
         PatientConsentInfo GetLatestPatientConsentInfo(Guid patientId, Guid institutionId,
             bool onlyNotExpired);
+        /// <summary>
+        /// Records a newly registered consent (given or refused) for the patient.
+        /// </summary>
+        [OperationContract]
+        void SavePatientConsentInfo(Guid patientId, PatientConsentInfo consentInfo);
     }
 }

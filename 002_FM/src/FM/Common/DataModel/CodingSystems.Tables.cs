@@ -73,6 +73,7 @@ namespace FM.Common.DataModel
             public static CodedString Postadresse => new CodedString { V = "PST", DN = "Postadresse" };
             public static CodedString Besøksadresse => new CodedString { V = "RES", DN = "Besøksadresse" };
             public static CodedString Midlertidigadresse => new CodedString { V = "TMP", DN = "Midlertidig adresse" };
+            public static CodedString Arbeidsadresse => new CodedString { V = "WP", DN = "Arbeidsadresse" };
             public static IList<CodedString> All => new List<CodedString>
             {
                 Bostedsadresse, new CodedString { V = "HP", DN = "Folkeregisteradresse" }, new CodedString { V = "HV", DN = "Ferieadresse" },
@@ -179,6 +180,8 @@ namespace FM.Common.DataModel
             public static CodedString ByOwnInitiative => new CodedString { V = "1", DN = "Eget initiativ" };
             public static IList<CodedString> All => new List<CodedString> { ByOwnInitiative };
             public static CodedString FromValue(string value) => FromList(All, value);
+            /// <summary>True when the reason (a VibItemInfoBase.DeletedForReason: the chosen reason's text) is one the user picks when deleting in the VIB/CAVE delete dialog.</summary>
+            public static bool DeletedReasonFromSlettVibCave(string reason) => !string.IsNullOrEmpty(reason) && All.Any(x => x.DN == reason || x.V == reason);
         }
 
         /// <summary>Deletion reasons the program adds to VibItemDeletionReason; numbered after it.</summary>

@@ -343,5 +343,19 @@ namespace FM.Client.Framework
         /// When true, the structured dosing tab is selected when the dosing view opens.
         /// </summary>
         bool ShowStructuredDosingTabByDefault { get; }
+        /// <summary>
+        /// System setting: medication warnings must be handled before the PLL is sent (the S50
+        /// warnings then ask for handling on every action, not only on change and accept).
+        /// </summary>
+        bool HandlingWarningsIsRequiredBeforeSendingPll { get; }
+        /// <summary>
+        /// The patient's consent to RF lookups as last registered in this context (C08 sets it
+        /// after a save); null when none was registered here.
+        /// </summary>
+        PatientConsentInfo PatientConsentToQueryRf { get; set; }
+        /// <summary>
+        /// Whether that consent was given; null when no consent is known in this context.
+        /// </summary>
+        bool? PatientHasGivenPermissionToQueryRf { get; }
     }
 }

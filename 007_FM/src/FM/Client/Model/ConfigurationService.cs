@@ -192,6 +192,18 @@ namespace FM.Client.Model
 
         public int PatientDischargeTimeout => Parameters.PatientDischargeTimeout;
 
+        public TimeSpan M95Timeout => TimeSpan.FromMinutes(Parameters.M95TimeoutMinutes);
+
+        public bool UseTimeLimitedRfLookupConsent()
+        {
+            return Parameters.UseTimeLimitedRfLookupConsent;
+        }
+
+        public bool HandlingWarningsIsRequiredBeforeSendingPll()
+        {
+            return Parameters.HandlingWarningsIsRequiredBeforeSendingPll;
+        }
+
         public bool OperationSupplierShowReminderWhenMissing => Parameters.OperationSupplierShowReminderWhenMissing;
 
         public bool IgnorePllCave => Parameters.IgnorePllCave;

@@ -63,6 +63,12 @@ namespace FM.Client.Model
         string HelseIdClientConfigurationScope { get; }
 
         int PatientDischargeTimeout { get; }
+        /// <summary>
+        /// Age after which the RF status of the last lookup counts as stale; zero: never.
+        /// </summary>
+        TimeSpan M95Timeout { get; }
+        bool UseTimeLimitedRfLookupConsent();
+        bool HandlingWarningsIsRequiredBeforeSendingPll();
 
         bool OperationSupplierShowReminderWhenMissing { get; }
         bool IgnorePllCave { get; }

@@ -22,6 +22,13 @@ namespace FM.Client.Model
         IList<PatientItem> GetPatients(string searchCriteria, int maxCount);
         IList<IPatientFilterInfoRecord> GetPatientFilterInfoRecords(string searchCriteria, int maxCount);
         void SavePatient(PatientItem patient, Action<IResult<PatientItem>> callback);
+        /// <summary>
+        /// C08's save: the consent to RF lookups is recorded (null: unchanged); when the permission
+        /// to receive M8 changed, the unsigned M24.1 that gives or withdraws it comes back beside the
+        /// patient (else null), for the caller to sign and send.
+        /// </summary>
+        void UpdatePatientQueryRfPermissionAndGetM241(Guid patientId, PatientConsentInfo consentInfo, FM.Common.DataModel.MsgHead.V2006_05_24.Organisation organisationResponsible,
+            bool permissionToReceiveM8Changed, bool permissionToReceiveM8, CodedString consentGivenBy, Action<IResult<Tuple<PatientItem, System.Xml.Linq.XElement>>> callback);
         SigningQueueInfo GetSigningQueueEntries(Guid patientId);
         SigningQueueInfo GetSigningQueueEntriesForPrinting(Guid patientId, Guid doctorUserId);
         /// <summary>

@@ -175,7 +175,7 @@ namespace FM.Client.Model
         /// Blocking overload for matching against an M25 list. listOfLibsInM25 holds nullable ids,
         /// so entries may be missing.
         /// </summary>
-        LinkOperationInfo LinkToVibItem(Guid oldPrescriptionId, Guid newPrescriptionId, VibItem matchedVibItem, Guid patientId, bool localPrescriptionIsHead, IList<Guid?> listOfLibsInM25, bool isRegisteringAsLibAnsvarlig, bool updateToReg);
+        LinkOperationInfo LinkToVibItem(Guid oldPrescriptionId, Guid newPrescriptionId, VibItem matchedVibItem, Guid patientId, bool localPrescriptionIsHead, IList<Guid?> listOfLibsInM25, bool isRegisteringAsLibAnsvarlig, bool updateToReg = false);
 
         /// <summary>
         /// Links by the external RF id string rather than by a Guid.

@@ -13,9 +13,13 @@ namespace FM.Client.Model {
 	public class PatientService : ModelServiceBase, IPatientService {
 
 		private readonly IWcfPatientService service;
+		private readonly IWcfM95PeriodsService m95PeriodsService;
+		private readonly IWcfMessageRequestService messageRequestService;
 
-		public PatientService(IWcfPatientService service) {
+		public PatientService(IWcfPatientService service, IWcfM95PeriodsService m95PeriodsService, IWcfMessageRequestService messageRequestService) {
 			this.service = service;
+			this.m95PeriodsService = m95PeriodsService;
+			this.messageRequestService = messageRequestService;
 		}
 
         /// <summary>
@@ -47,6 +51,18 @@ namespace FM.Client.Model {
 		    // on it get no result or error.
 		    if (patient is null) return;
 		    this.ExecuteAsync(() => service.SavePatient(patient), callback);
+		}
+
+		public void UpdatePatientQueryRfPermissionAndGetM241(Guid patientId, PatientConsentInfo consentInfo, FM.Common.DataModel.MsgHead.V2006_05_24.Organisation organisationResponsible,
+			bool permissionToReceiveM8Changed, bool permissionToReceiveM8, CodedString consentGivenBy, Action<IResult<Tuple<PatientItem, System.Xml.Linq.XElement>>> callback) {
+			this.ExecuteAsync(() => {
+				if (consentInfo != null)
+					m95PeriodsService.SavePatientConsentInfo(patientId, consentInfo);
+				var m241 = permissionToReceiveM8Changed
+					? messageRequestService.RequestUnsignedM241(patientId, organisationResponsible?.Untyped, permissionToReceiveM8, consentGivenBy)
+					: null;
+				return Tuple.Create(service.GetPatient(patientId), m241);
+			}, callback);
 		}
 
 		public SigningQueueInfo GetSigningQueueEntries(Guid patientId) {

@@ -452,7 +452,7 @@ namespace FM.Client.Model
 		/// Overload that links inside samstemming and waits for the result; the service flag before
 		/// updateToReg is always false here.
 		/// </summary>
-		public LinkOperationInfo LinkToVibItem(Guid oldPrescriptionId, Guid newPrescriptionId, VibItem matchedVibItem, Guid patientId, bool localPrescriptionIsHead, IList<Guid?> listOfLibsInM25,bool isRegisteringAsLibAnsvarlig, bool updateToReg)
+		public LinkOperationInfo LinkToVibItem(Guid oldPrescriptionId, Guid newPrescriptionId, VibItem matchedVibItem, Guid patientId, bool localPrescriptionIsHead, IList<Guid?> listOfLibsInM25,bool isRegisteringAsLibAnsvarlig, bool updateToReg = false)
 		{
 			return ExecuteAsyncAndWaitForReturn(
 				() => service.LinkInSamstemming(oldPrescriptionId, newPrescriptionId, matchedVibItem, patientId, localPrescriptionIsHead, listOfLibsInM25, isRegisteringAsLibAnsvarlig, false, updateToReg), 

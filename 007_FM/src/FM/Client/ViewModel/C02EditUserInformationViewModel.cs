@@ -1100,11 +1100,11 @@ namespace FM.Client.ViewModel
                 // duplicate entry or remove a missing one.
                 if (newValue && !checkUserPrivilege.HasPrivilege(user, privilegeType))
                 {
-                    user.Privileges.Add(privilegeType);
+                    user.Privileges.Add(new CodedValue { V = privilegeType.V, DN = privilegeType.DN });
                 }
                 else if (!newValue && checkUserPrivilege.HasPrivilege(user, privilegeType))
                 {
-                    user.Privileges.Remove(privilegeType);
+                    user.Privileges.RemoveAll(p => p.V == privilegeType.V);
                 }
             }
         }

@@ -431,7 +431,7 @@ namespace FM.Client.ViewModel
             // example when every entry is deactivated and ShowDeleted is off.
             this.FreeTextDataProgressState = this.FreeTextList.Any()
                 ? this.freeTextViewSource.IsEmpty
-                    ? DataProgressState.OkWhenFilteredDataEmpty
+                    ? DataProgressState.OkNoDataDueToFiltering
                     : DataProgressState.Ok
                 : DataProgressState.OkNoData;
         }

@@ -514,7 +514,7 @@ namespace FM.Client.ViewModel
                     // An interval is matched only when applying it to the registration date gives
                     // exactly the stored expiry date. Selecting it fires
                     // ExpireIntervalOnPropertyChanged, which recalculates ExpireDate from today.
-                    ExpireInterval checkExpireInterval = ExpireIntervals.FirstOrDefault(i => i.CalculateExpireDate(consentInfo.DateRegistered) == consentInfo.ExpireDate);
+                    ExpireInterval checkExpireInterval = ExpireIntervals.FirstOrDefault(i => consentInfo.DateRegistered.HasValue && i.CalculateExpireDate(consentInfo.DateRegistered.Value) == consentInfo.ExpireDate);
                     if (checkExpireInterval != null)
                     {
                         checkExpireInterval.IsSelected = true;

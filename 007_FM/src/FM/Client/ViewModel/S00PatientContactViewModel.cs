@@ -82,11 +82,11 @@ namespace FM.Client.ViewModel
         }
 
         /// <summary>
-        /// Surrounding whitespace on either id is ignored. A missing registered GP counts as
+        /// The last registered GP is kept as a user id. A missing registered GP counts as
         /// changed, so a patient with no GP on record always qualifies.
         /// </summary>
         bool FastlegeHasChangedorDoesNotExist => Context.Patient.LastRegisteredFastlegeId == null ||
-                                                 Context.Patient.LastRegisteredFastlegeId?.Trim() != Context.User.HprId.Trim();
+                                                 Context.Patient.LastRegisteredFastlegeId != Context.User.Id;
 
         void ShowRfBlockedByPatientWarning()
         {

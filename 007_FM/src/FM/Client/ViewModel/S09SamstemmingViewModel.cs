@@ -1224,14 +1224,11 @@ namespace FM.Client.ViewModel
             this.SelectLib = this.ShowLib && (!this.ShowCave || (!this.HasUnhandledExternalCave && !unhandledCave));
 
             // This is checked once per session. The result decides in UpdateWholeLibAvailability
-            // whether whole-LIB actions are blocked by pending queue items. When drafts require
-            // approval, approval is only asked for if some local row can still be accepted.
+            // whether whole-LIB actions are blocked by pending queue items (PLL messages left
+            // out; the server's contract takes no resume/send/approval flags).
             this.signingQueueHasPendingMessages = this.patientService.HasPendingMessagesOnTheSigningQueue(
                 this.Context.Patient.Id,
-                resume: false,
-                send: true,
-                skipM252: true,
-                needsApproval: this.Context.DraftPrescriptionsRequireApproval ? this.libitems?.Any(x => x.Local != null && x.Local.CanAccept) == true : true);
+                ignorePll: true);
 
             // Callbacks are registered after the first filter pass in InitializeLib, so that pass
             // does not trigger them.
@@ -2128,7 +2125,7 @@ namespace FM.Client.ViewModel
                 {
                     // During a discharge, queued messages must be signed first. The discharge is
                     // only completed if signing actually ran. Otherwise the dialog stays open.
-                    if (patientService.HasPendingMessagesOnTheSigningQueue(this.Context.Patient.Id, resume: true, send: false, skipM252: false, needsApproval: false))
+                    if (patientService.HasPendingMessagesOnTheSigningQueue(this.Context.Patient.Id))
                     {
                         this.s22SignAndSendPrescriptionPresenter.ShowS22(
                             vm =>
@@ -2489,7 +2486,7 @@ namespace FM.Client.ViewModel
 
                         this.DisableWholeLibActionsIfSetAndUpdateTooltip(I18N.S09LibOperationReasonWholeLibChange);
 
-                        this.patientService.FlushPatientM25ChangedList(this.Context.Patient.Id, moveM25ChangesToPll: false);
+                        this.patientService.FlushPatientM25ChangedList(this.Context.Patient.Id, false);
                         // External items that were not added are marked as having a removed local
                         // counterpart.
                         this.LibPrescriptions.Where(x => x.External?.Item != null && !relevantExternalIds.Contains(x.External.Item.InternalId)).ToList().ForEach(

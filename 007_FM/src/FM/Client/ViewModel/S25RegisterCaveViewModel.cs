@@ -221,7 +221,7 @@ namespace FM.Client.ViewModel
                     Context.CanDeleteCaveAndVibItems,
                     false,
                     true, // can Edit
-                    Context.Patient.Id,null,false,null,DeleteCaveRecord));
+                    Context.Patient.Id,null,false,null,DeleteCaveRecord, null, null, null, null, Context));
             } 
 
             // Blank text is exempt, so an empty box shows no error even though searching stays

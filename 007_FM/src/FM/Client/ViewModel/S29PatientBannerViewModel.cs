@@ -449,17 +449,17 @@ namespace FM.Client.ViewModel
 
                 // The MC number is preferred. The HP number below is used only when no MC entry
                 // gives a non-blank value.
-                var patientHomeOrMobilePhone = pat.Patient.TeleCom.FirstOrDefault(p => p.TypeTelecom != null && p.TypeTelecom == TeleCom.MC);
+                var patientHomeOrMobilePhone = pat.Patient.TeleCom.FirstOrDefault(p => p.TypeTelecom != null && p.TypeTelecom == CodingSystems.TeleCom.MC);
                 if(patientHomeOrMobilePhone?.TeleAddress != null && patientHomeOrMobilePhone.TeleAddress.V != null)
                 {
-                    this.PatientHomeOrMobilePhone = TeleCom.GetValueOnly(patientHomeOrMobilePhone.TeleAddress.V.ToString());
+                    this.PatientHomeOrMobilePhone = CodingSystems.TeleCom.GetValueOnly(patientHomeOrMobilePhone.TeleAddress.V.ToString());
                 }
                 if (String.IsNullOrWhiteSpace(PatientHomeOrMobilePhone))
                 {
-                    patientHomeOrMobilePhone = pat.Patient.TeleCom.FirstOrDefault(p => p.TypeTelecom != null && p.TypeTelecom == TeleCom.HP);
+                    patientHomeOrMobilePhone = pat.Patient.TeleCom.FirstOrDefault(p => p.TypeTelecom != null && p.TypeTelecom == CodingSystems.TeleCom.HP);
                     if (patientHomeOrMobilePhone?.TeleAddress != null && patientHomeOrMobilePhone.TeleAddress.V != null)
                     {
-                        this.PatientHomeOrMobilePhone = TeleCom.GetValueOnly(patientHomeOrMobilePhone.TeleAddress.V.ToString());
+                        this.PatientHomeOrMobilePhone = CodingSystems.TeleCom.GetValueOnly(patientHomeOrMobilePhone.TeleAddress.V.ToString());
                     }
                 }
 

@@ -20,7 +20,7 @@ namespace FM.Client.ViewModel
 
 	using ServicesManager = FM.Client.Framework.ServicesManager;
 
-	[HelpContext(Help.HelpContext.S55ConfigurationWizard)]
+	[HelpContext(155)]
 	public class S55ConfigurationWizardViewModel : ViewModelBase<S55ConfigurationWizardViewModel>, IHaveDocumentsToSignUsingSmartCard, ISystemNotification
 	{
 		private List<ConfigListItem> items;

@@ -194,7 +194,7 @@ namespace FM.Client.ViewModel
             }
             CanStart = !importing;
             // Any state other than running is shown as Error, a finished run included.
-            DataProgressState = importing ? Components.DataProgressState.Loading : Components.DataProgressState.Error;
+            DataProgressState = importing ? Components.DataProgressState.Loading : Components.DataProgressState.LoadingFailed;
             // Null text means the service reports nothing in progress.
             ProgressText = progressText ?? $"{I18N.S33UpdateNotInProgress}.";
         }

@@ -132,7 +132,7 @@ namespace FM.Client.ViewModel
 
             // These three calls are asynchronous, and their callbacks fill in the fields as each
             // one answers.
-            organizationUpdateService.GetLatestUpdatesInfo(GetLatestUpdatesInfoCallback);
+            organizationUpdateService.GetLatestUpdatesInfo(navigator.CurrentContext.ResponsibleInstitution.InstitutionId, GetLatestUpdatesInfoCallback);
             organizationUpdateService.GetCurrentUpdateProgress(GetCurrentUpdateProgressCallback);
             organizationUpdateService.LoadConfig(LoadConfigCallback);
             CanSaveChanges = true;
@@ -196,7 +196,7 @@ namespace FM.Client.ViewModel
             dispatcherTimer.Start();
             UpdateProgressState = DataProgressState.Loading;
             ProgressText = string.Empty;
-            organizationUpdateService.StartUpdate();
+            organizationUpdateService.StartUpdate(navigator.CurrentContext.ResponsibleInstitution.RshId);
 		}
 
 		public void SaveChanges()

@@ -471,7 +471,7 @@ namespace FM.Client.ViewModel
                             updatedInstitution.Institution.EncryptionCertificateThumbprint = SelectedEncryptionCertificate?.CertificateData?.Thumbprint;
                             updatedInstitution.Institution.SigningCertificateThumbprint = SelectedSigningCertificate?.CertificateData?.Thumbprint;
                             updatedInstitution.Institution.KurvePrintoutVariant = SelectedKurveVariant?.Item1;
-                            updatedInstitution.Institution.Logo = SelectedLogo == null ? null : new InstitutionLogo(SelectedLogo.Id);
+                            updatedInstitution.Institution.Logo = SelectedLogo == null ? null : new InstitutionLogo(SelectedLogo.Id, null);
                             updatedInstitution.Institution.ReadStructureFromService = IsCheckedReadStructureFromService;
                             updatedInstitution.Institution.IsVibConfirmationEnabled = IsVibConfirmationEnabled;
                             updatedInstitution.Institution.HasPreliminaryAdmissionVibConfirmation = HasPreliminaryAdmissionVibConfirmation;
@@ -1608,7 +1608,7 @@ namespace FM.Client.ViewModel
                                 Scope = configurationService.HelseIdClientConfigurationScope,
                                 Flow = HelseIdClientOptions.AuthenticationFlow.AuthorizationCode,
                                 ResponseMode = HelseIdClientOptions.AuthorizeResponseMode.Query
-                            }, SelectedInstitution.EnhId);
+                            }, SelectedInstitution.EnhId, false);
                         // A null authorization, such as a cancelled login, saves nothing. The
                         // button state is still refreshed in finally.
                         if (authorization != null)
@@ -1787,7 +1787,7 @@ namespace FM.Client.ViewModel
             SelectedInstitution.SigningCertificateThumbprint = SelectedSigningCertificate?.CertificateData != null ? SelectedSigningCertificate.CertificateData.Thumbprint : string.Empty;
             SelectedInstitution.KurvePrintoutVariant = SelectedKurveVariant?.Item1;
             SelectedInstitution.IsKurvePrintModeDuplex = IsKurvePrintModeDuplex;
-            SelectedInstitution.Logo = SelectedLogo == null ? null : new InstitutionLogo(SelectedLogo.Id);
+            SelectedInstitution.Logo = SelectedLogo == null ? null : new InstitutionLogo(SelectedLogo.Id, null);
             SelectedInstitution.ReadStructureFromService = IsCheckedReadStructureFromService;
             SelectedInstitution.PhoneNumber = InstitutionPhoneNumber;
             SelectedInstitution.EMailAddress = InstitutionEMailAddress;

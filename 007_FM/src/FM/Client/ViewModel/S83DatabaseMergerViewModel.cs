@@ -313,7 +313,8 @@ namespace FM.Client.ViewModel
                 IsVerifying = true;
                 EventCollection = new List<DatabaseMergeLogItemWrapper>();
                 FilteredEventCollection = new ObservableCollection<DatabaseMergeLogItemWrapper>();
-                databaseMergeService.StartCheckMerging(SecondaryDatabase, PatientMappingFile, UserMappingFile);
+                // The screen has no CAVE option: the patients' CAVE records are merged with them.
+                databaseMergeService.StartCheckMerging(SecondaryDatabase, PatientMappingFile, UserMappingFile, true);
                 dispatcherTimer.Start();
             }
         }
@@ -329,7 +330,7 @@ namespace FM.Client.ViewModel
                 IsMerging = true;
                 EventCollection = new List<DatabaseMergeLogItemWrapper>();
                 FilteredEventCollection = new ObservableCollection<DatabaseMergeLogItemWrapper>();
-                databaseMergeService.StartMerging(SecondaryDatabase, PatientMappingFile, UserMappingFile);
+                databaseMergeService.StartMerging(SecondaryDatabase, PatientMappingFile, UserMappingFile, true);
                 dispatcherTimer.Start();
             }
         }

@@ -647,7 +647,7 @@ namespace FM.Client.ViewModel
                 // renewal back.
                 Guid undoCheckpoint = vibService.SetUndoCheckpoint(itemId);
 
-                optationIsOk = requiresRenewWithChange ? renewer.RenewWithChange(Context.Patient, itemId, Context.AdmissionDateTime, S00.CurrentMedicationList, Context.User, false) : renewer.Renew(Context.Patient, Context.ResponsibleWard, undoCheckpoint, I18N.S01To05RenewReason, Context.ResponsibleDoctorId, Context.AdmissionDateTime, S00.CurrentMedicationList, Context.User);
+                optationIsOk = requiresRenewWithChange ? renewer.RenewWithChange(Context.Patient, itemId, Context.AdmissionDateTime, S00.CurrentMedicationList, Context.User, false) : renewer.Renew(Context.Patient, Context.ResponsibleWard, undoCheckpoint, I18N.S01To05RenewReason, Context.ResponsibleDoctorId, Context.AdmissionDateTime, S00.CurrentMedicationList, Context.User, Context.IsPllMaintained);
 
                 MultidoseVibItemViewer localResept = Resepts.FirstOrDefault(x => x.LocalItem.Item.VibItemId == itemId);
                 if (optationIsOk && localResept != null && localResept.LocalItem.Item.HistoryGroupId != null)

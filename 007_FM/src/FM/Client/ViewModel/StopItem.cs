@@ -65,7 +65,7 @@ namespace FM.Client.ViewModel
             return new StopItem(prescriptionId, medicineName, canRecallFromRf, prescriptionStartDate, isLibItems, stopComment, stopReason, stopDate, recallIsRequired, atc, hasRefusjon, requiresDrugAuthorization, rfId, prescriptionOwnerUserRole, currentDraftState, prescriberName,isDraftImport,isDraft,idOfAddQuestionToReject);
         }
 
-        public StopItem(Guid vibItemId, string medicineName, bool canRecallFromRf, DateTime prescriptionCreatedDate, bool isLib, string reason, CodedString codedReason, DateTime? stopDate, bool recallIsRequired, string atc, bool hasRefusjon, bool requiresDrugAuthorization, string rfId, string prescriptionOwnerUserRole, DraftStates currentDraftState, string prescriberName, bool isDraftImport, bool isDraft, Guid? idOfAddQuestionToReject)
+        public StopItem(Guid vibItemId, string medicineName, bool canRecallFromRf, DateTime prescriptionCreatedDate, bool isLib, string reason, CodedString codedReason, DateTime? stopDate, bool recallIsRequired, string atc, bool hasRefusjon, bool requiresDrugAuthorization, string rfId, string prescriptionOwnerUserRole, DraftStates currentDraftState, string prescriberName, bool isDraftImport, bool isDraft, Guid? idOfAddQuestionToReject = null)
         {
             VibItemId = vibItemId;
             ItemName = medicineName;

@@ -36,6 +36,11 @@ namespace FM.Client.Model.WcfProxies
         /// <summary>
         /// The result is nullable, so callers must handle null as well as true and false.
         /// </summary>
+        public void SavePatientConsentInfo(Guid patientId, PatientConsentInfo consentInfo)
+        {
+            Execute(x => x.SavePatientConsentInfo(patientId, consentInfo));
+        }
+
         public bool? GetPatientsConsentToQueryRf(Guid patientId, Guid institutionId)
         {
             return this.Execute(x => x.GetPatientsConsentToQueryRf(patientId, institutionId));

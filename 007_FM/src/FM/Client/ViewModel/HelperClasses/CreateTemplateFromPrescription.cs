@@ -20,7 +20,7 @@ namespace FM.Client.ViewModel.HelperClasses {
 			var properties = I18NProperties.Instance;
 
 			// Item1 is the chosen button index, Item2 the entered text.
-			var button = messageBoxPresenter.ShowQuestionWithTextEntry(
+			var button = messageBoxPresenter.ShowQuestionWithRequiredTextEntry(
 				//show the dialog
 				properties.S01To05CreateTemplateFromPrescriptionTitle,
 				properties.S01To05CreateTemplateFromPrescriptionMessage,
@@ -34,7 +34,7 @@ namespace FM.Client.ViewModel.HelperClasses {
 			// Index 0 is the continue button and index 1 is cancel, so cancel skips creation, and
 			// so does a blank or whitespace-only name.
 			if(button.Item1 == 0 && !string.IsNullOrWhiteSpace(button.Item2)) {
-				vibService.CreateTemplateFromPrescription(button.Item2, prescriptionId);
+				vibService.CreateTemplateFromPrescription(new FM.Common.DataModel.PrescriptionTemplateData { Name = button.Item2, PrescriptionId = prescriptionId });
 			}
 		}
 	}

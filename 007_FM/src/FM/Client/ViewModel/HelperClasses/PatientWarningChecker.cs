@@ -113,7 +113,7 @@ namespace FM.Client.ViewModel.HelperClasses
                 // Renewal is only for the combined update-and-prescribe choice; a plain continue
                 // stops once the response is registered.
                 if (checkNewPrescriptionForWarningsResult == MedicationWarningActionResultEnum.UpdateLibAndPrescribe)
-                    medicationPrescriptionPresenter.RenewPrescriptionWithChange(vibItem, vibItem.Prescription.Legemiddel, warnings, changedCaseBetweenAcuteToFixed: false);
+                    medicationPrescriptionPresenter.RenewPrescriptionWithChange(vibItem, vibItem.Prescription.Legemiddel, warnings, false, false, null, InteractionPopups.None, false);
             }
             else
                 MarkMailBoxItemAsRead(warning);

@@ -136,7 +136,7 @@ namespace FM.Client.ViewModel.HelperClasses
         private SendPatientConsentResult SendMessage(MsgHead m241)
         {
             if (m241 != null) 
-                return DoneRegisteringPermissionToReceiveM8(rfService.SendPatientPermissionRegistration(m241));
+                return DoneRegisteringPermissionToReceiveM8(rfService.SendRegistrationForM8(m241));
             
             return new SendPatientConsentResult {CloseAfter = false};
         }

@@ -49,7 +49,7 @@ namespace FM.Client.ViewModel.HelperClasses.S00
             // Applies only when arriving from report details; the report's generation time is the
             // baseline for every later comparison.
             if (context?.User.InboxPreferences != null
-                && context.User.InboxPreferences.NavigatingFrom == Inbox.Navigation.FromReportDetails)
+                && context.User.InboxPreferences.NavigatingFrom == FM.Common.DataModel.Inbox.Navigation.InboxReport)
             {
                 var lastModiedCaveExtended = context.Patient.CaveInfo.Any(x => x.UpdatedTimestamp > context.User.InboxPreferences.ReportGenerated);
                 vibChanged = lastModiedCaveExtended;

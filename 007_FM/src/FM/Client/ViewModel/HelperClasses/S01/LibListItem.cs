@@ -125,6 +125,20 @@ namespace FM.Client.ViewModel.HelperClasses.S01
         public bool IsLocked => Item.IsLocked;
 
         /// <summary>
+        /// The prescription's LIB comment (held by the item); the comment editor sets it, null once
+        /// deleted.
+        /// </summary>
+        public LibCommentItem LibComment
+        {
+            get { return Item.LibComment; }
+            set
+            {
+                Item.LibComment = value;
+                RaisePropertyChanged(x => x.LibComment);
+            }
+        }
+
+        /// <summary>
         /// The reimbursement application (Helfo) the prescription rests on has been rejected or
         /// has expired, so it cannot be renewed as it is.
         /// </summary>

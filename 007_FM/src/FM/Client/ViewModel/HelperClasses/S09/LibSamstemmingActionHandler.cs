@@ -512,7 +512,7 @@ namespace FM.Client.ViewModel.HelperClasses.S09
                     // today is accepted.
                     var needNewMessage = !pair.Local.Item.IsDraftImport &&
                                          pair.Local.Item.PrescriptionIssueDate != null &&
-                                         pair.Local.Item.PrescriptionIssueDate.Value < clock.Today &&
+                                         pair.Local.Item.PrescriptionIssueDate < clock.Today &&
                                          !navigator.CurrentContext.LocalOrganizationIsPlo;
 
                     SamstemmingItem res = null;

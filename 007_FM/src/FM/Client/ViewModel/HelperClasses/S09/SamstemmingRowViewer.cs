@@ -43,7 +43,9 @@ namespace FM.Client.ViewModel.HelperClasses.S09
             AddedUpdatedResept = 1 << 15,
             AddedStoppedResept = 1 << 16,
             AddedWithExtraTreatment = 1 << 17,
-            AutomaticallyStoppedInSession = 1 << 18
+            AutomaticallyStoppedInSession = 1 << 18,
+            /// <summary>The external prescription is recalled and the local item's discharge removal is cancelled.</summary>
+            RecalledLocalAndCancelDischarge = 1 << 19
         }
 
 

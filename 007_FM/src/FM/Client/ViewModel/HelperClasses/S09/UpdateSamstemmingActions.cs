@@ -230,6 +230,7 @@ namespace FM.Client.ViewModel.HelperClasses.S09
                         line.Local.CanUndoRenew = line.CurrentUndo != null && (line.CurrentUndo.Action == "UndoRenewing" || line.CurrentUndo.Action == "AcceptingCreateResept" || line.CurrentUndo.Action == "AcceptingRenewResept");
                         break;
                     case SamstemmingRowViewer.RowState.Recalled:
+                    case SamstemmingRowViewer.RowState.RecalledLocalAndCancelDischarge:
                     case SamstemmingRowViewer.RowState.PendingRecall:
                         line.External.CanUndoRecall = true;
                         break;
