@@ -10,11 +10,6 @@ namespace FM.Client.View.Presenters
     /// </summary>
     public interface IS16HelfoApplicationPresenter
     {
-        /// <summary>
-        /// The key S16HelfoApplicationPresenter is registered under ([Pluggable]).
-        /// </summary>
-        const string PluginKey = "S16HelfoApplicationPresenter";
-
         // returns false if user cancels the process; otherwise returns true
         bool ShowS16InLibMode(PatientItem patient, List<Tuple<ILegemiddel, Guid?, Guid?>> medicines, CodedValue refusjonshjemmel, IList<LibItemInfo> currentMedications);
         bool ShowS16InNibMode(PatientItem patient, VibItem vibItem);

@@ -22,10 +22,10 @@ namespace FM.Client.View.Presenters
     using I18NProperties = FM.Client.ViewModel.I18NProperties;
 
     /// <summary>
-    /// Registered with StructureMap under the interface's plugin key, so callers resolve this
-    /// presenter by that key.
+    /// Registered with StructureMap under its plugin key, so callers resolve this presenter by
+    /// that key.
     /// </summary>
-    [Pluggable(IS16HelfoApplicationPresenter.PluginKey)]
+    [Pluggable("S16HelfoApplicationPresenter")]
     public class S16HelfoApplicationPresenter : ViewModelPresenterBase, IS16HelfoApplicationPresenter
     {
         private readonly IMessageBoxPresenter messageBoxPresenter;
