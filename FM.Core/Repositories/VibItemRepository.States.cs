@@ -296,6 +296,43 @@ namespace FM.Core.Repositories
             context.SubmitChanges();
         }
 
+        /// <summary>
+        /// The user has seen the delivery mode an M25.3 changed: the mark is cleared on the active
+        /// version and the item is returned wrapped for the list (null when it has no active version).
+        /// </summary>
+        public VibItemInfoBase UpdateM253DeliveryModeChangesToSeen(Guid vibItemId, DateTime? lastKnownM96Query)
+        {
+            var context = dataContextProvider.GetNewDataContext();
+            var version = context.PrescriptionVersionEntities.FirstOrDefault(v => v.PrescriptionId == vibItemId && v.IsActive);
+            if (version == null)
+                return null;
+
+            if (version.M253ChangedDeliveryMode)
+            {
+                version.M253ChangedDeliveryMode = false;
+                context.SubmitChanges();
+            }
+
+            var vibItem = LoadVibItemById(vibItemId);
+            return VibWrapper.WrapSingleVibItem(vibItem, patientRepository.GetPatientLimitedInfoById(vibItem.PatientId), lastKnownM96Query);
+        }
+
+        /// <summary>
+        /// Undoes the pending M1 that follows the given prescription in its chain (a change or renewal
+        /// of it still waiting to be sent), as a rejection: the pending item goes and the previous one
+        /// is head again. Returns the item as it stands after the undo, or null when no such M1 waits.
+        /// </summary>
+        public VibItem UndoPendingM1ByPreviousId(Guid previousPrescriptionId)
+        {
+            var context = dataContextProvider.GetNewDataContext();
+            var pendingId = (from p in context.PrescriptionEntities
+                             from v in p.PrescriptionVersionEntities
+                             where p.LastVibItemId == previousPrescriptionId && v.IsActive && v.CurrentState == VibItemStates.M1Pending.V
+                                   && (p.IsDeleted == null || p.IsDeleted == false)
+                             select (Guid?)p.Id).FirstOrDefault();
+            return pendingId == null ? null : Undo(pendingId.Value, null, true);
+        }
+
         public void SetUndoCheckPoint(Guid itemId)
         {
             var context = dataContextProvider.GetNewDataContext();
