@@ -10,7 +10,8 @@ using Xunit;
 namespace FM.Tests.Client
 {
     /// <summary>
-    /// Printing the LIB status from the LIB history (S66): at a VIB confirmation, or between two.
+    /// Printing the LIB status from the LIB history (S66): at a VIB confirmation, or from a start date
+    /// (by default the confirmation before) to one.
     /// </summary>
     public class VibReportPrintDialogTests
     {
@@ -79,7 +80,7 @@ namespace FM.Tests.Client
         public void A_period_ending_before_it_starts_is_not_printed()
         {
             var dialog = Dialog(true, april.Id);
-            dialog.StartConfirmation = may;
+            dialog.StartDate = may.ConfirmationTimestamp;
 
             dialog.Print();
 

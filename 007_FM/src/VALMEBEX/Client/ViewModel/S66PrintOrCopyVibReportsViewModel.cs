@@ -12,7 +12,7 @@ namespace VALMEBEX.Client.ViewModel
 {
     /// <summary>
     /// Prints or copies the patient's LIB status (S66), opened from the LIB history (S06): at one VIB
-    /// confirmation (timepoint) or between two confirmations (period). The S66 presenter sets
+    /// confirmation (timepoint) or in the period from a start date to a confirmation. The S66 presenter sets
     /// IsStartDateVisible/PrintOrCopyInPeriod and calls LoadConfirmations with the confirmation
     /// chosen in the history's timeline.
     /// </summary>
@@ -27,7 +27,7 @@ namespace VALMEBEX.Client.ViewModel
         private bool isStartDateVisible;
         private bool printOrCopyInPeriod;
         private IList<VibConfirmation> confirmations = new List<VibConfirmation>();
-        private VibConfirmation startConfirmation;
+        private DateTime? startDate;
         private VibConfirmation endConfirmation;
         private string errorMessage;
 
@@ -54,8 +54,8 @@ namespace VALMEBEX.Client.ViewModel
         }
 
         /// <summary>
-        /// True: the report covers the period from StartConfirmation to EndConfirmation; false: the
-        /// status at EndConfirmation.
+        /// True: the report covers the period from StartDate to EndConfirmation; false: the status at
+        /// EndConfirmation.
         /// </summary>
         public bool PrintOrCopyInPeriod
         {
@@ -72,10 +72,13 @@ namespace VALMEBEX.Client.ViewModel
             set { confirmations = value; RaisePropertyChanged(x => x.Confirmations); }
         }
 
-        public VibConfirmation StartConfirmation
+        /// <summary>
+        /// The period's start (shown in a period only).
+        /// </summary>
+        public DateTime? StartDate
         {
-            get { return startConfirmation; }
-            set { startConfirmation = value; RaisePropertyChanged(x => x.StartConfirmation); UpdateCanPrintOrCopy(); }
+            get { return startDate; }
+            set { startDate = value; RaisePropertyChanged(x => x.StartDate); UpdateCanPrintOrCopy(); }
         }
 
         public VibConfirmation EndConfirmation
@@ -102,7 +105,7 @@ namespace VALMEBEX.Client.ViewModel
 
         /// <summary>
         /// Loads the patient's confirmations; the given one (else the newest) becomes the end of the
-        /// report, and in a period the one before it the start.
+        /// report, and in a period the time of the one before it the start.
         /// </summary>
         public void LoadConfirmations(Guid? selectedConfirmationId)
         {
@@ -111,9 +114,10 @@ namespace VALMEBEX.Client.ViewModel
 
             var selected = Confirmations.FirstOrDefault(x => x.Id == selectedConfirmationId) ?? Confirmations.FirstOrDefault();
             EndConfirmation = selected;
-            StartConfirmation = PrintOrCopyInPeriod && selected != null
+            var before = PrintOrCopyInPeriod && selected != null
                 ? Confirmations.Skip(Confirmations.IndexOf(selected) + 1).FirstOrDefault()
                 : null;
+            StartDate = before != null ? before.ConfirmationTimestamp : (DateTime?)null;
         }
 
         public void Print()
@@ -150,13 +154,13 @@ namespace VALMEBEX.Client.ViewModel
         /// </summary>
         private DateTime? StartTime
         {
-            get { return PrintOrCopyInPeriod && StartConfirmation != null ? StartConfirmation.ConfirmationTimestamp : (DateTime?)null; }
+            get { return PrintOrCopyInPeriod ? StartDate : null; }
         }
 
         private void UpdateCanPrintOrCopy()
         {
-            ErrorMessage = PrintOrCopyInPeriod && StartConfirmation != null && EndConfirmation != null
-                           && EndConfirmation.ConfirmationTimestamp <= StartConfirmation.ConfirmationTimestamp
+            ErrorMessage = PrintOrCopyInPeriod && StartDate != null && EndConfirmation != null
+                           && EndConfirmation.ConfirmationTimestamp <= StartDate.Value
                 ? I18N.S06ToDateMustBeAfterFromDate
                 : null;
             RaisePropertyChanged(x => x.CanPrint);
