@@ -84,6 +84,19 @@ namespace FM.Common.ClientServerApi
 		[OperationContract]
 		IList<HandledInteractionWarning> LoadHandledInteractionsForPatient(Guid patientId);
 
+		/// <summary>
+		/// The earlier handlings of the warning between the two treatments (warningTypeName: the
+		/// warning's class, an interaction or a double medication), newest first.
+		/// </summary>
+		[OperationContract]
+		List<HandledInteractionWarningHistory> LoadHandledInteractionWarningHistory(TreatmentReferenceInfo treatmentA, TreatmentReferenceInfo treatmentB, string festInteractionId, string warningTypeName, DateTime? handledTimeStamp);
+
+		/// <summary>
+		/// The earlier handlings of the CAVE warning for the treatment, newest first.
+		/// </summary>
+		[OperationContract]
+		List<HandledCave> LoadHandledCaveWarningHistory(TreatmentReferenceInfo treatment, Guid? caveGroupId);
+
 		[OperationContract]
 		Tuple<bool, string> IsTreatmentMarkedAsHandled(Guid treatmentId);
 

@@ -46,6 +46,15 @@ namespace FM.Client.Model
         IList<HandledTreatment> LoadHandledTreatmentsForPatient(Guid patientId);
         IList<HandledInteractionWarning> LoadHandledInteractionsForPatient(Guid patientId);
         /// <summary>
+        /// The earlier handlings of an interaction or double-medication warning between two
+        /// treatments (S50's history), newest first.
+        /// </summary>
+        IEnumerable<HandledInteractionWarningHistory> LoadHandledInteractionWarningHistory(TreatmentReferenceInfo treatmentA, TreatmentReferenceInfo treatmentB, string festInteractionId, string warningTypeName, DateTime? handledTimeStamp);
+        /// <summary>
+        /// The earlier handlings of a CAVE warning for the treatment, newest first.
+        /// </summary>
+        List<HandledCave> LoadHandledCaveWarningHistory(TreatmentReferenceInfo treatment, Guid? caveGroupId);
+        /// <summary>
         /// Item1 is the handled flag; Item2 is a string returned with it.
         /// </summary>
         Tuple<bool, string> IsTreatmentMarkedAsHandled(Guid treatmentId);

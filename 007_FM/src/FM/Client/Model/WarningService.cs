@@ -101,6 +101,14 @@ namespace FM.Client.Model {
             return ExecuteAsyncAndWaitForReturn(() => service.LoadHandledInteractionsForPatient(patientId));
         }
 
+        public IEnumerable<HandledInteractionWarningHistory> LoadHandledInteractionWarningHistory(TreatmentReferenceInfo treatmentA, TreatmentReferenceInfo treatmentB, string festInteractionId, string warningTypeName, DateTime? handledTimeStamp) {
+            return ExecuteAsyncAndWaitForReturn(() => service.LoadHandledInteractionWarningHistory(treatmentA, treatmentB, festInteractionId, warningTypeName, handledTimeStamp));
+        }
+
+        public List<HandledCave> LoadHandledCaveWarningHistory(TreatmentReferenceInfo treatment, Guid? caveGroupId) {
+            return ExecuteAsyncAndWaitForReturn(() => service.LoadHandledCaveWarningHistory(treatment, caveGroupId));
+        }
+
         /// <summary>
         /// The Tuple holds the handled flag and a string from the server; check the server contract
         /// for what the string means.

@@ -253,6 +253,16 @@ namespace FM.Client.Model.WcfProxies
             return Execute(x => x.LoadHandledInteractionsForPatient(patientId));
         }
 
+        public List<HandledInteractionWarningHistory> LoadHandledInteractionWarningHistory(TreatmentReferenceInfo treatmentA, TreatmentReferenceInfo treatmentB, string festInteractionId, string warningTypeName, DateTime? handledTimeStamp)
+        {
+            return Execute(x => x.LoadHandledInteractionWarningHistory(treatmentA, treatmentB, festInteractionId, warningTypeName, handledTimeStamp));
+        }
+
+        public List<HandledCave> LoadHandledCaveWarningHistory(TreatmentReferenceInfo treatment, Guid? caveGroupId)
+        {
+            return Execute(x => x.LoadHandledCaveWarningHistory(treatment, caveGroupId));
+        }
+
        
         public Tuple<bool, string> IsTreatmentMarkedAsHandled(Guid treatmentId)
         {
