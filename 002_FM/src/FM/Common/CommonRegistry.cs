@@ -37,6 +37,7 @@ namespace FM.Common
 
             // Its class is not named by the convention; CheckUserPrivilege and the server's services take it.
             For<Utilities.ICheckPrescriptionApproveConditions>().Use<Utilities.PrescriptionApproveConditionChecker>();
+            For<Utilities.IValidateAnticoagulantDosing>().Use<Utilities.AnticoagulantDosingValidator>();
 
             // The document converters are found by the namespace they convert from: each is named by
             // its DocumentConverterAttribute, which is how DocumentConverterBase and
