@@ -141,7 +141,7 @@ namespace FM.Core.Repositories
                     select p.TreatmentId).FirstOrDefault() ?? Guid.Empty;
         }
 
-        /// <summary>Another chain of the patient, in the list, renewed to one of this chain's prescription ids.</summary>
+        /// <summary>Another chain of the patient, in the list (or deleted from it), renewed to one of this chain's prescription ids.</summary>
         private static Guid QueryInVibTreatmentIdMatchingReseptIds(FmDataContext db, TreatmentEntity treatment, PrescriptionEntity prescription)
         {
             List<string> reseptIds = ChainReseptIds(db, treatment.Id);
@@ -151,7 +151,7 @@ namespace FM.Core.Repositories
             Guid treatmentId = treatment.Id, patientId = treatment.PatientId;
             return (from p in db.PrescriptionEntities
                     where p.TreatmentEntity.PatientId == patientId && p.TreatmentId != treatmentId && reseptIds.Contains(p.NewReseptId)
-                          && p.TreatmentEntity.PrescriptionEntities.Any(h => h.IsHeadOfHistoryChain && h.PrescriptionVersionEntities.Any(v => v.IsActive && v.InVib))
+                          && p.TreatmentEntity.PrescriptionEntities.Any(h => h.IsHeadOfHistoryChain && (h.IsDeleted == true || h.PrescriptionVersionEntities.Any(v => v.IsActive && v.InVib)))
                     select p.TreatmentId).FirstOrDefault() ?? Guid.Empty;
         }
 
