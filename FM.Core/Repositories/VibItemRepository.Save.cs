@@ -89,12 +89,15 @@ namespace FM.Core.Repositories
                 else
                 {
                     // The link to the previous item is cleared only when asked for. The item does not
-                    // carry the patient and signing/approval/print date columns, so they keep their values.
+                    // carry the patient and signing/approval/print date columns, so they keep their values;
+                    // a stored RF id stays (UpdateRfId sets it, e.g. to the linked prescription's).
                     var lastVibItemId = prescription.LastVibItemId;
                     CopyColumns(entities.Prescription, prescription, nameof(prescription.PatientId), nameof(prescription.DateOfSigning),
-                        nameof(prescription.DateApproved), nameof(prescription.DatePrinted));
+                        nameof(prescription.DateApproved), nameof(prescription.DatePrinted), nameof(prescription.ReseptRfId));
                     if (!forceUpdateLastVibItemId && vibItem.PreviousVibItemId == Guid.Empty)
                         prescription.LastVibItemId = lastVibItemId;
+                    if (string.IsNullOrEmpty(prescription.ReseptRfId))
+                        prescription.ReseptRfId = entities.Prescription.ReseptRfId;
 
                     context.PrescriptionActiveIngredientEntities.DeleteAllOnSubmit(context.PrescriptionActiveIngredientEntities.Where(x => x.PrescriptionId == prescription.Id));
                     context.PrescriptionMedicationWarningIgnoreListEntities.DeleteAllOnSubmit(context.PrescriptionMedicationWarningIgnoreListEntities.Where(x => x.PrescriptionId == prescription.Id));
