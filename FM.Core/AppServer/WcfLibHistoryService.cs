@@ -38,7 +38,8 @@ namespace FM.Core.AppServer
         /// <summary>
         /// One item per history chain (the chain heads and their earlier versions), oldest version
         /// first: each version is a renewal on its issue date and covers the time from its treatment
-        /// start to its stop, or to the next version's issue date, or on when it is the unstopped head.
+        /// start to its stop (a stop event) when it stopped before the next version was issued, else to
+        /// the next version's issue date, or on when it is the unstopped head.
         /// A change of medication within a chain is a new head; stops and removals from the list are
         /// events of their own.
         /// </summary>
@@ -75,7 +76,7 @@ namespace FM.Core.AppServer
                     }
 
                     var start = version.VibItemTreatmentStartDate != DateTime.MinValue ? version.VibItemTreatmentStartDate : version.PrescriptionIssueDate;
-                    if (version.VibItemTreatmentStopDate != DateTime.MinValue)
+                    if (version.VibItemTreatmentStopDate != DateTime.MinValue && (next == null || version.VibItemTreatmentStopDate < next.PrescriptionIssueDate))
                     {
                         item.AddSegment(start, version.VibItemTreatmentStopDate);
                         AddStop(item, version);
