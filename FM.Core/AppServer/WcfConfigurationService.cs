@@ -7,6 +7,7 @@ using FM.Common.ClientServerApi.Admin;
 using FM.Common.ClientServerApi.Faults;
 using FM.Common.DataModel;
 using FM.Common.DataModel.MsgHead.V2006_05_24;
+using FM.Common.Framework;
 using FM.Core.Businesslogic;
 using FM.Core.Businesslogic.ReseptFormidler;
 using FM.Core.Exceptions;
@@ -29,19 +30,22 @@ namespace FM.Core.AppServer
         private readonly IAdminDashboardLoader adminDashboardLoader;
         private readonly IDatabaseSchemaVersionRepository databaseSchemaVersionRepository;
         private readonly IMessageLogRepository messageLogRepository;
-        private readonly IRfVerify rfVerify;
-        private readonly ITestConnectionToReseptformidlerWebService testConnectionToRfWebService;
+        private readonly IServiceLocator serviceLocator;
         private readonly ICertificateLocator certificateLocator;
 
-        public WcfConfigurationService(IServerConfiguration serverConfiguration, IServerConfigurationRepository serverConfigurationRepository, IAdminDashboardLoader adminDashboardLoader, IDatabaseSchemaVersionRepository databaseSchemaVersionRepository, IMessageLogRepository messageLogRepository, IRfVerify rfVerify, ITestConnectionToReseptformidlerWebService testConnectionToRfWebService, ICertificateLocator certificateLocator)
+        /// <summary>
+        /// The RF verify message builder and the RF test web service are taken from the service
+        /// locator only by the RF test operations (as the scheduled RF verify task does), so the
+        /// settings are served whatever those need.
+        /// </summary>
+        public WcfConfigurationService(IServerConfiguration serverConfiguration, IServerConfigurationRepository serverConfigurationRepository, IAdminDashboardLoader adminDashboardLoader, IDatabaseSchemaVersionRepository databaseSchemaVersionRepository, IMessageLogRepository messageLogRepository, IServiceLocator serviceLocator, ICertificateLocator certificateLocator)
         {
             this.serverConfiguration = serverConfiguration;
             this.serverConfigurationRepository = serverConfigurationRepository;
             this.adminDashboardLoader = adminDashboardLoader;
             this.databaseSchemaVersionRepository = databaseSchemaVersionRepository;
             this.messageLogRepository = messageLogRepository;
-            this.rfVerify = rfVerify;
-            this.testConnectionToRfWebService = testConnectionToRfWebService;
+            this.serviceLocator = serviceLocator;
             this.certificateLocator = certificateLocator;
         }
 
@@ -224,10 +228,11 @@ namespace FM.Core.AppServer
                 return new TestRfConnectionResult(null, TestRfConnectionResult.ResultCode.CertificateNotFound, TestRfConnectionResult.ResultCertificateCode.LocalOrganizationCertificate);
             }
 
-            var msgHead = message != null ? (MsgHead)message : rfVerify.GenerateNewRfVerify(institution, testAsync);
+            var msgHead = message != null ? (MsgHead)message : serviceLocator.Get<IRfVerify>().GenerateNewRfVerify(institution, testAsync);
             var messageId = msgHead.MsgInfo.MsgId;
             try
             {
+                var testConnectionToRfWebService = serviceLocator.Get<ITestConnectionToReseptformidlerWebService>();
                 testConnectionToRfWebService.SetConnectionParameters(url, dnsId, rfCertificate, localOrganizationCertificate);
                 var reply = testConnectionToRfWebService.Verify(msgHead);
 
@@ -251,7 +256,7 @@ namespace FM.Core.AppServer
 
         public XElement GenerateUnsignedTestMessage(Institution institution, User sender, bool testAsync)
         {
-            return rfVerify.GenerateNewUnsignedRfVerify(institution, sender, testAsync).Untyped;
+            return serviceLocator.Get<IRfVerify>().GenerateNewUnsignedRfVerify(institution, sender, testAsync).Untyped;
         }
 
         /// <summary>
