@@ -27,22 +27,20 @@ namespace FM.Core.AppServer
     {
         private readonly IServerConfiguration serverConfiguration;
         private readonly IServerConfigurationRepository serverConfigurationRepository;
-        private readonly IAdminDashboardLoader adminDashboardLoader;
         private readonly IDatabaseSchemaVersionRepository databaseSchemaVersionRepository;
         private readonly IMessageLogRepository messageLogRepository;
         private readonly IServiceLocator serviceLocator;
         private readonly ICertificateLocator certificateLocator;
 
         /// <summary>
-        /// The RF verify message builder and the RF test web service are taken from the service
-        /// locator only by the RF test operations (as the scheduled RF verify task does), so the
-        /// settings are served whatever those need.
+        /// The RF verify message builder, the RF test web service and the dashboard loader are taken
+        /// from the service locator only by the operations that use them (as the scheduled RF verify
+        /// task does), so the settings are served whatever those need.
         /// </summary>
-        public WcfConfigurationService(IServerConfiguration serverConfiguration, IServerConfigurationRepository serverConfigurationRepository, IAdminDashboardLoader adminDashboardLoader, IDatabaseSchemaVersionRepository databaseSchemaVersionRepository, IMessageLogRepository messageLogRepository, IServiceLocator serviceLocator, ICertificateLocator certificateLocator)
+        public WcfConfigurationService(IServerConfiguration serverConfiguration, IServerConfigurationRepository serverConfigurationRepository, IDatabaseSchemaVersionRepository databaseSchemaVersionRepository, IMessageLogRepository messageLogRepository, IServiceLocator serviceLocator, ICertificateLocator certificateLocator)
         {
             this.serverConfiguration = serverConfiguration;
             this.serverConfigurationRepository = serverConfigurationRepository;
-            this.adminDashboardLoader = adminDashboardLoader;
             this.databaseSchemaVersionRepository = databaseSchemaVersionRepository;
             this.messageLogRepository = messageLogRepository;
             this.serviceLocator = serviceLocator;
@@ -65,7 +63,7 @@ namespace FM.Core.AppServer
         /// Every user may read the dashboard here, so it holds the common figures only; the admin
         /// service gives the admin's fuller one.
         /// </summary>
-        public AdminDashboardData GetAdminDashboard() => adminDashboardLoader.LoadForNonAdmin();
+        public AdminDashboardData GetAdminDashboard() => serviceLocator.Get<IAdminDashboardLoader>().LoadForNonAdmin();
 
         public bool AllowExitWhileSending() => serverConfiguration.AllowExitWhileSending;
 

@@ -27,7 +27,7 @@ namespace FM.Core.AppServer
         private readonly IUserRepository userRepository;
         private readonly IUserInformation userInformation;
         private readonly IClock clock;
-        private readonly IAdminDashboardLoader adminDashboardLoader;
+        private readonly IServiceLocator serviceLocator;
         private readonly ITestConnectionToAddressregisterWebService testConnectionToAddressregisterWebService;
         private readonly ITestConnectionToHpRegistry testConnectionToHpRegistry;
         private readonly IHyperlinkRepository hyperlinkRepository;
@@ -36,14 +36,14 @@ namespace FM.Core.AppServer
         private readonly IVibItemRepository vibItemRepository;
         private readonly IPatientRepository patientRepository;
 
-        public WcfGenericAdminService(IServerConfiguration serverConfiguration, IServerConfigurationRepository serverConfigurationRepository, IUserRepository userRepository, IUserInformation userInformation, IClock clock, IAdminDashboardLoader adminDashboardLoader, ITestConnectionToAddressregisterWebService testConnectionToAddressregisterWebService, ITestConnectionToHpRegistry testConnectionToHpRegistry, IHyperlinkRepository hyperlinkRepository, ISystemInStagingMode systemInStagingMode, ISigningQueueRepository signingQueueRepository, IVibItemRepository vibItemRepository, IPatientRepository patientRepository)
+        public WcfGenericAdminService(IServerConfiguration serverConfiguration, IServerConfigurationRepository serverConfigurationRepository, IUserRepository userRepository, IUserInformation userInformation, IClock clock, IServiceLocator serviceLocator, ITestConnectionToAddressregisterWebService testConnectionToAddressregisterWebService, ITestConnectionToHpRegistry testConnectionToHpRegistry, IHyperlinkRepository hyperlinkRepository, ISystemInStagingMode systemInStagingMode, ISigningQueueRepository signingQueueRepository, IVibItemRepository vibItemRepository, IPatientRepository patientRepository)
         {
             this.serverConfiguration = serverConfiguration;
             this.serverConfigurationRepository = serverConfigurationRepository;
             this.userRepository = userRepository;
             this.userInformation = userInformation;
             this.clock = clock;
-            this.adminDashboardLoader = adminDashboardLoader;
+            this.serviceLocator = serviceLocator;
             this.testConnectionToAddressregisterWebService = testConnectionToAddressregisterWebService;
             this.testConnectionToHpRegistry = testConnectionToHpRegistry;
             this.hyperlinkRepository = hyperlinkRepository;
@@ -82,9 +82,10 @@ namespace FM.Core.AppServer
         public bool IsInStagingMode() => systemInStagingMode.Staging;
 
         /// <summary>
-        /// The admin's dashboard: the common figures plus the admin's own.
+        /// The admin's dashboard: the common figures plus the admin's own. The loader is taken from
+        /// the service locator here only, so the other operations do not wait on what it needs.
         /// </summary>
-        public AdminDashboardData GetAdminDashboard() => adminDashboardLoader.LoadForAdmin();
+        public AdminDashboardData GetAdminDashboard() => serviceLocator.Get<IAdminDashboardLoader>().LoadForAdmin();
 
         /// <summary>
         /// The configurable system parameters, every certificate of the store and the AK items.
