@@ -45,6 +45,8 @@ namespace FM.Core.AppServer
             For(typeof(IFestRecordRepository<>)).Use(typeof(FestRecordRepository<>));
             ForSingletonOf<IApplicationServer>().Use<ApplicationServer>();
             ForSingletonOf<IResolveHostName>().Use<ResolveHostName>();
+            // One export at a time, whose progress later calls read.
+            ForSingletonOf<FM.Core.Businesslogic.Export.IExportTaskManager>().Use<FM.Core.Businesslogic.Export.ExportTaskManager>();
             For<VALMEBEX.Common.DataModel.Warnings.IConstructMedicationWarnings>().Use<VALMEBEX.Common.DataModel.Warnings.MedicationWarningProvider>();
 
             // The TIB's messages are kept in SQL Server; each change of their state also updates the

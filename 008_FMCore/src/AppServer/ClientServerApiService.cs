@@ -110,13 +110,17 @@ namespace FM.Core.AppServer
       StartService<WcfApplicationService, IWcfApplicationService>(uri);
       StartService<WcfConfigurationWizardService, IWcfConfigurationWizardService>(uri);
       StartService<WcfCodingSystemService, IWcfCodingSystemService>(uri);
+      StartService<WcfConfigurationService, IWcfConfigurationService>(uri);
+      StartService<WcfExportService, FM.Common.ClientServerApi.Admin.IWcfExportService>(uri);
       StartService<WcfFestUpdateService, FM.Common.ClientServerApi.IWcfFestUpdateService>(uri);
       StartService<WcfFreeTextMedicationService, IWcfFreeTextMedicationService>(uri);
+      StartService<WcfGenericAdminService, IWcfGenericAdminService>(uri);
       StartService<WcfHpRegistryService, IWcfHpRegistryService>(uri);
       StartService<WcfInboxService, IWcfInboxService>(uri);
       StartService<WcfInstitutionService, IWcfInstitutionService>(uri);
       StartService<WcfKortdoseService, IWcfKortdoseService>(uri);
       StartService<WcfLibCommentService, IWcfLibCommentService>(uri);
+      StartService<WcfLibHistoryService, IWcfLibHistoryService>(uri);
       StartService<WcfLoggingService, FM.Common.ClientServerApi.IWcfLoggingService>(uri);
       StartService<WcfM95PeriodsService, IWcfM95PeriodsService>(uri);
       StartService<WcfMappingService, IWcfMappingService>(uri);
@@ -138,10 +142,13 @@ namespace FM.Core.AppServer
       StartService<WcfPrintService, IWcfPrintService>(uri);
       StartService<WcfProductTreeService, IWcfProductTreeService>(uri);
       StartService<WcfRateService, IWcfRateService>(uri);
+      StartService<WcfRefusjonService, IWcfRefusjonService>(uri);
+      StartService<WcfRfService, IWcfRfService>(uri);
       StartService<WcfShipmentLocationService, IWcfShipmentLocationService>(uri);
       StartService<WcfSlvWarningService, IWcfSlvWarningService>(uri);
       StartService<WcfSybevelService, IWcfSybevelService>(uri);
       StartService<WcfUsageLogService, IWcfUsageLogService>(uri);
+      StartService<WcfUserService, IWcfUserService>(uri);
       StartService<WcfVibService, IWcfVibService>(uri);
     }
 
