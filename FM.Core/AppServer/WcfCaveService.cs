@@ -4,6 +4,7 @@ using System.Linq;
 using FM.Common.ClientServerApi;
 using FM.Common.DataModel;
 using FM.Core.Repositories;
+using FM.Core.Repositories.Impl;
 
 namespace FM.Core.AppServer
 {
@@ -16,11 +17,15 @@ namespace FM.Core.AppServer
     {
         private readonly IPatientRepository patientRepository;
         private readonly ICaveRepository caveRepository;
+        private readonly IDataContextProvider dataContextProvider;
+        private readonly IUserInformation userInformation;
 
-        public WcfCaveService(IPatientRepository patientRepository, ICaveRepository caveRepository)
+        public WcfCaveService(IPatientRepository patientRepository, ICaveRepository caveRepository, IDataContextProvider dataContextProvider, IUserInformation userInformation)
         {
             this.patientRepository = patientRepository;
             this.caveRepository = caveRepository;
+            this.dataContextProvider = dataContextProvider;
+            this.userInformation = userInformation;
         }
 
         /// <summary>
@@ -59,9 +64,23 @@ namespace FM.Core.AppServer
             patientRepository.SaveCaveInfos(patientId, caves, false, fromSkrivCave);
         }
 
+        /// <summary>
+        /// The entry stays, marked deleted by the caller with the reason the caller set on it (it is then among
+        /// the deleted entries, LoadDeletedCave), and the patient's list is marked changed. False when no such
+        /// entry is stored.
+        /// </summary>
         public bool DeleteCave(CaveInfo cave)
         {
-            return caveRepository.DeleteCave(cave, null);
+            var patientId = dataContextProvider.GetNewDataContext().CaveEntities.Where(c => c.Id == cave.CaveId).Select(c => (Guid?)c.PatientId).FirstOrDefault();
+            if (patientId == null)
+            {
+                return false;
+            }
+
+            cave.IsDeleted = true;
+            cave.DeletedByUserId = userInformation.UserId;
+            patientRepository.SaveCaveInfo(patientId.Value, cave, false);
+            return true;
         }
 
         public IList<CaveInfo> LoadDeletedCave(Guid patientId)

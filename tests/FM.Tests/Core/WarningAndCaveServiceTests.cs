@@ -22,7 +22,7 @@ namespace FM.Tests.Core
                 new CaveInfo { Name = "Penicillin", ATC = new CodedValue { V = "J01C", DN = "Penicilliner" } }
             };
 
-            var names = new WcfCaveService(null, null).GetCaveItemNames(caves, 3, "Inneholder {0} virkestoffer", "Hjelpestoff", true);
+            var names = new WcfCaveService(null, null, null, null).GetCaveItemNames(caves, 3, "Inneholder {0} virkestoffer", "Hjelpestoff", true);
 
             Assert.Equal(new[] { "Paralgin forte (Kodein, Paracetamol)", "Combivent Inneholder 4 virkestoffer", "Albyl-E (Hjelpestoff)", "Penicillin [J01C]" }, names);
         }
