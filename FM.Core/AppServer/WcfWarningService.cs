@@ -442,7 +442,7 @@ namespace FM.Core.AppServer
         {
             var protocol = prescriptionProtocolRepository.GetPrescriptionProtocol(protocolId);
             var protocolItems = (protocol?.VibItems ?? new List<VibItemInfoBase>()).OfType<LibItemInfo>().ToList();
-            var medications = interactionMedicationBuilder.FilterAndGetInteractionMedications((currentMedications ?? new List<LibItemInfo>()).Concat(protocolItems).ToList(), false);
+            var medications = interactionMedicationBuilder.FilterAndGetInteractionMedications((currentMedications ?? new List<LibItemInfo>()).Concat(protocolItems).ToList());
             var results = medications.Any() ? interactionRepository.Check(medications) : new List<InteractionCheckResult>();
 
             var warnings = protocolItems.Select(item =>
