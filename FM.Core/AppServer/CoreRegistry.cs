@@ -45,6 +45,7 @@ namespace FM.Core.AppServer
             For(typeof(IFestRecordRepository<>)).Use(typeof(FestRecordRepository<>));
             ForSingletonOf<IApplicationServer>().Use<ApplicationServer>();
             ForSingletonOf<IResolveHostName>().Use<ResolveHostName>();
+            For<Alvitia.DoseConverter.IDoseConverter>().Use<Alvitia.DoseConverter.DoseConverter>();
             // One export at a time, whose progress later calls read.
             ForSingletonOf<FM.Core.Businesslogic.Export.IExportTaskManager>().Use<FM.Core.Businesslogic.Export.ExportTaskManager>();
             For<VALMEBEX.Common.DataModel.Warnings.IConstructMedicationWarnings>().Use<VALMEBEX.Common.DataModel.Warnings.MedicationWarningProvider>();

@@ -107,6 +107,7 @@ namespace FM.Core.AppServer
       StartService<WcfKortdoseService, IWcfAdminKortdoseService>(uri);
       StartService<WcfAkJournalService, IWcfAkJournalService>(uri);
       StartService<WcfAnonymousLoggingService, IWcfAnonymousLoggingService>(uri);
+      StartService<WcfCaveService, IWcfCaveService>(uri);
       StartService<WcfApplicationService, IWcfApplicationService>(uri);
       StartService<WcfConfigurationWizardService, IWcfConfigurationWizardService>(uri);
       StartService<WcfCodingSystemService, IWcfCodingSystemService>(uri);
@@ -150,6 +151,7 @@ namespace FM.Core.AppServer
       StartService<WcfUsageLogService, IWcfUsageLogService>(uri);
       StartService<WcfUserService, IWcfUserService>(uri);
       StartService<WcfVibService, IWcfVibService>(uri);
+      StartService<WcfWarningService, IWcfWarningService>(uri);
     }
 
     /// <summary>

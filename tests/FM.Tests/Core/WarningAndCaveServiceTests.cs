@@ -1,6 +1,9 @@
 using System.Collections.Generic;
+using FM.Common.ClientServerApi;
 using FM.Common.DataModel;
+using FM.Common.Framework;
 using FM.Core.AppServer;
+using StructureMap;
 using Xunit;
 
 namespace FM.Tests.Core
@@ -9,8 +12,20 @@ namespace FM.Tests.Core
     /// The CAVE contract on the server: the names of the patient's CAVE entries shown in the patient banner and on
     /// the printed forms.
     /// </summary>
+    [Collection("ObjectFactory")]
     public class WarningAndCaveServiceTests
     {
+        [Fact]
+        public void TheServersContainerAnswersTheWarningAndCaveContracts()
+        {
+            ApplicationServerBootstrapper.Bootstrap();
+            using (new RequestScope())
+            {
+                Assert.IsType<WcfWarningService>(ObjectFactory.GetInstance<IWcfWarningService>());
+                Assert.IsType<WcfCaveService>(ObjectFactory.GetInstance<IWcfCaveService>());
+            }
+        }
+
         [Fact]
         public void CaveNamesShowTheSubstancesOrTheirNumberTheExcipientReactionAndTheAtcCode()
         {
