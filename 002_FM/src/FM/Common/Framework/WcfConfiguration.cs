@@ -161,6 +161,17 @@ namespace FM.Common.Framework
 			return new UriBuilder(baseAddress) { Port = baseAddress.Port + 1 + contracts.IndexOf(contract) }.Uri;
 		}
 
+		/// <summary>
+		/// Whether aborting a client channel also aborts the channel factory it came from (Mono's
+		/// WCF does so; .NET does not): where the program's config file sets appSettings
+		/// "WcfChannelAbortClosesFactory" to true, a client drops its factory after an abort.
+		/// </summary>
+		public static bool ChannelAbortClosesFactory()
+		{
+			bool closesFactory;
+			return bool.TryParse(System.Configuration.ConfigurationManager.AppSettings["WcfChannelAbortClosesFactory"], out closesFactory) && closesFactory;
+		}
+
 		public static EndpointIdentity EndpointIdentityForService()
 		{
 			return EndpointIdentity.CreateDnsIdentity("eResept Forskrivningsmodule Server");

@@ -94,12 +94,14 @@ namespace FM.Client.Framework.Wcf
                 catch (Exception e) when (e is EndpointNotFoundException || e is ServerTooBusyException)
                 {
                     communicationObject.Abort();
+                    ForgetFactoryAfterAbort(baseAddress);
                     lastError = e;
                     return false;
                 }
                 catch
                 {
                     communicationObject.Abort();
+                    ForgetFactoryAfterAbort(baseAddress);
                     throw;
                 }
 
@@ -136,6 +138,21 @@ namespace FM.Client.Framework.Wcf
                     factories[baseAddress] = entry;
                 }
                 return entry.Item1.CreateChannel();
+            }
+        }
+
+        /// <summary>
+        /// Where aborting a channel aborts its factory too (WcfConfiguration.ChannelAbortClosesFactory),
+        /// the factory of that address is dropped, so the next call builds a new one.
+        /// </summary>
+        private void ForgetFactoryAfterAbort(Uri baseAddress)
+        {
+            if (WcfConfiguration.ChannelAbortClosesFactory())
+            {
+                lock (factoriesLock)
+                {
+                    factories.Remove(baseAddress);
+                }
             }
         }
 
