@@ -1,0 +1,164 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading.Tasks;
+using FM.Client;
+using FM.Client.Model.WcfProxies;
+using Xunit;
+
+namespace FM.Tests.Client
+{
+    /// <summary>
+    /// The client's WCF proxies against the application server as the README starts it, with the
+    /// load tester's config file (its settings for Mono). A call the server answers with a fault
+    /// aborts the client's channel, which under Mono aborts the channel factory too; the next call
+    /// through the same proxy must still reach the server.
+    /// </summary>
+    public class WcfServiceClientTests : IDisposable
+    {
+        private readonly string directory = Path.Combine(Path.GetTempPath(), "fm-wcfclient-" + Guid.NewGuid().ToString("N"));
+
+        private Process server;
+
+        public void Dispose()
+        {
+            if (server != null && !server.HasExited)
+            {
+                server.Kill();
+                server.WaitForExit(10000);
+            }
+
+            server?.Dispose();
+            if (Directory.Exists(directory))
+            {
+                Directory.Delete(directory, true);
+            }
+        }
+
+        [Fact]
+        public void AfterTheServersFaultTheSameProxyReachesTheServerAgain()
+        {
+            var port = FreePort();
+            Start(port);
+
+            var setup = new AppDomainSetup
+            {
+                ApplicationBase = AppDomain.CurrentDomain.BaseDirectory,
+                ConfigurationFile = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "FM.LoadTester.exe.config")
+            };
+            var domain = AppDomain.CreateDomain("client", null, setup);
+            try
+            {
+                var client = (WizardCalls)domain.CreateInstanceAndUnwrap(typeof(WizardCalls).Assembly.FullName, typeof(WizardCalls).FullName);
+                var answers = client.Run(port);
+
+                // No SQL Server here: the server's own database failure comes back as its fault.
+                Assert.Equal("FaultException`1 DatabaseFault", answers[0]);
+                Assert.Equal("ping", answers[1]);
+            }
+            finally
+            {
+                AppDomain.Unload(domain);
+            }
+        }
+
+        public class WizardCalls : MarshalByRefObject
+        {
+            public string[] Run(int port)
+            {
+                var wizard = new WcfConfigurationWizardServiceProxy(new OneServer(port), null);
+                try
+                {
+                    string first;
+                    try
+                    {
+                        wizard.CreateSuperUser("superuser", "password", null);
+                        first = "created";
+                    }
+                    catch (Exception e)
+                    {
+                        first = e.GetType().Name + " " + string.Join(",", Array.ConvertAll(e.GetType().GetGenericArguments(), t => t.Name));
+                    }
+
+                    string second;
+                    try
+                    {
+                        wizard.Ping();
+                        second = "ping";
+                    }
+                    catch (Exception e)
+                    {
+                        second = e.GetType().Name + ": " + e.Message;
+                    }
+
+                    return new[] { first, second };
+                }
+                finally
+                {
+                    wizard.Dispose();
+                }
+            }
+        }
+
+        private class OneServer : IServerAddressConnectionManager
+        {
+            private readonly int port;
+
+            public OneServer(int port)
+            {
+                this.port = port;
+            }
+
+            public void TryToConnect(Func<Uri, bool> connectFunc)
+            {
+                connectFunc(new Uri($"net.tcp://localhost:{port}/"));
+            }
+
+            public void UpdateServerAddresses(string[] serverAddresses)
+            {
+            }
+        }
+
+        private void Start(int port)
+        {
+            var program = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "FM.AppServer.exe");
+            server = Process.Start(new ProcessStartInfo("mono", $"\"{program}\" FM \"{directory}\" {port}")
+            {
+                UseShellExecute = false,
+                RedirectStandardOutput = true,
+                RedirectStandardError = true
+            });
+
+            var errors = new StringBuilder();
+            server.ErrorDataReceived += (sender, e) => errors.AppendLine(e.Data);
+            server.BeginErrorReadLine();
+
+            var output = new StringBuilder();
+            string line;
+            while ((line = server.StandardOutput.ReadLine()) != null)
+            {
+                output.AppendLine(line);
+                if (line.StartsWith("Server state:"))
+                {
+                    var rest = server.StandardOutput;
+                    Task.Run(() => rest.ReadToEnd());
+                    return;
+                }
+            }
+
+            throw new InvalidOperationException("The server stopped before it reported its state: " + output + errors);
+        }
+
+        private static int FreePort()
+        {
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            var port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            return port;
+        }
+    }
+}
