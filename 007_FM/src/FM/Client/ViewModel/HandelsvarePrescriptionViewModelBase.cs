@@ -10,6 +10,7 @@ using FM.Client.ViewModel.HelperClasses.S19;
 using FM.Common.ClientServerApi;
 using FM.Common.DataModel;
 using FM.Common.DataModel.M30.V2013_10_08;
+using FM.Common.DataModel.Viewer;
 using FM.Common.DataModel.Warnings;
 using VALMEBEX.Client.Framework;
 
@@ -45,10 +46,24 @@ namespace FM.Client.ViewModel
         private Visibility saveAndCreateNewPrescriptionVisibility = Visibility.Visible;
         private VibItem oldPrescription;
         private bool isForNewTemplate;
+        private readonly Action<Guid?, Action<IResult<IEnumerable<ProductTreeNode>>>> getRootNodes;
+        private readonly Func<VibItem, ReseptHandelsvareViewer> getHandelsvare;
+        private readonly Func<string> title;
+        private readonly Func<string, string> editTemplateTitle;
+        private readonly Func<string> selectedNodeValidationMessage;
 
+        /// <param name="getRootNodes">The root nodes of this screen's product tree (for the context patient).</param>
+        /// <param name="getHandelsvare">The trade good of an old prescription (its name and instructions for use).</param>
         protected HandelsvarePrescriptionViewModelBase(IViewNavigator navigator, IVibService vibService, IProductTreeService productTreeService,
-            IMessageBoxPresenter messageBoxPresenter, IS50MedicationWarningsPresenter s50Presenter)
+            IMessageBoxPresenter messageBoxPresenter, IS50MedicationWarningsPresenter s50Presenter,
+            Action<Guid?, Action<IResult<IEnumerable<ProductTreeNode>>>> getRootNodes, Func<VibItem, ReseptHandelsvareViewer> getHandelsvare,
+            Func<string> title, Func<string, string> editTemplateTitle, Func<string> selectedNodeValidationMessage)
         {
+            this.getRootNodes = getRootNodes;
+            this.getHandelsvare = getHandelsvare;
+            this.title = title;
+            this.editTemplateTitle = editTemplateTitle;
+            this.selectedNodeValidationMessage = selectedNodeValidationMessage;
             this.navigator = navigator;
             this.vibService = vibService;
             ProductTreeService = productTreeService;
@@ -58,7 +73,10 @@ namespace FM.Client.ViewModel
 
         protected IProductTreeService ProductTreeService { get; private set; }
 
-        public abstract string Title { get; }
+        public string Title
+        {
+            get { return IsEditingTemplate ? editTemplateTitle(TemplateName) : title(); }
+        }
 
         /// <summary>
         /// Renewing with change: the old prescription is changed without being renewed.
@@ -244,21 +262,6 @@ namespace FM.Client.ViewModel
             get { return EditTemplateVisibility == Visibility.Visible; }
         }
 
-        /// <summary>
-        /// The root nodes of this screen's product tree (for the context patient).
-        /// </summary>
-        protected abstract void GetRootNodes(Guid? patientId, Action<IResult<IEnumerable<ProductTreeNode>>> callback);
-
-        /// <summary>
-        /// The name of the product of an old prescription.
-        /// </summary>
-        protected abstract string GetProductName(VibItem vibItem);
-
-        /// <summary>
-        /// The instructions for use of an old prescription.
-        /// </summary>
-        protected abstract string GetUsageInstructions(VibItem vibItem);
-
         public void InitializeAsNew()
         {
             oldPrescription = null;
@@ -283,8 +286,8 @@ namespace FM.Client.ViewModel
         {
             oldPrescription = vibItem;
             isForNewTemplate = false;
-            SelectedGroup = GetProductName(vibItem);
-            Instructions = GetUsageInstructions(vibItem);
+            SelectedGroup = getHandelsvare(vibItem).Name;
+            Instructions = getHandelsvare(vibItem).UsageInstructions;
             Comment = vibItem.Comment;
             DischargeDate = vibItem.DischargeDate;
             LoadRootNodes();
@@ -303,7 +306,7 @@ namespace FM.Client.ViewModel
         {
             if (!CanSave)
             {
-                messageBoxPresenter.ShowNotification(Title, SelectedNodeValidationMessage);
+                messageBoxPresenter.ShowNotification(Title, selectedNodeValidationMessage());
                 return;
             }
 
@@ -384,12 +387,10 @@ namespace FM.Client.ViewModel
             };
         }
 
-        protected abstract string SelectedNodeValidationMessage { get; }
-
         private void LoadRootNodes()
         {
             var patientId = Context != null && Context.Patient != null ? (Guid?)Context.Patient.Id : null;
-            GetRootNodes(patientId, result =>
+            getRootNodes(patientId, result =>
             {
                 var nodes = result != null && result.Successful && result.Value != null ? result.Value : Enumerable.Empty<ProductTreeNode>();
                 RootNodes = new ObservableCollection<ProductTreeNodeItem>(nodes.Where(x => x != null)

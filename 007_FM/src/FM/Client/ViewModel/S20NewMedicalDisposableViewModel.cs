@@ -1,10 +1,6 @@
-using System;
-using System.Collections.Generic;
 using FM.Client.Framework;
 using FM.Client.Model;
 using FM.Client.View.Presenters;
-using FM.Common.ClientServerApi;
-using FM.Common.DataModel;
 using FM.Common.DataModel.Viewer;
 using VALMEBEX.Client.Framework;
 
@@ -19,33 +15,12 @@ namespace FM.Client.ViewModel
     {
         public S20NewMedicalDisposableViewModel(IViewNavigator navigator, IVibService vibService, IProductTreeService productTreeService,
             IMessageBoxPresenter messageBoxPresenter, IS50MedicationWarningsPresenter s50Presenter)
-            : base(navigator, vibService, productTreeService, messageBoxPresenter, s50Presenter)
+            : base(navigator, vibService, productTreeService, messageBoxPresenter, s50Presenter,
+                productTreeService.GetMedicalDisposableRootNodes,
+                vibItem => new FibViewer(vibItem).HandelsvareViewer,
+                () => I18NProperties.Instance.S20Title, name => I18NProperties.Instance.S20EditTemplateTitle(name),
+                () => I18NProperties.Instance.S20ValidationErrorSelectedNode)
         {
-        }
-
-        public override string Title
-        {
-            get { return IsEditingTemplate ? I18N.S20EditTemplateTitle(TemplateName) : I18N.S20Title; }
-        }
-
-        protected override string SelectedNodeValidationMessage
-        {
-            get { return I18N.S20ValidationErrorSelectedNode; }
-        }
-
-        protected override void GetRootNodes(Guid? patientId, Action<IResult<IEnumerable<ProductTreeNode>>> callback)
-        {
-            ProductTreeService.GetMedicalDisposableRootNodes(patientId, callback);
-        }
-
-        protected override string GetProductName(VibItem vibItem)
-        {
-            return new FibViewer(vibItem).MedDisposableName;
-        }
-
-        protected override string GetUsageInstructions(VibItem vibItem)
-        {
-            return new FibViewer(vibItem).UsageInstructions;
         }
     }
 }
