@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Collections.ObjectModel;
 using System.Linq;
 using System.Windows;
 using FM.Client.Framework;
@@ -22,21 +21,11 @@ namespace FM.Client.ViewModel
     /// whether the user chose save and prescribe.
     /// </summary>
     [HelpContext(HelpContexts.ScreenS13)]
-    public class S13RegisterFreeTextMedicationViewModel : ContextAwareViewModelBase<S13RegisterFreeTextMedicationViewModel>, IPopupViewModel
+    public class S13RegisterFreeTextMedicationViewModel : OrganizationScopedRegistrationViewModelBase<S13RegisterFreeTextMedicationViewModel>
     {
-        private readonly IViewNavigator navigator;
         private readonly IFreeTextMedicationService freeTextMedicationService;
-        private readonly IOrganizationHierachyService organizationHierarchyService;
-        private readonly IFlattenOrganizationHierarchyTreeForCombobox flattener;
-        private readonly IMessageBoxPresenter messageBoxPresenter;
 
-        private bool isCheckedPersonalFreeText;
-        private bool isCheckedOrganizationFreeText;
-        private Tuple<Guid, string, string> selectedOrgItem;
-        private ObservableCollection<Tuple<Guid, string, string>> orgItems = new ObservableCollection<Tuple<Guid, string, string>>();
         private Visibility hierarchyVisibility = Visibility.Collapsed;
-        private Visibility scopeSettingsVisibility = Visibility.Visible;
-        private Visibility isPubliclyAvailableVisibility = Visibility.Visible;
         private string medicineName;
         private CV selectedAtc;
         private string strength;
@@ -49,26 +38,15 @@ namespace FM.Client.ViewModel
         public S13RegisterFreeTextMedicationViewModel(IViewNavigator navigator, IFreeTextMedicationService freeTextMedicationService,
             IOrganizationHierachyService organizationHierarchyService, IFlattenOrganizationHierarchyTreeForCombobox flattener,
             IMessageBoxPresenter messageBoxPresenter, ICodingSystems codingSystems)
+            : base(navigator, organizationHierarchyService, flattener, messageBoxPresenter,
+                nameof(IsCheckedPersonalFreeText), nameof(IsCheckedOrganizationFreeText))
         {
-            this.navigator = navigator;
             this.freeTextMedicationService = freeTextMedicationService;
-            this.organizationHierarchyService = organizationHierarchyService;
-            this.flattener = flattener;
-            this.messageBoxPresenter = messageBoxPresenter;
 
             Forms = ToItems(codingSystems.Form.All);
             AmountUnits = ToItems(codingSystems.PackageSizeUnit.All);
             StrengthUnits = ToItems(codingSystems.StrengthUnit.All);
             PrescriptionGroups = CodingSystems.PrescriptionGroup.All;
-
-            // The Save button asks CanSave again whenever a field changes.
-            PropertyChanged += (sender, args) =>
-            {
-                if (args.PropertyName != "CanSave")
-                {
-                    RaisePropertyChanged(() => CanSave);
-                }
-            };
 
             RuleFor(x => x.MedicineName)
                 .MustNotBeNullOrWhiteSpace()
@@ -91,7 +69,7 @@ namespace FM.Client.ViewModel
                 .WithMessage(I18N.S13ValidationErrorStrengthUnit);
         }
 
-        public string Title
+        public override string Title
         {
             get { return I18N.S13RegisternewFreeTextMedication; }
         }
@@ -101,14 +79,12 @@ namespace FM.Client.ViewModel
         /// </summary>
         public bool Vaccine { get; set; }
 
-        public bool AllowSaveAndPrescribe { get; set; }
 
         /// <summary>
         /// Only the personal scope is offered.
         /// </summary>
         public bool IsPersonalOnly { get; set; }
 
-        /// <summary>
         /// The free text is active (offered in searches); a new one is.
         /// </summary>
         public bool IsPubliclyAvailable { get; set; } = true;
@@ -123,7 +99,6 @@ namespace FM.Client.ViewModel
         /// </summary>
         public Guid MedicationId { get; private set; }
 
-        /// <summary>
         /// The user chose save and prescribe.
         /// </summary>
         public bool ShouldPrescribe { get; private set; }
@@ -243,53 +218,14 @@ namespace FM.Client.ViewModel
 
         public bool IsCheckedPersonalFreeText
         {
-            get { return isCheckedPersonalFreeText; }
-            set
-            {
-                isCheckedPersonalFreeText = value;
-                RaisePropertyChanged(() => IsCheckedPersonalFreeText);
-                if (value && IsCheckedOrganizationFreeText)
-                {
-                    IsCheckedOrganizationFreeText = false;
-                }
-            }
+            get { return IsCheckedPersonalScope; }
+            set { IsCheckedPersonalScope = value; }
         }
 
         public bool IsCheckedOrganizationFreeText
         {
-            get { return isCheckedOrganizationFreeText; }
-            set
-            {
-                isCheckedOrganizationFreeText = value;
-                RaisePropertyChanged(() => IsCheckedOrganizationFreeText);
-                if (value && IsCheckedPersonalFreeText)
-                {
-                    IsCheckedPersonalFreeText = false;
-                }
-            }
-        }
-
-        public ObservableCollection<Tuple<Guid, string, string>> OrgItems
-        {
-            get { return orgItems; }
-            set
-            {
-                orgItems = value;
-                RaisePropertyChanged(() => OrgItems);
-            }
-        }
-
-        /// <summary>
-        /// The organisation (id, indented name, name) the free text is kept for.
-        /// </summary>
-        public Tuple<Guid, string, string> SelectedOrgItem
-        {
-            get { return selectedOrgItem; }
-            set
-            {
-                selectedOrgItem = value;
-                RaisePropertyChanged(() => SelectedOrgItem);
-            }
+            get { return IsCheckedOrganizationScope; }
+            set { IsCheckedOrganizationScope = value; }
         }
 
         public Visibility HierarchyVisibility
@@ -299,26 +235,6 @@ namespace FM.Client.ViewModel
             {
                 hierarchyVisibility = value;
                 RaisePropertyChanged(() => HierarchyVisibility);
-            }
-        }
-
-        public Visibility ScopeSettingsVisibility
-        {
-            get { return scopeSettingsVisibility; }
-            set
-            {
-                scopeSettingsVisibility = value;
-                RaisePropertyChanged(() => ScopeSettingsVisibility);
-            }
-        }
-
-        public Visibility IsPubliclyAvailableVisibility
-        {
-            get { return isPubliclyAvailableVisibility; }
-            set
-            {
-                isPubliclyAvailableVisibility = value;
-                RaisePropertyChanged(() => IsPubliclyAvailableVisibility);
             }
         }
 
@@ -368,20 +284,10 @@ namespace FM.Client.ViewModel
                 return;
             }
 
-            organizationHierarchyService.GetBySubNode(nodeId.Value, result =>
-            {
-                if (result == null || !result.Successful || result.Value == null)
-                {
-                    return;
-                }
-
-                OrgItems = new ObservableCollection<Tuple<Guid, string, string>>(flattener.FlattenOld(result.Value));
-                var selectedId = SelectedOrgItem != null ? SelectedOrgItem.Item1 : nodeId.Value;
-                SelectedOrgItem = OrgItems.FirstOrDefault(x => x.Item1 == selectedId) ?? SelectedOrgItem;
-            });
+            LoadHierarchy(nodeId.Value);
         }
 
-        public bool CanSave
+        public override bool CanSave
         {
             get
             {
@@ -406,7 +312,7 @@ namespace FM.Client.ViewModel
         {
             MedicationId = Guid.Empty;
             ShouldPrescribe = false;
-            navigator.Close(this);
+            Navigator.Close(this);
         }
 
         /// <summary>
@@ -415,7 +321,6 @@ namespace FM.Client.ViewModel
         /// </summary>
         public FreeTextMedicationData GetFreeTextMedicationData()
         {
-            var user = Context != null ? Context.User : null;
             var personal = IsCheckedPersonalFreeText || IsPersonalOnly;
             return new FreeTextMedicationData
             {
@@ -442,39 +347,15 @@ namespace FM.Client.ViewModel
                 SimplifiedDosing = SimplifiedDosing,
                 Producer = Producer,
                 IsActive = IsPubliclyAvailable,
-                UserId = personal && user != null ? (Guid?)user.Id : (FreeTextMedication != null && !IsCheckedOrganizationFreeText ? FreeTextMedication.UserId : null),
-                OrganizationId = !personal && IsCheckedOrganizationFreeText && SelectedOrgItem != null
-                    ? (Guid?)SelectedOrgItem.Item1
-                    : (FreeTextMedication != null && !personal ? FreeTextMedication.OrganizationId : null)
+                UserId = GetScopeUserId(personal, FreeTextMedication != null ? FreeTextMedication.UserId : null),
+                OrganizationId = GetScopeOrganizationId(personal, FreeTextMedication != null ? FreeTextMedication.OrganizationId : null)
             };
         }
 
         private void SaveFreeText(bool prescribe)
         {
-            if (!CanSave)
-            {
-                return;
-            }
-
-            freeTextMedicationService.SaveFreeTextMedication(GetFreeTextMedicationData(), result =>
-            {
-                if (result != null && result.Successful)
-                {
-                    MedicationId = result.Value;
-                    ShouldPrescribe = prescribe;
-                    navigator.Close(this);
-                }
-                else
-                {
-                    messageBoxPresenter.ShowNotification(Title, I18N.S13UnableToSaveMedication);
-                }
-            });
-        }
-
-        private static bool IsEmptyOrNumber(string text)
-        {
-            double value;
-            return string.IsNullOrWhiteSpace(text) || double.TryParse(text.Replace(',', '.'), System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out value);
+            SaveAndClose<Guid>(prescribe, callback => freeTextMedicationService.SaveFreeTextMedication(GetFreeTextMedicationData(), callback),
+                id => MedicationId = id, I18N.S13UnableToSaveMedication);
         }
 
         private static IList<ComboBoxElementItem> ToItems(IEnumerable<CodedValue> codes)

@@ -24,14 +24,10 @@ namespace FM.Client.ViewModel
     /// S14 presenter what was saved, ShouldPrescribe whether the user chose save and prescribe.
     /// </summary>
     [HelpContext(HelpContexts.ScreenS14)]
-    public class S14RegisterMedicationPreparationViewModel : ContextAwareViewModelBase<S14RegisterMedicationPreparationViewModel>, IPopupViewModel
+    public class S14RegisterMedicationPreparationViewModel : OrganizationScopedRegistrationViewModelBase<S14RegisterMedicationPreparationViewModel>
     {
-        private readonly IViewNavigator navigator;
         private readonly IPreparationService preparationService;
         private readonly IS84EditPreparationIngredientPresenter s84Presenter;
-        private readonly IOrganizationHierachyService organizationHierarchyService;
-        private readonly IFlattenOrganizationHierarchyTreeForCombobox flattener;
-        private readonly IMessageBoxPresenter messageBoxPresenter;
 
         private bool isWriteEnabled = true;
         private string medicineName;
@@ -41,39 +37,25 @@ namespace FM.Client.ViewModel
         private CodedValue selectedForm;
         private CodedValue selectedPreparationType;
         private PreparationViewItem selectedItem;
-        private bool isCheckedPersonalPreparation;
-        private bool isCheckedOrganizationPreparation;
-        private Tuple<Guid, string, string> selectedOrgItem;
-        private ObservableCollection<Tuple<Guid, string, string>> orgItems = new ObservableCollection<Tuple<Guid, string, string>>();
-        private Visibility scopeSettingsVisibility = Visibility.Visible;
-        private Visibility isPubliclyAvailableVisibility = Visibility.Visible;
         private bool canSaveAndPrescribe = true;
 
         public S14RegisterMedicationPreparationViewModel(IViewNavigator navigator, IPreparationService preparationService,
             IS84EditPreparationIngredientPresenter s84Presenter, IOrganizationHierachyService organizationHierarchyService,
             IFlattenOrganizationHierarchyTreeForCombobox flattener, IMessageBoxPresenter messageBoxPresenter,
             ICodingSystems codingSystems, ICodingSystemService codingSystemService)
+            : base(navigator, organizationHierarchyService, flattener, messageBoxPresenter,
+                nameof(IsCheckedPersonalPreparation), nameof(IsCheckedOrganizationPreparation))
         {
-            this.navigator = navigator;
             this.preparationService = preparationService;
             this.s84Presenter = s84Presenter;
-            this.organizationHierarchyService = organizationHierarchyService;
-            this.flattener = flattener;
-            this.messageBoxPresenter = messageBoxPresenter;
+            AllowSaveAndPrescribe = true;
 
             Items = new ObservableCollection<PreparationViewItem>();
             Forms = codingSystems.Form.All ?? new List<CodedValue>();
             PackageUnits = codingSystems.PackageSizeUnit.All ?? new List<CodedValue>();
             PreparationTypes = LoadPreparationTypes(codingSystemService);
 
-            // The Save button asks CanSave again whenever a field or the ingredient list changes.
-            PropertyChanged += (sender, args) =>
-            {
-                if (args.PropertyName != "CanSave")
-                {
-                    RaisePropertyChanged(() => CanSave);
-                }
-            };
+            // The Save button asks CanSave again whenever the ingredient list changes.
             Items.CollectionChanged += (sender, args) => RaisePropertyChanged(() => CanSave);
 
             RuleFor(x => x.MedicineName)
@@ -84,7 +66,7 @@ namespace FM.Client.ViewModel
                 .WithMessage(I18N.S14ValidNumbersOnly);
         }
 
-        public string Title
+        public override string Title
         {
             get { return IsWriteEnabled ? I18N.S14RegisterMedicationPreparation : I18N.S14ReadOnlyTitle(MedicineName); }
         }
@@ -118,8 +100,6 @@ namespace FM.Client.ViewModel
         /// </summary>
         public bool ForceNewName { get; set; }
 
-        public bool AllowSaveAndPrescribe { get; set; } = true;
-
         public bool CanSaveAndPrescribe
         {
             get { return canSaveAndPrescribe; }
@@ -130,7 +110,6 @@ namespace FM.Client.ViewModel
             }
         }
 
-        /// <summary>
         /// The preparation is active (offered in searches); a new one is.
         /// </summary>
         public bool IsPubliclyAvailable { get; set; } = true;
@@ -141,8 +120,6 @@ namespace FM.Client.ViewModel
         /// The id of the saved preparation; null while nothing was saved.
         /// </summary>
         public Guid? PreparationId { get; private set; }
-
-        public bool ShouldPrescribe { get; private set; }
 
         public IList<CodedValue> PreparationTypes { get; private set; }
 
@@ -226,70 +203,14 @@ namespace FM.Client.ViewModel
 
         public bool IsCheckedPersonalPreparation
         {
-            get { return isCheckedPersonalPreparation; }
-            set
-            {
-                isCheckedPersonalPreparation = value;
-                RaisePropertyChanged(() => IsCheckedPersonalPreparation);
-                if (value && IsCheckedOrganizationPreparation)
-                {
-                    IsCheckedOrganizationPreparation = false;
-                }
-            }
+            get { return IsCheckedPersonalScope; }
+            set { IsCheckedPersonalScope = value; }
         }
 
         public bool IsCheckedOrganizationPreparation
         {
-            get { return isCheckedOrganizationPreparation; }
-            set
-            {
-                isCheckedOrganizationPreparation = value;
-                RaisePropertyChanged(() => IsCheckedOrganizationPreparation);
-                if (value && IsCheckedPersonalPreparation)
-                {
-                    IsCheckedPersonalPreparation = false;
-                }
-            }
-        }
-
-        public ObservableCollection<Tuple<Guid, string, string>> OrgItems
-        {
-            get { return orgItems; }
-            set
-            {
-                orgItems = value;
-                RaisePropertyChanged(() => OrgItems);
-            }
-        }
-
-        public Tuple<Guid, string, string> SelectedOrgItem
-        {
-            get { return selectedOrgItem; }
-            set
-            {
-                selectedOrgItem = value;
-                RaisePropertyChanged(() => SelectedOrgItem);
-            }
-        }
-
-        public Visibility ScopeSettingsVisibility
-        {
-            get { return scopeSettingsVisibility; }
-            set
-            {
-                scopeSettingsVisibility = value;
-                RaisePropertyChanged(() => ScopeSettingsVisibility);
-            }
-        }
-
-        public Visibility IsPubliclyAvailableVisibility
-        {
-            get { return isPubliclyAvailableVisibility; }
-            set
-            {
-                isPubliclyAvailableVisibility = value;
-                RaisePropertyChanged(() => IsPubliclyAvailableVisibility);
-            }
+            get { return IsCheckedOrganizationScope; }
+            set { IsCheckedOrganizationScope = value; }
         }
 
         /// <summary>
@@ -361,17 +282,7 @@ namespace FM.Client.ViewModel
         /// </summary>
         public void AccessFromAdministration(Guid organizationNodeId)
         {
-            organizationHierarchyService.GetBySubNode(organizationNodeId, result =>
-            {
-                if (result == null || !result.Successful || result.Value == null)
-                {
-                    return;
-                }
-
-                OrgItems = new ObservableCollection<Tuple<Guid, string, string>>(flattener.FlattenOld(result.Value));
-                var selectedId = SelectedOrgItem != null ? SelectedOrgItem.Item1 : organizationNodeId;
-                SelectedOrgItem = OrgItems.FirstOrDefault(x => x.Item1 == selectedId) ?? SelectedOrgItem;
-            });
+            LoadHierarchy(organizationNodeId);
         }
 
         public void AddItem()
@@ -413,7 +324,7 @@ namespace FM.Client.ViewModel
             SelectedItem = Items.FirstOrDefault();
         }
 
-        public bool CanSave
+        public override bool CanSave
         {
             get
             {
@@ -437,7 +348,7 @@ namespace FM.Client.ViewModel
         {
             PreparationId = null;
             ShouldPrescribe = false;
-            navigator.Close(this);
+            Navigator.Close(this);
         }
 
         /// <summary>
@@ -446,7 +357,6 @@ namespace FM.Client.ViewModel
         /// </summary>
         public Preparation GetPreparation()
         {
-            var user = Context != null ? Context.User : null;
             var personal = IsCheckedPersonalPreparation || IsForPersonalOnly;
             var keepId = Preparation != null && !Preparation.IsPrescriptionCopy;
             return new Preparation
@@ -461,34 +371,16 @@ namespace FM.Client.ViewModel
                 Active = IsPubliclyAvailable,
                 NameIncludesAmountOrStrength = Preparation != null && Preparation.NameIncludesAmountOrStrength,
                 NameIncludesIngredients = Preparation != null && Preparation.NameIncludesIngredients,
-                UserId = personal && user != null ? (Guid?)user.Id : (keepId && !IsCheckedOrganizationPreparation ? Preparation.UserId : null),
-                OrganizationId = !personal && IsCheckedOrganizationPreparation && SelectedOrgItem != null
-                    ? (Guid?)SelectedOrgItem.Item1
-                    : (keepId && !personal ? Preparation.OrganizationId : null),
+                UserId = GetScopeUserId(personal, keepId ? Preparation.UserId : null),
+                OrganizationId = GetScopeOrganizationId(personal, keepId ? Preparation.OrganizationId : null),
                 Items = Items.Select(x => x.Item).ToList()
             };
         }
 
         private void SavePreparation(bool prescribe)
         {
-            if (!CanSave)
-            {
-                return;
-            }
-
-            preparationService.SavePreparation(GetPreparation(), result =>
-            {
-                if (result != null && result.Successful)
-                {
-                    PreparationId = result.Value;
-                    ShouldPrescribe = prescribe;
-                    navigator.Close(this);
-                }
-                else
-                {
-                    messageBoxPresenter.ShowNotification(Title, I18N.S14UnableToSavePreparation);
-                }
-            });
+            SaveAndClose<Guid>(prescribe, callback => preparationService.SavePreparation(GetPreparation(), callback),
+                id => PreparationId = id, I18N.S14UnableToSavePreparation);
         }
 
         private PreparationViewItem AddViewItem(PreparationViewItem item)
@@ -511,17 +403,6 @@ namespace FM.Client.ViewModel
                 item.PackageSize = ParseNumber(PackageSize);
                 item.PackageUnit = PackageUnit;
             }
-        }
-
-        private static double? ParseNumber(string text)
-        {
-            double value;
-            if (string.IsNullOrWhiteSpace(text))
-            {
-                return null;
-            }
-
-            return double.TryParse(text.Trim().Replace(',', '.'), NumberStyles.Float, CultureInfo.InvariantCulture, out value) ? (double?)value : null;
         }
 
         private static CodedValue FindCode(IList<CodedValue> codes, CodedValue code)
