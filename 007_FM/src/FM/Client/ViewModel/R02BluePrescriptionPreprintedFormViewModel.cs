@@ -1,7 +1,4 @@
-using System.Collections.ObjectModel;
 using System.Windows;
-using System.Windows.Documents;
-using FM.Client.Framework;
 using FM.Common.ClientServerApi.Printing;
 
 namespace FM.Client.ViewModel
@@ -11,44 +8,14 @@ namespace FM.Client.ViewModel
 	/// set through Report, and Shift moves the print to line up with the form (set by PrintReseptQueue
 	/// from the printer configuration).
 	/// </summary>
-	public class R02BluePrescriptionPreprintedFormViewModel : ViewModelBase<R02BluePrescriptionPreprintedFormViewModel>, IReportViewModel
+	public class R02BluePrescriptionPreprintedFormViewModel : BluePrescriptionReportViewModelBase<R02BluePrescriptionPreprintedFormViewModel, BlaReseptPrePrintedReport>
 	{
-		private IDocumentPaginatorSource document;
-
-		private ObservableCollection<BlaReseptPrePrintedReport> items;
-
-		private Visibility faxheadervisible;
-
 		private Vector shift;
 
-		public IDocumentPaginatorSource Document
+		// On the pre-printed form a missing fax header takes no space (as R04).
+		public R02BluePrescriptionPreprintedFormViewModel()
+			: base(Visibility.Collapsed)
 		{
-			get { return document; }
-			set
-			{
-				document = value;
-				RaisePropertyChanged("Document");
-			}
-		}
-
-		public ObservableCollection<BlaReseptPrePrintedReport> Items
-		{
-			get { return items; }
-			set
-			{
-				items = value;
-				RaisePropertyChanged("Items");
-			}
-		}
-
-		public Visibility FaxHeaderVisible
-		{
-			get { return faxheadervisible; }
-			set
-			{
-				faxheadervisible = value;
-				RaisePropertyChanged("FaxHeaderVisible");
-			}
 		}
 
 		/// <summary>
@@ -61,24 +28,6 @@ namespace FM.Client.ViewModel
 			{
 				shift = value;
 				RaisePropertyChanged("Shift");
-			}
-		}
-
-		public BlaReseptPrePrintedReport Report
-		{
-			get
-			{
-				// Null until a report is set.
-				return (Items != null && Items.Count > 0) ? Items[0] : null;
-			}
-			set
-			{
-				Items = new ObservableCollection<BlaReseptPrePrintedReport>
-				{
-					value
-				};
-				// On the pre-printed form a missing fax header takes no space (as R04).
-				FaxHeaderVisible = (string.IsNullOrWhiteSpace(value.FaxReseptHeader) ? Visibility.Collapsed : Visibility.Visible);
 			}
 		}
 	}

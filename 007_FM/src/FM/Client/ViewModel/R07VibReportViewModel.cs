@@ -1,9 +1,6 @@
 using System.Collections.Generic;
-using System.Collections.ObjectModel;
 using System.Linq;
 using System.Windows;
-using System.Windows.Documents;
-using FM.Client.Framework;
 using FM.Common.ClientServerApi.Printing;
 
 namespace FM.Client.ViewModel
@@ -13,7 +10,7 @@ namespace FM.Client.ViewModel
     /// the FENBENOR variant). The card is the single element of Items; the view's converters number
     /// the prescriptions' reference numbers from referenceNumbers.
     /// </summary>
-    public class R07VibReportViewModel : ViewModelBase<R07VibReportViewModel>, IReportViewModel
+    public class R07VibReportViewModel : ReportViewModelBase<R07VibReportViewModel, object>
     {
         /// <summary>
         /// Distinct, non-empty reference numbers of the card's LIB, NIB and FIB prescriptions, in that
@@ -21,13 +18,11 @@ namespace FM.Client.ViewModel
         /// </summary>
         public readonly IList<string> referenceNumbers = new List<string>();
 
-        private IDocumentPaginatorSource document;
-        private ObservableCollection<object> items;
         private Vector shift;
 
         public MedicationCard Report
         {
-            get { return Items != null && Items.Count > 0 ? (MedicationCard)Items[0] : null; }
+            get { return (MedicationCard)SingleItem; }
             set
             {
                 var reference = value.Lib.Union(value.Nib).Union(value.Fib)
@@ -39,27 +34,7 @@ namespace FM.Client.ViewModel
                 {
                     referenceNumbers.Add(item);
                 }
-                Items = new ObservableCollection<object> { value };
-            }
-        }
-
-        public IDocumentPaginatorSource Document
-        {
-            get { return document; }
-            set
-            {
-                document = value;
-                RaisePropertyChanged("Document");
-            }
-        }
-
-        public ObservableCollection<object> Items
-        {
-            get { return items; }
-            set
-            {
-                items = value;
-                RaisePropertyChanged("Items");
+                SingleItem = value;
             }
         }
 

@@ -1,6 +1,4 @@
-using System.Collections.ObjectModel;
-using System.Windows.Documents;
-using FM.Client.Framework;
+using FM.Client.ViewModel;
 using FM.Common.ClientServerApi.Printing;
 
 namespace VALMEBEX.Client.ViewModel
@@ -9,35 +7,12 @@ namespace VALMEBEX.Client.ViewModel
     /// Print model of the copy of the prescriptions sent today (R08), which the print service hands
     /// over as a medication card; the card is the single element of Items.
     /// </summary>
-    public class R08PrescriptionCopyViewModel : ViewModelBase<R08PrescriptionCopyViewModel>, IReportViewModel
+    public class R08PrescriptionCopyViewModel : ReportViewModelBase<R08PrescriptionCopyViewModel, object>
     {
-        private IDocumentPaginatorSource document;
-        private ObservableCollection<object> items;
-
-        public IDocumentPaginatorSource Document
-        {
-            get { return document; }
-            set
-            {
-                document = value;
-                RaisePropertyChanged("Document");
-            }
-        }
-
-        public ObservableCollection<object> Items
-        {
-            get { return items; }
-            set
-            {
-                items = value;
-                RaisePropertyChanged("Items");
-            }
-        }
-
         public MedicationCard Report
         {
-            get { return (Items != null && Items.Count > 0) ? (MedicationCard)Items[0] : null; }
-            set { Items = new ObservableCollection<object> { value }; }
+            get { return (MedicationCard)SingleItem; }
+            set { SingleItem = value; }
         }
     }
 }
