@@ -169,7 +169,7 @@ namespace FM.Client.ViewModel
 
 			Title = I18N.S33TitleDefault;
 			CanUpdateFest = false;
-			TimeOfDayItems = GetTimeCombo();
+			TimeOfDayItems = S63OrganizationUpdateViewModel.GetTimeCombo();
 			UpdateProgressState = DataProgressState.Ok;
 
 			dispatcherTimer = new DispatcherTimer();
@@ -334,17 +334,6 @@ namespace FM.Client.ViewModel
 				return null;
 			}
 			return TimeOfDayItems.LastOrDefault(x => x.Time <= time.Value) ?? TimeOfDayItems.First();
-		}
-
-		private static IList<TimeComboboxItem> GetTimeCombo()
-		{
-			var timeList = new List<TimeComboboxItem>();
-			for (int i = 0; i < 24; i++)
-			{
-				var timeOfDay = new TimeSpan(i, 0, 0);
-				timeList.Add(new TimeComboboxItem(timeOfDay.ToString(@"hh\:mm"), timeOfDay));
-			}
-			return timeList;
 		}
 	}
 }

@@ -228,7 +228,7 @@ namespace FM.Client.ViewModel
             organizationUpdateService.GetCurrentUpdateProgress(GetCurrentUpdateProgressCallback);
         }
 
-		private IList<TimeComboboxItem> GetTimeCombo()
+		internal static IList<TimeComboboxItem> GetTimeCombo()
 		{
 			var timeList = new List<TimeComboboxItem>();
 			for (int i = 0; i < 24; i++)
