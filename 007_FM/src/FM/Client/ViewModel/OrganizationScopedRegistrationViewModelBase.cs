@@ -123,15 +123,7 @@ namespace FM.Client.ViewModel
         protected bool IsCheckedPersonalScope
         {
             get { return isCheckedPersonalScope; }
-            set
-            {
-                isCheckedPersonalScope = value;
-                RaisePropertyChanged(personalScopeName);
-                if (value && IsCheckedOrganizationScope)
-                {
-                    IsCheckedOrganizationScope = false;
-                }
-            }
+            set { CheckScope(true, value); }
         }
 
         /// <summary>
@@ -140,15 +132,7 @@ namespace FM.Client.ViewModel
         protected bool IsCheckedOrganizationScope
         {
             get { return isCheckedOrganizationScope; }
-            set
-            {
-                isCheckedOrganizationScope = value;
-                RaisePropertyChanged(organizationScopeName);
-                if (value && IsCheckedPersonalScope)
-                {
-                    IsCheckedPersonalScope = false;
-                }
-            }
+            set { CheckScope(false, value); }
         }
 
         /// <summary>
@@ -215,6 +199,24 @@ namespace FM.Client.ViewModel
                     messageBoxPresenter.ShowNotification(Title, failureMessage);
                 }
             });
+        }
+
+        private void CheckScope(bool personal, bool value)
+        {
+            if (personal)
+            {
+                isCheckedPersonalScope = value;
+            }
+            else
+            {
+                isCheckedOrganizationScope = value;
+            }
+
+            RaisePropertyChanged(personal ? personalScopeName : organizationScopeName);
+            if (value && (personal ? IsCheckedOrganizationScope : IsCheckedPersonalScope))
+            {
+                CheckScope(!personal, false);
+            }
         }
 
         /// <summary>
