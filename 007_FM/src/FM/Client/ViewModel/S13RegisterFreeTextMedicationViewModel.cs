@@ -79,15 +79,10 @@ namespace FM.Client.ViewModel
         /// </summary>
         public bool Vaccine { get; set; }
 
-
         /// <summary>
         /// Only the personal scope is offered.
         /// </summary>
         public bool IsPersonalOnly { get; set; }
-
-        /// The free text is active (offered in searches); a new one is.
-        /// </summary>
-        public bool IsPubliclyAvailable { get; set; } = true;
 
         /// <summary>
         /// The user may keep the free text as his own.
@@ -98,10 +93,6 @@ namespace FM.Client.ViewModel
         /// The id of the saved free text; Guid.Empty while nothing was saved.
         /// </summary>
         public Guid MedicationId { get; private set; }
-
-        /// The user chose save and prescribe.
-        /// </summary>
-        public bool ShouldPrescribe { get; private set; }
 
         /// <summary>
         /// The stored free text being changed (InitializeByExisting).

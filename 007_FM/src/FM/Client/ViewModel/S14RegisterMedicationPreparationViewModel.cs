@@ -110,10 +110,6 @@ namespace FM.Client.ViewModel
             }
         }
 
-        /// The preparation is active (offered in searches); a new one is.
-        /// </summary>
-        public bool IsPubliclyAvailable { get; set; } = true;
-
         public bool IsForPersonalOnly { get; set; }
 
         /// <summary>
