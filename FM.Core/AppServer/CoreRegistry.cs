@@ -46,8 +46,13 @@ namespace FM.Core.AppServer
             ForSingletonOf<IApplicationServer>().Use<ApplicationServer>();
             ForSingletonOf<IResolveHostName>().Use<ResolveHostName>();
             For<Alvitia.DoseConverter.IDoseConverter>().Use<Alvitia.DoseConverter.DoseConverter>();
-            // One export at a time, whose progress later calls read.
+            // One export and one database merge (or its check) at a time, whose progress later calls read; the report
+            // caches keep the reports and the threads generating them for later calls.
             ForSingletonOf<FM.Core.Businesslogic.Export.IExportTaskManager>().Use<FM.Core.Businesslogic.Export.ExportTaskManager>();
+            ForSingletonOf<FM.Core.Businesslogic.DatabaseMerge.IDatabaseMergeCheckManager>().Use<FM.Core.Businesslogic.DatabaseMerge.DatabaseMergeCheckManager>();
+            ForSingletonOf<FM.Core.Businesslogic.DatabaseMerge.IDatabaseMergeManager>().Use<FM.Core.Businesslogic.DatabaseMerge.DatabaseMergeManager>();
+            ForSingletonOf<FM.Core.AppServer.DynamicReports.IDynamicReportCache>().Use<FM.Core.AppServer.DynamicReports.DynamicReportCache>();
+            ForSingletonOf<FM.Core.AppServer.DynamicReports.ICancellationReportCache>().Use<FM.Core.AppServer.DynamicReports.CancellationReportCache>();
             For<VALMEBEX.Common.DataModel.Warnings.IConstructMedicationWarnings>().Use<VALMEBEX.Common.DataModel.Warnings.MedicationWarningProvider>();
 
             // The TIB's messages are kept in SQL Server; each change of their state also updates the
