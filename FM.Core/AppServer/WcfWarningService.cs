@@ -168,7 +168,7 @@ namespace FM.Core.AppServer
                 vibItemRepository.LoadActiveAndFutureStoppedAndPendingRecallVibItemInfoForPatient(patientId).OfType<LibItemInfo>().ToList());
             var virkestoffs = ToVirkestoffs(GetOppfVirkestoffs(legemiddel));
             var warnings = Check(patientId, InteractionMedication.InteractionMedicationType.Medication, legemiddel.Id, related.Item2?.HistoryGroupId, legemiddel.NavnFormStyrke, legemiddel.Atc,
-                legemiddel is LegemiddelMerkevare ? new List<LegemiddelMerkevare> { (LegemiddelMerkevare)legemiddel } : new List<LegemiddelMerkevare>(), virkestoffs, currentMedications);
+                MerkevaresOf(legemiddel), virkestoffs, currentMedications);
             IList<string> atcCodes = string.IsNullOrWhiteSpace(legemiddel.Atc) ? new List<string>() : new List<string> { legemiddel.Atc };
             return new Tuple<MedicationWarnings, string, IList<string>>(warnings, legemiddel.NavnFormStyrke, atcCodes);
         }
