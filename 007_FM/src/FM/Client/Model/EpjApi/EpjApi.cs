@@ -188,32 +188,31 @@ namespace FM.Client.Model.EpjApi
         {
             using (new RequestScope())
             {
-                var scopedUser = serviceLocator.Get<IEpjApiUserContext>();
-                if (loginInfo != null)
-                {
-                    scopedUser.SetCredentials(loginInfo.BrukerNavn, loginInfo.Passord);
-                    var institution = GetInstitution(loginInfo);
-                    if (institution != null)
-                    {
-                        scopedUser.SetInstitution(institution.InstitutionId);
-                    }
-                }
+                SetCredentials(serviceLocator.Get<IEpjApiUserContext>(), loginInfo);
                 return call(serviceLocator.Get<IWcfNewEpjApiService>());
             }
         }
 
         private AuthenticatedUserInformation SignIn(LoginInfo loginInfo)
         {
+            SetCredentials(userContext, loginInfo);
+            return userService.GetAuthenticatedUser();
+        }
+
+        /// <summary>
+        /// Gives a user context the EPJ user's credentials and institution.
+        /// </summary>
+        private void SetCredentials(IUserContext context, LoginInfo loginInfo)
+        {
             if (loginInfo != null)
             {
-                userContext.SetCredentials(loginInfo.BrukerNavn, loginInfo.Passord);
+                context.SetCredentials(loginInfo.BrukerNavn, loginInfo.Passord);
                 var institution = GetInstitution(loginInfo);
                 if (institution != null)
                 {
-                    userContext.SetInstitution(institution.InstitutionId);
+                    context.SetInstitution(institution.InstitutionId);
                 }
             }
-            return userService.GetAuthenticatedUser();
         }
 
         private Institution GetInstitution(LoginInfo loginInfo)
