@@ -147,6 +147,14 @@ namespace FM.Common.Framework
 				return baseAddress;
 			}
 
+			return new UriBuilder(baseAddress) { Port = baseAddress.Port + 1 + ServiceContracts.Value.IndexOf(contract) }.Uri;
+		}
+
+		/// <summary>
+		/// The service contracts of FM.Common by full name, read from the assembly once for all hosts and clients.
+		/// </summary>
+		private static readonly Lazy<List<Type>> ServiceContracts = new Lazy<List<Type>>(() =>
+		{
 			Type[] types;
 			try
 			{
@@ -157,9 +165,8 @@ namespace FM.Common.Framework
 				types = e.Types.Where(type => type != null).ToArray();
 			}
 
-			var contracts = types.Where(type => type.IsInterface && type.IsDefined(typeof(ServiceContractAttribute), false)).OrderBy(type => type.FullName, StringComparer.Ordinal).ToList();
-			return new UriBuilder(baseAddress) { Port = baseAddress.Port + 1 + contracts.IndexOf(contract) }.Uri;
-		}
+			return types.Where(type => type.IsInterface && type.IsDefined(typeof(ServiceContractAttribute), false)).OrderBy(type => type.FullName, StringComparer.Ordinal).ToList();
+		});
 
 		/// <summary>
 		/// Whether aborting a client channel also aborts the channel factory it came from (Mono's
