@@ -1010,21 +1010,9 @@ namespace FM.Client.ViewModel
 
             if (calculateAmount && UseIsCourse && StopDate.HasValue && !AmountChanged && !NumberOfPackagesChanged)
             {
-                var start = TreatmentStartDate ?? clock.Today;
-                int? amount = null;
                 if (encoding != null)
                 {
-                    amount = byPackages
-                        ? amountAndLastUntilCalculator.CalculateAmountToPrescribe(start, StopDate, encoding, S15PrescribableItem.PackageInfo, ReIteration, galenicForm, doseUnit)
-                        : amountAndLastUntilCalculator.CalculateAmountToPrescribe(start, StopDate, encoding, galenicForm, doseUnit, ReIteration, SelectedMedication != null ? SelectedMedication.Description : null);
-                }
-
-                if (amount.HasValue && amount.Value > 0)
-                {
-                    blockCalculations = true;
-                    if (byPackages) AntallSelected = amount.Value; else MengdeSelected = amount.Value;
-                    blockCalculations = false;
-                    UpdateAmountTexts();
+                    SetAmountLastingUntil(StopDate, encoding, galenicForm, doseUnit, byPackages);
                 }
             }
 
@@ -1190,11 +1178,20 @@ namespace FM.Client.ViewModel
                 return;
             }
 
-            var byPackages = PakningVisible == Visibility.Visible;
+            SetAmountLastingUntil(EstimatedEndDate, encoding, S15PrescribableItem.LegemiddelformKort, S15PrescribableItem.DoseUnit, PakningVisible == Visibility.Visible);
+        }
+
+        /// <summary>
+        /// Sets the amount (number of packages, or amount in the chosen unit) that lasts from the
+        /// treatment start (or today) until the given date with the kortdose, without running the
+        /// calculations again.
+        /// </summary>
+        private void SetAmountLastingUntil(DateTime? until, ShortDoseEncoding encoding, CodedValue galenicForm, CodedValue doseUnit, bool byPackages)
+        {
             var start = TreatmentStartDate ?? clock.Today;
             var amount = byPackages
-                ? amountAndLastUntilCalculator.CalculateAmountToPrescribe(start, EstimatedEndDate, encoding, S15PrescribableItem.PackageInfo, ReIteration, S15PrescribableItem.LegemiddelformKort, S15PrescribableItem.DoseUnit)
-                : amountAndLastUntilCalculator.CalculateAmountToPrescribe(start, EstimatedEndDate, encoding, S15PrescribableItem.LegemiddelformKort, S15PrescribableItem.DoseUnit, ReIteration, SelectedMedication != null ? SelectedMedication.Description : null);
+                ? amountAndLastUntilCalculator.CalculateAmountToPrescribe(start, until, encoding, S15PrescribableItem.PackageInfo, ReIteration, galenicForm, doseUnit)
+                : amountAndLastUntilCalculator.CalculateAmountToPrescribe(start, until, encoding, galenicForm, doseUnit, ReIteration, SelectedMedication != null ? SelectedMedication.Description : null);
 
             if (amount.HasValue && amount.Value > 0)
             {
