@@ -707,15 +707,7 @@ namespace FM.Client.ViewModel
         private void LoadSelectedItemDetails()
         {
             var item = SelectedItem;
-            if (item == null || SideBoxesVisibility != Visibility.Visible)
-            {
-                Conditions = new List<Vilkar>();
-                Reimbursements = new List<Refusjonsgruppe>();
-                SelectedItemDetails = null;
-                return;
-            }
-
-            if (IsSubstanceHit(item.Item))
+            if (item == null || SideBoxesVisibility != Visibility.Visible || IsSubstanceHit(item.Item))
             {
                 Conditions = new List<Vilkar>();
                 Reimbursements = new List<Refusjonsgruppe>();
