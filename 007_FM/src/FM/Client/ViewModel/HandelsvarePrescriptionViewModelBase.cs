@@ -286,8 +286,9 @@ namespace FM.Client.ViewModel
         {
             oldPrescription = vibItem;
             isForNewTemplate = false;
-            SelectedGroup = getHandelsvare(vibItem).Name;
-            Instructions = getHandelsvare(vibItem).UsageInstructions;
+            var handelsvare = getHandelsvare(vibItem);
+            SelectedGroup = handelsvare.Name;
+            Instructions = handelsvare.UsageInstructions;
             Comment = vibItem.Comment;
             DischargeDate = vibItem.DischargeDate;
             LoadRootNodes();
