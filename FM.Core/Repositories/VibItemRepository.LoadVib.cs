@@ -175,34 +175,20 @@ namespace FM.Core.Repositories
                 .AsQueryable();
         }
 
-        private M25DatesInfo GetM25Dates(TreatmentEntity treatment, IDictionary<Guid, M25DatesInfo> cache = null)
+        private M25DatesInfo GetM25Dates(TreatmentEntity treatment, IDictionary<Guid, M25DatesInfo> cache)
         {
             if (treatment == null)
                 return new M25DatesInfo();
-            M25DatesInfo dates;
-            if (cache == null || !cache.TryGetValue(treatment.PatientId, out dates))
-            {
-                dates = m25Repository.GetLastReceivedM25Dates(treatment.PatientId);
-                if (cache != null)
-                    cache[treatment.PatientId] = dates;
-            }
+            if (!cache.TryGetValue(treatment.PatientId, out var dates))
+                cache[treatment.PatientId] = dates = m25Repository.GetLastReceivedM25Dates(treatment.PatientId);
             return dates;
         }
 
-        private VibItem ConvertVibItemRow(FmDataContext db, VibItemRow row, IDictionary<Guid, M25DatesInfo> m25Cache = null, bool loadPrescriptionMessages = true)
-        {
-            if (row == null)
-                return null;
-            var m25Dates = GetM25Dates(row.Item6, m25Cache);
-            return ConvertToVibItem(row.Item1, row.Item2, row.Item3, row.Item4, row.Item5, row.Item6, row.Item7, loadPrescriptionMessages, db.ObjectTrackingEnabled,
-                m25Dates.LastM251Date, m25Dates.LastM253Date, false,
-                HasOtherHeadTreatment(db, clock, row.Item6, row.Item1, row.Item2), GetHistoryRfIdsForVibItem(db, row.Item6?.Id));
-        }
-
+        /// <summary>The rows as VibItems (ConvertRow); each patient's M25 dates are read once.</summary>
         private IList<VibItem> ConvertVibItemRows(FmDataContext db, IQueryable<VibItemRow> rows)
         {
             var m25Cache = new Dictionary<Guid, M25DatesInfo>();
-            return rows.ToList().Select(row => ConvertVibItemRow(db, row, m25Cache)).ToList();
+            return rows.ToList().Select(row => ConvertRow(db, row, GetM25Dates(row.Item6, m25Cache), false, true)).ToList();
         }
 
         /// <summary>
@@ -224,7 +210,7 @@ namespace FM.Core.Repositories
                 .Where(v => v.IsActive && v.PrescriptionEntity.TreatmentId == historyGroupId && (v.PrescriptionEntity.IsDeleted == null || v.PrescriptionEntity.IsDeleted == false))
                 .Where(activeVersionFilter)
                 .OrderByDescending(v => v.Created)).FirstOrDefault();
-            return ConvertVibItemRow(db, row);
+            return ConvertRow(db, row);
         }
 
         /// <summary>
@@ -250,7 +236,7 @@ namespace FM.Core.Repositories
             if (string.IsNullOrWhiteSpace(rfId))
                 return null;
             var db = dataContextProvider.GetNewDataContext();
-            return ConvertVibItemRow(db, QueryVibItemByMessageId(db, rfId, includeDeleted, includeDiscarded, includeRemoved).FirstOrDefault());
+            return ConvertRow(db, QueryVibItemByMessageId(db, rfId, includeDeleted, includeDiscarded, includeRemoved).FirstOrDefault());
         }
 
         public VibItem LoadVibItemByNewReseptId(string reseptId)
@@ -258,7 +244,7 @@ namespace FM.Core.Repositories
             if (string.IsNullOrWhiteSpace(reseptId))
                 return null;
             var db = dataContextProvider.GetNewDataContext();
-            return ConvertVibItemRow(db, QueryVibItemByNewReseptId(db, reseptId).FirstOrDefault());
+            return ConvertRow(db, QueryVibItemByNewReseptId(db, reseptId).FirstOrDefault());
         }
 
         public VibItem LoadVibItemForSigningById(Guid id)
@@ -266,7 +252,7 @@ namespace FM.Core.Repositories
             if (id == Guid.Empty)
                 return null;
             var db = dataContextProvider.GetNewDataContext();
-            return ConvertVibItemRow(db, QueryVibItemForSigningById(db, id));
+            return ConvertRow(db, QueryVibItemForSigningById(db, id));
         }
 
         /// <summary>
@@ -289,7 +275,7 @@ namespace FM.Core.Repositories
                 var inactiveInRf = testForInactiveInRf &&
                                    (version.CurrentState == VibItemStates.RecalledRf.V || version.CurrentState == VibItemStates.NotInRf.V);
                 if (!VersionIsDraft(version, skipRecallDraftTest) && !inactiveInRf)
-                    return ConvertVibItemRow(db, QueryVibItemRows(db, db.PrescriptionVersionEntities.Where(v => v.Id == version.Id)).FirstOrDefault());
+                    return ConvertRow(db, QueryVibItemRows(db, db.PrescriptionVersionEntities.Where(v => v.Id == version.Id)).FirstOrDefault());
 
                 currentId = version.PrescriptionEntity.LastVibItemId;
             }
@@ -317,7 +303,7 @@ namespace FM.Core.Repositories
             var previousId = QueryPreviousItemIfStillHeadAndInVib(db, id ?? Guid.Empty, externalId, string.IsNullOrWhiteSpace(rfId) ? null : rfId, patientId.Value);
             if (previousId == Guid.Empty)
                 return null;
-            return ConvertVibItemRow(db, QueryVibItemRows(db, db.PrescriptionVersionEntities.Where(v => v.IsActive && v.PrescriptionId == previousId)).FirstOrDefault());
+            return ConvertRow(db, QueryVibItemRows(db, db.PrescriptionVersionEntities.Where(v => v.IsActive && v.PrescriptionId == previousId)).FirstOrDefault());
         }
 
         /// <summary>
@@ -410,8 +396,7 @@ namespace FM.Core.Repositories
         {
             var db = dataContextProvider.GetNewDataContext();
             return QueryStoppedNotDeletedLibItemsForPllPatientSince(db, patientId, since, clock.Today).ToList()
-                .Select(row => ConvertToVibItem(row.Item1, row.Item2, row.Item3, row.Item4, row.Item5, row.Item6, row.Item7, false, db.ObjectTrackingEnabled,
-                    lastM251Date, lastM253GenDate, false, HasOtherHeadTreatment(db, clock, row.Item6, row.Item1, row.Item2), GetHistoryRfIdsForVibItem(db, row.Item6?.Id)))
+                .Select(row => ConvertRow(db, row, new M25DatesInfo { LastM251Date = lastM251Date, LastM253Date = lastM253GenDate }, false, false))
                 .Where(x => x != null && x.TreatmentStop != null && !x.InVib)
                 .Select(x => new VibItemIds { VibItemId = x.Id, ExternalId = x.ExternalId })
                 .ToList();
@@ -586,7 +571,7 @@ namespace FM.Core.Repositories
                 if (chainId == null)
                     continue;
 
-                var head = ConvertVibItemRow(db, QueryVibItemRows(db, db.PrescriptionVersionEntities
+                var head = ConvertRow(db, QueryVibItemRows(db, db.PrescriptionVersionEntities
                     .Where(v => v.IsActive && v.PrescriptionEntity.TreatmentId == chainId && v.PrescriptionEntity.IsHeadOfHistoryChain && (v.PrescriptionEntity.IsDeleted == null || v.PrescriptionEntity.IsDeleted == false))
                     .OrderByDescending(v => v.Created)).FirstOrDefault());
                 if (head == null)
