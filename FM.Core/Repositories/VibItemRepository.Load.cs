@@ -198,9 +198,7 @@ namespace FM.Core.Repositories
             if (patientId == Guid.Empty)
                 return new List<VibItem>();
 
-            FmDataContext db = dataContextProvider.GetNewDataContext();
-            db.ObjectTrackingEnabled = false; // Read only data, so no tracking
-            db.LoadOptions = loadVibItemsForPatientQueryOptions;
+            FmDataContext db = ReadOnlyContext();
             var rows = query(db, patientId, clock.Today, includeDiscarded ? OldestDiscardVisibleDate : (DateTime?)null, includeDiscarded).ToList();
             return ConvertRows(db, patientId, rows, filterOutPllQuestions);
         }
