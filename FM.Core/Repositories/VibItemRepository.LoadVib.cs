@@ -571,9 +571,7 @@ namespace FM.Core.Repositories
                 if (chainId == null)
                     continue;
 
-                var head = ConvertRow(db, QueryVibItemRows(db, db.PrescriptionVersionEntities
-                    .Where(v => v.IsActive && v.PrescriptionEntity.TreatmentId == chainId && v.PrescriptionEntity.IsHeadOfHistoryChain && (v.PrescriptionEntity.IsDeleted == null || v.PrescriptionEntity.IsDeleted == false))
-                    .OrderByDescending(v => v.Created)).FirstOrDefault());
+                var head = LoadLatestVibItemInChainWhere(chainId.Value, v => v.PrescriptionEntity.IsHeadOfHistoryChain);
                 if (head == null)
                     continue;
 
