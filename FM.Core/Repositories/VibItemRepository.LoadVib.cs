@@ -352,9 +352,8 @@ namespace FM.Core.Repositories
 
         public IEnumerable<VibItem> LoadLibItemsWithStopDateWithingDateRange(Guid patientId, DateTime start, DateTime stop)
         {
-            return LoadVibItemsWhere(v => v.PrescriptionEntity.TreatmentEntity.PatientId == patientId && v.PrescriptionEntity.IsLib &&
-                                          v.PrescriptionEntity.IsHeadOfHistoryChain && (v.PrescriptionEntity.IsDeleted == null || v.PrescriptionEntity.IsDeleted == false) &&
-                                          v.TreatmentStopDate != null && v.TreatmentStopDate >= start && v.TreatmentStopDate <= stop);
+            var db = dataContextProvider.GetNewDataContext();
+            return ConvertVibItemRows(db, QueryStoppedNotDeletedLibItemsForPllPatientSince(db, patientId, start, stop));
         }
 
         public IEnumerable<LibItemInfo> LoadLibItemInfoHistoryForPatient(Guid patientId)
