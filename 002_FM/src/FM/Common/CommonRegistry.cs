@@ -38,6 +38,8 @@ namespace FM.Common
             // Its class is not named by the convention; CheckUserPrivilege and the server's services take it.
             For<Utilities.ICheckPrescriptionApproveConditions>().Use<Utilities.PrescriptionApproveConditionChecker>();
             For<Utilities.IValidateAnticoagulantDosing>().Use<Utilities.AnticoagulantDosingValidator>();
+            // Internal, so the convention above (exported types only) does not find it; S40 and the server's WhatsNewTextSender take it.
+            For<WhatsNew.IReadWhatsNewText>().Use<WhatsNew.ReadWhatsNewText>();
 
             // The document converters are found by the namespace they convert from: each is named by
             // its DocumentConverterAttribute, which is how DocumentConverterBase and

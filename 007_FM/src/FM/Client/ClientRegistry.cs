@@ -136,6 +136,7 @@ namespace FM.Client
             For<IS67SigningQueueRecallsInfoPresenter>().Use<S67SigningQueueRecallsInfoPresenter>();
             For<IS68SybevelPresenter>().Use<S68SybevelPresenter>();
             For<IS69KortdosePresenter>().Use<S69KortdosePresenter>();
+            For<IS70EditKortdosePresenter>().Use<S70EditKortdosePresenter>();
             For<IS71PrintlogDetailsPresenter>().Use<S71PrintlogDetailsPresenter>();
             For<IS72AddKortdosePresenter>().Use<S72AddKortdosePresenter>();
             For<IS74PreliminaryVibConfirmationPresenter>().Use<S74PreliminaryVibConfirmationPresenter>();
@@ -215,15 +216,11 @@ namespace FM.Client
 
             // These HTML transformers are singletons and are used by every caller. Any per-call
             // state kept on them is shared.
-            // Left out of the build (README): the transformers load the compiled stylesheets of 010
-            // (XsltResources), which cannot be built; define XSLT_RESOURCES once they are.
-#if XSLT_RESOURCES
             ForSingletonOf<ISigningQueueToHtmlTransformer>().Use<SigningQueueToHtmlTransformer>();
             ForSingletonOf<IPrescriptionToHtmlTransformer>().Use<PrescriptionToHtmlTransformer>();
             ForSingletonOf<IDeliveryToHtmlTransformer>().Use<DeliveryToHtmlTransformer>();
             ForSingletonOf<IHelfoApplicationToHtmlTransformer>().Use<HelfoApplicationToHtmlTransformer>();
             ForSingletonOf<IMultidoseToHtmlTransformer>().Use<MultidoseToHtmlTransformer>();
-#endif
 
             For<IRenewVibItems>().Use<VibItemRenewer>();
             // The same VibItemRenewer class serves two interfaces. Because neither is a singleton,
