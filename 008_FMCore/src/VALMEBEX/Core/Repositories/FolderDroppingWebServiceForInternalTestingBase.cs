@@ -79,7 +79,7 @@ namespace FM.Core.Repositories
 
             // The writer is opened in append mode, but because each name contains a new sequential
             // GUID, the file is always new.
-            using (var writer = new StreamWriter(this.serverRegistryProvider.RfFolderDroppingOutgoingFolder + "\\" + fileName, true))
+            using (var writer = new StreamWriter(Path.Combine(this.serverRegistryProvider.RfFolderDroppingOutgoingFolder, fileName), true))
             {
                 writer.Write(contents);
                 writer.Flush();
