@@ -1,6 +1,7 @@
 using System;
 using System.Security.Cryptography.X509Certificates;
 using System.Xml.Linq;
+using FM.Common.DataModel;
 using FM.Common.DataModel.AppRec.V2004_11_20;
 using FM.Common.DataModel.MsgHead.V2006_05_24;
 using FM.Common.Framework;
@@ -12,8 +13,8 @@ namespace FM.Core.Repositories
     /// The prescription exchange reached through the RfFolderDropping folders, as the Kjernejournal services are:
     /// each message is written to the outgoing folder and the answer (a MsgHead or an AppRec) is read from the file
     /// of the same name in the incoming folder. Each call is logged as an outgoing synchronous message (pending, then
-    /// its answer), which is where the replies to M95 and M911 are read back from. No answer within the timeout is a
-    /// TimeoutException.
+    /// its answer, a rejecting receipt as a failure), which is where the replies to M95 and M911 are read back from.
+    /// No answer within the timeout is a TimeoutException.
     /// </summary>
     public class FolderDroppingReseptformidlerWebServiceForInternalTesting : FolderDroppingWebServiceForInternalTestingBase, IReseptformidlerWebService, ITestConnectionToReseptformidlerWebService
     {
@@ -67,10 +68,19 @@ namespace FM.Core.Repositories
                 throw timeout;
             }
 
-            this.outgoingSynchronousMessageLogRepository.LogSuccessfulResponseMessage(this.webserviceName, response, logId);
-            return response.Name.LocalName == "AppRec"
+            var answer = response.Name.LocalName == "AppRec"
                 ? new MsgHeadOrAppRec(null, (AppRec)response)
                 : new MsgHeadOrAppRec((MsgHead)response, null);
+            if (answer.AppRec == null || answer.AppRec.Status == CodingSystems.AppRecStatus.Ok)
+            {
+                this.outgoingSynchronousMessageLogRepository.LogSuccessfulResponseMessage(this.webserviceName, response, logId);
+            }
+            else
+            {
+                this.outgoingSynchronousMessageLogRepository.LogUnsuccessfulResponseMessage(this.webserviceName, response, logId);
+            }
+
+            return answer;
         }
     }
 }

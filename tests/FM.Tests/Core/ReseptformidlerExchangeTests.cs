@@ -116,12 +116,13 @@ namespace FM.Tests.Core
                 File.Delete(file);
             }
 
-            var receipt = Answer("<?xml version=\"1.0\" encoding=\"utf-8\"?><AppRec xmlns=\"http://www.kith.no/xmlstds/apprec/2004-11-21\"><Id>a-1</Id></AppRec>");
+            var receipt = Answer("<?xml version=\"1.0\" encoding=\"utf-8\"?><AppRec xmlns=\"http://www.kith.no/xmlstds/apprec/2004-11-21\"><Status V=\"2\" DN=\"Avvist\"/><Id>a-1</Id></AppRec>");
 
             var rejected = this.Exchange(log, 10).ProcessM911(Message("m911-1"), patientId);
             Assert.Contains("<MsgId>m911-1</MsgId>", receipt.Result);
             Assert.Null(rejected.MsgHead);
             Assert.NotNull(rejected.AppRec);
+            Assert.Single(log.Calls, c => c.Item1 == "LogUnsuccessfulResponseMessage");
         }
 
         [Fact]
