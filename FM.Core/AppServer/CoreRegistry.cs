@@ -45,6 +45,8 @@ namespace FM.Core.AppServer
             For(typeof(IFestRecordRepository<>)).Use(typeof(FestRecordRepository<>));
             ForSingletonOf<IApplicationServer>().Use<ApplicationServer>();
             ForSingletonOf<IResolveHostName>().Use<ResolveHostName>();
+            // One schedule manager for the server: the scheduled tasks service adds its schedules to it and the admin dashboard reads their next runs.
+            ForSingletonOf<FM.Core.Framework.ScheduleManager.IScheduleManager>().Use<FM.Core.Framework.ScheduleManager.ScheduleManager>();
             For<Alvitia.DoseConverter.IDoseConverter>().Use<Alvitia.DoseConverter.DoseConverter>();
             // One export and one database merge (or its check) at a time, whose progress later calls read; the report
             // caches keep the reports and the threads generating them for later calls.
