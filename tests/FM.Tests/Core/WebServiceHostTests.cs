@@ -5,6 +5,7 @@ namespace FM.Tests.Core
     using System.Net.Sockets;
     using System.ServiceModel;
 
+    using FM.Common.DataModel.ApiCodes;
     using FM.Common.Framework.Logging;
     using FM.Core;
     using FM.Core.AppServer;
@@ -15,9 +16,11 @@ namespace FM.Tests.Core
     using Xunit;
 
     /// <summary>
-    /// The user management web service as the server hosts it when its setting is on: on localhost at
-    /// its port, answering a WCF client over SOAP. Without SQL Server the user lookup ends in the
-    /// server's database failure, which the client gets as a fault. With the setting off nothing listens.
+    /// The user management and EPJ API web services as the server hosts them when their settings are on:
+    /// on localhost at their ports, answering a WCF client over SOAP. Without SQL Server the user lookup
+    /// ends in the server's database failure, which the client gets as a fault, and the EPJ API's login
+    /// check in its internal system error code. The EPJ API is hosted in the version its namespace setting
+    /// names. With the setting off nothing listens.
     /// </summary>
     [Collection("ObjectFactory")]
     public class WebServiceHostTests
@@ -50,6 +53,43 @@ namespace FM.Tests.Core
                 factory.Abort();
                 service.Stop();
             }
+        }
+
+        [Fact]
+        public void TheEpjApiWebServiceAnswersInTheConfiguredVersionUnderItsName()
+        {
+            var locator = ApplicationServerBootstrapper.Bootstrap();
+            var port = FreePort();
+            var namespaceSetting = "2024-08-12";
+            var configuration = new CallRecorder<IServerConfiguration>()
+                .Answer("get_RunEpjApiWebService", a => true)
+                .Answer("get_EpjApiWebServicePort", a => port)
+                .Answer("get_EpjApiWebServiceName", a => "FMWebService")
+                .Answer("get_EpjApiWebServiceNamespace", a => namespaceSetting)
+                .Instance;
+            var service = new EpjApiWebServiceService(configuration, locator, ObjectFactory.GetInstance<ILog>());
+
+            service.Start();
+            var factory = new ChannelFactory<FM.Core.AppServer.WebServices.V2024_08_12.IEpjApiWebService>(new BasicHttpBinding(), new EndpointAddress(service.Address));
+            try
+            {
+                Assert.Equal($"http://localhost:{port}/FMWebService", service.Address.ToString());
+                var client = factory.CreateChannel();
+
+                Assert.Equal("Pong in response of a ping: 1", client.Ping("1"));
+                var login = new FM.Core.AppServer.WebServices.V2024_08_12.LoginInfo { BrukerNavn = "lege", Passord = "passord", HerId = "12345" };
+                Assert.Equal(ReturnCode.InternalSystemError, client.LesCave(new FM.Core.AppServer.WebServices.V2024_08_12.LesCave { LoginInfo = login }).Returkode);
+            }
+            finally
+            {
+                factory.Abort();
+                service.Stop();
+            }
+
+            // The 2016-08-23 version has no service class in the build.
+            namespaceSetting = "2016-08-23";
+            Assert.Throws<InvalidOperationException>(() => service.Start());
+            Assert.Equal(ServiceState.Error, service.State);
         }
 
         [Fact]
