@@ -47,6 +47,9 @@ namespace FM.Core.AppServer
             ForSingletonOf<IResolveHostName>().Use<ResolveHostName>();
             // One schedule manager for the server: the scheduled tasks service adds its schedules to it and the admin dashboard reads their next runs.
             ForSingletonOf<FM.Core.Framework.ScheduleManager.IScheduleManager>().Use<FM.Core.Framework.ScheduleManager.ScheduleManager>();
+            // One notifier, whose FEST settings change the scheduled tasks service listens to.
+            ForSingletonOf<FM.Core.Businesslogic.FestUpdates.ConfigurationChangeNotifier>().Use<FM.Core.Businesslogic.FestUpdates.ConfigurationChangeNotifier>();
+            For<FM.Core.Businesslogic.FestUpdates.IConfigurationChangeNotifier>().Use(context => context.GetInstance<FM.Core.Businesslogic.FestUpdates.ConfigurationChangeNotifier>());
             For<Alvitia.DoseConverter.IDoseConverter>().Use<Alvitia.DoseConverter.DoseConverter>();
             // One export and one database merge (or its check) at a time, whose progress later calls read; the report
             // caches keep the reports and the threads generating them for later calls.

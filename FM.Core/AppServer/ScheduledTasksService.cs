@@ -1,5 +1,6 @@
 namespace FM.Core.AppServer
 {
+    using System;
     using System.Collections.Generic;
 
     using FM.Common.Framework;
@@ -12,7 +13,8 @@ namespace FM.Core.AppServer
     /// one that runs the message exchange, whose messages, databases and updates the tasks serve):
     /// the FEST update on its weekdays and time, the organization hierarchy update daily at its hour
     /// (when enabled), the database tasks daily at the backup hour, the forced RF verify message daily
-    /// at its time, and the message and RF tasks every ten minutes. No task is retried.
+    /// at its time, and the message and RF tasks every ten minutes. No task is retried. When the FEST
+    /// update settings are saved, the FEST schedule is started anew with them.
     /// </summary>
     public class ScheduledTasksService : IService
     {
@@ -38,15 +40,20 @@ namespace FM.Core.AppServer
 
         private readonly IServiceLocator locator;
 
+        private readonly ConfigurationChangeNotifier configurationChangeNotifier;
+
+        private readonly ITaskRetryPolicy noRetry = new NoRetry();
+
         private string errorMessage;
 
-        public ScheduledTasksService(IScheduleManager scheduleManager, IServerConfiguration serverConfiguration, IFestUpdateHandler festUpdateHandler, IClock clock, IServiceLocator locator)
+        public ScheduledTasksService(IScheduleManager scheduleManager, IServerConfiguration serverConfiguration, IFestUpdateHandler festUpdateHandler, IClock clock, IServiceLocator locator, ConfigurationChangeNotifier configurationChangeNotifier)
         {
             this.scheduleManager = scheduleManager;
             this.serverConfiguration = serverConfiguration;
             this.festUpdateHandler = festUpdateHandler;
             this.clock = clock;
             this.locator = locator;
+            this.configurationChangeNotifier = configurationChangeNotifier;
         }
 
         public IEnumerable<ServerRole> SupportedRoles => ServerRoles.Master;
@@ -78,9 +85,10 @@ namespace FM.Core.AppServer
             {
                 AddSchedules();
                 scheduleManager.Start();
+                configurationChangeNotifier.FestConfigChanged += RestartFestSchedule;
                 State = ServiceState.Started;
             }
-            catch (System.Exception e)
+            catch (Exception e)
             {
                 State = ServiceState.Error;
                 ErrorMessage = e.Message;
@@ -93,6 +101,7 @@ namespace FM.Core.AppServer
         /// </summary>
         public void Stop()
         {
+            configurationChangeNotifier.FestConfigChanged -= RestartFestSchedule;
             scheduleManager.Stop();
             foreach (var name in new[] { FestScheduleName, OrganizationHierarchyScheduleName, DatabaseScheduleName, RfVerifyScheduleName, MessagesScheduleName })
             {
@@ -102,15 +111,22 @@ namespace FM.Core.AppServer
             State = ServiceState.Stopped;
         }
 
+        /// <summary>
+        /// Runs in the request that saved the FEST update settings: a handler of that request reads them.
+        /// </summary>
+        private void RestartFestSchedule(object sender, EventArgs e)
+        {
+            scheduleManager.RestartSchedule(FestScheduleName, FestSchedule(locator.Get<IFestUpdateHandler>()), new ITask[] { new UpdateFestTask(locator) }, noRetry);
+        }
+
+        private ISchedule FestSchedule(IFestUpdateHandler handler)
+        {
+            return new FixedTimeOnSetDaysSchedule(handler.LoadConfiguration(), clock);
+        }
+
         private void AddSchedules()
         {
-            var noRetry = new NoRetry();
-
-            scheduleManager.AddSchedule(
-                FestScheduleName,
-                new FixedTimeOnSetDaysSchedule(festUpdateHandler.LoadConfiguration(), clock),
-                new ITask[] { new UpdateFestTask(locator) },
-                noRetry);
+            scheduleManager.AddSchedule(FestScheduleName, FestSchedule(festUpdateHandler), new ITask[] { new UpdateFestTask(locator) }, noRetry);
 
             if (serverConfiguration.OrganizationHierarchyUpdateEnabled)
             {

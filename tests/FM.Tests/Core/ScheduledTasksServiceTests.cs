@@ -19,7 +19,7 @@ namespace FM.Tests.Core
     /// services; the scheduled tasks service adds the schedules at the times the server configuration
     /// gives (the FEST update on its weekdays and time, the organization hierarchy update at its hour,
     /// the database tasks at the backup hour) to the one schedule manager that the admin dashboard reads,
-    /// and removes them when it stops.
+    /// starts the FEST schedule anew when its settings are saved, and removes the schedules when it stops.
     /// </summary>
     [Collection("ObjectFactory")]
     public class ScheduledTasksServiceTests
@@ -48,15 +48,17 @@ namespace FM.Tests.Core
             var locator = ApplicationServerBootstrapper.Bootstrap();
             var manager = locator.Get<IScheduleManager>();
             var clock = new Clock(Now);
+            var festUpdateTime = new TimeSpan(4, 30, 0);
             var configuration = new CallRecorder<IServerConfiguration>()
                 .Answer("get_FestUpdateWeekDays", a => new List<DayOfWeek> { DayOfWeek.Tuesday })
-                .Answer("get_FestUpdateTime", a => (TimeSpan?)new TimeSpan(4, 30, 0))
+                .Answer("get_FestUpdateTime", a => (TimeSpan?)festUpdateTime)
                 .Answer("get_OrganizationHierarchyUpdateEnabled", a => true)
                 .Answer("get_OrganizationHierarchyUpdateTime", a => 3)
                 .Answer("get_DatabaseBackupTime", a => 1)
                 .Instance;
             var festUpdateHandler = new FestUpdateHandler(new CallRecorder<IFestUpdateTaskManager>().Instance, null, null, null, clock, configuration);
-            var service = new ScheduledTasksService(manager, configuration, festUpdateHandler, clock, locator);
+            var notifier = locator.Get<ConfigurationChangeNotifier>();
+            var service = new ScheduledTasksService(manager, configuration, festUpdateHandler, clock, locator, notifier);
 
             service.Start();
             try
@@ -65,6 +67,14 @@ namespace FM.Tests.Core
                 Assert.Equal(new DateTime(2024, 3, 12, 4, 30, 0), manager.GetNextRunTime("Fixed Time Schedule for FEST"));
                 Assert.Equal(new DateTime(2024, 3, 12, 3, 0, 0), manager.GetNextRunTime("Daily time schedule for updating the organization hierarchy"));
                 Assert.Equal(new DateTime(2024, 3, 12, 1, 0, 0), manager.GetNextRunTime(ScheduledTasksService.DatabaseScheduleName));
+
+                // The FEST update settings are saved (in a request whose handler reads them).
+                festUpdateTime = new TimeSpan(5, 15, 0);
+                ObjectFactory.Configure(x => x.For<IFestUpdateHandler>().Use(festUpdateHandler));
+                Assert.Same(notifier, locator.Get<IConfigurationChangeNotifier>());
+                locator.Get<IConfigurationChangeNotifier>().FestConfigHasChanged();
+
+                Assert.Equal(new DateTime(2024, 3, 12, 5, 15, 0), manager.GetNextRunTime("Fixed Time Schedule for FEST"));
             }
             finally
             {
