@@ -1,5 +1,6 @@
 using FM.FhirDataExporter.Builders;
 using FM.FhirDataExporter.ExportLogic;
+using FM.FhirDataExporter.ExportTests;
 using FM.FhirDataExporter.Framework;
 using StructureMap;
 
@@ -28,6 +29,8 @@ namespace FM.FhirDataExporter
             ForSingletonOf<IBackgroundWorkStatistics>().Use<BackgroundWorkStatistics>();
             For<IExportDataRegistryProvider>().Use<ExportDataRegistrations>();
             For<IMedicationBundleBuilder>().Use<MedicationBundleBuilder>();
+            For<IMonitorServerHeartBeats>().Use<MonitorServerHeartBeats>();
+            For<ITestExportDuringExport>().Use<ExportDuringExportTester>();
         }
     }
 }
