@@ -25,6 +25,7 @@ namespace FM.Core.Businesslogic.DatabaseMerge
 
         private Guid? lastItemId;
         private bool successful;
+        private Dictionary<Guid, Guid> convertedPatientMappings = new Dictionary<Guid, Guid>();
 
         protected DatabaseMergeTaskBase(IDatabaseMergeRepository mergeRepository, IDatabaseMergeLogRepository mergeLogRepository, bool isMerging)
         {
@@ -44,8 +45,7 @@ namespace FM.Core.Businesslogic.DatabaseMerge
             MergeId = mergeLogRepository.StartNewLog(isMerging, parameters.SecondaryDatabaseName);
             try
             {
-                var convertedPatientMappings = new Dictionary<Guid, Guid>();
-                successful = Check(parameters, convertedPatientMappings) && Run(parameters, convertedPatientMappings);
+                successful = Check(parameters) && Run(parameters, convertedPatientMappings);
             }
             catch (Exception ex)
             {
@@ -69,7 +69,7 @@ namespace FM.Core.Businesslogic.DatabaseMerge
         /// A database that cannot be read, or whose schema version differs from this one's, stops the check at
         /// once; the other checks all run, so that the log names every clash.
         /// </summary>
-        private bool Check(DatabaseMergeTaskParameters parameters, Dictionary<Guid, Guid> convertedPatientMappings)
+        private bool Check(DatabaseMergeTaskParameters parameters)
         {
             var database = parameters.SecondaryDatabaseName;
             var readable = mergeRepository.IsDatabaseReadable(database);
@@ -90,10 +90,7 @@ namespace FM.Core.Businesslogic.DatabaseMerge
             }
 
             mergeRepository.ConvertUserMapping(ReadMapping(parameters.UserMappingFilePath, "SecondaryUsername", "PrimaryUsername"), database, MergeId);
-            foreach (var mapping in mergeRepository.ConvertPatientMapping(ReadMapping(parameters.PatientMappingFilePath, "SecondaryPatientXxxId", "PrimaryPatientXxxId"), database, MergeId))
-            {
-                convertedPatientMappings.Add(mapping.Key, mapping.Value);
-            }
+            convertedPatientMappings = mergeRepository.ConvertPatientMapping(ReadMapping(parameters.PatientMappingFilePath, "SecondaryPatientXxxId", "PrimaryPatientXxxId"), database, MergeId);
 
             var passed = mergeRepository.CheckFnrDnrClashes(database, MergeId);
             passed &= mergeRepository.CheckPatientMerging(database, MergeId, convertedPatientMappings);
