@@ -50,6 +50,7 @@ namespace FM.Core.AppServer
             // caches keep the reports and the threads generating them for later calls.
             ForSingletonOf<FM.Core.Businesslogic.Export.IExportTaskManager>().Use<FM.Core.Businesslogic.Export.ExportTaskManager>();
             ForSingletonOf<FM.Core.Businesslogic.Import.IImportTaskManager>().Use<FM.Core.Businesslogic.Import.ImportTaskManager>();
+            ForSingletonOf<FM.Core.Businesslogic.OrganizationHierarchyUpdates.IOrganizationHierarchyUpdateManager>().Use<FM.Core.Businesslogic.OrganizationHierarchyUpdates.OrganizationHierarchyUpdateManager>();
             ForSingletonOf<FM.Core.Businesslogic.DatabaseMerge.IDatabaseMergeCheckManager>().Use<FM.Core.Businesslogic.DatabaseMerge.DatabaseMergeCheckManager>();
             ForSingletonOf<FM.Core.Businesslogic.DatabaseMerge.IDatabaseMergeManager>().Use<FM.Core.Businesslogic.DatabaseMerge.DatabaseMergeManager>();
             ForSingletonOf<FM.Core.AppServer.DynamicReports.IDynamicReportCache>().Use<FM.Core.AppServer.DynamicReports.DynamicReportCache>();

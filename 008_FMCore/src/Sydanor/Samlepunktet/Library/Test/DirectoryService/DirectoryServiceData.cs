@@ -2,7 +2,8 @@ namespace Sydanor.Samlepunktet.Library.Test.DirectoryService {
     using System.Runtime.Serialization;
 
     // The data contracts of the unit directory service that IDirectoryService names and its generated
-    // reference leaves out. No caller reads a member of them yet, so they carry none.
+    // reference leaves out, with the members their callers use (OrfuWebService asks for the units under a RESH id;
+    // UpdateOrganizationHierarchy builds the tree from them); the others carry none.
 
     [DataContract(Name = "EmployeeData", Namespace = "http://unitdirectory.example/directory")]
     public partial class EmployeeData {
@@ -10,6 +11,11 @@ namespace Sydanor.Samlepunktet.Library.Test.DirectoryService {
 
     [DataContract(Name = "UnitRequest", Namespace = "http://unitdirectory.example/directory")]
     public partial class UnitRequest {
+        [DataMember]
+        public string ReshId { get; set; }
+
+        [DataMember]
+        public HierarchicalViewEnum HierarchicalView { get; set; }
     }
 
     [DataContract(Name = "EmployeeRequest", Namespace = "http://unitdirectory.example/directory")]
@@ -18,6 +24,17 @@ namespace Sydanor.Samlepunktet.Library.Test.DirectoryService {
 
     [DataContract(Name = "UnitData", Namespace = "http://unitdirectory.example/directory")]
     public partial class UnitData {
+        [DataMember]
+        public string ReshId { get; set; }
+
+        [DataMember]
+        public string ParentReshId { get; set; }
+
+        [DataMember]
+        public string Name { get; set; }
+
+        [DataMember]
+        public UnitTypeEnum UnitType { get; set; }
     }
 
     [DataContract(Name = "CompanyData", Namespace = "http://unitdirectory.example/directory")]
