@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Xml.Linq;
 using FM.Common.DataModel.EpjApi;
 using Xml.Schema.Linq;
@@ -9,12 +10,14 @@ namespace FM.Core.Businesslogic.Import
 {
     /// <summary>
     /// Reads the patient files of a folder: each file holds an ImportPasientInfo root with ImportPasient
-    /// elements, as the export (ExportTask) writes them. A file that cannot be read or has another root is left
-    /// out, and why is kept in Errors.
+    /// elements. The export (ExportTask) writes each patient's content without its ImportPasient element, so
+    /// there a patient is its Pasient element with the elements that follow it up to the next Pasient. A file that
+    /// cannot be read or has another root is left out, and why is kept in Errors.
     /// </summary>
     public class XmlFileLoader : IXmlFileLoader
     {
         private static readonly XName RootName = ((IXMetaData)new ImportPasientInfo()).SchemaName;
+        private static readonly XName PatientName = ((IXMetaData)new ImportPasient()).SchemaName;
 
         private readonly IXmlFileHelper fileHelper;
 
@@ -41,7 +44,7 @@ namespace FM.Core.Businesslogic.Import
                         continue;
                     }
 
-                    patients.AddRange(((ImportPasientInfo)root).ImportPasient);
+                    patients.AddRange(root.Elements(PatientName).Any() ? ((ImportPasientInfo)root).ImportPasient : Unwrapped(root));
                 }
                 catch (Exception ex)
                 {
@@ -50,6 +53,22 @@ namespace FM.Core.Businesslogic.Import
             }
 
             return patients;
+        }
+
+        private static IEnumerable<ImportPasient> Unwrapped(XElement root)
+        {
+            var patients = new List<XElement>();
+            foreach (var element in root.Elements())
+            {
+                if (element.Name.LocalName == "Pasient" || !patients.Any())
+                {
+                    patients.Add(new XElement(PatientName));
+                }
+
+                patients.Last().Add(element);
+            }
+
+            return patients.Select(patient => (ImportPasient)patient);
         }
     }
 }

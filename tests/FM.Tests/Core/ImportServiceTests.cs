@@ -83,8 +83,9 @@ namespace FM.Tests.Core
                 var info = new ImportPasientInfo();
                 info.ImportPasient.Add(Patient("Kari", "1"));
                 info.ImportPasient.Add(Patient("Kari igjen", "1"));
-                info.ImportPasient.Add(Patient("Ola", "2"));
                 new XDocument(info.Untyped).Save(Path.Combine(folder, "a.xml"));
+                // The export writes each patient's content straight under the root.
+                new XDocument(new XElement(info.Untyped.Name, Patient("Ola", "2").Untyped.Elements())).Save(Path.Combine(folder, "b.xml"));
                 var persister = new CallRecorder<IEpjPatientPersister>()
                     .Answer("UpdatePatientFromEpj", args => ((Pasient)args[0]).Fornavn == "Kari" ? new PatientItem() : null);
 
