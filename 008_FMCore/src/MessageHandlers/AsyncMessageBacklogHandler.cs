@@ -36,13 +36,13 @@ namespace FM.Core.MessageHandlers
 
             foreach (var documentId in documentIds)
             {
+                // The note goes first: a handler that gives the patient idents again finds the message no more.
+                db.ExecuteCommand("delete from AsyncMessagePatients where documentId = {0}", documentId);
                 var document = db.DocumentEntities.FirstOrDefault(entity => entity.Id == documentId);
                 if (document != null)
                 {
                     this.messageDispatcher.DispatchMessage(XElement.Parse(document.Data), documentId, null);
                 }
-
-                db.ExecuteCommand("delete from AsyncMessagePatients where documentId = {0}", documentId);
             }
         }
     }
