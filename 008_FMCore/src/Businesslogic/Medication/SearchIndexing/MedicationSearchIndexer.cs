@@ -67,11 +67,11 @@ namespace FM.Core.Businesslogic.Medication.SearchIndexing
             var rows = new List<Tuple<MedicationSearchData, IEnumerable<string>>>();
 
             logger.WritePadded("Indexing medications from the FEST catalogue");
-            rows.AddRange(festDataCache.GetAllLegemiddelMerkevare().Where(oppf => oppf.Legemiddel != null).Select(oppf => this.FestData(oppf.Id, oppf.Legemiddel, 'M',
+            rows.AddRange(festDataCache.GetAllLegemiddelMerkevare().Where(oppf => oppf.Legemiddel != null).Select(oppf => this.FestData(festDataCache, oppf.Id, oppf.Legemiddel, 'M',
                 this.virkestoffRepository.GetOppfVirkestoffsByLegemiddelMerkevare(oppf.LegemiddelMerkevare), dosing)));
-            rows.AddRange(festDataCache.GetAllLegemiddelpakning().Where(oppf => oppf.Legemiddel != null).Select(oppf => this.FestData(oppf.Id, oppf.Legemiddel, 'P',
-                this.virkestoffRepository.GetOppfVirkestoffsByLegemiddelPakning(oppf.Legemiddelpakning), dosing, oppf.Legemiddelpakning.Pakningsinfo.FirstOrDefault())));
-            rows.AddRange(festDataCache.GetAllLegemiddelVirkestoff().Where(oppf => oppf.Legemiddel != null).Select(oppf => this.FestData(oppf.Id, oppf.Legemiddel, 'V',
+            rows.AddRange(festDataCache.GetAllLegemiddelpakning().Where(oppf => oppf.Legemiddel != null).Select(oppf => this.FestData(festDataCache, oppf.Id, oppf.Legemiddel, 'P',
+                this.virkestoffRepository.GetOppfVirkestoffsByLegemiddelPakning(oppf.Legemiddelpakning), dosing, oppf.Legemiddelpakning)));
+            rows.AddRange(festDataCache.GetAllLegemiddelVirkestoff().Where(oppf => oppf.Legemiddel != null).Select(oppf => this.FestData(festDataCache, oppf.Id, oppf.Legemiddel, 'V',
                 this.virkestoffRepository.GetOppfVirkestoffsByLegemiddelVirkestoff(oppf.LegemiddelVirkestoff), dosing)));
             rows.AddRange(festDataCache.GetAllVirkestoff().Where(oppf => oppf.Virkestoff != null).Select(oppf => Row(new MedicationSearchData
             {
@@ -234,10 +234,19 @@ namespace FM.Core.Businesslogic.Medication.SearchIndexing
             }
         }
 
-        private Tuple<MedicationSearchData, IEnumerable<string>> FestData(string id, ILegemiddel legemiddel, char itemType, IEnumerable<OppfVirkestoff> virkestoffs, Func<Func<MedicationKortdoseEntity, bool>, string> dosing, FM.Common.DataModel.Forskrivning.V2013_10_08.Pakningsinfo pakningsinfo = null)
+        /// <summary>
+        /// A catalogue medication's row; a package also has its amount and, once deregistered, its deregistration
+        /// date (AvregDato, dd.MM.yyyy); a medication with a structured condition of type 10 is flagged VilkarType10.
+        /// </summary>
+        private Tuple<MedicationSearchData, IEnumerable<string>> FestData(IFestDataCache festDataCache, string id, ILegemiddel legemiddel, char itemType, IEnumerable<OppfVirkestoff> virkestoffs, Func<Func<MedicationKortdoseEntity, bool>, string> dosing, FM.Common.DataModel.Forskrivning.V2013_10_08.Legemiddelpakning pakning = null)
         {
             var ingredients = virkestoffs.Where(v => v.Virkestoff != null).Select(v => Tuple.Create(v.Virkestoff.Id, v.Virkestoff.Navn)).ToList();
             var dosingUnit = this.dosingHelper.GetDosingUnitAsString(legemiddel.AdministreringLegemiddel);
+            var pakningsinfo = pakning?.Pakningsinfo.FirstOrDefault();
+            var deregistered = pakning?.Markedsforingsinfo?.AvregDato;
+            var vilkarType10 = (legemiddel.ReferanseTilVilkar ?? new List<string>())
+                .Select(festDataCache.GetVilkarById)
+                .Any(vilkar => vilkar != null && vilkar.StrukturertVilkar.Any(structured => structured.Type == CodingSystems.StructuredCondition.Type10));
             return Row(new MedicationSearchData
             {
                 Id = id,
@@ -252,7 +261,9 @@ namespace FM.Core.Businesslogic.Medication.SearchIndexing
                 Amount = pakningsinfo == null ? null : Join(pakningsinfo.Mengde.ToString(CultureInfo.InvariantCulture), pakningsinfo.EnhetPakning?.DN),
                 PackageSize = pakningsinfo == null ? 0 : (double)pakningsinfo.Mengde,
                 Dosing = dosing(link => link.MedicationId == legemiddel.Id),
-                Flags = (legemiddel.IsVaccine ? "Vaccine;" : string.Empty) + (string.IsNullOrEmpty(dosingUnit) ? string.Empty : $"DosingUnit({dosingUnit});"),
+                Flags = (legemiddel.IsVaccine ? "Vaccine;" : string.Empty) + (string.IsNullOrEmpty(dosingUnit) ? string.Empty : $"DosingUnit({dosingUnit});")
+                        + (deregistered.HasValue ? $"AvregDato({deregistered.Value.ToString("dd.MM.yyyy", CultureInfo.InvariantCulture)});" : string.Empty)
+                        + (vilkarType10 ? "VilkarType10(1);" : string.Empty),
                 Opioidsoknad = legemiddel.OpioidSoknad
             }, ingredients.Select(i => i.Item2));
         }
