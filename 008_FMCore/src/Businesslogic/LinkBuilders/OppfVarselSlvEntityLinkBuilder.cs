@@ -54,7 +54,7 @@ namespace FM.Core.Businesslogic.LinkBuilders
         /// <summary>
         /// (link name, id) for each id each reference element names; an element of another class links nothing.
         /// </summary>
-        internal static IEnumerable<KeyValuePair<string, string>> Links(OppfVarselSlv warning)
+        private static IEnumerable<KeyValuePair<string, string>> Links(OppfVarselSlv warning)
         {
             return (warning.VarselSlv?.Referanseelement ?? new List<Referanseelement>())
                 .Select(reference => new { Name = LinkName(reference.Klasse?.V), reference.RefElement })

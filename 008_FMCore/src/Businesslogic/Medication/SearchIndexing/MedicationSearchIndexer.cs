@@ -152,12 +152,15 @@ namespace FM.Core.Businesslogic.Medication.SearchIndexing
 
         /// <summary>
         /// A new template's index row, saved with the caller's changes; its medication is read from its prescription
-        /// when none is given.
+        /// when none is given (a template whose prescription is gone is not indexed).
         /// </summary>
         public void IndexSingleTemplate(FmDataContext db, PrescriptionTemplateEntity entity, VibItem prescription = null)
         {
             prescription = prescription ?? this.serviceLocator.Get<IVibItemRepository>().LoadVibItemById(entity.PrescriptionId, false);
-            Stage(db, TemplateRow(entity, prescription));
+            if (prescription != null)
+            {
+                Stage(db, TemplateRow(entity, prescription));
+            }
         }
 
         public void DeletePreparationIndex(Guid id)
@@ -317,14 +320,15 @@ namespace FM.Core.Businesslogic.Medication.SearchIndexing
 
         /// <summary>
         /// A template is found by its name and its medication's name and ingredients; its type flag is its
-        /// medication's type.
+        /// medication's type (none when the prescription names no medication).
         /// </summary>
         private static Tuple<MedicationSearchData, IEnumerable<string>> TemplateRow(PrescriptionTemplateEntity template, VibItem prescription)
         {
-            var ingredients = (prescription?.VirkestoffList ?? new List<IActiveIngredient>())
+            var ingredients = (prescription.VirkestoffList ?? new List<IActiveIngredient>())
                 .Select(v => Tuple.Create(v.VirkestoffId, v.Name)).ToList();
-            var legemiddel = prescription?.Prescription?.Legemiddel;
-            var medicationName = prescription?.PrescriptionLegemiddelInfo?.Item3;
+            var legemiddel = prescription.Prescription?.Legemiddel;
+            var medicationName = prescription.PrescriptionLegemiddelInfo?.Item3;
+            var medicationType = prescription.MedicationType;
             return Row(new MedicationSearchData
             {
                 Id = TemplateId(template.Id),
@@ -333,11 +337,11 @@ namespace FM.Core.Businesslogic.Medication.SearchIndexing
                 NameFormStrength = template.Name,
                 ShortName = template.Name,
                 LegemiddelForm = legemiddel?.LegemiddelformKort?.DN,
-                Atc = prescription?.Atc,
+                Atc = prescription.Atc,
                 ActiveIngredient = Ingredients(ingredients),
                 VirkestoffsHash = VirkestoffHasher.Hash(ingredients.Select(i => i.Item1)),
-                Flags = $"TemplateType({MedicationTypeConverter.ToChar(prescription?.MedicationType ?? MedicationType.Undefined)});"
-                        + (prescription != null && prescription.IsVaccine ? "Vaccine;" : string.Empty),
+                Flags = (medicationType == MedicationType.Undefined ? string.Empty : $"TemplateType({MedicationTypeConverter.ToChar(medicationType)});")
+                        + (prescription.IsVaccine ? "Vaccine;" : string.Empty),
                 Opioidsoknad = legemiddel?.OpioidSoknad,
                 OrganizationUnitId = template.OrganizationId,
                 ItemUserId = template.UserId
