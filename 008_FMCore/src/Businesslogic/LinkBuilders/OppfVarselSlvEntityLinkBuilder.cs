@@ -33,17 +33,19 @@ namespace FM.Core.Businesslogic.LinkBuilders
             consoleLogger.WritePadded("Linking SLV warnings to the catalogue");
 
             var db = this.dataContextProvider.GetNewDataContext();
+            db.FestRecordLinkEntities.InsertAllOnSubmit(warnings.SelectMany(warning => Links(warning).Select(link => new FestRecordLinkEntity
+            {
+                FestRecordId = warning.Id,
+                Name = link.Key,
+                Value = link.Value,
+                HashValue = HashHelper.CalculateSha256Hash(link.Value)
+            })).ToList());
+
+            // The links the warnings had are removed at once; the new ones go in with SubmitChanges.
             var count = 0;
             foreach (var warning in warnings)
             {
-                db.FestRecordLinkEntities.DeleteAllOnSubmit(db.FestRecordLinkEntities.Where(link => link.FestRecordId == warning.Id));
-                db.FestRecordLinkEntities.InsertAllOnSubmit(Links(warning).Select(link => new FestRecordLinkEntity
-                {
-                    FestRecordId = warning.Id,
-                    Name = link.Key,
-                    Value = link.Value,
-                    HashValue = HashHelper.CalculateSha256Hash(link.Value)
-                }));
+                db.ExecuteCommand("delete from FestRecordLinks where FestRecordId = {0}", warning.Id);
                 consoleLogger.SetProgress(++count, warnings.Count);
             }
 
