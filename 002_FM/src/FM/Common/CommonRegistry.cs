@@ -38,6 +38,10 @@ namespace FM.Common
             // Its class is not named by the convention; CheckUserPrivilege and the server's services take it.
             For<Utilities.ICheckPrescriptionApproveConditions>().Use<Utilities.PrescriptionApproveConditionChecker>();
             For<Utilities.IValidateAnticoagulantDosing>().Use<Utilities.AnticoagulantDosingValidator>();
+            // Nor are these: linking prescriptions, wrapping them for the screens and the user web service take them.
+            For<Utilities.ICheckRecallConditionsWhenLinking>().Use<Utilities.RecallConditionChecker>();
+            For<Utilities.IValidateStructuredDosingRenew>().Use<VALMEBEX.Common.Utilities.StructuredDosingRenewValidator>();
+            For<Utilities.IParseAndValidateXml>().Use<Utilities.XmlParserAndValidator>();
 
             // The document converters are found by the namespace they convert from: each is named by
             // its DocumentConverterAttribute, which is how DocumentConverterBase and
