@@ -85,7 +85,7 @@ namespace FM.Core.Businesslogic.Epj
         }
 
         /// <summary>
-        /// False when the item's state machine does not allow saving it.
+        /// False when the item's state machine does not allow saving it. A new item gets its treatment when stored.
         /// </summary>
         public bool SaveSinglePrescriptionForPatient(VibItem vibItem)
         {
@@ -95,7 +95,6 @@ namespace FM.Core.Businesslogic.Epj
                 return false;
             }
 
-            vibItemRepository.CreateTreatmentIfNeeded(vibItem.HistoryGroupId, vibItem.PatientId, vibItem.ExternalId);
             stateMachine.Save(false, RecallReasonCodes.OtherReason, vibItem.ItemSource ?? ItemSource.Epj);
             return true;
         }
