@@ -40,6 +40,10 @@ namespace FM.Common
             For<Utilities.IValidateAnticoagulantDosing>().Use<Utilities.AnticoagulantDosingValidator>();
             // Internal, so the convention above (exported types only) does not find it; S40 and the server's WhatsNewTextSender take it.
             For<WhatsNew.IReadWhatsNewText>().Use<WhatsNew.ReadWhatsNewText>();
+            // Nor are these: linking prescriptions, wrapping them for the screens and the user web service take them.
+            For<Utilities.ICheckRecallConditionsWhenLinking>().Use<Utilities.RecallConditionChecker>();
+            For<Utilities.IValidateStructuredDosingRenew>().Use<VALMEBEX.Common.Utilities.StructuredDosingRenewValidator>();
+            For<Utilities.IParseAndValidateXml>().Use<Utilities.XmlParserAndValidator>();
 
             // The document converters are found by the namespace they convert from: each is named by
             // its DocumentConverterAttribute, which is how DocumentConverterBase and
