@@ -4,6 +4,7 @@ namespace FM.Tests.Core
     using System.Net;
     using System.Net.Sockets;
     using System.ServiceModel;
+    using System.Threading.Tasks;
 
     using FM.Common.DataModel.ApiCodes;
     using FM.Common.Framework.Logging;
@@ -36,7 +37,7 @@ namespace FM.Tests.Core
                 .Instance;
             var service = new UserManagementService(configuration, ObjectFactory.GetInstance<ILog>());
 
-            service.Start();
+            StartOnAThreadOfItsOwn(service);
             var factory = new ChannelFactory<IUserManagementWebService>(new BasicHttpBinding(), new EndpointAddress(service.Address));
             try
             {
@@ -69,7 +70,7 @@ namespace FM.Tests.Core
                 .Instance;
             var service = new EpjApiWebServiceService(configuration, locator, ObjectFactory.GetInstance<ILog>());
 
-            service.Start();
+            StartOnAThreadOfItsOwn(service);
             var factory = new ChannelFactory<FM.Core.AppServer.WebServices.V2024_08_12.IEpjApiWebService>(new BasicHttpBinding(), new EndpointAddress(service.Address));
             try
             {
@@ -101,6 +102,17 @@ namespace FM.Tests.Core
 
             Assert.Equal(ServiceState.Stopped, service.State);
             Assert.Null(service.Address);
+        }
+
+        /// <summary>
+        /// Mono's WCF leaves an ambient transaction on the thread that opens a host (the help page's metadata
+        /// binding flows transactions; its listener opens a TransactionScope over a new CommittableTransaction
+        /// and never disposes it). On xunit's pool thread later tests' scopes would join it, abort it and fail,
+        /// so the host is opened on a thread of its own.
+        /// </summary>
+        private static void StartOnAThreadOfItsOwn(WebServiceHostBase service)
+        {
+            Task.Factory.StartNew(service.Start, TaskCreationOptions.LongRunning).Wait();
         }
 
         private static int FreePort()
