@@ -17,6 +17,16 @@ namespace FM.Core.Framework.Wcf
     /// </summary>
     public class OperationContextHelper : IOperationContextHelper
     {
+        /// <summary>
+        /// The interfaces of FM.Common by name (the first of each name), read from the assembly once rather than
+        /// on every call the authorization managers check.
+        /// </summary>
+        private static readonly Lazy<Dictionary<string, Type>> InterfacesByName = new Lazy<Dictionary<string, Type>>(() =>
+            typeof(IWcfRequestService).Assembly.GetTypes()
+                .Where(type => type.IsInterface)
+                .GroupBy(type => type.Name)
+                .ToDictionary(group => group.Key, group => group.First()));
+
         public MessageBuffer GetRequestMessageFromContext(OperationContext operationContext)
         {
             var request = operationContext?.RequestContext?.RequestMessage;
@@ -72,9 +82,8 @@ namespace FM.Core.Framework.Wcf
                     return null;
                 }
 
-                return string.IsNullOrEmpty(contractName)
-                    ? null
-                    : typeof(IWcfRequestService).Assembly.GetTypes().FirstOrDefault(type => type.IsInterface && type.Name == contractName);
+                Type contract;
+                return !string.IsNullOrEmpty(contractName) && InterfacesByName.Value.TryGetValue(contractName, out contract) ? contract : null;
             }
         }
     }
