@@ -48,7 +48,8 @@ namespace FM.AppServer
             server.Start();
             foreach (var service in server.Services)
             {
-                Console.WriteLine($"  {service.Priority,4} {service.Name}: {service.State}{(service.ErrorMessage != null ? " - " + service.ErrorMessage : string.Empty)}{((service as WebServiceHostBase)?.Address != null ? " on " + ((WebServiceHostBase)service).Address : string.Empty)}");
+                var address = (service as WebServiceHostBase)?.Address;
+                Console.WriteLine($"  {service.Priority,4} {service.Name}: {service.State}{(service.ErrorMessage != null ? " - " + service.ErrorMessage : string.Empty)}{(address != null ? " on " + address : string.Empty)}");
             }
 
             Console.WriteLine($"Server state: {server.State}{(server.ErrorMessage != null ? " - " + server.ErrorMessage : string.Empty)}. Ctrl+C stops it.");
