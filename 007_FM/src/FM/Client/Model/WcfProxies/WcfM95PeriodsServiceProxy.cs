@@ -33,14 +33,14 @@ namespace FM.Client.Model.WcfProxies
             return this.Execute(x => x.LoadAllCodesForConsentGivenBy(institutionId));
         }
 
-        /// <summary>
-        /// The result is nullable, so callers must handle null as well as true and false.
-        /// </summary>
         public void SavePatientConsentInfo(Guid patientId, PatientConsentInfo consentInfo)
         {
             Execute(x => x.SavePatientConsentInfo(patientId, consentInfo));
         }
 
+        /// <summary>
+        /// The result is nullable, so callers must handle null as well as true and false.
+        /// </summary>
         public bool? GetPatientsConsentToQueryRf(Guid patientId, Guid institutionId)
         {
             return this.Execute(x => x.GetPatientsConsentToQueryRf(patientId, institutionId));
