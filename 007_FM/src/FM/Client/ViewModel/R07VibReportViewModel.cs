@@ -10,7 +10,7 @@ namespace FM.Client.ViewModel
     /// the FENBENOR variant). The card is the single element of Items; the view's converters number
     /// the prescriptions' reference numbers from referenceNumbers.
     /// </summary>
-    public class R07VibReportViewModel : ReportViewModelBase<R07VibReportViewModel, object>
+    public class R07VibReportViewModel : ReportViewModelBase<R07VibReportViewModel, MedicationCard>
     {
         /// <summary>
         /// Distinct, non-empty reference numbers of the card's LIB, NIB and FIB prescriptions, in that
@@ -22,7 +22,7 @@ namespace FM.Client.ViewModel
 
         public MedicationCard Report
         {
-            get { return (MedicationCard)SingleItem; }
+            get { return SingleItem; }
             set
             {
                 var reference = value.Lib.Union(value.Nib).Union(value.Fib)
