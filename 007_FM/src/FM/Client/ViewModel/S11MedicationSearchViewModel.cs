@@ -522,7 +522,7 @@ namespace FM.Client.ViewModel
         public void RemoveFromInternListe()
         {
             var item = SelectedItem;
-            if (!CanRemoveFromInternListe || item == null || !IsInternalListHit(item.Item))
+            if (!CanRemoveFromInternListe || item == null || !item.IsInternallist)
             {
                 return;
             }
@@ -597,7 +597,7 @@ namespace FM.Client.ViewModel
             SelectedItemKortdoses = hit.Dosing;
             SelectedDose = dosage != null && dosage.ShortDose != null ? dosage.ShortDose.V : null;
 
-            if (IsInternalListHit(hit))
+            if (SearchResultTypeFilter.IsInternalListHit(hit))
             {
                 SelectedTemplateId = medicationSearchService.GetTemplateIdBySearchId(hit.Id);
             }
@@ -727,7 +727,7 @@ namespace FM.Client.ViewModel
 
         private IOppfLegemiddel GetOppfLegemiddel(MedicineSearchResultItem hit)
         {
-            if (IsInternalListHit(hit) || IsSubstanceHit(hit))
+            if (SearchResultTypeFilter.IsInternalListHit(hit) || IsSubstanceHit(hit))
             {
                 return null;
             }
@@ -748,14 +748,6 @@ namespace FM.Client.ViewModel
         }
 
         /// <summary>
-        /// The search service marks internal list hits as templates (the item they hold in TemplateType).
-        /// </summary>
-        private static bool IsInternalListHit(MedicineSearchResultItem hit)
-        {
-            return hit.Type == MedicineSearchResultItemType.Template || hit.Type == MedicineSearchResultItemType.InternallistItem;
-        }
-
-        /// <summary>
         /// In the active ingredient and intolerance searches a "V" hit is an active ingredient (a
         /// substance); elsewhere it is a legemiddelvirkestoff.
         /// </summary>
@@ -771,7 +763,7 @@ namespace FM.Client.ViewModel
         /// </summary>
         private static MedicineSearchResultItemType GetServerItemType(MedicineSearchResultItem hit)
         {
-            if (IsInternalListHit(hit))
+            if (SearchResultTypeFilter.IsInternalListHit(hit))
             {
                 return MedicineSearchResultItemType.Template;
             }

@@ -48,7 +48,7 @@ namespace FM.Client.ViewModel.HelperClasses.S11
         {
             this.caveTooltipDecorator = caveTooltipDecorator;
             Item = item;
-            IsInternallist = item.Type == MedicineSearchResultItemType.InternallistItem || item.Type == MedicineSearchResultItemType.Template;
+            IsInternallist = SearchResultTypeFilter.IsInternalListHit(item);
 
             // Internal list entries wrap another item type, so the type flags come from
             // TemplateType; otherwise they come from Type. At most one flag can be true.

@@ -26,12 +26,20 @@ namespace FM.Client.ViewModel.HelperClasses.S11
                 return false;
             }
 
-            if (item.Type == MedicineSearchResultItemType.InternallistItem || item.Type == MedicineSearchResultItemType.Template)
+            if (IsInternalListHit(item))
             {
                 return InternalList && item.TemplateType.HasValue && ShowsLevel(item.TemplateType.Value, true);
             }
 
             return ShowsLevel(item.Type, Fest);
+        }
+
+        /// <summary>
+        /// The search service marks internal list hits as templates (the item they hold in TemplateType).
+        /// </summary>
+        public static bool IsInternalListHit(MedicineSearchResultItem item)
+        {
+            return item.Type == MedicineSearchResultItemType.InternallistItem || item.Type == MedicineSearchResultItemType.Template;
         }
 
         private bool ShowsLevel(MedicineSearchResultItemType type, bool source)
