@@ -348,7 +348,7 @@ namespace FM.Client.ViewModel
             }
 
             callbacksPrepared = true;
-            var preferences = Context != null && Context.User != null && Context.User.Preferences != null ? Context.User.Preferences.MedicineSearch : null;
+            var preferences = GetSearchPreferences();
             if (IsSearchPreferencesAllowed && preferences != null && !preferences.IsFirstSearch)
             {
                 IsCheckedMerkevare = preferences.SearchMedicine;
@@ -797,9 +797,17 @@ namespace FM.Client.ViewModel
             return Context != null && Context.ResponsibleInstitution != null ? (Guid?)Context.ResponsibleInstitution.InstitutionId : null;
         }
 
+        /// <summary>
+        /// The user's saved search choices; null when the user has none.
+        /// </summary>
+        private MedicineSearch GetSearchPreferences()
+        {
+            return Context != null && Context.User != null && Context.User.Preferences != null ? Context.User.Preferences.MedicineSearch : null;
+        }
+
         private bool IsSimpleSearch()
         {
-            var preferences = Context != null && Context.User != null && Context.User.Preferences != null ? Context.User.Preferences.MedicineSearch : null;
+            var preferences = GetSearchPreferences();
             return preferences != null && preferences.SimpleSearch;
         }
 
