@@ -55,24 +55,29 @@ namespace FM.Core.Businesslogic.Medication.SearchIndexing
 
             var links = db.MedicationKortdoseEntities.ToList();
             var kortdoses = db.KortdoseEntities.ToList().GroupBy(k => k.Value).ToDictionary(g => g.Key, g => g.First());
-            Func<Func<MedicationKortdoseEntity, bool>, string> dosing = which => Dosing(links.Where(which)
+            // Each item's links are looked up by its id rather than searched for through all the links.
+            var medicationLinks = links.ToLookup(link => link.MedicationId);
+            var preparationLinks = links.ToLookup(link => link.PreparationId);
+            var freeTextLinks = links.ToLookup(link => link.FreetextMedicationId);
+            Func<IEnumerable<MedicationKortdoseEntity>, string> dosing = itemLinks => Dosing(itemLinks
                 .Where(link => link.KortdoseValue != null && kortdoses.ContainsKey(link.KortdoseValue))
                 .Select(link => new KortdoseAndDoseUnit
                 {
                     ShortDose = new CodedValue { V = link.KortdoseValue, DN = kortdoses[link.KortdoseValue].ShortDose, OT = kortdoses[link.KortdoseValue].Description },
                     DoseUnit = new CodedValue { V = link.DosingUnit }
                 }));
+            Func<string, string> medicationDosing = medicationId => dosing(medicationLinks[medicationId]);
 
             var festDataCache = this.serviceLocator.GetNamed<IFestDataCache>(typeof(FestDataCache).Name);
             var rows = new List<Tuple<MedicationSearchData, IEnumerable<string>>>();
 
             logger.WritePadded("Indexing medications from the FEST catalogue");
             rows.AddRange(festDataCache.GetAllLegemiddelMerkevare().Where(oppf => oppf.Legemiddel != null).Select(oppf => this.FestData(festDataCache, oppf.Id, oppf.Legemiddel, 'M',
-                this.virkestoffRepository.GetOppfVirkestoffsByLegemiddelMerkevare(oppf.LegemiddelMerkevare), dosing)));
+                this.virkestoffRepository.GetOppfVirkestoffsByLegemiddelMerkevare(oppf.LegemiddelMerkevare), medicationDosing)));
             rows.AddRange(festDataCache.GetAllLegemiddelpakning().Where(oppf => oppf.Legemiddel != null).Select(oppf => this.FestData(festDataCache, oppf.Id, oppf.Legemiddel, 'P',
-                this.virkestoffRepository.GetOppfVirkestoffsByLegemiddelPakning(oppf.Legemiddelpakning), dosing, oppf.Legemiddelpakning)));
+                this.virkestoffRepository.GetOppfVirkestoffsByLegemiddelPakning(oppf.Legemiddelpakning), medicationDosing, oppf.Legemiddelpakning)));
             rows.AddRange(festDataCache.GetAllLegemiddelVirkestoff().Where(oppf => oppf.Legemiddel != null).Select(oppf => this.FestData(festDataCache, oppf.Id, oppf.Legemiddel, 'V',
-                this.virkestoffRepository.GetOppfVirkestoffsByLegemiddelVirkestoff(oppf.LegemiddelVirkestoff), dosing)));
+                this.virkestoffRepository.GetOppfVirkestoffsByLegemiddelVirkestoff(oppf.LegemiddelVirkestoff), medicationDosing)));
             rows.AddRange(festDataCache.GetAllVirkestoff().Where(oppf => oppf.Virkestoff != null).Select(oppf => Row(new MedicationSearchData
             {
                 Id = oppf.Id,
@@ -88,12 +93,12 @@ namespace FM.Core.Businesslogic.Medication.SearchIndexing
             logger.WritePadded("Indexing preparations, free-text medications and templates");
             foreach (var preparation in this.serviceLocator.Get<IPreparationRepository>().GetAll())
             {
-                rows.Add(this.PreparationRow(preparation, dosing(link => link.PreparationId == preparation.Id)));
+                rows.Add(this.PreparationRow(preparation, dosing(preparationLinks[preparation.Id])));
             }
 
             foreach (var freeText in db.FreeTextMedicationEntities.Where(entity => entity.Active).ToList())
             {
-                rows.Add(this.FreeTextRow(freeText, dosing(link => link.FreetextMedicationId == freeText.Id)));
+                rows.Add(this.FreeTextRow(freeText, dosing(freeTextLinks[freeText.Id])));
             }
 
             var vibItemRepository = this.serviceLocator.Get<IVibItemRepository>();
@@ -241,7 +246,7 @@ namespace FM.Core.Businesslogic.Medication.SearchIndexing
         /// A catalogue medication's row; a package also has its amount and, once deregistered, its deregistration
         /// date (AvregDato, dd.MM.yyyy); a medication with a structured condition of type 10 is flagged VilkarType10.
         /// </summary>
-        private Tuple<MedicationSearchData, IEnumerable<string>> FestData(IFestDataCache festDataCache, string id, ILegemiddel legemiddel, char itemType, IEnumerable<OppfVirkestoff> virkestoffs, Func<Func<MedicationKortdoseEntity, bool>, string> dosing, FM.Common.DataModel.Forskrivning.V2013_10_08.Legemiddelpakning pakning = null)
+        private Tuple<MedicationSearchData, IEnumerable<string>> FestData(IFestDataCache festDataCache, string id, ILegemiddel legemiddel, char itemType, IEnumerable<OppfVirkestoff> virkestoffs, Func<string, string> dosing, FM.Common.DataModel.Forskrivning.V2013_10_08.Legemiddelpakning pakning = null)
         {
             var ingredients = virkestoffs.Where(v => v.Virkestoff != null).Select(v => Tuple.Create(v.Virkestoff.Id, v.Virkestoff.Navn)).ToList();
             var dosingUnit = this.dosingHelper.GetDosingUnitAsString(legemiddel.AdministreringLegemiddel);
@@ -263,7 +268,7 @@ namespace FM.Core.Businesslogic.Medication.SearchIndexing
                 VirkestoffsHash = VirkestoffHasher.Hash(ingredients.Select(i => i.Item1)),
                 Amount = pakningsinfo == null ? null : Join(pakningsinfo.Mengde.ToString(CultureInfo.InvariantCulture), pakningsinfo.EnhetPakning?.DN),
                 PackageSize = pakningsinfo == null ? 0 : (double)pakningsinfo.Mengde,
-                Dosing = dosing(link => link.MedicationId == legemiddel.Id),
+                Dosing = dosing(legemiddel.Id),
                 Flags = (legemiddel.IsVaccine ? "Vaccine;" : string.Empty) + (string.IsNullOrEmpty(dosingUnit) ? string.Empty : $"DosingUnit({dosingUnit});")
                         + (deregistered.HasValue ? $"AvregDato({deregistered.Value.ToString("dd.MM.yyyy", CultureInfo.InvariantCulture)});" : string.Empty)
                         + (vilkarType10 ? "VilkarType10(1);" : string.Empty),
