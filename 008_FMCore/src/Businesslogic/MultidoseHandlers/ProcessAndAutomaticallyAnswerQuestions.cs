@@ -158,7 +158,7 @@ namespace FM.Core.Businesslogic.MultidoseHandlers
                 Timestamp = q.Tidspunkt == DateTime.MinValue ? (DateTime?)clock.Now : q.Tidspunkt,
                 Institution = q.Mottaker,
                 Pharmacy = q.Stiller,
-                Answer = new PrescriptionAnswer { Type = q.Svar.Kode, Comment = q.Svar.Merknad, Timestamp = clock.Now, Accepted = q.Svar.Kode.V == PrescriptionAnswerTypes.ItemStopped.V }
+                Answer = GetAnswer(q.Svar.Kode, q.Svar.Merknad)
             }));
         }
 
