@@ -71,7 +71,7 @@ namespace FM.Core.Businesslogic.Epj
             var result = new List<VibItem>();
             foreach (var prescription in prescriptions ?? new List<EpjResept>())
             {
-                if (!string.IsNullOrWhiteSpace(prescription.ReseptId) && PrescriptionExists(prescription.ReseptId))
+                if (PrescriptionExists(prescription.ReseptId))
                 {
                     continue;
                 }
@@ -120,7 +120,6 @@ namespace FM.Core.Businesslogic.Epj
                     ReseptDokLegemiddel = document == null ? null : parser.TryParseAndValidateXml<M1ReseptDokLegemiddel>(document, true)
                 });
 
-                vibItem.PrescriptionCreateTime = entry.SistEndret;
                 vibItem.ExternalId = Guid.TryParse(entry.LibId, out var libId) ? libId : (Guid?)null;
                 if (entry.DatoOppstart.HasValue)
                 {
