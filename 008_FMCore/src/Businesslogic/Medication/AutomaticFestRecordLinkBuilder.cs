@@ -44,33 +44,32 @@ namespace FM.Core.Businesslogic.Medication
         /// </summary>
         public bool ReBuildIfNeeded()
         {
-            var rebuilt = false;
             try
             {
                 using (new RequestScope())
                 using (var scope = Transactions.NewTransactionScopeWithMaximumTimeout())
                 {
                     var flags = this.FlagsSet();
-                    if (flags.Any())
+                    if (!flags.Any())
                     {
-                        if (flags.Contains(SlvWarningsFlag))
-                        {
-                            var warnings = this.serviceLocator.Get<IFestRecordRepository<OppfVarselSlv>>().GetAllRecords();
-                            this.serviceLocator.Get<IOppfVarselSlvEntityLinkBuilder>().BuildLinks(warnings, new ConsoleLogger());
-                        }
-
-                        this.serviceLocator.Get<IServerConfigurationRepository>().Save(flags.ToDictionary(flag => flag, flag => string.Empty));
-                        scope.Complete();
-                        rebuilt = true;
+                        return false;
                     }
+
+                    if (flags.Contains(SlvWarningsFlag))
+                    {
+                        var warnings = this.serviceLocator.Get<IFestRecordRepository<OppfVarselSlv>>().GetAllRecords();
+                        this.serviceLocator.Get<IOppfVarselSlvEntityLinkBuilder>().BuildLinks(warnings, new ConsoleLogger());
+                    }
+
+                    this.serviceLocator.Get<IServerConfigurationRepository>().Save(flags.ToDictionary(flag => flag, flag => string.Empty));
+                    scope.Complete();
+                    return true;
                 }
             }
             catch (Exception)
             {
-                rebuilt = false;
+                return false;
             }
-
-            return rebuilt;
         }
 
         private IList<string> FlagsSet()
