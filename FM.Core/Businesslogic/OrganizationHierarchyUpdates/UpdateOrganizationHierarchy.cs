@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using FM.Common.ClientServerApi;
 using FM.Common.DataModel;
-using FM.Common.Framework;
 using FM.Common.Utilities;
 using FM.Core.Repositories;
 using Sydanor.Samlepunktet.Library.Test.DirectoryService;
@@ -21,16 +20,14 @@ namespace FM.Core.Businesslogic.OrganizationHierarchyUpdates
         private readonly IOrfuWebService orfuWebService;
         private readonly IOrganizationHierarchyRepository hierarchyRepository;
         private readonly IOrganizationHierarchyUpdateLogRepository logRepository;
-        private readonly IClock clock;
 
         private OrganizationHierarchyUpdateLogItem currentLog;
 
-        public UpdateOrganizationHierarchy(IOrfuWebService orfuWebService, IOrganizationHierarchyRepository hierarchyRepository, IOrganizationHierarchyUpdateLogRepository logRepository, IClock clock)
+        public UpdateOrganizationHierarchy(IOrfuWebService orfuWebService, IOrganizationHierarchyRepository hierarchyRepository, IOrganizationHierarchyUpdateLogRepository logRepository)
         {
             this.orfuWebService = orfuWebService;
             this.hierarchyRepository = hierarchyRepository;
             this.logRepository = logRepository;
-            this.clock = clock;
         }
 
         /// <summary>
@@ -41,8 +38,7 @@ namespace FM.Core.Businesslogic.OrganizationHierarchyUpdates
         {
             var stored = hierarchyRepository.GetHierarchyOrganizationbyResh(parameter.ReshIdOfRootNode);
             var text = $"Henter organisasjonsstrukturen for RESH-id {parameter.ReshIdOfRootNode}";
-            var logId = logRepository.CreateNewLog(parameter.UserId, text, parameter.IsAutomaticUpdate, stored?.Id);
-            currentLog = new OrganizationHierarchyUpdateLogItem(logId, clock.Now, parameter.UserId, text, parameter.IsAutomaticUpdate, null, stored?.Id);
+            currentLog = logRepository.GetUpdateLog(logRepository.CreateNewLog(parameter.UserId, text, parameter.IsAutomaticUpdate, stored?.Id));
 
             OrfuProcessingResult result;
             try

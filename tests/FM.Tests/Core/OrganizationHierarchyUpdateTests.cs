@@ -35,9 +35,10 @@ namespace FM.Tests.Core
         {
             var directory = new CallRecorder<IOrfuWebService>().Answer("GetOrganizationData", args => units);
             var hierarchies = new CallRecorder<IOrganizationHierarchyRepository>().Answer("GetHierarchyOrganizationbyResh", args => stored);
-            var log = new CallRecorder<IOrganizationHierarchyUpdateLogRepository>().Answer("CreateNewLog", args => LogId);
-            var clock = new CallRecorder<IClock>().Answer("get_Now", args => new DateTime(2024, 3, 5, 2, 0, 0));
-            var successful = new UpdateOrganizationHierarchy(directory.Instance, hierarchies.Instance, log.Instance, clock.Instance)
+            var log = new CallRecorder<IOrganizationHierarchyUpdateLogRepository>()
+                .Answer("CreateNewLog", args => LogId)
+                .Answer("GetUpdateLog", args => new OrganizationHierarchyUpdateLogItem((Guid)args[0], new DateTime(2024, 3, 5, 2, 0, 0), User, "Henter organisasjonsstrukturen for RESH-id 100", true, null, stored?.Id));
+            var successful = new UpdateOrganizationHierarchy(directory.Instance, hierarchies.Instance, log.Instance)
                 .Start(new OrganizationHierarchyUpdateTaskParameter { UserId = User, IsAutomaticUpdate = true, ReshIdOfRootNode = "100" });
             return Tuple.Create(successful, hierarchies, log);
         }
