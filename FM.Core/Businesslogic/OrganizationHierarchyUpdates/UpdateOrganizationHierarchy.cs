@@ -68,7 +68,7 @@ namespace FM.Core.Businesslogic.OrganizationHierarchyUpdates
 
             var storedNodes = new Dictionary<string, OrganizationHierarchy>();
             Collect(stored, storedNodes);
-            var root = Build(rootUnit, null, units, storedNodes);
+            var root = Build(rootUnit, null, units.ToLookup(unit => unit.ParentReshId), storedNodes);
             if (stored != null && stored.EqualsHierarchies(root))
             {
                 return OrfuProcessingResult.NothingToUpdate;
@@ -96,7 +96,7 @@ namespace FM.Core.Businesslogic.OrganizationHierarchyUpdates
         /// <summary>
         /// The unit's node with the units under it (those naming it as their parent).
         /// </summary>
-        private static OrganizationHierarchy Build(UnitData unit, OrganizationHierarchy parent, UnitData[] units, Dictionary<string, OrganizationHierarchy> storedNodes)
+        private static OrganizationHierarchy Build(UnitData unit, OrganizationHierarchy parent, ILookup<string, UnitData> unitsByParent, Dictionary<string, OrganizationHierarchy> storedNodes)
         {
             storedNodes.TryGetValue(unit.ReshId, out var known);
             var node = new OrganizationHierarchy(unit.Name, unit.ReshId, known?.Id ?? SequentialGuid.NewGuid(), unit.UnitType.ToString(),
@@ -106,9 +106,9 @@ namespace FM.Core.Businesslogic.OrganizationHierarchyUpdates
                 Hyperlinks = known?.Hyperlinks ?? new List<Hyperlink>()
             };
 
-            foreach (var child in units.Where(u => u.ParentReshId == unit.ReshId && u.ReshId != unit.ReshId))
+            foreach (var child in unitsByParent[unit.ReshId].Where(u => u.ReshId != unit.ReshId))
             {
-                node.Children.Add(Build(child, node, units, storedNodes));
+                node.Children.Add(Build(child, node, unitsByParent, storedNodes));
             }
 
             return node;
