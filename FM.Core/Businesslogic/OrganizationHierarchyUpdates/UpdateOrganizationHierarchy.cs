@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using FM.Common.ClientServerApi;
 using FM.Common.DataModel;
-using FM.Common.Framework;
 using FM.Common.Utilities;
 using FM.Core.Repositories;
 using Sydanor.Samlepunktet.Library.Test.DirectoryService;
@@ -21,16 +20,14 @@ namespace FM.Core.Businesslogic.OrganizationHierarchyUpdates
         private readonly IOrfuWebService orfuWebService;
         private readonly IOrganizationHierarchyRepository hierarchyRepository;
         private readonly IOrganizationHierarchyUpdateLogRepository logRepository;
-        private readonly IClock clock;
 
         private OrganizationHierarchyUpdateLogItem currentLog;
 
-        public UpdateOrganizationHierarchy(IOrfuWebService orfuWebService, IOrganizationHierarchyRepository hierarchyRepository, IOrganizationHierarchyUpdateLogRepository logRepository, IClock clock)
+        public UpdateOrganizationHierarchy(IOrfuWebService orfuWebService, IOrganizationHierarchyRepository hierarchyRepository, IOrganizationHierarchyUpdateLogRepository logRepository)
         {
             this.orfuWebService = orfuWebService;
             this.hierarchyRepository = hierarchyRepository;
             this.logRepository = logRepository;
-            this.clock = clock;
         }
 
         /// <summary>
@@ -41,8 +38,7 @@ namespace FM.Core.Businesslogic.OrganizationHierarchyUpdates
         {
             var stored = hierarchyRepository.GetHierarchyOrganizationbyResh(parameter.ReshIdOfRootNode);
             var text = $"Henter organisasjonsstrukturen for RESH-id {parameter.ReshIdOfRootNode}";
-            var logId = logRepository.CreateNewLog(parameter.UserId, text, parameter.IsAutomaticUpdate, stored?.Id);
-            currentLog = new OrganizationHierarchyUpdateLogItem(logId, clock.Now, parameter.UserId, text, parameter.IsAutomaticUpdate, null, stored?.Id);
+            currentLog = logRepository.GetUpdateLog(logRepository.CreateNewLog(parameter.UserId, text, parameter.IsAutomaticUpdate, stored?.Id));
 
             OrfuProcessingResult result;
             try
@@ -72,7 +68,7 @@ namespace FM.Core.Businesslogic.OrganizationHierarchyUpdates
 
             var storedNodes = new Dictionary<string, OrganizationHierarchy>();
             Collect(stored, storedNodes);
-            var root = Build(rootUnit, null, units, storedNodes);
+            var root = Build(rootUnit, null, units.ToLookup(unit => unit.ParentReshId), storedNodes);
             if (stored != null && stored.EqualsHierarchies(root))
             {
                 return OrfuProcessingResult.NothingToUpdate;
@@ -100,7 +96,7 @@ namespace FM.Core.Businesslogic.OrganizationHierarchyUpdates
         /// <summary>
         /// The unit's node with the units under it (those naming it as their parent).
         /// </summary>
-        private static OrganizationHierarchy Build(UnitData unit, OrganizationHierarchy parent, UnitData[] units, Dictionary<string, OrganizationHierarchy> storedNodes)
+        private static OrganizationHierarchy Build(UnitData unit, OrganizationHierarchy parent, ILookup<string, UnitData> unitsByParent, Dictionary<string, OrganizationHierarchy> storedNodes)
         {
             storedNodes.TryGetValue(unit.ReshId, out var known);
             var node = new OrganizationHierarchy(unit.Name, unit.ReshId, known?.Id ?? SequentialGuid.NewGuid(), unit.UnitType.ToString(),
@@ -110,9 +106,9 @@ namespace FM.Core.Businesslogic.OrganizationHierarchyUpdates
                 Hyperlinks = known?.Hyperlinks ?? new List<Hyperlink>()
             };
 
-            foreach (var child in units.Where(u => u.ParentReshId == unit.ReshId && u.ReshId != unit.ReshId))
+            foreach (var child in unitsByParent[unit.ReshId].Where(u => u.ReshId != unit.ReshId))
             {
-                node.Children.Add(Build(child, node, units, storedNodes));
+                node.Children.Add(Build(child, node, unitsByParent, storedNodes));
             }
 
             return node;
