@@ -183,7 +183,7 @@ namespace FM.Client.ViewModel
                 return;
             }
 
-            var stopped = s27Presenter.ShowS27(new List<StopItem> { ToStopItem(prescription) }, true, true);
+            var stopped = s27Presenter.ShowS27(new List<StopItem> { StopItem.FromVibItemInfo(prescription, prescription.DisplayName, false) }, true, true);
             if (stopped.StoppedOrConfirmedStoppedToday.Contains(prescription.VibItemId))
             {
                 S00.RemovePrescriptions(new List<VibItemInfoBase> { prescription });
@@ -212,24 +212,6 @@ namespace FM.Client.ViewModel
                 LibItemInfos = result.Value.Lib;
             }
             RaisePropertyChanged(x => x.CanRefreshSamstilling);
-        }
-
-        /// <summary>
-        /// The stop dialog's row for a prescription, as StopItem.FromVibListItemBase makes it from a
-        /// list row.
-        /// </summary>
-        private static StopItem ToStopItem(VibItemInfoBase item)
-        {
-            var isLib = item.IsLib;
-            var atc = isLib ? ((LibItemInfo)item).AtcCode : item.AtcCode;
-            var isInRf = VibItemStates.IsRecallable(item.VibItemState, item.RfReseptStatus, item.NotRecalledInRF) || item.VibItemState == VibItemStates.InRf;
-            var stopDate = item.IsProposedToSeponate ? item.VibItemTreatmentStopDate : (DateTime?)null;
-            var isDraftImport = VibItemStates.IsDraftImport(item.VibItemState, item.CurrentDraftState, item.PrescriptionType);
-            var isDraft = item.VibItemState == VibItemStates.Draft || item.IsProposedToSeponate || item.IsDraftRecall;
-            return new StopItem(item.VibItemId, item.DisplayName, isInRf && item.CanRecall, item.VibItemTreatmentStartDate, isLib,
-                item.VibItemTreatmentStopComment, item.VibItemTreatmentStopReason, stopDate, false, atc, item.HasRefusjon,
-                item.RequiresDrugAuthorization, item.PrescriptionId, item.PrescriptionOwnerUserRole, item.CurrentDraftState,
-                item.Prescriber.Name, isDraftImport, isDraft, null);
         }
     }
 }

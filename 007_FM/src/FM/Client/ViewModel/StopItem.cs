@@ -39,29 +39,38 @@ namespace FM.Client.ViewModel
             where TItem : VibListItemBase<TItem, TItemInfo>
             where TItemInfo : VibItemInfoBase
         {
-            bool isLib = listItem.Item.IsLib;
+            return FromVibItemInfo(listItem.ItemInfo, listItem.Name, recallIsRequired, idOfAddQuestionToReject);
+        }
+
+        /// <summary>
+        /// Copies the fields from a prescription shown under the given name; the caller decides
+        /// whether a recall is required.
+        /// </summary>
+        public static StopItem FromVibItemInfo(VibItemInfoBase item, string medicineName, bool recallIsRequired, Guid? idOfAddQuestionToReject = default(Guid?))
+        {
+            bool isLib = item.IsLib;
             // The ATC code for lib items is read through the LibItemInfo cast.
-            string atc = isLib ? ((LibItemInfo) listItem.ItemInfo).AtcCode : listItem.ItemInfo.AtcCode;
-            Guid prescriptionId = listItem.Id;
-            string medicineName = listItem.Name;
+            string atc = isLib ? ((LibItemInfo) item).AtcCode : item.AtcCode;
+            Guid prescriptionId = item.VibItemId;
             // Recall is only possible when the item is in the register and the item allows recall.
-            bool canRecallFromRf = listItem.IsInRf && listItem.Item.CanRecall;
-            DateTime prescriptionStartDate = listItem.Item.VibItemTreatmentStartDate;
+            bool isInRf = VibItemStates.IsRecallable(item.VibItemState, item.RfReseptStatus, item.NotRecalledInRF) || item.VibItemState == VibItemStates.InRf;
+            bool canRecallFromRf = isInRf && item.CanRecall;
+            DateTime prescriptionStartDate = item.VibItemTreatmentStartDate;
             bool isLibItems = isLib;
-            string stopComment = listItem.Item.VibItemTreatmentStopComment;
-            var stopReason = listItem.Item.VibItemTreatmentStopReason;
+            string stopComment = item.VibItemTreatmentStopComment;
+            var stopReason = item.VibItemTreatmentStopReason;
             // A stop date is kept only when a stop has been proposed; otherwise it is null.
-            DateTime? stopDate = listItem.Item.IsProposedToSeponate ? listItem.Item.VibItemTreatmentStopDate : (DateTime?)null;
-            var hasRefusjon = listItem.ItemInfo.HasRefusjon;
-            var requiresDrugAuthorization = listItem.RequiresDrugAuthorization;
-            var rfId = listItem.PrescriptionId;
-            var prescriptionOwnerUserRole = listItem.ItemInfo.PrescriptionOwnerUserRole;
-            var currentDraftState = listItem.ItemInfo.CurrentDraftState;
+            DateTime? stopDate = item.IsProposedToSeponate ? item.VibItemTreatmentStopDate : (DateTime?)null;
+            var hasRefusjon = item.HasRefusjon;
+            var requiresDrugAuthorization = item.RequiresDrugAuthorization;
+            var rfId = item.PrescriptionId;
+            var prescriptionOwnerUserRole = item.PrescriptionOwnerUserRole;
+            var currentDraftState = item.CurrentDraftState;
             // Throws if Prescriber is null.
-            var prescriberName = listItem.ItemInfo.Prescriber.Name;
-            var isDraftImport = VibItemStates.IsDraftImport(listItem.ItemInfo.VibItemState, listItem.ItemInfo.CurrentDraftState, listItem.ItemInfo.PrescriptionType);
+            var prescriberName = item.Prescriber.Name;
+            var isDraftImport = VibItemStates.IsDraftImport(item.VibItemState, item.CurrentDraftState, item.PrescriptionType);
             // Counts as a draft when in draft state, proposed for stop, or a draft recall.
-            var isDraft = listItem.ItemInfo.VibItemState == VibItemStates.Draft || listItem.ItemInfo.IsProposedToSeponate || listItem.ItemInfo.IsDraftRecall;
+            var isDraft = item.VibItemState == VibItemStates.Draft || item.IsProposedToSeponate || item.IsDraftRecall;
             return new StopItem(prescriptionId, medicineName, canRecallFromRf, prescriptionStartDate, isLibItems, stopComment, stopReason, stopDate, recallIsRequired, atc, hasRefusjon, requiresDrugAuthorization, rfId, prescriptionOwnerUserRole, currentDraftState, prescriberName,isDraftImport,isDraft,idOfAddQuestionToReject);
         }
 
