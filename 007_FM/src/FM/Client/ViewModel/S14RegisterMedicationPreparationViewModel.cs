@@ -62,7 +62,7 @@ namespace FM.Client.ViewModel
                 .MustNotBeNullOrWhiteSpace()
                 .WithMessage(I18N.S14ValidationErrorPreparationName);
             RuleFor(x => x.PackageSize)
-                .Must(x => string.IsNullOrWhiteSpace(x) || ParseNumber(x).HasValue)
+                .Must(IsEmptyOrNumber)
                 .WithMessage(I18N.S14ValidNumbersOnly);
         }
 
@@ -325,7 +325,7 @@ namespace FM.Client.ViewModel
             get
             {
                 return IsWriteEnabled && !string.IsNullOrWhiteSpace(MedicineName) && Items.Any()
-                       && (string.IsNullOrWhiteSpace(PackageSize) || ParseNumber(PackageSize).HasValue)
+                       && IsEmptyOrNumber(PackageSize)
                        && (!IsCheckedOrganizationPreparation || SelectedOrgItem != null);
             }
         }
