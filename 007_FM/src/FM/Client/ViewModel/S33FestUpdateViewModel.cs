@@ -219,6 +219,8 @@ namespace FM.Client.ViewModel
 			{
 				var message = result.Value.Item1;
 				var isUpdating = result.Value.Item2;
+				// An update shown as running has finished (the latest downloads were read at the start).
+				var finished = !isUpdating && UpdateProgressState == DataProgressState.Loading;
 
 				if (!isUpdating) { dispatcherTimer.Stop(); }
 				CanUpdateFest = !isUpdating;
@@ -226,7 +228,7 @@ namespace FM.Client.ViewModel
 				ProgressText = isUpdating
 					? I18N.S33FestUpdateIsRunning + message
 					: message ?? string.Format("{0}.", I18N.S33UpdateNotInProgress);
-				if (!isUpdating)
+				if (finished)
 				{
 					// A finished update shows among the latest downloads.
 					festUpdateService.GetLatestUpdatesInfo(GetLatestUpdatesInfoCallback);
