@@ -10,7 +10,6 @@ using FM.Common.DataModel.M8.V2013_10_08;
 using FM.Common.DataModel.MsgHead.V2006_05_24;
 using FM.Common.DataModel.Utlevering.V2013_10_08;
 using FM.Core.Repositories.Impl;
-using PQ = FM.Common.DataModel.Stds.PQ;
 
 namespace FM.Core.Repositories
 {
@@ -546,15 +545,7 @@ namespace FM.Core.Repositories
                 }
 
                 var summaries = db.PrescriptionDeliverySummaryEntities.Where(s => s.PrescriptionId == prescription.Id).ToList()
-                                  .Select(s => new DeliverySummaryInfo
-                                  {
-                                      VareNr = s.Varenr,
-                                      Name = s.Name,
-                                      PackingSize = s.PackageSizeValue == null || string.IsNullOrWhiteSpace(s.PackageSizeUnit) ? null : new PQ { V = (double?)s.PackageSizeValue, U = s.PackageSizeUnit },
-                                      DeliveredPackagesTotal = s.DeliveredPackagesTotal,
-                                      DeliveredPackagesLast = s.DeliveredPackagesLast,
-                                      TimeOfLastDelivery = s.TimeOfLastDelivery
-                                  }).ToList();
+                                  .Select(DeliveryRepository.CreateInfoFromEntity).ToList();
                 details.CompareToSummaries(summaries, m96CompareTime);
 
                 if (deliveries.Count > 0)
