@@ -25,22 +25,7 @@ namespace FM.Core.Repositories
         /// </summary>
         private static IQueryable<VibItemRow> QueryVibItemRows(FmDataContext db, IQueryable<PrescriptionVersionEntity> versions)
         {
-            // The tuples are made in memory: LINQ to SQL reads the rows, the deliveries come through the prescription.
-            return (from v in versions
-                    let p = v.PrescriptionEntity
-                    select new
-                    {
-                        Prescription = p,
-                        Version = v,
-                        SlvStatus = p.PrescriptionSlvStatusEntities.OrderByDescending(s => s.SlvApplicationStatusDate).ThenByDescending(s => s.Created).FirstOrDefault(),
-                        M1Document = db.DocumentEntities.FirstOrDefault(d => d.Id == v.M1DocumentId),
-                        M5Document = db.DocumentEntities.FirstOrDefault(d => d.Id == v.M5DocumentId),
-                        Treatment = p.TreatmentEntity
-                    })
-                .AsEnumerable()
-                .Select(r => new VibItemRow(r.Prescription, r.Version, r.SlvStatus, r.M1Document, r.M5Document, r.Treatment,
-                    r.Prescription.PrescriptionDeliverySummaryEntities.OrderByDescending(d => d.TimeOfLastDelivery)))
-                .AsQueryable();
+            return ToVibItemRows(db, QueryVibItemRowSources(db, versions));
         }
 
         /// <summary>

@@ -91,9 +91,14 @@ namespace FM.Core.Repositories
         /// </summary>
         private static IQueryable<VibItemRowSource> QueryVibItemRowSources(FmDataContext db)
         {
-            return from p in db.PrescriptionEntities
-                   from v in p.PrescriptionVersionEntities
-                   where v.IsActive
+            return QueryVibItemRowSources(db, db.PrescriptionVersionEntities.Where(v => v.IsActive));
+        }
+
+        /// <summary>As QueryVibItemRowSources, for the given versions (in their order) instead of the active ones.</summary>
+        private static IQueryable<VibItemRowSource> QueryVibItemRowSources(FmDataContext db, IQueryable<PrescriptionVersionEntity> versions)
+        {
+            return from v in versions
+                   let p = v.PrescriptionEntity
                    select new VibItemRowSource
                    {
                        Prescription = p,
