@@ -395,15 +395,8 @@ namespace FM.Core.Repositories
         /// </summary>
         public Guid? GetActiveAnticoagulantJournalHistoryGroupId(Guid patientId)
         {
-            var db = dataContextProvider.GetNewDataContext();
-            var today = clock.Today;
-            return (from p in db.PrescriptionEntities
-                    from v in p.PrescriptionVersionEntities
-                    where p.TreatmentEntity.PatientId == patientId && p.TreatmentEntity.IsAnticoagulant == true && v.HasAkJournal == true
-                          && v.IsActive && v.InVib && p.IsHeadOfHistoryChain && (p.IsDeleted == null || p.IsDeleted == false)
-                          && (v.TreatmentStopDate == null || v.TreatmentStopDate >= today)
-                    orderby v.Created descending
-                    select p.TreatmentId).FirstOrDefault();
+            return AnticoagulantVersions(patientId, true).Where(v => v.HasAkJournal == true)
+                .OrderByDescending(v => v.Created).Select(v => v.PrescriptionEntity.TreatmentId).FirstOrDefault();
         }
 
         /// <summary>
@@ -412,15 +405,7 @@ namespace FM.Core.Repositories
         /// </summary>
         public IEnumerable<VibItem> GetAllAnticoagulantVibItems(Guid patientId, bool onlyActiveItems)
         {
-            var db = dataContextProvider.GetNewDataContext();
-            var today = clock.Today;
-            var ids = (from p in db.PrescriptionEntities
-                       from v in p.PrescriptionVersionEntities
-                       where p.TreatmentEntity.PatientId == patientId && p.TreatmentEntity.IsAnticoagulant == true && v.IsActive
-                             && (!onlyActiveItems || (p.IsHeadOfHistoryChain && (p.IsDeleted == null || p.IsDeleted == false) && v.InVib
-                                                      && (v.TreatmentStopDate == null || v.TreatmentStopDate >= today)))
-                       orderby v.Created descending
-                       select p.Id).ToList();
+            var ids = AnticoagulantVersions(patientId, onlyActiveItems).OrderByDescending(v => v.Created).Select(v => v.PrescriptionId).ToList();
 
             return ids.Select(id => LoadVibItemById(id)).Where(item => item != null).ToList();
         }
