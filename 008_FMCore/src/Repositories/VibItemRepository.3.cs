@@ -8,6 +8,7 @@ using FM.Common.DataModel;
 using FM.Common.DataModel.DocumentConverter;
 using FM.Common.Framework;
 using FM.Common.Utilities;
+using FM.Core.Businesslogic;
 using FM.Core.Repositories.Impl;
 
 namespace FM.Core.Repositories
@@ -231,7 +232,7 @@ namespace FM.Core.Repositories
                     Pharmacy = item.Pharmacy,
                     Id = item.Id,
                     Timestamp = item.Timestamp,
-                    Type = CodingSystems.PrescriptionQuestionTypes.FromValue(item.Type) is CodedString type ? new CodedValue { V = type.V, DN = type.DN } : null,
+                    Type = CodingSystems.PrescriptionQuestionTypes.FromValue(item.Type).ToQuestionType(),
                     Sent = item.Sent,
                     SentTimestamp = item.SentTimestamp,
                     NotVisible = item.NotVisible.GetValueOrDefault(false),
