@@ -122,8 +122,8 @@ namespace FM.Core.Repositories
                        orderby v.Created descending
                        select p.Id).ToList();
 
-            return ids.Select(id => LoadVibItemById(id, false, true))
-                      .Where(item => item != null && item.CanUndo)
+            return LoadVibItemsByIds(ids)
+                      .Where(item => item.CanUndo)
                       .Select(item => new Tuple<Guid, string>(item.Id, item.PrescriptionName))
                       .ToList();
         }
@@ -292,7 +292,7 @@ namespace FM.Core.Repositories
                        orderby v.Created descending
                        select p.Id).ToList();
 
-            return ids.Select(id => LoadVibItemById(id, false, true)).Where(item => item != null).ToList();
+            return LoadVibItemsByIds(ids).ToList();
         }
 
         /// <summary>
