@@ -10,7 +10,6 @@ using FM.Common.DataModel.M8.V2013_10_08;
 using FM.Common.DataModel.MsgHead.V2006_05_24;
 using FM.Common.DataModel.Utlevering.V2013_10_08;
 using FM.Core.Repositories.Impl;
-using PQ = FM.Common.DataModel.Stds.PQ;
 
 namespace FM.Core.Repositories
 {
@@ -123,8 +122,8 @@ namespace FM.Core.Repositories
                        orderby v.Created descending
                        select p.Id).ToList();
 
-            return ids.Select(id => LoadVibItemById(id, false, true))
-                      .Where(item => item != null && item.CanUndo)
+            return LoadVibItemsByIds(ids)
+                      .Where(item => item.CanUndo)
                       .Select(item => new Tuple<Guid, string>(item.Id, item.PrescriptionName))
                       .ToList();
         }
@@ -293,7 +292,7 @@ namespace FM.Core.Repositories
                        orderby v.Created descending
                        select p.Id).ToList();
 
-            return ids.Select(id => LoadVibItemById(id, false, true)).Where(item => item != null).ToList();
+            return LoadVibItemsByIds(ids).ToList();
         }
 
         /// <summary>
@@ -396,15 +395,8 @@ namespace FM.Core.Repositories
         /// </summary>
         public Guid? GetActiveAnticoagulantJournalHistoryGroupId(Guid patientId)
         {
-            var db = dataContextProvider.GetNewDataContext();
-            var today = clock.Today;
-            return (from p in db.PrescriptionEntities
-                    from v in p.PrescriptionVersionEntities
-                    where p.TreatmentEntity.PatientId == patientId && p.TreatmentEntity.IsAnticoagulant == true && v.HasAkJournal == true
-                          && v.IsActive && v.InVib && p.IsHeadOfHistoryChain && (p.IsDeleted == null || p.IsDeleted == false)
-                          && (v.TreatmentStopDate == null || v.TreatmentStopDate >= today)
-                    orderby v.Created descending
-                    select p.TreatmentId).FirstOrDefault();
+            return AnticoagulantVersions(patientId, true).Where(v => v.HasAkJournal == true)
+                .OrderByDescending(v => v.Created).Select(v => v.PrescriptionEntity.TreatmentId).FirstOrDefault();
         }
 
         /// <summary>
@@ -413,15 +405,7 @@ namespace FM.Core.Repositories
         /// </summary>
         public IEnumerable<VibItem> GetAllAnticoagulantVibItems(Guid patientId, bool onlyActiveItems)
         {
-            var db = dataContextProvider.GetNewDataContext();
-            var today = clock.Today;
-            var ids = (from p in db.PrescriptionEntities
-                       from v in p.PrescriptionVersionEntities
-                       where p.TreatmentEntity.PatientId == patientId && p.TreatmentEntity.IsAnticoagulant == true && v.IsActive
-                             && (!onlyActiveItems || (p.IsHeadOfHistoryChain && (p.IsDeleted == null || p.IsDeleted == false) && v.InVib
-                                                      && (v.TreatmentStopDate == null || v.TreatmentStopDate >= today)))
-                       orderby v.Created descending
-                       select p.Id).ToList();
+            var ids = AnticoagulantVersions(patientId, onlyActiveItems).OrderByDescending(v => v.Created).Select(v => v.PrescriptionId).ToList();
 
             return ids.Select(id => LoadVibItemById(id)).Where(item => item != null).ToList();
         }
@@ -546,15 +530,7 @@ namespace FM.Core.Repositories
                 }
 
                 var summaries = db.PrescriptionDeliverySummaryEntities.Where(s => s.PrescriptionId == prescription.Id).ToList()
-                                  .Select(s => new DeliverySummaryInfo
-                                  {
-                                      VareNr = s.Varenr,
-                                      Name = s.Name,
-                                      PackingSize = s.PackageSizeValue == null || string.IsNullOrWhiteSpace(s.PackageSizeUnit) ? null : new PQ { V = (double?)s.PackageSizeValue, U = s.PackageSizeUnit },
-                                      DeliveredPackagesTotal = s.DeliveredPackagesTotal,
-                                      DeliveredPackagesLast = s.DeliveredPackagesLast,
-                                      TimeOfLastDelivery = s.TimeOfLastDelivery
-                                  }).ToList();
+                                  .Select(DeliveryRepository.CreateInfoFromEntity).ToList();
                 details.CompareToSummaries(summaries, m96CompareTime);
 
                 if (deliveries.Count > 0)
