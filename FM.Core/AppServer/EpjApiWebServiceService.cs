@@ -11,7 +11,8 @@ namespace FM.Core.AppServer
     /// <summary>
     /// Hosts the EPJ API web service when RunEpjApiWebService is on, on EpjApiWebServicePort under
     /// EpjApiWebServiceName, in the version that EpjApiWebServiceNamespace names (the version whose
-    /// LoginInfo EpjApiWebServiceAuthorizationManager reads), guarded by that authorization manager.
+    /// LoginInfo EpjApiWebServiceAuthorizationManager reads; 2016-08-23 when it names none), guarded by
+    /// that authorization manager.
     /// </summary>
     public class EpjApiWebServiceService : WebServiceHostBase
     {
@@ -20,6 +21,7 @@ namespace FM.Core.AppServer
         /// </summary>
         private static readonly Dictionary<string, Tuple<Type, Type>> Versions = new Dictionary<string, Tuple<Type, Type>>
         {
+            { "2016-08-23", Tuple.Create(typeof(WebServices.EpjApiWebService), typeof(WebServices.V2016_08_23.IEpjApiWebService)) },
             { "2017-06-13", Tuple.Create(typeof(WebServices.V2017_06_13.EpjApiWebService), typeof(WebServices.V2017_06_13.IEpjApiWebService)) },
             { "2017-11-01", Tuple.Create(typeof(WebServices.V2017_11_01.EpjApiWebService), typeof(WebServices.V2017_11_01.IEpjApiWebService)) },
             { "2018-05-03", Tuple.Create(typeof(WebServices.V2018_05_03.EpjApiWebService), typeof(WebServices.V2018_05_03.IEpjApiWebService)) },
@@ -51,10 +53,11 @@ namespace FM.Core.AppServer
 
         protected override ServiceHost CreateHost()
         {
+            // As EpjApiWebServiceAuthorizationManager reads it: a missing or unknown version is 2016-08-23.
             var version = serverConfiguration.EpjApiWebServiceNamespace;
             if (version == null || !Versions.TryGetValue(version, out var types))
             {
-                throw new InvalidOperationException($"No EPJ API web service of the version '{version}' is in the build (EpjApiWebServiceNamespace).");
+                types = Versions["2016-08-23"];
             }
 
             return Host(

@@ -137,6 +137,7 @@ namespace FM.Core.AppServer
       StartService<WcfMessageReprocessService, VALMEBEX.Common.ClientServerApi.IWcfMessageReprocessService>(uri);
       StartService<WcfMessageRequestService, IWcfMessageRequestService>(uri);
       StartService<WcfNewEpjApiService, IWcfNewEpjApiService>(uri);
+      StartService<WcfOperationSupplierService, IWcfOperationSupplierService>(uri);
       StartService<WcfOpioidLinkService, IWcfOpioidLinkService>(uri);
       StartService<WcfOrganizationHierarchyService, IWcfOrganizationHierarchyService>(uri);
       StartService<WcfOrganizationUpdateService, IWcfOrganizationUpdateService>(uri);

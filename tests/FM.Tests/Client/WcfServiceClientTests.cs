@@ -6,7 +6,12 @@ using System.Net.Sockets;
 using System.Text;
 using System.Threading.Tasks;
 using FM.Client;
+using FM.Client.Framework;
 using FM.Client.Model.WcfProxies;
+using FM.Client.ViewModel;
+using FM.Common.ClientServerApi;
+using FM.Common.Framework;
+using StructureMap;
 using Xunit;
 
 namespace FM.Tests.Client
@@ -15,7 +20,8 @@ namespace FM.Tests.Client
     /// The client's WCF proxies against the application server as the README starts it, with the
     /// load tester's config file (its settings for Mono). A call the server answers with a fault
     /// aborts the client's channel, which under Mono aborts the channel factory too; the next call
-    /// through the same proxy must still reach the server.
+    /// through the same proxy must still reach the server. The operation supplier screen (S107) saves
+    /// through its proxy on the server's operation supplier contract.
     /// </summary>
     public class WcfServiceClientTests : IDisposable
     {
@@ -41,28 +47,11 @@ namespace FM.Tests.Client
         [Fact]
         public void AfterTheServersFaultTheSameProxyReachesTheServerAgain()
         {
-            var port = FreePort();
-            Start(port);
+            var answers = InAClientDomain((WizardCalls client, int port) => client.Run(port));
 
-            var setup = new AppDomainSetup
-            {
-                ApplicationBase = AppDomain.CurrentDomain.BaseDirectory,
-                ConfigurationFile = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "FM.LoadTester.exe.config")
-            };
-            var domain = AppDomain.CreateDomain("client", null, setup);
-            try
-            {
-                var client = (WizardCalls)domain.CreateInstanceAndUnwrap(typeof(WizardCalls).Assembly.FullName, typeof(WizardCalls).FullName);
-                var answers = client.Run(port);
-
-                // No SQL Server here: the server's own database failure comes back as its fault.
-                Assert.Equal("FaultException`1 DatabaseFault", answers[0]);
-                Assert.Equal("ping", answers[1]);
-            }
-            finally
-            {
-                AppDomain.Unload(domain);
-            }
+            // No SQL Server here: the server's own database failure comes back as its fault.
+            Assert.Equal("FaultException`1 DatabaseFault", answers[0]);
+            Assert.Equal("ping", answers[1]);
         }
 
         public class WizardCalls : MarshalByRefObject
@@ -100,6 +89,65 @@ namespace FM.Tests.Client
                 {
                     wizard.Dispose();
                 }
+            }
+        }
+
+        [Fact]
+        public void TheOperationSupplierScreenSavesThroughTheServersOperationSupplierContract()
+        {
+            var answer = InAClientDomain((OperationSupplierSave client, int port) => client.Run(port));
+
+            // The server takes the call and stores the supplier: no SQL Server here, so its database fault.
+            Assert.Equal("FaultException`1 DatabaseFault, inbox not called", answer);
+        }
+
+        public class OperationSupplierSave : MarshalByRefObject
+        {
+            public string Run(int port)
+            {
+                ObjectFactory.Initialize(x => x.For<IServerAddressConnectionManager>().Use(new OneServer(port)));
+                var inboxCalls = 0;
+                var screen = new S107RegisterOperationSupplierViewModel(
+                    Service.For<IViewNavigator>(call => null),
+                    null,
+                    new WcfOperationSupplierServiceProxy(new StructureMapServiceLocator()),
+                    Service.For<IWcfInboxService>(call => inboxCalls++))
+                {
+                    SupplierName = "Drift AS", Contact = "Kari", Phone = "12345678", Email = "kari@example.org"
+                };
+                try
+                {
+                    screen.Save();
+                    return "saved";
+                }
+                catch (Exception e)
+                {
+                    return e.GetType().Name + " " + string.Join(",", Array.ConvertAll(e.GetType().GetGenericArguments(), t => t.Name)) + (inboxCalls == 0 ? ", inbox not called" : ", inbox called");
+                }
+            }
+        }
+
+        /// <summary>
+        /// Starts the server and runs the calls in a domain of their own with the load tester's config file.
+        /// </summary>
+        private TResult InAClientDomain<TCalls, TResult>(Func<TCalls, int, TResult> run) where TCalls : MarshalByRefObject
+        {
+            var port = FreePort();
+            Start(port);
+
+            var setup = new AppDomainSetup
+            {
+                ApplicationBase = AppDomain.CurrentDomain.BaseDirectory,
+                ConfigurationFile = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "FM.LoadTester.exe.config")
+            };
+            var domain = AppDomain.CreateDomain("client", null, setup);
+            try
+            {
+                return run((TCalls)domain.CreateInstanceAndUnwrap(typeof(TCalls).Assembly.FullName, typeof(TCalls).FullName), port);
+            }
+            finally
+            {
+                AppDomain.Unload(domain);
             }
         }
 

@@ -21,7 +21,7 @@ namespace FM.Tests.Core
     /// on localhost at their ports, answering a WCF client over SOAP. Without SQL Server the user lookup
     /// ends in the server's database failure, which the client gets as a fault, and the EPJ API's login
     /// check in its internal system error code. The EPJ API is hosted in the version its namespace setting
-    /// names. With the setting off nothing listens.
+    /// names (2016-08-23 where it names none). With the setting off nothing listens.
     /// </summary>
     [Collection("ObjectFactory")]
     public class WebServiceHostTests
@@ -59,18 +59,8 @@ namespace FM.Tests.Core
         [Fact]
         public void TheEpjApiWebServiceAnswersInTheConfiguredVersionUnderItsName()
         {
-            var locator = ApplicationServerBootstrapper.Bootstrap();
             var port = FreePort();
-            var namespaceSetting = "2024-08-12";
-            var configuration = new CallRecorder<IServerConfiguration>()
-                .Answer("get_RunEpjApiWebService", a => true)
-                .Answer("get_EpjApiWebServicePort", a => port)
-                .Answer("get_EpjApiWebServiceName", a => "FMWebService")
-                .Answer("get_EpjApiWebServiceNamespace", a => namespaceSetting)
-                .Instance;
-            var service = new EpjApiWebServiceService(configuration, locator, ObjectFactory.GetInstance<ILog>());
-
-            StartOnAThreadOfItsOwn(service);
+            var service = StartedEpjApiWebService(port, "2024-08-12");
             var factory = new ChannelFactory<FM.Core.AppServer.WebServices.V2024_08_12.IEpjApiWebService>(new BasicHttpBinding(), new EndpointAddress(service.Address));
             try
             {
@@ -86,11 +76,29 @@ namespace FM.Tests.Core
                 factory.Abort();
                 service.Stop();
             }
+        }
 
-            // The 2016-08-23 version has no service class in the build.
-            namespaceSetting = "2016-08-23";
-            Assert.Throws<InvalidOperationException>(() => service.Start());
-            Assert.Equal(ServiceState.Error, service.State);
+        [Theory]
+        [InlineData(null)]
+        [InlineData("2099-01-01")]
+        public void TheEpjApiWebServiceIsHostedInThe2016_08_23VersionWhenItsSettingNamesNoOther(string namespaceSetting)
+        {
+            var service = StartedEpjApiWebService(FreePort(), namespaceSetting);
+            var factory = new ChannelFactory<FM.Core.AppServer.WebServices.V2016_08_23.IEpjApiWebService>(new BasicHttpBinding(), new EndpointAddress(service.Address));
+            try
+            {
+                Assert.Equal(ServiceState.Started, service.State);
+                var client = factory.CreateChannel();
+
+                Assert.Equal("Pong in response of a ping: 1", client.Ping("1"));
+                var login = new FM.Core.AppServer.WebServices.V2016_08_23.LoginInfo { BrukerNavn = "lege", Passord = "passord", HerId = "12345" };
+                Assert.Equal((int)ReturnCode.InternalSystemError, client.LesCave(new FM.Core.AppServer.WebServices.V2016_08_23.LesCave { LoginInfo = login }).Returkode);
+            }
+            finally
+            {
+                factory.Abort();
+                service.Stop();
+            }
         }
 
         [Fact]
@@ -102,6 +110,20 @@ namespace FM.Tests.Core
 
             Assert.Equal(ServiceState.Stopped, service.State);
             Assert.Null(service.Address);
+        }
+
+        private static EpjApiWebServiceService StartedEpjApiWebService(int port, string namespaceSetting)
+        {
+            var locator = ApplicationServerBootstrapper.Bootstrap();
+            var configuration = new CallRecorder<IServerConfiguration>()
+                .Answer("get_RunEpjApiWebService", a => true)
+                .Answer("get_EpjApiWebServicePort", a => port)
+                .Answer("get_EpjApiWebServiceName", a => "FMWebService")
+                .Answer("get_EpjApiWebServiceNamespace", a => namespaceSetting)
+                .Instance;
+            var service = new EpjApiWebServiceService(configuration, locator, ObjectFactory.GetInstance<ILog>());
+            StartOnAThreadOfItsOwn(service);
+            return service;
         }
 
         /// <summary>

@@ -5,6 +5,7 @@ using FM.Common.DataModel;
 using FM.Common.DataModel.EpjApi;
 using FM.Common.Framework;
 using DataModel = FM.Common.DataModel;
+using EpjApi = FM.Core.AppServer.WebServices.V2016_08_23;
 
 namespace FM.Core.AppServer.WebServices
 {
@@ -13,7 +14,7 @@ namespace FM.Core.AppServer.WebServices
     /// internal data-model type, validate its LoginInfo, forward to the internal service only when
     /// validation passes, then convert the reply back to the contract type.
     /// </summary>
-    public class EpjApiWebService : IEpjApiWebService
+    public class EpjApiWebService : EpjApi.IEpjApiWebService
     {
         /// <summary>
         /// Resolved once per service instance; every call then asks it for the internal service and
@@ -94,7 +95,7 @@ namespace FM.Core.AppServer.WebServices
                 var validationResult = this.CommonValidation<LesVarerIBrukSvar>(epjApiParameter.LoginInfo);
                 return DataModel.Xsd.EpjApiConverter.ConvertSimilar<EpjApi.LesVarerIBrukSvar>(
                     validationResult.IsValid ?
-                        (LesVarerIBrukSvar)locator.Get<IWcfNewEpjApiService>().LesVarerIBruk(epjApiParameter.Untyped, convertM1ToV24) :
+                        (LesVarerIBrukSvar)locator.Get<IWcfNewEpjApiService>().LesVarerIBruk(epjApiParameter.Untyped, convertM1ToV24, false) :
                         validationResult.EpjApiSvar);
             }
         }

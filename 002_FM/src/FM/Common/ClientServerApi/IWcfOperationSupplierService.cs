@@ -3,9 +3,7 @@ using System.Xml.Linq;
 
 namespace FM.Common.ClientServerApi
 {
-  /// <summary>
-  /// This interface has no ServiceContract attribute, unlike the others in this set.
-  /// </summary>
+  [ServiceContract]
   public interface IWcfOperationSupplierService
   {
     [OperationContract]
