@@ -69,7 +69,7 @@ namespace FM.Tests.Client
                     }
                     catch (Exception e)
                     {
-                        first = e.GetType().Name + " " + string.Join(",", Array.ConvertAll(e.GetType().GetGenericArguments(), t => t.Name));
+                        first = FaultName(e);
                     }
 
                     string second;
@@ -122,10 +122,16 @@ namespace FM.Tests.Client
                 }
                 catch (Exception e)
                 {
-                    return e.GetType().Name + " " + string.Join(",", Array.ConvertAll(e.GetType().GetGenericArguments(), t => t.Name)) + (inboxCalls == 0 ? ", inbox not called" : ", inbox called");
+                    return FaultName(e) + (inboxCalls == 0 ? ", inbox not called" : ", inbox called");
                 }
             }
         }
+
+        /// <summary>
+        /// The exception's type and its type arguments, as "FaultException`1 DatabaseFault".
+        /// </summary>
+        private static string FaultName(Exception e) =>
+            e.GetType().Name + " " + string.Join(",", Array.ConvertAll(e.GetType().GetGenericArguments(), t => t.Name));
 
         /// <summary>
         /// Starts the server and runs the calls in a domain of their own with the load tester's config file.

@@ -1,6 +1,5 @@
 namespace FM.Tests.Core
 {
-    using System;
     using System.Net;
     using System.Net.Sockets;
     using System.ServiceModel;
