@@ -241,7 +241,8 @@ namespace FM.Client.App
             openViewsThatNeedToBeNotified = viewNavigator.AllViews
                 .Where(x => x.UntypedViewModel is IWantToBeNotifiedWhenMainViewHasClosed)
                 .Select(x => x.UntypedViewModel)
-                .Cast<IWantToBeNotifiedWhenMainViewHasClosed>();
+                .Cast<IWantToBeNotifiedWhenMainViewHasClosed>()
+                .ToList();
 
             // A background wait for hidden views is running; further close requests are refused
             // until it triggers closing itself.
