@@ -371,6 +371,10 @@ namespace FM.Common.ClientServerApi
 
     [DataContract]
     [KnownType(typeof(LibHistoryItemRenewal))]
+    [KnownType(typeof(LibHistoryItemStop))]
+    [KnownType(typeof(LibHistoryItemActiveStop))]
+    [KnownType(typeof(LibHistoryItemRemoved))]
+    [KnownType(typeof(LibHistoryItemNewHead))]
     public abstract class LibHistoryItemEvent
     {
         protected LibHistoryItemEvent(Guid vibItemId, string medicationName, DateTime date)
