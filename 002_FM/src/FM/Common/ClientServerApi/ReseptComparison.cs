@@ -33,9 +33,8 @@ namespace FM.Common.ClientServerApi
 
                         DraftPrescriptionDescription = I18N.S01To05LocalPrescription;
                         OldPrescriptionDescription = I18N.S01To05originalPrescription;
-                        // lsF.Bruk is dereferenced without a null check, while f1F.Bruk is allowed
-                        // to be null.
-                        AddPair(I18N.S01To05PrescriptionUse, lsF.Bruk.DN, f1F.Bruk?.DN, 0);
+                        // Both lsF.Bruk and f1F.Bruk are allowed to be null.
+                        AddPair(I18N.S01To05PrescriptionUse, lsF.Bruk?.DN, f1F.Bruk?.DN, 0);
                         AddPair(I18N.S01To05Bruksomrade, lsF.Bruksomrade, f1F.Bruksomrade, 1);
                         // The note is added when the simple dosing text is unchanged but the local
                         // prescription has structured dosing lines that the original lacks or has
@@ -59,10 +58,10 @@ namespace FM.Common.ClientServerApi
             AddPair(I18N.S01To05Dssn, localDssn, previousItem?.DssnWithForholdsRegel, 5);
             AddPair(I18N.S01To05ForholdsregelVedInntak, vibItem.ForholdsRegel, previousItem?.ForholdsRegel, 6);
             AddPair(I18N.S01To05StopDate, vibItem.TreatmentStop?.StopDate, previousItem?.TreatmentStop?.StopDate, 4);
-            // previousItem.PrescriptionProperties is dereferenced without a null check when
-            // previousItem is present.
+            // previousItem.PrescriptionProperties is allowed to be null when previousItem is
+            // present.
             AddPair(I18N.S01GridColumnDeliveryMode, DeliveryModeConverter.TranslatedValue(vibItem.PrescriptionProperties?.DeliveryMode), previousItem != null
-                    ? DeliveryModeConverter.TranslatedValue(previousItem.PrescriptionProperties.DeliveryMode)
+                    ? DeliveryModeConverter.TranslatedValue(previousItem.PrescriptionProperties?.DeliveryMode)
                     : null, 3);
         }
 
