@@ -74,13 +74,13 @@ namespace FM.Common.ClientServerApi
             return ds == DraftStates.ImportDraft || ds == DraftStates.ImportedAsRegistrationOnly;
         }
         /// <summary>
-        /// Compares the raw short against enum values, so only ImportDraftByLinkingWithRecall and
-        /// ImportDraft match, unlike the DraftStates overload, which matches ImportDraft and
+        /// Compares the raw short against enum values, so only ImportedAsRegistrationOnly and
+        /// ImportDraft match, like the DraftStates overload, which matches ImportDraft and
         /// ImportedAsRegistrationOnly.
         /// </summary>
         public static bool IsImportDraft(short? v)
         {
-            return (int?)v == (int)DraftStates.ImportDraftByLinkingWithRecall ||
+            return (int?)v == (int)DraftStates.ImportedAsRegistrationOnly ||
                     (int?)v == (int)DraftStates.ImportDraft;
         }
     }
