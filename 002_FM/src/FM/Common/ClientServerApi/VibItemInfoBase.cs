@@ -763,7 +763,7 @@ namespace FM.Common.ClientServerApi
             // IsDeliveryInfoComplete.
             this.PrescriptionNode = 
                 new PrescriptionNode(viewer.VibItem.M1ConvertedClone, viewer.VibItem.PublicMsgHead, 
-                DeliveryDetail.CompareDetailsAndSummaries(viewer.VibItem.DeliveryInfo.GetDeliveryDetails(),viewer.VibItem.DeliverySummaries, this.LastKnownM96Time));
+                DeliveryDetail.CompareDetailsAndSummaries(viewer.VibItem.DeliveryInfo?.GetDeliveryDetails(),viewer.VibItem.DeliverySummaries, this.LastKnownM96Time));
             this.CurrentDraftState = viewer.VibItem.CurrentDraftState;
             this.PreviousDraftCreatedBy = previousDraftCreatedBy;
             this.ReplacedByLinking = viewer.VibItem.ReplacedByLinking;
