@@ -326,84 +326,84 @@ namespace FM.Common.DataModel
         /// Gets the dosing date header caption
         /// </summary>
         [DataMember]
-        public override string DosingDate => "Dosering fra dato";
+        public override string DosingDate { get { return "Dosering fra dato"; } set { } }
 
         /// <summary>
         /// Gets the journal row creted date header caption
         /// </summary>
         [DataMember]
-        public override string CreatedDate => "Opprettet dato";
+        public override string CreatedDate { get { return "Opprettet dato"; } set { } }
 
         /// <summary>
         /// Gets the INR measured header caption
         /// </summary>
         [DataMember]
-        public override string InrMeasured => "INR (måling)";
+        public override string InrMeasured { get { return "INR (måling)"; } set { } }
 
         /// <summary>
         /// Gets the dosing value header caption
         /// </summary>
         [DataMember]
-        public override string DosingValue => "Ukedose";
+        public override string DosingValue { get { return "Ukedose"; } set { } }
 
         /// <summary>
         /// Gets the Man. value header caption
         /// </summary>
         [DataMember]
-        public override string ManValue => "M";
+        public override string ManValue { get { return "M"; } set { } }
 
         /// <summary>
         /// Gets the Tir. value header caption
         /// </summary>
         [DataMember]
-        public override string TirsValue => "T";
+        public override string TirsValue { get { return "T"; } set { } }
 
         /// <summary>
         /// Gets the Ons. value header caption
         /// </summary>
         [DataMember]
-        public override string OnsValue => "O";
+        public override string OnsValue { get { return "O"; } set { } }
 
         /// <summary>
         /// Gets the Tor. value header caption
         /// </summary>
         [DataMember]
-        public override string TorsValue => "T";
+        public override string TorsValue { get { return "T"; } set { } }
 
         /// <summary>
         /// Gets the Fre. value header caption
         /// </summary>
         [DataMember]
-        public override string FreValue => "F";
+        public override string FreValue { get { return "F"; } set { } }
 
         /// <summary>
         /// Gets the Lør. value header caption
         /// </summary>
         [DataMember]
-        public override string LorValue => "L";
+        public override string LorValue { get { return "L"; } set { } }
 
         /// <summary>
         /// Gets the Son. value header caption
         /// </summary>
         [DataMember]
-        public override string SonValue => "S";
+        public override string SonValue { get { return "S"; } set { } }
 
         /// <summary>
         /// Gets the Next control date value header caption
         /// </summary>
         [DataMember]
-        public override string NextControlDate => "Neste INR-kontroll";
+        public override string NextControlDate { get { return "Neste INR-kontroll"; } set { } }
 
         /// <summary>
         /// Gets the Ordinert av value header caption
         /// </summary>
         [DataMember]
-        public override string PrescribedBy => "Ordinert av";
+        public override string PrescribedBy { get { return "Ordinert av"; } set { } }
 
         /// <summary>
         /// Gets the comment value header caption
         /// </summary>
         [DataMember]
-        public override string Comment => "Kommentar";
+        public override string Comment { get { return "Kommentar"; } set { } }
     }
 }
