@@ -55,13 +55,13 @@ namespace FM.Common.DataModel
                 string senderHprId = ExtractSenderHprId(sender);
                 // Brand name and brand ATC are kept only when a brand id exists; otherwise both
                 // stay null.
-                bool hasBrandNameId = !string.IsNullOrEmpty(externalCave.Legemiddelreaksjon.MerkevareId);
+                bool hasBrandNameId = !string.IsNullOrEmpty(externalCave.Legemiddelreaksjon?.MerkevareId);
 
                 CaveInfo = new CaveInfo
                 {
-                    ActiveSubstanceId = externalCave.Legemiddelreaksjon.VirkestoffId?.FirstOrDefault(),
-                    ATC = externalCave.Legemiddelreaksjon.Atc,
-                    BrandNameId = externalCave.Legemiddelreaksjon.MerkevareId,
+                    ActiveSubstanceId = externalCave.Legemiddelreaksjon?.VirkestoffId?.FirstOrDefault(),
+                    ATC = externalCave.Legemiddelreaksjon?.Atc,
+                    BrandNameId = externalCave.Legemiddelreaksjon?.MerkevareId,
                     BrandName = hasBrandNameId ? externalCave.Legemiddelreaksjon.Varenavn : null,
                     BrandNameAtc = hasBrandNameId ? externalCave.Legemiddelreaksjon.Atc : null,
                     CaveId = caveId,
@@ -70,9 +70,9 @@ namespace FM.Common.DataModel
                     InactiveSubstanceReaction = externalCave.Legemiddelreaksjon?.Hjelpestoffreaksjon == true,
                     IsActive = !externalCave.Avkreftet.GetValueOrDefault(false),
                     IsHeadOfCaveChain = true,
-                    Name = !string.IsNullOrEmpty(externalCave.Legemiddelreaksjon.MerkevareId)
+                    Name = !string.IsNullOrEmpty(externalCave.Legemiddelreaksjon?.MerkevareId)
                         ? externalCave.Legemiddelreaksjon.Varenavn
-                        : externalCave.Legemiddelreaksjon.VirkestoffId != null &&
+                        : externalCave.Legemiddelreaksjon?.VirkestoffId != null &&
                           externalCave.Legemiddelreaksjon.VirkestoffId.Any()
                             ? externalCave.Legemiddelreaksjon.Virkestoff?.First()
                             : null,
@@ -85,7 +85,7 @@ namespace FM.Common.DataModel
                         roles?.FirstOrDefault(x => x.Rolle1 == CodingSystems.RoleToPatientM25.Pharmacist),
                         rfHerId),
 
-                    SignerRole = reseptAnsvarligRolleHerID == senderHprId
+                    SignerRole = reseptAnsvarligRolleHerID != null && reseptAnsvarligRolleHerID == senderHprId
                         ? CodingSystems.RoleToPatientM25.LibAnsvarligDoctor
                         : null,
                     Kilde = externalCave.Kilde,
