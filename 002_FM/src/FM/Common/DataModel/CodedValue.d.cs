@@ -240,7 +240,7 @@ namespace FM.Common.DataModel
         /// <summary>
         /// Simple comparer on the DN property.
         /// </summary>
-        public static Comparison<CodedValue> CompareByDn = (cs1, cs2) => cs1.DN.CompareTo(cs2.DN);
+        public static Comparison<CodedValue> CompareByDn = (cs1, cs2) => string.Compare(cs1.DN, cs2.DN);
 
         /// <summary>
         /// Simple comparer on the V property.
@@ -250,6 +250,6 @@ namespace FM.Common.DataModel
         /// <summary>
         /// Simple comparer on the OT property.
         /// </summary>
-        public static Comparison<CodedValue> CompareByOt = (cs1, cs2) => cs1.OT.CompareTo(cs2.OT);
+        public static Comparison<CodedValue> CompareByOt = (cs1, cs2) => string.Compare(cs1.OT, cs2.OT);
     }
 }
