@@ -82,10 +82,10 @@ namespace FM.Common.DataModel.DocumentConverter.V24ToV25
 				{
 					// The source element already has a parent, so the new wrapper holds a copy of
 					// it and the original stays in the tree until it is removed below.
-					XElement fsNamespaceLegemiddel = new XElement(XName.Get("Forskrivning", "http://www.kith.no/xmlstds/eresept/m2/2010-07-01"), legemiddel);
+					XElement fsNamespaceLegemiddel = new XElement(XName.Get("Forskrivning", "http://www.kith.no/xmlstds/eresept/forskrivning/2010-04-01"), legemiddel);
 
 					// This is encoded before the later namespace replacement, so the embedded text
-					// keeps the old m2 namespace on its Forskrivning wrapper.
+					// is not touched by it and keeps the fs namespace on its Forskrivning wrapper.
 					string base64 = System.Convert.ToBase64String(Encoding.UTF8.GetBytes(fsNamespaceLegemiddel.ToStringWithDeclaration()));
 					// This is created directly in the new namespace because later renaming cannot
 					// reach it.
