@@ -249,7 +249,7 @@ namespace FM.Common.DataModel.EpjApi {
         [global::System.Diagnostics.DebuggerBrowsableAttribute(global::System.Diagnostics.DebuggerBrowsableState.Never)]
         global::Xml.Schema.Linq.SchemaOrigin global::Xml.Schema.Linq.IXMetaData.TypeOrigin {
             get {
-                return global::Xml.Schema.Linq.SchemaOrigin.GlobalType;
+                return global::Xml.Schema.Linq.SchemaOrigin.Element;
             }
         }
         
