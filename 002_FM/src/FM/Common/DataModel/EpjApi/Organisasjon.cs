@@ -24,6 +24,8 @@ namespace FM.Common.DataModel.EpjApi
          [DebuggerBrowsableAttribute(DebuggerBrowsableState.Never)]
         private static System.Collections.Generic.Dictionary<XName, System.Type> localElementDictionary;
         
+        private static readonly ContentModelEntity contentModel = new SequenceContentModelEntity(new NamedContentModelEntity(XName.Get("Institusjon", "http://www.kith.no/xmlstds/eresept/forskrivningsmodul/epjapi/2024-08-12")), new NamedContentModelEntity(XName.Get("Enhet", "http://www.kith.no/xmlstds/eresept/forskrivningsmodul/epjapi/2024-08-12")), new NamedContentModelEntity(XName.Get("Avdeling", "http://www.kith.no/xmlstds/eresept/forskrivningsmodul/epjapi/2024-08-12")), new NamedContentModelEntity(XName.Get("Post", "http://www.kith.no/xmlstds/eresept/forskrivningsmodul/epjapi/2024-08-12")), new NamedContentModelEntity(XName.Get("Distrikt", "http://www.kith.no/xmlstds/eresept/forskrivningsmodul/epjapi/2024-08-12")), new NamedContentModelEntity(XName.Get("Sone", "http://www.kith.no/xmlstds/eresept/forskrivningsmodul/epjapi/2024-08-12")), new NamedContentModelEntity(XName.Get("Delsone", "http://www.kith.no/xmlstds/eresept/forskrivningsmodul/epjapi/2024-08-12")));
+        
         public static explicit operator Organisasjon(XElement xe)
         {
             return XTypedServices.ToXTypedElement<Organisasjon>(xe, LinqToXsdTypeManager.Instance);
@@ -164,7 +166,7 @@ namespace FM.Common.DataModel.EpjApi
         {
              get
              {
-                 return SchemaOrigin.TypedLinq;
+                 return SchemaOrigin.Element;
              }
         }
         
@@ -232,11 +234,11 @@ namespace FM.Common.DataModel.EpjApi
         }
         
         /// <summary>
-        /// With the default content model, no child order is imposed when setting elements.
+        /// The sequence content model keeps children in schema order when setting elements.
         /// </summary>
         ContentModelEntity IXMetaData.GetContentModel()
         {
-            return ContentModelEntity.Default;
+            return contentModel;
         }
     }
 }
