@@ -80,7 +80,7 @@ namespace FM.Common.DataModel.EpjApi {
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
         SchemaOrigin Xml.Schema.Linq.IXMetaData.TypeOrigin {
             get {
-                return SchemaOrigin.Library;
+                return SchemaOrigin.Element;
             }
         }
         
