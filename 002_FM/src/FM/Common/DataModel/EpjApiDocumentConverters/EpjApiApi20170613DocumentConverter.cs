@@ -52,10 +52,11 @@ namespace FM.Common.DataModel.EpjApiDocumentConverters
 						// element is inserted right after it.
 						seponeringsdato.Name = XName.Get("Seponeringstidspunkt", NamespaceConstants.EPJAPI_NAMESPACE_20171101);
 						var oldDate = DateTime.Parse(seponeringsdato.Value);
+						var hasTimePart = seponeringsdato.Value.Trim().IndexOf('T') >= 0;
 						// A midnight time is taken as an exclusive end, so the date moves back one
-						// day: 2017-05-10T00:00 gives 2017-05-09. Year 1 (DateTime.MinValue) is
-						// left as is so it does not underflow.
-						var refillDate = oldDate.TimeOfDay.Ticks == 0 && oldDate.Year != 1 ? oldDate.Date.AddDays(-1) : oldDate.Date;
+						// day: 2017-05-10T00:00 gives 2017-05-09. A date-only value is kept as given.
+						// Year 1 (DateTime.MinValue) is left as is so it does not underflow.
+						var refillDate = hasTimePart && oldDate.TimeOfDay.Ticks == 0 && oldDate.Year != 1 ? oldDate.Date.AddDays(-1) : oldDate.Date;
 						// "O" starts with yyyy-MM-dd, so the first 10 characters give the date
 						// only, e.g. "2017-05-09".
 						seponeringsdato.AddAfterSelf(new XElement(XName.Get("Seponeringsdato", NamespaceConstants.EPJAPI_NAMESPACE_20171101), refillDate.ToString("O").Substring(0, 10)));
