@@ -75,7 +75,7 @@ namespace FM.Common.DataModel.Forskrivning.V2013_10_08
         {
             get
             {
-                return SchemaOrigin.EresAllHead;
+                return SchemaOrigin.Fragment;
             }
         }
 
