@@ -94,7 +94,7 @@ namespace FM.Common.DataModel.Forskrivning.V2013_10_08
         SchemaOrigin IXMetaData.TypeOrigin
         {
             get {
-                return SchemaOrigin.XSD;
+                return SchemaOrigin.Fragment;
             }
         }
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
