@@ -453,9 +453,8 @@ namespace FM.Common.DataModel.Forskrivning.V2013_10_08 {
             if (currentCs == null)
                 return newCs;
 
-            // newCs is dereferenced here, so a null group on a later component throws once a group
-            // is already held.
-            if (string.Compare(newCs.V, currentCs.V) > 0)
+            // A null group on a later component keeps the group already held.
+            if (newCs == null || string.Compare(newCs.V, currentCs.V) > 0)
                 return currentCs;
 
             return newCs;
