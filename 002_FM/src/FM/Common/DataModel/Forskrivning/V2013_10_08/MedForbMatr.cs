@@ -375,10 +375,9 @@ namespace FM.Common.DataModel.Forskrivning.V2013_10_08
             var clone = ((MedForbMatr)Clone());
             clone.ProduktInfoVare = null;
             clone.Leverandor = null;
-            // Assigning null to a list property drops the cached wrapper. A later read of PrisVare
-            // builds a new list over the clone's element, and that list is empty once the children
-            // are gone.
-            clone.PrisVare = null;
+            // Reading PrisVare creates the list wrapper if needed. Clear then removes the price
+            // elements from the clone's XML, so a later read of PrisVare yields an empty list.
+            clone.PrisVare.Clear();
             clone.Refusjon = null;
             return clone;
         }
