@@ -267,9 +267,9 @@ namespace FM.Common.DataModel.Forskrivning.V2013_10_08 {
             var clone = (Naringsmiddel)this.Clone();
             clone.ProduktInfoVare = null;
             clone.Leverandor = null;
-            // Assigning null to PrisVare only resets the list wrapper on the clone, unlike the
-            // Clear call in RemoveEmptyElementsAndElementsNotUsedInM1.
-            clone.PrisVare = null;
+            // Clear goes through the lazy getter and removes the PrisVare elements from the
+            // clone's XML, as in RemoveEmptyElementsAndElementsNotUsedInM1.
+            clone.PrisVare.Clear();
             clone.Refusjon = null;
 
             return clone;
