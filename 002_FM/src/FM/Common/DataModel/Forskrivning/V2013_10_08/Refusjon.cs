@@ -154,7 +154,7 @@ namespace FM.Common.DataModel.Forskrivning.V2013_10_08 {
 		[DebuggerBrowsable(DebuggerBrowsableState.Never)]
 		SchemaOrigin IXMetaData.TypeOrigin {
 			get {
-				return SchemaOrigin.XsdInference;
+				return SchemaOrigin.Element;
 			}
 		}
 		
