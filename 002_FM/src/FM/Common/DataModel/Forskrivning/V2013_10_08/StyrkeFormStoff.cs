@@ -144,7 +144,7 @@ namespace FM.Common.DataModel.Forskrivning.V2013_10_08
 		{
 			get
 			{
-				return Xml.Schema.Linq.SchemaOrigin.CurrentSchema;
+				return Xml.Schema.Linq.SchemaOrigin.Fragment;
 			}
 		}
 		
