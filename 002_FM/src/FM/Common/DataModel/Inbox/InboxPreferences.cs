@@ -55,9 +55,13 @@ namespace FM.Common.DataModel.Inbox
         {
             get { return _dict[key]; }
 
-            // The indexer setter can add a key to the dictionary without adding it to the order
-            // list, so GetKeys would then omit it.
-            set { _dict[key] = value; }
+            // The indexer setter adds a new key to the order list as well, so GetKeys includes it.
+            set
+            {
+                if (!_dict.ContainsKey(key))
+                    _list.Add(key);
+                _dict[key] = value;
+            }
         }
 
         public DictionaryGeneratedReport()
