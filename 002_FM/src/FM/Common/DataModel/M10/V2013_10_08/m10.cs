@@ -19,6 +19,9 @@ namespace FM.Common.DataModel.M10.V2013_10_08
         private Xml.Schema.Linq.XTypedList<Egenandel> EgenandelField;
 
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+        private static ContentModelEntity contentModel;
+
+        [DebuggerBrowsable(DebuggerBrowsableState.Never)]
         private static System.Collections.Generic.Dictionary<System.Xml.Linq.XName, Type> localElementDictionary;
         /// <summary>
         /// Defines an explicit conversion of an <see cref="T:System.Xml.Linq.XElement" /> to a XTypedElement object.
@@ -33,9 +36,17 @@ namespace FM.Common.DataModel.M10.V2013_10_08
         static Utleveringsrapport()
         {
             localElementDictionary = new System.Collections.Generic.Dictionary<System.Xml.Linq.XName, Type>();
-            // GetContentModel returns the default model here, so this type declares no sequence
-            // order for its children.
+            // GetContentModel returns this sequence, so children are kept in schema order.
             BuildElementDictionary();
+            contentModel = new SequenceContentModelEntity(new ContentModelEntity[] {
+                            new NamedContentModelEntity(System.Xml.Linq.XName.Get("Utlevering", "http://www.kith.no/xmlstds/eresept/utlevering/2013-10-08")),
+                            new NamedContentModelEntity(System.Xml.Linq.XName.Get("Kanselleringskode", "http://www.kith.no/xmlstds/eresept/m10/2013-10-08")),
+                            new NamedContentModelEntity(System.Xml.Linq.XName.Get("ReservasjonRapportFastlege", "http://www.kith.no/xmlstds/eresept/m10/2013-10-08")),
+                            new NamedContentModelEntity(System.Xml.Linq.XName.Get("PrisLegemiddelUtenMt", "http://www.kith.no/xmlstds/eresept/m10/2013-10-08")),
+                            new NamedContentModelEntity(System.Xml.Linq.XName.Get("AnsattId", "http://www.kith.no/xmlstds/eresept/m10/2013-10-08")),
+                            new NamedContentModelEntity(System.Xml.Linq.XName.Get("Egenandel", "http://www.kith.no/xmlstds/eresept/m10/2013-10-08")),
+                            new NamedContentModelEntity(System.Xml.Linq.XName.Get("Papirresept", "http://www.kith.no/xmlstds/eresept/m10/2013-10-08")),
+                            new NamedContentModelEntity(System.Xml.Linq.XName.Get("RekvirentPapir", "http://www.kith.no/xmlstds/eresept/utlevering/2013-10-08"))});
         }
 
         /// <summary>
@@ -260,7 +271,7 @@ namespace FM.Common.DataModel.M10.V2013_10_08
         }
         Xml.Schema.Linq.ContentModelEntity IXMetaData.GetContentModel()
         {
-            return Xml.Schema.Linq.ContentModelEntity.Default;
+            return contentModel;
         }
     }
 
