@@ -332,7 +332,7 @@ namespace FM.Common.DataModel.M2.V2010_07_01 {
 		[DebuggerBrowsable(DebuggerBrowsableState.Never)]
 		SchemaOrigin IXMetaData.TypeOrigin 
 		{
-			get { return SchemaOrigin.ClrAttribute; }
+			get { return SchemaOrigin.Element; }
 		}
 		[DebuggerBrowsable(DebuggerBrowsableState.Never)]
 		ILinqToXsdTypeManager IXMetaData.TypeManager 
