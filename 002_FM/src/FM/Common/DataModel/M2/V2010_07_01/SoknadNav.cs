@@ -350,12 +350,32 @@ namespace FM.Common.DataModel.M2.V2010_07_01 {
         
         #region RootElement implementation
         /// <summary>
-        /// No ordering model is given here, so unlike SoknadOpiod, new children are not placed in a
-        /// schema sequence and order follows the order of setting.
+        /// New children are placed in the schema sequence given here, whatever the order of setting.
         /// </summary>
+        [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+        private static readonly ContentModelEntity contentModel = new SequenceContentModelEntity(
+            new NamedContentModelEntity(XName.Get("KroniskSykdom", "http://www.kith.no/xmlstds/eresept/m2/2010-07-01")),
+            new NamedContentModelEntity(XName.Get("LangvarigBeh", "http://www.kith.no/xmlstds/eresept/m2/2010-07-01")),
+            new NamedContentModelEntity(XName.Get("SamPasient", "http://www.kith.no/xmlstds/eresept/m2/2010-07-01")),
+            new NamedContentModelEntity(XName.Get("SamVedtak", "http://www.kith.no/xmlstds/eresept/m2/2010-07-01")),
+            new NamedContentModelEntity(XName.Get("Diagnose", "http://www.kith.no/xmlstds/eresept/m2/2010-07-01")),
+            new NamedContentModelEntity(XName.Get("Bidiagnose", "http://www.kith.no/xmlstds/eresept/m2/2010-07-01")),
+            new NamedContentModelEntity(XName.Get("Begrunnelse", "http://www.kith.no/xmlstds/eresept/m2/2010-07-01")),
+            new NamedContentModelEntity(XName.Get("Merknad", "http://www.kith.no/xmlstds/eresept/m2/2010-07-01")),
+            new NamedContentModelEntity(XName.Get("BrukUtenforSykehus", "http://www.kith.no/xmlstds/eresept/m2/2010-07-01")),
+            new NamedContentModelEntity(XName.Get("Forstegangs", "http://www.kith.no/xmlstds/eresept/m2/2010-07-01")),
+            new NamedContentModelEntity(XName.Get("Oppdatert", "http://www.kith.no/xmlstds/eresept/m2/2010-07-01")),
+            new NamedContentModelEntity(XName.Get("Vedlegg", "http://www.kith.no/xmlstds/eresept/m2/2010-07-01")),
+            new NamedContentModelEntity(XName.Get("SoknadNaringsmiddel", "http://www.kith.no/xmlstds/eresept/m2/2010-07-01")),
+            new NamedContentModelEntity(XName.Get("Soknad3a", "http://www.kith.no/xmlstds/eresept/m2/2010-07-01")),
+            new NamedContentModelEntity(XName.Get("Soknad3b", "http://www.kith.no/xmlstds/eresept/m2/2010-07-01")),
+            new NamedContentModelEntity(XName.Get("Instituert", "http://www.kith.no/xmlstds/eresept/m2/2010-07-01")),
+            new NamedContentModelEntity(XName.Get("RefHjemmel", "http://www.kith.no/xmlstds/eresept/m2/2010-07-01")),
+            new NamedContentModelEntity(XName.Get("Institueringstidspunkt", "http://www.kith.no/xmlstds/eresept/m2/2010-07-01")));
+        
         ContentModelEntity IXMetaData.GetContentModel()
         {
-            return ContentModelEntity.Default;
+            return contentModel;
         }
         #endregion
     }
