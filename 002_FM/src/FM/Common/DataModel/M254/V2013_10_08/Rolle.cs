@@ -148,14 +148,15 @@ namespace FM.Common.DataModel.M254.V2013_10_08
             localElementDictionary.Add(System.Xml.Linq.XName.Get("Organisasjon", "http://www.kith.no/xmlstds/eresept/m254/2013-10-08"), typeof(global::FM.Common.DataModel.M254.V2013_10_08.Organisasjon));
         }
 
+        private static readonly ContentModelEntity contentModel = new SequenceContentModelEntity(new NamedContentModelEntity(System.Xml.Linq.XName.Get("Rolle", "http://www.kith.no/xmlstds/eresept/m254/2013-10-08")), new ChoiceContentModelEntity(new NamedContentModelEntity(System.Xml.Linq.XName.Get("Helseperson", "http://www.kith.no/xmlstds/eresept/m254/2013-10-08")), new NamedContentModelEntity(System.Xml.Linq.XName.Get("Organisasjon", "http://www.kith.no/xmlstds/eresept/m254/2013-10-08"))));
+
         /// <summary>
-        /// No sequence is defined here, so the Default content model gives no schema order for
-        /// placing new children. Elements set in a different order may be written in the order they
-        /// were set.
+        /// The sequence gives the schema order for placing new children: the role code first,
+        /// then the health person or organisation.
         /// </summary>
         ContentModelEntity IXMetaData.GetContentModel()
         {
-            return ContentModelEntity.Default;
+            return contentModel;
         }
     }
 }
