@@ -84,9 +84,9 @@ namespace FM.Common.DataModel.M272.V2013_04_16 {
         [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
         Xml.Schema.Linq.SchemaOrigin Xml.Schema.Linq.IXMetaData.TypeOrigin {
             get {
-                // Local origin marks M272 as a root element type, so it can be the document root
+                // Element origin marks M272 as a root element type, so it can be the document root
                 // when loaded or parsed.
-                return Xml.Schema.Linq.SchemaOrigin.Local;
+                return Xml.Schema.Linq.SchemaOrigin.Element;
             }
         }
         
