@@ -149,7 +149,7 @@ namespace FM.Common.DataModel.M274.V2012_06_11
         {
             get
             {
-                return SchemaOrigin.LocalUse;
+                return SchemaOrigin.Element;
             }
         }
 
