@@ -99,7 +99,7 @@ namespace FM.Common.DataModel.M30.DEPRECATED.V2011_01_01
         {
             get
             {
-                return SchemaOrigin.ToolCreated;
+                return SchemaOrigin.Element;
             }
         }
         
