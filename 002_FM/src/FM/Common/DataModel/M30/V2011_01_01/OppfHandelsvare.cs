@@ -51,8 +51,8 @@ namespace FM.Common.DataModel.M30.V2011_01_01 {
                 return ((global::FM.Common.DataModel.Forskrivning.V2010_04_01.Brystprotese)(element));
             }
             set {
-                // Elements are placed according to the default content model, since no sequence is
-                // declared for this class.
+                // Elements are placed according to the sequence declared in the content model for
+                // this class.
                 base.SetElement(XName.Get("Brystprotese", "http://www.kith.no/xmlstds/eresept/forskrivning/2010-04-01"), value);
             }
         }
@@ -147,8 +147,8 @@ namespace FM.Common.DataModel.M30.V2011_01_01 {
 
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         global::Xml.Schema.Linq.ContentModelEntity global::Xml.Schema.Linq.IXMetaData.GetContentModel() {
-            // No sequence is given, so the library uses its default ordering for this class.
-            return global::Xml.Schema.Linq.ContentModelEntity.Default;
+            // The sequence gives the inherited elements first, then the goods elements.
+            return new global::Xml.Schema.Linq.SequenceContentModelEntity(new global::Xml.Schema.Linq.NamedContentModelEntity(XName.Get("Id", "http://www.kith.no/xmlstds/eresept/m30/2011-01-01")), new global::Xml.Schema.Linq.NamedContentModelEntity(XName.Get("Tidspunkt", "http://www.kith.no/xmlstds/eresept/m30/2011-01-01")), new global::Xml.Schema.Linq.NamedContentModelEntity(XName.Get("Status", "http://www.kith.no/xmlstds/eresept/m30/2011-01-01")), new global::Xml.Schema.Linq.NamedContentModelEntity(XName.Get("Brystprotese", "http://www.kith.no/xmlstds/eresept/forskrivning/2010-04-01")), new global::Xml.Schema.Linq.NamedContentModelEntity(XName.Get("MedForbMatr", "http://www.kith.no/xmlstds/eresept/forskrivning/2010-04-01")), new global::Xml.Schema.Linq.NamedContentModelEntity(XName.Get("Naringsmiddel", "http://www.kith.no/xmlstds/eresept/forskrivning/2010-04-01")));
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
