@@ -121,9 +121,8 @@ namespace FM.Common.DataModel.M30.V2011_01_01 {
 
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         global::Xml.Schema.Linq.ContentModelEntity global::Xml.Schema.Linq.IXMetaData.GetContentModel() {
-            // Returns the default entity instead of a sequence, so no child order is declared for
-            // this class.
-            return global::Xml.Schema.Linq.ContentModelEntity.Default;
+            // Declares the child order: the inherited Id, Tidspunkt and Status, then LegemiddelMerkevare.
+            return new global::Xml.Schema.Linq.SequenceContentModelEntity(new global::Xml.Schema.Linq.NamedContentModelEntity(XName.Get("Id", "http://www.kith.no/xmlstds/eresept/m30/2011-01-01")), new global::Xml.Schema.Linq.NamedContentModelEntity(XName.Get("Tidspunkt", "http://www.kith.no/xmlstds/eresept/m30/2011-01-01")), new global::Xml.Schema.Linq.NamedContentModelEntity(XName.Get("Status", "http://www.kith.no/xmlstds/eresept/m30/2011-01-01")), new global::Xml.Schema.Linq.NamedContentModelEntity(XName.Get("LegemiddelMerkevare", "http://www.kith.no/xmlstds/eresept/forskrivning/2010-04-01")));
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
