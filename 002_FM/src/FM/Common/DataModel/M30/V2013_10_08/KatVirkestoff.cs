@@ -104,7 +104,7 @@ namespace FM.Common.DataModel.M30.V2013_10_08
         [global::System.Diagnostics.DebuggerBrowsableAttribute(global::System.Diagnostics.DebuggerBrowsableState.Never)]
         global::Xml.Schema.Linq.SchemaOrigin Xml.Schema.Linq.IXMetaData.TypeOrigin {
             get {
-                return Xml.Schema.Linq.SchemaOrigin.Fragment;
+                return Xml.Schema.Linq.SchemaOrigin.Element;
             }
         }
         
