@@ -110,7 +110,7 @@ namespace FM.Common.DataModel.M30.V2013_10_08 {
         [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]
         global::Xml.Schema.Linq.SchemaOrigin global::Xml.Schema.Linq.IXMetaData.TypeOrigin {
             get {
-                return global::Xml.Schema.Linq.SchemaOrigin.Global;
+                return global::Xml.Schema.Linq.SchemaOrigin.Element;
             }
         }
         
