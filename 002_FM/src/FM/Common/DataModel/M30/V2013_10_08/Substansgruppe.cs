@@ -116,7 +116,7 @@ namespace FM.Common.DataModel.M30.V2013_10_08
         {
             get
             {
-                return global::Xml.Schema.Linq.SchemaOrigin.Xsd;
+                return global::Xml.Schema.Linq.SchemaOrigin.Element;
             }
         }
         
