@@ -12,6 +12,9 @@ namespace FM.Common.DataModel.M96.V2018_07_01 {
         private Xml.Schema.Linq.XTypedList<M96.ListeelementLocalType> ListeelementField;
         
         [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
+        private static Xml.Schema.Linq.ContentModelEntity contentModel;
+        
+        [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
         private static System.Collections.Generic.Dictionary<System.Xml.Linq.XName, System.Type> localElementDictionary;
         
         public static explicit operator M96(System.Xml.Linq.XElement xe) {
@@ -27,6 +30,12 @@ namespace FM.Common.DataModel.M96.V2018_07_01 {
         static M96() {
             localElementDictionary = new System.Collections.Generic.Dictionary<System.Xml.Linq.XName, System.Type>();
             BuildElementDictionary();
+            contentModel = new Xml.Schema.Linq.SequenceContentModelEntity(new Xml.Schema.Linq.ContentModelEntity[] {
+                        new Xml.Schema.Linq.NamedContentModelEntity(System.Xml.Linq.XName.Get("PasientInfo", "http://www.ehelse.no/xmlstds/eresept/m96/2018-07-01")),
+                        new Xml.Schema.Linq.NamedContentModelEntity(System.Xml.Linq.XName.Get("LastResept", "http://www.ehelse.no/xmlstds/eresept/m96/2018-07-01")),
+                        new Xml.Schema.Linq.NamedContentModelEntity(System.Xml.Linq.XName.Get("Pasientreservasjon", "http://www.ehelse.no/xmlstds/eresept/m96/2018-07-01")),
+                        new Xml.Schema.Linq.NamedContentModelEntity(System.Xml.Linq.XName.Get("StatusSok", "http://www.ehelse.no/xmlstds/eresept/m96/2018-07-01")),
+                        new Xml.Schema.Linq.NamedContentModelEntity(System.Xml.Linq.XName.Get("Listeelement", "http://www.ehelse.no/xmlstds/eresept/m96/2018-07-01"))});
         }
         
         public M96() {
@@ -194,9 +203,9 @@ namespace FM.Common.DataModel.M96.V2018_07_01 {
         }
         
         Xml.Schema.Linq.ContentModelEntity Xml.Schema.Linq.IXMetaData.GetContentModel() {
-            // The default content model puts no sequence order on the root's children, unlike the
+            // The sequence content model keeps the root's children in schema order, like the
             // nested types.
-            return Xml.Schema.Linq.ContentModelEntity.Default;
+            return contentModel;
         }
         
         /// <summary>
