@@ -146,10 +146,9 @@ public class Utlevering : XTypedElement, IXMetaData {
 
     [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
     SchemaOrigin IXMetaData.TypeOrigin {
-        // Reported as Linq, while M95 reports Element; code that branches on TypeOrigin will treat
-        // the two differently.
+        // Reported as Fragment: the type manager registers Utlevering as a global type, not an element.
         [global::System.Diagnostics.DebuggerNonUserCode()]
-        get { return SchemaOrigin.Linq; }
+        get { return SchemaOrigin.Fragment; }
     }
 
     [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
