@@ -238,9 +238,9 @@ namespace FM.Common.DataModel.MsgHead.V2006_05_24 {
                 lowestLevelIdFromHoffmodell = Organisation1.GetLowestLevelRshId();
             }
             // Recursion goes down Organisation1, and the deepest level with an RSH id wins. A
-            // level without one falls back to its parent through ??. For example, a parent with
+            // level without one, or with a blank one, falls back to its parent. For example, a parent with
             // RSH "A" and a child without one returns "A".
-            return lowestLevelIdFromHoffmodell ?? RshId;
+            return !string.IsNullOrWhiteSpace(lowestLevelIdFromHoffmodell) ? lowestLevelIdFromHoffmodell : RshId;
         }
 
         /// <summary>
