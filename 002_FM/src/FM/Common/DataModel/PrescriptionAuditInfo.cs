@@ -87,6 +87,10 @@ namespace FM.Common.DataModel
             {
                 // Only the first subject without a target gets one. It takes the last id in the
                 // list.
+                if (this.Subjects == null)
+                {
+                    this.Subjects = new List<PrescriptionAuditSubjectInfo>();
+                }
                 var x = this.Subjects.FirstOrDefault(s => !s.TargetId.HasValue);
                 if (x != null)
                 {
