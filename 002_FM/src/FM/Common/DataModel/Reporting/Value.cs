@@ -60,7 +60,7 @@ namespace FM.Common.DataModel.Reporting
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
         SchemaOrigin IXMetaData.TypeOrigin {
             get {
-                return SchemaOrigin.Text;
+                return SchemaOrigin.Fragment;
             }
         }
         
