@@ -4,15 +4,14 @@ using FM.Common.DataModel.Stds;
 namespace FM.Common.DataModel
 {
     /// <summary>
-    /// SearchByHerId is 0x3, the same bits as SearchByName | SearchByHprId, so a HasFlag check for
-    /// either is also true for it.
+    /// Each search type has its own bit, so a HasFlag check for one is not true for another.
     /// </summary>
     [Flags]
     public enum RepositorySearchType
     {
         SearchByName = 0x1,
         SearchByHprId = 0x2,
-        SearchByHerId = 0x3,
+        SearchByHerId = 0x4,
         Doctor,
         HelseId
     }
