@@ -28,11 +28,11 @@ namespace FM.Common.DataModel
             // Throws InvalidCastException when obj is of another type; a null obj yields 0.
             var cmp = (StrengthAndOrderComparer)obj;
             var result = 0;
-            if (this.ActiveIngredients != null && cmp != null)
+            if (this.ActiveIngredients != null && cmp != null && cmp.ActiveIngredients != null)
             {
-                // Positions run from 0 to this list's count minus one and are looked up by Order,
+                // Positions run from 0 to the longer list's count minus one and are looked up by Order,
                 // not by list index, so ingredients are expected to carry orders 0..n-1.
-                for (var i = 0; i < this.ActiveIngredients.Count; i++) // For all positions in the list of substances
+                for (var i = 0; i < System.Math.Max(this.ActiveIngredients.Count, cmp.ActiveIngredients.Count); i++) // For all positions in the list of substances
                 {
                     var order = i;
                     var firstItem =
