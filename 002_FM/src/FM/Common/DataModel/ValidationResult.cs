@@ -25,6 +25,7 @@ namespace FM.Common.DataModel
                 // property's value cannot be modified in place.
                 var epjApiSvar = EpjApiSvar;
                 epjApiSvar.InternFeilmelding = value;
+                EpjApiSvar = epjApiSvar;
             }
         }
 
