@@ -22,6 +22,7 @@ namespace FM.Common.DataModel.Warnings
         /// Throws if TreatmentA or TreatmentB is null, since both are cloned.
         /// </summary>
         public InteractionNotFoundWarning(InteractionWarning interaction)
+            : this()
         {
             Id = interaction.Id;
             MedicationA = interaction.MedicationA;
