@@ -3,8 +3,9 @@ using System.Runtime.Serialization;
 namespace FM.Common.DataModel.Warnings
 {
 	/// <summary>
-	/// No DataContract attribute here, unlike its siblings.
+	/// Has a DataContract attribute, like its siblings.
 	/// </summary>
+	[DataContract]
 	public class MedicationLifetimeWarning : DataWarning
 	{
         [DataMember]
