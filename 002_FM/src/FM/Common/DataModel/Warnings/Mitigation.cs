@@ -24,7 +24,7 @@ namespace FM.Common.DataModel.Warnings
         }
 
         /// <summary>
-        /// Throws if other.PractitionerRole or other.Implicated is null.
+        /// A null other.PractitionerRole or other.Implicated is copied as null.
         /// </summary>
         public Mitigation(Mitigation other)
         {
@@ -32,8 +32,8 @@ namespace FM.Common.DataModel.Warnings
             Evidence = other.Evidence;
             Comment = other.Comment;
             HandledTime = other.HandledTime;
-            PractitionerRole = new PractitionerRole(other.PractitionerRole);
-            Implicated = new List<string>(other.Implicated);
+            PractitionerRole = other.PractitionerRole == null ? null : new PractitionerRole(other.PractitionerRole);
+            Implicated = other.Implicated == null ? null : new List<string>(other.Implicated);
         }
 
         [DataMember]
