@@ -23,8 +23,9 @@ namespace FM.Common.DataModel.Warnings
         {
             GivenName = practitioner?.GivenName;
             FamilyName = practitioner?.FamilyName;
-            // HerId is not copied, so copies and clones always have a null HerId.
+            // HerId is copied, so copies and clones keep the same HerId.
             Hpr = practitioner?.Hpr;
+            HerId = practitioner?.HerId;
         }
 
         [DataMember]
