@@ -51,7 +51,7 @@ namespace FM.Common.DataModel.Warnings
         /// </summary>
         public static bool ReferSameTreatment(TreatmentReferenceInfo t1, TreatmentReferenceInfo t2)
         {
-            return t1 == null ? t2 == null : t1.RefersToTreatment(t2);
+            return t1 == null ? t2 == null : t2 != null && t1.RefersToTreatment(t2);
         }
         public static bool RefersToTreatment(TreatmentReferenceInfo t, Guid? id)
         {
