@@ -174,11 +174,18 @@ namespace FM.Common.DataModel.XmlDsig.V2000_09 {
         }
         
         /// <summary>
-        /// DSAKeyValueType returns the default content model instead of a sequence like
-        /// RSAKeyValueType, so its child order is not fixed by a model built here.
+        /// DSAKeyValueType returns a sequence content model like RSAKeyValueType, so its child
+        /// order follows the schema order.
         /// </summary>
         ContentModelEntity IXMetaData.GetContentModel() {
-            return ContentModelEntity.Default;
+            return new SequenceContentModelEntity(
+                new NamedContentModelEntity(System.Xml.Linq.XName.Get("P", "http://www.w3.org/2000/09/xmldsig#")),
+                new NamedContentModelEntity(System.Xml.Linq.XName.Get("Q", "http://www.w3.org/2000/09/xmldsig#")),
+                new NamedContentModelEntity(System.Xml.Linq.XName.Get("G", "http://www.w3.org/2000/09/xmldsig#")),
+                new NamedContentModelEntity(System.Xml.Linq.XName.Get("Y", "http://www.w3.org/2000/09/xmldsig#")),
+                new NamedContentModelEntity(System.Xml.Linq.XName.Get("J", "http://www.w3.org/2000/09/xmldsig#")),
+                new NamedContentModelEntity(System.Xml.Linq.XName.Get("Seed", "http://www.w3.org/2000/09/xmldsig#")),
+                new NamedContentModelEntity(System.Xml.Linq.XName.Get("PgenCounter", "http://www.w3.org/2000/09/xmldsig#")));
         }
     }
 }
