@@ -77,7 +77,7 @@ namespace FM.Common.DataModel.Xsd
                                 if (sourcePropertyValue != null)
                                 {
 
-                                    if (targetProperty.PropertyType.IsEnum && sourceProperty.PropertyType == typeof(string))
+                                    if (targetProperty.PropertyType.IsEnum && (sourceProperty.PropertyType == typeof(string) || sourceProperty.PropertyType.IsEnum))
                                     {
                                         // Case-insensitive parse; an unknown name throws
                                         // ArgumentException and aborts the whole conversion.
