@@ -29,7 +29,7 @@ namespace FM.Common.Framework
 		/// </summary>
 		public RegistryProviderBase()
 		{
-			registryView = RegistryView.Default;
+			registryView = RegistryView.Registry64;
 			if (RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, registryView).OpenSubKey(RelativeRegistryKey) == null)
 			{
 				registryView = RegistryView.Registry32;
