@@ -70,9 +70,9 @@ namespace FM.Common.Framework
             if (nodes.Count == 1)
             {
                 signedXml.LoadXml((XmlElement)nodes[0]);
-                if (signedXml.CheckSignature())
+                var signingCertificate = signedXml.KeyInfo.OfType<KeyInfoX509Data>().FirstOrDefault()?.Certificates?[0] as X509Certificate2;
+                if (signingCertificate == null || signedXml.CheckSignature(signingCertificate, true))
                 {
-                    var signingCertificate = signedXml.KeyInfo.Cast<KeyInfoX509Data>().First().Certificates[0] as X509Certificate2;
                     if (signingCertificate == null)
                     {
                         message = "No certificate found in signature on document";
