@@ -85,7 +85,7 @@ namespace FM.Common.Sorters
         /// chain or an unknown usage gives an empty string.
         /// </summary>
         private static string GetBruk(VibItem item)
-            => item?.Prescription?.ReseptDokLegemiddel?.Forskrivning.Bruk is var bruk && bruk != null
+            => item?.Prescription?.ReseptDokLegemiddel?.Forskrivning?.Bruk is var bruk && bruk != null
                 ? (bruk == DataModel.CodingSystems.Legemiddelbruk.Fast
                     ? "F"
                     : (bruk == DataModel.CodingSystems.Legemiddelbruk.Kur
