@@ -487,13 +487,13 @@ namespace FM.Common.Utilities {
 
 		/// <summary>
 		/// Quantity per dispensing, in the prescription unit, needed to last from the start date to
-		/// the target date. The day count is the whole number of days between the two dates, and a
-		/// time of day below a full day is dropped. Looking up the code with the indexer throws
+		/// the target date. The day count is the whole number of days between the two dates plus
+		/// the start day, and a time of day below a full day is dropped. Looking up the code with the indexer throws
 		/// KeyNotFoundException when the code has no entry in the table.
 		/// </summary>
 		public int? CalculateAmountToPrescribe(DateTime treatmentStartDate, DateTime toLastUntil, CodedValue kortDose, CodedValue form, 
 											   CodedValue doseUnit, int reiterations, string prescriptionUnit) {  
-			int numberOfDays = (toLastUntil.Subtract(treatmentStartDate)).Days;
+			int numberOfDays = (toLastUntil.Subtract(treatmentStartDate)).Days + 1;
 			var encoding = shortDoseEncoding[kortDose.V];
 			int amount;
 			
