@@ -118,13 +118,14 @@ namespace FM.Common.Utilities
         }
 
         /// <summary>
-        /// Purges expired entries, then enumerates the live dictionary outside the lock, so writes
-        /// from other threads during enumeration are not guarded.
+        /// Purges expired entries, then enumerates a snapshot of the values taken under the lock,
+        /// so writes from other threads during enumeration do not affect it.
         /// </summary>
         public IEnumerator<TValue> GetEnumerator()
         {
             CheckStaleness();
-            return cache.Values.Select(value => value.CacheValue).GetEnumerator();
+            lock (cacheLock)
+                return cache.Values.Select(value => value.CacheValue).ToList().GetEnumerator();
         }
 
         IEnumerator IEnumerable.GetEnumerator()
