@@ -120,7 +120,7 @@ namespace FM.Common.Utilities
 
                     // Rejects impossible days such as 31 April, and any year the rules above leave
                     // unset.
-                    if ((iYear > 0) && (day <= DateTime.DaysInMonth(iYear, month)))
+                    if ((iYear > 0) && (day >= 1) && (day <= DateTime.DaysInMonth(iYear, month)))
                     {
                         dateOfBirth = new DateTime(iYear, month, day);
                     }
@@ -160,7 +160,7 @@ namespace FM.Common.Utilities
                         iYear = 2000 + year;
                     }
 
-                    if ((iYear > 0) && (day <= DateTime.DaysInMonth(iYear, month)))
+                    if ((iYear > 0) && (day >= 1) && (day <= DateTime.DaysInMonth(iYear, month)))
                     {
                         dateOfBirth = new DateTime(iYear, month, day);
                     }
