@@ -157,7 +157,7 @@ namespace FM.Common.Utilities
 
                         // Only a last dose whose start is before its end (or with no end) is kept;
                         // otherwise the result list stays empty.
-                        if (lastSluttDateTime == null || lastStartDateTime < lastSluttDateTime)
+                        if (lastSluttDateTime == null || startDate < lastSluttDateTime)
                         {
                             // Only the last dose is kept; any earlier doses are dropped from the
                             // result.
