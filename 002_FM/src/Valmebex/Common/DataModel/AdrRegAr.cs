@@ -122,6 +122,7 @@ namespace FM.Common.DataModel
         /// <summary>
         /// The municipality of the item.
         /// </summary>
+        [DataMember]
         public CodedString Municipality { get; set; }
 
         /// <summary>
