@@ -562,6 +562,7 @@ namespace FM.Common.DataModel.Forskrivning.V2013_10_08
             }
 
             this.RefVilkar.Clear();
+            this.Refusjon.Clear();
             this.Refusjon = null;
             this.Refvirkestoff.Clear();
             // Prescription group is checked against CodingSystems.PrescriptionGroup.All, while
