@@ -146,7 +146,7 @@ namespace FM.Common.DataModel.M30.DEPRECATED.V2011_01_01
 		{
 			get
 			{
-				return SchemaOrigin.ROOT;
+				return SchemaOrigin.Fragment;
 			}
 		}
 
