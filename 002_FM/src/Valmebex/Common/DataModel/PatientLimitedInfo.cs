@@ -10,7 +10,7 @@ using Felleskomponent = FM.Common.DataModel.Felleskomponent;
 namespace VALMEBEX.Common.DataModel
 {
     /// <summary>
-    /// Most properties are get-only, so their values are set once here in the constructor;
+    /// Most properties have private setters, so their values are set once here in the constructor;
     /// LastKjLookupTime alone has a public setter.
     /// </summary>
     [DataContract]
@@ -44,17 +44,17 @@ namespace VALMEBEX.Common.DataModel
         }
 
         [DataMember]
-        public Guid Id { get; }
+        public Guid Id { get; private set; }
         [DataMember]
-        public string GivenName { get; }
+        public string GivenName { get; private set; }
         [DataMember]
-        public string MiddleName { get; }
+        public string MiddleName { get; private set; }
         [DataMember]
-        public string FamilyName { get; }
+        public string FamilyName { get; private set; }
         [DataMember]
-        public CsGenderEnum Gender { get; }
+        public CsGenderEnum Gender { get; private set; }
         [DataMember]
-        public DateTime? DateOfBirth { get; }
+        public DateTime? DateOfBirth { get; private set; }
 
         /// <summary>
         /// Not a data member, so it is recomputed on each read from the serialized fields rather
@@ -128,18 +128,18 @@ namespace VALMEBEX.Common.DataModel
         
 
         [DataMember]
-        public string Fnr { get; }
+        public string Fnr { get; private set; }
         [DataMember]
-        public string Dnr { get; }
+        public string Dnr { get; private set; }
         [DataMember]
-        public string Hnr { get; }
+        public string Hnr { get; private set; }
         [DataMember]
-        public string Xxx { get; }
+        public string Xxx { get; private set; }
         [DataMember]
-        public List<string> KnownIdents { get; }
+        public List<string> KnownIdents { get; private set; }
 
         [DataMember]
-        public bool ShowLastNameFirstInFullName { get; }
+        public bool ShowLastNameFirstInFullName { get; private set; }
 
         /// <summary>
         /// Recomputed on every read from the three name parts and the ordering flag; it is not
@@ -158,7 +158,7 @@ namespace VALMEBEX.Common.DataModel
         /// Will not be stored in any database
         /// </summary>
         [DataMember]
-        public DateTime? LastM95Time { get; }
+        public DateTime? LastM95Time { get; private set; }
 
 
 
@@ -175,10 +175,10 @@ namespace VALMEBEX.Common.DataModel
         /// If <see cref="LastM95Time"/> has a value, this one has a value too. True if the last M95 looked for limited information
         /// </summary>
         [DataMember]
-        public bool LastM95WasLimited { get; }
+        public bool LastM95WasLimited { get; private set; }
 
         [DataMember]
-        public bool HasLocalMultidoseDoctor { get; }
+        public bool HasLocalMultidoseDoctor { get; private set; }
 
         /// <summary>
         /// Only valid during the execution of the Lookup-operation
@@ -186,7 +186,7 @@ namespace VALMEBEX.Common.DataModel
         /// Will not be stored in any database
         /// </summary>
         [DataMember]
-        public bool LastRfLookupWithM251 { get; }
+        public bool LastRfLookupWithM251 { get; private set; }
 
 
         /// <summary>
@@ -195,7 +195,7 @@ namespace VALMEBEX.Common.DataModel
         /// Will not be stored in any database
         /// </summary>
         [DataMember]
-        public bool LastRfLookupWithM252 { get; }
+        public bool LastRfLookupWithM252 { get; private set; }
 
         /// <summary>
         /// Only valid during the execution of the M95-operation
@@ -203,7 +203,7 @@ namespace VALMEBEX.Common.DataModel
         /// Will not be stored in any database
         /// </summary>
         [DataMember]
-        public bool PllRegistered { get; }
+        public bool PllRegistered { get; private set; }
 
         /// <summary>
         /// Returns null, not an empty list, when all four numbers are null or empty, so callers
