@@ -143,7 +143,7 @@ namespace FM.Common.DataModel.XmlDsig.V2000_09
         {
             get
             {
-                return SchemaOrigin.XmlDsig;
+                return SchemaOrigin.Fragment;
             }
         }
         
