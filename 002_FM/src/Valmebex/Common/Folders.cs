@@ -21,9 +21,9 @@ namespace Valmebex.Common {
     //-----------------------------------------------------------------------
     public static string AppRoot {
       get {
-        // CodeBase is in URI form, so the directory taken from it keeps that form rather than a
-        // plain file system path.
-        return Path.GetDirectoryName (System.Reflection.Assembly.GetExecutingAssembly().GetName().CodeBase);
+        // CodeBase is in URI form, so it is turned into a local file system path before the
+        // directory is taken.
+        return Path.GetDirectoryName (new Uri (System.Reflection.Assembly.GetExecutingAssembly().GetName().CodeBase).LocalPath);
       }
     } //--------------------------------------------------------------------------
 
