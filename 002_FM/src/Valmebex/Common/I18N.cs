@@ -1050,10 +1050,9 @@ namespace Valmebex.Common
                 {
                     if (isDouble)
                     {
-                        // Parsing uses the thread culture, while output uses the system culture.
-                        // double.Parse accepts "1234.45" only where '.' is the decimal separator,
-                        // and otherwise may throw or read the dot as a group separator.
-                        formattedValue = I18N.GetSystemNumberFormat(double.Parse(originalValue));
+                        // Parsing uses the invariant culture, while output uses the system culture.
+                        // The input is expected with '.' as the decimal separator, as in "1234.45".
+                        formattedValue = I18N.GetSystemNumberFormat(double.Parse(originalValue, CultureInfo.InvariantCulture));
                     }
                     else
                     {
