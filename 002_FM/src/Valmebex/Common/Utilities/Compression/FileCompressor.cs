@@ -105,6 +105,11 @@ namespace VALMEBEX.Common.Utilities.Compression
                     if (theEntry != null)
                     {
                         var entryPath = GetEntryPath(destinationRoot, destinationName + "\\" + theEntry.Name);
+                        if (theEntry.IsDirectory)
+                        {
+                            Directory.CreateDirectory(entryPath);
+                            continue;
+                        }
                         // FileMode.Create overwrites an existing file of the same name. The
                         // entry's folder is not created, so an entry inside a subfolder that does
                         // not exist makes this throw.
