@@ -382,6 +382,8 @@ namespace FM.FhirDataExporter
                 catch (Exception ex)
                 {
                     ReportError($"Eksport feil: {ex}");
+                    IsExporting = false;
+                    ReportProgress.Close(false);
                 }
             }
             else
