@@ -43,9 +43,9 @@ namespace FM.FhirDataExporter.ExportLogic.Cache
         
         private static UserInfo GetUserInfo(DocumentEntity document)
         {
-            // Always returns a non-null UserInfo, so the fallback to new UserInfo(user) in the
-            // callers is never used.
-            return new UserInfo(new User { HealthcareProfessional = document?.GetTypedObjectData<HealthcareProfessional>() });
+            // Returns null when there is no document, so the callers fall back to new UserInfo(user).
+            if (document == null) return null;
+            return new UserInfo(new User { HealthcareProfessional = document.GetTypedObjectData<HealthcareProfessional>() });
         }
 
         public static UserInfo GetInfo(UserEntity user, FmDataContext db)
@@ -89,7 +89,7 @@ namespace FM.FhirDataExporter.ExportLogic.Cache
             // ids already cached keep their current entry.
             lock (dataLock)
                 foreach (var hpDoc in loadHpDocs)
-                    if (!userInfoCache.ContainsKey(hpDoc.Item1))
+                    if (!userInfoCache.ContainsKey(hpDoc.Item1) && hpDoc.Item2 != null)
                         userInfoCache.Add(hpDoc.Item1, GetUserInfo(hpDoc.Item2));
         }
     }
