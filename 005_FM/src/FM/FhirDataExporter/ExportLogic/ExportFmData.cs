@@ -43,39 +43,50 @@ namespace FM.FhirDataExporter.ExportLogic
 
             cancellationSource = new CancellationTokenSource();
 
-            ReportProgress.Report("Eksporter Pasient data...");
-            // Wait blocks until the stage finishes; an exception inside the stage surfaces here
-            // wrapped in an AggregateException and skips the remaining stages.
-            patientDataExport.Start(cancellationSource, runWithTests).Wait();
-
-            if (!cancellationSource.IsCancellationRequested)
+            try
             {
-                ReportProgress.Report("Eksporter Lokalt Magistrelt Legemiddel data...");
-                preparationsDataExporter.Start(cancellationSource).Wait();
-            }
+                ReportProgress.Report("Eksporter Pasient data...");
+                // Wait blocks until the stage finishes; an exception inside the stage surfaces here
+                // wrapped in an AggregateException and skips the remaining stages.
+                patientDataExport.Start(cancellationSource, runWithTests).Wait();
 
-            if (!cancellationSource.IsCancellationRequested)
+                if (!cancellationSource.IsCancellationRequested)
+                {
+                    ReportProgress.Report("Eksporter Lokalt Magistrelt Legemiddel data...");
+                    preparationsDataExporter.Start(cancellationSource).Wait();
+                }
+
+                if (!cancellationSource.IsCancellationRequested)
+                {
+                    ReportProgress.Report("Eksporter Lokalt Legemiddel data...");
+                    // The same exporter runs twice: false exports local medications, true exports
+                    // dietary supplements (group K). The two calls must stay sequential because the
+                    // exporter keeps per-run state in fields.
+                    localMedicationsDataExporter.Start(cancellationSource, false).Wait();
+                }
+
+                if (!cancellationSource.IsCancellationRequested)
+                {
+                    ReportProgress.Report("Eksporter Lokalt Kosttilskudd data...");
+                    localMedicationsDataExporter.Start(cancellationSource, true).Wait();
+                }
+            }
+            catch
             {
-                ReportProgress.Report("Eksporter Lokalt Legemiddel data...");
-                // The same exporter runs twice: false exports local medications, true exports
-                // dietary supplements (group K). The two calls must stay sequential because the
-                // exporter keeps per-run state in fields.
-                localMedicationsDataExporter.Start(cancellationSource, false).Wait();
+                // A failed stage marks the run, so the window does not report a clean finish.
+                ReportProgress.ReportError();
+                throw;
             }
-
-            if (!cancellationSource.IsCancellationRequested)
+            finally
             {
-                ReportProgress.Report("Eksporter Lokalt Kosttilskudd data...");
-                localMedicationsDataExporter.Start(cancellationSource, true).Wait();
+                var period = (DateTime.Now - elapsed);
+                exportLog.Log($"Total time (secs): {period.TotalSeconds}");
+
+                exportLog.Log("Export End");
+
+                // Closes the progress window with success even when the export was cancelled part way.
+                ReportProgress.Close(true);
             }
-
-            var period = (DateTime.Now - elapsed);
-            exportLog.Log($"Total time (secs): {period.TotalSeconds}");
-
-            exportLog.Log("Export End");
-
-            // Closes the progress window with success even when the export was cancelled part way.
-            ReportProgress.Close(true);
 
         }
 
