@@ -66,6 +66,10 @@ namespace FM.FhirDataExporter.ExportLogic
             try
             {
                 WarnIfCorrupted();
+                if (e.Error != null && !(e.Error is System.Threading.ThreadAbortException))
+                {
+                    MessageBox.Show($"Eksporten feilet: {e.Error.Message}", "Forskrivningsmodul", MessageBoxButton.OK);
+                }
                 heartBeatMonitorWorker?.Stop();
                 fmDataExporter.Stop();
             }
@@ -87,6 +91,7 @@ namespace FM.FhirDataExporter.ExportLogic
             catch (Exception e)
             {
                 exportLog.Log($"################# Export BackgroundWorker error: {e.ToString()}");
+                throw;
             }
         }
 
