@@ -31,9 +31,9 @@ namespace FM.FhirDataExporter.ExportLogic
             : base(true, true, false) { }
         public DateTime? Created { get; set; }
         /// <summary>
-        /// Reads the id from the data only when the row already has one.
+        /// Reads the id from the data only when the row has none.
         /// </summary>
-        public override bool ReadMsgIdFromData => !string.IsNullOrWhiteSpace(MsgId);
+        public override bool ReadMsgIdFromData => string.IsNullOrWhiteSpace(MsgId);
         public override DateTime? GenDate => base.GenDate ?? Created;
     }
 
