@@ -251,11 +251,11 @@ namespace FM.FhirDataExporter.ExportLogic
                                     AddMedicationReference(item.VirkestoffId, item.Name);
                                     ingredient.Item = new ResourceReference { Reference = FhirCodeSystemsIds.UniformResourceNameUniqueIdentifierWihtId(item.VirkestoffId) };
                                     double y;
-                                    // Unlike the inactive branch, this parse uses the current
-                                    // culture, so the accepted decimal separator depends on the
-                                    // machine running the export. Text that does not parse leaves
-                                    // the strength unset.
-                                    var amount = !double.TryParse(item.Strength, NumberStyles.Number, CultureInfo.CurrentCulture, out y) ? (double?)null : y;
+                                    // Like the inactive branch, this parse uses the Norwegian
+                                    // culture, so the accepted decimal separator does not depend
+                                    // on the machine running the export. Text that does not parse
+                                    // leaves the strength unset.
+                                    var amount = !double.TryParse(item.Strength, NumberStyles.Number, new CultureInfo("nn-NO"), out y) ? (double?)null : y;
 
                                     if (amount != null)
                                     {
