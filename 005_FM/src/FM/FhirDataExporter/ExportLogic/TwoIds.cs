@@ -87,9 +87,12 @@ namespace FM.FhirDataExporter.ExportLogic
                     break;
 
                 case HelperClasses.AddIdInfo.MsgIdOnly:
-                    // Finds the entry holding this document id that still lacks a message id; this
-                    // throws if no such entry exists.
-                    base[base.IndexOf(base.Find(x => x.DocumentId == ids.DocumentId && string.IsNullOrWhiteSpace(x.MessageId)))].MessageId = ids.MessageId;
+                    // Finds the entry holding this document id that still lacks a message id; the
+                    // item is ignored if no such entry exists.
+                    var idx = base.FindIndex(x => x.DocumentId == ids.DocumentId && string.IsNullOrWhiteSpace(x.MessageId));
+                    if (idx < 0) break;
+                    base[idx].MessageId = ids.MessageId;
+                    sIdx.Add(ids.MessageId, idx);
                     break;
             }
         }
@@ -170,13 +173,18 @@ namespace FM.FhirDataExporter.ExportLogic
                 // block.
                 System.Threading.Thread.ResetAbort();
             }
+            finally
+            {
+                wt = null;
+            }
         }
 
         public void Stop()//raises ThreadAbortException
         {
-            if (wt != null)
+            var thread = wt;
+            if (thread != null)
             {
-                wt.Abort();
+                thread.Abort();
                 wt = null;
             }
         }
