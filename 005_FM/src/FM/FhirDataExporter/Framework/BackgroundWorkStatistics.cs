@@ -89,7 +89,14 @@ namespace FM.FhirDataExporter.Framework
             // changed again by the time handlers run. Nothing is raised without a WPF Application.
             if (this.NumberOfBackgroundJobsChanged != null)
             {
-                DispatcherHelper.ExecuteOnUiThread(() => { this.NumberOfBackgroundJobsChanged(this, new EventArgs()); });
+                DispatcherHelper.ExecuteOnUiThread(() =>
+                {
+                    var handler = this.NumberOfBackgroundJobsChanged;
+                    if (handler != null)
+                    {
+                        handler(this, new EventArgs());
+                    }
+                });
             }
         }
 
