@@ -79,12 +79,13 @@ namespace FM.FhirDataExporter.Framework
                     if (key != null)
                     {
                         // Both "Server" and the full service name map to the same key. If both
-                        // subkeys hold a connection string, Add throws on the duplicate.
+                        // subkeys hold a connection string, the full service name's value is kept.
                         var serviceName = GetServiceNameIfDefault(name);
 
-                        retVal.Add(
-                            serviceName, 
-                            subKey.OpenSubKey(name)?.GetValue(key)?.ToString());
+                        if (name != defaultKeyName || !retVal.ContainsKey(serviceName))
+                        {
+                            retVal[serviceName] = subKey.OpenSubKey(name)?.GetValue(key)?.ToString();
+                        }
                     }
                 }
             }
