@@ -87,7 +87,7 @@ namespace FM.DataExporter.Certificates
             {
                 var retValue = CertificateServiceResultType.Success;
 
-                if (openFileDialog.FileName.EndsWith(".p12") || openFileDialog.FileName.EndsWith(".pfx"))
+                if (openFileDialog.FileName.EndsWith(".p12", StringComparison.OrdinalIgnoreCase) || openFileDialog.FileName.EndsWith(".pfx", StringComparison.OrdinalIgnoreCase))
                 {
                     var again = false;
                     // Asks again only when the install reports InvalidPassword. Cancelling the
@@ -107,7 +107,7 @@ namespace FM.DataExporter.Certificates
 
                     } while (again);
                 }
-                else if (openFileDialog.FileName.EndsWith(".cer") || openFileDialog.FileName.EndsWith(".crt"))
+                else if (openFileDialog.FileName.EndsWith(".cer", StringComparison.OrdinalIgnoreCase) || openFileDialog.FileName.EndsWith(".crt", StringComparison.OrdinalIgnoreCase))
                 {
                     retValue = InstallPublicCertificate(openFileDialog.FileName);
                 }
