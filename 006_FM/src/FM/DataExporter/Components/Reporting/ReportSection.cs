@@ -333,7 +333,7 @@ namespace FM.DataExporter.Components.Reporting
                 // is at least a page of 1000, so the body is asked to shrink by the footer height.
                 if ((body.ActualHeight + body.Margin.Top + body.Margin.Bottom + FooterSize.Height) >= pageHeight)
                 {
-                    ShrinkControl(FooterSize.Height);
+                    Body.ShrinkControl(FooterSize.Height);
                 }
 
                 // When the footer fits, the item position resets to 0 and end-of-data is marked.
