@@ -76,7 +76,7 @@ namespace FM.DataExporter
                 // field) skips the version check and its message box. Any other entry with a
                 // version mismatch also leaves login disabled, because the connection string is
                 // cleared.
-                if (value.Data == "0" && String.IsNullOrWhiteSpace(value.Display) ||
+                if (value == null || value.Data == "0" && String.IsNullOrWhiteSpace(value.Display) ||
                     !ServiceManager.ServiceHasSameVersionAsExecutingAssembly(value.Data))
                 {
                     this.ConnectionString = String.Empty;
@@ -695,6 +695,8 @@ namespace FM.DataExporter
                     // Catches only errors raised while starting the export, since the export
                     // itself runs without blocking.
                     this.ReportError($"Eksport feil: {ex}");
+                    this.IsExporting = false;
+                    ReportProgress.Close(false);
                 }
             }
             else
