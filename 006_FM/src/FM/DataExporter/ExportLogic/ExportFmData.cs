@@ -106,7 +106,14 @@ namespace FM.DataExporter.ExportLogic
         /// </summary>
         private static void RunInSatThreads(object staReportInfo)
         {
-            (staReportInfo as StaReportInfo).Call();
+            try
+            {
+                (staReportInfo as StaReportInfo).Call();
+            }
+            catch (Exception)
+            {
+                // IsExportDone stays false, so the export goes on without reports.
+            }
         }
 
         /// <summary>
