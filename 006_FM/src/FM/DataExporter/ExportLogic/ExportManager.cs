@@ -66,6 +66,9 @@ using System.Threading;
         /// </summary>
         private void CompleteExportWork(object sender, System.ComponentModel.RunWorkerCompletedEventArgs e) {
             try {
+                if (e.Error != null) {
+                    System.Windows.MessageBox.Show(e.Error.Message, "Forskrivningsmodul", System.Windows.MessageBoxButton.OK, System.Windows.MessageBoxImage.Error);
+                }
                 WarnIfCorrupted();
                 this.heartBeatMonitorWorker?.Stop();
                 this.fmDataExporter.Stop();
