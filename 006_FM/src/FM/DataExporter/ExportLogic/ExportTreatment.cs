@@ -355,10 +355,11 @@ namespace FM.DataExporter.ExportLogic
             {
                 var prescriptionPatientMessages = patientMessages.Where(pm => pm.PrescriptionId == prescription.Id).ToList();
 
-                // These are overwritten on every loop pass, so only the messages of the last
-                // prescription processed remain.
-                res.SlvSvar = GetSlvs(prescriptionPatientMessages);
-                res.Utlevering = GetDeliveries(prescriptionPatientMessages);
+                // These are built from the messages of every prescription in the treatment, so
+                // each loop pass gives the same lists.
+                var treatmentPatientMessages = patientMessages.Where(pm => prescriptionVersions.Any(p => p.Id == pm.PrescriptionId)).ToList();
+                res.SlvSvar = GetSlvs(treatmentPatientMessages);
+                res.Utlevering = GetDeliveries(treatmentPatientMessages);
 
                 string prevVersionId = null;
                 Guid? currentM1DocId = null;
@@ -426,8 +427,9 @@ namespace FM.DataExporter.ExportLogic
             {
                 var prescriptionPatientMessages = patientMessages.Where(pm => pm.PrescriptionId == prescription.Id).ToList();
 
-                res.SlvSvar = GetSlvs(prescriptionPatientMessages);
-                res.Utlevering = GetDeliveries(prescriptionPatientMessages);
+                var treatmentPatientMessages = patientMessages.Where(pm => prescriptionVersions.Any(p => p.Id == pm.PrescriptionId)).ToList();
+                res.SlvSvar = GetSlvs(treatmentPatientMessages);
+                res.Utlevering = GetDeliveries(treatmentPatientMessages);
 
                 string prevVersionId = null;
                 Guid? currentM1DocId = null;
@@ -486,7 +488,8 @@ namespace FM.DataExporter.ExportLogic
             {
                 var prescriptionPatientMessages = patientMessages.Where(pm => pm.PrescriptionId == prescription.Id).ToList();
 
-                res.Utlevering = GetDeliveries(prescriptionPatientMessages);
+                var treatmentPatientMessages = patientMessages.Where(pm => prescriptionVersions.Any(p => p.Id == pm.PrescriptionId)).ToList();
+                res.Utlevering = GetDeliveries(treatmentPatientMessages);
 
                 string prevVersionId = null;
                 Guid? currentM1DocId = null;
@@ -547,7 +550,8 @@ namespace FM.DataExporter.ExportLogic
             {
                 var prescriptionPatientMessages = patientMessages.Where(pm => pm.PrescriptionId == prescription.Id).ToList();
 
-                res.Utlevering = GetDeliveries(prescriptionPatientMessages);
+                var treatmentPatientMessages = patientMessages.Where(pm => prescriptionVersions.Any(p => p.Id == pm.PrescriptionId)).ToList();
+                res.Utlevering = GetDeliveries(treatmentPatientMessages);
 
                 string prevVersionId = null;
                 Guid? currentM1DocId = null;
@@ -848,8 +852,7 @@ namespace FM.DataExporter.ExportLogic
                 return currentSeponerig;
             }
 
-            // Entry needs either a stop date or a stop action time. GetTreatmentStopDate, however,
-            // throws when TreatmentStopDate is null.
+            // Entry needs either a stop date or a stop action time.
             if (version.TreatmentStopDate != null || version.TreatmentStopActionTime != null)
             {
                 var user = version.TreatmentStoppedByUserId != null ? version.UserEntityTreatmentStoppedBy : version.UserEntityLastEditedBy;
@@ -1398,8 +1401,8 @@ namespace FM.DataExporter.ExportLogic
 
             // Callers only reach this method after checking TreatmentStopDate, except
             // GetTreatmentStopValues, which also enters when only TreatmentStopActionTime is set.
-            // In that case this check throws.
-            if (version.TreatmentStopDate == null)
+            // This check throws only when both are missing.
+            if (version.TreatmentStopDate == null && version.TreatmentStopActionTime == null)
             {
                 throw new ArgumentNullException("Cannot derive treatment stop date from version");
             }
