@@ -45,10 +45,10 @@ namespace FM.DataExporter.ExportLogic
 
         public DateTime? Created { get; set; }
         /// <summary>
-        /// The message id is read from the document only when MsgId already has a value. This
+        /// The message id is read from the document only when MsgId has no value. This
         /// replaces the base rule, so the M81 exclusion does not apply here.
         /// </summary>
-        public override bool ReadMsgIdFromData => !String.IsNullOrWhiteSpace(MsgId);
+        public override bool ReadMsgIdFromData => String.IsNullOrWhiteSpace(MsgId);
         public override DateTime? GenDate => base.GenDate ?? Created;
     }
 
