@@ -682,7 +682,7 @@ namespace FM.DataExporter.ExportLogic
                     // only from OutputMessageToExportFlow, it is used for matching in
                     // ShouldArchiveDocumentFileForPatientMessages but the model keeps its own
                     // MsgId.
-                    if (readMsgId != null && model.ReadMsgIdFromData)
+                    if (!string.IsNullOrWhiteSpace(readMsgId) && model.ReadMsgIdFromData)
                     {
                         model.MsgId = readMsgId;
                     }
@@ -702,7 +702,7 @@ namespace FM.DataExporter.ExportLogic
         private static bool ShouldArchiveDocumentFileForPatientMessages(TwoIdList<ExportPatientMessage> patientMessages, IMessageModel model, string readMsgId, string rawMessage, DateTime? created)
         {
             bool shouldArchiveFile = false;
-            if (readMsgId != null)
+            if (!string.IsNullOrWhiteSpace(readMsgId))
             {
                 if (!patientMessages.ContainsMsgId(readMsgId))
                 {
