@@ -238,12 +238,10 @@ namespace FM.DataExporter.ExportLogic
 
                                         double? stengthTeller;
                                         {
-                                            // Here the strength is parsed with the current culture
-                                            // and failures are tolerated. Elsewhere in this method
-                                            // nn-NO is used, where "2,5" means 2.5. The same
-                                            // stored text can therefore read differently depending
-                                            // on the machine's culture.
-                                            if (Double.TryParse(pi.Strength, NumberStyles.Number, CultureInfo.CurrentCulture, out var tempStrengthTeller))
+                                            // Here the strength is parsed with nn-NO, as elsewhere
+                                            // in this method, where "2,5" means 2.5, and failures
+                                            // are tolerated.
+                                            if (Double.TryParse(pi.Strength, NumberStyles.Number, new CultureInfo("nn-NO"), out var tempStrengthTeller))
                                             {
                                                 stengthTeller = tempStrengthTeller;
                                             }
