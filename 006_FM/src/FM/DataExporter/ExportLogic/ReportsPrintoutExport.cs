@@ -192,17 +192,17 @@ namespace FM.DataExporter.ExportLogic
         {
             bool printed = false;
             string context = $"{Environment.NewLine}Started with report with id: {reportId}";
-            // Called outside the try, so a repository failure here is not caught and ends the
-            // whole export.
-            ReportInfo reportInfo = reportsRepository.GetReport(reportId);
             try
             {
+                // Called inside the try, so a repository failure here is logged and the export
+                // continues with the next report.
+                ReportInfo reportInfo = reportsRepository.GetReport(reportId);
                 // A slot is taken even if printing then fails, so folders may hold fewer files
                 // than the cap.
                 var partialPath = GeneratePrintoutPath(reportId);
-                // The file is written with the ".rpt" extension, while the entry below records
-                // ".xps" as its path.
-                if (PrintCurrentReport($"{exportPath}\\{partialPath}.rpt", reportInfo, false))
+                // The file is written with the ".xps" extension, matching the path the entry
+                // below records.
+                if (PrintCurrentReport($"{exportPath}\\{partialPath}.xps", reportInfo, false))
                 {
                     printed = true;
                     result.Add(new ExportImport.RapporterLocalType.RapportLocalType
