@@ -12,8 +12,8 @@ namespace FM.DataExporter.ExportTests
         }
 
         /// <summary>
-        /// A row passes when its id is non-empty and already in the export set; Add returning false
-        /// means the id was already present.
+        /// A row passes when its id is non-empty and already in the export set; the set is only
+        /// read, never changed.
         /// </summary>
         public override bool IsTestSuccessful(IDataReader reader)
         {
@@ -24,9 +24,8 @@ namespace FM.DataExporter.ExportTests
             if (!reader.IsDBNull(0))
             {
                 var id = reader.GetGuid(0);
-                // An id missing from the export gets added to the set by Add, so a repeated
-                // missing id counts as a success on its second row.
-                if (id != Guid.Empty && !testSet.Add(id))
+                // An id missing from the export is recorded as failed on every row it appears in.
+                if (id != Guid.Empty && testSet.Contains(id))
                 {
                     result = true;
                     this.SuccessCount++;
