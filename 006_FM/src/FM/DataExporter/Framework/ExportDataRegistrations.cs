@@ -43,8 +43,8 @@ namespace FM.DataExporter.Framework {
                     if (dataKey != null) {
                         var serviceName = GetServiceNameIfDefault(key);
                         // Both "Server" and the full service name map to the same dictionary key,
-                        // so having both subkeys makes Add throw on a duplicate key.
-                        ret.Add(serviceName, foundKeys.OpenSubKey(key)?.GetValue(dataKey)?.ToString());
+                        // so when both subkeys exist the later one read replaces the earlier one.
+                        ret[serviceName] = foundKeys.OpenSubKey(key)?.GetValue(dataKey)?.ToString();
                     }
                 }
             }
