@@ -31,9 +31,10 @@ namespace FM.DataExporter
                     ReportProgress.Report("FM serveren blir frakoblet");
 
                     const int waitOnce = 1000;
+                    const int maxTries = 10;
                     DoStop(svc, waitOnce);
                     var status = svc.Status;
-                    while (status != ServiceControllerStatus.Stopped)
+                    while (status != ServiceControllerStatus.Stopped && count <= maxTries)
                     {
                         System.Threading.Thread.Sleep(waitOnce * count);
                         count++;
