@@ -40,7 +40,7 @@ namespace VALMEBEX.DataExporter.Components.Reporting
         /// </summary>
         public CompositedSection()
         {
-            this.Sections.Clear();
+            this.SetValue(SectionsProperty, new ObservableCollection<Section>());
         }
 
         /// <summary>
