@@ -21,8 +21,8 @@ namespace VALMEBEX.DataExporter.Components.Reporting
         {
             this.report = report;
             this.pageMargin = margin;
-            // pageHeight already has the top and bottom margins removed. Paginate subtracts them a
-            // second time for the render height.
+            // pageHeight already has the top and bottom margins removed. Paginate uses it directly
+            // as the render height.
             this.pageHeight = printPageArea.Height - this.pageMargin.Top - this.pageMargin.Bottom;
             this.PageSize = printPageArea;
             this.InitializeReport();
@@ -95,7 +95,7 @@ namespace VALMEBEX.DataExporter.Components.Reporting
                     0,
                     0,
                     this.PageSize.Width - this.pageMargin.Left - this.pageMargin.Right,
-                    this.pageHeight - this.pageMargin.Top - this.pageMargin.Bottom);
+                    this.pageHeight);
 
                 this.report.MainSection.Render(size, pageCounter, this.pageCount);
 
