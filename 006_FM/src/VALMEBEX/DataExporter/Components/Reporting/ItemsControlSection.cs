@@ -172,7 +172,7 @@ namespace VALMEBEX.DataExporter.Components.Reporting
         /// <returns>The result of changed the last item of the displayed part.</returns>
         public override bool ShrinkControl(double minimumToReduce)
         {
-            ListView itemsControl = this.CurrentPageBody as ListView;
+            ItemsControl itemsControl = this.CurrentPageBody as ItemsControl;
 
             if (this.listviewRealSize + minimumToReduce < itemsControl.ActualHeight)
             {
@@ -190,13 +190,13 @@ namespace VALMEBEX.DataExporter.Components.Reporting
         public override void ShrinkData()
         {
             IList source = this.CurrentPageDataSource as IList;
-            ListView items = this.CurrentPageBody as ListView;
+            ItemsControl items = this.CurrentPageBody as ItemsControl;
 
             source.RemoveAt(source.Count - 1);
             this.ItemIndex--;
 
             this.IsEof = false;
-            (items.ItemsSource as CollectionView).Refresh();
+            items.Items.Refresh();
             this.CurrentPageBody.Opacity = source.Count > 0 ? 1 : 0;
         }
 
