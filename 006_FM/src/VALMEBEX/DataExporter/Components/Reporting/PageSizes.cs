@@ -61,8 +61,8 @@ namespace VALMEBEX.DataExporter.Components.Reporting
         /// </summary>
         public static Size A5Portrait
         {
-            // This swaps the width and height of A5, so the result equals A5Landscape.
-            get { return new Size(A5.Height, A5.Width); }
+            // This keeps the width and height of A5, so the result equals A5.
+            get { return new Size(A5.Width, A5.Height); }
         }
 
         public static Size PrePrintedWhiteRecept
