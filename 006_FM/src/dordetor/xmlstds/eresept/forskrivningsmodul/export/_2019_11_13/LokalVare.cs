@@ -22,6 +22,12 @@ namespace dordetor.xmlstds.eresept.forskrivningsmodul.export._2019_11_13 {
         private static global::System.Collections.Generic.Dictionary<global::System.Xml.Linq.XName, global::System.Type> localElementDictionary;
         
         /// <summary>
+        /// This holds the sequence model and is set once in the static constructor.
+        /// </summary>
+        [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)]
+        private static global::Xml.Schema.Linq.ContentModelEntity contentModel;
+        
+        /// <summary>
         /// A element can be casted to this class.
         /// </summary>
         public static explicit operator LokalVare(global::System.Xml.Linq.XElement xe) {
@@ -38,6 +44,22 @@ namespace dordetor.xmlstds.eresept.forskrivningsmodul.export._2019_11_13 {
             // Any exception here, such as a duplicate key, fails type initialization, and
             // LokalVare is then unusable for the rest of the process.
             BuildElementDictionary();
+            contentModel = new global::Xml.Schema.Linq.SequenceContentModelEntity(new global::Xml.Schema.Linq.ContentModelEntity[] {
+                            new global::Xml.Schema.Linq.NamedContentModelEntity(global::System.Xml.Linq.XName.Get("Navn", "http://www.kith.no/xmlstds/eresept/forskrivningsmodul/export/2019-11-13")),
+                            new global::Xml.Schema.Linq.NamedContentModelEntity(global::System.Xml.Linq.XName.Get("Form", "http://www.kith.no/xmlstds/eresept/forskrivningsmodul/export/2019-11-13")),
+                            new global::Xml.Schema.Linq.NamedContentModelEntity(global::System.Xml.Linq.XName.Get("Forskrivningsenhet", "http://www.kith.no/xmlstds/eresept/forskrivningsmodul/export/2019-11-13")),
+                            new global::Xml.Schema.Linq.NamedContentModelEntity(global::System.Xml.Linq.XName.Get("ATC", "http://www.kith.no/xmlstds/eresept/forskrivningsmodul/export/2019-11-13")),
+                            new global::Xml.Schema.Linq.NamedContentModelEntity(global::System.Xml.Linq.XName.Get("Produsent", "http://www.kith.no/xmlstds/eresept/forskrivningsmodul/export/2019-11-13")),
+                            new global::Xml.Schema.Linq.NamedContentModelEntity(global::System.Xml.Linq.XName.Get("Reseptgruppe", "http://www.kith.no/xmlstds/eresept/forskrivningsmodul/export/2019-11-13")),
+                            new global::Xml.Schema.Linq.NamedContentModelEntity(global::System.Xml.Linq.XName.Get("Virkestoff", "http://www.kith.no/xmlstds/eresept/forskrivningsmodul/export/2019-11-13")),
+                            new global::Xml.Schema.Linq.NamedContentModelEntity(global::System.Xml.Linq.XName.Get("Indikasjon", "http://www.kith.no/xmlstds/eresept/forskrivningsmodul/export/2019-11-13")),
+                            new global::Xml.Schema.Linq.NamedContentModelEntity(global::System.Xml.Linq.XName.Get("Bruksomrade", "http://www.kith.no/xmlstds/eresept/forskrivningsmodul/export/2019-11-13")),
+                            new global::Xml.Schema.Linq.NamedContentModelEntity(global::System.Xml.Linq.XName.Get("ForenkletDoseringsveildening", "http://www.kith.no/xmlstds/eresept/forskrivningsmodul/export/2019-11-13")),
+                            new global::Xml.Schema.Linq.NamedContentModelEntity(global::System.Xml.Linq.XName.Get("SistOppdatert", "http://www.kith.no/xmlstds/eresept/forskrivningsmodul/export/2019-11-13")),
+                            new global::Xml.Schema.Linq.NamedContentModelEntity(global::System.Xml.Linq.XName.Get("PreparatType", "http://www.kith.no/xmlstds/eresept/forskrivningsmodul/export/2019-11-13")),
+                            new global::Xml.Schema.Linq.NamedContentModelEntity(global::System.Xml.Linq.XName.Get("Aktiv", "http://www.kith.no/xmlstds/eresept/forskrivningsmodul/export/2019-11-13")),
+                            new global::Xml.Schema.Linq.NamedContentModelEntity(global::System.Xml.Linq.XName.Get("BrukerId", "http://www.kith.no/xmlstds/eresept/forskrivningsmodul/export/2019-11-13")),
+                            new global::Xml.Schema.Linq.NamedContentModelEntity(global::System.Xml.Linq.XName.Get("InstitusjonsId", "http://www.kith.no/xmlstds/eresept/forskrivningsmodul/export/2019-11-13"))});
         }
         
         /// <summary>
@@ -442,9 +464,9 @@ namespace dordetor.xmlstds.eresept.forskrivningsmodul.export._2019_11_13 {
         /// <returns>The content model of this element.</returns>
         [global::System.Diagnostics.DebuggerStepThroughAttribute()]
         global::Xml.Schema.Linq.ContentModelEntity global::Xml.Schema.Linq.IXMetaData.GetContentModel() {
-         // LokalVare supplies the library's default content model, not an explicit sequence.
-         // Nothing in this class enforces its child order.
-         return global::Xml.Schema.Linq.ContentModelEntity.Default;
+         // LokalVare supplies the explicit sequence built in the static constructor, which
+         // fixes its child order.
+         return contentModel;
         }
 
         /// <summary>
@@ -596,7 +618,7 @@ namespace dordetor.xmlstds.eresept.forskrivningsmodul.export._2019_11_13 {
             /// <returns>The content model of this element.</returns>
             [global::System.Diagnostics.DebuggerStepThroughAttribute()]
             global::Xml.Schema.Linq.ContentModelEntity global::Xml.Schema.Linq.IXMetaData.GetContentModel() {
-             // Unlike the outer LokalVare, this type returns the explicit sequence built in the
+             // Like the outer LokalVare, this type returns the explicit sequence built in the
              // static constructor rather than the default content model.
              return contentModel;
             }
