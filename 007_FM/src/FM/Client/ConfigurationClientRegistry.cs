@@ -94,6 +94,7 @@ namespace FM.Client
             // WCF Proxies (Request scoped).
             For<IWcfEpjApiPatientService>().LifecycleIs(new RequestScopeLifecycle()).Add<Model.WcfProxies.WcfPatientServiceProxy>();
             For<IRequestScopedWcfAdminRequestService>().LifecycleIs(new RequestScopeLifecycle()).Add<Model.WcfProxies.WcfAdminRequestServiceProxy>();
+            For<IRequestScopedWcfRequestService>().LifecycleIs(new RequestScopeLifecycle()).Add<Model.WcfProxies.WcfRequestServiceProxy>();
             // Chooses the proxy each time it is resolved. With no active request scope the
             // singleton proxy is returned; inside a scope the request-scoped proxy is returned.
             // The cast gives both branches of the conditional one type.
