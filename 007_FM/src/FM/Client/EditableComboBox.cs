@@ -50,7 +50,7 @@ namespace FM.Client
 
             // Deferred through the dispatcher so the template is applied and its named parts can
             // be found when this runs.
-            comboBox.Loaded += (sender, eArgs) => comboBox.Dispatcher.BeginInvoke(new MethodInvoker(() =>
+            MethodInvoker applyMaxLength = () =>
             {
                 // A combo box without visual children has no template yet, so there is nothing to
                 // set.
@@ -77,7 +77,15 @@ namespace FM.Client
                         e.NewValue
                     );
                 }
-            }));
+            };
+            if (comboBox.IsLoaded)
+            {
+                comboBox.Dispatcher.BeginInvoke(applyMaxLength);
+            }
+            else
+            {
+                comboBox.Loaded += (sender, eArgs) => comboBox.Dispatcher.BeginInvoke(applyMaxLength);
+            }
         }
 
         public static readonly DependencyProperty CharacterCasingProperty =
@@ -111,7 +119,7 @@ namespace FM.Client
                 return;
             }
 
-            comboBox.Loaded += (sender, eArgs) => comboBox.Dispatcher.BeginInvoke(new MethodInvoker(() =>
+            MethodInvoker applyCharacterCasing = () =>
             {
                 if (VisualTreeHelper.GetChildrenCount(comboBox) <= 0)
                 {
@@ -133,7 +141,15 @@ namespace FM.Client
                         e.NewValue
                     );
                 }
-            }));
+            };
+            if (comboBox.IsLoaded)
+            {
+                comboBox.Dispatcher.BeginInvoke(applyCharacterCasing);
+            }
+            else
+            {
+                comboBox.Loaded += (sender, eArgs) => comboBox.Dispatcher.BeginInvoke(applyCharacterCasing);
+            }
         }
     }
 }
