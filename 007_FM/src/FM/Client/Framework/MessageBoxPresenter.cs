@@ -409,7 +409,7 @@ namespace FM.Client.Framework
 
                 // If the selected V does not parse as a Guid, Guid.Empty is returned alongside the
                 // pressed button index. Callers treat Guid.Empty as meaning no doctor was chosen.
-                return Guid.TryParse(codedString.Item2.V, out doctorId) ? new Tuple<int, Guid>(codedString.Item1, doctorId) : new Tuple<int, Guid>(codedString.Item1, Guid.Empty);
+                return codedString.Item2 != null && Guid.TryParse(codedString.Item2.V, out doctorId) ? new Tuple<int, Guid>(codedString.Item1, doctorId) : new Tuple<int, Guid>(codedString.Item1, Guid.Empty);
             }
             else
             {
