@@ -76,7 +76,7 @@ namespace FM.Client.Framework
 
 				trace.Add("GetPrintTicket");
 				Tuple<PrintTicket, bool> printTicketWithError = GetPrintTicket(printQueue, printerConfiguration, trace);
-				PrintTicket printTicket = printTicketWithError.Item1;
+				PrintTicket printTicket = printTicketWithError.Item1.Clone();
 				bool isFaulted = printTicketWithError.Item2;
 				trace.Add("PrintTicket gotten");
 
