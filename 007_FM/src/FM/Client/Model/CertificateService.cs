@@ -85,7 +85,7 @@ namespace FM.Client.Model
                         X509KeyStorageFlags.PersistKeySet);
                     store.Add(certificate);
                     ret.CertificateThumbprint = certificate.Thumbprint;
-                    certificateFriendlyName = certificate.FriendlyName;
+                    certificateFriendlyName = certificate.GetNameInfo(X509NameType.SimpleName, false);
                 }
                 catch (System.Security.Cryptography.CryptographicException)
                 {
@@ -99,7 +99,7 @@ namespace FM.Client.Model
 
             if (ret.ResultType == CertificateServiceResultType.Success)
             {
-                // A certificate with no friendly name skips the grant step completely and still
+                // A certificate with no subject name skips the grant step completely and still
                 // counts as a success.
                 if (!string.IsNullOrWhiteSpace(certificateFriendlyName))
                 {
@@ -186,7 +186,7 @@ namespace FM.Client.Model
         /// <summary>
         /// Grants the Network Service account access to the private key by calling
         /// winhttpcertcfg.exe from this assembly's folder. The certificate is matched by its
-        /// subject, for which the friendly name is passed.
+        /// subject, for which the subject's simple name is passed.
         /// </summary>
         private void GiveNetworkServiceUserAccess(string subject)
         {
@@ -214,10 +214,14 @@ namespace FM.Client.Model
                 }
             };
             winHttpCert.Start();
-            // Waits for the tool to finish, but its exit code is not checked, so a failure inside
-            // the tool raises no exception here.
+            // Waits for the tool to finish; a non-zero exit code raises an exception here.
             winHttpCert.WaitForExit();
+            var exitCode = winHttpCert.ExitCode;
             winHttpCert.Close();
+            if (exitCode != 0)
+            {
+                throw new InvalidOperationException($"winhttpcertcfg.exe exited with code {exitCode}.");
+            }
         }
 
         private static DirectoryInfo GetDirectoryInfo()
