@@ -213,6 +213,7 @@ namespace FM.Client.Model.EpjApi
                     : printService.GetUnsignedAkEntries(Guid.Empty, epjPrintRequest.OrganizationName,epjPrintRequest.OrganizationCity,epjPrintRequest.OrganizationSone,epjPrintRequest.OrganizationDelsone,epjPrintRequest.OrganizationDistrict, null, null, personIdentifiers);
 
                 // Update sorting
+                if (akJournalListReport != null)
                 switch (akJournalList.Sortering)
                 {
                     // Dates are sorted newest first and patient names A to Z. Any other sort value
