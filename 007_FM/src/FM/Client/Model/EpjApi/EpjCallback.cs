@@ -73,21 +73,24 @@ namespace FM.Client.Model.EpjApi
             {
                 // The list is ordered newest first, so version 3 is tried before version 2, and
                 // the first version that activates is stored for every later callback.
-                foreach (var currentVersion in supportedCallbackInterfaceVersions)
+                lock (lockObject)
                 {
-                    try
+                    foreach (var currentVersion in supportedCallbackInterfaceVersions)
                     {
-                        callbackComReference = GetCallbackCom(currentVersion);
-                        // callbackVersion is written without the lock, so two threads starting
-                        // together can both probe the versions. Both end up with the first version
-                        // that activates.
-                        callbackVersion = currentVersion;
-                        break;
-                    }
-                    catch(Exception e)
-                    {
-                        epjApiDebugLogger.LogTimestamp(
-                            $"{threadName} failed to get COM reference for version {currentVersion}. Error: {e.Message}");
+                        // callbackVersion is read and written under the lock, so a thread that
+                        // waited here keeps the version another thread already picked.
+                        var version = callbackVersion ?? currentVersion;
+                        try
+                        {
+                            callbackComReference = GetCallbackCom(version);
+                            callbackVersion = version;
+                            break;
+                        }
+                        catch(Exception e)
+                        {
+                            epjApiDebugLogger.LogTimestamp(
+                                $"{threadName} failed to get COM reference for version {version}. Error: {e.Message}");
+                        }
                     }
                 }
             }
