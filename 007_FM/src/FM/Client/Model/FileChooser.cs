@@ -230,11 +230,13 @@ namespace FM.Client.Model
                 {
                     // Parse the icon reference from the registry
                     Tuple<string, int> iconInfo = GetEmbeddedIconInfo(ShellIcons[ext].ToString());
+                    if (iconInfo == null) return null;
                     IntPtr[] hDummy = new IntPtr[1] { IntPtr.Zero };
                     IntPtr[] hIconEx = new IntPtr[1] { IntPtr.Zero };
                     // Asks for one large icon; the small-icon array is required by the call but
                     // its result is not used.
                     uint readIconCount = ExtractIconEx(iconInfo.Item1, 0, hIconEx, hDummy, 1);
+                    if (hDummy[0] != IntPtr.Zero) DestroyIcon(hDummy[0]);
                     if (readIconCount > 0 && hIconEx[0] != IntPtr.Zero)
                     {
                         ImageSource retImage = Imaging.CreateBitmapSourceFromHIcon(
@@ -243,6 +245,7 @@ namespace FM.Client.Model
                                                 BitmapSizeOptions.FromEmptyOptions()
                                                 );
 
+                        DestroyIcon(hIconEx[0]);
                         return retImage;
                     }
                 }
