@@ -42,7 +42,7 @@ namespace FM.Client.Model.SmartCard
                 // PIN.
                 var cspParms = new CspParameters
                     {
-                        Flags = CspProviderFlags.UseNonExportableKey | CspProviderFlags.UseUserProtectedKey | CspProviderFlags.CreateEphemeralKey,
+                        Flags = CspProviderFlags.UseNonExportableKey | CspProviderFlags.UseUserProtectedKey | CspProviderFlags.UseExistingKey,
                         KeyContainerName = key.CspKeyContainerInfo.KeyContainerName,
                         ProviderName = key.CspKeyContainerInfo.ProviderName,
                         ProviderType = key.CspKeyContainerInfo.ProviderType,
