@@ -97,7 +97,7 @@ namespace FM.Client.Model.SmartCard
             this.lastUsedSmartCard = null;
 
             // Autentiser melding dersom pin er oppgitt
-            if (string.IsNullOrWhiteSpace(this.selectedSmartCard.CachedPinCode) || string.IsNullOrEmpty(this.selectedSmartCard.CachedPinCode))
+            if (string.IsNullOrWhiteSpace(smartCard.CachedPinCode) || string.IsNullOrEmpty(smartCard.CachedPinCode))
             {
                 return;
             }
