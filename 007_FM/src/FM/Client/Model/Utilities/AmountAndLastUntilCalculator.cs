@@ -180,7 +180,7 @@ namespace FM.Client.Model.Utilities
 
         /// <summary>
         /// Inverse of the duration walk: full periods are added while the days reach past them, and
-        /// the rest is rounded up. Note the loop keeps going after a partial period.
+        /// the rest is rounded up. Note the loop stops after a partial period.
         /// </summary>
         private static int CalculateAmountForPeriods(int numberOfDays, IList<ShortDosePeriod> periods, int reiterations)
         {
@@ -200,6 +200,7 @@ namespace FM.Client.Model.Utilities
                 else
                 {
                     dosingAmount += calculatedAmount;
+                    break;
                 }
             }
 
