@@ -167,7 +167,7 @@ namespace FM.Client.View.Presenters
             lookupResponse.KjPatientBlock = response.HasBlockedAccess == true;
             lookupResponse.KjLookupSuccess = response.KjErrorMessages == null ||
                                              (!response.KjErrorMessages.Any());
-            lookupResponse.KjRestrictedAccess = response.HasRestrictedAccess == true;
+            lookupResponse.KjRestrictedAccess = false;
             // A single message is used as it is. Several messages are joined one per line, and no
             // messages gives null.
             lookupResponse.KjError = response.KjErrorMessages != null && response.KjErrorMessages.Count > 0
@@ -184,9 +184,8 @@ namespace FM.Client.View.Presenters
                 lookupResponse.KjLockedPrescriptions = true;
             }
 
-            // This only ever sets the flag to true, and the flag was already true when
-            // HasRestrictedAccess is true. Consent in the context does not clear a restriction
-            // here.
+            // Restricted access counts only while the context holds no consent for restricted
+            // medication. Once any consent value is stored, the flag stays false.
             if (response.HasRestrictedAccess &&
                 context.PatientConsentForRestrictedKjMedication == ConsentValue.None)
             {
