@@ -546,9 +546,9 @@ namespace FM.Client.View.Presenters
                 }
             }
 
-            // This overwrites letUserContinue. An earlier false from the search or warning step is
-            // reset to true when the preparation check succeeds.
-            if (preparation != null)
+            // The preparation check runs only when the search and warning steps let the user
+            // continue.
+            if (letUserContinue && preparation != null)
             {
                 preparation = UpdatePreparationIfNeeded(preparation);
                 letUserContinue = preparation != null;
