@@ -137,10 +137,9 @@ namespace FM.Client.View.Presenters
                                      vm.BrandNameId = lmr == null ? null : lmr.Id;
                                      vm.FreeTextMedicationId = freeTextMedicationId;
                                      vm.PreparationId = preparationId;
-                                     // Relies on lmr being non-null whenever preparation is null.
-                                     // That holds unless preparationId was set but LoadPreparation
-                                     // returned null.
-                                     vm.MedicationName = preparation != null ? preparation.Name : lmr.NavnFormStyrke;
+                                     // Left null when neither a preparation nor a brand name is
+                                     // available, as when LoadPreparation returned null.
+                                     vm.MedicationName = preparation != null ? preparation.Name : (lmr != null ? lmr.NavnFormStyrke : null);
                                      vm.RefHjemmel = refHjemmel;
                                      vm.HelfoViewer = helfoViewer;
                                      vm.InitializeForLib();
