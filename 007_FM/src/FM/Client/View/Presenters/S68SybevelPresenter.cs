@@ -111,8 +111,8 @@ namespace FM.Client.View.Presenters
         }
 
         /// <summary>
-        /// If the result is not successful, the window is never shown and showingWindow stays true,
-        /// so later ShowSybevel calls return at once.
+        /// If the result is not successful, the window is never shown and showingWindow is cleared,
+        /// so a later ShowSybevel call can try again.
         /// </summary>
         private void MedicationTextProcessed(IResult<SybevelOutput> result)
         {
@@ -138,6 +138,10 @@ namespace FM.Client.View.Presenters
                 {
                     rwl.ExitReadLock();
                 }
+            }
+            else
+            {
+                showingWindow = false;
             }
         }
 
