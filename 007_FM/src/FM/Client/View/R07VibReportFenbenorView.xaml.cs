@@ -105,11 +105,11 @@ namespace FM.Client.View
             if (null != prescription)
             {
 
-                // The check is on Bruksomrade, but the text appended is Dssn. A line break
+                // The check and the text appended are both Bruksomrade. A line break
                 // separates it from the intake precaution that follows.
                 if (!string.IsNullOrWhiteSpace(prescription.Bruksomrade))
                 {
-                    result += prescription.Dssn.Trim();
+                    result += prescription.Bruksomrade.Trim();
                     result += "\n";
                 }
 
