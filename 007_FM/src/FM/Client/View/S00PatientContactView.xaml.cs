@@ -190,6 +190,11 @@ namespace FM.Client.View
 											   Tag = x.ReportId,
 											   ToolTip = x.Tooltip
 										   }).ToList();
+			foreach (var oldItem in PrintMenu.Items.OfType<MenuItem>().Where(m => m.Tag is Guid).ToList())
+			{
+				oldItem.Click -= HyperlinkClicked;
+				PrintMenu.Items.Remove(oldItem);
+			}
 			dynamicReportsMenuItems.ForEach(menuItem => menuItem.Click += HyperlinkClicked);
 			dynamicReportsMenuItems.ForEach(menuItem => PrintMenu.Items.Add(menuItem));
 		}
