@@ -38,6 +38,15 @@ namespace FM.Client.View
 			if (rowContainer != null)
 			{
 				var presenter = GetVisualChild<DataGridCellsPresenter>(rowContainer);
+				if (presenter == null)
+				{
+					rowContainer.ApplyTemplate();
+					presenter = GetVisualChild<DataGridCellsPresenter>(rowContainer);
+				}
+				if (presenter == null)
+				{
+					return null;
+				}
 
 				// Try to get the cell but it may possibly be virtualized
 				var cell = (DataGridCell) presenter.ItemContainerGenerator.ContainerFromIndex(column);
