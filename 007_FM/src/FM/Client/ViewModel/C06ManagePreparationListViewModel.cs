@@ -144,14 +144,13 @@ namespace FM.Client.ViewModel
                 }
 
                 // Remembers the scope so that the parameterless LoadPreparations reloads the same
-                // view. A failed load resets it, and later reloads then fall back to the personal
-                // or organization scope.
+                // view. A failed load keeps it, so later reloads retry the same scope.
                 globalTemplates = withGlobalTemplates;
             }
             else
             {
                 PreparationsDataProgressState = DataProgressState.LoadingFailed;
-                globalTemplates = false;
+                globalTemplates = withGlobalTemplates;
             }
 
             // Preparations is a new collection on every load, and WPF keeps one default view per
@@ -316,9 +315,9 @@ namespace FM.Client.ViewModel
             {
                 if (messageBox.ShowQuestion(I18N.C06DeactivateFromScopeTitle, I18N.C06DeactivateFromScopeMessage, MessageBoxButtons.Create(I18N.UiYes, I18N.UiNo).DefaultAndCancelButtonIndexesAre(1, 1)) == 0)
                 {
-                    // On success only the view and the count listeners are refreshed. The
-                    // collection is not reloaded from the service.
-                    preparationService.DeleteAllPreparations(organizationId.Value, (result) => { if (result.Successful) PreparationCountChangedInvoke(); });
+                    // On success the collection is reloaded from the service, and the view and the
+                    // count listeners are refreshed.
+                    preparationService.DeleteAllPreparations(organizationId.Value, (result) => { if (result.Successful) ReloadPreparations(Guid.Empty); });
                 }
             }
         }
@@ -349,7 +348,7 @@ namespace FM.Client.ViewModel
                 {
                     action.Invoke(fromAndOrganizationNodes.Item1, fromAndOrganizationNodes.Item2, (result) =>
                     {
-                        // As with DeleteAll, success only refreshes the view and the count. The
+                        // Success only refreshes the view and the count. The
                         // list itself is not reloaded.
                         if (result.Successful) PreparationCountChangedInvoke();
                     });
