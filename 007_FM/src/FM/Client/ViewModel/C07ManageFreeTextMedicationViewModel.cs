@@ -367,7 +367,10 @@ namespace FM.Client.ViewModel
             // Without a user, an organization or the global flag there is nothing to query, so the
             // view reports no data without calling the service.
             if (!loadGlobalFreeText && this.userId == null && this.organizationId == null)
+            {
+                this.FreeTextList.Clear();
                 this.FreeTextDataProgressState = DataProgressState.OkNoData;
+            }
             else
             {
                 this.FreeTextDataProgressState = DataProgressState.Loading;
@@ -470,7 +473,8 @@ namespace FM.Client.ViewModel
             if (this.FreeTextLoaded != null)
             {
                 this.FreeTextLoaded();
-                this.SetProgressState();
+                if (this.FreeTextDataProgressState != DataProgressState.LoadingFailed)
+                    this.SetProgressState();
             }
         }
 
@@ -479,8 +483,10 @@ namespace FM.Client.ViewModel
         private void FreeTextCountChangedInvoke()
         {
             // Refresh reapplies DeletedFilter after IsActive or ShowDeleted changes, since the
-            // filter is not re-run on item property changes. This throws if no list has been
+            // filter is not re-run on item property changes. Nothing is done if no list has been
             // loaded yet, because freeTextViewSource is set only in LoadCallback.
+            if (this.freeTextViewSource == null)
+                return;
             this.freeTextViewSource.Refresh();
             if (this.FreeTextCountChanged != null)
             {
