@@ -119,7 +119,7 @@ namespace FM.Client.ViewModel {
         }
 
         public ICommand ClearStructuredDosingClicked {
-            get { return Command.Is(ClearStructuredDosing); }
+            get { return Command.Is(Clear); }
         }
 
         /// <summary>
