@@ -15,7 +15,7 @@ namespace FM.Client.ViewModel.HelperClasses.Common
         {
             DateTime? staleTime = null;
             var draft = itemInfo?.VibItemState == VibItemStates.Draft;
-            if ((lastFullM95Time != null || lastM95Time != null || lastKjLookupTime != null) &&
+            if (itemInfo != null && (lastFullM95Time != null || lastM95Time != null || lastKjLookupTime != null) &&
                 (VibItemStates.IsRecallable(itemInfo.VibItemState, itemInfo.RfReseptStatus,
                      itemInfo.NotRecalledInRF) ||
                  (draft && itemInfo.PrescriptionType == CodingSystems.PrescriptionType.ImportedPrescription)))
