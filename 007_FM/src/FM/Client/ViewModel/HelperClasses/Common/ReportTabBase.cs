@@ -153,7 +153,7 @@ namespace FM.Client.ViewModel.HelperClasses.Common
             // Select currently selected tab
             if (Context.User.InboxPreferences == null || Context.User.InboxPreferences.NavigatingFrom == Navigation.None)
             {
-                SelectedTab = Tabs.First();
+                SelectedTab = Tabs.FirstOrDefault();
             }
             else
             {
@@ -245,8 +245,7 @@ namespace FM.Client.ViewModel.HelperClasses.Common
         /// <returns>True if save or close was pressed else false</returns>
         public bool CloseReportTabs()
         {
-            // Holds only the result of the last tab that was closed, not a combined result. A
-            // refused close is overwritten by a later success.
+            // Combined result of all tabs; it stays false once any tab refuses to close.
             bool allClosed = true;
             var closedReportList = new System.Collections.Generic.List<Guid>();
 
@@ -261,8 +260,10 @@ namespace FM.Client.ViewModel.HelperClasses.Common
 
                     if (SelectedTab != null)
                     {
-                        // Assignment inside the condition, so it also updates allClosed.
-                        if ((allClosed = ((ReportTab)SelectedTab).Close()))
+                        // A refused close keeps allClosed false for the rest of the loop.
+                        bool closed = ((ReportTab)SelectedTab).Close();
+                        allClosed = allClosed && closed;
+                        if (closed)
                         {
                             closedReportList.Add(reportId);
                         }
