@@ -136,7 +136,7 @@ namespace FM.Client.ViewModel.HelperClasses
 
 		public override bool Equals(object obj)
 		{
-			return obj != null && ReferenceEquals(this, obj) && obj.GetType() == GetType() && Equals((Duration)obj);
+			return obj != null && (ReferenceEquals(this, obj) || (obj.GetType() == GetType() && Equals((Duration)obj)));
 		}
 
 		public override int GetHashCode()
