@@ -99,9 +99,9 @@ namespace FM.Client.ViewModel.HelperClasses.S04
 				return null;
 			}
 
-			// The unit is taken from the first item only; any item without a unit marks the data
-			// as inconsistent.
-			foundInconsistentData = temporaryPrescriptionList.Where(item => string.IsNullOrEmpty(item.Item.AmountUnit)).Select(item => 1).Count() > 0;
+			// The unit is taken from the first item; any item without a unit or with a different
+			// unit marks the data as inconsistent.
+			foundInconsistentData = temporaryPrescriptionList.Where(item => string.IsNullOrEmpty(item.Item.AmountUnit) || item.Item.AmountUnit != drugPackUnit).Select(item => 1).Count() > 0;
 
 			return drugPackUnit;
 		}
