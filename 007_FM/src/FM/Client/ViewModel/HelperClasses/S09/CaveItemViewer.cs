@@ -525,7 +525,7 @@ namespace FM.Client.ViewModel.HelperClasses.S09
         public bool IsSamstemmingHistory => InSamstemming && History != null && History.Any();
 
         /// <summary>
-        /// Clears every action flag and leaves only the state display.
+        /// Clears every action flag except undo.
         /// </summary>
         public void OnlyAllowUndo()
         {
@@ -534,7 +534,7 @@ namespace FM.Client.ViewModel.HelperClasses.S09
             Item.CanBeAdded = false;
             Item.CanBeMarkedAsInactive = false;
             Item.CanBeDiscarded = false;
-            Item.CanBeUndone = false;
+            Item.CanBeUndone = true;
             Refresh();
             // Forced off after Refresh, because the branch with no local entry does not depend on
             // the cleared flags and could set it back to true.
