@@ -253,7 +253,7 @@ namespace FM.Client.ViewModel.HelperClasses.S09
             if (!pair.LocalIsEmpty && pair.Local.IsRemoved)
             {
                 undo.RowBeforeChanges.Pair.Local.IsRemoved = false;
-                undo.RowBeforeChanges.Pair.External.Deleted = false;
+                undo.RowBeforeChanges.Pair.Local.Deleted = false;
             }
 
             // Only one undo level exists per row; the previous record is replaced.
@@ -320,7 +320,7 @@ namespace FM.Client.ViewModel.HelperClasses.S09
                     // Applies only to a local item registered as renewed from Rf. It also needs
                     // the recall privilege, a recallable external with a resept id, and the
                     // recallOption conditions.
-                    var recallWhenRegisteringRenewed = pair.Local.IsRegRenewedFromRf &&
+                    var recallWhenRegisteringRenewed = pair.Local.IsRegRenewedFromRf && !pair.ExternalIsEmpty &&
                                                        checkUserPrivilege
                                                            .CanRecallPrescriptionsByHealthCareProfessional(
                                                                navigator.CurrentContext.User, true,
@@ -961,7 +961,7 @@ namespace FM.Client.ViewModel.HelperClasses.S09
                                 var newVibItemAfterRejectDraftImport =
                                     this.vibService.Reject(pair.Local.Item.InternalId.Value, patientId, true);
                                 this.HandleRowAfterRejectImportDraft(pair, newVibItemAfterRejectDraftImport,
-                                    updateSamstemming, hasPatientDischarge);
+                                    updateSamstemming, hasPatientDischarge, replacingLib);
                                 return;
                             }
 
@@ -1515,7 +1515,7 @@ namespace FM.Client.ViewModel.HelperClasses.S09
                     // Null when no row holds the chosen local item.
                     var localRow = list.FirstOrDefault(x => x.Local.Item.InternalId == res.Item1.VibItemId);
 
-                    var linkFromExternalItem = localRow == null || localRow.ExternalIsEmpty ? null : localRow.External.Item.ExternalVibItem ?? vibService.LoadLibItemInfoForRemoteItem(pair.External.Item.EVibElement, ctx.Patient.Id, pair.External.CurrentVibItemState);
+                    var linkFromExternalItem = localRow == null || localRow.ExternalIsEmpty ? null : localRow.External.Item.ExternalVibItem ?? vibService.LoadLibItemInfoForRemoteItem(localRow.External.Item.EVibElement, ctx.Patient.Id, localRow.External.CurrentVibItemState);
 
                     var dbLocalVibItem = linkFromExternalItem != null ? this.vibService.GetVibItem(linkFromExternalItem.VibItemId, false) : null;
                     var m25M96LinkedWithId = (localRow?.External.FromM96 == true && localRow?.Local.Item.LibId != null && pair.External.Item.LibId == null) ? list
