@@ -156,9 +156,10 @@ namespace FM.Client.ViewModel.HelperClasses.S09
             if (item?.HistoryItems != null && item.HistoryItems.Any())
             {
                 // This keeps the collection built from immediate history so both sources end up in
-                // one list. If there was no immediate history, HistoryItems may still hold a list
-                // from an earlier call. In that case the new items are appended to it.
-                HistoryItems = HistoryItems ?? new System.Collections.ObjectModel.ObservableCollection<SamstemmingItemViewer>();
+                // one list. If there was no immediate history, a new list is started.
+                HistoryItems = item.ImmediateHistory != null && item.ImmediateHistory.Count > 0
+                    ? HistoryItems
+                    : new System.Collections.ObjectModel.ObservableCollection<SamstemmingItemViewer>();
 
                 foreach (var historyItem in item.HistoryItems)
                 {
@@ -697,23 +698,22 @@ namespace FM.Client.ViewModel.HelperClasses.S09
         }
 
         /// <summary>
-        /// The flags are combined with XOR, not OR. Undo is offered only while an odd number of
-        /// undo flags is set. CanUndoRejectCreateResept takes part here, but its setter raises its
-        /// own name instead of CanUndo.
+        /// Undo is offered while any undo flag is set. CanUndoRejectCreateResept takes part here,
+        /// but its setter raises its own name instead of CanUndo.
         /// </summary>
         public bool CanUndo => (
-                CanUndoStop ^
-                CanUndoAdd ^
-                CanUndoRecall ^
-                CanUndoUpdate ^
-                CanUndoReject ^
-                CanUndoAccept ^
-                CanUndoLink ^
-                CanUndoRenew ^
-                CanUndoNew ^
-                CanUndoDraft ^
-                CanUndoRemove ^
-                CanUndoRejectCreateResept ^
+                CanUndoStop ||
+                CanUndoAdd ||
+                CanUndoRecall ||
+                CanUndoUpdate ||
+                CanUndoReject ||
+                CanUndoAccept ||
+                CanUndoLink ||
+                CanUndoRenew ||
+                CanUndoNew ||
+                CanUndoDraft ||
+                CanUndoRemove ||
+                CanUndoRejectCreateResept ||
                 canUndoAddUpdate);
 
         public bool CanStop
@@ -1252,7 +1252,7 @@ namespace FM.Client.ViewModel.HelperClasses.S09
 
         private void DoUndo()
         {
-            // This fires only when CanUndo holds under its XOR rule.
+            // This fires only when CanUndo holds.
             if (CanUndo)
             {
                 SetBusyAndRaiseActionProperty("Undoing");
