@@ -536,7 +536,7 @@ namespace FM.Client.ViewModel.HelperClasses.S09
                 bool isExternalRecallableState = line.State == SamstemmingRowViewer.RowState.Unchanged || line.State == SamstemmingRowViewer.RowState.Renew || line.State == SamstemmingRowViewer.RowState.Draft ||
                                                  (line.State == SamstemmingRowViewer.RowState.AutomaticallyStoppedInSession &&
                                                   (line.External.FromM25 && line.External.Type != PrescriptiontypeM25.Eresept ||
-                                                   PrescriptionType.IsRegistration(line.External.Item.LocalLibItemInfo?.PrescriptionType, line.External.Item.LocalLibItemInfo.ImportedRegStatus) ||
+                                                   line.External.Item.LocalLibItemInfo != null && PrescriptionType.IsRegistration(line.External.Item.LocalLibItemInfo.PrescriptionType, line.External.Item.LocalLibItemInfo.ImportedRegStatus) ||
                                                    line.External.Item.CurrentVibItemState == VibItemStates.RecalledRf ||
                                                    line.External.Item.ExternalVibItem.PrescriptionType == PrescriptionType.ImportedPrescription && line.External.IsChanged) &&
                                                   (!(line.Local != null && !PrescriptionType.IsRegistration(line.Local.Item.LocalLibItemInfo.PrescriptionType, line.Local.Item.LocalLibItemInfo.ImportedRegStatus) && line.External.CurrentVibItemState != VibItemStates.RecalledRf) ||
