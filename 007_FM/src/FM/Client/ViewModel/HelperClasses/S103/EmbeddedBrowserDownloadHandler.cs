@@ -53,7 +53,7 @@ namespace FM.Client.ViewModel.HelperClasses.S103
 
                 if (proc.Start())
                 {
-                    proc.WaitForExit();
+                    proc.Dispose();
                 }
             }
             else if(downloadItem.IsCancelled)
