@@ -116,6 +116,8 @@ namespace FM.Client.ViewModel.HelperClasses.S14
                 RaisePropertyChanged(x => x.IsActiveIngredient);
                 RaisePropertyChanged(x => x.IngredientIsAd);
                 RaisePropertyChanged(x => x.IngredientIsQs);
+                RaisePropertyChanged(x => x.AmountText);
+                RaisePropertyChanged(x => x.StrengthText);
             }
         }
 
@@ -323,7 +325,7 @@ namespace FM.Client.ViewModel.HelperClasses.S14
             else if (double.TryParse(Strength, out double strength) && PackageSize != null)
             { 
                 // compute a value based on strength and the package size
-                return StrengthUnit.Contains("%") ? strength * PackageSize.Value / 100 : strength * PackageSize.Value;
+                return (StrengthUnit ?? string.Empty).Contains("%") ? strength * PackageSize.Value / 100 : strength * PackageSize.Value;
             }
             else
             {
