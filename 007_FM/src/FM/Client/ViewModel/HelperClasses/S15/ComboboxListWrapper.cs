@@ -72,10 +72,10 @@ namespace FM.Client.ViewModel.HelperClasses.S15
                 return;
 
             // Distinct relies on the item type's own equality, and every outdated flag is dropped.
-            var newCollection = List.Select(x => x.Item).Distinct();
-            // This swaps in a new collection instead of clearing the old one, so anything bound to
-            // the old List instance keeps the old items.
-            List = new ObservableCollection<ComboboxItemWrapper<T>>();
+            var newCollection = List.Select(x => x.Item).Distinct().ToList();
+            // This clears and refills the existing collection, so anything bound to
+            // the List instance sees the change.
+            List.Clear();
             AddToList(newCollection, false);
         }
 
