@@ -56,7 +56,7 @@ namespace FM.Client.ViewModel.HelperClasses.S15
             refusjonskode = null;
             refusjonsberettigetBruk = string.Empty;
             invalidRefusjonskode = invalidRefusjonCode;
-            valid = true;
+            valid = false;
             // Called after the fields are set but before any handler can be attached, so no
             // ToolTip event is raised here.
             AddValidationErrorMessage(validationErrorMessage);
