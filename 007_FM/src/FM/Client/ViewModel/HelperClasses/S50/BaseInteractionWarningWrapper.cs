@@ -410,9 +410,9 @@ namespace FM.Client.ViewModel.HelperClasses.S50
 				if (warningHistory == null)
 				{
 					// The history is loaded once, on the first toggle, and cached; later toggles
-					// only switch visibility. If the service returns null, the Select on the next
-					// line throws.
-					warningHistory = warningService.LoadHandledInteractionWarningHistory(Warning.TreatmentA, Warning.TreatmentB, Warning.FestInteractionId, Warning.Clone().GetType().Name, Warning.HandledTimeStamp)?.ToList();
+					// only switch visibility. If the service returns null, an empty history is
+					// used.
+					warningHistory = warningService.LoadHandledInteractionWarningHistory(Warning.TreatmentA, Warning.TreatmentB, Warning.FestInteractionId, Warning.Clone().GetType().Name, Warning.HandledTimeStamp)?.ToList() ?? new List<HandledInteractionWarningHistory>();
 					// Entries are separated by a blank line, and each one shows the handler line
 					// followed by its comment.
 					HandlingHistory = string.Join("\n\n ", warningHistory.Select(x => $"{x.InteractionHandledUsernameAndTimestamp}\n{x.AdditionalInformation}"));
