@@ -77,9 +77,9 @@ namespace FM.Client.ViewModel.HelperClasses.S50
 			// treatment with a non-empty id qualifies.
 			ValidForHandling = !context.IsReadOnly && (action == MedicationWarningActionTypeEnum.CreatePrescription || treatmentId != Guid.Empty);
 			AdditionalInfoCaption = I18NProperties.Instance.S50CaveWarningAdditionalInfoCaption(context.IsPllMaintained ? I18NProperties.Instance.S50WarningCommentPll : "");
-			// FirstOrDefault returns null when no info has a non-empty group id, and reading
-			// FirstNamedCaveGroupId from it then throws.
-			var caveGroupId = Warning.WarningInfos.FirstOrDefault(y => y.FirstNamedCaveGroupId != Guid.Empty).FirstNamedCaveGroupId;
+			// FirstOrDefault returns null when no info has a non-empty group id, and the group id
+			// then falls back to Guid.Empty.
+			var caveGroupId = Warning.WarningInfos.FirstOrDefault(y => y.FirstNamedCaveGroupId != Guid.Empty)?.FirstNamedCaveGroupId ?? Guid.Empty;
 			var caveItem = context.Patient.CaveInfo.FirstOrDefault(x => x.CaveGroupId == caveGroupId && x.IsHeadOfCaveChain);
 			// The handled-state record is resolved in order: the one passed in, then the matching
 			// one on the patient's head cave item (skipped for an import with new handling), then
