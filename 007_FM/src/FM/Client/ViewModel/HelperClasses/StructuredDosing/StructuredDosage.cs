@@ -223,7 +223,7 @@ namespace FM.Client.ViewModel.HelperClasses.StructuredDosing {
                         return false;
                     } else if (!Dosing.IsValid) {
                         return false;
-                    } else if (!TreatmentDayPattern.IsValid) {
+                    } else if (TreatmentDayPattern != null && !TreatmentDayPattern.IsValid) {
                         return false;
                     }
                     return true;
