@@ -324,13 +324,18 @@ namespace FM.Client.ViewModel.HelperClasses.StructuredDosing
                     }
                 }
 
+                if (pakningsinfos.Count != 1)
+                {
+                    return new CalculationResults(null, null);
+                }
+
                 var pakningsinfo = pakningsinfos.Single();
                 var max = new PhysicalQuantity { V = amount, U = pakningsinfo.EnhetPakning.V };
 
                 if (this.MatchUnits(max, galenicForm, doseUnit))
                 {
-                    // Package size here is Multippel * Mengde.
-                    var quantityInPakning = (pakningsinfo.Multippel ?? 1) * (double) pakningsinfo.Mengde;
+                    // Package size here is Multippel * Antall * Mengde.
+                    var quantityInPakning = (pakningsinfo.Multippel ?? 1) * (pakningsinfo.Antall ?? 1) * (double) pakningsinfo.Mengde;
                     endAmount = Math.Ceiling(amount / ((reiteration + 1) * quantityInPakning));
 
                     var calculatedAmount = (endAmount * ((reiteration + 1) * quantityInPakning)) - amount;
@@ -484,7 +489,7 @@ namespace FM.Client.ViewModel.HelperClasses.StructuredDosing
 
             if (this.MatchUnits(max, galenicForm, doseUnit))
             {
-                var quantityInPakning = (pakningsinfo.Multippel ?? 1) * (double) pakningsinfo.Mengde;
+                var quantityInPakning = (pakningsinfo.Multippel ?? 1) * (pakningsinfo.Antall ?? 1) * (double) pakningsinfo.Mengde;
                 // Rounded up to whole packages. For example, 60 units with 28 per package gives 3.
                 pakningsInAmount = Math.Ceiling(amountNeeded / quantityInPakning);
             }
