@@ -239,11 +239,11 @@ namespace FM.Client.ViewModel.HelperClasses
             {
                 var libViewer = new LibViewer(vibItem);
                 
-                // Import replacement goes this way only when the item is neither a package nor a
-                // branded product, or when it is a generic (active ingredient) item. Packages and
-                // branded products with import info fall through to the normal branches below,
-                // where the import info is never used.
-                if (importInfo != null && (!libViewer.IsPakning && !libViewer.IsMerkevare || libViewer.IsVirkestoff))
+                // Import replacement goes this way for packages, branded products and generic
+                // (active ingredient) items. Free-text and compounded preparation items with
+                // import info fall through to their own branches below, which handle the import
+                // info themselves.
+                if (importInfo != null && (libViewer.IsPakning || libViewer.IsMerkevare || libViewer.IsVirkestoff))
                 {
                     result = OpenS15ForImportReplacement(vibItem, currentMedications, importInfo, interactionPopupsToShow,
                         showDoubleMedicationWarnings, vibItem.Prescription.Legemiddel, null, null, canRecall: canRecall);
