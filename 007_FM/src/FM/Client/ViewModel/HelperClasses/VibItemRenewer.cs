@@ -301,12 +301,12 @@ namespace FM.Client.ViewModel.HelperClasses
 
             // Unlocking is offered only when no edit window is planned, the prescription is marked
             // as the last one, the list is PLL-maintained, and the user may change it without
-            // drafts. The user must also answer Yes, which is index 1.
+            // drafts. The user must also answer Yes, which is index 0.
             if (!showChangePrescriptionTypeDialog &&
                 theVibItem.Prescription.LastResept.HasValue && theVibItem.Prescription.LastResept.Value &&
                 isPllMaintained && 
                 checkUserPrivilege.CanChangePrescriptionsWithoutCreatingDrafts(user, theVibItem.PrescriptionOwnerUserRole, theVibItem, patient.LimitedInfo, false, true) &&
-                messageBoxPresenter.ShowQuestion(i18N.S15PrescriptionLockedAlertTitle, i18N.S15PrescriptionLockedAlert, MessageBoxButtons.Create(i18N.UiYes, i18N.UiNo).DefaultButtonIndexIs(1)) == 1)
+                messageBoxPresenter.ShowQuestion(i18N.S15PrescriptionLockedAlertTitle, i18N.S15PrescriptionLockedAlert, MessageBoxButtons.Create(i18N.UiYes, i18N.UiNo).DefaultButtonIndexIs(1)) == 0)
             {
                 theVibItem.PrescriptionProperties.IsLocked = false;
                 unlockPrescription = true;
@@ -594,10 +594,10 @@ namespace FM.Client.ViewModel.HelperClasses
         {
             var isSlvRequired = medicationFetcher.DoesDrugRequireAuthorisationRequest(vibItem);
             // This is true only when authorisation is required, the medication document exists,
-            // and either there is no LegemiddelUtenMt or it has a non-blank reason.
+            // and either there is no LegemiddelUtenMt or it has a blank reason.
             return isSlvRequired && vibItem.Prescription.ReseptDokLegemiddel != null
                           && (vibItem.Prescription.ReseptDokLegemiddel.LegemiddelUtenMt == null ||
-                              !string.IsNullOrWhiteSpace(vibItem.Prescription.ReseptDokLegemiddel.LegemiddelUtenMt.Begrunnelse));
+                              string.IsNullOrWhiteSpace(vibItem.Prescription.ReseptDokLegemiddel.LegemiddelUtenMt.Begrunnelse));
 
         }
 
