@@ -1221,8 +1221,8 @@ namespace FM.Client.ViewModel
 
             // Context is checked first because Context.LocalOrganizationIsDentist and Context.User
             // are read in the same expression. The list needs at least one LibItemInfo row that is
-            // not an anticoagulant to link to. The cast in the last clause assumes every selected
-            // row holds a LibItemInfo.
+            // not an anticoagulant to link to. The last clause checks the anticoagulant flag only
+            // for selected rows that hold a LibItemInfo.
             CanLinkToLib = Context != null &&
                            !Context.LocalOrganizationIsDentist &&
                            !isReadOnly &&
@@ -1237,7 +1237,7 @@ namespace FM.Client.ViewModel
                                                        !x.Item.PreviousRecallFailed &&
                                                        (!(x.ItemInfo is LibItemInfo) || ((LibItemInfo) x.ItemInfo).IsHeadOfHistoryChain) &&
                                                        (x.Item.VibItemTreatmentStopDate == DateTime.MinValue || x.Item.VibItemTreatmentStopDate > clock.Now)
-                                                       && !((LibItemInfo)x.ItemInfo).IsAnticoagulant
+                                                       && (x.ItemInfo as LibItemInfo)?.IsAnticoagulant != true
                                                        );
 
             // Accept and reject in RF always share one enabled state. Both need every selected row
