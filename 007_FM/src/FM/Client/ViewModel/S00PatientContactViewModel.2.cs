@@ -193,9 +193,9 @@ namespace FM.Client.ViewModel
             UpdatePrintEmptyKurveSubmenu();
 
             CanCreateDeliveryRequest = !isReadOnly && isRfAvailable && QueueHasM1PendingMessages && !IsDoingSignAndSend && !SigningQueueHasDeliveryRequest;
-            // Removing is offered exactly when creating is not. The two never both show as
-            // enabled.
-            CanRemoveDeliveryRequest = !CanCreateDeliveryRequest;
+            // Removing needs the same as creating, but a delivery request pending in the queue.
+            // The two never both show as enabled.
+            CanRemoveDeliveryRequest = !isReadOnly && isRfAvailable && QueueHasM1PendingMessages && !IsDoingSignAndSend && SigningQueueHasDeliveryRequest;
 
             LogoutButtonVisibility = Context != null && Context.PreviousContext == null ? Visibility.Visible : Visibility.Collapsed;
 
