@@ -102,8 +102,8 @@ namespace FM.Client.ViewModel
                 var printParameters = printDosettPresenter.GetPrintParameters();
 
                 printParameters.DistrictOrganizationName = Context.DistrictOrganization;
-                printParameters.Delsone = Context.Sone;
-                printParameters.Sone = Context.Delsone;
+                printParameters.Delsone = Context.Delsone;
+                printParameters.Sone = Context.Sone;
 
                 // Invalid parameters, including a cancelled print dialog, print nothing and show
                 // no message.
@@ -132,8 +132,8 @@ namespace FM.Client.ViewModel
                 var printParameters = printDosettPresenter.GetPrintParametersForMiniDosett();
 
                 printParameters.DistrictOrganizationName = Context.DistrictOrganization;
-                printParameters.Delsone = Context.Sone;
-                printParameters.Sone = Context.Delsone;
+                printParameters.Delsone = Context.Delsone;
+                printParameters.Sone = Context.Sone;
 
                 if (printParameters.IsValid)
                 {
