@@ -332,7 +332,7 @@ namespace FM.Client.ViewModel
             // need no approval and PLL is not maintained), plus items whose KUR needs a stop date,
             // joined with the unhandled RF items. Union drops duplicate references.
             var libItemInfos = lib.ViewModel.Vib.Items
-                                  .Where(item => (!((item.Item.PrescriptionQuestions == null || !item.Item.PrescriptionQuestions.Any(q => q.Answer == null && q.Type != CodingSystems.PrescriptionQuestionTypes.MessageFromDoctor)) &&
+                                  .Where(item => ((!(item.Item.PrescriptionQuestions == null || !item.Item.PrescriptionQuestions.Any(q => q.Answer == null && q.Type != CodingSystems.PrescriptionQuestionTypes.MessageFromDoctor)) &&
                                                     (!item.IsDraft && !item.IsProposedToSeponateOrDraft || (!Context.DraftPrescriptionsRequireApproval && !Context.IsPllMaintained))) ||
                                                   item.KurNeedsStopDate))
                                   .Select(item => item.Item)
