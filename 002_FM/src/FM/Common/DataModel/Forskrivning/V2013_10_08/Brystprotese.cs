@@ -149,8 +149,8 @@ namespace FM.Common.DataModel.Forskrivning.V2013_10_08
         {
             get
             {
-                // Returns the content's list as is. Assigning null here is how GetStrippedClone
-                // removes every PrisVare entry.
+                // Returns the content's list as is. GetStrippedClone clears it to remove every
+                // PrisVare entry.
                 return ContentField.PrisVare;
             }
             set
@@ -345,8 +345,9 @@ namespace FM.Common.DataModel.Forskrivning.V2013_10_08
             var newObj = (Brystprotese)Clone();
             newObj.ProduktInfoVare = null;
             newObj.Leverandor = null;
-            // Null clears the whole price list, not single entries.
-            newObj.PrisVare = null;
+            // Clear removes every PrisVare element from the copy; assigning null would only drop
+            // the cached list wrapper.
+            newObj.PrisVare.Clear();
             newObj.Refusjon = null;
             return newObj;
         }
