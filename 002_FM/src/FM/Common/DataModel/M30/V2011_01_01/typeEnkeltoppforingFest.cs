@@ -155,8 +155,8 @@ namespace FM.Common.DataModel.M30.V2011_01_01 {
 
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         global::Xml.Schema.Linq.ContentModelEntity global::Xml.Schema.Linq.IXMetaData.GetContentModel() {
-            // Only this base class returns a real sequence. The derived classes return the default
-            // entity instead.
+            // OppfHandelsvare and OppfLegemiddelMerkevare return their own sequence; the other
+            // derived classes return the default entity.
             return contentModel;
         }
         
