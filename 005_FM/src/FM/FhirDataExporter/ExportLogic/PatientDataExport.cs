@@ -392,7 +392,7 @@ namespace FM.FhirDataExporter.ExportLogic
                     // The id read from the body is written back only when ReadMsgIdFromData is
                     // set. If it was read only because of OutputMessageToExportFlow, the model's
                     // MsgId stays as it was.
-                    if (readMsgId != null && model.ReadMsgIdFromData)
+                    if (!string.IsNullOrWhiteSpace(readMsgId) && model.ReadMsgIdFromData)
                     {
                         model.MsgId = readMsgId;
                     }
@@ -409,9 +409,8 @@ namespace FM.FhirDataExporter.ExportLogic
         {
             bool shouldArchive = false;
             // A null readMsgId means no id was looked for. A message that was looked up but has no
-            // "Id>" tag gives an empty string instead, which is not null, and it is keyed under
-            // that empty id.
-            if (readMsgId != null)
+            // "Id>" tag gives an empty string, and is handled as a message without an id.
+            if (!string.IsNullOrWhiteSpace(readMsgId))
             {
                 if (!patientMessages.ContainsMsgId(readMsgId))
                 {
