@@ -4,7 +4,7 @@ namespace FM.DataExporter.ExportTests
 
     /// <summary>
     /// Checks query ids against a set of ids taken from the export. The set is shared with the
-    /// caller and changes as rows are read.
+    /// caller and is only read.
     /// </summary>
     public abstract class SimpleIdTestClass<T> : SimpleTestBase<T>
     {

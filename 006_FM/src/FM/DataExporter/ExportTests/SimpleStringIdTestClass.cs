@@ -22,9 +22,8 @@ namespace FM.DataExporter.ExportTests
             {
                 var id = reader.GetString(0);
 
-                // Add inserts unmatched ids, so the same unmatched id counts as a success on any
-                // later row.
-                if (!string.IsNullOrWhiteSpace(id) && !testSet.Add(id))
+                // An id missing from the export is recorded as failed on every row it appears in.
+                if (!string.IsNullOrWhiteSpace(id) && testSet.Contains(id))
                 {
                     result = true;
                     this.SuccessCount++;
