@@ -109,7 +109,7 @@ namespace FM.DataExporter.Framework
             if (this.NumberOfBackgroundJobsChanged != null)
             {
                 DispatcherHelper.ExecuteOnUiThread(
-                    () => this.NumberOfBackgroundJobsChanged(this, new EventArgs()));
+                    () => this.NumberOfBackgroundJobsChanged?.Invoke(this, new EventArgs()));
             }
         }
 

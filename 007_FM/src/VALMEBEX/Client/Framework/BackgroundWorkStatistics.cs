@@ -123,7 +123,7 @@ namespace VALMEBEX.Client.Framework
             {
                 // Listeners always run on the UI thread; if there is no application dispatcher the
                 // event is silently dropped.
-                DispatcherHelper.ExecuteOnUiThread(() => NumberOfBackgroundJobsChanged(this, new EventArgs()));
+                DispatcherHelper.ExecuteOnUiThread(() => NumberOfBackgroundJobsChanged?.Invoke(this, new EventArgs()));
             }
         }
 
