@@ -23,9 +23,8 @@ namespace VALMEBEX.Client.Components.Reporting
 
         public CompositedSection()
         {
-            // The default Sections value is one collection shared by every instance that does not
-            // set its own; this empties it.
-            Sections.Clear();
+            // Each instance gets its own collection; the default value would be shared by all.
+            SetValue(SectionsProperty, new ObservableCollection<Section>());
         }
 
         public ObservableCollection<Section> Sections

@@ -93,7 +93,7 @@ namespace VALMEBEX.Client.Components.Reporting
                     report.MainSection.CurrentPageBody = null;
                 }
 
-                var size = new Rect(0, 0, PageSize.Width - pageMargin.Left - pageMargin.Right, pageHeight - pageMargin.Top - pageMargin.Bottom);
+                var size = new Rect(0, 0, PageSize.Width - pageMargin.Left - pageMargin.Right, pageHeight);
 
                 // pageCount here is the total from the previous pass, or 0 if none ran.
                 report.MainSection.Render(size, i, pageCount);

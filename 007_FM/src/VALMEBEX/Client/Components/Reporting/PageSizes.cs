@@ -33,11 +33,11 @@ namespace VALMEBEX.Client.Components.Reporting
         }
 
         /// <summary>
-        /// This is the same as A5Landscape: the height and width of A5 swapped.
+        /// This is the same as A5: the width and height of A5 kept.
         /// </summary>
         public static Size A5Portrait 
         {
-            get { return new Size(A5.Height, A5.Width);}
+            get { return new Size(A5.Width, A5.Height);}
         }
 
         public static Size PrePrintedWhiteRecept

@@ -205,7 +205,7 @@ namespace VALMEBEX.Client.Components.Reporting
 
             if (Footer != null && body.ActualHeight + body.Margin.Top + body.Margin.Bottom + FooterSize.Height >= pageHeight)
             {
-                this.ShrinkControl(FooterSize.Height);
+                Body.ShrinkControl(FooterSize.Height);
             }
             else if (Footer == null)
             {
