@@ -355,7 +355,7 @@ namespace FM.Core.AppServer.DynamicReports
                         data.Bruk = Legemiddelbruk.GetFirstLetter(resept.ReseptDokLegemiddel?.Forskrivning?.Bruk);
                         break;
                     case ReportColumn.UseInArea:
-                        data.Bruksomrade = resept.ReseptDokLegemiddel?.Forskrivning.Bruksomrade ?? string.Empty;
+                        data.Bruksomrade = resept.ReseptDokLegemiddel?.Forskrivning?.Bruksomrade ?? string.Empty;
                         break;
                     case ReportColumn.SubstituteReservation:
                         data.Byttereservasjon = resept.ReseptDokLegemiddel?.BytteresRekvirent != null && resept.ReseptDokLegemiddel.BytteresRekvirent.V == FM.Common.DataModel.CodingSystems.Boolean.True.V;
