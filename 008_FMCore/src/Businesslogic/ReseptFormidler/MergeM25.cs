@@ -493,10 +493,10 @@ namespace FM.Core.Businesslogic.ReseptFormidler
         /// </summary>
         private static bool SameAllergy(Allergi primary, Allergi secondary)
         {
-            return BothAreNullOrEqual(primary.Legemiddelreaksjon.Atc, secondary.Legemiddelreaksjon.Atc) &&
+            return BothAreNullOrEqual(primary.Legemiddelreaksjon?.Atc, secondary.Legemiddelreaksjon?.Atc) &&
                    BothAreNullOrEqual(primary.Reaksjon, secondary.Reaksjon) &&
-                   BothAreNullOrEqual((IComparable)primary.Legemiddelreaksjon.MerkevareId, (IComparable)secondary.Legemiddelreaksjon.MerkevareId) &&
-                   BothAreNullOrEqual((IComparable)primary.Legemiddelreaksjon.Varenavn, (IComparable)secondary.Legemiddelreaksjon.Varenavn);
+                   BothAreNullOrEqual((IComparable)primary.Legemiddelreaksjon?.MerkevareId, (IComparable)secondary.Legemiddelreaksjon?.MerkevareId) &&
+                   BothAreNullOrEqual((IComparable)primary.Legemiddelreaksjon?.Varenavn, (IComparable)secondary.Legemiddelreaksjon?.Varenavn);
 
         }
 
