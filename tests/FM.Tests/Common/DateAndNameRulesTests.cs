@@ -69,5 +69,14 @@ namespace FM.Tests.Common
         {
             Assert.Equal(expected, FormatFullName.GetFullName(first, middle, last, lastFirst));
         }
+
+        [Fact]
+        public void An_ident_number_with_day_zero_has_no_birth_date_or_gender()
+        {
+            // Day pair 00, month pair 45 (an H-number's May), year 10.
+            Assert.Null(IdentHelper.CalculateDobFromFnr("00451012345"));
+            Assert.Null(IdentHelper.CalculateDobFromHnr("00451012345"));
+            Assert.Equal(FM.Common.DataModel.CsGenderEnum.UnSpecified, IdentHelper.GetGenderFromFnrOrDnr("00451012345"));
+        }
     }
 }
