@@ -349,18 +349,15 @@ namespace FM.DataExporter.ExportLogic
                 }
             }
 
+            // These are built once, from the messages of every prescription in the treatment.
+            var treatmentPatientMessages = patientMessages.Where(pm => prescriptionVersions.Any(p => p.Id == pm.PrescriptionId)).ToList();
+            res.SlvSvar = GetSlvs(treatmentPatientMessages);
+            res.Utlevering = GetDeliveries(treatmentPatientMessages);
+
             HashSet<Guid> addedResepts = new HashSet<Guid>();
 
             foreach (PrescriptionEntity prescription in prescriptionVersions)
             {
-                var prescriptionPatientMessages = patientMessages.Where(pm => pm.PrescriptionId == prescription.Id).ToList();
-
-                // These are built from the messages of every prescription in the treatment, so
-                // each loop pass gives the same lists.
-                var treatmentPatientMessages = patientMessages.Where(pm => prescriptionVersions.Any(p => p.Id == pm.PrescriptionId)).ToList();
-                res.SlvSvar = GetSlvs(treatmentPatientMessages);
-                res.Utlevering = GetDeliveries(treatmentPatientMessages);
-
                 string prevVersionId = null;
                 Guid? currentM1DocId = null;
                 MsgHead currentMsgHead = null;
@@ -421,16 +418,14 @@ namespace FM.DataExporter.ExportLogic
                 .OrderBy(c => c.v.Created)
                 .Select(c => c.p).ToList();
 
+            var treatmentPatientMessages = patientMessages.Where(pm => prescriptionVersions.Any(p => p.Id == pm.PrescriptionId)).ToList();
+            res.SlvSvar = GetSlvs(treatmentPatientMessages);
+            res.Utlevering = GetDeliveries(treatmentPatientMessages);
+
             HashSet<Guid> addedResepts = new HashSet<Guid>();
 
             foreach (PrescriptionEntity prescription in prescriptionVersions)
             {
-                var prescriptionPatientMessages = patientMessages.Where(pm => pm.PrescriptionId == prescription.Id).ToList();
-
-                var treatmentPatientMessages = patientMessages.Where(pm => prescriptionVersions.Any(p => p.Id == pm.PrescriptionId)).ToList();
-                res.SlvSvar = GetSlvs(treatmentPatientMessages);
-                res.Utlevering = GetDeliveries(treatmentPatientMessages);
-
                 string prevVersionId = null;
                 Guid? currentM1DocId = null;
                 MsgHead currentMsgHead = null;
@@ -482,15 +477,13 @@ namespace FM.DataExporter.ExportLogic
                 .OrderBy(c => c.v.Created)
                 .Select(c => c.p).ToList();
 
+            var treatmentPatientMessages = patientMessages.Where(pm => prescriptionVersions.Any(p => p.Id == pm.PrescriptionId)).ToList();
+            res.Utlevering = GetDeliveries(treatmentPatientMessages);
+
             HashSet<Guid> addedResepts = new HashSet<Guid>();
 
             foreach (PrescriptionEntity prescription in prescriptionVersions)
             {
-                var prescriptionPatientMessages = patientMessages.Where(pm => pm.PrescriptionId == prescription.Id).ToList();
-
-                var treatmentPatientMessages = patientMessages.Where(pm => prescriptionVersions.Any(p => p.Id == pm.PrescriptionId)).ToList();
-                res.Utlevering = GetDeliveries(treatmentPatientMessages);
-
                 string prevVersionId = null;
                 Guid? currentM1DocId = null;
                 MsgHead currentMsgHead = null;
@@ -544,15 +537,13 @@ namespace FM.DataExporter.ExportLogic
                 .OrderBy(c => c.v.Created)
                 .Select(c => c.p).ToList();
 
+            var treatmentPatientMessages = patientMessages.Where(pm => prescriptionVersions.Any(p => p.Id == pm.PrescriptionId)).ToList();
+            res.Utlevering = GetDeliveries(treatmentPatientMessages);
+
             HashSet<Guid> addedResepts = new HashSet<Guid>();
 
             foreach (PrescriptionEntity prescription in prescriptionVersions)
             {
-                var prescriptionPatientMessages = patientMessages.Where(pm => pm.PrescriptionId == prescription.Id).ToList();
-
-                var treatmentPatientMessages = patientMessages.Where(pm => prescriptionVersions.Any(p => p.Id == pm.PrescriptionId)).ToList();
-                res.Utlevering = GetDeliveries(treatmentPatientMessages);
-
                 string prevVersionId = null;
                 Guid? currentM1DocId = null;
                 MsgHead currentMsgHead = null;
