@@ -78,14 +78,7 @@ namespace FM.Client
                     );
                 }
             };
-            if (comboBox.IsLoaded)
-            {
-                comboBox.Dispatcher.BeginInvoke(applyMaxLength);
-            }
-            else
-            {
-                comboBox.Loaded += (sender, eArgs) => comboBox.Dispatcher.BeginInvoke(applyMaxLength);
-            }
+            RunWhenLoaded(comboBox, applyMaxLength);
         }
 
         public static readonly DependencyProperty CharacterCasingProperty =
@@ -142,13 +135,22 @@ namespace FM.Client
                     );
                 }
             };
+            RunWhenLoaded(comboBox, applyCharacterCasing);
+        }
+
+        /// <summary>
+        /// Runs the action through the dispatcher now if the combo box has already loaded, else
+        /// once it loads.
+        /// </summary>
+        private static void RunWhenLoaded(ComboBox comboBox, MethodInvoker action)
+        {
             if (comboBox.IsLoaded)
             {
-                comboBox.Dispatcher.BeginInvoke(applyCharacterCasing);
+                comboBox.Dispatcher.BeginInvoke(action);
             }
             else
             {
-                comboBox.Loaded += (sender, eArgs) => comboBox.Dispatcher.BeginInvoke(applyCharacterCasing);
+                comboBox.Loaded += (sender, eArgs) => comboBox.Dispatcher.BeginInvoke(action);
             }
         }
     }
