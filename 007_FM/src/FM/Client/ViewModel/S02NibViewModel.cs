@@ -241,10 +241,9 @@ namespace FM.Client.ViewModel
                 SetNibList(result);
             }
 
-            // This runs right away, even when the reload is still pending. Rf is expected to be
-            // non-null here, unlike in the constructor callbacks, which use ?. because Rf can be
-            // null until the first SetNibList.
-            Rf.Filter(IsCheckedFilterRfList, IsCheckedFilterRecalled);
+            // This runs right away, even when the reload is still pending. Rf can be null here,
+            // as in the constructor callbacks, until the pending reload reaches SetNibList.
+            Rf?.Filter(IsCheckedFilterRfList, IsCheckedFilterRecalled);
         }
 
         protected override void OnContextPropertyChanged(object sender, PropertyChangedEventArgs e)
@@ -390,9 +389,6 @@ namespace FM.Client.ViewModel
             RestoreRfSelection();
             UpdateRfInformationWatermark();
 
-            // This registers the filter callback again on every call to SetNibList, so handlers
-            // may build up over time.
-            CallbackFor<bool>(x => x.IsCheckedFilterRfList).Is(() => Rf.Filter(IsCheckedFilterRfList, IsCheckedFilterRecalled));
             // The history pane is hidden whenever the history list is empty.
             RfPaneVisibility = Rf.Count > 0 ? Visibility.Visible : Visibility.Collapsed;
         }
