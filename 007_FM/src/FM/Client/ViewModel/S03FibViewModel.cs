@@ -159,8 +159,8 @@ namespace FM.Client.ViewModel
             }
             // Rf is replaced in SetFibList, so this filter only acts on the new pane when
             // SetFibList ran synchronously; on the stopped path it may still reach the previous
-            // Rf.
-            Rf.Filter(IsCheckedFilterRfList, IsCheckedFilterRecalled);
+            // Rf, or none when it was cleared.
+            Rf?.Filter(IsCheckedFilterRfList, IsCheckedFilterRecalled);
         }
 
         protected override void OnContextPropertyChanged(object sender, PropertyChangedEventArgs e)
