@@ -1479,7 +1479,7 @@ namespace FM.Client.ViewModel
 
                 if (!string.IsNullOrEmpty(newHead.NewReasonForIgnoringCaveWarning) || !string.IsNullOrEmpty(newHead.OldReasonForIgnoringCaveWarning))
                 {
-                    this.DssnPopupData.Add(new DssnPopupRow(I18N.S06CaveWarningRowHeader, newHead.OldReasonForIgnoringCaveWarning, newHead.OldReasonForIgnoringCaveWarning, null));
+                    this.DssnPopupData.Add(new DssnPopupRow(I18N.S06CaveWarningRowHeader, newHead.OldReasonForIgnoringCaveWarning, newHead.NewReasonForIgnoringCaveWarning, null));
                 }
                 this.DssnTitle = I18N.S06DssnNewTitle;
                 this.DssnBeforeCaptionText = FormatDssnDateTime(I18N.S06DssnBefore, newHead.Date);
@@ -1685,7 +1685,7 @@ namespace FM.Client.ViewModel
 
         public void ShowPrintoutDetails()
         {
-            if (this.SelectedTimelineIndicator != null)
+            if (this.SelectedTimelineIndicator != null && this.loadedItems != null)
             {
                 var printoutLog = this.loadedItems.PrintoutLogs.FirstOrDefault(item => item.Id == this.SelectedTimelineIndicator.Id);
                 if (printoutLog != null)
@@ -1709,6 +1709,9 @@ namespace FM.Client.ViewModel
 
         public void CopyLibStateToClipboard()
         {
+            if (this.loadedItems == null)
+                return;
+
             var activeVibItemIds = new List<Guid>();
             var orderedItems = this.loadedItems.OrderBy(item => item.AtcCode).ThenBy(item => item.SortedStrengthSorting).ThenBy(item => item.MedicationName);
             foreach (var item in orderedItems)
