@@ -228,7 +228,8 @@ namespace FM.Client.ViewModel
                     {
                         // Transforms only if the selection still matches, so a stale result is not
                         // cached; this runs off the UI thread, reading the selection there.
-                        if (currentlyLoadingItemId == SelectedM25MessageItem.Item.DocumentId)
+                        var selectedItem = SelectedM25MessageItem?.Item;
+                        if (selectedItem != null && currentlyLoadingItemId == selectedItem.DocumentId)
                         {
                             Guid itemDocumentKey = currentlyLoadingItemId.Value;
                             cache[itemDocumentKey] = multidoseToHtmlTransformer.MultidoseMessageToXhtml(result.Value);
@@ -249,7 +250,7 @@ namespace FM.Client.ViewModel
                             // retried by reselecting it.
                             currentlyLoadingItemId = null;
                         }
-                        else if (SelectedM25MessageItem?.Item != null)
+                        else
                         {
                             // The selection moved during loading, so the guard is released and the
                             // new selection is loaded.
