@@ -1698,11 +1698,11 @@ namespace FM.Client.ViewModel
                                                                                          && (!x.Local.Item.IsAnticoagulant
                                                                                              || (pair.External.Item != null
                                                                                                  && pair.External.Item
-                                                                                                     .CanBeAnticoagulant)
-                                                                                             && (!this.hasPatientDischarge
+                                                                                                     .CanBeAnticoagulant))
+                                                                                         && (!this.hasPatientDischarge
                                                                                                  || x.Local.Item
                                                                                                      .DischargeState
-                                                                                                 == DischargeState.None)))
+                                                                                                 == DischargeState.None))
                                                                                  .Select(x => x)
                                                                                  .ToList();
                     localItemsAvailableForAcceptedExternalAnticoagulant.AddRange(
@@ -1713,9 +1713,9 @@ namespace FM.Client.ViewModel
                                     && !x.State.HasFlag(SamstemmingRowViewer.RowState.LocalRemoved)
                                     && !x.Local.IsRemoved
                                     && (!x.Local.Item.IsAnticoagulant ||
-                                        (pair.External.Item != null && pair.External.Item.CanBeAnticoagulant)
-                                        && (!this.hasPatientDischarge
-                                            || x.Local.Item.DischargeState == DischargeState.None)))
+                                        (pair.External.Item != null && pair.External.Item.CanBeAnticoagulant))
+                                    && (!this.hasPatientDischarge
+                                        || x.Local.Item.DischargeState == DischargeState.None))
                             .Select(x => x));
 
                     this.libActionsHandler.PerformAction(
