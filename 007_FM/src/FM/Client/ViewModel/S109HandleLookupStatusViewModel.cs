@@ -442,6 +442,13 @@ namespace FM.Client.ViewModel
 						Expander1Text = I18N.S109RfLookupLockedPrescriptionsExpanderText;
 						RfLookupWithRefNumbers = true;
 					}
+					else
+					{
+						// An RF-only lookup with no block or locked prescriptions needs no
+						// explanation. The dialog continues and closes immediately.
+						Continue = true;
+						navigator.Close(this);
+					}
 				}
 			}
 		}
