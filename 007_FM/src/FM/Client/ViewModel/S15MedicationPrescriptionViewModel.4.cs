@@ -865,9 +865,9 @@ namespace FM.Client.ViewModel
         /// </summary>
         private void LoadVilkarsForPrescription()
         {
-            // Preparation is kept only when none of the flags below match. The checks run in order
+            // FreeTextMedication is kept only when none of the flags below match. The checks run in order
             // and the first match wins.
-            var itemType = MedicineSearchResultItemType.Preparation;
+            var itemType = MedicineSearchResultItemType.FreeTextMedication;
 
             if (S15PrescribableItem.IsLegemiddelMerkevare)
             {
@@ -883,8 +883,8 @@ namespace FM.Client.ViewModel
             }
             else if (S15PrescribableItem.IsPreparation)
             {
-                // The IsPreparation flag maps to the FreeTextMedication search type.
-                itemType = MedicineSearchResultItemType.FreeTextMedication;
+                // The IsPreparation flag maps to the Preparation search type.
+                itemType = MedicineSearchResultItemType.Preparation;
             }
 
             // A FEST id, when present, is used in place of the item's own id, and the search
