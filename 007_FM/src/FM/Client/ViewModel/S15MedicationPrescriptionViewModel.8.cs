@@ -245,9 +245,9 @@ namespace FM.Client.ViewModel
                 {
                     Patient patient = this.Context.Patient.Patient;
                     this.PatientIsMissingBothFnrAndDnr = string.IsNullOrWhiteSpace(patient.Fnr) && string.IsNullOrWhiteSpace(patient.Dnr);
-                    // A help number only counts when the patient has a national identity or D
-                    // number, unless the patient is already marked as having one.
-                    this.PatientHasHjelpenummer = patient.PatientHasHjelpenummer || (!this.PatientIsMissingBothFnrAndDnr && !string.IsNullOrWhiteSpace(patient.Hnr));
+                    // A help number only counts when the patient has neither a national identity
+                    // nor a D number, unless the patient is already marked as having one.
+                    this.PatientHasHjelpenummer = patient.PatientHasHjelpenummer || (this.PatientIsMissingBothFnrAndDnr && !string.IsNullOrWhiteSpace(patient.Hnr));
                     this.Hyperlinks = this.Context.ResponsibleInstitutionHyperlinks;
                     if (this.Hyperlinks != null)
                     {
@@ -419,11 +419,11 @@ namespace FM.Client.ViewModel
                             // so the assigned property sees a new instance.
                             this.StructuredDosing.Doserings = new List<Dosering>(this.StructuredDosing.Doserings.Where(
                                 sd => sd.Starttidspunkt.ToDateTime() <= this.StopDate.Value));
-                            // Last() assumes at least one dose starts on or before the stop date;
-                            // the end time is set to the day after the stop date, matching the
+                            // When at least one dose starts on or before the stop date, the end
+                            // time is set to the day after the stop date, matching the
                             // exclusive end used in SetStopDateByDosing.
-                            if (this.StructuredDosing.Doserings.Last().Sluttidspunkt == null ||
-                                this.StructuredDosing.Doserings.Last().Sluttidspunkt.ToDateTime() != this.StopDate.Value.AddDays(1))
+                            if (this.StructuredDosing.Doserings.Any() && (this.StructuredDosing.Doserings.Last().Sluttidspunkt == null ||
+                                this.StructuredDosing.Doserings.Last().Sluttidspunkt.ToDateTime() != this.StopDate.Value.AddDays(1)))
                             {
                                 this.StructuredDosing.Doserings.Last().Sluttidspunkt = new TS() { V = this.StopDate.Value.AddDays(1).ToString("yyyy-MM-dd") };
                             }
