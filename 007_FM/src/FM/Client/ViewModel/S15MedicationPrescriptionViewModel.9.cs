@@ -367,7 +367,7 @@ namespace FM.Client.ViewModel
                 StopDateEnabled = false;
                 StopDate = null;
             }
-            else if (StopDateEnabled == false)
+            else if (StopDateEnabled == false && value != "?")
             {
                 StopDateEnabled = true;
             }
@@ -675,7 +675,7 @@ namespace FM.Client.ViewModel
             {
                 // The current pass is done: switch parity and start at the first index of the
                 // other pass. Leaving the even pass starts at 1, leaving the odd pass starts at 0.
-                dayCounter = oddPositions ? 0 : 1;
+                dayCounter = (oddPositions ? 0 : 1) % relevantDays;
                 oddPositions = !oddPositions;
             }
         }
