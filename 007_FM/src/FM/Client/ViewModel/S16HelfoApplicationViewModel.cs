@@ -619,6 +619,7 @@ namespace FM.Client.ViewModel
 
                     Medications.Add(newMedication);
                     SelectedMedication = newMedication;
+                    UpdateOpioidFieldVisibility();
 
                     // The selected id is remembered so later searches exclude it and it cannot be
                     // added twice.
@@ -650,6 +651,7 @@ namespace FM.Client.ViewModel
                     OriginalPreparationIds.Remove(SelectedMedication.PreparationId.GetValueOrDefault());
                 }
                 Medications.Remove(SelectedMedication);
+                UpdateOpioidFieldVisibility();
             }
         }
 
@@ -1738,6 +1740,7 @@ namespace FM.Client.ViewModel
             Medications.Clear();
 
             var isValid = true;
+            var nibPopulated = false;
 
             foreach (var item in items)
             {
@@ -1775,14 +1778,18 @@ namespace FM.Client.ViewModel
                 else if (!string.IsNullOrWhiteSpace(appInfo.ProductGroupId))
                 {
                     // A nutrition-product record initialises the whole form from the message. With
-                    // several such records, the form is populated again for each one.
-                    var productGroup = m2.SoknadNaringsmiddel.Produktgruppe;
-                    var productName = m2.SoknadNaringsmiddel.Varenavn;
-                    // Sections 3a and 3b are handled as section 3 in this form, so the matching
-                    // validation and title apply.
-                    var refHjemmel = Handle3aAnd3bRefHjemmel(m2.RefHjemmel);
-                    InitializeForNibApplication(productGroup, productName, refHjemmel);
-                    PopulateFromM2(m2, attachedDocs);
+                    // several such records, the form is populated only once.
+                    if (!nibPopulated)
+                    {
+                        var productGroup = m2.SoknadNaringsmiddel.Produktgruppe;
+                        var productName = m2.SoknadNaringsmiddel.Varenavn;
+                        // Sections 3a and 3b are handled as section 3 in this form, so the matching
+                        // validation and title apply.
+                        var refHjemmel = Handle3aAnd3bRefHjemmel(m2.RefHjemmel);
+                        InitializeForNibApplication(productGroup, productName, refHjemmel);
+                        PopulateFromM2(m2, attachedDocs);
+                        nibPopulated = true;
+                    }
                 }
                 else
                 {
@@ -1795,7 +1802,10 @@ namespace FM.Client.ViewModel
             if (isValid)
             {
                 RefusjonsHjemmel = Handle3aAnd3bRefHjemmel(m2.RefHjemmel);
-                PopulateFromM2(m2, attachedDocs);
+                if (!nibPopulated)
+                {
+                    PopulateFromM2(m2, attachedDocs);
+                }
                 UpdateOpioidFieldVisibility();
             }
             else
