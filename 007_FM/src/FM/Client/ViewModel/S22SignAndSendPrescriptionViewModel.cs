@@ -649,13 +649,13 @@ namespace FM.Client.ViewModel
 
         /// <summary>
         /// Signing needs a ready card. It is also blocked when only M251 is queued but cannot be
-        /// sent, or when its comment is longer than 255 characters. Entries and M5Entries must not
-        /// be null here.
+        /// sent, or when its comment is longer than 255 characters. Null Entries or M5Entries
+        /// count as empty.
         /// </summary>
         private void UpdateCanSign()
         {
             CanSign = SmartCardDocumentSigner.CanSign &&
-                         (!(Entries.Count <= 0 && M5Entries.Count <= 0 && IsM25InQueue)
+                         (!((Entries?.Count ?? 0) <= 0 && (M5Entries?.Count ?? 0) <= 0 && IsM25InQueue)
                          || CanSendM251 && (GeneralPllCommentText == null || GeneralPllCommentText.Length <= 255));
         }
 
@@ -704,6 +704,7 @@ namespace FM.Client.ViewModel
                 // Taken before any awaiting, so the finally block and S00 get the same collection
                 // the loop went through.
                 var localEntries = Entries;
+                var sendingPatient = Context?.Patient;
                 numberOfMessagesToSignAndSend = Entries.Count + (IsM25InQueue && CanSendM251 ? 1 : 0);
                 DateTime? sendM25Time = null;
                 try
@@ -874,9 +875,9 @@ namespace FM.Client.ViewModel
                             SendingForPatientId = null;
                             if (M25Sent)
                             {
-                                // This uses the current Context, so if the context has changed
-                                // since sending started, another patient's record gets the time.
-                                Context.Patient.LastM25Time = sendM25Time;
+                                // This uses the patient taken when sending started, even if the
+                                // context has changed since.
+                                sendingPatient.LastM25Time = sendM25Time;
                             }
                         }
 
