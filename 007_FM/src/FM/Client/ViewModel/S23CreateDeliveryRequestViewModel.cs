@@ -151,10 +151,9 @@ namespace FM.Client.ViewModel
                         // selection is cleared.
                         if( SelectedShipmentLocation != null )
                         {
-                            // Only the new-location sentinel is editable. CreateShipmentLocation
-                            // also adds entries that are not the sentinel, so those open
-                            // read-only.
-                            IsReadOnlyGlobalAddress = !( SelectedShipmentLocation == newShipmentLocation );
+                            // Only entries not yet stored, without an Id, are editable. This
+                            // covers the sentinel and entries added by CreateShipmentLocation.
+                            IsReadOnlyGlobalAddress = SelectedShipmentLocation.Id.HasValue;
                             // The name is always cleared on selection change, so a new location
                             // must be named again before the name rule passes.
                             SelectedGlobalName = string.Empty;
@@ -224,7 +223,7 @@ namespace FM.Client.ViewModel
                 .WithMessage( I18N.S23SearchConstraint( MinimumSearchStringLength ) );
 
             // Global location fields are validated only while the entry is editable, that is, when
-            // the new-location sentinel is selected.
+            // an entry without a stored Id is selected.
             RuleFor( x => x.SelectedGlobalAddress )
                 .DependsOn( x => x.IsCheckedGlobalLocation )
                 .When( x => x.IsCheckedGlobalLocation && !IsReadOnlyGlobalAddress )
@@ -768,7 +767,7 @@ namespace FM.Client.ViewModel
         }
 
         /// <summary>
-        /// The added entry is not the sentinel, so the selection callback makes it read-only.
+        /// The added entry has no Id, so the selection callback makes it editable.
         /// </summary>
         public void CreateShipmentLocation()
         {
@@ -816,7 +815,7 @@ namespace FM.Client.ViewModel
         public void InitSearchMode()
         {
             IsSearchingAgents = true;
-            DispensingAgentList.Clear();
+            DispensingAgentList?.Clear();
         }
 
         /// <summary>
