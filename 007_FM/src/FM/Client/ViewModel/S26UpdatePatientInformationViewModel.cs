@@ -126,7 +126,10 @@ namespace FM.Client.ViewModel
                 // The alert and display refresh run after it so they see the persisted state.
                 PatientItem.PloInfo.PloManaged = IsCheckedPloManaged;
 
-                patientService.UpdatePloInfo(PatientItem);
+                if (!IsIntializing)
+                {
+                    patientService.UpdatePloInfo(PatientItem);
+                }
 
                 // The PLO flag is passed negated, so the alert can only fire when PLO management
                 // was just switched off.
@@ -677,7 +680,7 @@ namespace FM.Client.ViewModel
             {
                 IsCheckedPloManaged = PatientItem.PloInfo.PloManaged;
             }
-            else if (IsCheckedPloManagedOther != PatientItem.PloInfo.WithAnotherContract)
+            else if (IsCheckedPloManagedOther != PatientItem.PloInfo.WithAnotherContract.GetValueOrDefault(false))
             {
                 IsCheckedPloManagedOther = PatientItem.PloInfo.WithAnotherContract.HasValue && PatientItem.PloInfo.WithAnotherContract.Value;
             }
