@@ -48,6 +48,7 @@ namespace FM.Client.ViewModel
         private bool originalCanInsertEditM25Comment;
         private bool hasmultidosepharmacy;
         private bool hasunhandledcave;
+        private bool samstemmingListenerRemovedForNullContext;
 
         private readonly ICaveService caveService;
         private readonly IViewNavigator navigator;
@@ -350,7 +351,8 @@ namespace FM.Client.ViewModel
                     // patient id.
                     SetPatientValues(Context.Patient);
                     UpdateIssues();
-                    patientService.GetUnsentM25GeneralComment(Context.Patient.Id, ProcessUnsentM25Comments);
+                    if (Context.Patient != null)
+                        patientService.GetUnsentM25GeneralComment(Context.Patient.Id, ProcessUnsentM25Comments);
                     break;
                 case "SelectedMedication":
                     // A cave can be added only from a selected medication that is a legemiddel,
@@ -378,9 +380,15 @@ namespace FM.Client.ViewModel
             {
                 ClearValues();
                 samstemmingNotifier.UnRegisterListener(SamstemmingChanged);
+                samstemmingListenerRemovedForNullContext = true;
             }
             else
             {
+                if (samstemmingListenerRemovedForNullContext)
+                {
+                    samstemmingNotifier.RegisterListener(SamstemmingChanged);
+                    samstemmingListenerRemovedForNullContext = false;
+                }
                 // Clears UserIsGP before setting it again, so a value from the previous user
                 // cannot survive.
                 ClearUserValues();
@@ -406,6 +414,8 @@ namespace FM.Client.ViewModel
             PatientAddress = string.Empty;
             PatientHomeOrMobilePhone = string.Empty;
             IsMultidosePatient = false;
+            MultidoseText = string.Empty;
+            PloAndMultidoseTooltip = null;
         }
 
         private void ClearUserValues()
