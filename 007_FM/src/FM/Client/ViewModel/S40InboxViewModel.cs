@@ -606,8 +606,8 @@ namespace FM.Client.ViewModel
 
 		private void OpenPatient(Guid patientId, Guid? vibItemId)
 		{
-			// The GUI stays disabled while the patient loads; it is re-enabled here only on
-			// failure, since a successful load moves to another context.
+			// The GUI stays disabled while the patient loads; it is re-enabled here only when
+			// the patient cannot be opened, since a successful open moves to another context.
 			GuiEnabled = false;
 
 			// NavigatingFrom is recorded so the patient view can know it was opened from the
@@ -628,6 +628,10 @@ namespace FM.Client.ViewModel
 					{
 						// Usage is logged only when the context change actually happened.
 						usageLogService.LogUsage(patientId, UsageLogOperation.PerformSearch);
+					}
+					else
+					{
+						GuiEnabled = true;
 					}
 				}
 				else
