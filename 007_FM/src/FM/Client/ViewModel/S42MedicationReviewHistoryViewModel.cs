@@ -33,12 +33,11 @@ namespace FM.Client.ViewModel
         protected override void OnContextChanged(IContext oldValue, IContext newValue)
         {
             base.OnContextChanged(oldValue, newValue);
-            // Context already holds the new value at this point, so removing the handler from
-            // Context rather than oldValue relies on the base call above; the handler stays
-            // attached to the old context otherwise.
+            // Context already holds the new value at this point, so the handler is removed from
+            // oldValue to detach it from the old context.
             if (oldValue != null && oldValue.IsInPatientContext)
             {
-                Context.PropertyChanged -= OnContextPropertyChanged;
+                oldValue.PropertyChanged -= OnContextPropertyChanged;
             }
 
             if (newValue != null && newValue.IsInPatientContext)
@@ -133,7 +132,7 @@ namespace FM.Client.ViewModel
 
         private void ReviewItemsCallback(IResult<IEnumerable<MedicationReview>> reviewItems)
         {
-            if (reviewItems != null)
+            if (reviewItems?.Value != null)
             {
                 Items = new ObservableCollection<MedicationReviewListItem>(reviewItems.Value
                     .Select(i => new MedicationReviewListItem(i, userService.GetUserById(i.UserId).FullName))
@@ -157,7 +156,7 @@ namespace FM.Client.ViewModel
                 {
                     // Only serialize and transform content into html if
                     // the selected item hasn't changed.
-                    if (currentlyLoadingItemId == SelectedMedicationReview.DocumentId)
+                    if (currentlyLoadingItemId == SelectedMedicationReview?.DocumentId)
                     {
                         cache[currentlyLoadingItemId.Value] = multidoseToHtmlTransformer.MultidoseMessageForMedicationReviewToXhtml(result.Value);
                     }
@@ -257,7 +256,7 @@ namespace FM.Client.ViewModel
                 }
                 currentlyLoadingItemId = null;
             }
-            else if (SelectedMedicationReview != null)
+            else
             {
                 // We didn't get the load message we were waiting for
                 // so we need to start another one for the currently selected item.
