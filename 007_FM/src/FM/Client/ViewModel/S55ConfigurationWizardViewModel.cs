@@ -1419,8 +1419,7 @@ namespace FM.Client.ViewModel
 
 				// When a smart card is to be tied to the admin, a placeholder document is signed,
 				// and its root element is sent with the request to create the user. If signing
-				// throws, the error is shown, but doc may already exist, so the user is still
-				// created below and may then overwrite the error with the success message.
+				// throws, the error is shown and no user is created.
 				if (this.AssociateSmartcardWithAdmin)
 				{
 					doc = new XDocument(new XElement("dummy"));
@@ -1432,11 +1431,13 @@ namespace FM.Client.ViewModel
 			{
 				var message = string.Format("{0}\n{1}", I18N.S55SuperUserUnableToAssociateSmartCard, ex.Detail.Message);
 				this.CreateSuperUserErrorMessage = message;
+				return;
 			}
 			catch (Exception ex) 
 			{
 				var message = string.Format("{0}\n{1}", I18N.S55SuperUserUnableToAssociateSmartCard, ex.Message);
 				this.CreateSuperUserErrorMessage = message;
+				return;
 			}
 
 			try
