@@ -203,7 +203,7 @@ namespace FM.Client.ViewModel
 
         /// <summary>
         /// Used by the active-only toggle; re-runs with the untrimmed text and skips the reload
-        /// below three characters.
+        /// below three characters when the search box is shown.
         /// </summary>
         private void DoSearch()
         {
@@ -211,6 +211,10 @@ namespace FM.Client.ViewModel
             {
                 DoSearch(SearchString);
             } 
+            else if (!IsSearchTextVisible)
+            {
+                DoSearch(null);
+            }
         }
 
         private void SetUser()
@@ -273,6 +277,10 @@ namespace FM.Client.ViewModel
 
         private void DoSearch(string searchCriteria)
         {
+            if (EditUserInformation.IsDirty)
+            {
+                SetUser();
+            }
             var userToSelect = SelectedUserItem;
             // A new collection replaces the old one; the previous selection is kept if its id is
             // still in the results, otherwise the first row (or null when empty) is selected.
