@@ -101,18 +101,20 @@ namespace FM.Client.ViewModel
         /// </summary>
         public static void ReportProgress(string status)
         {
+            S60ProgressViewModel current;
             lock (padLock)
             {
-                if (instance != null)
-                {
-                    // Runs synchronously on the UI thread and then lets the UI render, so the
-                    // status appears while the work continues.
-                    DispatcherHelper.ExecuteSyncOnUiThread(() =>
-                                                           {
-                                                               instance.SubText = status;
-                                                               DispatcherHelper.AllowUiToUpdate();
-                                                           });
-                }
+                current = instance;
+            }
+            if (current != null)
+            {
+                // Runs synchronously on the UI thread and then lets the UI render, so the
+                // status appears while the work continues.
+                DispatcherHelper.ExecuteSyncOnUiThread(() =>
+                                                       {
+                                                           current.SubText = status;
+                                                           DispatcherHelper.AllowUiToUpdate();
+                                                       });
             }
         }
 
