@@ -202,6 +202,10 @@ namespace FM.Client.ViewModel
 		public void SaveChanges()
 		{
 			SaveStatusMessage = "";
+			if (AutoUpdateTimeOfDay == null)
+			{
+				return;
+			}
 			var config = new OrganizationUpdateConfigurationData
 			{
 				IsScheduleEnabled = IsAutoUpdateEnabled,
