@@ -189,8 +189,7 @@ namespace FM.Client.ViewModel
             this.viewAndModelProvider = viewAndModelProvider;
             this.userService = userService;
 
-            // The view report button is enabled once any row has been selected and is never
-            // disabled again.
+            // The view report button is enabled only while a row is selected.
             this.CallbackFor(x => x.SelectedRow).Is(UpdateButtonState);
             Init();
         }
@@ -302,6 +301,10 @@ namespace FM.Client.ViewModel
         /// </summary>
         public void ViewReport()
         {
+            if (this.SelectedRow == null)
+            {
+                return;
+            }
             var reportVM = this.viewAndModelProvider.For<S41DynamicReportsViewModel>();
             ReportInfo report = dynamicReportsService.GetReportPage(this.SelectedRow.ReportId, 1);
             reportVM.ViewModel.InitializePredefinedReport();
@@ -347,7 +350,7 @@ namespace FM.Client.ViewModel
 
         private void UpdateButtonState()
         {
-            this.VisRapportButtonIsEnabled = true;
+            this.VisRapportButtonIsEnabled = this.SelectedRow != null;
         }
 
         /// <summary>
