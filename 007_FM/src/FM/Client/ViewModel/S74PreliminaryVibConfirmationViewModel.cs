@@ -255,11 +255,10 @@ namespace FM.Client.ViewModel
                      // viewer.
                      var sources = Confirmation.Sources.ToList();
                      // for read-only mode do not check "rf" - If 'RF' also checked, it would be shown as admission source in read-only mode
-                     foreach (var checkSource in Sources.Where(x => ReadOnlyMode || x.SourceValue != CodingSystems.VibPreliminaryConfirmationSourceType.Rf.V))
+                     foreach (var checkSource in Sources.Where(x => x.SourceValue != CodingSystems.VibPreliminaryConfirmationSourceType.Rf.V))
                      {
-                         // When editing, RF keeps the state taken from HasRF and is not taken from
-                         // the stored sources. In read-only mode every source, RF included,
-                         // mirrors the stored confirmation.
+                         // RF keeps the state taken from HasRF and is not taken from the stored
+                         // sources; read-only mode sets no HasRF, so RF stays unchecked there.
                          checkSource.IsChecked = sources.Exists(x => x.Source == checkSource.SourceValue);
                      }
                  }
