@@ -328,6 +328,7 @@ namespace FM.Client.ViewModel
             if (!String.IsNullOrWhiteSpace(PatientMappingFile) && SecondaryDatabase != null)
             {
                 IsMerging = true;
+                CanStartMerge = false;
                 EventCollection = new List<DatabaseMergeLogItemWrapper>();
                 FilteredEventCollection = new ObservableCollection<DatabaseMergeLogItemWrapper>();
                 databaseMergeService.StartMerging(SecondaryDatabase, PatientMappingFile, UserMappingFile, true);
