@@ -403,8 +403,8 @@ namespace FM.Client.ViewModel
                 ).ToList().ForEach(x =>
                 {
                     // While the local anticoagulant is not being deleted, the unmatched remote
-                    // anticoagulant rows are enabled. Once it is deleted, they are disabled.
-                    if (localItem.Item.Operation != MultidoseVibItemOperations.Delete)
+                    // anticoagulant rows are disabled. Once it is deleted, they are enabled.
+                    if (localItem.Item.Operation == MultidoseVibItemOperations.Delete)
                         x.RemoteItem.ExecuteEnableAkItem.Execute(null);
                     else
                         x.RemoteItem.ExecuteDisableAkItem.Execute(null);
