@@ -747,9 +747,8 @@ namespace FM.Client.ViewModel
         private void PopulateInredientFromFields()
         {
             Ingredient.Name = MedicineName;
-            // The blank type row would save as inactive here, but the type rule and CanSave
-            // require a type before saving.
-            Ingredient.IsActiveIngredient = SelectedIngredientType.Item1.GetValueOrDefault(false);
+            // The blank type row saves as active here, the same way the dialog treats it.
+            Ingredient.IsActiveIngredient = SelectedIngredientType.Item1.GetValueOrDefault(true);
             Ingredient.ReseptGruppe = SelectedReseptGruppe;
 
             // Only the selected mode is written and the other quantity is nulled, so Unit always
@@ -918,7 +917,7 @@ namespace FM.Client.ViewModel
             // needs a value and a unit, and at least one of amount, strength, ad or qs must be
             // chosen.
             CanSave =
-                MedicineName != null &&
+                !string.IsNullOrEmpty(MedicineName) &&
                 SelectedIngredientType != null &&
                 (!IsReseptGruppeEnabled || SelectedReseptGruppe != null) &&
                 (!IsAmountSelected || (!string.IsNullOrEmpty(Amount) && SelectedAmountUnit != null)) &&
