@@ -363,6 +363,7 @@ namespace FM.Client.ViewModel
                 if (mergeReachedEnd)
                 {
                     this.dispatcherTimer.Stop();
+                    var wasMerging = this.IsMerging;
                     this.IsMerging = false;
 
                     // The whole log of this run is searched, not just this batch. The question is
@@ -382,7 +383,7 @@ namespace FM.Client.ViewModel
                     // The end text must exactly match the success resource string, and the user
                     // must have accepted any linking conflicts (decision defaults to true when
                     // none were found).
-                    this.CanStartMerge = (endLogItem.Text == I18N.DbMergeEndSuccess && !this.IsMerging) && decision;
+                    this.CanStartMerge = (endLogItem.Text == I18N.DbMergeEndSuccess && !wasMerging) && decision;
                 }
             }
         }
@@ -427,7 +428,7 @@ namespace FM.Client.ViewModel
             else
             {
                 this.FilteredEventCollection = new ObservableCollection<DatabaseMergeLogItemWrapper>(
-                        this.EventCollection.Where(x => x.Severity != MergeLogSeverity.Warning ? x.Severity == this.SelectedFilter : x.Severity == this.SelectedFilter || x.Severity == MergeLogSeverity.PossibleTriggerLinkingConflicts)
+                        this.EventCollection.Where(x => this.SelectedFilter != MergeLogSeverity.Warning ? x.Severity == this.SelectedFilter : x.Severity == this.SelectedFilter || x.Severity == MergeLogSeverity.PossibleTriggerLinkingConflicts)
                             .OrderBy(x => x.Time));
             }
         }
