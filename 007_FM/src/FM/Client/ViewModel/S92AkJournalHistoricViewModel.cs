@@ -164,7 +164,7 @@ namespace FM.Client.ViewModel
                 if (!result.WasCancelled)
                 {
                     var userId = checkUserPrivilege.ShouldPrintUsernameWhenPrintingAk(Context.User) ? (Guid?)Context.User.Id : null;
-                    printVib.PrintAkJournal(journalId, Context.ResponsibleDoctorId, result.StartTime, result.EndTime, false, null, Context.DistrictOrganization, Context.Sone, Context.Delsone);
+                    printVib.PrintAkJournal(journalId, userId ?? Context.ResponsibleDoctorId, result.StartTime, result.EndTime, false, null, Context.DistrictOrganization, Context.Sone, Context.Delsone);
                 }
             }
         }
