@@ -79,8 +79,8 @@ namespace FM.Client.ViewModel
             // The next review defaults to one year after today, e.g. a review on 2 March gets 2
             // March of the following year.
             NextReviewDate = clock.Today.AddYears(1);
-            // The multidose message may be null; Html is then null too, but SaveReview calls
-            // m251Message.ToString() and needs a message to be present.
+            // The multidose message may be null; Html is then null too, and SaveReview then
+            // stores no M251 document.
             m251Message = messageRequestService.RequestM251ForMedicationReview(PatientId);
             Html = m251Message != null ? multidoseToHtmlTransformer.MultidoseMessageForMedicationReviewToXhtml(m251Message) : null;
 
@@ -133,7 +133,7 @@ namespace FM.Client.ViewModel
                 Tariff2Id = Tariff2IdIsChecked,
                 PatientId = PatientId,
                 UserId = Context.User.Id,
-                M251Document = m251Message.ToString(),
+                M251Document = m251Message != null ? m251Message.ToString() : null,
                 MedicationInfoSources = Sources.Where(source => source.IsChecked).Select(source => new MedicationInfoSource { InformationSource = source.SourceValue }).ToList()
             };
 
