@@ -63,8 +63,8 @@ namespace FM.Client.ViewModel
             }
             if (Queue.Count == 1)
             {
-                // Unlike the overload above, this one does not check IsBusy before starting.
-                if (Queue.TryPeek(out var queueItem) && queueItem != null)
+                // Like the overload above, this one checks IsBusy before starting.
+                if (Queue.TryPeek(out var queueItem) && queueItem != null && !queueItem.BackgroundWorker.IsBusy)
                 {
                     queueItem.RunWorkerAsync();
                 }
@@ -91,17 +91,23 @@ namespace FM.Client.ViewModel
             {
                 // The callback runs before the dequeue, so while it runs the finished job still
                 // blocks new jobs of its type.
-                workerCompleted?.Invoke((K) args.Result, args.Error);
-                if (Queue != null && Queue.Any())
+                try
                 {
-                    // Assumes the finished worker is the head item; the queue drains strictly in
-                    // order.
-                    Queue.TryDequeue(out var queueItem);
-                    if (Queue.Count > 0)
+                    workerCompleted?.Invoke(args.Error == null ? (K) args.Result : default(K), args.Error);
+                }
+                finally
+                {
+                    if (Queue != null && Queue.Any())
                     {
-                        if (Queue.TryPeek(out var queueItem2) && queueItem2 != null)
+                        // Assumes the finished worker is the head item; the queue drains strictly in
+                        // order.
+                        Queue.TryDequeue(out var queueItem);
+                        if (Queue.Count > 0)
                         {
-                            queueItem2.RunWorkerAsync();
+                            if (Queue.TryPeek(out var queueItem2) && queueItem2 != null)
+                            {
+                                queueItem2.RunWorkerAsync();
+                            }
                         }
                     }
                 }
@@ -122,9 +128,8 @@ namespace FM.Client.ViewModel
             backgroundWorker.DoWork += (sender, args) => { if (doWork != null) { args.Result = doWork(); } };
             backgroundWorker.RunWorkerCompleted += (sender, args) =>
             {
-                // When doWork threw, args.Result is null; for a value-type K the cast then throws,
-                // so callers get the error only for reference types.
-                workerCompleted?.Invoke((K) args.Result, args.Error);
+                // When doWork threw, the default of K is passed along with the error.
+                workerCompleted?.Invoke(args.Error == null ? (K) args.Result : default(K), args.Error);
                 if (Queue != null && Queue.Any())
                 {
                     Queue.TryDequeue(out var queueItem);
