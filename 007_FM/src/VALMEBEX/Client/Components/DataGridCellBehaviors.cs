@@ -118,18 +118,18 @@ namespace VALMEBEX.Client.Components
                 {
                     DependencyPropertyChangedEventHandler updateHandler = (obj, arg) =>
                         UpdateCellBackground(cell);
-                    // Subscribe now if loaded, otherwise on Loaded, and always unsubscribe on
+                    // Subscribe now if loaded, and on every Loaded, and always unsubscribe on
                     // Unloaded. A cell that is unloaded and loaded again subscribes again through
                     // the Loaded handler.
                     if (cell.IsLoaded)
                     {
                         dataGrid.IsKeyboardFocusWithinChanged += updateHandler;
                     }
-                    else
+                    cell.Loaded += (obj, arg) =>
                     {
-                        cell.Loaded += (obj, arg) =>
-                            dataGrid.IsKeyboardFocusWithinChanged += updateHandler;
-                    }
+                        dataGrid.IsKeyboardFocusWithinChanged -= updateHandler;
+                        dataGrid.IsKeyboardFocusWithinChanged += updateHandler;
+                    };
                     cell.Unloaded += (obj, arg) =>
                     {
                         dataGrid.IsKeyboardFocusWithinChanged -= updateHandler;
