@@ -63,9 +63,9 @@ namespace VALMEBEX.Client.Components.Reporting
 
             SourceView = tmpSource.View as ListCollectionView;
 
-            // With no group descriptions, Groups is empty and the whole source goes to the body as
+            // With no group descriptions, Groups is null and the whole source goes to the body as
             // one list.
-            if (SourceView.Groups.Count > 0)
+            if (SourceView.Groups != null && SourceView.Groups.Count > 0)
             {
                 var initializeMemory = SourceView.Groups[GroupIndex] as CollectionViewGroup;
                 this.Body.Initialize(initializeMemory.Items, pDataContext);
