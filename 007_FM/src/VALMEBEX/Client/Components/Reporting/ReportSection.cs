@@ -91,6 +91,7 @@ namespace VALMEBEX.Client.Components.Reporting
         public override void Render(Rect size, int reportPageNumber, int totalPageCount)
         {
             var childIndex = 0;
+            this.CurrentPageBody = null;
             // Each header and footer height is subtracted up front, and the remainder is what the
             // body may fill.
             var availableHeight = size.Height - Margin.Top - Margin.Bottom;
@@ -226,6 +227,7 @@ namespace VALMEBEX.Client.Components.Reporting
             }
             
             Body.ShrinkData();
+            this.currentPage++;
 
             footer = null;
 
@@ -240,7 +242,10 @@ namespace VALMEBEX.Client.Components.Reporting
         {
             if (Body.ShrinkControl(minimumToReduce))
             {
-                CurrentPageBody.Arrange(new Rect(0, 0, CurrentPageBody.ActualWidth, CurrentPageBody.ActualHeight - minimumToReduce));
+                if (CurrentPageBody != null)
+                {
+                    CurrentPageBody.Arrange(new Rect(0, 0, CurrentPageBody.ActualWidth, CurrentPageBody.ActualHeight - minimumToReduce));
+                }
                 return true;
             }
 
