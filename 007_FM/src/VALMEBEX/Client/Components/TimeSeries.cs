@@ -43,9 +43,9 @@ namespace VALMEBEX.Client.Components
 
         public void ClearSectionsWithId(object id)
         {
-            // Ids compare with !=, which on object is reference equality, so boxed values or
-            // different string instances with the same content are not removed.
-            Sections = Sections.Where(item => item.Id != id).ToList();
+            // Ids compare with object.Equals, so boxed values or different string instances with
+            // the same content are removed as well.
+            Sections = Sections.Where(item => !object.Equals(item.Id, id)).ToList();
 
             RaiseDataChanged();
         }
