@@ -36,11 +36,11 @@ namespace VALMEBEX.Client.Components
 			mergedItems.AddRange(uncommonNewSections.Where(item => item != null));
 
 			var commonOldAndNewSections = commonIds
-				.Select(id => new { id, newSectionsWithMatchingId = newSections.Where(item => item.Id == id) })
-				.Select(a => new { a, oldSectionsWithMatchingId = oldSections.Where(item => item.Id == a.id) })
+				.Select(id => new { id, newSectionsWithMatchingId = newSections.Where(item => object.Equals(item.Id, id)) })
+				.Select(a => new { a, oldSectionsWithMatchingId = oldSections.Where(item => object.Equals(item.Id, a.id)) })
 				.Select(a => MergeSections(a.a.newSectionsWithMatchingId.Union(a.oldSectionsWithMatchingId)));
 
-			mergedItems.AddRange(commonOldAndNewSections);
+			mergedItems.AddRange(commonOldAndNewSections.Where(item => item != null));
 
 			return mergedItems;
 		}
@@ -114,7 +114,7 @@ namespace VALMEBEX.Client.Components
 		/// </summary>
 		private static TimeSeriesSection<T> MergeSections(IEnumerable<TimeSeriesSection<T>> sections)
 		{
-			var orderedSections = sections.Where(item => item.HasDataPoints).OrderBy(item => item.DataPoints.First().TimeRange);
+			var orderedSections = sections.Where(item => item.HasDataPoints).OrderBy(item => item.DataPoints.First().TimeRange.From);
 			var newDataPoints = new List<TimeSeriesDataPoint<T>>();
 			var firstPoint = DateTime.MinValue;
 			var lastPoint = DateTime.MinValue;
