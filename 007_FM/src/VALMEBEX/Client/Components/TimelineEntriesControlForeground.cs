@@ -202,7 +202,7 @@ namespace VALMEBEX.Client.Components
         }
 
         /// <summary>
-        /// This only rewires event handlers. The visible labels are not refreshed here.
+        /// This rewires event handlers and refreshes the visible labels.
         /// </summary>
         private void ItemsSourceCollectionChanged(object sender, NotifyCollectionChangedEventArgs e)
         {
@@ -212,6 +212,7 @@ namespace VALMEBEX.Client.Components
             if (e.NewItems != null)
                 foreach (var newEntry in e.NewItems.Cast<TimelineEntry>())
                     newEntry.Events.DataChanged += EventsDataChanged;
+            Update(false);
         }
 
         private void EventsDataChanged(object sender, EventArgs e)
@@ -517,12 +518,14 @@ namespace VALMEBEX.Client.Components
             // right.
             List<LabelSpec> rows = new List<LabelSpec>();
             double rowHeight = 0;
-            // When overlap is allowed, every label sits on row 0. The rows list then stays empty,
-            // so the returned height is -4, not the height of one row.
+            // When overlap is allowed, every label sits on row 0, so the returned height is that
+            // of one row.
             if (allowOverlap)
             {
                 foreach (LabelSpec spec in sortedLabels)
                 {
+                    if (rows.Count == 0)
+                        rows.Add(spec);
                     spec.Row = 0;
                     // Every row gets the height of the tallest label plus 4 px, so all rows line
                     // up on a uniform grid.
@@ -573,7 +576,7 @@ namespace VALMEBEX.Client.Components
         /// <summary>
         /// Rebuilds the label maps from ItemsSource. Labels are keyed by the start time of their
         /// entry or event, so existing labels are reused across updates and only labels that are no
-        /// longer visible are removed. Two items with the same start time would make Add throw.
+        /// longer visible are removed. Of several items with the same start time, only the first gets a label.
         /// </summary>
         private void Update(bool clearFirst)
         {
@@ -604,7 +607,7 @@ namespace VALMEBEX.Client.Components
                     // label.
                     if (xEnd > -8 && x < ActualWidth+8)
                     {
-                        if (entry.Caption != null)
+                        if (entry.Caption != null && !newCaptionLabelMap.ContainsKey(entry.TimeRange.From))
                         {
                             LabelSpec spec;
                             if (!captionLabelMap.TryGetValue(entry.TimeRange.From, out spec))
@@ -628,7 +631,7 @@ namespace VALMEBEX.Client.Components
                         // over-time events are rendered separately
                         foreach (TimeSeriesDataPoint<Object> evt in entry.Events.DataPoints)
                         {
-                            if (evt.Value != null)
+                            if (evt.Value != null && !newEventLabelMap.ContainsKey(evt.TimeRange.From))
                             {
                                 LabelSpec spec;
                                 if (!eventLabelMap.TryGetValue(evt.TimeRange.From, out spec))
@@ -643,6 +646,7 @@ namespace VALMEBEX.Client.Components
                                     };
                                     Children.Add(spec.Label);
                                 }
+                                ((ContentControl)spec.Label).Content = evt.Value;
                                 spec.MinConnectorLineX = CalculateXPos(evt.TimeRange.From, TimeRange, ActualWidth);
                                 spec.MaxConnectorLineX = spec.MinConnectorLineX;
                                 spec.TryToKeepVisible = false;
