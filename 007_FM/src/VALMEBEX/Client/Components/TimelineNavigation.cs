@@ -236,6 +236,14 @@ namespace VALMEBEX.Client.Components
                                 // and MaxDateTime but does not enforce the minimum span.
                                 var left = TimeSpan.FromMilliseconds((cusorAt - timeWindow.From).TotalMilliseconds * 1.1);
                                 var right = TimeSpan.FromMilliseconds((timeWindow.From + timeWindow.Duration - cusorAt).TotalMilliseconds * 1.1);
+                                if (left > cusorAt - DateTime.MinValue)
+                                {
+                                    left = cusorAt - DateTime.MinValue;
+                                }
+                                if (right > DateTime.MaxValue - cusorAt)
+                                {
+                                    right = DateTime.MaxValue - cusorAt;
+                                }
 
                                 newFromTime = cusorAt - left;
                                 newDuration = left + right;
