@@ -30,7 +30,7 @@ namespace VALMEBEX.Client.Framework
         /// Static property getters
         /// </summary>
         protected static readonly Dictionary<string, Func<T, object>> PropertyGetters = typeof(T).GetProperties()
-            .Where(p => !p.GetGetMethod().IsStatic)
+            .Where(p => p.GetGetMethod() != null && !p.GetGetMethod().IsStatic && p.GetIndexParameters().Length == 0)
             .ToDictionary(p => p.Name, GetValueGetter);
 
         /// <summary>
