@@ -61,8 +61,8 @@ namespace VALMEBEX.Client.Framework
             if (grid != null)
             {
                 // Each DataContext change adds one more handler, so a grid whose DataContext
-                // changes several times keeps every earlier handler, and each one captures its own
-                // e.NewValue.
+                // changes several times keeps every earlier handler, and each one reads the grid's
+                // current DataContext.
                 grid.Columns.CollectionChanged += delegate(object obj, NotifyCollectionChangedEventArgs arg)
                 {
                     if (arg.NewItems != null)
@@ -72,7 +72,7 @@ namespace VALMEBEX.Client.Framework
                             // A column's own DataContext is never overwritten; only unset columns
                             // inherit the grid's value.
                             if (item.GetValue(FrameworkElement.DataContextProperty) == null)
-                                item.SetValue(FrameworkElement.DataContextProperty, e.NewValue);
+                                item.SetValue(FrameworkElement.DataContextProperty, grid.GetValue(FrameworkElement.DataContextProperty));
                         }
                     }
                 };
@@ -81,7 +81,7 @@ namespace VALMEBEX.Client.Framework
                 // covers columns added later.
                 foreach (var column in grid.Columns)
                 {
-                    if (column.GetValue(FrameworkElement.DataContextProperty) == null)
+                    if (column.GetValue(FrameworkElement.DataContextProperty) == null || Equals(column.GetValue(FrameworkElement.DataContextProperty), e.OldValue))
                         column.SetValue(FrameworkElement.DataContextProperty, e.NewValue);
                 }
             }
