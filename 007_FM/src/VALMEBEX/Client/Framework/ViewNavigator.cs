@@ -373,6 +373,11 @@ public class ViewNavigator : IViewNavigator
 
             if (confirmViewClosing)
             {
+                if (entriesToBlockChange.Any())
+                {
+                    return Tuple.Create(false, (IList<string>)new List<string>());
+                }
+
                 foreach (var entry in entriesToWarnAbout)
                 {
                     var canClose = canContextChangeResponses[entry].Reason;
@@ -380,8 +385,8 @@ public class ViewNavigator : IViewNavigator
                     {
                         var response = serviceLocator.Get<IMessageBoxPresenter>().ShowQuestion(I18NProperties.Instance.UiCloseAppConfirm, string.Format("{0}\n{1}", canClose, I18NProperties.Instance.UiCloseAppAnyway), MessageBoxButtons.Create(I18NProperties.Instance.UiYes, I18NProperties.Instance.UiNo));
                         // A response of 1 is taken as refusal. The first warned view the user
-                        // keeps ends the loop, and its name is returned. With confirmation on,
-                        // entries that answer Block are not looked at in this branch.
+                        // keeps ends the loop, and its name is returned. Entries that answer
+                        // Block were already checked before this loop.
                         if (response == 1)
                         {
                             return Tuple.Create(false, (IList<string>)new List<string> { entry.ViewAndViewModel.View.ToString() });
@@ -407,7 +412,7 @@ public class ViewNavigator : IViewNavigator
         }
 
         // This is reached only when no hidden entry objects, the user did not cancel any warning,
-        // and no blocking entry stopped a change without confirmation. The setter raises
+        // and no blocking entry stopped the change. The setter raises
         // CurrentContextChanged before the view models receive the new context.
         CurrentContext = context;
         // This uses the same snapshot and Contains guard as the update-block loop, because setting
