@@ -40,11 +40,11 @@ namespace VALMEBEX.Client.View.HelperClasses
                 return true;
             }
 
-            // Only works when lowest is between 0 and 9. For example, with lowest 3 this accepts
-            // "5" or "31" but rejects "2" or "25".
-            string pattern = string.Format(@"^([{0}-9]|[{0}-9][0-9])$", lowest); //one or two digits, first digit not lower than lowest
+            // Accepts one or two digits whose value is not lower than lowest. For example, with lowest 3
+            // this accepts "5", "25" or "31" but rejects "2".
+            string pattern = @"^([0-9]|[0-9][0-9])$"; //one or two digits
             Regex regex = new Regex(pattern);
-            return regex.IsMatch(text);
+            return regex.IsMatch(text) && int.Parse(text, CultureInfo.InvariantCulture) >= lowest;
         }
 
         public static bool IsTextAllowed(string text)
