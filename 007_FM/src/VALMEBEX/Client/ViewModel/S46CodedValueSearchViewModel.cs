@@ -172,9 +172,12 @@ namespace VALMEBEX.Client.ViewModel
                 Thread.Sleep(500);
                 // The filter goes on the new collection before it becomes Items, so the list never
                 // shows the new data unfiltered.
-                SetViewFilter(observableList);
+                Application.Current.Dispatcher.Invoke(() =>
+                {
+                    SetViewFilter(observableList);
 
-                Items = observableList;
+                    Items = observableList;
+                });
                 ItemsDataProgressState = DataProgressState.Ok;
 
             }, null);
