@@ -735,7 +735,7 @@ namespace FM.Core.AppServer.DynamicReports
                                 // The name is escaped and matched as a whole word, ignoring case.
                                 // The results for each selected ingredient are combined with
                                 // Union, so a row matching any of them is kept once.
-                                var check = new Regex(string.Format("\\b{0}\\b?", LiteralizeRegexPattern(medicationId.VirkestoffName)), RegexOptions.IgnoreCase);
+                                var check = new Regex(string.Format("\\b{0}(?!\\w)", LiteralizeRegexPattern(medicationId.VirkestoffName)), RegexOptions.IgnoreCase);
                                 var updatedRemainingEntities = remainingEntities
                                     .Where(entity => entity == null ? false : (entity.Item1?.Virkestoffs == null ? false : check.IsMatch(entity.Item1?.Virkestoffs)))
                                     .ToList();
@@ -820,7 +820,13 @@ namespace FM.Core.AppServer.DynamicReports
         /// </summary>
         private List<Tuple<DynamicReportsViewEntity, List<Delivery>>> ApplyPostQuerySorting(Guid reportId, List<Tuple<DynamicReportsViewEntity, List<Delivery>>> entities, IList<ReportSorting> sorting, ReportGrouping grouping)
         {
-            if (!CanApplyDatabaseSort(sorting))
+            var databaseSortCriteria = sorting.ToList();
+            if (grouping != null && grouping.Column != ReportColumn.Nothing)
+            {
+                databaseSortCriteria.Insert(0, new ReportSorting { Column = grouping.Column });
+            }
+
+            if (!CanApplyDatabaseSort(databaseSortCriteria))
             {
                 bool addedWeightedSort = false;
                 List<ReportSorting> newSort = sorting.ToList();
