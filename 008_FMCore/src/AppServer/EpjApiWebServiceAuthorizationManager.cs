@@ -180,10 +180,10 @@ namespace FM.Core.AppServer
                 var loginInfoHerIdValue = GetValueOrNull(loginInfo,
                   "HerId", currentNs, this.epjApiNsm);
 
-                // The leading "//" searches the whole document, not only below LoginInfo, so an
-                // AdditionalId anywhere in the message is picked up.
+                // The leading ".//" searches only below LoginInfo, so an AdditionalId elsewhere in
+                // the message is not picked up.
                 var loginInfoAdditionalIdNav = loginInfo.SelectSingleNode(
-                  $"//{FellesNsPrefix}:AdditionalId", this.fk1Nsm);
+                  $".//{FellesNsPrefix}:AdditionalId", this.fk1Nsm);
 
                 Ident loginInfoAdditionalId = null;
 
@@ -194,7 +194,7 @@ namespace FM.Core.AppServer
                     "Id", FellesNsPrefix, this.fk1Nsm);
 
                   var loginInfoAdditionalIdTypeIdNav = loginInfoAdditionalIdNav
-                    .SelectSingleNode($"//{FellesNsPrefix}:TypeId", this.fk1Nsm);
+                    .SelectSingleNode($".//{FellesNsPrefix}:TypeId", this.fk1Nsm);
 
                   // An AdditionalId without a TypeId is dropped entirely instead of being kept
                   // with a null type.
@@ -262,16 +262,15 @@ namespace FM.Core.AppServer
     #region Get Username and Passwordvalues
 
     /// <summary>
-    /// Returns the string value of the first matching element anywhere in the document, or null if
-    /// none exists. Because the search is document-wide, the navigator's position does not narrow
-    /// it.
+    /// Returns the string value of the first matching element below the navigator's position, or
+    /// null if none exists.
     /// </summary>
     private static string GetValueOrNull(XPathNavigator navigator,
       string name, string nsPrefix, XmlNamespaceManager nsManager)
     {
       string result = null;
       var elementNavigator =
-        navigator.SelectSingleNode($"//{nsPrefix}:{name}", nsManager);
+        navigator.SelectSingleNode($".//{nsPrefix}:{name}", nsManager);
       if (elementNavigator != null)
       {
         result = elementNavigator.Value;
