@@ -324,10 +324,16 @@ namespace FM.Core.AppServer.ReseptReport
                         ? CalculateHeightForMergedNameAndDssn(libOnKurvePrescription, reportParameters)
                         : CalculateHeightForSeparateNameAndDssn(libOnKurvePrescription, reportParameters);
 
-                    // There is no fallback for a line that is too tall, unlike in the as-needed
-                    // builders. If one prescription is taller than a whole page, it never fits, a
-                    // blank page is added, and the loop keeps doing this without end (except for
-                    // A4DenToDenKur, which stops after one page).
+                    // As in the as-needed builders, a line taller than a whole page gets its Dssn
+                    // text replaced with a "too long" notice and is measured again.
+                    if (reportParameters.PrescriptionsLinesAvailableHeight < prescriptionHeight)
+                    {
+                        libOnKurvePrescription.Dssn = I18N.PrintlogTextTooLongForKurveForm;
+                        prescriptionHeight = reportParameters.IsNameAndDssnMerged
+                        ? CalculateHeightForMergedNameAndDssn(libOnKurvePrescription, reportParameters)
+                        : CalculateHeightForSeparateNameAndDssn(libOnKurvePrescription, reportParameters);
+                    }
+
                     if (remainingPrescriptionsHeight >= prescriptionHeight)
                     {
                         libreport.Prescriptions.Add(libOnKurvePrescription);
