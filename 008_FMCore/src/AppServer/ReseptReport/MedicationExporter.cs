@@ -98,7 +98,7 @@ namespace FM.Core.AppServer.ReseptReport
             trackProgress.Track("Generating zip file...");
             // Compression runs after the loop even when every patient failed, producing a zip of
             // whatever the folder holds.
-            fileCompressor.CompressFolder("PatientsMedication.zip", "PatientFiles");
+            fileCompressor.CompressFolder("PatientsMedication.zip", folderPath);
             trackProgress.Track("File saved successfully. (PatientsMedication.zip)");
         }
     }
