@@ -81,8 +81,8 @@ namespace FM.Core.AppServer.ReseptReport
                 catch (Exception ex)
                 {
                     Type exceptionType = ex.GetType();
-                    // Only generic FaultException types are logged here; any other exception is
-                    // swallowed without a log entry or progress message, and the file just stays
+                    // Generic FaultException types have their fault detail logged; any other
+                    // exception is logged in full, and the file stays
                     // uncounted.
                     if (exceptionType.IsGenericType && exceptionType.GetGenericTypeDefinition() == typeof(FaultException<>))
                     {
@@ -102,6 +102,11 @@ namespace FM.Core.AppServer.ReseptReport
                         }
                         
 
+                        trackProgress.Track("Error occured. Check log file for details.");
+                    }
+                    else
+                    {
+                        trackProgress.Log(ex.ToString());
                         trackProgress.Track("Error occured. Check log file for details.");
                     }
                 }
