@@ -31,6 +31,9 @@ namespace FM.Core.AppServer.ReseptReport
             var formattedLines = new List<string> { unformattedText };
             var maxLength = GetScaledMaxLength(maximumLineLength, (double) fontSizeScale);
             var maxHeightReached = false;
+            // Lines allowed so that the scaled, rounded-up height stays within maxHeight. A scale
+            // of one or less keeps one line per unit of height.
+            var maxLines = maxHeight.HasValue && fontSizeScale > 1 ? Math.Max(Math.Min(maxHeight.Value, 1), (int)Math.Floor(maxHeight.Value / fontSizeScale)) : maxHeight;
             // Blank or null text is passed on unchanged as a single line.
             if (!string.IsNullOrWhiteSpace(unformattedText))
             {
@@ -40,7 +43,7 @@ namespace FM.Core.AppServer.ReseptReport
                 while (lines.Any())
                 {
                     var currentLine = new SizedString(lines.Pop(), fontFamily, fontStyle, fontWeight, fontStretch, fontSize);
-                    // Wrapping stops once maxHeight lines exist, and the rest of the text is cut.
+                    // Wrapping stops once maxLines lines exist, and the rest of the text is cut.
                     while (currentLine.Length > maxLength && !maxHeightReached)
                     {
                         // Looks for a space within the last maxLength of width that fits on the
@@ -60,12 +63,12 @@ namespace FM.Core.AppServer.ReseptReport
                             var newString = currentLine.Chop(maxLength);
                             formattedLines.Add(newString);
                         }
-                        maxHeightReached = IsMaxHeightReached(formattedLines, maxHeight);
+                        maxHeightReached = IsMaxHeightReached(formattedLines, maxLines);
                     }
                     if (!maxHeightReached)
                     {
                         formattedLines.Add(currentLine.Text);
-                        maxHeightReached = IsMaxHeightReached(formattedLines, maxHeight);
+                        maxHeightReached = IsMaxHeightReached(formattedLines, maxLines);
                     }
                 }
             }
