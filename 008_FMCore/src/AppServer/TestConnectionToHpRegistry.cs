@@ -20,12 +20,12 @@ namespace FM.Core.AppServer
 
     /// <summary>
     /// Never throws. Every failure is mapped to a result code and message, and the default result
-    /// is Unsuccesful, which is replaced only on mismatch or error.
+    /// is Success, which is replaced only on mismatch or error.
     /// </summary>
     public ITestConnectionResult TestConnection(string url, string user, string password)
     {
       ITestConnectionResult res = new TestConnectionResultBase(
-        TestConnectionResult.Unsuccesful);
+        TestConnectionResult.Success);
 
       try
       {
