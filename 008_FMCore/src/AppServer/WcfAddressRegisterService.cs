@@ -137,7 +137,7 @@ namespace FM.Core.AppServer
         public IArItemAr GetDetail(int herId)
         {
             var itemDetail = service.GetDetails(herId);
-            return MapToArItemDetail(itemDetail.Detail);
+            return itemDetail?.Detail == null ? null : MapToArItemDetail(itemDetail.Detail);
         }
 
         private IArItemAr MapToArItemDetail(CommunicationParty cpDetail)
