@@ -156,9 +156,14 @@ namespace FM.Core.AppServer
         {
             var searchResult = service.GetDetails(hprId);
             var today = clock.Today;
-            // Only the first person in the detail result is used; if there is none, CreateArPerson
-            // receives null.
-            return new AdrRegPersonAr(CreateArPerson(searchResult.Personer?.FirstOrDefault(), today), today);
+            // Only the first person in the detail result is used; if there is none, null is
+            // returned.
+            var person = searchResult.Personer?.FirstOrDefault();
+            if (person == null)
+            {
+                return null;
+            }
+            return new AdrRegPersonAr(CreateArPerson(person, today), today);
         }
         
         private static IEnumerable<ArPerson> MapToArItems(HprSearchResult results, DateTime todayDate)
