@@ -613,7 +613,7 @@ namespace FM.Core.AppServer
                 oppfVirkestoffs = this.GetOppfVirkestoffsByLegemiddelMerkevareIds(legemiddelMerkevareIds);
             }
 
-            return oppfVirkestoffs.Select(v => (OppfVirkestoff)v).ToList();
+            return (oppfVirkestoffs ?? new List<XElement>()).Select(v => (OppfVirkestoff)v).ToList();
         }
 
         /// <summary>
