@@ -727,8 +727,8 @@ namespace FM.Core.AppServer
 		private ValidationResult<TEpjApiSvar> ValidatePatientsInfoForMergeAndMergeIfValid<TEpjApiSvar>(SlaSammenPasienter parameter) where TEpjApiSvar : IEpjApiSvar, new()
 		{
 			var validationResult = new ValidationResult<TEpjApiSvar>(0, null, null, null, true);
-			var primaryPatient = parameter.Primaer.Pasient;
-			var secondaryPatient = parameter.Sekundaer.Pasient;
+			var primaryPatient = parameter.Primaer?.Pasient;
+			var secondaryPatient = parameter.Sekundaer?.Pasient;
 
 			if (!string.IsNullOrWhiteSpace(parameter.AnsvarligLegeHprId))
 			{
@@ -737,8 +737,8 @@ namespace FM.Core.AppServer
 
 			var ansvarligLegeHprIdToValidate = parameter.AnsvarligLegeHprId;
 
-			var primaryPatientFastlegeHpr = primaryPatient.AnsvarligLege.Where(x => x.Rolle == CodingSystems.RoleToPatientM25.Fastlege).Select(x => x.Hpr).ToList();
-			var secondaryPatientFastlegeHpr = secondaryPatient.AnsvarligLege.Where(x => x.Rolle == CodingSystems.RoleToPatientM25.Fastlege).Select(x => x.Hpr).ToList();
+			var primaryPatientFastlegeHpr = primaryPatient?.AnsvarligLege.Where(x => x.Rolle == CodingSystems.RoleToPatientM25.Fastlege).Select(x => x.Hpr).ToList();
+			var secondaryPatientFastlegeHpr = secondaryPatient?.AnsvarligLege.Where(x => x.Rolle == CodingSystems.RoleToPatientM25.Fastlege).Select(x => x.Hpr).ToList();
 
 			try
 			{
