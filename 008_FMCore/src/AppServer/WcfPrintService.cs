@@ -84,12 +84,12 @@ namespace FM.Core.AppServer
             {
                 signingQueueEntries = patientService.GetSigningQueueEntriesForPrinting(patientId, doctorUserId).Entries;
 
-                // Generators is an instance field that is reset only per ward key here. Reports
-                // from an earlier call stay queued under any ward key that this call does not
-                // reset, and they are collected again further down.
+                // Generators is an instance field, so it is emptied here to keep reports from an
+                // earlier call out of this call's queue.
+                this.Generators.Clear();
                 if (string.IsNullOrWhiteSpace(wardName))
                 {
-                    // When no ward is given, only the NoWardKey bucket starts empty. Entries whose
+                    // When no ward is given, the NoWardKey bucket starts empty. Entries whose
                     // organisation is set are still filed under their own names in GetGenerators.
                     this.Generators[NoWardKey] = new Dictionary<string, IReseptReportGenerator>();
                 }
@@ -97,7 +97,7 @@ namespace FM.Core.AppServer
                 {
                     // Only ward names taken from the entries' responsible organisations are reset
                     // here. Entries without one are filed later under the organisation name or
-                    // NoWardKey, and those keys are not cleared in this branch.
+                    // NoWardKey, and those keys start empty because of the clearing above.
                     foreach (var ward in signingQueueEntries.Where(x => !string.IsNullOrEmpty(x.M1VibItem?.PrescriptionProperties?.ResponsibleOrganisation?.OrganisationName)).Select(x => x.M1VibItem.PrescriptionProperties.ResponsibleOrganisation.OrganisationName).Distinct())
                     {
                         this.Generators[ward] = new Dictionary<string, IReseptReportGenerator>();
