@@ -506,7 +506,7 @@ namespace FM.Core.AppServer
 
                             // The patient is eligible if the group itself is prescribable, or if
                             // the named product is prescribable to them on its own.
-                            isPrescribable = groupInfo.IsPrescribable || prescribableProduct;
+                            isPrescribable = groupTreeNode.IsPrescribable || prescribableProduct;
                         }
                     }
                 }
