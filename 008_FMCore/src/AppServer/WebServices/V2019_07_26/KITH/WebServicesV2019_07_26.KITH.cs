@@ -18,11 +18,11 @@ namespace FM.Core.AppServer.WebServices.V2019_07_26.KITH
         [System.Runtime.Serialization.IgnoreDataMemberAttribute()]
         private System.Uri vCompatible;
         /// <summary>
-        /// The getter parses V on first use and keeps the result. new Uri(string) throws
+        /// The getter parses V on first use and keeps the result until V changes. new Uri(string) throws
         /// UriFormatException for text that is not an absolute URI, so reading this can throw even
         /// though V deserialized without error. A null or whitespace V gives null.
         /// </summary>
-        public System.Uri VCompatible { get { if (this.vCompatible == null && !string.IsNullOrWhiteSpace(this.V)) this.vCompatible = new System.Uri(this.V); return this.vCompatible; } set { this.vCompatible = value; this.V = value.OriginalString; } }
+        public System.Uri VCompatible { get { if (this.vCompatible == null || this.vCompatible.OriginalString != this.V) this.vCompatible = string.IsNullOrWhiteSpace(this.V) ? null : new System.Uri(this.V); return this.vCompatible; } set { this.vCompatible = value; this.V = value.OriginalString; } }
 
         [System.Runtime.Serialization.DataMemberAttribute()]
         public string V { get; set; }
