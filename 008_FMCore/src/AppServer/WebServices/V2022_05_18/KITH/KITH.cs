@@ -20,7 +20,7 @@ namespace FM.Core.AppServer.WebServices.V2022_05_18.KITH {
 			set
 			{
 				vCompatible = value;
-				this.V = value.OriginalString;
+				this.V = value?.OriginalString;
 			}
 		}
 
