@@ -29,15 +29,15 @@ namespace FM.Core.Businesslogic.Medication
             AdministreringLegemiddel administreringLegemiddel = null;
             foreach (var legemiddelMerkevare in legemiddelMapper.MapLegemiddelpakningToLegemiddelMerkevare(legemiddelpakning, false))
             {
-                // The check uses the earlier result only, so a later brand with a null value
-                // overwrites an earlier non-null one, e.g. [A, null] gives null.
+                // A later brand with a null value keeps the earlier non-null one,
+                // e.g. [A, null] gives A.
                 if (administreringLegemiddel != null && legemiddelMerkevare.LegemiddelMerkevare.AdministreringLegemiddel != null)
                 {
                     // If we have 2 different legemiddelMerkevare and they both have administreringLegemiddel, we return null as we don't
                     // know which one to choose...
                     return null;
                 }
-                administreringLegemiddel = legemiddelMerkevare.LegemiddelMerkevare.AdministreringLegemiddel;
+                administreringLegemiddel = legemiddelMerkevare.LegemiddelMerkevare.AdministreringLegemiddel ?? administreringLegemiddel;
             }
             return administreringLegemiddel;
         }
