@@ -56,9 +56,9 @@ namespace FM.Core.Businesslogic.Medication
             // Each variant first resolves its own sex-specific or neutral validity, and then the
             // shortest duration wins. For example, 365 days for one variant and 3 years for
             // another gives 365 days. An empty mapping result returns null, and a variant with no
-            // matching rule throws when Varighet is read.
+            // matching rule is skipped.
             return legemiddelMapper.MapLegemiddelpakningToLegemiddelMerkevare(legemiddelpakning, false)
-                .Select(item => GetReseptgyldighetForLegemiddelMerkevare(item.LegemiddelMerkevare, gender))
+                .Select(item => GetReseptgyldighetForLegemiddelMerkevare(item.LegemiddelMerkevare, gender)).Where(item => item != null)
                     .OrderBy(item => item.Varighet.TotalSeconds).FirstOrDefault();
         }
 
@@ -77,7 +77,7 @@ namespace FM.Core.Businesslogic.Medication
             // Uses the same rule as for packages: resolve per variant, then keep the shortest
             // Varighet. If no variants map, the result is null.
             return legemiddelMapper.MapLegemiddelVirkestoffToLegemiddelMerkevare(legemiddelVirkestoff, false)
-                .Select(item => GetReseptgyldighetForLegemiddelMerkevare(item.LegemiddelMerkevare, gender))
+                .Select(item => GetReseptgyldighetForLegemiddelMerkevare(item.LegemiddelMerkevare, gender)).Where(item => item != null)
                     .OrderBy(item => item.Varighet.TotalSeconds).FirstOrDefault();
         }
     }
