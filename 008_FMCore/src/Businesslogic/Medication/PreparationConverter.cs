@@ -42,7 +42,7 @@ namespace FM.Core.Businesslogic.Medication
 
             foreach (var item in data.Items)
             {
-                // Stays empty for "U" items, and for "L" items whose catalogue entry is not found;
+                // Stays empty for "U" items, and for "L", "P" and "V" items whose catalogue entry is not found;
                 // such items are stored with no reference id.
                 var itemId = string.Empty;
                 var medicationItem = item as PreparationMedicationItem;
@@ -53,8 +53,8 @@ namespace FM.Core.Businesslogic.Medication
                             break;
 
                         case "L":
-                            // Only the "L" lookup is null-checked; the "P", "V" and "F" lookups
-                            // below dereference their result directly.
+                            // The "L", "P" and "V" lookups are null-checked; the "F" lookup
+                            // below dereferences its result directly.
                             var merkevare = this.repo.GetLegemiddelMerkevareByFestId(medicationItem.Id);
                             if (merkevare != null)
                                 itemId = merkevare.LegemiddelMerkevare.Id;
@@ -64,12 +64,14 @@ namespace FM.Core.Businesslogic.Medication
                             var pakning = this.repo.GetLegemiddelpakningByFestId(medicationItem.Id);
                             // Packages are referenced by their Varenr, not by the id of the
                             // catalogue entry.
-                            itemId = pakning.Legemiddelpakning.Varenr;
+                            if (pakning != null)
+                                itemId = pakning.Legemiddelpakning.Varenr;
                             break;
 
                         case "V":
                             var stoff = this.repo.GetLegemiddelVirkestoffByFestId(medicationItem.Id);
-                            itemId = stoff.LegemiddelVirkestoff.Id;
+                            if (stoff != null)
+                                itemId = stoff.LegemiddelVirkestoff.Id;
                             break;
 
                         case "F":
@@ -122,22 +124,28 @@ namespace FM.Core.Businesslogic.Medication
                 else if (!string.IsNullOrWhiteSpace(item.LegemiddelpakningVarenr))
                 {
                     var entry = this.repo.GetLegemiddelpakning(item.LegemiddelpakningVarenr);
-                    BestanddelLegemiddel bL = new BestanddelLegemiddel
+                    if (entry != null)
                     {
-                        Legemiddelpakning = entry.Legemiddelpakning,
-                        Mengde = new PQ { U = item.StrengtUnit, V = double.Parse(item.Strength, new CultureInfo("nn-NO")) }
-                    };
-                    data.Legemiddelblanding.BestanddelLegemiddel.Add(bL);
+                        BestanddelLegemiddel bL = new BestanddelLegemiddel
+                        {
+                            Legemiddelpakning = entry.Legemiddelpakning,
+                            Mengde = new PQ { U = item.StrengtUnit, V = double.Parse(item.Strength, new CultureInfo("nn-NO")) }
+                        };
+                        data.Legemiddelblanding.BestanddelLegemiddel.Add(bL);
+                    }
                 }
                 else if (!string.IsNullOrWhiteSpace(item.LegemiddelVirkestoffId))
                 {
                     var entry = this.repo.GetLegemiddelVirkestoff(item.LegemiddelVirkestoffId);
-                    BestanddelLegemiddel bL = new BestanddelLegemiddel
+                    if (entry != null)
                     {
-                        LegemiddelVirkestoff = entry.LegemiddelVirkestoff,
-                        Mengde = new PQ { U = item.StrengtUnit, V = double.Parse(item.Strength, new CultureInfo("nn-NO")) }
-                    };
-                    data.Legemiddelblanding.BestanddelLegemiddel.Add(bL);
+                        BestanddelLegemiddel bL = new BestanddelLegemiddel
+                        {
+                            LegemiddelVirkestoff = entry.LegemiddelVirkestoff,
+                            Mengde = new PQ { U = item.StrengtUnit, V = double.Parse(item.Strength, new CultureInfo("nn-NO")) }
+                        };
+                        data.Legemiddelblanding.BestanddelLegemiddel.Add(bL);
+                    }
                 }
                 else if (item.FreetextMedicationId != null)
                 {
