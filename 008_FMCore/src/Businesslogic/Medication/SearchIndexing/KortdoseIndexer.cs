@@ -380,9 +380,9 @@ namespace FM.Core.Businesslogic.Medication.SearchIndexing
 
         private string FetchKortdoseDescriptionByKortdoseValue(string kortdoseValue)
         {
-            // SingleOrDefault throws if a code appears twice in the code list. It throws as well
-            // if kodeverk7478 is null, which this method does not check.
-            var kodeverk7478Element = this.kodeverk7478.Element.SingleOrDefault(x => x.Kode.Equals(kortdoseValue));
+            // SingleOrDefault throws if a code appears twice in the code list. When kodeverk7478
+            // is null the description is empty.
+            var kodeverk7478Element = this.kodeverk7478 == null ? null : this.kodeverk7478.Element.SingleOrDefault(x => x.Kode.Equals(kortdoseValue));
             if (kodeverk7478Element == null || kodeverk7478Element.Term.Count == 0)
             {
                 return string.Empty;
@@ -500,9 +500,8 @@ namespace FM.Core.Businesslogic.Medication.SearchIndexing
                 foreach (var packageLink in db.MedicationKortdoseEntities.Where(x => x.IsFromFest == false && x.MedicationType == MedicationTypeConverter.ToChar(MedicationType.Pakning)))
                 {
                     var package = this.festDataCache.GetLegemiddelpakningByProductId(packageLink.MedicationId);
-                    // If the cache has no such package this line throws, since package is used
-                    // without a null check.
-                    if (package.Pakningsinfo.Count == 1)
+                    // If the cache has no such package, the link is skipped.
+                    if (package != null && package.Pakningsinfo.Count == 1)
                     {
                         var refMerkevare = package.Pakningsinfo.First().RefLegemiddelMerkevare;
                         // The database check does not see rows that are only queued by
