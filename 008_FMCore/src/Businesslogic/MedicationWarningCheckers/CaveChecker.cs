@@ -447,15 +447,15 @@ namespace FM.Core.Businesslogic.MedicationWarningCheckers
                         if (relevantCaves.Any())
                         {
                             item.HasCaveWarning = true;
-                            // This replaces any CaveItems set earlier, such as active-ingredient
+                            // This adds to any CaveItems set earlier, such as active-ingredient
                             // or ATC results from CheckVirkestoffAndAtcCaves, which runs first.
-                            item.CaveItems = relevantCaves.Select(x => new CaveResultItem
+                            item.CaveItems = (item.CaveItems ?? Enumerable.Empty<CaveResultItem>()).Union(relevantCaves.Select(x => new CaveResultItem
                                 {
                                     RegisteredId = item.ItemId,
                                     Name = name,
                                     Message = x.CaveText,
                                     IsHjelpestoff = true
-                                }).ToList();
+                                })).ToList();
                         }
                     }
                 }
@@ -492,7 +492,7 @@ namespace FM.Core.Businesslogic.MedicationWarningCheckers
                         if (hjelpestoffCaves.Any())
                         {
                             item.HasCaveWarning = true;
-                            item.CaveItems = hjelpestoffCaves;
+                            item.CaveItems = (item.CaveItems ?? Enumerable.Empty<CaveResultItem>()).Union(hjelpestoffCaves).ToList();
                         }
                     }
                 }
@@ -535,7 +535,7 @@ namespace FM.Core.Businesslogic.MedicationWarningCheckers
                 {
                     item.HasCaveWarning = true;
                     // Items that already carry warnings are overwritten only when a new match
-                    // exists. The later excipient check may overwrite this list in turn.
+                    // exists. The later excipient check may add to this list in turn.
                     item.CaveItems = freeTextAndMedicineProductCaveItems;
                 }
             }
