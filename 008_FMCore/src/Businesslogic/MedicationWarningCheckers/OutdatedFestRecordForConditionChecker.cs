@@ -133,9 +133,9 @@ namespace FM.Core.Businesslogic.MedicationWarningCheckers
 
                     foreach (var id in createdVilkar)
                     {
-                        // Matches on the concrete record id, so several current records can share
+                        // Matches on the condition id, so several current records can share
                         // one id; each is reported with the texts of all the others.
-                        var newVilkar = currentConditionsList.Where(vilkar => ((typeEnkeltoppforingFest)vilkar).Id == id);
+                        var newVilkar = currentConditionsList.Where(vilkar => vilkar.Vilkar.Id == id);
                         var otherVilkar = currentConditionsList.Except(newVilkar).Select(vilkar => vilkar.Vilkar.Tekst);
                         reasons.AddRange(newVilkar.Distinct().Select(vilkar => {
                             return new OutdatedFestRecordWarning.ConditionAddedReason(vilkar.Vilkar.Tekst, otherVilkar);
