@@ -23,8 +23,8 @@ namespace FM.Core.Businesslogic.MedicationWarningCheckers
         private readonly ILegemiddelRepository legemiddelRepository;
         private readonly IKortdoseRepository kortdoseRepository;
         /// <summary>
-        /// Set by the FestId checks and read by the consistency checks. It is kept on the instance,
-        /// so its value outlives a single Check call.
+        /// Set by the FestId checks and read by the consistency checks. It is kept on the instance
+        /// and cleared at the start of each Check call.
         /// </summary>
         private ILegemiddel currentFestMedication;
 
@@ -42,6 +42,7 @@ namespace FM.Core.Businesslogic.MedicationWarningCheckers
         public IEnumerable<DataWarning> Check(IPrescriptionDiffCompiler preDiffCompiler)
         {
             VibItem vibItem = preDiffCompiler.VibItem;
+            currentFestMedication = null;
             List<Tuple<OutdatedFestRecordWarning.Reason, bool>> reasons = new List<Tuple<OutdatedFestRecordWarning.Reason, bool>>();
 
             List<DataWarning> dataWarnings = new List<DataWarning>();
