@@ -114,7 +114,7 @@ namespace FM.Core.Businesslogic.MultidoseHandlers
                 {
                     Id = SequentialGuid.NewGuid(),
                     Type = CodingSystems.PrescriptionQuestionTypesKodeverk.All.FirstOrDefault(z => z.V == y.Kode.V),
-                    Comment = !string.IsNullOrEmpty(y.Merknad) ? string.Format(y.Merknad) : null,
+                    Comment = !string.IsNullOrEmpty(y.Merknad) ? y.Merknad : null,
                     Timestamp = y.Tidspunkt != DateTime.MinValue ? y.Tidspunkt : this.clock.Now,
                     Institution = y.Mottaker,
                     Pharmacy = y.Stiller
@@ -262,7 +262,7 @@ namespace FM.Core.Businesslogic.MultidoseHandlers
                 {
                     Id = SequentialGuid.NewGuid(),
                     Type = CodingSystems.PrescriptionQuestionTypesKodeverk.All.FirstOrDefault(z => z.V == y.Kode.V),
-                    Comment = !string.IsNullOrEmpty(y.Merknad) ? string.Format(y.Merknad) : null,
+                    Comment = !string.IsNullOrEmpty(y.Merknad) ? y.Merknad : null,
                     Timestamp = y.Tidspunkt != DateTime.MinValue ? y.Tidspunkt : this.clock.Now,
                     Institution = y.Mottaker,
                     Pharmacy = y.Stiller
