@@ -164,7 +164,10 @@ namespace FM.Core.Businesslogic.Resept
                     if (prescription == null && document.RefDoc.Content != null)
                     {
                         var xPrescription = document.RefDoc.Content.Any.Where(any => any.Name.LocalName == "Resept").FirstOrDefault();
-                        prescription = ConvertXElementToVersionAgnosticResept(xPrescription);
+                        if (xPrescription != null)
+                        {
+                            prescription = ConvertXElementToVersionAgnosticResept(xPrescription);
+                        }
                     }
                 }
 
