@@ -570,8 +570,8 @@ namespace FM.Core.Businesslogic.ReseptFormidler
 
             // Remove trash that might be in db, only PLLs that are already sent two times before and never added anywhere else
             vib.RemoveAll(x =>
-                x.PrescriptionType == CodingSystems.PrescriptionType.ImportedPrescription ||
-                x.PrescriptionType == CodingSystems.PrescriptionType.RegistrationOnly &&
+                (x.PrescriptionType == CodingSystems.PrescriptionType.ImportedPrescription ||
+                x.PrescriptionType == CodingSystems.PrescriptionType.RegistrationOnly) &&
                 !x.InVib && !x.IsDeleted &&
                 (x.Questions == null || x.Questions.All(q => q.Sent.GetValueOrDefault(false))));
 
@@ -913,8 +913,9 @@ namespace FM.Core.Businesslogic.ReseptFormidler
             }
 
             // Only doctor message questions can raise the time by their own timestamp. Any answer
-            // newer than the chosen time raises it regardless of the question type. This loop
-            // assumes Questions is not null.
+            // newer than the chosen time raises it regardless of the question type. The loop is
+            // skipped when Questions is null.
+            if (prescription.Questions != null)
             foreach (var prescriptionQuestion in prescription.Questions)
             {
                 if (prescriptionQuestion.Timestamp > retVal)
