@@ -81,7 +81,7 @@ namespace FM.Core.Businesslogic.ReseptFormidler
             //validate m25
             if (m25 == null || 
                 (m25.EnkeltoppforingLIB == null && (m25.Allergi == null || !m25.Allergi.Any())) || 
-                (!m25.EnkeltoppforingLIB.Any() && (m25.Allergi == null || !m25.Allergi.Any())))
+                (m25.EnkeltoppforingLIB != null && !m25.EnkeltoppforingLIB.Any() && (m25.Allergi == null || !m25.Allergi.Any())))
             {
                 return new Tuple<List<VibItem>, bool>(new List<VibItem>(), false);
             }
@@ -417,7 +417,7 @@ namespace FM.Core.Businesslogic.ReseptFormidler
         {
             // Lines with an empty Id are dropped. Guid.Parse throws on an Id that is not blank and
             // not a GUID, and ToDictionary throws if two lines share the same Id.
-            var result = m25.EnkeltoppforingLIB.Where(x => !string.IsNullOrWhiteSpace(x.Id)).Select(x => new M25Samstemming { LibId = Guid.Parse(x.Id), ReseptId = x.ReseptId, EnkeltoppforingLib = x }).ToDictionary(pair => pair.LibId, pair => pair);
+            var result = (m25.EnkeltoppforingLIB ?? Enumerable.Empty<EnkeltoppforingLIB>()).Where(x => !string.IsNullOrWhiteSpace(x.Id)).Select(x => new M25Samstemming { LibId = Guid.Parse(x.Id), ReseptId = x.ReseptId, EnkeltoppforingLib = x }).ToDictionary(pair => pair.LibId, pair => pair);
 
             //Renew any lines that have changed
             if (!inSamstemming)
@@ -680,7 +680,7 @@ namespace FM.Core.Businesslogic.ReseptFormidler
             //validate m25
             if (m25 == null ||
                 (m25.EnkeltoppforingLIB == null && (m25.Allergi == null || !m25.Allergi.Any())) ||
-                (!m25.EnkeltoppforingLIB.Any() && (m25.Allergi == null || !m25.Allergi.Any())))
+                (m25.EnkeltoppforingLIB != null && !m25.EnkeltoppforingLIB.Any() && (m25.Allergi == null || !m25.Allergi.Any())))
             {
                 return null;
             }
@@ -1026,7 +1026,7 @@ namespace FM.Core.Businesslogic.ReseptFormidler
                     if ((cave.LocalItem.IsActive && !cave.RemoteItem.IsActive) || (cave.LocalItem.IsEmpty && !cave.RemoteItem.IsActive))
                     {
                         var senderName = CaveUpdateItem.ExtractSenderName(m25.Sender, serverConfiguration.ShowLastNameFirstInFullName);
-                        var senderOrg = CaveUpdateItem.ExtractSenderOrganization(m25.Sender, m25.Rolle.FirstOrDefault(y => y.Rolle1 == CodingSystems.RoleToPatientM25.MultidoseDoctor), serverConfiguration.RfHerId);
+                        var senderOrg = CaveUpdateItem.ExtractSenderOrganization(m25.Sender, m25.Rolle?.FirstOrDefault(y => y.Rolle1 == CodingSystems.RoleToPatientM25.MultidoseDoctor), serverConfiguration.RfHerId);
                         cave.RemoteItem.CaveInfo.DeactivatedBy = !string.IsNullOrEmpty(senderName) ? senderName : senderOrg;
                     }
                     resultMultidoseComparer.Cave.Add(cave);
@@ -1538,7 +1538,7 @@ namespace FM.Core.Businesslogic.ReseptFormidler
                     {
                         Id = SequentialGuid.NewGuid(),
                         Type = prescriptionQuestion.Kode,
-                        Comment = !string.IsNullOrWhiteSpace(prescriptionQuestion.Merknad) ? string.Format(prescriptionQuestion.Merknad) : null,
+                        Comment = !string.IsNullOrWhiteSpace(prescriptionQuestion.Merknad) ? prescriptionQuestion.Merknad : null,
                         Timestamp = prescriptionQuestion.Tidspunkt == DateTime.MinValue ? (DateTime?) clock.Now : prescriptionQuestion.Tidspunkt,
                         Institution = prescriptionQuestion.Mottaker,
                         Pharmacy = prescriptionQuestion.Stiller,
@@ -1885,7 +1885,7 @@ namespace FM.Core.Businesslogic.ReseptFormidler
                         {
                             Id = SequentialGuid.NewGuid(), 
                             Type = CodingSystems.PrescriptionQuestionTypesKodeverk.All.FirstOrDefault(z => z.V == y.Kode.V), 
-                            Comment = !string.IsNullOrEmpty(y.Merknad) ? String.Format(y.Merknad) : null, 
+                            Comment = !string.IsNullOrEmpty(y.Merknad) ? y.Merknad : null, 
                             Timestamp = y.Tidspunkt != DateTime.MinValue ? y.Tidspunkt : (DateTime?)clock.Now,
                             Institution = y.Mottaker,
                             Pharmacy = y.Stiller
