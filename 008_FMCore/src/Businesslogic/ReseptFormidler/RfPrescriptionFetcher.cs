@@ -85,24 +85,28 @@ namespace FM.Core.Businesslogic.ReseptFormidler
                 {
                     if (response.AppRec == null || ((response.AppRec != null) && response.AppRec.Error.Count <= 0))
                     {
-                        // m96 is null when the MsgHead carries no M96; the dereference of
-                        // m96.Listeelement below then throws.
-                        M96 m96 = response.MsgHead?.FindSingleDocument<M96>();
+                        // m96 is null when the MsgHead carries no M96; the update of missing
+                        // items below is then skipped.
+                        M96 m96 = response.MsgHead?.FindSingleDocumentOrNone<M96>();
                         this.patientRepository.LogM95Time(patientId, timeOfMessageFromFm, true, true, m96?.Pasientreservasjon);
+                        patientHasReservations = m96?.Pasientreservasjon == true;
                         this.patientRepository.SetPatientPendingAction(patientId, PatientPendingActions.RfLookup, false);
 
                         // Local items requested by RefNr whose RfId is absent from the returned
                         // list are marked as no longer in the exchange.
-                        this.vibItemRepository.SetToNotInRfByKnownRefNrAndMissingRfId(
-                            patientId,
-                            signedM95Message.FindSingleDocument<M95>().RefNr,
-                            m96.Listeelement.Select(listElement => listElement.ReseptId));
+                        if (m96 != null)
+                        {
+                            this.vibItemRepository.SetToNotInRfByKnownRefNrAndMissingRfId(
+                                patientId,
+                                signedM95Message.FindSingleDocument<M95>().RefNr,
+                                m96.Listeelement.Select(listElement => listElement.ReseptId));
+                        }
                     }
                 }
             }
 
-            // patientHasReservations is never set above, so the locked-access flag here depends
-            // only on the blocked-user error code.
+            // The locked-access flag here depends on the reservation value from the M96 and on
+            // the blocked-user error code.
             this.ProcessErrorMessages(response, patientId, patientHasReservations);
 
             return result;
