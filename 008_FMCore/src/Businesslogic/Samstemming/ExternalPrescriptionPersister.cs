@@ -407,7 +407,7 @@ namespace FM.Core.Businesslogic.Samstemming
                     items[i].InternalId = incomingVibItem.Id;
                     if (existingVibItem != null)
                     {
-                        if (handleExistingItemLinking)
+                        if (handleExistingItemLinking || isChangineIncomingReceptKey)
                         {
                             // The chain head in the register list is found by the existing item's
                             // new prescription id, either directly or through its id history. It
@@ -779,15 +779,14 @@ namespace FM.Core.Businesslogic.Samstemming
 
                     // The register copy gets the stop separately unless it is the same record that
                     // was just updated. If it has no external id of its own, the persisted item's
-                    // id is used; this dereferences persistedItem, which may be null at this
-                    // point.
+                    // id is used when there is a persisted item.
                     if (inRfM25Prescription != null && inRfM25Prescription.Id != persistedItem?.Id)
                     {
                         inRfM25Prescription.TreatmentStop = treatmentStop;
                         inRfM25Prescription.AutomaticallyStopped = treatmentStop.IsStopped(clock, true);
                         inRfM25Prescription.ItemSource = presumedItemSource;
                         vibItemRepository.Update(inRfM25Prescription, VibItemUpdateFlags.None);
-                        var extId = (inRfM25Prescription.ExternalId ?? persistedItem.ExternalId);
+                        var extId = (inRfM25Prescription.ExternalId ?? persistedItem?.ExternalId);
                         if (extId != null)
                         {
                             vibItemRepository.UpdateExternalId(inRfM25Prescription.Id, extId);
