@@ -46,8 +46,7 @@ namespace FM.Core.Businesslogic.Samstemming
         /// </summary>
         public List<SamstemmingLibPair> Match(Guid patientId, List<SamstemmingItem> local, List<SamstemmingItem> external, bool isLibResponsible, bool hasPatientDischarge, bool isPllRegistered)
         {
-            // The patient info can be null. Every later use goes through a null-conditional,
-            // except the final ResetExternalIds check.
+            // The patient info can be null. Every later use goes through a null-conditional.
             var patientLimitedInfo = this.patientRepository.GetPatientLimitedInfoById(patientId);
             var lastKjLookup = patientLimitedInfo?.LastKjLookupTime;
             var lastM96Query = patientLimitedInfo?.LastM95Time;
@@ -315,9 +314,9 @@ namespace FM.Core.Businesslogic.Samstemming
                     // This is true whenever ReseptId is non-blank. The uniqueness call is only
                     // made for a blank id.
                     externalItem.ReseptIdLocallyKnown = !String.IsNullOrWhiteSpace(externalItem.ReseptId) || vibItemRepository.ValidateSingleReseptIdUniqueness(externalItem.ReseptId, true, true);
-                    // Here the converted local item is passed as the item to merge, not
-                    // externalItem. A new pair is made only when the head is not yet paired.
-                    if (!TryAddingToExistingMatchHistory(matchedElem ?? match.InternalId, match, result))
+                    // The external item is merged into an existing pair. A new pair is made only
+                    // when the head is not yet paired.
+                    if (!TryAddingToExistingMatchHistory(matchedElem ?? match.InternalId, externalItem, result))
                     {
                         var localExternalLibPair = new SamstemmingLibPair { Local = match, External = externalItem };
                         result.Add(localExternalLibPair);
@@ -535,8 +534,8 @@ namespace FM.Core.Businesslogic.Samstemming
 
             });
 
-            // Reads PllRegistered from the patient info without a null check.
-            if (libIdsChanged.Any() && !isLibResponsible && !patientLimitedInfo.PllRegistered)
+            // Missing patient info counts as not PLL-registered.
+            if (libIdsChanged.Any() && !isLibResponsible && !(patientLimitedInfo?.PllRegistered ?? false))
                 vibItemRepository.ResetExternalIds(libIdsChanged);
 
             PrepareExternalHistoryItems(result);
