@@ -586,7 +586,7 @@ namespace FM.Core.Businesslogic.Samstemming
             // differ, both are checked. History items are always included. This keeps one drug
             // from being counted twice against itself.
             IEnumerable<VibItemInfoBase> onlyLocal = items.Where(
-                    x => x.Local?.LocalLibItemInfo != null && (x.External == null || x.DrugsAreEqual()))
+                    x => x.Local?.LocalLibItemInfo != null)
                 .Select(x => x.Local.LocalLibItemInfo);
 
             IEnumerable<VibItemInfoBase> onlyExternal = items.Where(
