@@ -110,7 +110,7 @@ namespace FM.Core.Businesslogic.Samstemming
                     var samstemmingItem = new SamstemmingItem
                     {
                         LibId = Guid.Parse(x.Id),
-                        InternalId = externalVibItem?.VibItemId ?? SequentialGuid.NewGuid(),
+                        InternalId = GuidUtils.GetValueOrDefaultIfNullOrEmpty(externalVibItem?.VibItemId, SequentialGuid.NewGuid()),
                         ReseptId = x.ReseptId,
                         NewReseptId = externalVibItem?.NewReseptId,
                         Type = x.Type,
@@ -670,7 +670,7 @@ namespace FM.Core.Businesslogic.Samstemming
                             Reason = libItemInfo.VibItemTreatmentStopReason
                         }
                         : null,
-                Type = libItemInfo.Item.PrescriptionType,
+                Type = libItemInfo.Item?.PrescriptionType,
                 Bruk = libItemInfo.Bruk,
                 Atc = libItemInfo.AtcCode,
                 SortedStrength = libItemInfo.SortedStrength,
@@ -719,7 +719,7 @@ namespace FM.Core.Businesslogic.Samstemming
                 DischargeState = libItemInfo.Item?.DischargeState ?? DischargeState.NotDischarged,
                 EpjStatus = libItemInfo.Item?.EpjStatus ?? EpjStatus.NotDischarged,
                 IsStoppedRfNotRecalled = libItemInfo.NeedsPllHandlingForStopped,
-                RfIdHistoryInfo = libItemInfo.Item.RfIdHistoryInfo,
+                RfIdHistoryInfo = libItemInfo.Item?.RfIdHistoryInfo,
                 HasMismatchedDosing = libItemInfo.HasMismatchingDosing
             };
 
