@@ -485,7 +485,7 @@ namespace FM.Core.Businesslogic
                 QueueHasPendingM1WithSpecialAtc = queueHasPendingM1WithSpecialAtc > 0,
                 QueueHasM25Message = patientRepository.HasPatientLibChanged(queue.Id, false),
                 QueueHasPendingItemsForFullRfQueryAccessUserOnly = (messagesToSign > 0) && !(messagesToSign == (queueHasPendingM1sWithoutRefusjon + libs) + (queueHasPendingM1WithSpecialAtc + libsAtc)),
-                QueueHasPendingItemsNotCreatedByUser = items.All(x => x.RegisteredBy == userInformation.UserId),
+                QueueHasPendingItemsNotCreatedByUser = items.Any(x => x.RegisteredBy != userInformation.UserId),
                 QueueHasPendingM1WithDeliveryRequest = vibItemInfos.Any(x => x.Value.HasDeliveryRequest && (x.Value.VibItemState != VibItemStates.Draft || !draftPrescriptionsRequireApproval)),
                 QueueHasPendingM1WithBandasjistDeliveryRequest = vibItemInfos.Any(x =>
                 {
