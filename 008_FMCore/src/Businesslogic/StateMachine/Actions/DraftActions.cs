@@ -248,8 +248,8 @@ namespace FM.Core.Businesslogic.StateMachine.Actions
                 Item.CurrentDraftState = (DraftStates)0;
 
                 // If renewal of imported item - update the previous item
-                if (VibItemDraftStates.IsImportDraftToRenewal(Item.CurrentDraftState) &&
-                    !VibItemDraftStates.RequiresRecallOfPrevious(Item.CurrentDraftState, Item.PrescriptionType))
+                if (VibItemDraftStates.IsImportDraftToRenewal(previousDraftState) &&
+                    !VibItemDraftStates.RequiresRecallOfPrevious(previousDraftState, Item.PrescriptionType))
                 {
                     var previous = vibItemRepository.LoadVibItemById(Item.PreviousVibItemId, false, false);
                     if (previous != null)
