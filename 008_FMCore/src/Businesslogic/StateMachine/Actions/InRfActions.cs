@@ -68,7 +68,7 @@ namespace FM.Core.Businesslogic.StateMachine.Actions
 				CanAccept = checkUserPrivilege.CanApproveRejectSeponeringProposal(userInformation.User, userInformation.IsUserAuthenticated, serverConfiguration.LocalOrganizationIsDentist, Item, patient, requestedByUser, false);
 				// The user who proposed the discontinuation may always withdraw it, even without
 				// approval rights.
-				CanReject = CanAccept || requestedByUser.Id == userInformation.UserId;
+				CanReject = CanAccept || (requestedByUser?.Id != null && requestedByUser.Id == userInformation.UserId);
 			}
 			else if (Item.PrescriptionProperties.IsDraftRecall)
 			{
