@@ -426,9 +426,10 @@ namespace FM.Core.Businesslogic
                         if (listeelement?.Status?.V == ReseptStatus.UnderEkspedering.V && listeelement.Tilbakekalling != null)
                         {
                             // tolkningChanged is true only when NotRecalledInRF goes from false to
-                            // true, and update takes the same value here. It later forces a status
+                            // true, and update is raised with it here. It later forces a status
                             // rewrite for UnderEkspedering.
-                            update = tolkningChanged = !knownPrescription.NotRecalledInRF;
+                            tolkningChanged = !knownPrescription.NotRecalledInRF;
+                            update |= tolkningChanged;
                             knownPrescription.NotRecalledInRF = listeelement.Status != ReseptStatus.Tilbakekalt;
                         }
                         else
@@ -1102,7 +1103,10 @@ namespace FM.Core.Businesslogic
                     {
                         IVirkestoffPreparationItem virkestoffItem = item as IVirkestoffPreparationItem;
                         OppfVirkestoff oppfVirkestoff = this.virkestoffRepository.GetOppfVirkestoffById(virkestoffItem.VirkestoffId);
-                        virkestoffs.Add(oppfVirkestoff.Virkestoff);
+                        if (oppfVirkestoff?.Virkestoff != null)
+                        {
+                            virkestoffs.Add(oppfVirkestoff.Virkestoff);
+                        }
                     }
                 }
             }
