@@ -215,8 +215,8 @@ namespace FM.Core.Businesslogic.VibItems
                 if (localVibItem.CurrentState == VibItemStates.M1Pending || localVibItem.CurrentState == VibItemStates.M1Failed)
                 {
                     localVibItem.PrescriptionType = PrescriptionType.RegistrationOnly;
-                    localVibItem.CurrentState = VibItemStates.NotInRf; //Not using currentState property here to avoid the state machine trying to insert M90 etc.
                     recall |= localVibItem.CurrentState == VibItemStates.M1Failed;
+                    localVibItem.CurrentState = VibItemStates.NotInRf; //Not using currentState property here to avoid the state machine trying to insert M90 etc.
                 }
 
                 localVibItem.IsHeadOfHistoryChain = false;
@@ -270,7 +270,10 @@ namespace FM.Core.Businesslogic.VibItems
             remoteVibItem.UndoableVibItemId = remoteVibItem.PreviousVibItemId;
 
             //Transfer the delivery mode
-            remoteVibItem.PrescriptionProperties.DeliveryMode = localVibItem.PrescriptionProperties.DeliveryMode;
+            if (localVibItem != null)
+            {
+                remoteVibItem.PrescriptionProperties.DeliveryMode = localVibItem.PrescriptionProperties.DeliveryMode;
+            }
             vibItemRepository.Update(remoteVibItem, insertM5M8DocumentsIfMissing ? VibItemUpdateFlags.None : VibItemUpdateFlags.AllowUndo, false, false, false, true);
 
             RecallAndSetToDraftStateIfNeeded(localVibItem, remoteVibItem, false, recall, preventRecalls);
@@ -729,8 +732,8 @@ namespace FM.Core.Businesslogic.VibItems
                 remoteVibItem.PrescriptionType = PrescriptionType.ImportedPrescription;
             }
             remoteVibItem.PrescriptionCreateTime = clock.Now;
-            var isRecallable = VibItemStates.IsRecallable(localVibItem.CurrentState, localVibItem.ReseptStatus, localVibItem.NotRecalledInRF);
-            var canRecallLocalItem = checkUserPrivilege.CanRecallPrescriptionsByHealthCareProfessional(userInformation.User, userInformation.IsUserAuthenticated,
+            var isRecallable = localVibItem != null && VibItemStates.IsRecallable(localVibItem.CurrentState, localVibItem.ReseptStatus, localVibItem.NotRecalledInRF);
+            var canRecallLocalItem = localVibItem != null && checkUserPrivilege.CanRecallPrescriptionsByHealthCareProfessional(userInformation.User, userInformation.IsUserAuthenticated,
                  localVibItem.PrescriptionOwnerUserRole, localVibItem.Atc, localVibItem.HasRefusjon, localVibItem.RequiresDrugAuthorization,
                  patientRepository.GetPatientLimitedInfoById(localVibItem.PatientId), VibItemStates.IsDraftImport(localVibItem.CurrentState, localVibItem.CurrentDraftState, localVibItem.PrescriptionType));
             var canImportRemoteItem = checkUserPrivilege.CanImportPrescriptions(userInformation.User, serverConfiguration.LocalOrganizationIsDentist,
@@ -750,7 +753,10 @@ namespace FM.Core.Businesslogic.VibItems
             remoteVibItem.UndoableVibItemId = remoteVibItem.PreviousVibItemId;
 
             //Transfer the delivery mode
-            remoteVibItem.PrescriptionProperties.DeliveryMode = localVibItem.PrescriptionProperties.DeliveryMode;
+            if (localVibItem != null)
+            {
+                remoteVibItem.PrescriptionProperties.DeliveryMode = localVibItem.PrescriptionProperties.DeliveryMode;
+            }
             vibItemRepository.Update(remoteVibItem, insertM5M8DocumentsIfMissing ? VibItemUpdateFlags.None : VibItemUpdateFlags.AllowUndo, false, false, false, true);
 
             var recallInfo = RecallAndSetToDraftStateIfNeeded(localVibItem, remoteVibItem, false, true, preventRecalls);
