@@ -67,7 +67,7 @@ namespace FM.Core.Framework.DatabaseMigration.Code
       using (var cmd = new SqlCommand("select * from Documents where Type='HealthcareProfessional'", connection))
       {
         cmd.CommandTimeout = timeout;
-        var dr = cmd.ExecuteReader();
+        using (var dr = cmd.ExecuteReader())
         while (dr.Read())
         {
           // Column 0 is taken as the document id, which relies on the column order of select *.
