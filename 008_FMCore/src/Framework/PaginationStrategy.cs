@@ -39,17 +39,17 @@ namespace FM.Core.Framework
                 // Offset is the count of rows before the requested page: PageSize 20 and
                 // PageNumber 3 give 40. PageNumber 0 makes the uint subtraction wrap, so pages
                 // start at 1.
-                sqlParameters.Add(new SqlParameter(SqlConstants.PageOffset, (PageSize * (PageNumber - 1))));
+                sqlParameters.Add(new SqlParameter(SqlConstants.PageOffset, (long)(PageSize * (PageNumber - 1))));
                 // One past the last row of the page: PageSize 20 and PageNumber 3 give 61.
-                sqlParameters.Add(new SqlParameter(SqlConstants.PageLast, PageSize * PageNumber + 1));
-                sqlParameters.Add(new SqlParameter(SqlConstants.PageLength, (PageSize * (PageNumber - 1))));
-                sqlParameters.Add(new SqlParameter(SqlConstants.PageFetch, PageSize));
+                sqlParameters.Add(new SqlParameter(SqlConstants.PageLast, (long)(PageSize * PageNumber + 1)));
+                sqlParameters.Add(new SqlParameter(SqlConstants.PageLength, (long)(PageSize * (PageNumber - 1))));
+                sqlParameters.Add(new SqlParameter(SqlConstants.PageFetch, (int)PageSize));
             }
             else
             {
                 // Reusing the list for another page only refreshes the offset value; the other
                 // three parameters keep the values from the first call.
-                p.Value = (PageSize * (PageNumber - 1));
+                p.Value = (long)(PageSize * (PageNumber - 1));
             }
 
             if (SortExpressionSet)
