@@ -144,7 +144,13 @@ namespace FM.Core.Framework.ScheduleManager
                 }
                 catch 
                 {
-                    suspendCurrentThread.Suspend(10000);
+                    try
+                    {
+                        suspendCurrentThread.Suspend(10000);
+                    }
+                    catch (ThreadInterruptedException)
+                    {
+                    }
                 }
             }
         }
@@ -180,14 +186,14 @@ namespace FM.Core.Framework.ScheduleManager
         }
 
         /// <summary>
-        /// Past times clamp to 0, so an overdue run fires at once. The cast assumes the wait is
-        /// under about 24.8 days, the int.MaxValue milliseconds limit.
+        /// Past times clamp to 0, so an overdue run fires at once. Waits longer than about
+        /// 24.8 days clamp to int.MaxValue milliseconds, and the loop recomputes after waking.
         /// </summary>
         private int MillisecondsFromNow(DateTime time)
         {
             DateTime now = clock.Now;
             if (time < now) return 0;
-            return (int)(time - now).TotalMilliseconds;
+            return (int)Math.Min((time - now).TotalMilliseconds, int.MaxValue);
         }
     }
 }
