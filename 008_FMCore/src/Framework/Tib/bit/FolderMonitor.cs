@@ -115,7 +115,18 @@ namespace FM.Core.Framework.Tib.bit
                     Thread.Sleep(MilliSecToWaitUntilProcessingFile - milliSecondsSinceEntryCreated);
                 }
 
-                ProcessFile(fileEntry.FileName);
+                try
+                {
+                    ProcessFile(fileEntry.FileName);
+                }
+                catch (ThreadInterruptedException)
+                {
+                    throw;
+                }
+                catch (Exception e)
+                {
+                    log.TraceException(new FolderDroppingErrorProcessingFile(fileEntry.FileName, e));
+                }
                 log.Verbose(string.Format("FolderMonitor: dequeuing file {0}", fileEntry.FileName));
                 if (threadInErrorState)
                 {
