@@ -101,7 +101,14 @@ namespace FM.Core.Framework.Tib.bit
             // Only incoming interactions that expect an acknowledgement get a NACK.
             if (ExpectAck && context.IsIncoming)
             {
-                SendNack(message, context, typeOfError, e.Message);
+                try
+                {
+                    SendNack(message, context, typeOfError, e.Message);
+                }
+                catch (Exception nackEx)
+                {
+                    log.TraceException(new MessageProcessingFailed(context.Id, nackEx));
+                }
             }
 
 
