@@ -82,12 +82,24 @@ namespace FM.Core.Framework.Tib.dir
                     // Don't cause a busy loop if there are few or no pending messages
                     if (!didLoadMessages)
                     {
-                        Thread.Sleep(500);
+                        Pause(500);
                     }
                 }
                 // This short pause runs on every pass, so a full queue is rechecked about every 50
                 // ms.
-                Thread.Sleep(50);
+                Pause(50);
+            }
+        }
+
+        private static void Pause(int milliseconds)
+        {
+            try
+            {
+                Thread.Sleep(milliseconds);
+            }
+            catch (ThreadInterruptedException)
+            {
+                // Stop interrupts the loader after clearing isAlive, so the loop ends on its next check.
             }
         }
 
