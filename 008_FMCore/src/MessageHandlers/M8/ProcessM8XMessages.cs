@@ -217,6 +217,11 @@ namespace FM.Core.MessageHandlers.M8
 
                 isNew = true;
                 vibItem = GetVibItemFromM8XDelivery(head, utlevering, patientItem, fastlegeHPR, rekvirentPapir, paperPrescription, isPrescriberForPaperPrescriptionLocalUser, isM81);
+
+                if (patientItem == null)
+                {
+                    patientItem = patientRepository.GetPatientById(vibItem.PatientId, false);
+                }
             }
             else
             {
