@@ -150,13 +150,14 @@ namespace FM.Core.Repositories
 
                     if (arItemAr.Addresses != null && arItemAr.Addresses.Count > 0)
                     {
+                        dataContext.PhysicalAddressEntities.DeleteAllOnSubmit(arItemEntity.PhysicalAddressEntities.ToList());
                         // Only the first address of each known AddressType is stored, in the order
                         // AddressType.All lists them; addresses of any other type are dropped, as
                         // are those with a blank street.
                         foreach (var at in AddressType.All)
                         {
-                            // Existing address rows are not removed before these inserts, so each
-                            // refresh that reaches here adds a further set of rows for the entry.
+                            // Existing address rows are removed before these inserts, so each
+                            // refresh that reaches here replaces the rows for the entry.
                             var address = arItemAr.Addresses.FirstOrDefault(a => a.Type.V == at.V);
 
                             if (address != null && !string.IsNullOrWhiteSpace(address.StreetAddress))
@@ -179,8 +180,9 @@ namespace FM.Core.Repositories
 
                     if (arItemAr.ElectronicAddresses != null && arItemAr.ElectronicAddresses.Count > 0)
                     {
+                        dataContext.ElectronicAddressEntities.DeleteAllOnSubmit(arItemEntity.ElectronicAddressEntities.ToList());
                         // Same rule as for postal addresses: the first address per known type,
-                        // blanks skipped, rows only ever added.
+                        // blanks skipped, existing rows replaced.
                         foreach (var ea in ElectronicAddressType.All)
                         {
                             var address = arItemAr.ElectronicAddresses.FirstOrDefault(a => a.Type.V == ea.V);
@@ -225,7 +227,7 @@ namespace FM.Core.Repositories
                               && lastUsedItem.AdresseRegisterItemId == arEntity.Id
                               && !(arEntity.ItemType == (int) ArItemType.Department && arEntity.IsDetail == true)
                               && ((int)useCase != (int)ArItemUseCase.DialogMeldingReceiver
-                                   || (arEntity.ElectronicAddressEntities != null && arEntity.PhysicalAddressEntities != null))
+                                   || (arEntity.ElectronicAddressEntities.Any() && arEntity.PhysicalAddressEntities.Any()))
                         orderby lastUsedItem.LastUsed descending
                         select CreateArItem(arEntity);
 
