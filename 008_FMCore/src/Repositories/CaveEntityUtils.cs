@@ -73,17 +73,30 @@ namespace FM.Core.Repositories
                 if (handledCave != null)
                 {
                     // If not found we should create it
-                    if (existingHandledCaveWarnings.FirstOrDefault(e => e.Id == pllWarning.Id) == null)
+                    var existing = existingHandledCaveWarnings.FirstOrDefault(e => e.Id == pllWarning.Id);
+                    if (existing == null)
                     {
                         // New rows get the treatment passed in, not one taken from the mitigation,
                         // and start inactive.
                         missingHandledWarnings.Add(GetCaveHandledEntity(pllWarning, treatmentId, handledCave.GroupId, handledCave.Name));
                     }
+                    else
+                    {
+                        existing.IsMarkedAsHandled = pllWarning.HandledTime.HasValue;
+                        existing.Comment = pllWarning.Comment;
+                        existing.HandledTimestamp = pllWarning.HandledTime;
+                        existing.OrgHerId = pllWarning.PractitionerRole?.Organization?.Her;
+                        existing.OrgNr = pllWarning.PractitionerRole?.Organization?.OrgNr;
+                        existing.OrgDesc = pllWarning.PractitionerRole?.Organization?.Name;
+                        existing.HandledByFamilyNamePll = pllWarning.PractitionerRole?.Practitioner?.FamilyName;
+                        existing.HandledByGivenNamePll = pllWarning.PractitionerRole?.Practitioner?.GivenName;
+                        existing.HandledByHprIdPll = pllWarning.PractitionerRole?.Practitioner?.Hpr;
+                    }
                 }
             }
 
-            // Runs before the insert so new and existing rows are judged together; only rows
-            // marked active here change, others keep their IsActive.
+            // Runs before the insert so new and existing rows are judged together; the latest row
+            // per cave group is set active and the others inactive.
             SetIsActive(existingHandledCaveWarnings.Concat(missingHandledWarnings).GroupBy(a => a.TreatmentId));
             db.CaveHandledEntities.InsertAllOnSubmit(missingHandledWarnings);
         }
@@ -108,16 +121,16 @@ namespace FM.Core.Repositories
                     }
                 }
 
-                foreach (var caveHandled in handledByCaveGroup.Values)
+                foreach (var caveHandled in handledByTreatment)
                 {
-                    caveHandled.IsActive = true;
+                    caveHandled.IsActive = ReferenceEquals(handledByCaveGroup[caveHandled.CaveGroupId], caveHandled);
                 }
             }
         }
 
         /// <summary>
-        /// Unlike the grouped overload, this one also sets IsActive false on every row that is not
-        /// the latest in its cave group.
+        /// Like the grouped overload, this one also sets IsActive false on every row that is not
+        /// the latest in its cave group, but it does not split rows by treatment.
         /// </summary>
         private static void SetIsActive(IEnumerable<CaveHandledEntity> all)
         {
