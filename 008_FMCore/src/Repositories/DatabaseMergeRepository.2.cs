@@ -35,20 +35,20 @@ namespace FM.Core.Repositories
                 var connection = dataContext.Connection as SqlConnection;
                 // The CTE collects ReseptRfid values of secondary prescriptions whose treatment
                 // patient appears as a PrimaryPatientId in the mapping table. The outer query then
-                // joins secondary prescriptions to mapped secondary patients and keeps the rows
-                // whose ReseptRfid is in that set. Each row gives the secondary patient, the
+                // left-joins secondary prescriptions to the mapping and keeps the rows of unmapped
+                // secondary patients whose ReseptRfid is in that set. Each row gives the secondary patient, the
                 // prescription id and the primary patient.
                 var sqlCommand = new SqlCommand(
                     $@"WITH NotRef AS
                             (
-	                            SELECT p.ReseptRfid as ID FROM [{secondaryDatabase}].dbo.Prescriptions p
+	                            SELECT p.ReseptRfid as ID, tm.PrimaryPatientId FROM [{secondaryDatabase}].dbo.Prescriptions p
 	                            JOIN Treatments t ON p.TreatmentId = t.Id
 	                            JOIN TemporaryPatientMapping tm ON tm.PrimaryPatientId = t.PatientId
                             ) 
-                            SELECT t.PatientId, p.ReseptRfId, tm.PrimaryPatientId 
+                            SELECT t.PatientId, p.ReseptRfId, nr.PrimaryPatientId 
                             FROM [{secondaryDatabase}].dbo.Prescriptions p 
                               JOIN [{secondaryDatabase}].dbo.Treatments t ON p.TreatmentId = t.Id 
-                              JOIN TemporaryPatientMapping tm ON tm.SecondaryPatientId = t.PatientId 
+                              LEFT JOIN TemporaryPatientMapping tm ON tm.SecondaryPatientId = t.PatientId 
                               JOIN NotRef nr ON nr.ID = p.ReseptRfid 
                             WHERE tm.SecondaryPatientId IS NULL",
                     connection);
