@@ -387,8 +387,8 @@ namespace FM.Core.Repositories
         private Guid MergeOrganizationBranches(Guid secondaryOrganizationId, string secondaryDatabase, FmDataContextBase db)
         {
             var connection = db.Connection as SqlConnection;
-            // Stays Guid.Empty unless the starting organization itself needs a new row. If it
-            // already exists by ReshId, callers receive Guid.Empty as the organization id.
+            // Set to the main-database id of the starting organization, whether it gets a new row
+            // or already exists by ReshId. Stays Guid.Empty only if the branch is empty.
             var parentId = Guid.Empty;
 
             // Walks upward from the given organization to its root in the secondary database.
@@ -493,9 +493,16 @@ namespace FM.Core.Repositories
                         // node appears once.
                         newMappings.Add((Guid)row["Id"], newOrg);
                     }
-                    else if(!newMappings.ContainsKey((Guid)row["Id"]))
+                    else
                     {
-                        newMappings.Add((Guid)row["Id"], hierarchyMappings[row["ReshId"].ToString()].Item1);
+                        if (row["Id"].ToString() == secondaryOrganizationId.ToString())
+                        {
+                            parentId = hierarchyMappings[row["ReshId"].ToString()].Item1;
+                        }
+                        if (!newMappings.ContainsKey((Guid)row["Id"]))
+                        {
+                            newMappings.Add((Guid)row["Id"], hierarchyMappings[row["ReshId"].ToString()].Item1);
+                        }
                     }
                 }
 
