@@ -241,10 +241,16 @@ namespace FM.Core.Repositories
                                                       BEGIN 
                                                          CREATE INDEX tempMergeIdx ON [{secondaryDatabase}].dbo.PrescriptionVersions (DeliveryAgentId) INCLUDE (Id)
                                                       END");
-                    CopyTreatmentData(context, secondaryDatabase, mergeLogId);
-                    context.ExecuteCommand(
-                        $@"CREATE INDEX [IX_PrescriptionVersions_M5DocumentId] ON PrescriptionVersions (M5DocumentId,CreatedBy,Created) INCLUDE ([PrescriptionId],[TreamentStoppedActivelyByUser])");
-                    context.ExecuteCommand($@"CREATE INDEX [IX_PrescriptionVersions_IsActive] ON PrescriptionVersions (IsActive) INCLUDE (PrescriptionType,CurrentState,Created,PrescriptionId,CreatedBy)");
+                    try
+                    {
+                        CopyTreatmentData(context, secondaryDatabase, mergeLogId);
+                    }
+                    finally
+                    {
+                        context.ExecuteCommand(
+                            $@"CREATE INDEX [IX_PrescriptionVersions_M5DocumentId] ON PrescriptionVersions (M5DocumentId,CreatedBy,Created) INCLUDE ([PrescriptionId],[TreamentStoppedActivelyByUser])");
+                        context.ExecuteCommand($@"CREATE INDEX [IX_PrescriptionVersions_IsActive] ON PrescriptionVersions (IsActive) INCLUDE (PrescriptionType,CurrentState,Created,PrescriptionId,CreatedBy)");
+                    }
                     // The temporary index is removed only after the treatment copy succeeds. If
                     // the copy throws, it stays in the secondary database until the next run finds
                     // it in place.
@@ -322,7 +328,8 @@ namespace FM.Core.Repositories
                                         LEFT JOIN dbo.VibConfirmations vibConfMain ON vibConfMain.Id = vibConf.Id
                                     WHERE tmpPat.SecondaryPatientId = '{secondaryPatientId}' AND vibConfMain.Id IS NULL");
 
-                // Sources use the same existence test on the parent confirmation. Their parent
+                // Sources are copied only when their parent confirmation exists in the primary
+                // database and the source itself does not yet exist there. Their parent
                 // confirmation must be inserted by the previous statement, so the order of the two
                 // statements must stay.
                 db.ExecuteCommand(
@@ -331,8 +338,9 @@ namespace FM.Core.Repositories
                                     FROM [{secondaryDatabase}].dbo.VibConfirmationSources vibConfSource
                                             JOIN [{secondaryDatabase}].dbo.VibConfirmations vibConf ON vibConf.Id = vibConfSource.VibConfirmationId 
                                             JOIN TemporaryPatientMapping tmpPat ON tmpPat.SecondaryPatientId = vibConf.PatientId
-                                            LEFT JOIN dbo.VibConfirmations vibConfMain ON vibConfMain.Id = vibConf.Id 
-                                    WHERE tmpPat.SecondaryPatientId = '{secondaryPatientId}' AND vibConfMain.Id IS NULL");
+                                            JOIN dbo.VibConfirmations vibConfMain ON vibConfMain.Id = vibConf.Id 
+                                            LEFT JOIN dbo.VibConfirmationSources vibConfSourceMain ON vibConfSourceMain.Id = vibConfSource.Id 
+                                    WHERE tmpPat.SecondaryPatientId = '{secondaryPatientId}' AND vibConfSourceMain.Id IS NULL");
             }
             catch (Exception ex)
             {
