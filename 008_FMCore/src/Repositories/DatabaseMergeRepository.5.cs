@@ -136,6 +136,7 @@ namespace FM.Core.Repositories
             UpdateUserId(db, secondaryDatabase, "PrescriptionVersions", nameof(PrescriptionVersionEntity.LastEditedBy), nameof(PrescriptionVersionEntity.Id));
             UpdateUserId(db, secondaryDatabase, "PrescriptionVersions", nameof(PrescriptionVersionEntity.TreatmentStoppedByUserId), nameof(PrescriptionVersionEntity.Id));
             UpdateUserId(db, secondaryDatabase, "PrescriptionVersions", nameof(PrescriptionVersionEntity.RecallRequestedBy), nameof(PrescriptionVersionEntity.Id));
+            UpdateUserId(db, secondaryDatabase, "PrescriptionVersions", nameof(PrescriptionVersionEntity.ApprovedBy), nameof(PrescriptionVersionEntity.Id));
 
 
             SetColumnNullable(db.PrescriptionVersionEntities, nameof(PrescriptionVersionEntity.CreatedBy), false);
