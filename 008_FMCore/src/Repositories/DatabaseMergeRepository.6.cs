@@ -240,7 +240,7 @@ namespace FM.Core.Repositories
             table = @"JOIN [{0}].dbo.PrescriptionVersions v ON v.PrescriptionId = r.Id";
             CopyMappedPatientPrescriptionData(db.PrescriptionVersionEntities, string.Format(table, secondaryDatabase), "v", new[] { "CreatedBy", "DeliveryAgentId", "TreatmentStoppedByUserId", "RecallRequestedBy", "LastEditedBy", "ApprovedBy" }, secondaryDatabase, prescriptionId, false, "NOT EXISTS (SELECT TOP 1 * FROM dbo.PrescriptionVersions WHERE Id = v.Id)");
             // Versions are marked as merged before the delivery agent update. That update filters
-            // on v1.Id = prescriptionId, which compares a version Id with a prescription Id.
+            // on v1.PrescriptionId = prescriptionId, so it covers every version of the prescription.
             db.ExecuteCommand("UPDATE PrescriptionVersions SET IsMerged=1, MergeDate=GetDate() WHERE PrescriptionId = {0}", prescriptionId);
             db.ExecuteCommand(string.Format(@"UPDATE v2
                                         SET DeliveryAgentId = a2.Id
@@ -248,7 +248,7 @@ namespace FM.Core.Repositories
                                             JOIN [{0}].dbo.AdresseRegisterItems a1 ON v1.DeliveryAgentId = a1.Id
                                             JOIN AdresseRegisterItems a2 ON a2.HerId = a1.HerId
 	                                        JOIN PrescriptionVersions v2 ON v2.Id = v1.Id
-                                        WHERE v1.Id = {{0}}", secondaryDatabase), prescriptionId);
+                                        WHERE v1.PrescriptionId = {{0}}", secondaryDatabase), prescriptionId);
 
             table = @"JOIN [{0}].dbo.PrescriptionVersions v ON v.PrescriptionId = r.Id
                                     JOIN [{0}].dbo.PrescriptionFestConditions a ON a.PrescriptionVersionId = v.Id";
