@@ -70,7 +70,8 @@ namespace FM.Core.Repositories
 		public static IList<PrescriptionInfo> MergePrescriptionsForSingleTreatment(IList<PrescriptionInfo> primaryPrescriptions, IList<PrescriptionInfo> secondaryPrescriptions, IDictionary<Guid, IList<string>> primaryRfIds)
 		{
 			// Sorted by Created so the history chain keeps its order. Remove works through
-			// PrescriptionInfo.Equals (RF-id plus Created), not by reference.
+			// PrescriptionInfo.Equals (RF-id plus Created); a secondary copy equal to its primary
+			// non-iRp pair is removed by reference, so the primary copy stays.
 			var result = new List<PrescriptionInfo>(new List<PrescriptionInfo>(primaryPrescriptions.Concat(secondaryPrescriptions)).OrderBy(x => x.Created)).ToList();
 
 			if (primaryPrescriptions.Any())
@@ -118,10 +119,13 @@ namespace FM.Core.Repositories
 					if (secondaryPrescription.IsHeadOfHistoryChain && secondaryPrescriptions.Count > 1)
 					{
 						//legg til primaryPrescription og fjern secondaryPrescription
-						result.Remove(primaryPrescription);
-						// Replacing the slot keeps the secondary chain position, so the primary
-						// version takes its place in time order instead of its own.
-						result[result.IndexOf(secondaryPrescription)] = primaryPrescription;
+						if (result.Any(x => ReferenceEquals(x, secondaryPrescription)))
+						{
+							result.Remove(primaryPrescription);
+							// Replacing the slot keeps the secondary chain position, so the primary
+							// version takes its place in time order instead of its own.
+							result[result.IndexOf(secondaryPrescription)] = primaryPrescription;
+						}
 					}
 					else
 					{
@@ -133,7 +137,7 @@ namespace FM.Core.Repositories
 				
 				//Hvis begge er like fjerner vi den som finnes i secondaryDatabase
 				else
-					result.Remove(secondaryPrescription);
+					result.RemoveAll(x => ReferenceEquals(x, secondaryPrescription));
 			}
 
 			return result;
@@ -251,7 +255,7 @@ namespace FM.Core.Repositories
                             FROM [{2}].dbo.Patients p 
                                 LEFT OUTER JOIN TemporaryPatientMapping tmpPat ON tmpPat.SecondaryPatientId = p.Id 
                                 {4} 
-                            WHERE tmpPat.SecondaryPatientId IS NULL OR tmpPat.PrimaryPatientId IS NULL
+                            WHERE (tmpPat.SecondaryPatientId IS NULL OR tmpPat.PrimaryPatientId IS NULL)
                               {5}", columns, prefixedColumns, EscapeDatabaseName(secondaryDatabase), tableName, joins, where, distinctString));
 			}
 
