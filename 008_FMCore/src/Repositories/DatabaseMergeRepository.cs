@@ -71,13 +71,20 @@ namespace FM.Core.Repositories
                 // GetSchemaVersions can fail for reasons other than the secondary database, such
                 // as a primary lookup by First finding no row. If the raw cross-database query
                 // still finds a schema version, the database counts as readable.
-                if (!string.IsNullOrEmpty(GetValueSystemConfigurationSql(databaseName, SchemaversionKey)))
+                try
                 {
-                    return new SimpleResultInfo()
+                    if (!string.IsNullOrEmpty(GetValueSystemConfigurationSql(databaseName, SchemaversionKey)))
                     {
-                        Success = true,
-                        Info = i18N.DbMergeSecondaryDatabaseIsReadable
-                    };
+                        return new SimpleResultInfo()
+                        {
+                            Success = true,
+                            Info = i18N.DbMergeSecondaryDatabaseIsReadable
+                        };
+                    }
+                }
+                catch (Exception)
+                {
+                    // The raw query failing as well means the database is not readable.
                 }
 
                 return new SimpleResultInfo
