@@ -75,7 +75,7 @@ namespace FM.Core.Repositories
             {
                 try
                 {
-                    command.ExecuteReader();
+                    command.ExecuteReader().Dispose();
                 }
                 catch
                 {
