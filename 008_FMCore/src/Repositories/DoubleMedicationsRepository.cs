@@ -103,8 +103,8 @@ namespace FM.Core.Repositories
             {
                 var pair = db.DoubleMedicationsHandledEntities.FirstOrDefault(
                     x => x.IsActive &&
-                        ((x.Treatment1Id == item.TreatmentA.Id || x.Treatment1Id == item.TreatmentA.ExternalId) && (x.Treatment2Id == item.TreatmentB.Id || x.Treatment2Id == item.TreatmentB.ExternalId) ||
-                         (x.Treatment1Id == item.TreatmentB.Id || x.Treatment1Id == item.TreatmentB.ExternalId) && (x.Treatment2Id == item.TreatmentA.Id || x.Treatment2Id == item.TreatmentA.ExternalId)));
+                        ((x.Treatment1Id == item.TreatmentA.Id || x.Treatment1Id == item.TreatmentA.ExternalId) && (x.Treatment2Id == item.TreatmentB.Id || x.Treatment2Id == item.TreatmentB.ExternalId || x.ExternalId == item.TreatmentB.Id) ||
+                         (x.Treatment1Id == item.TreatmentB.Id || x.Treatment1Id == item.TreatmentB.ExternalId) && (x.Treatment2Id == item.TreatmentA.Id || x.Treatment2Id == item.TreatmentA.ExternalId || x.ExternalId == item.TreatmentA.Id)));
 
                 if (pair != null)
                 {
@@ -175,8 +175,8 @@ namespace FM.Core.Repositories
                 // fetch the user only once.
                 var previousUserIdTries = Guid.Empty;
                 result = new List<LocalMitigation>();
-                // Declared outside the loop: a row whose user is not found, or has no stored HPR
-                // number, reuses the previous row's practitioner.
+                // Declared outside the loop so consecutive rows by the same user reuse the
+                // practitioner.
                 Practitioner practitioner = null;
                 foreach (var activeWarning in warnings.Where(i => i.IsActive))
                 {
@@ -191,12 +191,20 @@ namespace FM.Core.Repositories
                                 practitioner = new Practitioner(user.GivenName, user.FamilyName,
                                     user.HprId, user.HerIdent?.Id);
                             }
+                            else
+                                practitioner = null;
                         }
                     }
                     else if (!string.IsNullOrWhiteSpace(activeWarning.HandledByHprIdPll))
                     {
                         practitioner = new Practitioner(activeWarning.HandledByGivenNamePll, activeWarning.HandledByFamilyNamePll,
                             activeWarning.HandledByHprIdPll);
+                        previousUserIdTries = Guid.Empty;
+                    }
+                    else
+                    {
+                        practitioner = null;
+                        previousUserIdTries = Guid.Empty;
                     }
 
                     if (practitioner != null)
@@ -222,6 +230,7 @@ namespace FM.Core.Repositories
                                             activeWarning.OrgNr)
                                     ), PrescriptionQuestionTypes.DoubleMedicationComment, 
                                     warningTreatments, warnings.Where(i=> !i.IsActive 
+                                                                          && i.Treatment1Id == activeWarning.Treatment1Id 
                                                                           && i.Treatment2Id == activeWarning.Treatment2Id 
                                                                           && i.ExternalId == activeWarning.ExternalId)
                                     .Select(i => i.Id), !activeWarning.Treatment2Id.HasValue));
