@@ -124,10 +124,14 @@ namespace FM.Core.Repositories
                 else
                 {
                     // An existing application whose document row has vanished gets a new
-                    // DocumentEntity object, but only the insert branch calls InsertOnSubmit. Such
-                    // a rebuilt row is therefore not added to the table.
-                    document = dataContext.DocumentEntities.FirstOrDefault(x => x.Id == documentId)
-                                   ?? new DocumentEntity { Id = documentId, Type = "M2" };
+                    // DocumentEntity object, which is queued for insert here because the insert
+                    // branch below only covers new applications.
+                    document = dataContext.DocumentEntities.FirstOrDefault(x => x.Id == documentId);
+                    if (document == null)
+                    {
+                        document = new DocumentEntity { Id = documentId, Type = "M2" };
+                        dataContext.DocumentEntities.InsertOnSubmit(document);
+                    }
                 }
 
                 helfoApplicationEntity.PatientId = patientId;
