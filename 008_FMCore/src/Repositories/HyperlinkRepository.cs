@@ -29,7 +29,7 @@ namespace FM.Core.Repositories
 					Name = x.Name,
     				Url = x.Url,
 					Order = hyperlinks.IndexOf(x),
-					OrganizationHierarchyId = x.OrganizationHierarchyId
+					OrganizationHierarchyId = organizationHierarchyId
 				});
 
 				//Delete all from database for this organizationHierarchyId
