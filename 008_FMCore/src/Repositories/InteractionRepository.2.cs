@@ -160,17 +160,15 @@ namespace FM.Core.Repositories
                     x => x.Item4.InteractionsUnknown = x.Item4.InteractionsUnknown || x.Item2 == interactionUnknown.Atc);
             }
 
-            foreach (var medication in medications)
+            for (var i = 0; i < medications.Count; i++)
             {
+                var medication = medications[i];
                 if (medication.MedicationType == InteractionMedication.InteractionMedicationType.Preparation)
                 {
                     if (CheckUnknownPreparationItems(medication))
                     {
-                        // The result is found by treatment id, so when several preparations share
-                        // one treatment id (or none), only the first matching result is flagged.
-                        var result =
-                            interactionCheckResults.FirstOrDefault(
-                                x => x.Item3 == medication.TreatmentId);
+                        // The result is found by position, since results follow the input order.
+                        var result = interactionCheckResults[i];
 
                         if (result != null)
                         {
