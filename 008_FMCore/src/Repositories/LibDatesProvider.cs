@@ -18,6 +18,7 @@ namespace FM.Core.Repositories
             CompiledQuery.Compile((FmDataContextBase db, Guid patientId) =>
                                   (from i in db.PrescriptionImportEntities
                                    where i.PatientId == patientId
+                                   orderby i.CreatedTime descending
                                    select (DateTime?)i.CreatedTime)
                                       .FirstOrDefault());
 
