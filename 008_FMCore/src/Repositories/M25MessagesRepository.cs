@@ -31,11 +31,11 @@ namespace FM.Core.Repositories
         /// </summary>
         private static readonly object cacheLock = new object();
         /// <summary>
-        /// The cache key is only the message type, not the patient, so a date loaded for one
-        /// patient is returned for every other patient until a registration of that type removes
-        /// the entry.
+        /// The cache key is the message type; messageDatePatientCache records which patient each
+        /// entry was loaded for, and an entry is returned only for that patient.
         /// </summary>
         private readonly IDictionary<M25MessageType, DateTime?> messageDateCache = new Dictionary<M25MessageType, DateTime?>();
+        private readonly IDictionary<M25MessageType, Guid> messageDatePatientCache = new Dictionary<M25MessageType, Guid>();
 
         public M25MessagesRepository(IDataContextProvider dataContextProvider, IClock clock, IDocumentRepository documentRepository)
         {
@@ -444,8 +444,7 @@ namespace FM.Core.Repositories
         }
 
         /// <summary>
-        /// Each date goes through the shared cache, so values may come from another patient; see
-        /// the note on messageDateCache.
+        /// Each date goes through the cache; see the note on messageDateCache.
         /// </summary>
         public M25DatesInfo GetLastReceivedM25Dates(Guid patientId)
         {
@@ -559,7 +558,7 @@ namespace FM.Core.Repositories
         public M25Item GetLatestM25MessageForPatient(Guid patientId, bool consideredProcessMessages, bool findM252)
         {
             FmDataContext dataContext = dataContextProvider.GetNewDataContext();
-            // When findM252 is true only M252 rows match, despite callers that expect M253. When
+            // When findM252 is true only M252 rows match. When
             // it is false, both M251 and M252 match. Non-original copies count only when
             // consideredProcessMessages is set.
             M25MessageEntity m25 = (from message in dataContext.M25MessageEntities
@@ -581,7 +580,7 @@ namespace FM.Core.Repositories
             if (patientId.HasValue)
             {
                 M25Item item = GetM251(patientId.Value);
-                if (item != null)
+                if (item != null && item.M25Message != null)
                 {
                     // The explicit conversion from XElement requires the stored XML to be present;
                     // GetM251 can return an item whose message is null.
@@ -684,7 +683,7 @@ namespace FM.Core.Repositories
         public Guid? FindLibIdFromLastM251(Guid patientId, string libIdString)
         {
             M25Item item = GetM251(patientId);
-            if (item != null)
+            if (item != null && item.M25Message != null)
             {
                 var message = (MsgHead) item.M25Message;
                 LegemidlerIBruk legemidlerIBruk = message.ExistsSingleDocumentOfType<LegemidlerIBruk>() ? message.FindSingleDocument<LegemidlerIBruk>() : null;
@@ -702,8 +701,7 @@ namespace FM.Core.Repositories
 
         public Guid? FindLibIdFromLastM252(Guid patientId, string libIdString)
         {
-            // findM252 is true, so the newest M252 is fetched and an M253 never matches in the
-            // next method.
+            // findM252 is true, so the newest M252 is fetched.
             M25Item item = GetLatestM25MessageForPatient(patientId, false, true);
             if (item != null)
             {
@@ -724,9 +722,13 @@ namespace FM.Core.Repositories
         
         public Guid? FindLibIdFromLastM253(Guid patientId, string libIdString)
         {
-            // The same query returns only M252 rows, so the type check below never passes for
-            // M253.
-            M25Item item = GetLatestM25MessageForPatient(patientId, false, true);
+            // The newest original M253 with a stored document is fetched.
+            FmDataContext dataContext = dataContextProvider.GetNewDataContext();
+            M25MessageEntity m25 = (from x in dataContext.M25MessageEntities
+                                    orderby x.Timestamp descending
+                                    where x.PatientId == patientId && x.DocumentId != null && x.IsOriginal && x.Type == (int)M25MessageType.M253
+                                    select x).FirstOrDefault();
+            M25Item item = m25 != null ? M25FromEntity(m25, GetM25MessageDocument(m25)) : null;
             if (item != null)
             {
                 var message = (MsgHead)item.M25Message;
@@ -752,7 +754,8 @@ namespace FM.Core.Repositories
             DateTime? result;
             lock (cacheLock)
             {
-                if (messageDateCache.TryGetValue(type, out result))
+                Guid cachedPatientId;
+                if (messageDateCache.TryGetValue(type, out result) && messageDatePatientCache.TryGetValue(type, out cachedPatientId) && cachedPatientId == patientId)
                 {
                     return result;
                 }
@@ -773,6 +776,7 @@ namespace FM.Core.Repositories
                 // Null results are cached too, so a missing date is not queried again until the
                 // entry is removed.
                 messageDateCache[type] = result;
+                messageDatePatientCache[type] = patientId;
             }
 
             return result;
@@ -825,8 +829,9 @@ namespace FM.Core.Repositories
                                  from item in m25.M25MessageItemEntities
                                  where m25.Id == item.M25MessageId
                                  select new { TimeStamp = m25.Timestamp, Guid = item.ItemId }).ToList();
-                    // First() throws when the registered M251 has no item rows.
-                    return new Tuple<DateTime?, List<Guid>>(libIds.First().TimeStamp, libIds.Select(x=>x.Guid).ToList());
+                    // The timestamp comes from the registered M251 itself, so it is set even when
+                    // the message has no item rows.
+                    return new Tuple<DateTime?, List<Guid>>(libRegistrered.FirstOrDefault()?.TimeStamp, libIds.Select(x=>x.Guid).ToList());
                 }
                 else
                 {
