@@ -53,11 +53,13 @@ namespace FM.Core.Repositories
 
 				institution.MaxLengthOfM95Period = configuration.MaxLengthOfM95Period;
 
-				// Delete and insert go out in one SubmitChanges, so the stored items are replaced
-				// by exactly the given set.
+				// The deletes are submitted before the inserts, so items that keep their Ids can be
+				// inserted again; both submits run in the service call's transaction, so the stored
+				// items are replaced by exactly the given set.
 				context.M95PeriodsConfigurationEntities.DeleteAllOnSubmit(
 					context.M95PeriodsConfigurationEntities.Where(
 						x => x.InstitutionId == configuration.InstitutionId));
+				context.SubmitChanges();
 
 				// Only the item whose Id matches DefaultPeriod is flagged. A default that is not
 				// among the items leaves no default stored.
