@@ -124,7 +124,7 @@ namespace FM.Core.Repositories
             // Ids are compared in lower case because Guid.ToString() gives lower-case hex while
             // the incoming ids may be upper case; a null idsFromM96 throws here.
             var lowerCaseIdsFromM96 = idsFromM96.Select(x => x.ToLower()).ToList();
-            foreach (var vibItem in prescriptions)
+            foreach (var vibItem in prescriptions ?? Enumerable.Empty<VibItem>())
             {
                 Guid documentId;
                 // An RfId that is not a Guid cannot key a document, so the item is only traced and
