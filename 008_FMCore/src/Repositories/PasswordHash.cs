@@ -93,7 +93,11 @@ namespace FM.Core.Repositories
             Array.Copy(password, passwordWithSalt, password.Length);
             Array.Copy(salt, 0, passwordWithSalt, password.Length, SaltLength);
 
-            byte[] hash = HashProvider.ComputeHash(passwordWithSalt);
+            byte[] hash;
+            lock (HashProvider)
+            {
+                hash = HashProvider.ComputeHash(passwordWithSalt);
+            }
 
             byte[] hashWithSalt = new byte[hash.Length + SaltLength];
             Array.Copy(hash, hashWithSalt, hash.Length);
