@@ -135,7 +135,7 @@ namespace FM.Core.Repositories
                     // previous list, so all terms after the first must appear in some name.
                     patientList = patientList.SelectMany(patient => patient.PatientIdentEntities, (patient, ident) => new { patient, ident })
                         .Where(x => x.patient.GivenName.Trim().ToUpper().Contains(term) ||
-                               x.patient.MiddleName.Trim().ToUpper().Contains(term) ||
+                               (x.patient.MiddleName ?? string.Empty).Trim().ToUpper().Contains(term) ||
                                x.patient.FamilyName.Trim().ToUpper().Contains(term))
                         .Select(x => x.patient)
                         .Distinct().ToList();
