@@ -492,9 +492,9 @@ namespace FM.Core.Repositories
 
         private bool IsSqlServerRunningOnThisMachine(SqlCommand cmd)
         {
-            cmd.CommandText = "SELECT HOST_NAME()";
-            // Compares the host name of the client connection with this machine's name; a null
-            // result would throw here.
+            cmd.CommandText = "SELECT CAST(SERVERPROPERTY('MachineName') AS nvarchar(128))";
+            // Compares the machine name of the SQL Server instance with this machine's name; a
+            // null result would throw here.
             string result = ((string)cmd.ExecuteScalar()).ToUpper();
             string machineName = this.resolveHostName.ComputerName.ToUpper();
 
