@@ -30,13 +30,16 @@ namespace FM.Core.Repositories
         }
 
         /// <summary>
-        /// Clears without taking cacheLock, so it can run while GetValueFromCache is reading or
+        /// Clears under cacheLock, so it cannot run while GetValueFromCache is reading or
         /// filling the same dictionary.
         /// </summary>
         public void ClearConfigurationCache()
         {
-            akConfigurationCache.Clear();
-            AllConfiguredAkItems = null;
+            lock (cacheLock)
+            {
+                akConfigurationCache.Clear();
+                AllConfiguredAkItems = null;
+            }
         }
 
         private bool GetValueFromCache(string id, int type)
