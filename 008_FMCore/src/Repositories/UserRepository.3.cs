@@ -213,7 +213,7 @@ namespace FM.Core.Repositories
                 return string.Empty;
             }
 
-            return GetUserFullName(userInfo.HealthcareProfessional.GetTypedObjectData<HealthcareProfessional>(), userInfo.UserName);
+            return GetUserFullName(userInfo.HealthcareProfessional?.GetTypedObjectData<HealthcareProfessional>(), userInfo.UserName);
         }
 
         public User GetUserByHprIdTrimLeadingZeros(string userHprId)
