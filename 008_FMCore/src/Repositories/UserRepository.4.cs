@@ -32,6 +32,7 @@ namespace FM.Core.Repositories
 					context.UserCertificateEntities.InsertOnSubmit(userCertificate);
 				}
 
+				var previousUserId = userCertificate.UserId;
 				userCertificate.UserId = userId;
 				userCertificate.Thumbprint = thumbprint;
 				userCertificate.SubjectName = subjectName;
@@ -41,7 +42,11 @@ namespace FM.Core.Repositories
 				// The cache is only touched after the submit succeeds. If SubmitChanges throws,
 				// the cached user and the cache version are left unchanged.
 				context.SubmitChanges();
-				this.userCache.Remove(userCertificate.Id);
+				this.userCache.Remove(userId);
+				if (previousUserId != userId)
+				{
+					this.userCache.Remove(previousUserId);
+				}
 				this.cacheVersionRepository.UpdateUserCacheVersion();
 			}
 		}
