@@ -272,8 +272,8 @@ namespace FM.Core.Repositories
         {
             // The role join and the filter run in the database. Convert runs on each result row,
             // and the ordering by FullName happens in memory after ToList.
-            return dataContextProvider.GetNewDataContext().UserEntities.SelectMany(u => u.UserRoleEntities, (user, userRole) => new { user, userRole })
-                .Where(h => role.Contains(h.userRole.Role) && h.user.IsEnabled).Select(h => Convert(h.user)).ToList()
+            return dataContextProvider.GetNewDataContext().UserEntities
+                .Where(u => u.IsEnabled && u.UserRoleEntities.Any(r => role.Contains(r.Role))).Select(u => Convert(u)).ToList()
                 .OrderBy(u => u.FullName);
         }
 
