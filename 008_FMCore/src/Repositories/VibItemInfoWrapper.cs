@@ -421,11 +421,11 @@ namespace FM.Core.Repositories
 
                 var hasPllItem = vibItem.RfIdHistoryInfo != null && vibItem.RfIdHistoryInfo.HasPllItem;
 
-                // This replaces every earlier import decision, including the privilege checks
+                // This narrows every earlier import decision, including the privilege checks
                 // above. Items discarded as rejected proposals are never importable; dentist
                 // assistants also need an active FEST entry (or draft rights) and an item that is
                 // not from a paper M8.
-                canImportToVib = (!vibItem.IsDiscarded
+                canImportToVib = canImportToVib && (!vibItem.IsDiscarded
                                   || vibItem.DeletionInfo == null
                                   || vibItem.DeletionInfo.DeletedForReason != VibItemDeletionReasonExtension.RejectedProposal.V)
                                  && (ItemSource.FromM25(vibItem.ItemSource) || hasPllItem
