@@ -59,10 +59,10 @@ namespace FM.Core.Repositories
                                 newVersion.InVib = false;
                                 dataContext.PrescriptionVersionEntities.InsertOnSubmit(newVersion);
 
-                                // The old version is deactivated, but it still carries the
-                                // ItemSource and the prescription's MultidoseReseptType that are
-                                // set further down. These changes are on tracked entities, so
-                                // SubmitChanges writes them too.
+                                // The old version is deactivated. The ItemSource set further down
+                                // goes on the new version, and the prescription's
+                                // MultidoseReseptType may be set too. These changes are on tracked
+                                // entities, so SubmitChanges writes them too.
                                 activeVersion.version.IsActive = false;
 
                                 // Strengths belong to a single version, so they are copied with
@@ -109,7 +109,7 @@ namespace FM.Core.Repositories
                                 {
                                     if (activeVersion.ExternalId.Value != Guid.Empty)
                                     {
-                                        activeVersion.version.ItemSource = forKjLookup ? ItemSource.M25FromKj.V : ItemSource.M25FromRf.V;
+                                        newVersion.ItemSource = forKjLookup ? ItemSource.M25FromKj.V : ItemSource.M25FromRf.V;
                                         if (activeVersion.prescription.MultidoseReseptType == null)
                                         {
                                             // If neither condition holds, the value stays as it
