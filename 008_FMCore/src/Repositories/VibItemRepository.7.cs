@@ -92,10 +92,10 @@ namespace FM.Core.Repositories
                 //Here we need create new prescription from RF instead of old which was "Deleted for empty lib"
                 if (!isDeletedOrDiscardedVibItem && libVibItem.PrescriptionType.V == PrescriptionType.ImportedPrescription.V)
                 {
-                    // The query looks for an EmptyLib deletion, but the test below needs
-                    // EmptyLibAndReImported. Both have to hold for the branch to run.
+                    // The query looks for an EmptyLibAndReImported deletion, which the test below
+                    // also needs for the branch to run.
                     var deletedRenewal = context.PrescriptionEntities.Where(p => p.ReseptRfId == libVibItem.RfId && libVibItem.Id != p.Id &&
-                                                                                 p.IsDeleted.GetValueOrDefault(false) && p.DeletedForReason == Common.DataModel.CodingSystems.VibItemDeletionReasonExtension.EmptyLib.V).FirstOrDefault();
+                                                                                 p.IsDeleted.GetValueOrDefault(false) && p.DeletedForReason == Common.DataModel.CodingSystems.VibItemDeletionReasonExtension.EmptyLibAndReImported.V).FirstOrDefault();
 
                     if (deletedRenewal != null && deletedRenewal.IsDeleted.GetValueOrDefault(false) && deletedRenewal.DeletedForReason == Common.DataModel.CodingSystems.VibItemDeletionReasonExtension.EmptyLibAndReImported.V)
                     {
@@ -461,9 +461,9 @@ namespace FM.Core.Repositories
                 {
                     Guid undoableVibItemId = libVibItem.UndoableVibItemId.Value;
                     var undoableVibItemToCheck = LoadVibItemById(undoableVibItemId, false, false, false);
-                    // This dereferences the loaded item before the null check below, so a missing
-                    // item throws at this point.
-                    isPreviosVersionUndone = undoableVibItemToCheck.ReplacedByLinking;
+                    // A missing item leaves the flag false, and the null check below skips the
+                    // link handling.
+                    isPreviosVersionUndone = undoableVibItemToCheck?.ReplacedByLinking ?? false;
 
                     if (undoableVibItemToCheck != null)
                     {
