@@ -64,7 +64,7 @@ namespace FM.Core.Repositories
                 m25.LastM253Date,
                 false,
                 HasOtherHeadTreatment(dataContext, VibItemRepository.clock, queryResult.Item6, queryResult.Item1, prescriptionVersionEntity),
-                GetHistoryRfIdsForVibItem(dataContext, queryResult.Item6.Id));
+                GetHistoryRfIdsForVibItem(dataContext, queryResult.Item6?.Id ?? System.Guid.Empty));
 
             // A Lib item with no comment on the loaded data gets the latest stored comment for the
             // prescription instead.
