@@ -188,8 +188,8 @@ namespace FM.Core.Tib.AppRec
                                                                   Id = id.Id,
                                                                   Type = new CS
                                                                          {
-                                                                             V = id.TypeId.V,
-                                                                             DN = id.TypeId.DN
+                                                                             V = id.TypeId?.V ?? "",
+                                                                             DN = id.TypeId?.DN ?? ""
                                                                          }
                                                               };
                                                    }).ToList();
@@ -205,8 +205,8 @@ namespace FM.Core.Tib.AppRec
                         Id = ident == null ? "" : ident.Id,
                         TypeId = new CS
                         {
-                            V = ident == null ? "" : ident.TypeId.V,
-                            DN = ident == null ? "" : ident.TypeId.DN
+                            V = ident?.TypeId?.V ?? "",
+                            DN = ident?.TypeId?.DN ?? ""
                         },
                         AdditionalId = additionalIds.Any() ? additionalIds : null
                     }
