@@ -80,9 +80,13 @@ namespace FM.Core.Tib.Hl7
             string oldPath = Path.Combine(pendingFolder, fileName);
             string newPath = Path.Combine(folder, fileName);
 
-            // A missing copy is skipped; if the target file already exists, File.Move throws.
+            // A missing copy is skipped; an existing file of the same name in the target folder is replaced.
             if (File.Exists(oldPath))
             {
+                if (File.Exists(newPath))
+                {
+                    File.Delete(newPath);
+                }
                 File.Move(oldPath, newPath);
             }
         }
