@@ -68,7 +68,8 @@ namespace FM.Core.Utilities
                     catch (InvalidDataException)
                     {
                         // Retries from byte zero for payloads with no header; anything the first
-                        // attempt already wrote to the output stays there.
+                        // attempt already wrote to the output is discarded.
+                        output.SetLength(0);
                         input.Position = 0;
                         using (var streamNoHeader = new DeflateStream(input, CompressionMode.Decompress))
                         {
