@@ -85,9 +85,9 @@ namespace FM.Core.Utilities
                 else if (responsibleDoctorId.HasValue)
                 {
                     var user = userRepository.GetUserByUserId(responsibleDoctorId.Value);
-                    // Throws if the responsible doctor id matches no user, since the result is not
-                    // checked for null.
-                    prescriberOnPrescription = new Forskriver { BrukerNavn = user.UserName, FullNavn = user.FullName, Hpr = user.HprId };
+                    // Stays null if the responsible doctor id matches no user.
+                    if (user != null)
+                        prescriberOnPrescription = new Forskriver { BrukerNavn = user.UserName, FullNavn = user.FullName, Hpr = user.HprId };
                 }
             }
             else if (prescriptionType == CodingSystems.PrescriptionType.ElectronicOrPrintoutPrescription.V
