@@ -89,14 +89,14 @@ namespace FM.Core.AppServer.ScheduledTasks
             {
                 using (var cmd = new SqlCommand("IndexOptimize", connection) { CommandType = CommandType.StoredProcedure })
                 {
-                    cmd.CommandTimeout = 3600; // one hour
+                    cmd.CommandTimeout = 0; // no client limit; @TimeLimit bounds the run
 
                     cmd.Parameters.Add(new SqlParameter("@Databases", databaseName));
                     cmd.Parameters.Add(new SqlParameter("@FillFactor", fillFactor));
                     cmd.Parameters.Add(new SqlParameter("@UpdateStatistics", "ALL"));
                     cmd.Parameters.Add(new SqlParameter("@OnlyModifiedStatistics", "Y"));
-                    // The value is in seconds: 60 * 60 * 30 = 108000, i.e. 30 hours, far above the
-                    // one-hour command timeout.
+                    // The value is in seconds: 60 * 60 * 30 = 108000, i.e. 30 hours; the client
+                    // command has no timeout of its own.
                     cmd.Parameters.Add(new SqlParameter("@TimeLimit", 60 * 60 * 30));
                     cmd.Parameters.Add(new SqlParameter("@LogToTable", "Y"));
                     cmd.Parameters.Add(new SqlParameter("@Indexes", indexes));
