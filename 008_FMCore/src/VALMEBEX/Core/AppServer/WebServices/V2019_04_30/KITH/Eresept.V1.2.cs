@@ -35,9 +35,9 @@ namespace FM.Core.AppServer.WebServices.V2019_04_30.KITH {
       set
       {
         this.vCompatible = value;
-        // The setter keeps V in step by writing the Uri's OriginalString. Assigning null throws on
-        // this line, after the cache has already been set to null.
-        this.V = value.OriginalString;
+        // The setter keeps V in step by writing the Uri's OriginalString. Assigning null clears
+        // V as well.
+        this.V = value == null ? null : value.OriginalString;
       }
     }
     
