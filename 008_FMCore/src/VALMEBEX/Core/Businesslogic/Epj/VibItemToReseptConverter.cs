@@ -353,18 +353,18 @@ namespace FM.Core.Businesslogic.Epj
 
                     if (!string.IsNullOrWhiteSpace(lib.ReasonForIgnoringCaveWarning))
                     {
-                        // CaveVarsel is only set in the block above; when no cave ids were found
-                        // it is still null here.
+                        // When no cave ids were found, CaveVarsel is created here to hold the reason.
+                        result.CaveVarsel = result.CaveVarsel ?? new CaveVarsel();
                         result.CaveVarsel.BegrunnelseTilOverstyring = lib.ReasonForIgnoringCaveWarning;
                     }
                 }
 
                 if (lib.HasDoubleMedicationWarning && !lesVarerIBruk)
                 {
-                    // Null names are skipped. When the name list itself is null, Join gets a null
+                    // Null names are skipped. When the name list itself is null, Join gets an empty
                     // sequence.
                     result.DobbeltForskrivningsvarsel =
-                         $"{I18N.EpjApiLesVarerIBrukDoubleMedicationComment}: {lib.Name}, {string.Join(", ", lib.DoubleMedicationWarningNames?.Where(d => d != null))}";
+                         $"{I18N.EpjApiLesVarerIBrukDoubleMedicationComment}: {lib.Name}, {string.Join(", ", lib.DoubleMedicationWarningNames?.Where(d => d != null) ?? Enumerable.Empty<string>())}";
                 }
             }
 
