@@ -97,7 +97,7 @@ namespace FM.Core.Businesslogic.MultidoseHandlers
             foreach (var item in addresses)
             {
                 // check if result1 has item
-                if (patient.PatientAddress.Any(i => item.Type != null && i.Type.V == item.Type.V))
+                if (patient.PatientAddress.Any(i => item.Type != null && i.Type != null && i.Type.V == item.Type.V))
                 {
                     // if result2 not have item or item is different, just replace it
                     if (patient.Patient?.Address == null ||
@@ -108,7 +108,7 @@ namespace FM.Core.Businesslogic.MultidoseHandlers
                         // Uses the same Type.V key as the Any check above, so First always finds
                         // an entry here. Only the six postal fields are copied; the type and any
                         // other fields of the stored address are kept.
-                        var address1Item = patient.PatientAddress.First(i => i.Type.V == item.Type.V);
+                        var address1Item = patient.PatientAddress.First(i => i.Type != null && i.Type.V == item.Type.V);
                         address1Item.City = item.City;
                         address1Item.Country = item.Country;
                         address1Item.County = item.County;
@@ -119,7 +119,7 @@ namespace FM.Core.Businesslogic.MultidoseHandlers
                 }
 
                 // if result1 not has item, add it
-                if (patient.PatientAddress.Any(i => item.Type != null && i.Type.V == item.Type.V))
+                if (patient.PatientAddress.Any(i => item.Type != null && i.Type != null && i.Type.V == item.Type.V))
                 {
                     continue;
                 }
