@@ -55,6 +55,10 @@ namespace FM.Core.Framework.Wcf
                         throw new SystemUnavailableInStagingModeException();
                     }
                 }
+                else
+                {
+                    return false;
+                }
             }
 
             return true;
