@@ -21,7 +21,7 @@ namespace FM.Core.Repositories.Impl
         /// <summary>
         /// Thumbprint may not be null, but CN may be.
         /// </summary>
-        [Column(Storage = @"_Thumbprint", DbType = @"NVarChar(255) NOT NULL", CanBeNull = false)]
+        [Column(Storage = @"_Thumbprint", DbType = @"NVarChar(255) NOT NULL", CanBeNull = false, IsPrimaryKey = true)]
         public string Thumbprint
         {
             get
