@@ -126,8 +126,8 @@ namespace FM.Core.Repositories.Kjernejournal
             catch (SwaggerException ex)
             {
                 Console.WriteLine(ex);
-                // A SwaggerException with no response body is swallowed here, and the method then
-                // returns null.
+                // A SwaggerException with no response body closes any pending log entry as
+                // unsuccessful and is then thrown on to the caller.
                 if (ex.Response != null)
                 {
                     // The error body is read as JSON with feilkode and brukermelding fields; a
@@ -156,6 +156,16 @@ namespace FM.Core.Repositories.Kjernejournal
                         legemiddelResponse.LastKjLookupFromDate = request.FraTidspunkt;
                         return legemiddelResponse;
                     }
+                }
+                else
+                {
+                    if (messageId != Guid.Empty)
+                    {
+                        outgoingSynchronousMessageLogRepository.LogUnsuccessfulResponseMessage(ServiceNameFinnLegemidler,
+                            SerializeToXml(ex.Message), messageId);
+                    }
+
+                    throw;
                 }
             }
             catch (Exception ex)
