@@ -164,12 +164,13 @@ namespace FM.Core.Repositories
             // for all
             else if (criteria.IsGlobal && hasPrivilegesToGetGlobalTemplates)
             {
-                // Unlike GetAllTemplatesForCriteria, this branch does not check OrganizationId, so
-                // organization library templates are returned here as well as global ones.
+                // Like GetAllTemplatesForCriteria, this branch checks OrganizationId, so only
+                // global library templates are returned here.
                 var globalTemplates = (from t in dataContext.PrescriptionTemplateEntities
                                        join p in dataContext.PrescriptionEntities on t.PrescriptionId equals p.Id
                                        where p.IsLib &&
                                              t.UserId == null &&
+                                             t.OrganizationId == null &&
                                              (criteria.MedicationId != null && p.MedicationId != null && p.MedicationId == criteria.MedicationId
                                               || medicationType != null && p.MedicationType == medicationType) &&
                                              !t.IsDeleted
