@@ -389,9 +389,9 @@ namespace SD.Client.Stylesheets {
                 }
                 are(m, periodNumbers, 0);
                 output.WriteStringUnchecked(" til ");
-                // After "til" the raw string value of start is written, not the formatted form
+                // After "til" the raw string value of slutt is written, not the formatted form
                 // used earlier in the cell.
-                output.WriteStringUnchecked(XsltConvert.ToString(start));
+                output.WriteStringUnchecked(XsltConvert.ToString(slutt));
                 // ayy runs while the "td" is still open, so whatever it writes ends up inside this
                 // cell.
                 ayy(m, n, ukedag, nyDose, fasteUkedager, fastDagerAv, fastDagerPaa, teller2, intervall, teller, slutt, start);
