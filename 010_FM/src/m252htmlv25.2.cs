@@ -301,10 +301,10 @@ public static partial class m252htmlv25 {
         output.StartElementContentUnchecked();
         output.WriteStringUnchecked(System.Xml.Xsl.Runtime.XsltFunctions.SubstringBefore(System.Xml.Xsl.Runtime.XsltFunctions.SubstringAfter(System.Xml.Xsl.Runtime.XsltFunctions.SubstringBefore(tekst, "/"), "V=\""), "\""));
         output.WriteEndElement();
-        // It recurses only if another "Atc " appears after the closing "</Atc>", so one tag never
+        // It recurses only if another "Atc " appears later in tekst, so one tag never
         // produces two divs. The search for "Atc " skips "</Atc>", because that text has no space
         // after the name, and so lands on the next opening tag.
-        if (System.Xml.Xsl.Runtime.XsltFunctions.Contains(System.Xml.Xsl.Runtime.XsltFunctions.SubstringAfter(tekst, "</Atc>"), "Atc ")) {
+        if (System.Xml.Xsl.Runtime.XsltFunctions.Contains(tekst, "Atc ")) {
             kd(runtime, System.Xml.Xsl.Runtime.XsltFunctions.SubstringAfter(tekst, "Atc "));
         }
     }
