@@ -234,7 +234,7 @@ public static partial class m252htmlv25 {
 
             dispensingEntries.MoveNext();
         ) {
-            if (string.Equals(dispensingEntries.Current.LocalName, "EnkeltoppforingLib")) {
+            if (string.Equals(dispensingEntries.Current.LocalName, "EnkeltoppforingLIB")) {
                 NodeKindContentIterator dispensingChildren = default(NodeKindContentIterator);
                 for (
                     dispensingChildren.Create(dispensingEntries.Current, XPathNodeType.Element);
