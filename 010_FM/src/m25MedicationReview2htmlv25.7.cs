@@ -13,14 +13,13 @@ public static partial class m25MedicationReview2htmlv25 {
         // than each repeating it.
         @__v.WriteNamespaceDeclaration("b64", "http://ehelse.no/xmlstds/xslt_base64");
         @__v.StartElementContentUnchecked();
-        // The first cell is always written empty. It keeps the later cells in their column
-        // positions.
+        // The first cell holds the dispense date when one is present. It is always written, so it
+        // keeps the later cells in their column positions.
         @__v.WriteStartElementUnchecked("td");
         @__v.WriteStartAttributeUnchecked("valign");
         @__v.WriteStringUnchecked("top");
         @__v.WriteEndAttributeUnchecked();
         @__v.StartElementContentUnchecked();
-        @__v.WriteEndElementUnchecked("td");
         // Starts empty. CreateOrReuse below wraps the extracted date string as a single atomic
         // item for facetteDato.
         System.Xml.Xsl.Runtime.XmlQueryItemSequence __a = default(System.Xml.Xsl.Runtime.XmlQueryItemSequence);
@@ -31,9 +30,9 @@ public static partial class m25MedicationReview2htmlv25 {
             __a = System.Xml.Xsl.Runtime.XmlQueryItemSequence.CreateOrReuse(__a, ((System.Xml.XPath.XPathItem)(System.Xml.Xsl.Runtime.XmlILStorageConverter.StringToAtomicValue(System.Xml.Xsl.Runtime.XsltFunctions.SubstringBefore(System.Xml.Xsl.Runtime.XsltFunctions.SubstringAfter(System.Xml.Xsl.Runtime.XsltFunctions.SubstringAfter(konvertertBase64.Value, "Utleveringsdato"), ">"), "</"), 1, m))));
             facetteDato(lm, __a);
         }
-        // This text is emitted after the first cell has closed, so it lands between the first and
-        // second cells inside the row.
+        // This text is emitted before the first cell closes, so it stays inside the first cell.
         @__v.WriteStringUnchecked("\u00A0\n\t\t\t\t\t\t\t\t\t");
+        @__v.WriteEndElementUnchecked("td");
         @__v.WriteStartElementUnchecked("td");
         @__v.WriteStartAttributeUnchecked("valign");
         @__v.WriteStringUnchecked("top");
@@ -111,7 +110,7 @@ public static partial class m25MedicationReview2htmlv25 {
             @__v.WriteStringUnchecked("\n\t\t\t\t\t\t\t\t\t\t\t\t\u00A0");
             @__v.WriteStringUnchecked(System.Xml.Xsl.Runtime.XsltFunctions.SubstringBefore(System.Xml.Xsl.Runtime.XsltFunctions.SubstringAfter(System.Xml.Xsl.Runtime.XsltFunctions.SubstringAfter(System.Xml.Xsl.Runtime.XsltFunctions.SubstringAfter(konvertertBase64.Value, "Pakningsstr"), ">"), " "), "</"));
         }
-        if (System.Xml.Xsl.Runtime.XsltFunctions.Contains(konvertertBase64.Value, "Atc") && System.Xml.Xsl.Runtime.XsltFunctions.Contains(System.Xml.Xsl.Runtime.XsltFunctions.SubstringBefore(System.Xml.Xsl.Runtime.XsltFunctions.SubstringAfter(konvertertBase64.Value, "<EnhetPakning "), "/"), "DN")) {
+        if (System.Xml.Xsl.Runtime.XsltFunctions.Contains(konvertertBase64.Value, "EnhetPakning") && System.Xml.Xsl.Runtime.XsltFunctions.Contains(System.Xml.Xsl.Runtime.XsltFunctions.SubstringBefore(System.Xml.Xsl.Runtime.XsltFunctions.SubstringAfter(konvertertBase64.Value, "<EnhetPakning "), "/"), "DN")) {
             @__v.WriteString("\n\t\t\t\t\t\t\t\t\t\t\t\u00A0\n\t\t\t\t\t\t\t\t\t\t\t");
             // Writes the DN attribute of the "<EnhetPakning " element after the package size,
             // using the same cut as the usage cell.
