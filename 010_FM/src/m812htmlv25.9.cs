@@ -174,7 +174,7 @@ public static partial class m812htmlv25 {
             }
             are(runtime, references, 0);
             output.WriteStringUnchecked(" til ");
-            output.WriteStringUnchecked(System.Xml.Xsl.Runtime.XsltConvert.ToString(start));
+            output.WriteStringUnchecked(System.Xml.Xsl.Runtime.XsltConvert.ToString(slutt));
             // axl runs inside the open td, so anything it writes ends up in this cell before the
             // cell is closed.
             axl(runtime, current, ukedag, nyDose, fasteUkedager, fastDagerAv, fastDagerPaa, teller2, intervall, teller, slutt, start);
