@@ -164,9 +164,9 @@ public static partial class m82htmlv25 {
             }
             wr(m, periodNumbers, 0d);
             @do.WriteStringUnchecked(" til ");
-            // start is written as a plain string after the date, so its string value is what the
-            // reader sees as the period reference.
-            @do.WriteStringUnchecked(System.Xml.Xsl.Runtime.XsltConvert.ToString(start));
+            // slutt is written as a plain string after "til", so its string value is what the
+            // reader sees as the end of the period.
+            @do.WriteStringUnchecked(System.Xml.Xsl.Runtime.XsltConvert.ToString(slutt));
             aem(m, n, ukedag, nyDose, fasteUkedager, fastDagerAv, fastDagerPaa, teller2, intervall, teller, slutt, start);
             @do.WriteEndElement();
         }
