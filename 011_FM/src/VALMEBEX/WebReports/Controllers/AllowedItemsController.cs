@@ -61,6 +61,7 @@ namespace FM.WebReports.Controllers
             return PartialView("_ItemSearchList", items);
         }
 
+        [AuthorizeForAnyInstitution]
         public ActionResult RemoveItem(string id)
         {
             allowedMedicationRepository.Remove(id);
@@ -70,6 +71,7 @@ namespace FM.WebReports.Controllers
             return null;
         }
 
+        [AuthorizeForAnyInstitution]
         public ActionResult AddItem(string id, string type)
         {
             var item = new HReseptMedication(HReseptMedicationTypeConverter.FromString(type), id);
