@@ -178,7 +178,7 @@ namespace FM.WebReports.FmDataAccess
 
         /// <summary>
         /// Expands the chosen medicines into every id a prescription may hold. A Merkevare adds its
-        /// packages' Varenr. A Virkestoff adds its Merkevare ids and their package ids.
+        /// packages' Varenr. A Virkestoff adds its Merkevare ids and their packages' Varenr.
         /// </summary>
         public List<string> GetAllMedicationIds(AllowedMedications includedMedications)
         {
@@ -210,7 +210,7 @@ namespace FM.WebReports.FmDataAccess
 
                         //this needs to to select one more step since Merkevare need to be first.
                         var legemidler2 = merkevarer.SelectMany(m => legemiddelMapper.MapLegemiddelMerkevareToLegemiddelpakning(m.LegemiddelMerkevare, true));
-                        ids.AddRange(legemidler2.Select(x => x.Id));
+                        ids.AddRange(legemidler2.Select(x => x.Legemiddelpakning.Varenr));
                     }
                 }
             }
