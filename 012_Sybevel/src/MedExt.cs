@@ -99,11 +99,9 @@ namespace Sybevel
                 // whose last token is ")".
                 if (sentences[i].Count == 1 && plo3DateRe.Match(sentences[i][0]).Success)
                 {
-                    if (i + 1 < sentences.Count)
+                    if (i + 1 < sentences.Count && sentences[i + 1].Count > 0)
                     {
-                        // Assumes the next sentence is non-empty; an empty sentence here would
-                        // make the index -1 and throw, which mergeLiBWithText turns into its
-                        // generic error result.
+                        // An empty next sentence does not match type 3.
                         if (sentences[i + 1][sentences[i + 1].Count - 1] == ")")
                         {
                             return 3;
