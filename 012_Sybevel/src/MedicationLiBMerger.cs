@@ -82,13 +82,13 @@ namespace Sybevel
         }
 
         /// <summary>
-        /// Equal ATC codes count as a match on their own. Otherwise only the shorter name's token
+        /// Equal non-empty ATC codes count as a match on their own. Otherwise only the shorter name's token
         /// count is compared, so "Paracet" overlaps "Paracet mixtur" while "Paracet" and "Pinex" do
         /// not.
         /// </summary>
         private Boolean IsNameOverlap(Medication med1, Medication med2)
         {
-            if (med1.ATCCode.ToLower() == med2.ATCCode.ToLower())
+            if (!String.IsNullOrEmpty(med1.ATCCode) && med1.ATCCode.ToLower() == med2.ATCCode.ToLower())
             {
                 return true;
             }
@@ -109,7 +109,7 @@ namespace Sybevel
         /// <summary>
         /// Returns the Levenshtein distance over Name, DosageValue, DosageUnit and Frequency joined
         /// in that order. Each pair of values is padded to equal length so that a difference in one
-        /// field does not shift the others. With equal ATC codes Name and Frequency are left out,
+        /// field does not shift the others. With equal non-empty ATC codes Name and Frequency are left out,
         /// so only the dose decides the rank.
         /// </summary>
         private Int32 CompareMedications(Medication libMed, Medication extMed)
@@ -118,7 +118,7 @@ namespace Sybevel
             StringBuilder compString2 = new StringBuilder();
             foreach (string property in PROPERTY_NAMES)
             {
-                if ((property == "Name" || property == "Frequency") && libMed.ATCCode.ToLower() == extMed.ATCCode.ToLower())
+                if ((property == "Name" || property == "Frequency") && !String.IsNullOrEmpty(libMed.ATCCode) && libMed.ATCCode.ToLower() == extMed.ATCCode.ToLower())
                 {
                     // Just ignore.
                 }
