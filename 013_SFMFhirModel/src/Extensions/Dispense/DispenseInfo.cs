@@ -118,9 +118,8 @@ namespace SFM.Fhir.Model.Extensions.Dispense
                 // give null and writes are ignored.
                 if (IsLib)
                 {
-                    // Unlike RefParagraph, no null checks here, so a missing refCode extension is
-                    // not tolerated.
-                    return this.Extension.GetExtensionValue<CodeableConcept>("refCode").Coding.FirstOrDefault();
+                    // As with RefParagraph, a missing refCode extension or coding gives null.
+                    return this.Extension.GetExtensionValue<CodeableConcept>("refCode")?.Coding?.FirstOrDefault();
                 }
                 else
                 {
