@@ -21,9 +21,8 @@ namespace SFM.Fhir.Model.Extensions.Dispense
             get
             {
                 var codeableConcept = this.Extension.GetExtensionValue<CodeableConcept>("code");
-                // No null checks here, unlike the other coding getters, so a missing "code"
-                // extension is not tolerated.
-                return codeableConcept.Coding.FirstOrDefault();
+                // A missing "code" extension yields null.
+                return codeableConcept?.Coding?.FirstOrDefault();
             }
             set
             {
@@ -36,8 +35,8 @@ namespace SFM.Fhir.Model.Extensions.Dispense
         {
             get
             {
-                // Same as Code: expects the changeType extension to be present.
-                return this.Extension.GetExtensionValue<CodeableConcept>("changeType").Coding.FirstOrDefault();
+                // Same as Code: a missing changeType extension yields null.
+                return this.Extension.GetExtensionValue<CodeableConcept>("changeType")?.Coding?.FirstOrDefault();
             }
             set
             {
