@@ -299,6 +299,7 @@ namespace FM.Core.AppServer.DynamicReports
                 case ReportColumn.PrintoutDate:
                 case ReportColumn.DeliveryDate:
                 case ReportColumn.LocalEntryApprovalDate:
+                case ReportColumn.SortedStrength:
                     // All these columns need the decoded prescription message. Thanks to the
                     // conversion cache, asking for several of them per row costs only one decode.
                     this.GetValueFromResept(data, column);
@@ -642,7 +643,7 @@ namespace FM.Core.AppServer.DynamicReports
         {
             if (data != null)
             {
-                return this.ConvertM1Document(data.Id, data.Compression, data.M1DocumentUncompressed, data.M1DocumentCompressed.ToArray());
+                return this.ConvertM1Document(data.Id, data.Compression, data.M1DocumentUncompressed, data.M1DocumentCompressed?.ToArray());
             }
 
             return null;
