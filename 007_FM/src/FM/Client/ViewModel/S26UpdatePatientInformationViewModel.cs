@@ -163,7 +163,10 @@ namespace FM.Client.ViewModel
 
                 PatientItem.PloInfo.WithAnotherContract = IsCheckedPloManagedOther;
 
-                patientService.UpdatePloInfo(PatientItem);
+                if (!IsIntializing)
+                {
+                    patientService.UpdatePloInfo(PatientItem);
+                }
 
                 // Here the other-contract flag is passed negated, so the alert can only fire when
                 // that box was just cleared.
