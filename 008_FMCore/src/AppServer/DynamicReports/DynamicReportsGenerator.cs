@@ -780,7 +780,7 @@ namespace FM.Core.AppServer.DynamicReports
             var allM1s = remainingEntities
                 .GroupBy(r => r.Item1.PatientId)
                 .Where(byPatient => byPatient.Count() >= ppcFilter.PrescriptionCount)
-                .Select(byPatient => new { PatientId = byPatient.Key, M1Documents = byPatient.Select(p => columnValuesProvider.ConvertM1Document(p.Item1.Id, p.Item1.Compression, p.Item1.M1DocumentUncompressed, p.Item1.M1DocumentCompressed.ToArray())) })
+                .Select(byPatient => new { PatientId = byPatient.Key, M1Documents = byPatient.Select(p => columnValuesProvider.ConvertM1Document(p.Item1.Id, p.Item1.Compression, p.Item1.M1DocumentUncompressed, p.Item1.M1DocumentCompressed?.ToArray())) })
                 .ToDictionary(d => d.PatientId, d => d.M1Documents);
 
             foreach (var patientId in remainingEntities.Select(x => x.Item1.PatientId).Distinct())
@@ -1095,7 +1095,7 @@ namespace FM.Core.AppServer.DynamicReports
         {
             var allNonVaccineLibResepts = results
                     .Where(r => r.PatientId == patientId)
-                    .Select(r => new { M1Documents = columnValuesProvider.ConvertM1Document(r.Id, r.Compression, r.M1DocumentUncompressed, r.M1DocumentCompressed.ToArray()) })
+                    .Select(r => new { M1Documents = columnValuesProvider.ConvertM1Document(r.Id, r.Compression, r.M1DocumentUncompressed, r.M1DocumentCompressed?.ToArray()) })
                     .ToList()
                     .Where(m1 => m1.M1Documents.Item2.IsLib && !m1.M1Documents.Item2.IsVaccine())
                     .Select(m1 => CodingSystems.PrescriptionGroup.FromValue(m1.M1Documents.Item3?.Legemiddel?.ReseptGruppe) ?? (CodedString)m1.M1Documents.Item2?.ReseptDokLegemiddel?.Forskrivning?.LegemiddelMerkevare?.Reseptgruppe);
