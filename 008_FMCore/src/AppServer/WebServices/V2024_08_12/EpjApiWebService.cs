@@ -704,9 +704,9 @@ namespace FM.Core.AppServer.WebServices.V2024_08_12.KITH
         {
             get
             {
-                if (vCompatible == null && !string.IsNullOrWhiteSpace(V))
+                if (vCompatible?.OriginalString != V)
                 {
-                    vCompatible = new Uri(V);
+                    vCompatible = string.IsNullOrWhiteSpace(V) ? null : new Uri(V);
                 }
 
                 return vCompatible;

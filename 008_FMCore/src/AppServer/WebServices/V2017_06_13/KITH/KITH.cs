@@ -14,17 +14,17 @@ namespace FM.Core.AppServer.WebServices.V2017_06_13.KITH
         private System.Uri vCompatible;
 
         /// <summary>
-        /// Parsed lazily on first read and cached; an empty or whitespace V gives null, while a
+        /// Parsed lazily and cached until V changes; an empty or whitespace V gives null, while a
         /// non-empty V that is not a valid absolute URI makes the getter throw UriFormatException.
         /// </summary>
         public System.Uri VCompatible
         {
             get
             {
-                if ((vCompatible == null))
+                if ((vCompatible?.OriginalString != V))
                 {
-                    // Once cached, later changes to V are not seen here, because the cache is only
-                    // refilled while it is null.
+                    // The cache is refilled whenever V no longer matches it.
+                    vCompatible = null;
                     if (!string.IsNullOrWhiteSpace(V))
                     {
                         vCompatible = new System.Uri(V);

@@ -14,16 +14,16 @@ namespace FM.Core.AppServer.WebServices.V2017_11_01.KITH {
     public class URL
     {
         /// <summary>
-        /// Parses V lazily on first read and caches the result. Empty or whitespace V yields null;
-        /// a malformed non-empty V makes the getter throw UriFormatException.
+        /// Parses V lazily and caches the result until V changes. Empty or whitespace V yields
+        /// null; a malformed non-empty V makes the getter throw UriFormatException.
         /// </summary>
         public Uri VCompatible
         {
             get
             {
-                if (vCompatible == null && !string.IsNullOrWhiteSpace(V))
+                if (vCompatible?.OriginalString != V)
                 {
-                    vCompatible = new Uri(V);
+                    vCompatible = string.IsNullOrWhiteSpace(V) ? null : new Uri(V);
                 }
                 return vCompatible;
             }

@@ -23,14 +23,13 @@ namespace FM.Core.AppServer.WebServices.V2018_05_03.KITH
 		{
 			get
 			{
-				// The Uri is parsed lazily on first read. If V is null or whitespace, the getter
+				// The Uri is parsed lazily on read. If V is null or whitespace, the getter
 				// returns null. A non-empty V that is not an absolute URI makes the Uri
 				// constructor throw here.
-				if (vCompatible == null && !string.IsNullOrWhiteSpace(V))
+				if (vCompatible?.OriginalString != V)
 				{
-					// The parsed Uri is cached. A later direct assignment to V does not refresh it
-					// once it has been set.
-					vCompatible = new Uri(V);
+					// The parsed Uri is cached until V is assigned a different value.
+					vCompatible = string.IsNullOrWhiteSpace(V) ? null : new Uri(V);
 				}
 
 				return vCompatible;

@@ -18,19 +18,18 @@ namespace FM.Core.AppServer.WebServices.V2018_07_30.KITH {
         private System.Uri vCompatible;
         
         /// <summary>
-        /// Reading parses V lazily and keeps the result; writing replaces both the cache and V, so
-        /// the two agree after a set.
+        /// Reading parses V lazily and keeps the result until V changes; writing replaces both the
+        /// cache and V, so the two agree after a set.
         /// </summary>
         public System.Uri VCompatible {
             get {
                 // A null or whitespace V leaves the getter returning null rather than throwing;
                 // any other text is parsed on first read.
-                if (((vCompatible == null) 
-                            && (string.IsNullOrWhiteSpace(this.V) == false))) {
+                if ((this.vCompatible?.OriginalString != this.V)) {
                     // The System.Uri constructor throws UriFormatException on text it cannot
                     // parse, so a malformed V surfaces here on first read, not during
                     // deserialization.
-                    this.vCompatible = new System.Uri(this.V);
+                    this.vCompatible = string.IsNullOrWhiteSpace(this.V) ? null : new System.Uri(this.V);
                 }
                 return this.vCompatible;
             }
@@ -44,10 +43,6 @@ namespace FM.Core.AppServer.WebServices.V2018_07_30.KITH {
             }
         }
         
-        /// <summary>
-        /// Setting V directly does not clear the cached Uri, so after VCompatible has been read
-        /// once, later changes to V are not seen by the getter.
-        /// </summary>
         [System.Runtime.Serialization.DataMemberAttribute()]
         public string V {
             get;

@@ -11,9 +11,9 @@ namespace FM.Core.AppServer.WebServices.V2022_05_18.KITH {
 		{
 			get
 			{
-				if (vCompatible == null && !string.IsNullOrWhiteSpace(this.V))
+				if (vCompatible?.OriginalString != this.V)
 				{
-					vCompatible = new System.Uri(this.V);
+					vCompatible = string.IsNullOrWhiteSpace(this.V) ? null : new System.Uri(this.V);
 				}
 				return vCompatible;
 			}
