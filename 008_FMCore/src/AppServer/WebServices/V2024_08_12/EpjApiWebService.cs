@@ -715,7 +715,7 @@ namespace FM.Core.AppServer.WebServices.V2024_08_12.KITH
             set
             {
                 vCompatible = value;
-                V = value.OriginalString;
+                V = value?.OriginalString;
             }
 
         }

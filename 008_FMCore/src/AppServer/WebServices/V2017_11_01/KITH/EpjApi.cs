@@ -27,12 +27,11 @@ namespace FM.Core.AppServer.WebServices.V2017_11_01.KITH {
                 }
                 return vCompatible;
             }
-            // Setting keeps V in step with the cached Uri; assigning null throws because
-            // OriginalString is read from it.
+            // Setting keeps V in step with the cached Uri; assigning null clears V.
             set
             {
                 vCompatible = value;
-                V = value.OriginalString;
+                V = value?.OriginalString;
             }
         }
     

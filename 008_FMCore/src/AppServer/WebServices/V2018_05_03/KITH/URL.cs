@@ -36,10 +36,9 @@ namespace FM.Core.AppServer.WebServices.V2018_05_03.KITH
 			}
 			set
 			{
-				// Setting VCompatible updates V too, so both stay in step. A null value throws
-				// when OriginalString is read.
+				// Setting VCompatible updates V too, so both stay in step. Null clears V.
 				vCompatible = value;
-				V = value.OriginalString;
+				V = value?.OriginalString;
 			}
 		}
 

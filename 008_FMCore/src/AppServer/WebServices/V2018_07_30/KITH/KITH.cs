@@ -33,13 +33,12 @@ namespace FM.Core.AppServer.WebServices.V2018_07_30.KITH {
                 }
                 return this.vCompatible;
             }
-            // Assigning null throws NullReferenceException at value.OriginalString, after the
-            // cache has already been set to null.
+            // Assigning null clears both the cache and V.
             set {
                 this.vCompatible = value;
                 // OriginalString keeps the text exactly as given, so a round trip returns the
                 // caller's string rather than a normalized form.
-                this.V = value.OriginalString;
+                this.V = value?.OriginalString;
             }
         }
         

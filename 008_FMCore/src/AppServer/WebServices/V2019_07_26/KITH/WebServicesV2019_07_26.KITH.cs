@@ -22,7 +22,7 @@ namespace FM.Core.AppServer.WebServices.V2019_07_26.KITH
         /// UriFormatException for text that is not an absolute URI, so reading this can throw even
         /// though V deserialized without error. A null or whitespace V gives null.
         /// </summary>
-        public System.Uri VCompatible { get { if (this.vCompatible == null || this.vCompatible.OriginalString != this.V) this.vCompatible = string.IsNullOrWhiteSpace(this.V) ? null : new System.Uri(this.V); return this.vCompatible; } set { this.vCompatible = value; this.V = value.OriginalString; } }
+        public System.Uri VCompatible { get { if (this.vCompatible == null || this.vCompatible.OriginalString != this.V) this.vCompatible = string.IsNullOrWhiteSpace(this.V) ? null : new System.Uri(this.V); return this.vCompatible; } set { this.vCompatible = value; this.V = value?.OriginalString; } }
 
         [System.Runtime.Serialization.DataMemberAttribute()]
         public string V { get; set; }
