@@ -78,7 +78,7 @@ namespace FM.Common.DataModel
             else if (prescribableObject is Legemiddelblanding && preparationId.HasValue)
             {
                 var xOppfs = medicationService.GetOppfVirkestoffsByPreparationId(preparationId.Value);
-                oppfs = xOppfs.Select(oppf => (OppfVirkestoff) oppf).ToList();
+                oppfs = xOppfs?.Select(oppf => (OppfVirkestoff) oppf).ToList() ?? oppfs;
             }
 
             // Each ingredient is expected to have a Virkestoff set; a null one would throw here.
