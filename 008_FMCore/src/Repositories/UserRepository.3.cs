@@ -249,7 +249,7 @@ namespace FM.Core.Repositories
                 users.SelectMany(
                     user1 => user1.UserRoleEntities, 
                     (user1, userRole) => new { user = user1, userRole }).Where(
-                        t => role.Contains(t.userRole.Role) && t.user.IsEnabled).Select(t => t.user.Id).ToList();
+                        t => role.Contains(t.userRole.Role) && t.user.IsEnabled).Select(t => t.user.Id).Distinct().ToList();
         }
 
         public User GetSystemUser()
