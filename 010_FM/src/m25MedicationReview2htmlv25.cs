@@ -234,7 +234,7 @@ public static partial class m25MedicationReview2htmlv25 {
         bool hasDispensing = false;
         dispensedEntries.Create(context, XPathNodeType.Element);
         while (!hasDispensing && dispensedEntries.MoveNext()) {
-            if (string.Equals(dispensedEntries.Current.LocalName, "EnkeltoppforingLib")) {
+            if (string.Equals(dispensedEntries.Current.LocalName, "EnkeltoppforingLIB")) {
                 dispensedChildren.Create(dispensedEntries.Current, XPathNodeType.Element);
                 while (dispensedChildren.MoveNext()) {
                     if (string.Equals(dispensedChildren.Current.LocalName, "UtleveringB64")) {
