@@ -280,9 +280,9 @@ public static partial class m25MedicationReview2htmlv25 {
         output.StartElementContentUnchecked();
         output.WriteStringUnchecked(global::System.Xml.Xsl.Runtime.XsltFunctions.SubstringBefore(global::System.Xml.Xsl.Runtime.XsltFunctions.SubstringAfter(global::System.Xml.Xsl.Runtime.XsltFunctions.SubstringBefore(tekst, "/"), "V=\""), "\""));
         output.WriteEndElement();
-        // The recursion continues only when another "Atc " follows the current "</Atc>". The
+        // The recursion continues only when another "Atc " appears later in tekst. The
         // string shrinks at every call, so the recursion ends.
-        if(global::System.Xml.Xsl.Runtime.XsltFunctions.Contains(global::System.Xml.Xsl.Runtime.XsltFunctions.SubstringAfter(tekst, "</Atc>"), "Atc ")) {
+        if(global::System.Xml.Xsl.Runtime.XsltFunctions.Contains(tekst, "Atc ")) {
             bdw(m, global::System.Xml.Xsl.Runtime.XsltFunctions.SubstringAfter(tekst, "Atc "));
         }
     }
