@@ -475,9 +475,9 @@ namespace VALMEBEX.Stylesheets
 				output.WriteStringUnchecked("\n\t\t\t\t\t\t\t\t\t\t\t\t\u00A0");
 				output.WriteStringUnchecked(XsltFunctions.SubstringBefore(XsltFunctions.SubstringAfter(XsltFunctions.SubstringAfter(XsltFunctions.SubstringAfter(konvertertBase64.Value, "Pakningsstr"), ">"), " "), "</"));
 			}
-			// The guard tests for "Atc" rather than "EnhetPakning", so the unit DN is shown only
-			// when an Atc marker is also present somewhere in the text.
-			if (XsltFunctions.Contains(konvertertBase64.Value, "Atc") && XsltFunctions.Contains(XsltFunctions.SubstringBefore(XsltFunctions.SubstringAfter(konvertertBase64.Value, "<EnhetPakning "), "/"), "DN"))
+			// The guard tests for "EnhetPakning", so the unit DN is shown whenever its start tag
+			// carries a DN.
+			if (XsltFunctions.Contains(konvertertBase64.Value, "EnhetPakning") && XsltFunctions.Contains(XsltFunctions.SubstringBefore(XsltFunctions.SubstringAfter(konvertertBase64.Value, "<EnhetPakning "), "/"), "DN"))
 			{
 				output.WriteString("\n\t\t\t\t\t\t\t\t\t\t\t\u00A0\n\t\t\t\t\t\t\t\t\t\t\t");
 				output.WriteStringUnchecked(XsltFunctions.SubstringBefore(XsltFunctions.SubstringAfter(XsltFunctions.SubstringBefore(XsltFunctions.SubstringAfter(konvertertBase64.Value, "<EnhetPakning "), "/"), "DN=\""), "\""));
