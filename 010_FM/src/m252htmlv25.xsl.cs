@@ -123,9 +123,9 @@ public static partial class m252htmlv25 {
             output.WriteStringUnchecked("\n\t\t\t\t\t\t\t\t\t\t\t\t\u00A0");
             output.WriteStringUnchecked(XsltFunctions.SubstringBefore(XsltFunctions.SubstringAfter(XsltFunctions.SubstringAfter(XsltFunctions.SubstringAfter(konvertertBase64.Value, "Pakningsstr"), ">"), " "), "</"));
         }
-        // This branch is gated on "Atc" being present as well as on a DN inside the EnhetPakning
-        // start tag. A pack unit is therefore shown only when the entry also has an Atc marker.
-        if (XsltFunctions.Contains(konvertertBase64.Value, "Atc") && XsltFunctions.Contains(XsltFunctions.SubstringBefore(XsltFunctions.SubstringAfter(konvertertBase64.Value, "<EnhetPakning "), "/"), "DN")) {
+        // This branch is gated on "EnhetPakning" being present as well as on a DN inside the
+        // EnhetPakning start tag.
+        if (XsltFunctions.Contains(konvertertBase64.Value, "EnhetPakning") && XsltFunctions.Contains(XsltFunctions.SubstringBefore(XsltFunctions.SubstringAfter(konvertertBase64.Value, "<EnhetPakning "), "/"), "DN")) {
             output.WriteString("\n\t\t\t\t\t\t\t\t\t\t\t\u00A0\n\t\t\t\t\t\t\t\t\t\t\t");
             output.WriteStringUnchecked(XsltFunctions.SubstringBefore(XsltFunctions.SubstringAfter(XsltFunctions.SubstringBefore(XsltFunctions.SubstringAfter(konvertertBase64.Value, "<EnhetPakning "), "/"), "DN=\""), "\""));
         }
