@@ -379,13 +379,13 @@ namespace VALMEBEX.Stylesheets
 			output.WriteStartElementLocalName("tr");
 			output.WriteNamespaceDeclaration("b64", "http://ehelse.no/xmlstds/xslt_base64");
 			output.StartElementContentUnchecked();
-			// The first cell is always empty. It keeps the columns aligned with the header.
+			// The first cell holds the dispense date when one is present. It is always written, so
+			// it keeps the columns aligned with the header.
 			output.WriteStartElementUnchecked("td");
 			output.WriteStartAttributeUnchecked("valign");
 			output.WriteStringUnchecked("top");
 			output.WriteEndAttributeUnchecked();
 			output.StartElementContentUnchecked();
-			output.WriteEndElementUnchecked("td");
 			if (XsltFunctions.Contains(konvertertBase64.Value, "Utleveringsdato"))
 			{
 				// For "...Utleveringsdato V=\"x\">2020-01-02</..." the chain takes the text after
@@ -394,9 +394,9 @@ namespace VALMEBEX.Stylesheets
 				XmlQueryItemSequence dispensingDate = XmlQueryItemSequence.CreateOrReuse(null, XmlILStorageConverter.StringToAtomicValue(XsltFunctions.SubstringBefore(XsltFunctions.SubstringAfter(XsltFunctions.SubstringAfter(konvertertBase64.Value, "Utleveringsdato"), ">"), "</"), 1, runtime));
 				ber(runtime, dispensingDate);
 			}
-			// This text is written after the date cell has closed, so it lands between the cells
-			// in the row, not inside any cell.
+			// This text is written before the date cell closes, so it stays inside the first cell.
 			output.WriteStringUnchecked("\u00A0\n\t\t\t\t\t\t\t\t\t");
+			output.WriteEndElementUnchecked("td");
 			output.WriteStartElementUnchecked("td");
 			output.WriteStartAttributeUnchecked("valign");
 			output.WriteStringUnchecked("top");
