@@ -444,8 +444,7 @@ public static partial class m252htmlv25 {
         _output.WriteStringUnchecked(@"top");
         _output.WriteEndAttributeUnchecked();
         _output.StartElementContentUnchecked();
-        // The first td is deliberately left empty and works as a leading spacer column.
-        _output.WriteEndElementUnchecked(@"td");
+        // The first td holds the dispense date when one is present.
         XmlQueryItemSequence _v_varKomponent = default(XmlQueryItemSequence);
         // Example: for text containing Utleveringsdato V="x">2020-01-02</..., the substrings after
         // the name, then after ">", then before "</" give 2020-01-02, which ky formats. The first
@@ -460,6 +459,7 @@ public static partial class m252htmlv25 {
         }
 
         _output.WriteStringUnchecked("\u00A0\n\t\t\t\t\t\t\t\t\t");
+        _output.WriteEndElementUnchecked(@"td");
         _output.WriteStartElementUnchecked(@"td");
         _output.WriteStartAttributeUnchecked(@"valign");
         _output.WriteStringUnchecked(@"top");

@@ -30,7 +30,6 @@ public static partial class m252htmlv25 {
         output.WriteStringUnchecked("top");
         output.WriteEndAttributeUnchecked();
         output.StartElementContentUnchecked();
-        output.WriteEndElementUnchecked("td");
         XmlQueryItemSequence variable0 = null;
         // The date text is the part between the first ">" after the marker and the next "</". For
         // example, '<Utleveringsdato V="x">2014-03-01</Utleveringsdato>' yields "2014-03-01". The
@@ -40,9 +39,10 @@ public static partial class m252htmlv25 {
             variable0 = XmlQueryItemSequence.CreateOrReuse(variable0, XmlILStorageConverter.StringToAtomicValue(XsltFunctions.SubstringBefore(XsltFunctions.SubstringAfter(XsltFunctions.SubstringAfter(konvertertBase64.Value, "Utleveringsdato"), ">"), "</"), 1, m));
             ky(tmp0, variable0);
         }
-        // This non-breaking space and its indentation are written between the first two cells,
-        // outside any td. Adding or removing them changes the row's text content.
+        // This non-breaking space and its indentation are written before the first cell closes,
+        // so they stay inside it. Adding or removing them changes the row's text content.
         output.WriteStringUnchecked("\u00A0\n\t\t\t\t\t\t\t\t\t");
+        output.WriteEndElementUnchecked("td");
         output.WriteStartElementUnchecked("td");
         output.WriteStartAttributeUnchecked("valign");
         output.WriteStringUnchecked("top");
