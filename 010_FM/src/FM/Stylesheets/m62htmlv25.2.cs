@@ -377,10 +377,10 @@ namespace FM.Stylesheets {
                     }
                 }
                 oi(m, periods, 0d);
-                // start.Value is written raw here, whereas the date above was formatted through
+                // slutt.Value is written raw here, whereas the date above was formatted through
                 // oj/oi.
                 output.WriteStringUnchecked(" til ");
-                output.WriteStringUnchecked(start.Value);
+                output.WriteStringUnchecked(slutt.Value);
                 ur(m, n, ukedag, nyDose, fasteUkedager, fastDagerAv, fastDagerPaa, teller2, intervall, teller, slutt, start);
                 output.WriteEndElement();
             }
