@@ -371,7 +371,7 @@ public static partial class utlevering_body_wrapper {
         output.WriteEndAttributeUnchecked();
         output.StartElementContentUnchecked();
         // Text is Norwegian: "from and including <date>, follow the same dosing sequence as the
-        // period <…> to <start>".
+        // period <…> to <slutt>".
         output.WriteStringUnchecked("Fra\u00A0og\u00A0med\u00A0");
         runtime.StartRtfConstruction("file:///c:/Trunk/eResept/FM.Client/Model/HtmlPreview/Stylesheets/m1-2html-v2.4.xsl", out output);
         akn(runtime, start);
@@ -390,7 +390,7 @@ public static partial class utlevering_body_wrapper {
         // akm with flag 0 rather than 1 as used for dates.
         akm(runtime, seq1, 0.0);
         output.WriteStringUnchecked(" til ");
-        output.WriteStringUnchecked(start.Value);
+        output.WriteStringUnchecked(slutt.Value);
         apc(runtime, current, ukedag, nyDose, fasteUkedager, fastDagerAv, fastDagerPaa, teller2, intervall, teller, slutt, start);
         output.WriteEndElement();
       }
