@@ -200,7 +200,7 @@ namespace Stylesheets {
                 }
                 are(runtime, periodAttributes, 0d);
                 output.WriteStringUnchecked(" til ");
-                output.WriteStringUnchecked(XsltConvert.ToString(start));
+                output.WriteStringUnchecked(XsltConvert.ToString(slutt));
                 bao(runtime, current, ukedag, nyDose, fasteUkedager, fastDagerAv, fastDagerPaa, teller2, intervall, teller, slutt, start);
             } else {
                 output.WriteStringUnchecked(", fortsett\u00A0med\u00A0samme dosering\u00A0som\u00A0");
