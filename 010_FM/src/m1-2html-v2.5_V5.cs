@@ -180,7 +180,7 @@ public static partial class m62htmlv25 {
             }
             oi(runtime, resolvedPeriods, 0d);
             output.WriteStringUnchecked(" til ");
-            output.WriteStringUnchecked(XsltConvert.ToString(start));
+            output.WriteStringUnchecked(XsltConvert.ToString(slutt));
             // te runs inside the open td, so whatever it writes stays in the same cell as the
             // sentence.
             te(runtime, current, ukedag, nyDose, fasteUkedager, fastDagerAv, fastDagerPaa, teller2, intervall, teller, slutt, start);
