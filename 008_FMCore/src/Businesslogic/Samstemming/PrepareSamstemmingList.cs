@@ -385,7 +385,7 @@ namespace FM.Core.Businesslogic.Samstemming
             bool isPatientDischargeActive = patientDischarge != null && patientDischarge.IsActive;
 
             PatientLimitedInfo patientLimitedInfo = this.patientRepository.GetPatientLimitedInfoById(patientId);
-            bool isPllRegistered = patientLimitedInfo.PllRegistered;
+            bool isPllRegistered = patientLimitedInfo?.PllRegistered ?? false;
 
             List<SamstemmingLibPair> librefItems = this.matchLocalAndExternalSamstemmingItems.Match(
                 patientId, localList, externalResult.SamstemmingItems, isLibResponsible, isPatientDischargeActive, isPllRegistered);
