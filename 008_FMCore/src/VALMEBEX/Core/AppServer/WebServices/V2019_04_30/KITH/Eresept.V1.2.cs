@@ -24,11 +24,10 @@ namespace FM.Core.AppServer.WebServices.V2019_04_30.KITH {
       {
         // The Uri is built lazily from V and cached. A null, empty or whitespace V gives null. A V
         // that is not an absolute URI makes the Uri constructor throw here.
-        if (this.vCompatible == null && !string.IsNullOrWhiteSpace(V))
+        if (this.vCompatible?.OriginalString != V)
         {
-          // Once cached, later changes to V are not reflected, because the cache is filled only
-          // while it is null.
-          this.vCompatible = new Uri(V);
+          // The cache is refilled whenever V no longer matches it.
+          this.vCompatible = string.IsNullOrWhiteSpace(V) ? null : new Uri(V);
         }
         return vCompatible;
       }
