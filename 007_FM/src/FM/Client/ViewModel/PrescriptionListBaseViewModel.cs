@@ -687,7 +687,7 @@ namespace FM.Client.ViewModel
                     : (Guid?)null;
                 printVib.PrintAkJournal(
                     libItemInfo.HistoryGroupId,
-                    Context.ResponsibleDoctorId,
+                    printerUsername ?? Context.ResponsibleDoctorId,
                     null, null,
                     false,
                     Context.Patient.Id,
