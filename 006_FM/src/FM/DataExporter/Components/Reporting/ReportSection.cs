@@ -355,6 +355,7 @@ namespace FM.DataExporter.Components.Reporting
 
             // The footer does not fit, so Body gives up data for the next page.
             Body.ShrinkData();
+            currentPage++;
             footer = null;
             return false;
         }
