@@ -129,15 +129,21 @@ namespace FM.Client.ViewModel
             backgroundWorker.RunWorkerCompleted += (sender, args) =>
             {
                 // When doWork threw, the default of K is passed along with the error.
-                workerCompleted?.Invoke(args.Error == null ? (K) args.Result : default(K), args.Error);
-                if (Queue != null && Queue.Any())
+                try
                 {
-                    Queue.TryDequeue(out var queueItem);
-                    if (Queue.Count > 0)
+                    workerCompleted?.Invoke(args.Error == null ? (K) args.Result : default(K), args.Error);
+                }
+                finally
+                {
+                    if (Queue != null && Queue.Any())
                     {
-                        if (Queue.TryPeek(out var queueItem2) && queueItem2 != null)
+                        Queue.TryDequeue(out var queueItem);
+                        if (Queue.Count > 0)
                         {
-                            queueItem2.RunWorkerAsync();
+                            if (Queue.TryPeek(out var queueItem2) && queueItem2 != null)
+                            {
+                                queueItem2.RunWorkerAsync();
+                            }
                         }
                     }
                 }
