@@ -315,6 +315,7 @@ namespace FM.Client.ViewModel
             if (!string.IsNullOrWhiteSpace(this.PatientMappingFile) && this.SecondaryDatabase != null)
             {
                 this.IsMerging = true;
+                this.CanStartMerge = false;
                 this.EventCollection = new List<DatabaseMergeLogItemWrapper>();
                 this.FilteredEventCollection = new ObservableCollection<DatabaseMergeLogItemWrapper>();
 
