@@ -27,5 +27,14 @@ namespace FM.Tests.Client
         {
             return (T)new Service(typeof(T), answer).GetTransparentProxy();
         }
+
+        /// <summary>
+        /// The default value of the called method's return type.
+        /// </summary>
+        public static object Default(IMethodCallMessage call)
+        {
+            var type = ((System.Reflection.MethodInfo)call.MethodBase).ReturnType;
+            return type.IsValueType && type != typeof(void) ? Activator.CreateInstance(type) : null;
+        }
     }
 }
