@@ -31,11 +31,10 @@ namespace FM.Core.Repositories
         /// </summary>
         private static readonly object cacheLock = new object();
         /// <summary>
-        /// The cache key is the message type; messageDatePatientCache records which patient each
-        /// entry was loaded for, and an entry is returned only for that patient.
+        /// The cache key is the message type; each entry holds the patient it was loaded for, and
+        /// is returned only for that patient.
         /// </summary>
-        private readonly IDictionary<M25MessageType, DateTime?> messageDateCache = new Dictionary<M25MessageType, DateTime?>();
-        private readonly IDictionary<M25MessageType, Guid> messageDatePatientCache = new Dictionary<M25MessageType, Guid>();
+        private readonly IDictionary<M25MessageType, Tuple<Guid, DateTime?>> messageDateCache = new Dictionary<M25MessageType, Tuple<Guid, DateTime?>>();
 
         public M25MessagesRepository(IDataContextProvider dataContextProvider, IClock clock, IDocumentRepository documentRepository)
         {
@@ -754,10 +753,10 @@ namespace FM.Core.Repositories
             DateTime? result;
             lock (cacheLock)
             {
-                Guid cachedPatientId;
-                if (messageDateCache.TryGetValue(type, out result) && messageDatePatientCache.TryGetValue(type, out cachedPatientId) && cachedPatientId == patientId)
+                Tuple<Guid, DateTime?> cached;
+                if (messageDateCache.TryGetValue(type, out cached) && cached.Item1 == patientId)
                 {
-                    return result;
+                    return cached.Item2;
                 }
 
                 result = null;
@@ -775,8 +774,7 @@ namespace FM.Core.Repositories
                 }
                 // Null results are cached too, so a missing date is not queried again until the
                 // entry is removed.
-                messageDateCache[type] = result;
-                messageDatePatientCache[type] = patientId;
+                messageDateCache[type] = Tuple.Create(patientId, result);
             }
 
             return result;

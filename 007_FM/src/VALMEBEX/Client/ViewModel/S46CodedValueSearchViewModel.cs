@@ -172,7 +172,7 @@ namespace VALMEBEX.Client.ViewModel
                 Thread.Sleep(500);
                 // The filter goes on the new collection before it becomes Items, so the list never
                 // shows the new data unfiltered.
-                Application.Current.Dispatcher.Invoke(() =>
+                DispatcherHelper.ExecuteSyncOnUiThread(() =>
                 {
                     SetViewFilter(observableList);
 
