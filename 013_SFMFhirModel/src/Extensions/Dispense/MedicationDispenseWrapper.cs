@@ -140,12 +140,12 @@ namespace SFM.Fhir.Model.Extensions.Dispense
         /// <param name="reason"></param>
         public void AddSubstitution(Coding type, Coding reason)
         {
-            // Replaces any existing substitution; both codings must be non-null, and both are
-            // placed in the ActReason system.
+            // Replaces any existing substitution; both codings must be non-null; the type is
+            // placed in the substanceAdminSubstitution system and the reason in the ActReason system.
             this.MedicationDispense.Substitution = new MedicationDispense.SubstitutionComponent
             {
                 WasSubstituted = true,
-                Type = new CodeableConcept("http://terminology.hl7.org/CodeSystem/v3-ActReason", type.Code, type.Display),
+                Type = new CodeableConcept("http://terminology.hl7.org/CodeSystem/v3-substanceAdminSubstitution", type.Code, type.Display),
                 Reason = new List<CodeableConcept>
                         {
                             new CodeableConcept("http://terminology.hl7.org/CodeSystem/v3-ActReason", reason.Code, reason.Display)
