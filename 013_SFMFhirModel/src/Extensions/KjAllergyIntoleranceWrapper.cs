@@ -26,7 +26,7 @@ namespace SFM.Fhir.Model.Extensions
         {
             // The stored time is read back as UTC (zero offset) and returned as a plain DateTime,
             // so any local offset in the stored value is dropped.
-            get => AllergyIntolerance.GetExtensionValue<FhirDateTime>("http://health-network.example/kj/fhir/StructureDefinition/KjUpdatedDateTime").ToDateTimeOffset(new TimeSpan(0)).DateTime;
+            get => AllergyIntolerance.GetExtensionValue<FhirDateTime>("http://health-network.example/kj/fhir/StructureDefinition/KjUpdatedDateTime")?.ToDateTimeOffset(new TimeSpan(0)).DateTime ?? default(DateTime);
             set => AllergyIntolerance.SetDateTimeExtension("http://health-network.example/kj/fhir/StructureDefinition/KjUpdatedDateTime", value);
         }
 
