@@ -36,7 +36,7 @@ namespace SFM.Fhir.Model.Extensions.Medication
                 // Null or empty input is ignored, so this setter cannot clear an existing name.
                 if (!string.IsNullOrEmpty(value))
                 {
-                    if (name != null)
+                    if (Name != null)
                     {
                         // Drops the old extension by URL before adding the new one, keeping a
                         // single name extension on the resource.
@@ -72,7 +72,7 @@ namespace SFM.Fhir.Model.Extensions.Medication
                 // earlier recipe extension is removed first.
                 if (!string.IsNullOrEmpty(value))
                 {
-                    if (recipe != null)
+                    if (Recipe != null)
                     {
                         this.Medication.RemoveExtension(recipe.Extension.Url);
                     }
