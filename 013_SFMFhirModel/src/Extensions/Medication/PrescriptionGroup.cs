@@ -19,9 +19,7 @@ namespace SFM.Fhir.Model.Extensions.Medication
             get => Extension.GetExtensionValue<CodeableConcept>("prescriptiongroup")?.Coding.FirstOrDefault();
             set
             {
-                // Uses Add rather than Set, so each assignment may append another entry while the
-                // getter reads the first.
-                this.Extension.AddCodeableConceptExtension("prescriptiongroup", "urn:oid:2.16.578.1.12.4.1.1.7421", value.Code, value.Display);
+                this.Extension.SetCodeableConceptExtension("prescriptiongroup", "urn:oid:2.16.578.1.12.4.1.1.7421", value.Code, value.Display);
             }
         }
     }
