@@ -25,10 +25,9 @@ namespace SFM.Fhir.Model.Extensions.MedicationStatement {
                 return administrationInfo;
             }
             set {
-                // The old child is removed by the new value's URL, and only when a cached wrapper
-                // exists. If the getter was never called, the old child stays and the new one is
-                // added next to it.
-                if(administrationInfo != null && value != null)
+                // The old child is removed by the new value's URL before the new one is added,
+                // whether or not a cached wrapper exists.
+                if(value != null)
                     Extension.RemoveExtension(value.Extension.Url ?? "administrationofmedication");
                 administrationInfo = value;
                 if(value != null)
