@@ -49,9 +49,10 @@ namespace SFM.Fhir.Model.Extensions.MedicationStatement {
         [JsonIgnore]
         public Response Response { get => response;
             set {
+                if(response != null)
+                    Extension.Extension.Remove(response.Extension);
                 response = value;
-                // Assigning again appends another child and does not remove the earlier reply
-                // extension. Setting null clears only the field.
+                // Assigning again replaces the earlier reply extension. Setting null removes it.
                 if(value != null)
                     Extension.Extension.Add(value.Extension);
             }
