@@ -19,10 +19,10 @@ namespace SFM.Fhir.Model.Extensions.MedicationStatement
 		{
 			get
 			{
-				// Read as a Date while written with SetDateTimeExtension; the returned DateTime
+				// Read as a FhirDateTime, matching SetDateTimeExtension; the returned DateTime
 				// drops the offset.
-				var value = this.Extension.GetExtensionValue<Hl7.Fhir.Model.Date>("timestamp");
-				return value?.ToDateTimeOffset()?.DateTime;
+				var value = this.Extension.GetExtensionValue<FhirDateTime>("timestamp");
+				return value?.ToDateTimeOffset(TimeSpan.Zero).DateTime;
 			}
 			set
 			{
