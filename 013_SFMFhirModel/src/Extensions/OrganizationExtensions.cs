@@ -80,11 +80,12 @@ namespace SFM.Fhir.Model.Extensions
         }
 
         /// <summary>
-        /// Appends without removing an existing epjinfo extension, and the getter only returns the
-        /// first one.
+        /// Removes any existing epjinfo extension before appending, so the getter returns this
+        /// one.
         /// </summary>
         public static void SetEpjInfo(this Organization org, Extension value)
         {
+            org.Extension.RemoveAll(x => x.Url == "http://ehelse.no/fhir/StructureDefinition/sfm-epjinfo");
             org.Extension.Add(value);
         }
 
