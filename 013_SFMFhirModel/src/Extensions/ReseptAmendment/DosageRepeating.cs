@@ -26,12 +26,10 @@ namespace SFM.Fhir.Model.Extensions.ReseptAmendment
         {
             get
             {
-                // The getter reads "starttime" while the setter writes "time", so a value set here
-                // is not read back by this getter.
-                var value = Extension.GetExtensionValue<Hl7.Fhir.Model.FhirDateTime>("starttime");
-                // The stored value is taken at a zero offset and its offset is dropped, so the
-                // result is the UTC clock time with Kind unspecified.
-                return value?.ToDateTimeOffset(TimeSpan.Zero).DateTime;
+                // Read as a Date under the same "time" key, matching the SetDateExtension call in
+                // the setter.
+                var value = Extension.GetExtensionValue<Hl7.Fhir.Model.Date>("time");
+                return value?.ToDateTimeOffset()?.DateTime;
             }
             set
             {
