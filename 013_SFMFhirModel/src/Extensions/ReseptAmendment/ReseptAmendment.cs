@@ -35,10 +35,9 @@ namespace SFM.Fhir.Model.Extensions.ReseptAmendment
         {
             get
             {
-                var value = Extension.GetExtensionValue<FhirDateTime>("expirationdate");
-                // The zero offset makes the returned DateTime the UTC clock time, with Kind
-                // unspecified.
-                return value?.ToDateTimeOffset(TimeSpan.Zero).DateTime;
+                var value = Extension.GetExtensionValue<Date>("expirationdate");
+                // Read as a Date, matching the SetDateExtension call in the setter.
+                return value?.ToDateTimeOffset()?.DateTime;
             }
             set
             {
@@ -114,9 +113,8 @@ namespace SFM.Fhir.Model.Extensions.ReseptAmendment
             }
             set
             {
-                // This setter appends instead of replacing, so each assignment adds another
-                // "speciality" child while the getter returns the value of the first one found.
-                Extension.AddCodeableConceptExtension("speciality", "urn:oid:2.16.578.1.12.4.1.1.7426", value.Code, value.Display);
+                // This setter replaces any existing "speciality" child.
+                Extension.SetCodeableConceptExtension("speciality", "urn:oid:2.16.578.1.12.4.1.1.7426", value.Code, value.Display);
             }
         }
 
