@@ -36,7 +36,7 @@ namespace SFM.Fhir.Model.Extensions
             get => AllergyIntolerance.GetExtensionValue<Coding>("http://health-network.example/kj/fhir/StructureDefinition/KjSourceOfInformation");
             // Only the code and display of the given coding are kept; its system is always
             // replaced by the SourceOfInformation code system.
-            set => AllergyIntolerance.AddCodingExtension("http://health-network.example/kj/fhir/StructureDefinition/KjSourceOfInformation", "http://health-network.example/kj/fhir/CodeSystem/SourceOfInformation", value.Code, value.Display);
+            set => AllergyIntolerance.SetCodingExtension("http://health-network.example/kj/fhir/StructureDefinition/KjSourceOfInformation", "http://health-network.example/kj/fhir/CodeSystem/SourceOfInformation", value.Code, value.Display);
         }
 
         public string UpdatedBy

@@ -27,9 +27,7 @@ namespace SFM.Fhir.Model.Extensions.Medication
 			get => Extension.GetBoolExtension("mixingliquid");
 			set
 			{
-	            // Add, not Set as for the triangle flags, so setting again may leave several
-	            // mixingliquid entries.
-	            Extension.AddBoolExtension("mixingliquid",value);
+	            Extension.SetBooleanExtension("mixingliquid",value);
 			}
 		}
 
@@ -67,9 +65,7 @@ namespace SFM.Fhir.Model.Extensions.Medication
 			get => Extension.GetExtensionValue<CodeableConcept>("devidable")?.Coding.FirstOrDefault();
 			set
 			{
-				// Like administration way, this appends, so a second assignment does not replace
-				// the first value.
-				Extension.AddCodeableConceptExtension("devidable", "urn:oid:2.16.578.1.12.4.1.1.7472", value.Code, value.Display);
+				Extension.SetCodeableConceptExtension("devidable", "urn:oid:2.16.578.1.12.4.1.1.7472", value.Code, value.Display);
 			}
 		}
 		public Coding Taste

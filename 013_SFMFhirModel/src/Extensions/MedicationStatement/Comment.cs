@@ -26,9 +26,7 @@ namespace SFM.Fhir.Model.Extensions.MedicationStatement {
 
         public string Id {
             get => Extension.GetStringExtension("Id");
-            // This adds rather than sets, so assigning Id more than once can leave several Id
-            // children, and the getter then reads one of them.
-            set => Extension.AddStringExtension("Id", value);
+            set => Extension.SetStringExtensionWithNullCheck("Id", value);
         }
 
         public string Receiver {
