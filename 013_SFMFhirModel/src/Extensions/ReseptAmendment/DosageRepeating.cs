@@ -47,12 +47,11 @@ namespace SFM.Fhir.Model.Extensions.ReseptAmendment
         public DosingSequence DosingSequence
         {
             get => _dosingSequence;
-            // An existing sequence is removed only when both the old and new values are non-null,
-            // so setting null keeps the old child extension in the data while the cached field
-            // becomes null.
+            // An existing sequence is removed whenever a new one is set, cached or not; setting
+            // null keeps the old child extension in the data while the cached field becomes null.
             set
             {
-                if (_dosingSequence != null && value != null)
+                if (value != null)
                 {
                     Extension.RemoveExtension("dosingsequence");
                 }
