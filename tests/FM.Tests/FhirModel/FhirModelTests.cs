@@ -6,6 +6,7 @@ using Hl7.Fhir.Rest;
 using Newtonsoft.Json;
 using SFM.Fhir.Model;
 using SFM.Fhir.Model.Extensions;
+using SFM.Fhir.Model.Extensions.Medication;
 using SFM.Fhir.Model.Extensions.MedicationStatement;
 using SFM.Fhir.Model.Extensions.PllInfo;
 using SFM.Fhir.Model.Extensions.ReseptAmendment;
@@ -105,6 +106,43 @@ namespace FM.Tests.FhirModel
 
             Assert.Equal(new[] { "1", "3" }, sequence.WeekDays.Select(c => c.Code));
             Assert.Equal(2, sequence.DaysOff);
+        }
+
+        [Fact]
+        public void DatesSetThroughWrappers_ReadBack()
+        {
+            var when = new DateTime(2026, 3, 4, 8, 30, 0, DateTimeKind.Utc);
+            var lib = new MedicationStatementWrapper(new MedicationStatement());
+            lib.AddRegInfo(new Coding("x", "lege", "Lege"), new ResourceReference("Practitioner/9"), when);
+            Assert.Equal(when, lib.RegInfo.Single().TimeStamp);
+
+            var amendment = new ReseptAmendment(new Extension()) { ExpirationDate = when };
+            Assert.Equal(when.Date, amendment.ExpirationDate);
+            var dosage = new DosageRepeating(new Extension()) { Time = when };
+            Assert.Equal(when.Date, dosage.Time);
+        }
+
+        [Fact]
+        public void SettingAgain_ReplacesTheEarlierChild_EvenThroughANewWrapper()
+        {
+            var amendment = new ReseptAmendment(new Extension()) { Speciality = new Coding(null, "1", "A") };
+            amendment.Speciality = new Coding(null, "2", "B");
+            Assert.Equal("2", amendment.Speciality.Code);
+
+            var group = new PrescriptionGroup(new Extension()) { PrescriptionGroupCode = new Coding(null, "A", "A") };
+            group.PrescriptionGroupCode = new Coding(null, "C", "C");
+            Assert.Equal("C", group.PrescriptionGroupCode.Code);
+
+            var medication = new Hl7.Fhir.Model.Medication();
+            new MedicationSfmMagistrellWrapper(medication) { Name = "Old" };
+            new MedicationSfmMagistrellWrapper(medication) { Name = "New" };
+            Assert.Equal("New", new MedicationSfmMagistrellWrapper(medication).Name);
+            Assert.Single(medication.Extension, e => e.Url == SFM.Fhir.Model.ValueSets.FhirCanonicalProfileUrls.SFMName);
+
+            var details = new Extension();
+            new AdministrationDetails(details).AdministrationInfo = new AdministrationInfo(new Extension { Url = "administrationofmedication" });
+            new AdministrationDetails(details).AdministrationInfo = new AdministrationInfo(new Extension { Url = "administrationofmedication" });
+            Assert.Single(details.Extension);
         }
 
         [Fact]
