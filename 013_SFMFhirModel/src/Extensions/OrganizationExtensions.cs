@@ -85,7 +85,7 @@ namespace SFM.Fhir.Model.Extensions
         /// </summary>
         public static void SetEpjInfo(this Organization org, Extension value)
         {
-            org.Extension.RemoveAll(x => x.Url == "http://ehelse.no/fhir/StructureDefinition/sfm-epjinfo");
+            org.RemoveExtension("http://ehelse.no/fhir/StructureDefinition/sfm-epjinfo");
             org.Extension.Add(value);
         }
 
