@@ -7,7 +7,7 @@ namespace FM.Tests.Sybevel
 {
     /// <summary>
     /// Sybevel's data are the small made-up FEST, method, ingredient and packaging files built into
-    /// the library (012_Sybevel/src/Resources). The tests share the library's static name tables,
+    /// the library (Sybevel/Resources). The tests share the library's static name tables,
     /// so they stay in one class (run one after another).
     /// </summary>
     public class MedExtTests
