@@ -6,7 +6,6 @@ using FM.Client.ViewModel;
 using FM.Client.ViewModel.HelperClasses.S103;
 using FM.Common.Framework.OpenIdConnect;
 using VALMEBEX.Common.Framework.OpenIdConnect.Clients;
-using VALMEBEX.Common.Framework.OpenIdConnect.Clients;
 
 namespace FM.Client.View
 {

@@ -25,7 +25,6 @@ namespace FM.Client.ViewModel
 
     using Client.ViewModel.HelperClasses.S15;
     using Client.ViewModel.HelperClasses.StructuredDosing;
-    using FM.Common.DataModel.Viewer;
 
 
     using Patient = FM.Common.DataModel.MsgHead.V2006_05_24.Patient;

@@ -7,7 +7,6 @@ using System.Windows;
 using FM.Common.Framework.I18N;
 using FM.Common.Framework.Logging;
 using VALMEBEX.Common.Utilities;
-using FM.Common.Framework.Logging;
 using FM.Common.Utilities;
 
 namespace VALMEBEX.Client.Framework

@@ -10,7 +10,6 @@ using VALMEBEX.Client.ViewModel;
 using VALMEBEX.Common.Framework;
 using FM.Common.Framework.I18N;
 using FM.Client.Framework;
-using FM.Client.Model.SmartCard;
 using I18NProperties = FM.Client.ViewModel.I18NProperties;
 using FM.Client.ViewModel;
 namespace VALMEBEX.Client.Framework

@@ -8,7 +8,6 @@ using FM.Client.ViewModel.HelperClasses.S61;
 using FM.Client.Framework;
 using FM.Client.Model;
 using FM.Client.ViewModel;
-using FM.Client.ViewModel.HelperClasses.S61;
 
 namespace VALMEBEX.Client.ViewModel
 {

@@ -6,7 +6,6 @@ using VALMEBEX.Client.Framework;
 using FM.Common.ClientServerApi.Printing;
 using VALMEBEX.Client.ViewModel.HelperClasses;
 using FM.Client.Framework;
-using FM.Common.ClientServerApi.Printing;
 using FM.Client.ViewModel.HelperClasses;
 
 namespace VALMEBEX.Client.ViewModel

@@ -3,7 +3,6 @@ using System.Windows.Documents;
 using VALMEBEX.Client.Framework;
 using FM.Common.ClientServerApi.Printing;
 using FM.Client.Framework;
-using FM.Common.ClientServerApi.Printing;
 
 namespace VALMEBEX.Client.ViewModel
 {

@@ -15,8 +15,6 @@ using FM.Client.Framework;
 using FM.Client.Model;
 using FM.Client.View.Presenters;
 using FM.Client.ViewModel.HelperClasses.Common;
-using FM.Client.ViewModel.HelperClasses.S01;
-using FM.Client.ViewModel.HelperClasses.S05;
 using FM.Common.ClientServerApi;
 using FM.Common.Framework;
 using FM.Client.ViewModel;

@@ -5,7 +5,6 @@ using FM.Common.ClientServerApi.Anonymous;
 using FM.Client;
 using FM.Client.Model.EpjApi;
 using FM.Common.ClientServerApi;
-using FM.Common.ClientServerApi.Anonymous;
 using FM.Common.Framework.Wcf;
 using FM.Client.Model.WcfProxies;
 

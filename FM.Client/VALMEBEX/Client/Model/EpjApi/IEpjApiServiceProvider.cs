@@ -3,7 +3,6 @@ using VALMEBEX.Common.ClientServerApi;
 using FM.Common.ClientServerApi.Anonymous;
 using FM.Client.Model.EpjApi;
 using FM.Common.ClientServerApi;
-using FM.Common.ClientServerApi.Anonymous;
 using FM.Common.Framework.Wcf;
 
 namespace VALMEBEX.Client.Model.EpjApi {
