@@ -39,12 +39,12 @@ namespace FM.Core.AppServer
 
         public VerifyConnectionStringResult VerifyConnectionString(string connectionString)
         {
-            string result = null;
-            string result2 = null;
+            string serverVersionDescription = null;
+            string serverVersionNumber = null;
 
             if (string.IsNullOrWhiteSpace(connectionString))
             {
-                return new VerifyConnectionStringResult(ConnectionStringValidationResult.Empty, null, result, result2);
+                return new VerifyConnectionStringResult(ConnectionStringValidationResult.Empty, null, serverVersionDescription, serverVersionNumber);
             }
 
             string initialCatalog;
@@ -58,12 +58,12 @@ namespace FM.Core.AppServer
             }
             catch (Exception ex)
             {
-                return new VerifyConnectionStringResult(ConnectionStringValidationResult.Malformed, ex.Message, result, result2);
+                return new VerifyConnectionStringResult(ConnectionStringValidationResult.Malformed, ex.Message, serverVersionDescription, serverVersionNumber);
             }
 
             if (string.IsNullOrWhiteSpace(initialCatalog))
             {
-                return new VerifyConnectionStringResult(ConnectionStringValidationResult.NameEmpty, null, result, result2);
+                return new VerifyConnectionStringResult(ConnectionStringValidationResult.NameEmpty, null, serverVersionDescription, serverVersionNumber);
             }
 
             try
@@ -81,8 +81,8 @@ namespace FM.Core.AppServer
                         {
                             sqlDataReader2.Read();
 
-                            result = sqlDataReader2.GetString(0).Trim();
-                            result2 = sqlDataReader2.GetString(1);
+                            serverVersionDescription = sqlDataReader2.GetString(0).Trim();
+                            serverVersionNumber = sqlDataReader2.GetString(1);
                         }
                     }
 
@@ -103,11 +103,11 @@ namespace FM.Core.AppServer
                             sqlCommand2.CommandText = string.Format("Drop database [{0}]", initialCatalog.Replace("]", "]]"));
                             sqlCommand2.ExecuteNonQuery();
 
-                            return new VerifyConnectionStringResult(ConnectionStringValidationResult.OK, null, result, result2);
+                            return new VerifyConnectionStringResult(ConnectionStringValidationResult.OK, null, serverVersionDescription, serverVersionNumber);
                         }
                         catch (Exception ex2)
                         {
-                            return new VerifyConnectionStringResult(ConnectionStringValidationResult.PermissionsError, ex2.Message, result, result2);
+                            return new VerifyConnectionStringResult(ConnectionStringValidationResult.PermissionsError, ex2.Message, serverVersionDescription, serverVersionNumber);
                         }
                     }
 
@@ -120,13 +120,13 @@ namespace FM.Core.AppServer
                     }
                     catch (Exception ex3)
                     {
-                        return new VerifyConnectionStringResult(ConnectionStringValidationResult.NoUserPermissions, ex3.Message, result, result2);
+                        return new VerifyConnectionStringResult(ConnectionStringValidationResult.NoUserPermissions, ex3.Message, serverVersionDescription, serverVersionNumber);
                     }
 
                     if (!sqlDataReader.HasRows)
                     {
                         sqlDataReader.Close();
-                        return new VerifyConnectionStringResult(ConnectionStringValidationResult.OK, null, result, result2);
+                        return new VerifyConnectionStringResult(ConnectionStringValidationResult.OK, null, serverVersionDescription, serverVersionNumber);
                     }
 
                     sqlDataReader.Close();
@@ -138,29 +138,29 @@ namespace FM.Core.AppServer
                     }
                     catch (Exception ex4)
                     {
-                        return new VerifyConnectionStringResult(ConnectionStringValidationResult.UnsupportedStatusFound, ex4.Message, result, result2);
+                        return new VerifyConnectionStringResult(ConnectionStringValidationResult.UnsupportedStatusFound, ex4.Message, serverVersionDescription, serverVersionNumber);
                     }
 
                     if (sqlDataReader.HasRows)
                     {
                         sqlDataReader.Read();
-                        string @string = sqlDataReader.GetString(0);
+                        string status = sqlDataReader.GetString(0);
                         sqlDataReader.Close();
 
-                        switch (@string)
+                        switch (status)
                         {
                             case "1":
-                                return new VerifyConnectionStringResult(ConnectionStringValidationResult.RunningSchemaFound, null, result, result2);
+                                return new VerifyConnectionStringResult(ConnectionStringValidationResult.RunningSchemaFound, null, serverVersionDescription, serverVersionNumber);
 
                             case "2":
-                                return new VerifyConnectionStringResult(ConnectionStringValidationResult.StagingSchemaFound, null, result, result2);
+                                return new VerifyConnectionStringResult(ConnectionStringValidationResult.StagingSchemaFound, null, serverVersionDescription, serverVersionNumber);
 
                             default:
-                                return new VerifyConnectionStringResult(ConnectionStringValidationResult.UnsupportedStatusFound, string.Format("Invalid value of status '{0}'", @string), result, result2);
+                                return new VerifyConnectionStringResult(ConnectionStringValidationResult.UnsupportedStatusFound, string.Format("Invalid value of status '{0}'", status), serverVersionDescription, serverVersionNumber);
                         }
                     }
 
-                    return new VerifyConnectionStringResult(ConnectionStringValidationResult.UnsupportedStatusFound, "SystemConfiguration table found but no Status record", result, result2);
+                    return new VerifyConnectionStringResult(ConnectionStringValidationResult.UnsupportedStatusFound, "SystemConfiguration table found but no Status record", serverVersionDescription, serverVersionNumber);
                 }
                 finally
                 {
@@ -169,7 +169,7 @@ namespace FM.Core.AppServer
             }
             catch (Exception ex5)
             {
-                return new VerifyConnectionStringResult(ConnectionStringValidationResult.ConnectionProblem, ex5.Message, result, result2);
+                return new VerifyConnectionStringResult(ConnectionStringValidationResult.ConnectionProblem, ex5.Message, serverVersionDescription, serverVersionNumber);
             }
         }
 
@@ -198,19 +198,19 @@ namespace FM.Core.AppServer
                     {
                     }
 
-                    bool flag = IsSqlServerExpress(connection);
-                    SqlScriptRunner sqlScriptRunner = null;
+                    bool isSqlServerExpress = IsSqlServerExpress(connection);
+                    SqlScriptRunner documentsDatabaseSettingsRunner = null;
                     string databaseName = string.Format("{0}.{1}.1", initialCatalog, "Documents");
-                    SqlScriptRunner sqlScriptRunner2 = new SqlScriptRunner(LoadSqlScript("CompleteSchema.DatabaseSettings_2014.sql", initialCatalog), connection);
+                    SqlScriptRunner databaseSettingsRunner = new SqlScriptRunner(LoadSqlScript("CompleteSchema.DatabaseSettings_2014.sql", initialCatalog), connection);
 
-                    if (flag)
+                    if (isSqlServerExpress)
                     {
-                        sqlScriptRunner = new SqlScriptRunner(LoadSqlScript("CompleteSchema.DatabaseSettings_2014.sql", databaseName), connection);
+                        documentsDatabaseSettingsRunner = new SqlScriptRunner(LoadSqlScript("CompleteSchema.DatabaseSettings_2014.sql", databaseName), connection);
                     }
 
-                    SqlScriptRunner sqlScriptRunner3 = new SqlScriptRunner(LoadSqlScript("CompleteSchema.CreateSchema.sql", initialCatalog), connection);
-                    SqlScriptRunner sqlScriptRunner4 = new SqlScriptRunner(LoadSqlScript("CompleteSchema.InsertValues.sql", initialCatalog), connection);
-                    SqlScriptRunner sqlScriptRunner5 = new SqlScriptRunner(LoadSqlScript("CompleteSchema.DatabaseMaintenanceScripts.sql", initialCatalog), connection);
+                    SqlScriptRunner createSchemaRunner = new SqlScriptRunner(LoadSqlScript("CompleteSchema.CreateSchema.sql", initialCatalog), connection);
+                    SqlScriptRunner insertValuesRunner = new SqlScriptRunner(LoadSqlScript("CompleteSchema.InsertValues.sql", initialCatalog), connection);
+                    SqlScriptRunner maintenanceScriptsRunner = new SqlScriptRunner(LoadSqlScript("CompleteSchema.DatabaseMaintenanceScripts.sql", initialCatalog), connection);
 
                     using (new RequestScope())
                     {
@@ -222,17 +222,17 @@ namespace FM.Core.AppServer
 
                         try
                         {
-                            sqlScriptRunner2.Execute();
-                            sqlScriptRunner3.Execute();
+                            databaseSettingsRunner.Execute();
+                            createSchemaRunner.Execute();
 
-                            if (sqlScriptRunner != null)
+                            if (documentsDatabaseSettingsRunner != null)
                             {
-                                sqlScriptRunner.Execute();
+                                documentsDatabaseSettingsRunner.Execute();
                             }
 
                             connection.ChangeDatabase(initialCatalog);
-                            sqlScriptRunner4.Execute();
-                            sqlScriptRunner5.Execute();
+                            insertValuesRunner.Execute();
+                            maintenanceScriptsRunner.Execute();
 
                             try
                             {
@@ -315,24 +315,24 @@ namespace FM.Core.AppServer
 
         private string LoadSqlScript(string resourceName, string databaseName)
         {
-            string text = string.Empty;
-            string text2 = GetType().Assembly.GetManifestResourceNames().FirstOrDefault((string x) => x.EndsWith(resourceName));
+            string script = string.Empty;
+            string fullResourceName = GetType().Assembly.GetManifestResourceNames().FirstOrDefault((string x) => x.EndsWith(resourceName));
 
-            if (!string.IsNullOrWhiteSpace(text2))
+            if (!string.IsNullOrWhiteSpace(fullResourceName))
             {
-                using (Stream manifestResourceStream = GetType().Assembly.GetManifestResourceStream(text2))
+                using (Stream manifestResourceStream = GetType().Assembly.GetManifestResourceStream(fullResourceName))
                 {
                     if (manifestResourceStream != null)
                     {
                         using (StreamReader streamReader = new StreamReader(manifestResourceStream))
                         {
-                            text = streamReader.ReadToEnd();
+                            script = streamReader.ReadToEnd();
                         }
                     }
                 }
             }
 
-            return text.Replace("<%DatabaseName%>", databaseName);
+            return script.Replace("<%DatabaseName%>", databaseName);
         }
 
         public void CreateSuperUser(string username, string password, XElement signedDocument)
