@@ -367,9 +367,9 @@ namespace FM.Core.AppServer
 
                 var pendingOrProcessedByPll = hasPrivilege && checkUserPrivilege.CanSignAndSend(validateForHPrescriptions, userInformation.User, isAtcPermitted, isRefusjon, true, hasProduct, serverConfiguration.LocalOrganizationIsHospital, hasProduct);
 
-                var hasPrivilege2 = checkUserPrivilege.CanPrintResepter(validateForHPrescriptions, userInformation.User, serverConfiguration.AssistantCanPrintResepter, serverConfiguration.NurseCanPrintResepter, isAtcPermitted, true, isRefusjon, serverConfiguration.LocalOrganizationIsHospital, hasPrivilege);
+                var canPrintResepter = checkUserPrivilege.CanPrintResepter(validateForHPrescriptions, userInformation.User, serverConfiguration.AssistantCanPrintResepter, serverConfiguration.NurseCanPrintResepter, isAtcPermitted, true, isRefusjon, serverConfiguration.LocalOrganizationIsHospital, hasPrivilege);
 
-                var printFromSigningScreen = printing && hasPrivilege2;
+                var printFromSigningScreen = printing && canPrintResepter;
                 // Drafts are only shown when approval isn't required and the user can accept or
                 // reject prescriptions or print from here. Non-draft items always pass this gate.
                 if (m1.CurrentState != VibItemStates.Draft || m1.CurrentState == VibItemStates.Draft && !serverConfiguration.DraftPrescriptionsRequireApproval && (checkUserPrivilege.CanAcceptOrRejectPrescriptions(userInformation.User, true) || printFromSigningScreen))

@@ -17,15 +17,15 @@ namespace FM.Core.MailBox
 		{
 			// Clears only unread items with this subject for this patient and prescription, so
 			// other notifications on the same prescription stay unread.
-			var item = new List<CodedString> {CodingSystems.MailBoxItemSubject.M8Received};
-			inboxRepository.MarkItemsAsRead(patientId, prescriptionId, item, false);
+			var subjects = new List<CodedString> {CodingSystems.MailBoxItemSubject.M8Received};
+			inboxRepository.MarkItemsAsRead(patientId, prescriptionId, subjects, false);
 		}
 
 		public void ReadNegativeSlvReply(System.Guid patientId, System.Guid prescriptionId)
 		{
 			// Same call as the import path, limited to the negative reply subject.
-			var item = new List<CodedString> {CodingSystems.MailBoxItemSubject.NegativeM15Received};
-			inboxRepository.MarkItemsAsRead(patientId, prescriptionId, item, false);
+			var subjects = new List<CodedString> {CodingSystems.MailBoxItemSubject.NegativeM15Received};
+			inboxRepository.MarkItemsAsRead(patientId, prescriptionId, subjects, false);
 		}
 	}
 }

@@ -132,14 +132,14 @@ namespace FM.Core.AppServer.ReseptReport
             {
                 medCard.LocalOrganizationAddress = PrepareAddressString(localInstitution.StreetAddress, localInstitution.PostalCode, localInstitution.City);
 
-                var organizationName2 = localInstitution.Name;
+                var localInstitutionName = localInstitution.Name;
 
                 // Hospitals prefix the passed organisation name, e.g. "Medisinsk avd" + "X
                 // sykehus" -> "Medisinsk avd, X sykehus". If it is blank, only the institution
                 // name remains, with no leading comma.
                 medCard.LocalOrganizationName = serverConfiguration.LocalOrganizationIsHospital
-                                                    ? string.Format("{0}{2}{1}", organizationName, organizationName2, !string.IsNullOrWhiteSpace(organizationName) ? ", " : string.Empty)
-                                                    : organizationName2;
+                                                    ? string.Format("{0}{2}{1}", organizationName, localInstitutionName, !string.IsNullOrWhiteSpace(organizationName) ? ", " : string.Empty)
+                                                    : localInstitutionName;
 
                 medCard.LocalOrganizationTelephone = (!string.IsNullOrWhiteSpace(localInstitution.PhoneNumber)) ? localInstitution.PhoneNumber : string.Empty;
             }

@@ -98,10 +98,10 @@ namespace FM.Core.Framework.Tib.bit
         {
             lock (queue)
             {
-                var c = queue.GetEnumerator();
-                while (c.MoveNext())
+                var enumerator = queue.GetEnumerator();
+                while (enumerator.MoveNext())
                 {
-                    if (compare.Invoke(c.Current))
+                    if (compare.Invoke(enumerator.Current))
                     {
                         return true;
                     }
