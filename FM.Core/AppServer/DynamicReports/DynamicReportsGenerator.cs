@@ -312,7 +312,7 @@ namespace FM.Core.AppServer.DynamicReports
                 {
                     // The optimized flag tells AddWhereFilter that the rows are already
                     // date-limited, so the history-chain restriction is skipped.
-                    filteredResults = AddWhereFilter(filteredResults, filter, (bool)showDrafts, reportInfo.Parameters.Method == ReportGenerationMethod.Optimized);
+                    filteredResults = AddWhereFilter(filteredResults, filter, showDrafts, reportInfo.Parameters.Method == ReportGenerationMethod.Optimized);
                     cancelReportGeneration.CheckReportCancellation(reportId);
                 }
             }

@@ -300,7 +300,7 @@ namespace FM.Core.Framework.Tib.Persistence
 
                 contextidParam.Value = context.Id;
                 interactionTypeParam.Value = context.InteractionType;
-                referenceIdParam.Value = (context.ReferencedId.HasValue ? (object)context.ReferencedId : (object)DBNull.Value);
+                referenceIdParam.Value = (context.ReferencedId.HasValue ? (object)context.ReferencedId : DBNull.Value);
                 sequenceNoParam.Value = context.SequenceNo;
                 messageIdParam.Value = NullableStringValue(context.MessageId);
                 expectAckParam.Value = context.ExpectAck;
