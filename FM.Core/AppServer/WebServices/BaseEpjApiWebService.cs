@@ -1,5 +1,6 @@
 using System;
 using System.Diagnostics;
+using FM.Common.DataModel.ApiCodes;
 using FM.Common.DataModel.EpjApi;
 using FM.Common.Framework;
 using FM.Common.Framework.Logging;
@@ -21,7 +22,7 @@ namespace FM.Core.AppServer.WebServices
 		{
 			log.TraceException(TraceEventType.Error, "An error occured when calling the epj web service.", ex);
 
-			var response = new T { Feilmelding = ex.Message, InternFeilmelding = ex.StackTrace, Returkode = 2 };
+			var response = new T { Feilmelding = ex.Message, InternFeilmelding = ex.StackTrace, Returkode = ReturnCode.InternalSystemError };
 
 			return response;
 		}
