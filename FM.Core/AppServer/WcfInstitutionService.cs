@@ -138,8 +138,7 @@ namespace FM.Core.AppServer
 
         public string GetInstitutionKey(string enhId)
         {
-            var result = FM.Common.Framework.OpenIdConnect.Helpers.KeyStoreUtils.GetKeyIfExistsAsXml(enhId, true);
-            return result;
+            return FM.Common.Framework.OpenIdConnect.Helpers.KeyStoreUtils.GetKeyIfExistsAsXml(enhId, true);
         }
     }
 }

@@ -1060,8 +1060,7 @@ namespace FM.Core.AppServer
         public IList<MedicineSearchResultItem> SearchForPreparationIngredient(string searchCriteria, bool useSimpleSearch)
         {
             var list = medicationSearch.SearchForPreparationIngredient(searchCriteria, useSimpleSearch).Select(item => ConvertData(item));
-            var filteredList = FilterDeregisteredItems(list);
-            return filteredList;
+            return FilterDeregisteredItems(list);
         }
 
         /// <summary>

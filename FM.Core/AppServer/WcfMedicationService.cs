@@ -954,8 +954,7 @@ namespace FM.Core.AppServer
         {
             IPrescribableObject presObject = this.convertPrescribableItem.Convert(prescribableObject);
 
-            var ret = this.GetDefaultValidDurationForPrescription(presObject, patientGender);
-            return ret;
+            return this.GetDefaultValidDurationForPrescription(presObject, patientGender);
         }
 
         private TimeSpan GetDefaultValidDurationForPrescription(IPrescribableObject prescribableObject, CsGenderEnum patientGender)

@@ -720,8 +720,7 @@ namespace FM.Core.AppServer
 		{
 			var conversionResult = epjReseptValidator.ValidateResepts(prescriptions);
 
-			var validationResult = new ValidationResult<TEpjApiSvar>(conversionResult.IsValid ? 0 : 3, null, null, null, conversionResult.IsValid) { Message = conversionResult.ErrorMessage };
-			return validationResult;
+			return new ValidationResult<TEpjApiSvar>(conversionResult.IsValid ? 0 : 3, null, null, null, conversionResult.IsValid) { Message = conversionResult.ErrorMessage };
 		}
 
 		private ValidationResult<TEpjApiSvar> ValidatePatientsInfoForMergeAndMergeIfValid<TEpjApiSvar>(SlaSammenPasienter parameter) where TEpjApiSvar : IEpjApiSvar, new()

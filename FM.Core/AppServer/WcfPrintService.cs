@@ -431,9 +431,7 @@ namespace FM.Core.AppServer
 
         private PatientItem GetPatientItem(Guid patientId)
         {
-            var patientItem = patientService.GetPatient(patientId);
-
-            return patientItem;
+            return patientService.GetPatient(patientId);
         }
 
         public DataModel.UnsignedAkEntryForm GetUnsignedAkEntries(Guid doctorUserId, string institutionName, string institutionCity, string sone, string delsone, string distrikt, DateTime? controlDateStart, DateTime? controlDateEnd, List<Guid> patientIds)

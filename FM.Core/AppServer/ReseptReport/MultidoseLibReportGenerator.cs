@@ -323,8 +323,7 @@ namespace FM.Core.AppServer.ReseptReport
                 return legemidlerIBruk.EnkeltoppforingLIB;
             }
 
-            IList<EnkeltoppforingLIB> emptyLibPost = new List<EnkeltoppforingLIB>();
-            return emptyLibPost;
+            return new List<EnkeltoppforingLIB>();
         }
 
 

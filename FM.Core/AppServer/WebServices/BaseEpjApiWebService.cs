@@ -22,9 +22,7 @@ namespace FM.Core.AppServer.WebServices
 		{
 			log.TraceException(TraceEventType.Error, "An error occured when calling the epj web service.", ex);
 
-			var response = new T { Feilmelding = ex.Message, InternFeilmelding = ex.StackTrace, Returkode = ReturnCode.InternalSystemError };
-
-			return response;
+			return new T { Feilmelding = ex.Message, InternFeilmelding = ex.StackTrace, Returkode = ReturnCode.InternalSystemError };
 		}
 
 		public T Execute<T>(Func<T> action)
