@@ -89,8 +89,8 @@ namespace FM.Common.Framework
 					MaxStringContentLength = Int32.MaxValue
 				},
 				SendTimeout = TimeSpan.FromSeconds(SendTimeoutSeconds),
-				OpenTimeout = TimeSpan.FromSeconds(30),
-				ReceiveTimeout = TimeSpan.FromSeconds(3600),
+				OpenTimeout = TimeSpan.FromSeconds(OpenTimeoutSeconds),
+				ReceiveTimeout = TimeSpan.FromSeconds(ReceiveTimeoutSeconds),
 				ListenBacklog = 500
 			};
 
