@@ -85,9 +85,7 @@ namespace FM.Common.DataModel
 		{
 			// Null when there are no replies; with equal versions, the stable sort keeps the one
 			// that comes first in the list.
-			var result = (from reply in Reply orderby reply.Version descending select reply).FirstOrDefault();
-
-			return result;
+			return (from reply in Reply orderby reply.Version descending select reply).FirstOrDefault();
 		}
 	}
 	[DataContract]

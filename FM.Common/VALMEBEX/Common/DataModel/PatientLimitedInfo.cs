@@ -81,21 +81,18 @@ namespace VALMEBEX.Common.DataModel
                                 return null;
                             }
 
-                            var value = IdentHelper.CalculateDobFromHnr(this.Hnr);
-                            return value;
+                            return IdentHelper.CalculateDobFromHnr(this.Hnr);
 
                         }
                         else
                         {
-                            var value = IdentHelper.CalculateDobFromDnr(this.Dnr);
-                            return value;
+                            return IdentHelper.CalculateDobFromDnr(this.Dnr);
 
                         }
                     }
                     else
                     {
-                        var value = IdentHelper.CalculateDobFromFnr(this.Fnr);
-                        return value;
+                        return IdentHelper.CalculateDobFromFnr(this.Fnr);
 
                     }
 
