@@ -891,14 +891,12 @@ namespace FM.DataExporter.ExportLogic
 
                         if (!string.IsNullOrWhiteSpace(patEnt.Nationality))
                         {
-                            var tmp = CodingSystems.CountryCodes.FromValue(patEnt.Nationality);
-                            ret.DemografiskInfo.Nationality = CS.FromCodedString(tmp);
+                            ret.DemografiskInfo.Nationality = CS.FromCodedString(CodingSystems.CountryCodes.FromValue(patEnt.Nationality));
                         }
 
                         if (!string.IsNullOrWhiteSpace(patEnt.Gender))
                         {
-                            var tmp1 = CodingSystems.Gender.FromValue(patEnt.Gender);
-                            ret.DemografiskInfo.Sex = CS.FromCodedString(tmp1);
+                            ret.DemografiskInfo.Sex = CS.FromCodedString(CodingSystems.Gender.FromValue(patEnt.Gender));
                         }
 
                         if (patEnt.PatientAddressEntities != null)
