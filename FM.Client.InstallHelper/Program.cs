@@ -32,8 +32,7 @@ namespace FM.Client.InstallHelper
 
         private static DirectoryInfo GetDirectoryInfo()
         {
-            DirectoryInfo directoryInfo = Directory.GetParent(Assembly.GetExecutingAssembly().Location);
-            return directoryInfo;
+            return Directory.GetParent(Assembly.GetExecutingAssembly().Location);
         }
     }
 }
