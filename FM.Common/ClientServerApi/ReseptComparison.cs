@@ -15,17 +15,17 @@ namespace FM.Common.ClientServerApi
             var localDssn = vibItem?.PrescriptionProperties?.Dssn;
             if (vibItem.PublicMsgHead != null && vibItem.LocalMsgHead != null)
             {
-                var lsR = GetResept(vibItem.LocalMsgHead);
-                var r1R = GetResept(vibItem.PublicMsgHead);
+                var localResept = GetResept(vibItem.LocalMsgHead);
+                var publicResept = GetResept(vibItem.PublicMsgHead);
 
                 // Field comparison runs only when both the local and the public message hold a
                 // single Resept that is a Lib prescription.
-                if (lsR != null && lsR.IsLib && r1R != null && r1R.IsLib)
+                if (localResept != null && localResept.IsLib && publicResept != null && publicResept.IsLib)
                 {
-                    var lsF = lsR.ReseptDokLegemiddel?.Forskrivning;
-                    var f1F = r1R.ReseptDokLegemiddel?.Forskrivning;
+                    var localForskrivning = localResept.ReseptDokLegemiddel?.Forskrivning;
+                    var publicForskrivning = publicResept.ReseptDokLegemiddel?.Forskrivning;
 
-                    if (lsF != null && f1F != null)
+                    if (localForskrivning != null && publicForskrivning != null)
                     {
                         Title = vibItem.PrescriptionType != CodingSystems.PrescriptionType.ImportedPrescription
                             ? I18N.S01To05LocalChangesTitle
@@ -33,16 +33,16 @@ namespace FM.Common.ClientServerApi
 
                         DraftPrescriptionDescription = I18N.S01To05LocalPrescription;
                         OldPrescriptionDescription = I18N.S01To05originalPrescription;
-                        // Both lsF.Bruk and f1F.Bruk are allowed to be null.
-                        AddPair(I18N.S01To05PrescriptionUse, lsF.Bruk?.DN, f1F.Bruk?.DN, 0);
-                        AddPair(I18N.S01To05Bruksomrade, lsF.Bruksomrade, f1F.Bruksomrade, 1);
+                        // Both localForskrivning.Bruk and publicForskrivning.Bruk are allowed to be null.
+                        AddPair(I18N.S01To05PrescriptionUse, localForskrivning.Bruk?.DN, publicForskrivning.Bruk?.DN, 0);
+                        AddPair(I18N.S01To05Bruksomrade, localForskrivning.Bruksomrade, publicForskrivning.Bruksomrade, 1);
                         // The note is added when the simple dosing text is unchanged but the local
                         // prescription has structured dosing lines that the original lacks or has
                         // in a different number.
-                        if (lsF.DosVeiledEnkel == f1F.DosVeiledEnkel
-                            && lsF.Dosering != null 
-                            && lsF.Dosering.Count > 0
-                            && (f1F.Dosering == null || f1F.Dosering.Count != lsF.Dosering.Count))
+                        if (localForskrivning.DosVeiledEnkel == publicForskrivning.DosVeiledEnkel
+                            && localForskrivning.Dosering != null 
+                            && localForskrivning.Dosering.Count > 0
+                            && (publicForskrivning.Dosering == null || publicForskrivning.Dosering.Count != localForskrivning.Dosering.Count))
                         {
                             // Original enkeltdosering was added to Dssn as best description, when this print has structured
                             // doseringstext available. Mark it as such in UI.

@@ -15,10 +15,10 @@ namespace FM.Common.Utilities.DoseConverter
 
             // A new service locator is created on every call to look up the 2.5 to 2.4 document
             // converter.
-            var fw = new StructureMapServiceLocator();
+            var locator = new StructureMapServiceLocator();
             // The conversion works on the untyped XML, and its result is cast to the older
             // Dosering type.
-            return (Dosering) fw.Get<IForskrivningV25ToV24DocumentConverter>().ConvertDocument(dosering.Untyped);
+            return (Dosering) locator.Get<IForskrivningV25ToV24DocumentConverter>().ConvertDocument(dosering.Untyped);
         }
     }
 }
