@@ -62,7 +62,7 @@ namespace FM.DataExporter.ExportLogic
                     connection.Open();
                 }
                 // Rows whose patient id or draft count cannot be parsed are skipped silently.
-                int tmp = 0;
+                int draftCount = 0;
                 Guid id = Guid.Empty;
 
                 using (SqlDataReader reader = cmd.ExecuteReader())
@@ -73,9 +73,9 @@ namespace FM.DataExporter.ExportLogic
                         {
                             // Values are read as text and parsed, so the column types only need to
                             // print as a Guid and an integer.
-                            if (Guid.TryParse(reader["PatientId"].ToString(), out id) && int.TryParse(reader["TotalDraftNo"].ToString(), out tmp))
+                            if (Guid.TryParse(reader["PatientId"].ToString(), out id) && int.TryParse(reader["TotalDraftNo"].ToString(), out draftCount))
                             {
-                                result.Add(new Tuple<Guid, int>(id, tmp));
+                                result.Add(new Tuple<Guid, int>(id, draftCount));
                             }
                         }
                     }

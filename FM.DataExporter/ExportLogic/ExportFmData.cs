@@ -104,7 +104,7 @@ namespace FM.DataExporter.ExportLogic
         /// <summary>
         /// Thread entry point. The argument must be a StaReportInfo.
         /// </summary>
-        private static void RunInSatThreads(object staReportInfo)
+        private static void RunInStaThread(object staReportInfo)
         {
             try
             {
@@ -227,7 +227,7 @@ namespace FM.DataExporter.ExportLogic
                     var info = new StaReportInfo(reportsPrintoutExport, exportPath, exportImport);
                     // The report export runs on its own STA thread, and Join blocks until that
                     // thread ends. If Call did not finish, exportImport keeps its previous value.
-                    var thread = new Thread(RunInSatThreads);
+                    var thread = new Thread(RunInStaThread);
                     thread.SetApartmentState(ApartmentState.STA);
                     thread.Start(info);
 

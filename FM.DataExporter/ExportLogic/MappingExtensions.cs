@@ -18,14 +18,14 @@ namespace FM.DataExporter.ExportLogic
         {
             // The member map is rebuilt on every call, so the cost grows with the number of rows.
             TypeAccessor accessor = TypeAccessor.Create(obj.GetType());
-            var ta = accessor.GetMembers().Select(p => new KeyValuePair<String, Type>(p.Name, p.Type)).ToDictionary(x => x.Key, x => x.Value);
+            var memberInfo = accessor.GetMembers().Select(p => new KeyValuePair<String, Type>(p.Name, p.Type)).ToDictionary(x => x.Key, x => x.Value);
             for (var x = 0; x < reader.FieldCount; x++)
             {
                 var pName = reader.GetName(x);
-                if (ta.ContainsKey(pName))
-                    accessor[obj, pName] = ta[pName] == typeof(Stream) ? (reader.IsDBNull(x) ? null : reader.GetStream(x)) : (reader.IsDBNull(x)
+                if (memberInfo.ContainsKey(pName))
+                    accessor[obj, pName] = memberInfo[pName] == typeof(Stream) ? (reader.IsDBNull(x) ? null : reader.GetStream(x)) : (reader.IsDBNull(x)
                         ? null
-                        : reader.GetFieldType(x) == typeof(Guid) && ta[pName] == typeof(String)
+                        : reader.GetFieldType(x) == typeof(Guid) && memberInfo[pName] == typeof(String)
                             ? reader.GetGuid(x).ToString()
                             : reader.GetValue(x));
             }
