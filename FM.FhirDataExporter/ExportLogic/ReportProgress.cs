@@ -87,9 +87,9 @@ namespace FM.FhirDataExporter.ExportLogic
             {
                 if (w is ProgressWindow progressWindow)
                 {
-                    var winner = new ExporterMessageBox(title, message, trueButtonText, falseButtonText);
-                    winner.Owner = progressWindow;
-                    ret = winner.ShowDialog() ?? false;
+                    var exporterMessageBox = new ExporterMessageBox(title, message, trueButtonText, falseButtonText);
+                    exporterMessageBox.Owner = progressWindow;
+                    ret = exporterMessageBox.ShowDialog() ?? false;
                 }
             }
             return ret;
