@@ -31,12 +31,12 @@ namespace FM.LoadTester.Operations
             string searchString = "Paracet";
             if (libItemInfo != null)
             {
-                var temp = libItemInfo.NavnFormStyrke;
+                var medicineName = libItemInfo.NavnFormStyrke;
                 // Searches on a random-length prefix, so repeated runs hit different result sets.
                 // With "Paracetamol 500 mg" (length 18) the prefix is 3 to 17 or 18 characters,
                 // depending on whether the upper bound is inclusive. The name must be at least 3
                 // characters long.
-                searchString = temp.Substring(0, RandomHelper.GetInteger(3, temp.Length));
+                searchString = medicineName.Substring(0, RandomHelper.GetInteger(3, medicineName.Length));
             }
             medicationSearchService.Search(searchString, false, patientTestData.GetPatient().Id, new System.Collections.Generic.List<FM.Common.DataModel.Warnings.InteractionMedication>(), null);
         }
