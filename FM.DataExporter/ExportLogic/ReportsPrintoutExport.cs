@@ -211,7 +211,7 @@ namespace FM.DataExporter.ExportLogic
                         Titel = reportInfo.ReportTitle,
                         BrukerId = userId.ToString(),
                         PasientId = ExtractPatientIdFromMetadata(reportRowMetadata),
-                        InstitusjonsId = institutionId.HasValue ? institutionId.GetValueOrDefault().ToString() : (string)null,
+                        InstitusjonsId = institutionId.HasValue ? institutionId.GetValueOrDefault().ToString() : null,
                         Tidspunkt = reportInfo.CreatedDate,
                         RapportFil = $"{partialPath}.xps",
                     });

@@ -38,7 +38,7 @@ namespace FM.LoadTester.UseCases
             var userId = userTestData.GetUserId();
             // The random count is passed to FetchInbox as the number of items to fetch.
             var count = RandomHelper.GetInteger(1, 30);
-            inboxService.FetchInbox(userId, count, (IList<CodedString>)null, true);
+            inboxService.FetchInbox(userId, count, null, true);
         }
 
         public string UsecaseName
