@@ -64,7 +64,7 @@ namespace FM.Core.Repositories
                     logEntity.PatientFnr == string.Empty &&
                     logEntity.PatientName == string.Empty).Select(logEntity => new MessageLogItem(
                             logEntity.Id,
-                            (DateTime) logEntity.MessageGenDate.Value,
+                            logEntity.MessageGenDate.Value,
                             logEntity.State,
                             logEntity.MessageType,
                             logEntity.MessageId,
@@ -120,7 +120,7 @@ namespace FM.Core.Repositories
                         patientNr.Contains(logEntity.PatientFnr) &&
                         logEntity.PatientName != string.Empty).Select(logEntity => new MessageLogItem(
                             logEntity.Id,
-                            (DateTime) logEntity.MessageGenDate.Value,
+                            logEntity.MessageGenDate.Value,
                             logEntity.State,
                             logEntity.MessageType,
                             logEntity.MessageId,
@@ -273,7 +273,7 @@ namespace FM.Core.Repositories
                         ReferenceNumbers = m95.RefNr?.ToList(),
                         PatientId = patientId,
                         SignedMessage = msgHead,
-                        TimeOfMessage = (DateTime) (response2?.MessageGenDate ?? msgHead.MsgInfo.GenDate),
+                        TimeOfMessage = response2?.MessageGenDate ?? msgHead.MsgInfo.GenDate,
 
                         Response = response,
                     };
