@@ -161,9 +161,7 @@ namespace FM.Core.Businesslogic
 
         public AdminDashboardData LoadForNonAdmin()
         {
-            var data = LoadCommonData();
-
-            return data;
+            return LoadCommonData();
         }
     }
 }

@@ -22,9 +22,7 @@ namespace FM.Core.Repositories
 
 		public OppfKodeverk FetchCodingSystem(string infoId)
 		{
-			var oppfKodeverkLink = this.oppfKodeverkLinkRepository.GetSingle("InfoId", infoId);
-
-			return oppfKodeverkLink;
+			return this.oppfKodeverkLinkRepository.GetSingle("InfoId", infoId);
 		}
 
 		public IEnumerable<OppfKodeverk> FetchCodingSystems(IEnumerable<string> infoIds)

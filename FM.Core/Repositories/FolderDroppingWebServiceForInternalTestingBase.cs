@@ -48,9 +48,7 @@ namespace FM.Core.Repositories
             }
             var fileName = this.Drop(contents.ToString(SaveOptions.DisableFormatting), type, ext);
 
-            var response = this.Wait(fileName);
-
-            return response;
+            return this.Wait(fileName);
         }
 
         protected string DropAndWaitJson(string contents, string type, string hpr = null)
@@ -63,9 +61,7 @@ namespace FM.Core.Repositories
             }
             var fileName = this.Drop(contents, type, ext);
 
-            var response = this.WaitJson(fileName);
-
-            return response;
+            return this.WaitJson(fileName);
         }
 
         private string Drop(string contents, string type, string postFix)

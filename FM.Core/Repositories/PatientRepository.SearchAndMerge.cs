@@ -151,15 +151,13 @@ namespace FM.Core.Repositories
         public IList<PatientItem> GetPatients(string searchCriteria, int maxCount)
         {
             var patientEntities = GetPatientEntities(searchCriteria, maxCount);
-            var allPatients = patientEntities.Select(patient => ConvertToPatientItem(patient, false)).ToList();
-            return allPatients;
+            return patientEntities.Select(patient => ConvertToPatientItem(patient, false)).ToList();
         }
 
         public IList<FM.Common.ClientServerApi.DynamicReports.IPatientFilterInfoRecord> GetPatientFilterInfoRecords(string searchCriteria, int maxCount)
         {
             var patientEntities = GetPatientEntities(searchCriteria, maxCount);
-            var allPatientFilterInfoRecords = patientEntities.Select(ConvertToPatientFilterInfoRecord).ToList();
-            return allPatientFilterInfoRecords;
+            return patientEntities.Select(ConvertToPatientFilterInfoRecord).ToList();
         }
     }
 

@@ -55,8 +55,7 @@ namespace FM.Core.Repositories
             var serializer = new System.Runtime.Serialization.DataContractSerializer(typeof(T));
             var stringBuilder = new StringBuilder();
             using (XmlWriter writer = XmlWriter.Create(stringBuilder)) { serializer.WriteObject(writer, search); }
-            var document = XElement.Parse(stringBuilder.ToString());
-            return document;
+            return XElement.Parse(stringBuilder.ToString());
         }
 
         /// <summary>
