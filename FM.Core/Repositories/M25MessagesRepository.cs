@@ -82,7 +82,7 @@ namespace FM.Core.Repositories
         /// </summary>
         static private readonly Func<FmDataContext, Guid, DateTime?> GetLastReceivedM251TimeCompiledQuery = CompiledQuery.Compile((FmDataContext db, Guid patientId) =>
                (from x in    db.M25MessageEntities
-                where        x.PatientId == patientId && x.Outgoing == false && x.Type == 1
+                where        x.PatientId == patientId && x.Outgoing == false && x.Type == (int)M25MessageType.M251
                 orderby      x.Timestamp descending
                 select       (DateTime?)x.Timestamp).FirstOrDefault()
         );
@@ -802,7 +802,7 @@ namespace FM.Core.Repositories
         {
             var db = dataContextProvider.GetNewDataContext();
             var lastSentM251 = (from x in db.M25MessageEntities
-                                where x.PatientId == patientId && x.Type == 1 && x.Outgoing == true
+                                where x.PatientId == patientId && x.Type == (int)M25MessageType.M251 && x.Outgoing == true
                                 orderby x.Timestamp descending
                                 select x).Take(1);
             var pill = (from m25 in lastSentM251
@@ -816,7 +816,7 @@ namespace FM.Core.Repositories
             {
                 var libRegistrered = (from m25 in db.M25MessageEntities
                                       from ml in db.MessageLogEntities
-                                      where m25.PatientId == patientId && m25.Type == 1 && m25.Outgoing == null
+                                      where m25.PatientId == patientId && m25.Type == (int)M25MessageType.M251 && m25.Outgoing == null
                                                                        && m25.IsOriginal && m25.MsgId == ml.MessageId
                                     select new { m25.Id, TimeStamp = m25.Timestamp }).OrderByDescending(x => x.TimeStamp).Take(1);
                 // The anonymous Id is a non-nullable Guid, so this tests only whether a row
