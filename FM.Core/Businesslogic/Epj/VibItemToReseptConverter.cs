@@ -344,7 +344,7 @@ namespace FM.Core.Businesslogic.Epj
                     // No CaveVarsel is created when no group ids are left after filtering.
                     if (caveIds != null && caveIds.Count > 0)
                     {
-                        // CaveIds can never be equal, but duplicates have been seen in VB. #234329
+                        // CaveIds can never be equal, but duplicates have been seen in VB.
                         result.CaveVarsel = new CaveVarsel
                         {
                             CaveId = caveIds.Distinct().ToList(),

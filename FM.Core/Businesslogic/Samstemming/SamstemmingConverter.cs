@@ -354,7 +354,6 @@ namespace FM.Core.Businesslogic.Samstemming
             }
 
             // Item is not in local db - but there are other situations. 
-            // Please see Measure #505887: Samordning og harmonisering av overgang til lokal visning av legemidler
             if (vibItem != null)
             {
                 // 1. If RF has an item which is newer than/as new the item we have locally we don't use it. Ignored for eLibs.
