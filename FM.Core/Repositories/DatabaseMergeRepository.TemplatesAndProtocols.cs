@@ -209,10 +209,10 @@ namespace FM.Core.Repositories
                             mergeLogRepository.Log(mergeLogId, MergeLogSeverity.Info, i18N.DbMergeTemplatesWritingOriginalReference);
                             foreach (var key in originals.Keys)
                             {
-                                var temp = db.PrescriptionTemplateEntities.FirstOrDefault(t => t.Id == key);
-                                if (temp != null)
+                                var template = db.PrescriptionTemplateEntities.FirstOrDefault(t => t.Id == key);
+                                if (template != null)
                                 {
-                                    temp.Original = originals[temp.Id];
+                                    template.Original = originals[template.Id];
                                 }
                             }
                             db.SubmitChanges();

@@ -81,26 +81,26 @@ namespace FM.Core.Repositories
 
                 // Addresses of the secondary patient whose physical type the primary already holds
                 // are left out, so the primary never gets a second address of the same type.
-                var x = db.PatientAddressEntities.Where(a => a.PatientId == secondaryItem.Id).Except(upd).ToList();
-                var y = db.PatientAddressEntities.Where(a => a.PatientId == primaryItem.Id && a.OriginatesFromEpj).ToList();
+                var addressesToMove = db.PatientAddressEntities.Where(a => a.PatientId == secondaryItem.Id).Except(upd).ToList();
+                var primaryEpjAddresses = db.PatientAddressEntities.Where(a => a.PatientId == primaryItem.Id && a.OriginatesFromEpj).ToList();
 
-                if (x.Any(a => a.OriginatesFromEpj))
+                if (addressesToMove.Any(a => a.OriginatesFromEpj))
                 {
                     // Drop the secondary patient's EPJ addresses when the primary patient already has typed EPJ addresses
-                    if (y.Any(a => !string.IsNullOrEmpty(a.PhysicalAddressEntity.Type)))
+                    if (primaryEpjAddresses.Any(a => !string.IsNullOrEmpty(a.PhysicalAddressEntity.Type)))
                     {
-                        // Addresses removed from x here are neither deleted nor moved; they stay
+                        // Addresses removed from addressesToMove here are neither deleted nor moved; they stay
                         // linked to the secondary patient.
-                        x.RemoveAll(a => a.OriginatesFromEpj);
+                        addressesToMove.RemoveAll(a => a.OriginatesFromEpj);
                     }
                 }
 
                 // Moving an address is done as delete plus insert of a new row rather than
                 // changing PatientId, so the same PhysicalAddressId is kept and only the link row
                 // is replaced.
-                db.PatientAddressEntities.DeleteAllOnSubmit(x);
+                db.PatientAddressEntities.DeleteAllOnSubmit(addressesToMove);
 
-                db.PatientAddressEntities.InsertAllOnSubmit(x.Select(address => new PatientAddressEntity
+                db.PatientAddressEntities.InsertAllOnSubmit(addressesToMove.Select(address => new PatientAddressEntity
                 {
                     PatientId = primaryItem.Id,
                     PhysicalAddressId = address.PhysicalAddressId,

@@ -212,16 +212,16 @@ namespace FM.Core.Repositories
 
 			// UserRoles
 
-			var entitiesToRemove2 = from item in user.UserRoleEntities
+			var roleEntitiesToRemove = from item in user.UserRoleEntities
 									where !obj.Role.Contains(item.Role)
 									select item;
 
 			// Roles are synchronised before the PLL and privilege rules below, because those rules
 			// read user.UserRoleEntities and must see the roles just added.
-			var idsToAdd2 = obj.Role.Except(user.UserRoleEntities.Select(x => x.Role));
+			var rolesToAdd = obj.Role.Except(user.UserRoleEntities.Select(x => x.Role));
 
-			dataContext.UserRoleEntities.DeleteAllOnSubmit(entitiesToRemove2);
-			foreach (var id in idsToAdd2)
+			dataContext.UserRoleEntities.DeleteAllOnSubmit(roleEntitiesToRemove);
+			foreach (var id in rolesToAdd)
 			{
 				var role = new UserRoleEntity { Role = id };
 				dataContext.UserRoleEntities.InsertOnSubmit(role);
@@ -338,14 +338,14 @@ namespace FM.Core.Repositories
 
 			//// Privileges
 
-			var entitiesToRemove3 = from item in user.UserPrivilegeEntities
+			var privilegeEntitiesToRemove = from item in user.UserPrivilegeEntities
 									where !currentPrivilegeIds.Contains(item.Privilege.ToString(CultureInfo.InvariantCulture))
 									select item;
 
-			var idsToAdd3 = currentPrivilegeIds.Except(user.UserPrivilegeEntities.Select(x => x.Privilege.ToString(CultureInfo.InvariantCulture)));
+			var privilegeIdsToAdd = currentPrivilegeIds.Except(user.UserPrivilegeEntities.Select(x => x.Privilege.ToString(CultureInfo.InvariantCulture)));
 
-			dataContext.UserPrivilegeEntities.DeleteAllOnSubmit(entitiesToRemove3);
-			foreach (var id in idsToAdd3)
+			dataContext.UserPrivilegeEntities.DeleteAllOnSubmit(privilegeEntitiesToRemove);
+			foreach (var id in privilegeIdsToAdd)
 			{
 				var privilege = new UserPrivilegeEntity { Privilege = int.Parse(id) };
 				dataContext.UserPrivilegeEntities.InsertOnSubmit(privilege);

@@ -161,11 +161,11 @@ namespace FM.Core.Businesslogic.Kjernejournal
 
                     if (resept.Eresept)
                     {
-                        MsgHead relatedMsgHead1 = relatedMsgHeads.FirstOrDefault(msg => msg.MsgInfo.Type.V == CodingSystems.MessageType.MessageTypeM1().V);
+                        MsgHead m1MsgHead = relatedMsgHeads.FirstOrDefault(msg => msg.MsgInfo.Type.V == CodingSystems.MessageType.MessageTypeM1().V);
                         // An M1 whose message id is already in m96ProcessedIds is skipped, so a
                         // prescription handled from another source is not converted twice. M81s
                         // are still collected for it below.
-                        if (relatedMsgHead1 != null && !m96ProcessedIdsReal.Contains(relatedMsgHead1.MsgInfo.MsgId))
+                        if (m1MsgHead != null && !m96ProcessedIdsReal.Contains(m1MsgHead.MsgInfo.MsgId))
                         {
                             MsgHead m5MsgHead = relatedMsgHeads.FirstOrDefault(msg => msg.MsgInfo.Type.V == CodingSystems.MessageType.MessageTypeM5().V);
                             M5Info m5Info = new M5Info();
@@ -176,7 +176,7 @@ namespace FM.Core.Businesslogic.Kjernejournal
 
                             // The M5, when present, is passed along with the M1. Without one, an
                             // empty M5Info supplies its clone.
-                            var vibItem1 = this.ConvertToVibItems(relatedMsgHead1, patientId, resept.Status != null ? CodingSystems.ReseptStatus.FromValue(resept.Status.V) : null, m5Info.M5ConvertedClone, combinedQuery);
+                            var vibItem1 = this.ConvertToVibItems(m1MsgHead, patientId, resept.Status != null ? CodingSystems.ReseptStatus.FromValue(resept.Status.V) : null, m5Info.M5ConvertedClone, combinedQuery);
                             vibItemsFromKj.Add(vibItem1);
                         }
 
@@ -351,8 +351,8 @@ namespace FM.Core.Businesslogic.Kjernejournal
         {
             using (MemoryStream memStream = new MemoryStream(Encoding.UTF8.GetBytes(xml.ToString())))
             {
-                var serializer1 = new XmlSerializer(typeof(T), namespaceName);
-                return (T)serializer1.Deserialize(memStream);
+                var serializer = new XmlSerializer(typeof(T), namespaceName);
+                return (T)serializer.Deserialize(memStream);
             }
         }
 
