@@ -18,6 +18,7 @@ using FM.Core.Exceptions;
 using FM.Common.Framework;
 using FM.Common.Framework.I18N;
 using FM.Common.Utilities;
+using FM.Common.DataModel.ApiCodes;
 using Organisasjon = FM.Common.DataModel.EpjApi.Organisasjon;
 using Pasient = FM.Common.DataModel.EpjApi.Pasient;
 using PatientDischarge = FM.Common.DataModel.PatientDischarge;
@@ -102,14 +103,14 @@ namespace FM.Core.AppServer
 
 			return new LesCaveSvar
 			{
-				Returkode = 0,
+				Returkode = ReturnCode.Ok,
 				CAVE = new List<CAVE>(caver)
 			};
 		}
 
 		public LesVarslingerSvar LesVarslinger(LesVarslinger parameter)
 		{
-			var ret = new LesVarslingerSvar { Returkode = 0 };
+			var ret = new LesVarslingerSvar { Returkode = ReturnCode.Ok };
 
 			var getPatient = new Dictionary<Guid, Pasient>();
 
@@ -147,7 +148,7 @@ namespace FM.Core.AppServer
 			if (!validationResult.IsValid)
 				return validationResult.EpjApiSvar;
 
-			var ret = new LesTakstSvar { Returkode = 0 };
+			var ret = new LesTakstSvar { Returkode = ReturnCode.Ok };
 			var patient = validationResult.Patient;
 
 			var rates = rateService.GetRatesForPatientAndDay(patient.Id, parameter.Dato);
@@ -173,7 +174,7 @@ namespace FM.Core.AppServer
 			if (!validationResult.IsValid)
 				return validationResult.EpjApiSvar;
 
-			var ret = new LesVarerIBrukSvar { Returkode = 0 };
+			var ret = new LesVarerIBrukSvar { Returkode = ReturnCode.Ok };
 			var patient = validationResult.Patient;
 
 			try
@@ -184,7 +185,7 @@ namespace FM.Core.AppServer
 				{
 					if (parameter.VibStart.Value > parameter.VibStop.Value)
 					{
-						ret = new LesVarerIBrukSvar { Returkode = 7, Feilmelding = I18N.EpjApiLesVarerIBrukStopBeforeStartDateError, InternFeilmelding = "Error: The date given as VibStart is a date that comes later than the date given as VibStop" };
+						ret = new LesVarerIBrukSvar { Returkode = ReturnCode.OtherContentError, Feilmelding = I18N.EpjApiLesVarerIBrukStopBeforeStartDateError, InternFeilmelding = "Error: The date given as VibStart is a date that comes later than the date given as VibStop" };
 					}
 					else
 					{
@@ -193,7 +194,7 @@ namespace FM.Core.AppServer
 					}
 				}
 
-				if (ret.Returkode == 0)
+				if (ret.Returkode == ReturnCode.Ok)
 				{
 					var items = vibService.LoadVibItemsForLesVarerIBruk(patient.Id, convertM1ToV24, vibDateFrom, vibDateUntil, includeDeleted);
 
@@ -216,7 +217,7 @@ namespace FM.Core.AppServer
 				{
 					if (((dynamic)e).Detail is ClientAndServerVersionMismatchFault)
 					{
-						ret = new LesVarerIBrukSvar { Returkode = 2, Feilmelding = I18N.EpjApiClientAndServerVersionMismatchFault, InternFeilmelding = e.ToString() };
+						ret = new LesVarerIBrukSvar { Returkode = ReturnCode.InternalSystemError, Feilmelding = I18N.EpjApiClientAndServerVersionMismatchFault, InternFeilmelding = e.ToString() };
 					}
 					else
 					{
@@ -249,7 +250,7 @@ namespace FM.Core.AppServer
 			var allowReadOnlyUsers = configurationService.ReadOnlyUsersCanSkrivCave();
 			var user = GetAuthenticatedUser(!allowReadOnlyUsers);
 			if (user == null)
-				return new SkrivCaveSvar { Returkode = 1 };
+				return new SkrivCaveSvar { Returkode = ReturnCode.UserNotAuthorized };
 
 			var validationResult = ValidateAndUpdatePatientInfo<SkrivCaveSvar>(parameter.Pasient, true);
 			if (!validationResult.IsValid)
@@ -257,7 +258,7 @@ namespace FM.Core.AppServer
 
 			var caveValidation = SkrivCaveValidatorHelper.IsValid(parameter, medicationService);
 			if (!caveValidation.Successful)
-				return new SkrivCaveSvar { Returkode = 3, Feilmelding = I18N.EpjApiFailedInputValidation, InternFeilmelding = caveValidation.ErrorMessage };
+				return new SkrivCaveSvar { Returkode = ReturnCode.XmlDocumentNotValid, Feilmelding = I18N.EpjApiFailedInputValidation, InternFeilmelding = caveValidation.ErrorMessage };
 
 			var patient = validationResult.Patient;
 			var cavesToSave = parameter.CAVE.Select(cave => new CaveInfo(cave, null, clock)).ToList();
@@ -305,14 +306,14 @@ namespace FM.Core.AppServer
 			if (cavesToSave.Count > 0)
 				caveService.SaveCaveInfos(cavesToSave, patient.Id, true);
 
-			return new SkrivCaveSvar { Returkode = 0 };
+			return new SkrivCaveSvar { Returkode = ReturnCode.Ok };
 		}
 
 		public SkrivKorrespondanseInfoSvar SkrivKorrespondanseInfo(SkrivKorrespondanseInfo parameter)
 		{
 			var user = GetAuthenticatedUser(true);
 			if (user == null)
-				return new SkrivKorrespondanseInfoSvar { Returkode = 1 };
+				return new SkrivKorrespondanseInfoSvar { Returkode = ReturnCode.UserNotAuthorized };
 
 			var validationResult = ValidateAndUpdatePatientInfo<SkrivKorrespondanseInfoSvar>(parameter.Pasient, true);
 			if (!validationResult.IsValid)
@@ -355,7 +356,7 @@ namespace FM.Core.AppServer
 				{
 					if (((dynamic)e).Detail is ClientAndServerVersionMismatchFault)
 					{
-						ret = new SkrivKorrespondanseInfoSvar { Returkode = 2, Feilmelding = I18N.EpjApiClientAndServerVersionMismatchFault, InternFeilmelding = e.ToString() };
+						ret = new SkrivKorrespondanseInfoSvar { Returkode = ReturnCode.InternalSystemError, Feilmelding = I18N.EpjApiClientAndServerVersionMismatchFault, InternFeilmelding = e.ToString() };
 					}
 					else
 					{
@@ -385,7 +386,7 @@ namespace FM.Core.AppServer
 			if (!validationResult.IsValid)
 				return validationResult.EpjApiSvar;
 
-			var ret = new LesSisteVibCaveOppdateringSvar { Returkode = 0 };
+			var ret = new LesSisteVibCaveOppdateringSvar { Returkode = ReturnCode.Ok };
 
 			var times = patientService.GetTimestampsForLatestPatientUpdates(validationResult.Patient.Id);
 
@@ -399,7 +400,7 @@ namespace FM.Core.AppServer
 
 		public LesAntallMeldingerForSigneringSvar LesAntallMeldingerForSignering(LesAntallMeldingerForSignering parameter)
 		{
-			var ret = new LesAntallMeldingerForSigneringSvar { Returkode = 0 };
+			var ret = new LesAntallMeldingerForSigneringSvar { Returkode = ReturnCode.Ok };
 
 			var numMessage = userService.GetNumberOfMessagesToSign(parameter.LoginInfo.BrukerNavn);
 
@@ -415,7 +416,7 @@ namespace FM.Core.AppServer
 			if (!validationResult.IsValid)
 				return validationResult.EpjApiSvar;
 
-			return new SlaSammenPasienterSvar { Returkode = 0 };
+			return new SlaSammenPasienterSvar { Returkode = ReturnCode.Ok };
 		}
 
 		public SkrivPasientSvar SkrivPasient(SkrivPasient parameter)
@@ -426,12 +427,12 @@ namespace FM.Core.AppServer
 			{
 				if (user.User == null || !checkUserPrivilege.CanSkrivPasient(user.User))
 				{
-					return new SkrivPasientSvar { Returkode = 1, Feilmelding = I18N.EpjApiSkrivPasientUserNotDoctor };
+					return new SkrivPasientSvar { Returkode = ReturnCode.UserNotAuthorized, Feilmelding = I18N.EpjApiSkrivPasientUserNotDoctor };
 				}
 			}
 			else
 			{
-				return new SkrivPasientSvar { Returkode = 1 };
+				return new SkrivPasientSvar { Returkode = ReturnCode.UserNotAuthorized };
 			}
 
 			var patientValidation = patientValidator.ValidatePatient<SkrivPasientSvar>(parameter.Pasient, configurationService.IsPatientXxxIdRequired());
@@ -464,7 +465,7 @@ namespace FM.Core.AppServer
 				{
 					if (((dynamic)e).Detail is ClientAndServerVersionMismatchFault)
 					{
-						return new SkrivPasientSvar { Returkode = 2, Feilmelding = I18N.EpjApiClientAndServerVersionMismatchFault, InternFeilmelding = e.ToString() };
+						return new SkrivPasientSvar { Returkode = ReturnCode.InternalSystemError, Feilmelding = I18N.EpjApiClientAndServerVersionMismatchFault, InternFeilmelding = e.ToString() };
 					}
 
 					throw;
@@ -490,19 +491,19 @@ namespace FM.Core.AppServer
 		{
 			var user = GetAuthenticatedUser(true);
 			if (user == null)
-				return new SkrivBrukerInfoSvar { Returkode = 1 };
+				return new SkrivBrukerInfoSvar { Returkode = ReturnCode.UserNotAuthorized };
 
 			foreach (var brukerInfo in parameter.BrukerInfo)
 				userService.UpdateOrCreateUser(brukerInfo.Untyped);
 
-			return new SkrivBrukerInfoSvar { Returkode = 0 };
+			return new SkrivBrukerInfoSvar { Returkode = ReturnCode.Ok };
 		}
 
 		public LesPasientStatusSvar LesPasientStatus(LesPasientStatus parameter)
 		{
 			if (parameter.PasientXxxId.Count == 0)
 			{
-				return new LesPasientStatusSvar { Returkode = 3, Feilmelding = "No Pasient specified." };
+				return new LesPasientStatusSvar { Returkode = ReturnCode.XmlDocumentNotValid, Feilmelding = "No Pasient specified." };
 			}
 
 			var ret = new List<PasientStatus>(patientService
@@ -557,7 +558,7 @@ namespace FM.Core.AppServer
 					return p;
 				}));
 
-			return new LesPasientStatusSvar { Returkode = 0, PasientStatus = ret };
+			return new LesPasientStatusSvar { Returkode = ReturnCode.Ok, PasientStatus = ret };
 		}
 
 		// These legacy operations, that are used by the client only, are not supported
@@ -571,7 +572,7 @@ namespace FM.Core.AppServer
 		{
 			var user = GetAuthenticatedUser(true);
 			if (user == null)
-				return new SkrivLibVedUtskrivningSvar { Returkode = 1 };
+				return new SkrivLibVedUtskrivningSvar { Returkode = ReturnCode.UserNotAuthorized };
 
 			var validationResult = ValidateAndUpdatePatientInfo<SkrivLibVedUtskrivningSvar>(parameter.Pasient, true);
 			if (!validationResult.IsValid)
@@ -587,7 +588,7 @@ namespace FM.Core.AppServer
 				return validationResult.EpjApiSvar;
 
 			if (patientService.HasPendingMessagesOnTheSigningQueue(patient.Id, false, true, true, false) || patientService.PatientHasDrafts(patient.Id))
-				return new SkrivLibVedUtskrivningSvar { Returkode = 9, Feilmelding = I18N.EpjApiSkrivLibVedUtskrivningSigningQueueNotEmptyOrDraftsExist };
+				return new SkrivLibVedUtskrivningSvar { Returkode = ReturnCode.UnsentMessages, Feilmelding = I18N.EpjApiSkrivLibVedUtskrivningSigningQueueNotEmptyOrDraftsExist };
 
 			var institutionCode = parameter.Organisasjon?.Institusjon?.Organisation?.RshId ?? "";
 			var departmentCode = parameter.Organisasjon?.Avdeling?.Organisation?.OrganisationName;
@@ -600,7 +601,7 @@ namespace FM.Core.AppServer
 					{
 						if (cur.SeponeringsInfomasjon == null || cur.SeponeringsInfomasjon.Seponeringsdato == DateTime.MinValue)
 						{
-							return new SkrivLibVedUtskrivningSvar { Returkode = 7, InternFeilmelding = "Stopped LibOppforing without stop information." };
+							return new SkrivLibVedUtskrivningSvar { Returkode = ReturnCode.OtherContentError, InternFeilmelding = "Stopped LibOppforing without stop information." };
 						}
 					}
 				}
@@ -608,14 +609,14 @@ namespace FM.Core.AppServer
 
 			wcfPatientDischargeService.StartNewDischarge(patient.Id, institutionCode, departmentCode, parameter.Untyped);
 
-			return new SkrivLibVedUtskrivningSvar { Returkode = 0 };
+			return new SkrivLibVedUtskrivningSvar { Returkode = ReturnCode.Ok };
 		}
 
 		public SkrivSystemInfoSvar SkrivSystemInfo(SkrivSystemInfo parameter)
 		{
 			var user = GetAuthenticatedUser(true);
 			if (user == null)
-				return new SkrivSystemInfoSvar { Returkode = 1 };
+				return new SkrivSystemInfoSvar { Returkode = ReturnCode.UserNotAuthorized };
 
 			var validationResult = ValidateAndUpdateSystemInfo<SkrivSystemInfoSvar>(parameter.LoginInfo);
 			if (!validationResult.IsValid)
@@ -623,7 +624,7 @@ namespace FM.Core.AppServer
 
 			wcfOperationSupplierService.UpdateSystemInfoAndDriftsleverandor(parameter.LoginInfo.Untyped);
 
-			return new SkrivSystemInfoSvar { Returkode = 0 };
+			return new SkrivSystemInfoSvar { Returkode = ReturnCode.Ok };
 		}
 
 		#endregion
@@ -636,10 +637,10 @@ namespace FM.Core.AppServer
 			if ((typeof(TEpjApiSvar) == typeof(StartPasientSvar) || typeof(TEpjApiSvar) == typeof(SkrivSystemInfoSvar)) 
 				&& (loginInfo.SystemInfo == null || !loginInfo.SystemInfo.Any()))
 			{
-				return new ValidationResult<TEpjApiSvar>(7, null, null, null, false) { EpjApiSvar = { Feilmelding = I18N.EpjApiSystemInfoIsEmpty } };
+				return new ValidationResult<TEpjApiSvar>(ReturnCode.OtherContentError, null, null, null, false) { EpjApiSvar = { Feilmelding = I18N.EpjApiSystemInfoIsEmpty } };
 			}
 
-			return new ValidationResult<TEpjApiSvar>(0, null, null, null, true);
+			return new ValidationResult<TEpjApiSvar>(ReturnCode.Ok, null, null, null, true);
 		}
 
 		private Institution GetOrganisation(Organisasjon organisasjon)
@@ -654,7 +655,7 @@ namespace FM.Core.AppServer
 		private ValidationResult<TEpjApiSvar> ValidateAndUpdatePatientInfo<TEpjApiSvar>(Pasient pasient, bool registerPatient)
 			where TEpjApiSvar : IEpjApiSvar, new()
 		{
-			var ret = new ValidationResult<TEpjApiSvar>(0, null, null, null, true);
+			var ret = new ValidationResult<TEpjApiSvar>(ReturnCode.Ok, null, null, null, true);
 
 			try
 			{
@@ -662,14 +663,14 @@ namespace FM.Core.AppServer
 				{
 					ret = patientValidator.ValidatePatient<TEpjApiSvar>(pasient, configurationService.IsPatientXxxIdRequired()) ?? ret;
 
-					if (ret.EpjApiSvar.Returkode == 0)
+					if (ret.EpjApiSvar.Returkode == ReturnCode.Ok)
 					{
 						ret.Patient = patientService.UpdatePatientFromEpj(pasient.Untyped, registerPatient);
 
 						if (!registerPatient)
 						{
 							if (ret.Patient?.Patient == null)
-								ret = new ValidationResult<TEpjApiSvar>(5, null, null, null, false);
+								ret = new ValidationResult<TEpjApiSvar>(ReturnCode.PatientNotRegistered, null, null, null, false);
 						}
 					}
 				}
@@ -680,7 +681,7 @@ namespace FM.Core.AppServer
 				{
 					if (((dynamic)e).Detail is ClientAndServerVersionMismatchFault)
 					{
-						ret = new ValidationResult<TEpjApiSvar>(2, null, null, null, false) { EpjApiSvar = { Feilmelding = I18N.EpjApiClientAndServerVersionMismatchFault, InternFeilmelding = e.ToString() } };
+						ret = new ValidationResult<TEpjApiSvar>(ReturnCode.InternalSystemError, null, null, null, false) { EpjApiSvar = { Feilmelding = I18N.EpjApiClientAndServerVersionMismatchFault, InternFeilmelding = e.ToString() } };
 					}
 					else
 					{
@@ -725,7 +726,7 @@ namespace FM.Core.AppServer
 
 		private ValidationResult<TEpjApiSvar> ValidatePatientsInfoForMergeAndMergeIfValid<TEpjApiSvar>(SlaSammenPasienter parameter) where TEpjApiSvar : IEpjApiSvar, new()
 		{
-			var validationResult = new ValidationResult<TEpjApiSvar>(0, null, null, null, true);
+			var validationResult = new ValidationResult<TEpjApiSvar>(ReturnCode.Ok, null, null, null, true);
 			var primaryPatient = parameter.Primaer?.Pasient;
 			var secondaryPatient = parameter.Sekundaer?.Pasient;
 
@@ -743,15 +744,15 @@ namespace FM.Core.AppServer
 			{
 				if (primaryPatient == null || secondaryPatient == null || !patientValidator.ValidatePatientId(primaryPatient, configurationService.IsPatientXxxIdRequired()) || !patientValidator.ValidatePatientId(secondaryPatient, configurationService.IsPatientXxxIdRequired()))
 				{
-					validationResult = new ValidationResult<TEpjApiSvar>(6, null, null, null, false);
+					validationResult = new ValidationResult<TEpjApiSvar>(ReturnCode.PatientIdentifierMissing, null, null, null, false);
 				}
 				else if (primaryPatientFastlegeHpr.Any(x => !string.IsNullOrEmpty(x) && x.Length > 10))
 				{
-					validationResult = new ValidationResult<TEpjApiSvar>(7, null, null, null, false) { EpjApiSvar = { Feilmelding = I18N.EpjApiInvalidFastlegeHprId(primaryPatientFastlegeHpr.FirstOrDefault(x => !string.IsNullOrEmpty(x) && x.Length > 10)) } };
+					validationResult = new ValidationResult<TEpjApiSvar>(ReturnCode.OtherContentError, null, null, null, false) { EpjApiSvar = { Feilmelding = I18N.EpjApiInvalidFastlegeHprId(primaryPatientFastlegeHpr.FirstOrDefault(x => !string.IsNullOrEmpty(x) && x.Length > 10)) } };
 				}
 				else if (secondaryPatientFastlegeHpr.Any(x => !string.IsNullOrEmpty(x) && x.Length > 10))
 				{
-					validationResult = new ValidationResult<TEpjApiSvar>(7, null, null, null, false) { EpjApiSvar = { Feilmelding = I18N.EpjApiInvalidFastlegeHprId(secondaryPatientFastlegeHpr.FirstOrDefault(x => !string.IsNullOrEmpty(x) && x.Length > 10)) } };
+					validationResult = new ValidationResult<TEpjApiSvar>(ReturnCode.OtherContentError, null, null, null, false) { EpjApiSvar = { Feilmelding = I18N.EpjApiInvalidFastlegeHprId(secondaryPatientFastlegeHpr.FirstOrDefault(x => !string.IsNullOrEmpty(x) && x.Length > 10)) } };
 				}
 				else
 				{
@@ -759,7 +760,7 @@ namespace FM.Core.AppServer
 
 					if (!mergeResult.Success)
 					{
-						validationResult = new ValidationResult<TEpjApiSvar>(7, null, null, null, false) { EpjApiSvar = { Feilmelding = I18N.EpjApiMergePatientsError(mergeResult.Info) } };
+						validationResult = new ValidationResult<TEpjApiSvar>(ReturnCode.OtherContentError, null, null, null, false) { EpjApiSvar = { Feilmelding = I18N.EpjApiMergePatientsError(mergeResult.Info) } };
 					}
 				}
 			}
@@ -769,7 +770,7 @@ namespace FM.Core.AppServer
 				{
 					if (((dynamic)e).Detail is ClientAndServerVersionMismatchFault)
 					{
-						validationResult = new ValidationResult<TEpjApiSvar>(2, null, null, null, false) { EpjApiSvar = { Feilmelding = I18N.EpjApiClientAndServerVersionMismatchFault, InternFeilmelding = e.ToString() } };
+						validationResult = new ValidationResult<TEpjApiSvar>(ReturnCode.InternalSystemError, null, null, null, false) { EpjApiSvar = { Feilmelding = I18N.EpjApiClientAndServerVersionMismatchFault, InternFeilmelding = e.ToString() } };
 					}
 					else
 					{
@@ -804,11 +805,11 @@ namespace FM.Core.AppServer
 				}
 				catch (XmlSchemaValidationException e)
 				{
-					return new ValidationResult<TEpjApiSvar>(3, null, null, null, false) {Message = e.Message};
+					return new ValidationResult<TEpjApiSvar>(ReturnCode.XmlDocumentNotValid, null, null, null, false) {Message = e.Message};
 				}
 			}
 
-			return new ValidationResult<TEpjApiSvar>(0, null, null, null, true);
+			return new ValidationResult<TEpjApiSvar>(ReturnCode.Ok, null, null, null, true);
 		}
 
 		#endregion

@@ -22,6 +22,7 @@ using FM.Core.Businesslogic.Samstemming;
 using FM.Core.Exceptions;
 using FM.Core.Framework.Logging;
 using FM.Core.Repositories;
+using FM.Common.DataModel.ApiCodes;
 using LibViewer = VALMEBEX.Common.DataModel.Viewer.LibViewer;
 using PatientLimitedInfo = VALMEBEX.Common.DataModel.PatientLimitedInfo;
 
@@ -770,7 +771,7 @@ namespace FM.Core.AppServer
                 {
                     return new SkrivPasientSvar
                     {
-                        Returkode = 12,
+                        Returkode = ReturnCode.PatientAllreadyExists,
                         Feilmelding = I18N.EpjApiSkrivPasientPatientExists
                     }.Untyped;
                 }
@@ -852,13 +853,13 @@ namespace FM.Core.AppServer
 					throw;
                 }
 
-                return new SkrivPasientSvar { Returkode = 0 }.Untyped;
+                return new SkrivPasientSvar { Returkode = ReturnCode.Ok }.Untyped;
             }
             catch (Exception exception)
             {
                 throw new SkrivPasientException(new SkrivPasientSvar
                 {
-                    Returkode = 7,
+                    Returkode = ReturnCode.OtherContentError,
                     Feilmelding = feilmelding,
                     InternFeilmelding = exception.ToString()
                 });

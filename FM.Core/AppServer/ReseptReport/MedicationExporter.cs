@@ -11,6 +11,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Text;
+using FM.Common.DataModel.ApiCodes;
 
 namespace FM.Core.AppServer.ReseptReport
 {
@@ -51,7 +52,7 @@ namespace FM.Core.AppServer.ReseptReport
                     {
                         var skrivDataKorrespondance = new LesVarerIBrukSvar
                         {
-                            Returkode = 0
+                            Returkode = ReturnCode.Ok
                         };
 
                         trackProgress.Track(string.Format("Enumerating prescriptions for patient {0}, this can take some time, please wait.", patient.FullName));

@@ -4,6 +4,7 @@ using FM.Common.ClientServerApi;
 using FM.Common.DataModel;
 using FM.Common.DataModel.EpjApi;
 using FM.Common.Framework;
+using FM.Common.DataModel.ApiCodes;
 using DataModel = FM.Common.DataModel;
 using EpjApi = FM.Core.AppServer.WebServices.V2016_08_23;
 
@@ -203,7 +204,7 @@ namespace FM.Core.AppServer.WebServices
                     {
                         Feilmelding = ex.Message,
                         InternFeilmelding = ex.StackTrace,
-                        Returkode = 2
+                        Returkode = ReturnCode.InternalSystemError
                     };
                 }
             }

@@ -12,6 +12,7 @@ using FM.Common.Utilities;
 using FM.Core.Businesslogic;
 using FM.Core.Repositories;
 using StructureMap;
+using FM.Common.DataModel.ApiCodes;
 
 namespace FM.Core.AppServer.WebServices
 {
@@ -33,11 +34,11 @@ namespace FM.Core.AppServer.WebServices
 		{
 			IParseAndValidateXml parseAndValidateXml = locator.Get<IParseAndValidateXml>();
 
-			var response = new SkrivBrukerInfoSvar { Returkode = 0 };
+			var response = new SkrivBrukerInfoSvar { Returkode = ReturnCode.Ok };
 
 			var element = parseAndValidateXml.TryParseAndValidateXml<SkrivBrukerInfo>(parameter, response);
 
-			if (response.Returkode == 0)
+			if (response.Returkode == ReturnCode.Ok)
 			{
 				var func = ProcessSkrivBrukerInfo((SkrivBrukerInfo)element);
 
@@ -49,11 +50,11 @@ namespace FM.Core.AppServer.WebServices
 
 		public string LesBrukerInfo(string username)
 		{
-			var response = new LesBrukerInfoSvar { Returkode = 0 };
+			var response = new LesBrukerInfoSvar { Returkode = ReturnCode.Ok };
 
 			if (string.IsNullOrWhiteSpace(username))
 			{
-				response.Returkode = 7;
+				response.Returkode = ReturnCode.OtherContentError;
 				response.Feilmelding = "brukernavn må fylles ut";
 			}
 			else
@@ -64,7 +65,7 @@ namespace FM.Core.AppServer.WebServices
 
 					if (user == null)
 					{
-						response.Returkode = 7;
+						response.Returkode = ReturnCode.OtherContentError;
 						response.Feilmelding = "bruker finnes ikke";
 					}
 					else
@@ -86,7 +87,7 @@ namespace FM.Core.AppServer.WebServices
 			{
 				return new SkrivBrukerInfoSvar
 				{
-					Returkode = 3,
+					Returkode = ReturnCode.XmlDocumentNotValid,
 					Feilmelding = "Inputparametrene fra EPJ systemet kunne ikke valideres.",
 					InternFeilmelding = validationResult.ErrorMessage
 				};
@@ -102,7 +103,7 @@ namespace FM.Core.AppServer.WebServices
 				}
 			}
 
-			return new SkrivBrukerInfoSvar { Returkode = 0 };
+			return new SkrivBrukerInfoSvar { Returkode = ReturnCode.Ok };
 		}
 
 		public static IValidationResponse Validate(SkrivBrukerInfo input)

@@ -10,6 +10,7 @@ using FM.Core.Businesslogic.Resept;
 using FM.Core.Businesslogic.StateMachine;
 using FM.Core.Exceptions;
 using FM.Core.Repositories;
+using FM.Common.DataModel.ApiCodes;
 using static FM.Common.DataModel.CodingSystems;
 using M1ReseptDokLegemiddel = FM.Common.DataModel.M1.V2013_10_08.ReseptDokLegemiddel;
 
@@ -50,7 +51,7 @@ namespace FM.Core.Businesslogic.Epj
         public SkrivKorrespondanseInfoSvar SkrivKorresondanseInfo(Guid patientId, IList<EpjResept> prescriptions)
         {
             SaveUnknown(patientId, prescriptions);
-            return new SkrivKorrespondanseInfoSvar { Returkode = 0 };
+            return new SkrivKorrespondanseInfoSvar { Returkode = ReturnCode.Ok };
         }
 
         /// <summary>
