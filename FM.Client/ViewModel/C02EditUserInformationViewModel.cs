@@ -749,7 +749,7 @@ namespace FM.Client.ViewModel
 
             // The validation rule fails whenever IsPasswordValid is false and shows the
             // passwords-must-match message.
-            this.RuleFor(x => x.IsPasswordValid).Must(x => (bool)x).WithMessage(I18N.C02PasswordsMustMatch);
+            this.RuleFor(x => x.IsPasswordValid).Must(x => x).WithMessage(I18N.C02PasswordsMustMatch);
         }
 
         private void UpdatePredefinedReportPrivileges(object sender, PropertyChangedEventArgs e)

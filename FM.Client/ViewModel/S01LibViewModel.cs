@@ -856,10 +856,10 @@ namespace FM.Client.ViewModel
         
         private void WarnIfRfItemsCountExceedsConfiguredThreshold()
         {
-            // Goes through object to reach the concrete S00PatientContactViewModel. The cast
+            // Casts to the concrete S00PatientContactViewModel. The cast
             // throws InvalidCastException if S00 is any other type. A null threshold turns the
             // warning off.
-            var threshold = ((S00PatientContactViewModel)(object)S00).GetWarnOtherPrescriptionsThreshold;
+            var threshold = ((S00PatientContactViewModel)S00).GetWarnOtherPrescriptionsThreshold;
             if ((Rf != null) && threshold.HasValue && Rf.Items != null)
             {
                 // Only items that are not discarded and have no stop date, meaning the stop date
