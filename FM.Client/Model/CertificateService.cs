@@ -226,8 +226,7 @@ namespace FM.Client.Model
 
         private static DirectoryInfo GetDirectoryInfo()
         {            
-            var directoryInfo = Directory.GetParent(Assembly.GetExecutingAssembly().Location);  
-            return directoryInfo;
+            return Directory.GetParent(Assembly.GetExecutingAssembly().Location);
         }
     }
 

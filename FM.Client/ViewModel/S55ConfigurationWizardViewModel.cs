@@ -1164,8 +1164,7 @@ namespace FM.Client.ViewModel
 		private string GetAdminClientLink()
 		{
 			var appDirPath = System.Environment.GetFolderPath(System.Environment.SpecialFolder.CommonPrograms);
-			var path = Path.Combine(appDirPath, "eResept Forskrivningsmodul", "eResept Forskrivningsmodul Systemadministrasjon.lnk");
-			return path;
+			return Path.Combine(appDirPath, "eResept Forskrivningsmodul", "eResept Forskrivningsmodul Systemadministrasjon.lnk");
 		}
 
 		private void SetPassword()

@@ -40,8 +40,7 @@ namespace FM.Client.Model.WcfProxies
         {
             // The service's return value is handed back rather than the argument, so callers
             // should use the returned item after a save.
-            var pasInfo = Execute(x => x.SavePatient(patient));
-            return pasInfo;
+            return Execute(x => x.SavePatient(patient));
         }
 
         /// <summary>

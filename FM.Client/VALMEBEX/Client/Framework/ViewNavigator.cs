@@ -145,8 +145,7 @@ public class ViewNavigator : IViewNavigator
     {
         get
         {
-            var popups = stack.Where(item => item.IsPopup && !item.IsHidden).Select(item => item.ViewAndViewModel).Reverse();
-            return popups;
+            return stack.Where(item => item.IsPopup && !item.IsHidden).Select(item => item.ViewAndViewModel).Reverse();
         }
     }
 

@@ -91,8 +91,7 @@ namespace FM.Client.ViewModel.HelperClasses.S15
         {
             get
             {
-                var pakningsinfoList = IsLegemiddelPakning ? ((Legemiddelpakning)legemiddel).Pakningsinfo : new List<Pakningsinfo>();
-                return pakningsinfoList;
+                return IsLegemiddelPakning ? ((Legemiddelpakning)legemiddel).Pakningsinfo : new List<Pakningsinfo>();
             }
         }
 
@@ -100,8 +99,7 @@ namespace FM.Client.ViewModel.HelperClasses.S15
         {
             get
             {
-                var virkestoffMedStyrkeList = !IsLegemiddelVirkestoff ? new List<string>() : ((LegemiddelVirkestoff)legemiddel).SortertVirkestoffMedStyrke.Select(x => x.RefVirkestoffMedStyrke);
-                return virkestoffMedStyrkeList;
+                return !IsLegemiddelVirkestoff ? new List<string>() : ((LegemiddelVirkestoff)legemiddel).SortertVirkestoffMedStyrke.Select(x => x.RefVirkestoffMedStyrke);
             }
         }
 

@@ -137,8 +137,7 @@ namespace FM.Client.ViewModel.HelperClasses.S25
         {
             get
             {
-                var comment = CaveInfo.Description;
-                return comment;
+                return CaveInfo.Description;
             }
         }
 
@@ -161,8 +160,7 @@ namespace FM.Client.ViewModel.HelperClasses.S25
         {
             get
             {
-                var comment = CaveInfo.DisprovedComment;
-                return comment;
+                return CaveInfo.DisprovedComment;
             }
         }
 
