@@ -91,9 +91,9 @@ namespace FM.Client.ViewModel
                 {
                     // Warnings marked FromPll are persisted for forwarding before the active one
                     // is chosen, so they are kept even when not selected.
-                    foreach (var foo in Items.Where(x => x.Warning.FromPll))
+                    foreach (var pllItem in Items.Where(x => x.Warning.FromPll))
                     {
-                        wcfWarningService.PersistForForwarding(foo.Warning);
+                        wcfWarningService.PersistForForwarding(pllItem.Warning);
                     }
 
                     // The selected warning becomes active and every other row id is passed as the
@@ -152,9 +152,9 @@ namespace FM.Client.ViewModel
                 if (result.WarningsWereHandled && result.WarningId != Guid.Empty)
                 {
 
-                    foreach (var foo in Items.Where(x => x.Warning.FromPll))
+                    foreach (var pllItem in Items.Where(x => x.Warning.FromPll))
                     {
-                        wcfWarningService.PersistForForwarding(foo.Warning);
+                        wcfWarningService.PersistForForwarding(pllItem.Warning);
                     }
                     // Unlike Ok, every existing row id is passed, because the newly registered
                     // warning replaces all of them.

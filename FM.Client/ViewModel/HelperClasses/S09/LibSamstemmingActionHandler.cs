@@ -208,13 +208,13 @@ namespace FM.Client.ViewModel.HelperClasses.S09
                     case "AcceptingRenewResept":
                         // The current medications are local items plus the items of external-only
                         // rows. A null list gives an empty one.
-                        var list1 = list != null ? 
+                        var currentMedications = list != null ? 
                             list.Where(y => !y.LocalIsEmpty && y.Local.Item.LocalLibItemInfo != null).Select(x => x.Local.Item.LocalLibItemInfo).ToList() 
                             : new List<LibItemInfo>();
-                        list1.AddRange(list != null ? 
+                        currentMedications.AddRange(list != null ? 
                             list.Where(y => y.LocalIsEmpty && !y.ExternalIsEmpty && y.External.Item.LocalLibItemInfo != null).Select(x => x.External.Item.LocalLibItemInfo).ToList() 
                             : new List<LibItemInfo>());
-                        AcceptCreateOrRenewResept(pair, hasPatientDischarge, action, list1);
+                        AcceptCreateOrRenewResept(pair, hasPatientDischarge, action, currentMedications);
                         break;
                     case "RejectingCreateResept":
                         RejectCreateResept(pair, hasPatientDischarge);

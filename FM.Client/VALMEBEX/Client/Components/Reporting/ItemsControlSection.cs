@@ -66,14 +66,14 @@ namespace VALMEBEX.Client.Components.Reporting
             }
 
             // initialize a list view for getting item height
-            var tmp = new BindingList<object>();
-            var tmpView = new BindingListCollectionView(tmp);
+            var pageItems = new BindingList<object>();
+            var pageItemsView = new BindingListCollectionView(pageItems);
             // Page items are fed through a ReportDataContext bound to PageItems, so templates see
             // the same shape of data context as page headers and footers.
-            var tmpContext = new ReportDataContext(parentDataContext, tmp, Name);
+            var pageDataContext = new ReportDataContext(parentDataContext, pageItems, Name);
 
-            listView.DataContext = tmpContext;
-            var itemsSource = new Binding("PageItems") { Source = tmpContext, Mode = BindingMode.OneWay };
+            listView.DataContext = pageDataContext;
+            var itemsSource = new Binding("PageItems") { Source = pageDataContext, Mode = BindingMode.OneWay };
             listView.SetBinding(ItemsControl.ItemsSourceProperty, itemsSource);
 
             // so get the item height without using unneccessary data in the listview
@@ -82,7 +82,7 @@ namespace VALMEBEX.Client.Components.Reporting
 
             // Precondition: ItemIndex must be less than sourceView.Count. An empty or fully
             // consumed list throws here.
-            tmp.Add(sourceView[ItemIndex++]);
+            pageItems.Add(sourceView[ItemIndex++]);
             listView.Measure(new Size());
             childStackPanel.Arrange(new Rect(0, 0, size.Width, 0));
 
@@ -99,12 +99,12 @@ namespace VALMEBEX.Client.Components.Reporting
             int tempIndex = ItemIndex;
             for (int r = 0; r < itemLineCount && (r + tempIndex) < sourceView.Count; r++)
             {
-                tmp.Add(sourceView[ItemIndex++]);
+                pageItems.Add(sourceView[ItemIndex++]);
             }
 
             // measure the listview, check how many items in listview
             // reduce or increase item until real height nearly same is size.Height.
-            tmpView.Refresh();
+            pageItemsView.Refresh();
             listView.Measure(new Size());
             childStackPanel.Arrange(new Rect(0, 0, size.Width, 0));
             // because of listView.ActualHeight will be 0 after childStackPanel.Children.Clear().
@@ -112,18 +112,18 @@ namespace VALMEBEX.Client.Components.Reporting
             // increase
             while (listView.ActualHeight < size.Height && ItemIndex < sourceView.Count)
             {
-                tmp.Add(sourceView[ItemIndex++]);
-                tmpView.Refresh();
+                pageItems.Add(sourceView[ItemIndex++]);
+                pageItemsView.Refresh();
                 listView.Measure(new Size());
                 childStackPanel.Arrange(new Rect(0, 0, size.Width, 0));
             }
 
             // reduce
-            while (listView.ActualHeight > size.Height && ItemIndex >= 0 && tmp.Any())
+            while (listView.ActualHeight > size.Height && ItemIndex >= 0 && pageItems.Any())
             {
-                tmp.Remove(tmp.Last());
+                pageItems.Remove(pageItems.Last());
                 ItemIndex--;
-                tmpView.Refresh();
+                pageItemsView.Refresh();
                 listView.Measure(new Size());
                 childStackPanel.Arrange(new Rect(0, 0, size.Width, 0));
             }
@@ -137,10 +137,10 @@ namespace VALMEBEX.Client.Components.Reporting
             // The measured height is kept so ShrinkControl can tell how much slack the control has
             // above its content.
             listviewRealSize = listView.ActualHeight;
-            CurrentPageDataSource = tmp;
+            CurrentPageDataSource = pageItems;
             CurrentPageBody = listView;
             // reset the opacity to 0 when no result items should be present on the current page
-            CurrentPageBody.Opacity = tmp.Count > 0 ? 1 : 0; 
+            CurrentPageBody.Opacity = pageItems.Count > 0 ? 1 : 0; 
         }
 
         /// <summary>

@@ -47,13 +47,13 @@ namespace VALMEBEX.Client.Components.Reporting
         {
             parentDataContext = pDataContext;
 
-            var tmpSource = new CollectionViewSource { Source = mainSource };
+            var groupedViewSource = new CollectionViewSource { Source = mainSource };
 
             if (GroupDescriptions != null)
             {
                 foreach (var grouping in GroupDescriptions)
                 {
-                    tmpSource.GroupDescriptions.Add(grouping);
+                    groupedViewSource.GroupDescriptions.Add(grouping);
                 }
             }
 
@@ -61,14 +61,14 @@ namespace VALMEBEX.Client.Components.Reporting
             this.GroupIndex = 0;
             this.currentPage = 0;
 
-            SourceView = tmpSource.View as ListCollectionView;
+            SourceView = groupedViewSource.View as ListCollectionView;
 
             // With no group descriptions, Groups is null and the whole source goes to the body as
             // one list.
             if (SourceView.Groups != null && SourceView.Groups.Count > 0)
             {
-                var initializeMemory = SourceView.Groups[GroupIndex] as CollectionViewGroup;
-                this.Body.Initialize(initializeMemory.Items, pDataContext);
+                var firstGroup = SourceView.Groups[GroupIndex] as CollectionViewGroup;
+                this.Body.Initialize(firstGroup.Items, pDataContext);
             }
             else
             {
@@ -78,8 +78,8 @@ namespace VALMEBEX.Client.Components.Reporting
 
         protected override object GetCurrentItemsSource()
         {
-            var tmpGroup = SourceView.Groups[GroupIndex] as CollectionViewGroup;
-            return tmpGroup.Items;
+            var currentGroup = SourceView.Groups[GroupIndex] as CollectionViewGroup;
+            return currentGroup.Items;
         }
 
         protected override bool CurrentItemSourceReachesEnd(FrameworkElement body, out FrameworkElement footer, ReportDataContext headerFooterContent, double pageHeight)
@@ -104,8 +104,8 @@ namespace VALMEBEX.Client.Components.Reporting
 
                 if (GroupIndex < SourceView.Groups.Count)
                 {
-                    var initializeMemory = SourceView.Groups[GroupIndex] as CollectionViewGroup;
-                    this.Body.Initialize(initializeMemory.Items, parentDataContext);
+                    var nextGroup = SourceView.Groups[GroupIndex] as CollectionViewGroup;
+                    this.Body.Initialize(nextGroup.Items, parentDataContext);
                 }
 
                 if (Footer != null)
