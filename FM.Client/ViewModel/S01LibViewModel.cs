@@ -31,7 +31,7 @@ namespace FM.Client.ViewModel
     /// Current medication list screen. Vib holds the patient's own Lib items, and Rf holds Lib
     /// items that are not in Vib.
     /// </summary>
-    [HelpContext(101)]
+    [HelpContext(HelpContexts.ScreenS01)]
     public class S01LibViewModel : PrescriptionListBaseViewModel<S01LibViewModel, LibList, LibListItem, LibItemInfo>, IAllUpdateBlockAware, IControlSelectedMedicationInContext
     {
         #region properties

@@ -20,7 +20,7 @@ using HelfoApplicationStatus = FM.Common.DataModel.Viewer.HelfoApplicationStatus
 
 namespace FM.Client.ViewModel
 {
-    [HelpContext(102)]
+    [HelpContext(HelpContexts.ScreenS02)]
     public class S02NibViewModel : PrescriptionListBaseViewModel<S02NibViewModel, NibList, NibListItem, NibItemInfo>, IAllUpdateBlockAware
     {
         private bool isshowingstoppedprescriptions;

@@ -21,7 +21,7 @@ using VALMEBEX.Client.Framework;
 
 namespace FM.Client.ViewModel
 {
-    [HelpContext(103)]
+    [HelpContext(HelpContexts.ScreenS03)]
     public class S03FibViewModel : PrescriptionListBaseViewModel<S03FibViewModel, FibList, FibListItem, FibItemInfo>, IAllUpdateBlockAware
     {
         private bool isshowingstoppedprescriptions;

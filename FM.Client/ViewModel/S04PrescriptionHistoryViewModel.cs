@@ -30,7 +30,7 @@ using static FM.Common.DataModel.CodingSystems;
 
 namespace FM.Client.ViewModel
 {
-    [HelpContext(104)]
+    [HelpContext(HelpContexts.ScreenS04)]
     public class S04PrescriptionHistoryViewModel
         : PrescriptionBaseViewModel<S04PrescriptionHistoryViewModel, S04List, S04ListItem, VibItemInfoBase>,
             IAllUpdateBlockAware,

@@ -20,7 +20,7 @@ namespace FM.Client.ViewModel
     /// The vaccines screen (S05): the patient's vaccine prescriptions in VIB, the vaccines found
     /// in RF beside them, and a search for a new vaccine.
     /// </summary>
-    [HelpContext(105)]
+    [HelpContext(HelpContexts.ScreenS05)]
     public class S05VaccinesViewModel : PrescriptionListBaseViewModel<S05VaccinesViewModel, VaccineList, VaccineListItem, LibItemInfo>, IAllUpdateBlockAware
     {
         private readonly IS11MedicationSearchPresenter medicineSearchPresenter;
