@@ -32,7 +32,7 @@ namespace FM.Client.ViewModel
     /// context changes, turns it into timeline rows and confirmation or printout markers, and
     /// offers renew, change, journal and clipboard actions for the selected prescription.
     /// </summary>
-    [HelpContext(106)]
+    [HelpContext(HelpContexts.ScreenS06)]
     public class S06LibHistoryViewModel : ContextAwareViewModelBase<S06LibHistoryViewModel>, IPopupViewModel, IAllUpdateBlockAware, IControlSelectedMedicationInContext
     {
         private readonly IViewNavigator navigator;

@@ -16,7 +16,7 @@ namespace FM.Client.ViewModel
     /// <summary>
     /// ViewModel for the <see cref="FM.Client.View.S07MultidoseHistoryView">Multidose history view</see>.
     /// </summary>
-    [HelpContext(107)]
+    [HelpContext(HelpContexts.ScreenS07)]
     public class S07MultidoseHistoryViewModel : ContextAwareViewModelBase<S07MultidoseHistoryViewModel>
     {
         private readonly ILibHistoryService libHistoryService;

@@ -9,7 +9,7 @@ namespace FM.Client.ViewModel
     /// <summary>
     /// ViewModel for the <see cref="FM.Client.View.S08LibComment">Lib comment comment view</see>.
     /// </summary>
-    [HelpContext(108)]
+    [HelpContext(HelpContexts.ScreenS08)]
     public class S08LibCommentEditorViewModel : ContextAwareViewModelBase<S08LibCommentEditorViewModel>, IPopupViewModel, IContextChangeParticipant
     {
         private readonly IViewNavigator navigator;

@@ -11,7 +11,7 @@ using VALMEBEX.Client.Framework;
 
 namespace FM.Client.ViewModel
 {
-    [HelpContext(108)]
+    [HelpContext(HelpContexts.ScreenS08)]
     public class S08ViewDeliveryMessageViewModel : ViewModelBase<S08ViewDeliveryMessageViewModel>, IPopupViewModel
     {
         /// <summary>

@@ -22,7 +22,7 @@ namespace FM.Client.ViewModel
     using FM.Common.DataModel;
     using FM.Common.Framework;
 
-    [HelpContext(109)]
+    [HelpContext(HelpContexts.ScreenS09)]
     public class S09SamstemmingViewModel : ContextAwareViewModelBase<S09SamstemmingViewModel>, IPopupViewModel, IContextChangeParticipant
     {
         #region Fields and Properties

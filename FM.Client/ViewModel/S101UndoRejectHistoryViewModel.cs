@@ -23,7 +23,7 @@ namespace FM.Client.ViewModel
     /// View model for the list of undo and reject audit events. It filters the events, loads them,
     /// and opens the before/after details of one event.
     /// </summary>
-    [HelpContext(1101)]
+    [HelpContext(HelpContexts.ScreenS101)]
     public class S101UndoRejectHistoryViewModel : ContextAwareViewModelBase<S101UndoRejectHistoryViewModel>
     {
         private readonly IViewNavigator navigator;

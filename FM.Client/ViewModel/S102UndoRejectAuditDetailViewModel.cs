@@ -9,7 +9,7 @@ using VALMEBEX.Client.Framework;
 
 namespace FM.Client.ViewModel
 {
-    [HelpContext(1102)]
+    [HelpContext(HelpContexts.ScreenS102)]
     public class S102UndoRejectAuditDetailViewModel : ViewModelBase<S102UndoRejectAuditDetailViewModel>, IPopupViewModel
     {
         private readonly IViewNavigator navigator;

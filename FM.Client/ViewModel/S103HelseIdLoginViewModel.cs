@@ -9,7 +9,7 @@ using VALMEBEX.Client.Framework;
 
 namespace FM.Client.ViewModel
 {
-    [HelpContext(1103)]
+    [HelpContext(HelpContexts.ScreenS103)]
     public class S103HelseIdLoginViewModel : ContextAwareViewModelBase<S103HelseIdLoginViewModel>, IPopupViewModel
     {
         private readonly IViewNavigator navigator;

@@ -24,7 +24,7 @@ namespace FM.Client.ViewModel
     /// called once before the dialog is shown. The caller reads the result through GetAddedData
     /// after the dialog closes.
     /// </summary>
-    [HelpContext(1104)]
+    [HelpContext(HelpContexts.ScreenS104)]
     public class S104EditPrescriptionViewModel : ContextAwareViewModelBase<S104EditPrescriptionViewModel>, IPopupViewModel
     {
         private readonly IViewNavigator navigator;

@@ -11,7 +11,7 @@ namespace FM.Client.ViewModel
     /// ContinueDischarge or StopDischarge is set when it closes, and all stay false if it closes
     /// any other way.
     /// </summary>
-    [HelpContext(1105)]
+    [HelpContext(HelpContexts.ScreenS105)]
     public class S105PatientDischargeMessageViewModel : ContextAwareViewModelBase<S105PatientDischargeMessageViewModel>, IPopupViewModel
     {
         private readonly IViewNavigator navigator;

@@ -7,7 +7,7 @@ namespace FM.Client.ViewModel
     /// <summary>
     /// Asks for patient consent; the caller reads GivenConsent after the dialog closes.
     /// </summary>
-    [HelpContext(1106)]
+    [HelpContext(HelpContexts.ScreenS106)]
     public class S106PatientConsentViewModel : ContextAwareViewModelBase<S106PatientConsentViewModel>, IPopupViewModel
     {
         private readonly IViewNavigator navigator;

@@ -12,7 +12,7 @@ namespace FM.Client.ViewModel
     /// Registers the operation supplier's contact details; saving also clears the inbox items that
     /// report this information as missing.
     /// </summary>
-    [HelpContext(1107)]
+    [HelpContext(HelpContexts.ScreenS107)]
     public class S107RegisterOperationSupplierViewModel : ContextAwareViewModelBase<S107RegisterOperationSupplierViewModel>, IPopupViewModel
     {
         private readonly IViewNavigator navigator;

@@ -11,7 +11,7 @@ namespace FM.Client.ViewModel
     /// Lets the user pick an institution; Canceled tells an explicit cancel apart from a selection,
     /// and SelectedInstitution holds the choice.
     /// </summary>
-    [HelpContext(1108)]
+    [HelpContext(HelpContexts.ScreenS108)]
     public class S108SelectInstitutionViewModel : ContextAwareViewModelBase<S108SelectInstitutionViewModel>, IPopupViewModel
     {
         public bool Canceled;

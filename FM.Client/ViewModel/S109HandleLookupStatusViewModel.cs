@@ -10,7 +10,7 @@ using VALMEBEX.Client.Framework;
 
 namespace FM.Client.ViewModel
 {
-	[HelpContext(1109)]
+	[HelpContext(HelpContexts.ScreenS109)]
 	public class S109HandleLookupStatusViewModel : ContextAwareViewModelBase<S109HandleLookupStatusViewModel>, IPopupViewModel
 	{
 		private readonly IViewNavigator navigator;

@@ -19,7 +19,7 @@ using VALMEBEX.Client.Framework;
 
 namespace FM.Client.ViewModel
 {
-    [HelpContext(110)]
+    [HelpContext(HelpContexts.ScreenS10)]
 	public class S10ViewApplicationStatusViewModel : ContextAwareViewModelBase<S10ViewApplicationStatusViewModel>, IPopupViewModel
 	{
 		const string EmptyHtml = @"<html></html>";

@@ -31,7 +31,7 @@ using IAmountAndLastUntilCalculator = FM.Client.Model.Utilities.IAmountAndLastUn
 
 namespace FM.Client.ViewModel
 {
-    [HelpContext(115)]
+    [HelpContext(HelpContexts.ScreenS15)]
     public partial class S15MedicationPrescriptionViewModel : ContextAwareViewModelBase<S15MedicationPrescriptionViewModel>, IPopupViewModel, IContextChangeParticipant
     {
         #region Fields

@@ -23,7 +23,7 @@ using VALMEBEX.Common.DataModel;
 
 namespace FM.Client.ViewModel
 {
-    [HelpContext(117)]
+    [HelpContext(HelpContexts.ScreenS17)]
     public class S17SearchInHerHprViewModel : ViewModelBase<S17SearchInHerHprViewModel>, IPopupViewModel
     {
         /// <summary>

@@ -9,7 +9,7 @@ using VALMEBEX.Client.Framework;
 
 namespace FM.Client.ViewModel
 {
-   [HelpContext(121)]
+   [HelpContext(HelpContexts.ScreenS21)]
    public class S21VarselFraSlvViewModel : ContextAwareViewModelBase<S21VarselFraSlvViewModel>, IPopupViewModel
    {
       #region Constructor & Intialization

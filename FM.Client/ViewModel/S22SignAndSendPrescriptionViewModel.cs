@@ -32,7 +32,7 @@ namespace FM.Client.ViewModel
     /// multidose list (M251) with the smart card and sends them. Static state below is shared by
     /// every instance, so at most one sign-and-send runs across all patients at a time.
     /// </summary>
-    [HelpContext(122)]
+    [HelpContext(HelpContexts.ScreenS22)]
     public class S22SignAndSendPrescriptionViewModel : ContextAwareViewModelBase<S22SignAndSendPrescriptionViewModel>, IPopupViewModel, IContextChangeParticipant, IHaveDocumentsToSignUsingSmartCard, IWantToBeNotifiedWhenMainViewHasClosed
     {
         public string Title

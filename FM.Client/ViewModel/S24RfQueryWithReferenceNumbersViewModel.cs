@@ -6,7 +6,7 @@ using VALMEBEX.Client.Framework;
 
 namespace FM.Client.ViewModel
 {
-    [HelpContext(124)]
+    [HelpContext(HelpContexts.ScreenS24)]
     public class S24RfQueryWithReferenceNumbersViewModel : ContextAwareViewModelBase<S24RfQueryWithReferenceNumbersViewModel>, IPopupViewModel, IContextChangeParticipant
     {
         private readonly IViewNavigator navigator;

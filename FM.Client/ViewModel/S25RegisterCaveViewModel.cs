@@ -19,7 +19,7 @@ using VALMEBEX.Client.Framework;
 
 namespace FM.Client.ViewModel
 {
-    [HelpContext(125)]
+    [HelpContext(HelpContexts.ScreenS25)]
     public class S25RegisterCaveViewModel : ContextAwareViewModelBase<S25RegisterCaveViewModel>, IPopupViewModel
     {
         private readonly IViewNavigator navigator;

@@ -12,7 +12,7 @@ using FM.Common.Utilities;
 using VALMEBEX.Client.Framework;
 
 namespace FM.Client.ViewModel {
-	[HelpContext(127)]
+	[HelpContext(HelpContexts.ScreenS27)]
 	public class S27SpecifyReasonForDiscontinuationViewModel : ContextAwareViewModelBase<S27SpecifyReasonForDiscontinuationViewModel>, IPopupViewModel, IContextChangeParticipant {
 		private readonly IViewNavigator navigator;
 		private readonly IVibService vibService;

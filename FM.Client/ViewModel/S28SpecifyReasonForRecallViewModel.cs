@@ -7,7 +7,7 @@ using FM.Common.Framework;
 using VALMEBEX.Client.Framework;
 
 namespace FM.Client.ViewModel {
-	[HelpContext(128)]
+	[HelpContext(HelpContexts.ScreenS28)]
 	public class S28SpecifyReasonForRecallViewModel : ContextAwareViewModelBase<S28SpecifyReasonForRecallViewModel>, IPopupViewModel, IContextChangeParticipant {
 		private readonly IViewNavigator navigator;
 		private readonly IVibService vibService;

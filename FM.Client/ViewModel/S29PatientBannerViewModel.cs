@@ -16,7 +16,7 @@ using VALMEBEX.Client.ViewModel;
 
 namespace FM.Client.ViewModel
 {
-    [HelpContext(129)]
+    [HelpContext(HelpContexts.ScreenS29)]
     public class S29PatientBannerViewModel : ContextAwareViewModelBase<S29PatientBannerViewModel>, IWantToBeNotifiedWhenMainViewHasClosed
     {
         private string patientname;

@@ -20,7 +20,7 @@ namespace FM.Client.ViewModel
     /// or by user name and password. The result is exposed through UserWasAuthenticated and
     /// AuthenticatedUser.
     /// </summary>
-    [HelpContext(130)]
+    [HelpContext(HelpContexts.ScreenS30)]
     public class S30LoginViewModel : ViewModelBase<S30LoginViewModel>, IPopupViewModel, IHaveDocumentsToSignUsingSmartCard, INotifyViewWhenOpened
     {
         string title;

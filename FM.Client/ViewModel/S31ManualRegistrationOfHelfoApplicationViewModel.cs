@@ -14,7 +14,7 @@ namespace FM.Client.ViewModel
     /// Popup for manually recording a reimbursement application and, optionally, the authority's
     /// reply, before submitting it for the current patient.
     /// </summary>
-    [HelpContext(131)]
+    [HelpContext(HelpContexts.ScreenS31)]
     public class S31ManualRegistrationOfHelfoApplicationViewModel : ContextAwareViewModelBase<S31ManualRegistrationOfHelfoApplicationViewModel>, IPopupViewModel, IContextChangeParticipant
     {
         string medicationname;

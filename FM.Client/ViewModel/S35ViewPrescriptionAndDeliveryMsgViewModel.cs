@@ -17,7 +17,7 @@ using VALMEBEX.Client.Framework;
 
 namespace FM.Client.ViewModel
 {
-    [HelpContext(135)]
+    [HelpContext(HelpContexts.ScreenS35)]
     public class S35ViewPrescriptionAndDeliveryMsgViewModel : ViewModelBase<S35ViewPrescriptionAndDeliveryMsgViewModel>,
         IPopupViewModel
     {

@@ -23,7 +23,7 @@ using IContext = FM.Client.Framework.IContext;
 
 namespace FM.Client.ViewModel
 {
-	[HelpContext(140)]
+	[HelpContext(HelpContexts.ScreenS40)]
 	public class S40InboxViewModel : ReportTabBase<S40InboxViewModel>, IContextChangeParticipant
 	{
 		private Visibility unreadimagevisibility;

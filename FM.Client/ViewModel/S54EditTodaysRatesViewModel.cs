@@ -12,7 +12,7 @@ namespace FM.Client.ViewModel
     /// Today's rates (S54): the rates registered for the patient today, which the user can
     /// change, remove and save.
     /// </summary>
-    [HelpContext(154)]
+    [HelpContext(HelpContexts.ScreenS54)]
     public class S54EditTodaysRatesViewModel : ContextAwareViewModelBase<S54EditTodaysRatesViewModel>
     {
         private readonly IRateService rateService;

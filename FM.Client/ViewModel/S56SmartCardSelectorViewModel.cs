@@ -13,7 +13,7 @@ namespace FM.Client.ViewModel
     /// Popup that lists the available smart cards, with cards tied to the current user grouped
     /// first; the chosen card stays in SelectedItem after Select, and Cancel clears it.
     /// </summary>
-    [HelpContext(156)]
+    [HelpContext(HelpContexts.ScreenS56)]
     public class S56SmartCardSelectorViewModel : ViewModelBase<S56SmartCardSelectorViewModel>, IPopupViewModel,
         ISubscribeToAvailableSmartCardList
     {

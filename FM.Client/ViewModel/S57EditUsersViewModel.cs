@@ -16,7 +16,7 @@ namespace FM.Client.ViewModel
     /// User administration popup: search, active-only filter and editing one user, asking to save
     /// or discard pending edits when the selection changes or the dialog closes.
     /// </summary>
-    [HelpContext(157)]
+    [HelpContext(HelpContexts.ScreenS57)]
     public class S57EditUsersViewModel : ContextAwareViewModelBase<S57EditUsersViewModel>,
                                          IPopupViewModel
     {

@@ -10,7 +10,7 @@ namespace FM.Client.ViewModel
     /// Popup that starts a patient import or export and polls its progress; Mode picks the service,
     /// labels and default folder.
     /// </summary>
-    [HelpContext(158)]
+    [HelpContext(HelpContexts.ScreenS58)]
     public class S58ImportOrExportPatientDataViewModel : ViewModelBase<S58ImportOrExportPatientDataViewModel>, IPopupViewModel
     {
         private string title;

@@ -8,7 +8,7 @@ namespace FM.Client.ViewModel
     /// Password prompt; after it closes, callers read Password and Cancelled to learn what the user
     /// did.
     /// </summary>
-    [HelpContext(159)]
+    [HelpContext(HelpContexts.ScreenS59)]
     public class S59InputPasswordViewModel : ViewModelBase<S59InputPasswordViewModel>, IPopupViewModel
     {
         private string title;

@@ -8,7 +8,7 @@ namespace FM.Client.ViewModel
     /// Progress popup for background work; a static instance lets other code report status without
     /// holding a reference.
     /// </summary>
-    [HelpContext(160)]
+    [HelpContext(HelpContexts.ScreenS60)]
     public class S60ProgressViewModel : ViewModelBase<S60ProgressViewModel>, IPopupViewModel
     {
         private string title;

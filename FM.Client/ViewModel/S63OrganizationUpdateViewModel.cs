@@ -13,7 +13,7 @@ using VALMEBEX.Client.Framework;
 
 namespace FM.Client.ViewModel
 {
-	[HelpContext(163)]
+	[HelpContext(HelpContexts.ScreenS63)]
 	public class S63OrganizationUpdateViewModel : ViewModelBase<S63OrganizationUpdateViewModel>, IPopupViewModel
 	{
 		#region GUI properties

@@ -15,7 +15,7 @@ namespace FM.Client.ViewModel
     /// checked when the prescriptions are handed over. The patient contact screen refreshes its
     /// own warnings when this closes.
     /// </summary>
-    [HelpContext(164)]
+    [HelpContext(HelpContexts.ScreenS64)]
     public class S64InteractionAnalysisViewModel : ContextAwareViewModelBase<S64InteractionAnalysisViewModel>
     {
         private readonly IWarningService warningService;

@@ -14,7 +14,7 @@ namespace FM.Client.ViewModel
     /// Popup view model for a provisional confirmation. It keeps the confirm button and the
     /// other-information rule in step with the checked sources.
     /// </summary>
-    [HelpContext(174)]
+    [HelpContext(HelpContexts.ScreenS74)]
     public class S74PreliminaryVibConfirmationViewModel :
         ContextAwareViewModelBase<S74PreliminaryVibConfirmationViewModel>,
         IPopupViewModel,

@@ -9,7 +9,7 @@ using VALMEBEX.Client.Framework;
 
 namespace FM.Client.ViewModel
 {
-    [HelpContext(177)]
+    [HelpContext(HelpContexts.ScreenS77)]
     public class S77SimpleMessageViewModel : ContextAwareViewModelBase<S77SimpleMessageViewModel>
     {
         public S77SimpleMessageViewModel(IPrescriptionToHtmlTransformer prescriptionToHtmlTransformer)

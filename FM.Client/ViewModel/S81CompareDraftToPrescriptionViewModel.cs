@@ -11,7 +11,7 @@ namespace FM.Client.ViewModel
     /// <summary>
     /// This dialog presents a comparison of the draft and prescription properties and asks the user to accept or reject the changes.
     /// </summary>
-    [HelpContext(181)]
+    [HelpContext(HelpContexts.ScreenS81)]
     public class S81CompareDraftToPrescriptionViewModel : ContextAwareViewModelBase<S81CompareDraftToPrescriptionViewModel>, IPopupViewModel
     {
         private string title;

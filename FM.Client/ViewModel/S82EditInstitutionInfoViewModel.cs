@@ -26,7 +26,7 @@ using VALMEBEX.Client.Framework;
 
 namespace FM.Client.ViewModel
 {
-    [HelpContext(182)]
+    [HelpContext(HelpContexts.ScreenS82)]
     public class S82EditInstitutionInfoViewModel : ContextAwareViewModelBase<S82EditInstitutionInfoViewModel>, IPopupViewModel
     {
         #region Constructors

@@ -5,7 +5,7 @@ using VALMEBEX.Client.Framework;
 
 namespace FM.Client.ViewModel
 {
-	[HelpContext(182)]
+	[HelpContext(HelpContexts.ScreenS82)]
     public class S82InsertEditGeneralCommentViewModel : ContextAwareViewModelBase<S82InsertEditGeneralCommentViewModel>, IPopupViewModel, IContextChangeParticipant
     {
 		#region Fields

@@ -16,7 +16,7 @@ using VALMEBEX.Client.Framework;
 
 namespace FM.Client.ViewModel
 {
-    [HelpContext(184)]
+    [HelpContext(HelpContexts.ScreenS84)]
     public class S84EditPreparationIngredientViewModel
         : ContextAwareViewModelBase<S84EditPreparationIngredientViewModel>,
           IPopupViewModel,

@@ -10,7 +10,7 @@ namespace FM.Client.ViewModel
     /// <summary>
     /// This dialog is for merging patients in a xml file.
     /// </summary>
-    [HelpContext(184)]
+    [HelpContext(HelpContexts.ScreenS84)]
     public class S84PatientMergeViewModel : ContextAwareViewModelBase<S84PatientMergeViewModel>, IPopupViewModel
     {
         private bool canstartmerge;

@@ -11,7 +11,7 @@ namespace FM.Client.ViewModel {
     /// <summary>
     /// ViewModel for "S86SigningQueueInfo" popup.
     /// </summary>
-    [HelpContext(186)]
+    [HelpContext(HelpContexts.ScreenS86)]
     public class S86SigningQueueInfoViewModel : ViewModelBase<S86SigningQueueInfoViewModel>, IPopupViewModel {
         
         private ObservableCollection<VibItemInfoBase> items;

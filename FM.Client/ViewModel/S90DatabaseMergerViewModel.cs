@@ -18,7 +18,7 @@ namespace FM.Client.ViewModel
     /// Popup that merges a secondary database into the one the client is connected to. A merge
     /// check runs first; the real merge can only start once a check has ended successfully.
     /// </summary>
-    [HelpContext(190)]
+    [HelpContext(HelpContexts.ScreenS90)]
     public class S90DatabaseMergerViewModel : ContextAwareViewModelBase<S90DatabaseMergerViewModel>, IPopupViewModel
     {
         private string informationtext;

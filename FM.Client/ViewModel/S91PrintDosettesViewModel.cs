@@ -9,7 +9,7 @@ using VALMEBEX.Client.Framework;
 
 namespace FM.Client.ViewModel
 {
-    [HelpContext(191)]
+    [HelpContext(HelpContexts.ScreenS91)]
     public class S91PrintDosettesViewModel : ViewModelBase<S91PrintDosettesViewModel>, IPopupViewModel, IContextChangeParticipant
     {
         private string title;

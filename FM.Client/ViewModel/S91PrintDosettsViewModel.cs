@@ -11,7 +11,7 @@ namespace FM.Client.ViewModel
     /// Popup that picks a start date or a year and ISO-style week for printing dosett schedules.
     /// The date and the week are kept in step through two callbacks that trigger each other.
     /// </summary>
-    [HelpContext(191)]
+    [HelpContext(HelpContexts.ScreenS91)]
     public class S91PrintDosettsViewModel : ViewModelBase<S91PrintDosettsViewModel>, IPopupViewModel, IContextChangeParticipant
     {
         private string title;

@@ -12,7 +12,7 @@ using VALMEBEX.Client.Framework;
 
 namespace FM.Client.ViewModel
 {
-    [HelpContext(192)]
+    [HelpContext(HelpContexts.ScreenS92)]
 #pragma warning disable SA1122
     public class S92AkJournalHistoricViewModel : ContextAwareViewModelBase<S92AkJournalHistoricViewModel>, IPopupViewModel
 #pragma warning restore SA1122

@@ -7,7 +7,7 @@ namespace FM.Client.ViewModel
     /// Popup where the user picks a start and end date before printing. The caller reads
     /// WasCancelled after the popup closes to decide whether to print.
     /// </summary>
-    [HelpContext(193)]
+    [HelpContext(HelpContexts.ScreenS93)]
     public class S93SelectDateIntervalViewModel : ContextAwareViewModelBase<S93SelectDateIntervalViewModel>, IPopupViewModel
     {
         private string title;

@@ -10,7 +10,7 @@ namespace FM.Client.ViewModel
     /// Popup that reads a patient-merge file from disk and sends its text to the server. The
     /// server's reply, or the load exception, is shown in MergeResults.
     /// </summary>
-    [HelpContext(194)]
+    [HelpContext(HelpContexts.ScreenS94)]
     public class S94PatientMergeViewModel : ContextAwareViewModelBase<S94PatientMergeViewModel>, IPopupViewModel
     {
         private bool canstartmerge;

@@ -16,7 +16,7 @@ namespace FM.Client.ViewModel
     /// Searches patients and lists their deleted allergy and adverse-reaction records, each with
     /// its deletion reason and the name of the user who deleted it.
     /// </summary>
-    [HelpContext(195)]
+    [HelpContext(HelpContexts.ScreenS95)]
     public class S95ViewDeletedCaveViewModel : ContextAwareViewModelBase<S95ViewDeletedCaveViewModel>
     {
         private string searchstring;

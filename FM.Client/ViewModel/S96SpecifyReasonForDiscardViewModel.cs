@@ -11,7 +11,7 @@ using VALMEBEX.Client.Framework;
 
 namespace FM.Client.ViewModel
 {
-    [HelpContext(196)]
+    [HelpContext(HelpContexts.ScreenS96)]
     public class S96SpecifyReasonForDiscardViewModel : ContextAwareViewModelBase<S96SpecifyReasonForDiscardViewModel>, IPopupViewModel, IContextChangeParticipant
     {
         /// <summary>

@@ -1,5 +1,6 @@
 using FM.Client.Framework;
 using FM.Client.Model.SmartCard;
+using FM.Client;
 using IRegisterPatientConsent = FM.Client.ViewModel.IRegisterPatientConsent;
 namespace VALMEBEX.Client.ViewModel
 {
@@ -13,7 +14,7 @@ namespace VALMEBEX.Client.ViewModel
     /// <summary>
     /// ViewModel for registering a patient's permission.
     /// </summary>
-    [HelpContext(118)]
+    [HelpContext(HelpContexts.ScreenS18)]
     public class S18RegisterPermissionForPatientViewModel : ContextAwareViewModelBase<S18RegisterPermissionForPatientViewModel>, IPopupViewModel, IHaveDocumentsToSignUsingSmartCard
     {
         private string title;

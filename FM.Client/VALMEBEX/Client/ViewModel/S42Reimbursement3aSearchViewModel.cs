@@ -12,6 +12,7 @@ using FM.Client.Components;
 using FM.Client.Framework;
 using FM.Client.Model;
 using FM.Common.DataModel;
+using FM.Client;
 
 namespace VALMEBEX.Client.ViewModel
 {
@@ -19,7 +20,7 @@ namespace VALMEBEX.Client.ViewModel
     /// Popup for picking one reimbursement code; the caller reads SelectedItem after close, which
     /// stays null on Cancel.
     /// </summary>
-    [HelpContext(142)]
+    [HelpContext(HelpContexts.ScreenS42)]
     public class S42Reimbursement3aSearchViewModel : ContextAwareViewModelBase<S42Reimbursement3aSearchViewModel>, IPopupViewModel, IContextChangeParticipant
     {
         public S42Reimbursement3aSearchViewModel(IViewNavigator navigator, IApplicationService appService)

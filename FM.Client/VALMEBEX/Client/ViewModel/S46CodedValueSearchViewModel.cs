@@ -12,10 +12,11 @@ using VALMEBEX.Common.DataModel;
 using FM.Client.Components;
 using FM.Client.Framework;
 using FM.Common.DataModel;
+using FM.Client;
 
 namespace VALMEBEX.Client.ViewModel
 {
-    [HelpContext(146)]
+    [HelpContext(HelpContexts.ScreenS46)]
     public class S46CodedValueSearchViewModel : ContextAwareViewModelBase<S46CodedValueSearchViewModel>, IPopupViewModel, IContextChangeParticipant
     {
         #region Fields

@@ -1,10 +1,11 @@
 using VALMEBEX.Client.Framework;
 using VALMEBEX.Client.Model;
 using FM.Client.Framework;
+using FM.Client;
 
 namespace VALMEBEX.Client.ViewModel
 {
-    [HelpContext(151)]
+    [HelpContext(HelpContexts.ScreenS51)]
     public class S51MessageDetailViewModel : ViewModelBase<S51MessageDetailViewModel>, IPopupViewModel
     {
         private string messagetext;

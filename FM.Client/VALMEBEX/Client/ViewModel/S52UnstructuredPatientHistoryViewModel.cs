@@ -3,10 +3,11 @@ using VALMEBEX.Client.Framework;
 using VALMEBEX.Client.Model;
 using FM.Client.Framework;
 using FM.Client.Model;
+using FM.Client;
 
 namespace VALMEBEX.Client.ViewModel
 {
-    [HelpContext(152)]
+    [HelpContext(HelpContexts.ScreenS52)]
     public class S52UnstructuredPatientHistoryViewModel : ContextAwareViewModelBase<S52UnstructuredPatientHistoryViewModel>
     {
         private string html;
