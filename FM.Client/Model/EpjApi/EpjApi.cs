@@ -9,6 +9,7 @@ using FM.Common.DataModel;
 using FM.Common.DataModel.EpjApi;
 using FM.Common.Framework;
 using VALMEBEX.Client.Framework;
+using FM.Common.DataModel.ApiCodes;
 using I18NProperties = FM.Client.ViewModel.I18NProperties;
 using IEpjApi = FM.Common.ClientServerApi.Epj.IEpjApi;
 using IInstitutionCache = FM.Common.DataModel.EpjApi.IInstitutionCache;
@@ -139,7 +140,7 @@ namespace FM.Client.Model.EpjApi
         {
             var status = mainViewProvider.IsMainWindowOpen ? mainViewProvider.ForceCloseWindow() : CloseStatus.SuccessfulyClosedWindow;
             return status == CloseStatus.SuccessfulyClosedWindow
-                ? new LukkSvar { Returkode = 0 }
+                ? new LukkSvar { Returkode = ReturnCode.Ok }
                 : new LukkSvar { Returkode = 1, Feilmelding = I18N.S00PopupPatientHasUnsentItems };
         }
 
@@ -177,7 +178,7 @@ namespace FM.Client.Model.EpjApi
             }
 
             reportPrinter.PrintReports(printRequest);
-            return new SkrivUtSvar { Returkode = 0 };
+            return new SkrivUtSvar { Returkode = ReturnCode.Ok };
         }
 
         /// <summary>

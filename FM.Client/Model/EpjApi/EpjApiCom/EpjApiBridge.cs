@@ -10,6 +10,7 @@ using FM.Common.DataModel.EpjApiDocumentConverters;
 using FM.Common.Framework;
 using FM.Common.Framework.Logging;
 using Xml.Schema.Linq;
+using FM.Common.DataModel.ApiCodes;
 
 using Tuple_XElement_XNamespace = System.Tuple<System.Xml.Linq.XElement, System.Xml.Linq.XNamespace>;
 
@@ -55,7 +56,7 @@ namespace FM.Client.Model.EpjApi.EpjApiCom
         public string LesCave(string parameter)
         {
             Stopwatch sw = LogStartCall();
-            var ret = new LesCaveSvar { Returkode = 0 };
+            var ret = new LesCaveSvar { Returkode = ReturnCode.Ok };
             bool unsupportedNamespace;
             string originalNameSpace;
             // unsupportedNamespace and originalNameSpace are always assigned by the call, even
@@ -63,7 +64,7 @@ namespace FM.Client.Model.EpjApi.EpjApiCom
             Tuple_XElement_XNamespace xmlAndNamespace = TryParseValidateAndConvertXml<LesCave>(parameter, ret, out unsupportedNamespace, out originalNameSpace);
             var methodName = xmlAndNamespace?.Item1.Name.LocalName;
             LogDoCall(methodName, parameter);
-            if (ret.Returkode == 0)
+            if (ret.Returkode == ReturnCode.Ok)
             {
                 // The cast is reached only when Returkode is still 0, which only happens after the
                 // tuple was built.
@@ -83,13 +84,13 @@ namespace FM.Client.Model.EpjApi.EpjApiCom
         public string LesVarslinger(string parameter)
         {
             Stopwatch sw = LogStartCall();
-            var ret = new LesVarslingerSvar { Returkode = 0 };
+            var ret = new LesVarslingerSvar { Returkode = ReturnCode.Ok };
             bool unsupportedNamespace;
             string originalNameSpace;
             Tuple_XElement_XNamespace xmlAndNamespace = TryParseValidateAndConvertXml<LesVarslinger>(parameter, ret, out unsupportedNamespace, out originalNameSpace);
             var methodName = xmlAndNamespace?.Item1.Name.LocalName;
             LogDoCall(methodName, parameter);
-            if (ret.Returkode == 0)
+            if (ret.Returkode == ReturnCode.Ok)
             {
                 LesVarslingerSvar response = api.LesVarslinger((LesVarslinger)xmlAndNamespace.Item1);
                 if (IsResponseValid(response, ret))
@@ -105,13 +106,13 @@ namespace FM.Client.Model.EpjApi.EpjApiCom
         public string LesTakst(string parameter)
         {
             Stopwatch sw = LogStartCall();
-            var ret = new LesTakstSvar { Returkode = 0 };
+            var ret = new LesTakstSvar { Returkode = ReturnCode.Ok };
             bool unsupportedNamespace;
             string originalNameSpace;
             Tuple_XElement_XNamespace xmlAndNamespace = TryParseValidateAndConvertXml<LesTakst>(parameter, ret, out unsupportedNamespace, out originalNameSpace);
             var methodName = xmlAndNamespace?.Item1.Name.LocalName;
             LogDoCall(methodName, parameter);
-            if (ret.Returkode == 0)
+            if (ret.Returkode == ReturnCode.Ok)
             {
                 LesTakstSvar response = api.LesTakst((LesTakst)xmlAndNamespace.Item1);
                 if (IsResponseValid(response, ret))
@@ -127,7 +128,7 @@ namespace FM.Client.Model.EpjApi.EpjApiCom
         public string LesVarerIBruk(string parameter)
         {
             Stopwatch sw = LogStartCall();
-            var ret = new LesVarerIBrukSvar { Returkode = 0 };
+            var ret = new LesVarerIBrukSvar { Returkode = ReturnCode.Ok };
             bool unsupportedNamespace;
             string originalNameSpace;
             Tuple_XElement_XNamespace xmlAndNamespace = TryParseValidateAndConvertXml<LesVarerIBruk>(parameter, ret, out unsupportedNamespace, out originalNameSpace);
@@ -135,7 +136,7 @@ namespace FM.Client.Model.EpjApi.EpjApiCom
             LogDoCall(methodName, parameter);
             // This call also checks the tuple for null before reading Item2, while the other calls
             // rely on Returkode alone.
-            if (ret.Returkode == 0 && xmlAndNamespace != null)
+            if (ret.Returkode == ReturnCode.Ok && xmlAndNamespace != null)
             {
                 // supportsPbs is true only for requests in a namespace older than the 2014-05-02
                 // one, because the result of IsSameOrNewer is negated. getDeletedItems is decided
@@ -166,13 +167,13 @@ namespace FM.Client.Model.EpjApi.EpjApiCom
             string methodName = null;
             if (string.IsNullOrWhiteSpace(parameter) || parameter != lastSkrifBrukerInfoParamValue)
             {
-                var ret = new SkrivBrukerInfoSvar { Returkode = 0 };
+                var ret = new SkrivBrukerInfoSvar { Returkode = ReturnCode.Ok };
                 bool unsupportedNamespace;
                 string originalNameSpace;
                 Tuple_XElement_XNamespace xmlAndNamespace = TryParseValidateAndConvertXml<SkrivBrukerInfo>(parameter, ret, out unsupportedNamespace, out originalNameSpace);
                 methodName = xmlAndNamespace?.Item1.Name.LocalName;
                 LogDoCall(methodName, parameter);
-                if (ret.Returkode == 0)
+                if (ret.Returkode == ReturnCode.Ok)
                 {
                     SkrivBrukerInfoSvar response = api.SkrivBrukerInfo((SkrivBrukerInfo)xmlAndNamespace.Item1);
                     if (IsResponseValid(response, ret))
@@ -201,13 +202,13 @@ namespace FM.Client.Model.EpjApi.EpjApiCom
         public string SkrivCave(string parameter)
         {
             Stopwatch sw = LogStartCall();
-            var ret = new SkrivCaveSvar { Returkode = 0 };
+            var ret = new SkrivCaveSvar { Returkode = ReturnCode.Ok };
             bool unsupportedNamespace;
             string originalNameSpace;
             Tuple_XElement_XNamespace xmlAndNamespace = TryParseValidateAndConvertXml<SkrivCave>(parameter, ret, out unsupportedNamespace, out originalNameSpace);
             var methodName = xmlAndNamespace?.Item1.Name.LocalName;
             LogDoCall(methodName, parameter);
-            if (ret.Returkode == 0)
+            if (ret.Returkode == ReturnCode.Ok)
             {
                 SkrivCaveSvar response = api.SkrivCave((SkrivCave)xmlAndNamespace.Item1);
                 if (IsResponseValid(response, ret))
@@ -223,13 +224,13 @@ namespace FM.Client.Model.EpjApi.EpjApiCom
         public string SkrivKorrespondanseInfo(string parameter)
         {
             Stopwatch sw = LogStartCall();
-            var ret = new SkrivKorrespondanseInfoSvar { Returkode = 0 };
+            var ret = new SkrivKorrespondanseInfoSvar { Returkode = ReturnCode.Ok };
             bool unsupportedNamespace;
             string originalNameSpace;
             Tuple_XElement_XNamespace xmlAndNamespace = TryParseValidateAndConvertXml<SkrivKorrespondanseInfo>(parameter, ret, out unsupportedNamespace, out originalNameSpace);
             var methodName = xmlAndNamespace?.Item1.Name.LocalName;
             LogDoCall(methodName, parameter);
-            if (ret.Returkode == 0)
+            if (ret.Returkode == ReturnCode.Ok)
             {
                 SkrivKorrespondanseInfoSvar response = api.SkrivKorrespondanseInfo((SkrivKorrespondanseInfo)xmlAndNamespace.Item1);
                 if (IsResponseValid(response, ret))
@@ -244,19 +245,19 @@ namespace FM.Client.Model.EpjApi.EpjApiCom
             // counts as successful only when Returkode is 0, which includes the case where the
             // module's answer failed validation and was replaced by code 2, because that also
             // yields a non-zero code.
-            return LogAndReturn(EpjApiInteractionType.SkrivKorrespondanseInfo, parameter, returnstring, ret.Returkode == 0);
+            return LogAndReturn(EpjApiInteractionType.SkrivKorrespondanseInfo, parameter, returnstring, ret.Returkode == ReturnCode.Ok);
         }
 
         public string StartPasient(string parameter)
         {
             Stopwatch sw = LogStartCall();
-            var ret = new StartPasientSvar { Returkode = 0 };
+            var ret = new StartPasientSvar { Returkode = ReturnCode.Ok };
             bool unsupportedNamespace;
             string originalNameSpace;
             Tuple_XElement_XNamespace xmlAndNamespace = TryParseValidateAndConvertXml<StartPasient>(parameter, ret, out unsupportedNamespace, out originalNameSpace);
             var methodName = xmlAndNamespace?.Item1.Name.LocalName;
             LogDoCall(methodName, parameter);
-            if (ret.Returkode == 0)
+            if (ret.Returkode == ReturnCode.Ok)
             {
                 StartPasientSvar response = api.StartPasient((StartPasient)xmlAndNamespace.Item1);
                 if (IsResponseValid(response, ret))
@@ -272,13 +273,13 @@ namespace FM.Client.Model.EpjApi.EpjApiCom
         public string StartInbox(string parameter)
         {
             Stopwatch sw = LogStartCall();
-            var ret = new StartInboxSvar { Returkode = 0 };
+            var ret = new StartInboxSvar { Returkode = ReturnCode.Ok };
             bool unsupportedNamespace;
             string originalNameSpace;
             Tuple_XElement_XNamespace xmlAndNamespace = TryParseValidateAndConvertXml<StartInbox>(parameter, ret, out unsupportedNamespace, out originalNameSpace);
             var methodName = xmlAndNamespace?.Item1.Name.LocalName;
             LogDoCall(methodName, parameter);
-            if (ret.Returkode == 0)
+            if (ret.Returkode == ReturnCode.Ok)
             {
                 StartInboxSvar response = api.StartInbox((StartInbox)xmlAndNamespace.Item1);
                 if (IsResponseValid(response, ret))
@@ -294,13 +295,13 @@ namespace FM.Client.Model.EpjApi.EpjApiCom
         public string StartCave(string parameter)
         {
             Stopwatch sw = LogStartCall();
-            var ret = new StartCaveSvar { Returkode = 0 };
+            var ret = new StartCaveSvar { Returkode = ReturnCode.Ok };
             bool unsupportedNamespace;
             string originalNameSpace;
             Tuple_XElement_XNamespace xmlAndNamespace = TryParseValidateAndConvertXml<StartCave>(parameter, ret, out unsupportedNamespace, out originalNameSpace);
             var methodName = xmlAndNamespace?.Item1.Name.LocalName;
             LogDoCall(methodName, parameter);
-            if (ret.Returkode == 0)
+            if (ret.Returkode == ReturnCode.Ok)
             {
                 StartCaveSvar response = api.StartCave((StartCave)xmlAndNamespace.Item1);
                 if (IsResponseValid(response, ret))
@@ -317,13 +318,13 @@ namespace FM.Client.Model.EpjApi.EpjApiCom
         public string LesSisteVibCaveOppdatering(string parameter)
         {
             Stopwatch sw = LogStartCall();
-            var ret = new LesSisteVibCaveOppdateringSvar { Returkode = 0 };
+            var ret = new LesSisteVibCaveOppdateringSvar { Returkode = ReturnCode.Ok };
             bool unsupportedNamespace;
             string originalNameSpace;
             Tuple_XElement_XNamespace xmlAndNamespace = TryParseValidateAndConvertXml<LesSisteVibCaveOppdatering>(parameter, ret, out unsupportedNamespace, out originalNameSpace);
             var methodName = xmlAndNamespace?.Item1.Name.LocalName;
             LogDoCall(methodName, parameter);
-            if (ret.Returkode == 0)
+            if (ret.Returkode == ReturnCode.Ok)
             {
                 LesSisteVibCaveOppdateringSvar response = api.LesSisteVibCaveOppdatering((LesSisteVibCaveOppdatering)xmlAndNamespace.Item1);
                 if (IsResponseValid(response, ret))
@@ -339,13 +340,13 @@ namespace FM.Client.Model.EpjApi.EpjApiCom
         public string LesAntallMeldingerForSignering(string parameter)
         {
             Stopwatch sw = LogStartCall();
-            var ret = new LesAntallMeldingerForSigneringSvar { Returkode = 0 };
+            var ret = new LesAntallMeldingerForSigneringSvar { Returkode = ReturnCode.Ok };
             bool unsupportedNamespace;
             string originalNameSpace;
             Tuple_XElement_XNamespace xmlAndNamespace = TryParseValidateAndConvertXml<LesAntallMeldingerForSignering>(parameter, ret, out unsupportedNamespace, out originalNameSpace);
             var methodName = xmlAndNamespace?.Item1.Name.LocalName;
             LogDoCall(methodName, parameter);
-            if (ret.Returkode == 0)
+            if (ret.Returkode == ReturnCode.Ok)
             {
                 LesAntallMeldingerForSigneringSvar response = api.LesAntallMeldingerForSignering((LesAntallMeldingerForSignering)xmlAndNamespace.Item1);
                 if (IsResponseValid(response, ret))
@@ -361,13 +362,13 @@ namespace FM.Client.Model.EpjApi.EpjApiCom
         public string SlaSammenPasienter(string parameter)
         {
             Stopwatch sw = LogStartCall();
-            var ret = new SlaSammenPasienterSvar { Returkode = 0 };
+            var ret = new SlaSammenPasienterSvar { Returkode = ReturnCode.Ok };
             bool unsupportedNamespace;
             string originalNameSpace;
             Tuple_XElement_XNamespace xmlAndNamespace = TryParseValidateAndConvertXml<SlaSammenPasienter>(parameter, ret, out unsupportedNamespace, out originalNameSpace);
             var methodName = xmlAndNamespace?.Item1.Name.LocalName;
             LogDoCall(methodName, parameter);
-            if (ret.Returkode == 0)
+            if (ret.Returkode == ReturnCode.Ok)
             {
                 SlaSammenPasienterSvar response = api.SlaSammenPasienter((SlaSammenPasienter)xmlAndNamespace.Item1);
                 if (IsResponseValid(response, ret))
@@ -383,13 +384,13 @@ namespace FM.Client.Model.EpjApi.EpjApiCom
         public string Lukk(string parameter)
         {
             Stopwatch sw = LogStartCall();
-            var ret = new LukkSvar { Returkode = 0 };
+            var ret = new LukkSvar { Returkode = ReturnCode.Ok };
             bool unsupportedNamespace;
             string originalNameSpace;
             Tuple_XElement_XNamespace xmlAndNamespace = TryParseValidateAndConvertXml<Lukk>(parameter, ret, out unsupportedNamespace, out originalNameSpace);
             var methodName = xmlAndNamespace?.Item1.Name.LocalName;
             LogDoCall(methodName, parameter);
-            if (ret.Returkode == 0)
+            if (ret.Returkode == ReturnCode.Ok)
             {
                 LukkSvar response = api.Lukk((Lukk)xmlAndNamespace.Item1);
                 if (IsResponseValid(response, ret))
@@ -405,13 +406,13 @@ namespace FM.Client.Model.EpjApi.EpjApiCom
         public string SkrivPasient(string parameter)
         {
             Stopwatch sw = LogStartCall();
-            var ret = new SkrivPasientSvar { Returkode = 0 };
+            var ret = new SkrivPasientSvar { Returkode = ReturnCode.Ok };
             bool unsupportedNamespace;
             string originalNameSpace;
             Tuple_XElement_XNamespace xmlAndNamespace = TryParseValidateAndConvertXml<SkrivPasient>(parameter, ret, out unsupportedNamespace, out originalNameSpace);
             var methodName = xmlAndNamespace?.Item1.Name.LocalName;
             LogDoCall(methodName, parameter);
-            if (ret.Returkode == 0)
+            if (ret.Returkode == ReturnCode.Ok)
             {
                 SkrivPasientSvar response = api.SkrivPasient((SkrivPasient)xmlAndNamespace.Item1);
                 if (IsResponseValid(response, ret))
@@ -427,13 +428,13 @@ namespace FM.Client.Model.EpjApi.EpjApiCom
         public string SkrivUt(string parameter)
         {
             Stopwatch sw = LogStartCall();
-            var ret = new SkrivUtSvar { Returkode = 0 };
+            var ret = new SkrivUtSvar { Returkode = ReturnCode.Ok };
             bool unsupportedNamespace;
             string originalNameSpace;
             Tuple_XElement_XNamespace xmlAndNamespace = TryParseValidateAndConvertXml<SkrivUt>(parameter, ret, out unsupportedNamespace, out originalNameSpace);
             var methodName = xmlAndNamespace?.Item1.Name.LocalName;
             LogDoCall(methodName, parameter);
-            if (ret.Returkode == 0)
+            if (ret.Returkode == ReturnCode.Ok)
             {
                 SkrivUtSvar response = api.SkrivUt((SkrivUt)xmlAndNamespace.Item1);
                 if (IsResponseValid(response, ret))
@@ -449,13 +450,13 @@ namespace FM.Client.Model.EpjApi.EpjApiCom
         public string LesPasientStatus(string parameter)
         {
             Stopwatch sw = LogStartCall();
-            var ret = new LesPasientStatusSvar { Returkode = 0 };
+            var ret = new LesPasientStatusSvar { Returkode = ReturnCode.Ok };
             bool unsupportedNamespace;
             string originalNameSpace;
             Tuple_XElement_XNamespace xmlAndNamespace = TryParseValidateAndConvertXml<LesPasientStatus>(parameter, ret, out unsupportedNamespace, out originalNameSpace);
             var methodName = xmlAndNamespace?.Item1.Name.LocalName;
             LogDoCall(methodName, parameter);
-            if (ret.Returkode == 0)
+            if (ret.Returkode == ReturnCode.Ok)
             {
                 LesPasientStatusSvar response = api.LesPasientStatus((LesPasientStatus)xmlAndNamespace.Item1);
                 if (IsResponseValid(response, ret))
@@ -471,13 +472,13 @@ namespace FM.Client.Model.EpjApi.EpjApiCom
         public string SkrivLibVedUtskrivning(string parameter)
         {
             Stopwatch sw = LogStartCall();
-            var ret = new SkrivLibVedUtskrivningSvar { Returkode = 0 };
+            var ret = new SkrivLibVedUtskrivningSvar { Returkode = ReturnCode.Ok };
             bool unsupportedNamespace;
             string originalNameSpace;
             Tuple_XElement_XNamespace xmlAndNamespace = TryParseValidateAndConvertXml<SkrivLibVedUtskrivning>(parameter, ret, out unsupportedNamespace, out originalNameSpace);
             var methodName = xmlAndNamespace?.Item1.Name.LocalName;
             LogDoCall(methodName, parameter);
-            if (ret.Returkode == 0)
+            if (ret.Returkode == ReturnCode.Ok)
             {
                 SkrivLibVedUtskrivningSvar response = api.SkrivLibVedUtskrivning((SkrivLibVedUtskrivning)xmlAndNamespace.Item1);
                 if (IsResponseValid(response, ret))
@@ -493,13 +494,13 @@ namespace FM.Client.Model.EpjApi.EpjApiCom
         public string SkrivSystemInfo(string parameter)
         {
             Stopwatch sw = LogStartCall();
-            var ret = new SkrivSystemInfoSvar { Returkode = 0 };
+            var ret = new SkrivSystemInfoSvar { Returkode = ReturnCode.Ok };
             bool unsupportedNamespace;
             string originalNameSpace;
             Tuple_XElement_XNamespace xmlAndNamespace = TryParseValidateAndConvertXml<SkrivSystemInfo>(parameter, ret, out unsupportedNamespace, out originalNameSpace);
             var methodName = xmlAndNamespace?.Item1.Name.LocalName;
             LogDoCall(methodName, parameter);
-            if (ret.Returkode == 0)
+            if (ret.Returkode == ReturnCode.Ok)
             {
                 SkrivSystemInfoSvar response = api.SkrivSystemInfo((SkrivSystemInfo)xmlAndNamespace.Item1);
                 if (IsResponseValid(response, ret))
