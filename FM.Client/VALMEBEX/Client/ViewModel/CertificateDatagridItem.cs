@@ -98,9 +98,10 @@ namespace VALMEBEX.Client.ViewModel
             Certificates = certificates;
             // Thumbprints are matched without regard to case, and null entries or null certificate
             // data are skipped. If nothing matches, the selection is null and Value keeps the
-            // configured thumbprint. This setter also sets HasChanged, so a new row starts marked
-            // as changed.
+            // configured thumbprint. This setter also sets HasChanged, so it is cleared again: a
+            // new row starts unchanged.
             SelectedCertificate = Certificates.Where(x => String.Equals(x?.CertificateData?.Thumbprint, value, StringComparison.OrdinalIgnoreCase)).Select(x => x).FirstOrDefault();
+            HasChanged = false;
         }
 
         public void AddUnknownCertificate(CertificateDataWrapper cert)
