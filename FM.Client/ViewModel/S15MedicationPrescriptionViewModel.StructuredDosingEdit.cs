@@ -38,9 +38,9 @@ namespace FM.Client.ViewModel
                 this.KortdoseSelected != null ? this.KortdoseSelected.Item : null);
 
             // Suppresses derived-quantity recalculation while the new dosing, kortdose and dates
-            // are applied one by one; it is only cleared inside the non-null branch, so a
-            // cancelled editor leaves calculations blocked.
-            blockCalculations = true;
+            // are applied one by one; it is cleared inside the non-null branch, and a cancelled
+            // editor (null) does not set it.
+            blockCalculations = newDosing != null;
 
             S15KortdoseComboboxItem createdKortdosePresentation = null;
 

@@ -1,7 +1,11 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
+using System.Runtime.Serialization;
 using FM.Client.Framework;
+using FM.Client.View.Presenters;
+using FM.Client.ViewModel;
 using FM.Client.ViewModel.HelperClasses.Common;
 using FM.Client.ViewModel.HelperClasses.StructuredDosing;
 using VALMEBEX.Client.ViewModel;
@@ -92,6 +96,20 @@ namespace FM.Tests.Client
             dialog.Cancel();
 
             Assert.Null(dialog.Dosages);
+        }
+
+        [Fact]
+        public void Cancelling_the_dialog_from_the_prescription_leaves_its_calculations_unblocked()
+        {
+            // Mono cannot run the prescription screen's constructor (it asks WPF for design mode),
+            // so the screen is built without it and given just the dialog.
+            var prescription = (S15MedicationPrescriptionViewModel)FormatterServices.GetUninitializedObject(typeof(S15MedicationPrescriptionViewModel));
+            var type = typeof(S15MedicationPrescriptionViewModel);
+            type.GetField("structuredDoseEditor", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(prescription, Service.For<IS78AdvancedStructuredDosingPresenter>(Service.Default));
+
+            prescription.EditStructuredDosing();
+
+            Assert.False((bool)type.GetField("blockCalculations", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(prescription));
         }
     }
 }
