@@ -572,7 +572,7 @@ namespace FM.Client.ViewModel
                     history = new ObservableCollection<IPrescriptionHistoryGroup>(
                                 groups.Select(groupItem => new PrescriptionHistoryGroup(
                                     !userGroupHistoryByYear ? groupItem.Key : null,
-                                    !userGroupHistoryByYear ? null : (short?)short.Parse(groupItem.Key),
+                                    !userGroupHistoryByYear || !short.TryParse(groupItem.Key, out var year) ? null : (short?)year,
                                     groupItem.Value,
                                     Context,
                                     clock,
@@ -626,7 +626,7 @@ namespace FM.Client.ViewModel
                     history = new ObservableCollection<IPrescriptionHistoryGroup>(
                                 groups.Select(groupItem => new PrescriptionNibHistoryGroup(
                                     !userGroupHistoryByYear ? groupItem.Key : null,
-                                    !userGroupHistoryByYear ? null : (short?)short.Parse(groupItem.Key),
+                                    !userGroupHistoryByYear || !short.TryParse(groupItem.Key, out var year) ? null : (short?)year,
                                     groupItem.Value,
                                     Context,
                                     clock,
@@ -659,7 +659,7 @@ namespace FM.Client.ViewModel
                     history = new ObservableCollection<IPrescriptionHistoryGroup>(
                         groups.Select(groupItem => new PrescriptionFibHistoryGroup(
                             !userGroupHistoryByYear ? groupItem.Key : null,
-                            !userGroupHistoryByYear ? null : (short?)short.Parse(groupItem.Key),
+                            !userGroupHistoryByYear || !short.TryParse(groupItem.Key, out var year) ? null : (short?)year,
                             groupItem.Value,
                             Context,
                             clock,
