@@ -330,7 +330,8 @@ namespace FM.Client.ViewModel
 					}
 				}
 
-				if (m25Sent)
+				// An M25 sent for a patient left meanwhile is not confirmed for the current one.
+				if (m25Sent && Context.Patient.Id == patientId)
 				{
 					// This should cause reloading multidose history since it has possibly been changed now.
 					multidoseHistory.ViewModel.LoadM25HistoryIsNeeded();
@@ -387,9 +388,9 @@ namespace FM.Client.ViewModel
 			}
 		}
 
-		private void SignAndSendCallBack(S22SignAndSendPrescriptionViewModel vm)
+		private void SignAndSendCallBack(S22SignAndSendPrescriptionViewModel vm, Guid patientId)
 		{
-			SignAndSendDone(vm.SignWasExecuted, vm.Entries, Context.Patient.Id, vm.M25Sent, vm.UpdatedM25Items, vm.M251ErrorIsRefToParent, vm.M5Entries);
+			SignAndSendDone(vm.SignWasExecuted, vm.Entries, patientId, vm.M25Sent, vm.UpdatedM25Items, vm.M251ErrorIsRefToParent, vm.M5Entries);
 		}
 
 		[KeyGesture(Key.L, ModifierKeys.Control)]

@@ -497,7 +497,10 @@ namespace FM.Client.ViewModel
                     }
                     else
                     {
-                        s22Presenter.ShowS22(SignAndSendCallBack);
+                        // The patient is taken now, so results for a patient left while S22 runs
+                        // are not merged into the next patient's list.
+                        var signingPatientId = Context.Patient.Id;
+                        s22Presenter.ShowS22(vm => SignAndSendCallBack(vm, signingPatientId));
                     }
                 }
             }
