@@ -290,12 +290,45 @@ namespace FM.Common.Framework
 
             public override XmlObjectSerializer CreateSerializer(Type type, String name, String ns, IList<Type> knownTypes)
             {
-                return new NetDataContractSerializer(name, ns);
+                return new NetDataContractSerializer(name, ns) { Binder = new WcfSerializationBinder() };
             }
 
             public override XmlObjectSerializer CreateSerializer(Type type, XmlDictionaryString name, XmlDictionaryString ns, IList<Type> knownTypes)
             {
-                return new NetDataContractSerializer(name, ns);
+                return new NetDataContractSerializer(name, ns) { Binder = new WcfSerializationBinder() };
+            }
+        }
+
+        /// <summary>
+        /// The types a message may name: this product's own, and the framework's plain data types and
+        /// collections of them; any other type named in a message is refused.
+        /// </summary>
+        private class WcfSerializationBinder : SerializationBinder
+        {
+            private static readonly Type[] PlainTypes = { typeof(object), typeof(string), typeof(decimal), typeof(DateTime), typeof(DateTimeOffset), typeof(TimeSpan), typeof(Guid), typeof(Uri), typeof(Nullable<>), typeof(System.Data.Linq.Binary) };
+
+            private static readonly Assembly[] CollectionAssemblies = { typeof(List<>).Assembly, typeof(HashSet<>).Assembly, typeof(SortedSet<>).Assembly };
+
+            public override Type BindToType(string assemblyName, string typeName)
+            {
+                // The serializer names mscorlib "0".
+                var type = (assemblyName == "0" ? typeof(object).Assembly : Assembly.Load(assemblyName)).GetType(typeName);
+                if (type == null || !IsAllowed(type))
+                    throw new SerializationException("A message may not carry the type '" + typeName + "'.");
+                return type;
+            }
+
+            private static bool IsAllowed(Type type)
+            {
+                if (type.IsArray)
+                    return IsAllowed(type.GetElementType());
+                if (type.IsGenericType && !type.GetGenericArguments().All(IsAllowed))
+                    return false;
+                type = type.IsGenericType ? type.GetGenericTypeDefinition() : type;
+                return type.Assembly == typeof(WcfConfiguration).Assembly || type.IsPrimitive || type.IsEnum || PlainTypes.Contains(type)
+                    || (type.Assembly == typeof(object).Assembly && type.Namespace == "System" && type.Name.StartsWith("Tuple`"))
+                    || (type.Assembly == typeof(System.Xml.Linq.XElement).Assembly && type.Namespace == "System.Xml.Linq")
+                    || (CollectionAssemblies.Contains(type.Assembly) && (type.Namespace == "System.Collections.Generic" || type.Namespace == "System.Collections.ObjectModel"));
             }
         }
 

@@ -3,8 +3,11 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Runtime.Serialization;
+using System.ServiceModel.Description;
+using System.Xml.Linq;
 using FM.Common.ClientServerApi;
 using FM.Common.DataModel;
+using FM.Common.Framework;
 using VALMEBEX.Common.DataModel;
 using Xunit;
 
@@ -24,6 +27,54 @@ namespace FM.Tests.Common
                 stream.Position = 0;
                 return (T)serializer.ReadObject(stream);
             }
+        }
+
+        /// <summary>
+        /// The serializer WcfConfiguration puts on the request service's operation, as client and server use it.
+        /// </summary>
+        private static XmlObjectSerializer OperationSerializer()
+        {
+            var operation = ContractDescription.GetContract(typeof(IWcfRequestService)).Operations.Find("Invoke");
+            if (operation.Behaviors.Find<DataContractSerializerOperationBehavior>() == null)
+            {
+                // .NET's contract description has this behavior; Mono's has not.
+                operation.Behaviors.Add(new DataContractSerializerOperationBehavior(operation));
+            }
+
+            WcfConfiguration.ApplyNetDataContractSerializer(operation);
+            return operation.Behaviors.Find<DataContractSerializerOperationBehavior>().CreateSerializer(typeof(object), "InvokeResult", "http://tempuri.org/", new List<Type>());
+        }
+
+        private static object Read(XmlObjectSerializer writer, object value)
+        {
+            using (var stream = new MemoryStream())
+            {
+                writer.WriteObject(stream, value);
+                stream.Position = 0;
+                return OperationSerializer().ReadObject(stream);
+            }
+        }
+
+        [Fact]
+        public void An_operation_message_of_the_products_types_reads_back()
+        {
+            var result = Tuple.Create(
+                new AdrRegItemLocal { Name = "Legekontoret" },
+                Tuple.Create(new XElement("a"), (IList<XElement>)new List<XElement> { new XElement("b") }),
+                new Dictionary<string, Guid?> { { "id", Guid.NewGuid() } },
+                new[] { 1, 2 });
+
+            var copy = (Tuple<AdrRegItemLocal, Tuple<XElement, IList<XElement>>, Dictionary<string, Guid?>, int[]>)Read(OperationSerializer(), result);
+            Assert.Equal("Legekontoret", copy.Item1.Name);
+            Assert.Equal("b", copy.Item2.Item2[0].Name.LocalName);
+        }
+
+        [Fact]
+        public void An_operation_message_naming_a_type_outside_the_contracts_is_refused()
+        {
+            var result = new Version(1, 2);
+
+            Assert.ThrowsAny<SerializationException>(() => Read(new NetDataContractSerializer("InvokeResult", "http://tempuri.org/"), result));
         }
 
         [Fact]
