@@ -16,20 +16,30 @@ namespace FM.Common.DataModel.EpjApi
     {
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
         private static Dictionary<XName, System.Type> localElementDictionary;
+        [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+        private static ContentModelEntity contentModel;
 
         public static explicit operator HelfoSoknad(XElement xe)
         {
             return XTypedServices.ToXTypedElement<HelfoSoknad>(xe, LinqToXsdTypeManager.Instance);
         }
 
-        /// <summary>
-        /// Only the dictionary is built here; unlike the other types, this one has no ordered
-        /// sequence model.
-        /// </summary>
         static HelfoSoknad()
         {
             localElementDictionary = new Dictionary<XName, System.Type>();
             BuildElementDictionary();
+            // The order here fixes the element order on write: SokerHprId, SokerNavn, RefHjemmel,
+            // RefKode, Legemiddel, Naringsmiddel, DatoInnvilget, GyldigTil.
+            contentModel = new SequenceContentModelEntity(new ContentModelEntity [] {
+                 new NamedContentModelEntity(XName.Get(@"SokerHprId", @"http://www.kith.no/xmlstds/eresept/forskrivningsmodul/epjapi/2024-08-12")),
+                 new NamedContentModelEntity(XName.Get(@"SokerNavn", @"http://www.kith.no/xmlstds/eresept/forskrivningsmodul/epjapi/2024-08-12")),
+                 new NamedContentModelEntity(XName.Get(@"RefHjemmel", @"http://www.kith.no/xmlstds/eresept/forskrivningsmodul/epjapi/2024-08-12")),
+                 new NamedContentModelEntity(XName.Get(@"RefKode", @"http://www.kith.no/xmlstds/eresept/forskrivningsmodul/epjapi/2024-08-12")),
+                 new NamedContentModelEntity(XName.Get(@"Legemiddel", @"http://www.kith.no/xmlstds/eresept/forskrivningsmodul/epjapi/2024-08-12")),
+                 new NamedContentModelEntity(XName.Get(@"Naringsmiddel", @"http://www.kith.no/xmlstds/eresept/forskrivningsmodul/epjapi/2024-08-12")),
+                 new NamedContentModelEntity(XName.Get(@"DatoInnvilget", @"http://www.kith.no/xmlstds/eresept/forskrivningsmodul/epjapi/2024-08-12")),
+                 new NamedContentModelEntity(XName.Get(@"GyldigTil", @"http://www.kith.no/xmlstds/eresept/forskrivningsmodul/epjapi/2024-08-12"))
+            });
         }
 
         #region Named Property Accessors
@@ -242,9 +252,7 @@ namespace FM.Common.DataModel.EpjApi
 
         ContentModelEntity IXMetaData.GetContentModel()
         {
-            // ContentModelEntity.Default means no ordered sequence is imposed, so child order on
-            // write follows the order in which elements are set.
-            return ContentModelEntity.Default;
+            return contentModel;
         }
     }
 }

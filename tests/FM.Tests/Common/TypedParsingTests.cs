@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Xml.Linq;
 using System.Xml.Schema;
 using FM.Common.DataModel.FmTypedParsing;
@@ -44,6 +45,26 @@ namespace FM.Tests.Common
             Assert.Equal(0, FmTypedServices.ParseValue<int>((XElement)null, Type(XmlTypeCode.Int)));
             Assert.True(FmTypedServices.ParseValue<bool>(new XElement("b", "true"), Type(XmlTypeCode.Boolean)));
             Assert.Equal(42, FmTypedServices.ParseValue<int>(new XElement("i", "42"), Type(XmlTypeCode.Int)));
+        }
+
+        [Fact]
+        public void An_epj_api_helfo_application_writes_its_children_in_schema_order_whatever_order_they_are_set_in()
+        {
+            var soknad = new FM.Common.DataModel.EpjApi.HelfoSoknad { GyldigTil = new DateTime(2025, 1, 31), DatoInnvilget = new DateTime(2024, 2, 1) };
+            soknad.SokerNavn = "Kari Lege";
+            soknad.SokerHprId = "123456";
+
+            Assert.Equal(new[] { "SokerHprId", "SokerNavn", "DatoInnvilget", "GyldigTil" }, soknad.Untyped.Elements().Select(e => e.Name.LocalName));
+        }
+
+        [Fact]
+        public void An_m2_helfo_application_writes_its_children_in_schema_order_whatever_order_they_are_set_in()
+        {
+            var soknad = new FM.Common.DataModel.M2.DEPRECATED.V2013_05_30.SoknadHelfo { Institueringstidspunkt = "2024-02-01", Merknad = "Merknad" };
+            soknad.Begrunnelse = "Begrunnelse";
+            soknad.Vedlegg.Add("vedlegg.pdf");
+
+            Assert.Equal(new[] { "Begrunnelse", "Merknad", "Vedlegg", "Institueringstidspunkt" }, soknad.Untyped.Elements().Select(e => e.Name.LocalName));
         }
     }
 }

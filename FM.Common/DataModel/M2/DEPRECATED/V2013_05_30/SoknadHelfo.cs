@@ -36,6 +36,9 @@ namespace FM.Common.DataModel.M2.DEPRECATED.V2013_05_30 {
         [global::System.Diagnostics.DebuggerBrowsableAttribute(global::System.Diagnostics.DebuggerBrowsableState.Never)]
         private static global::System.Collections.Generic.Dictionary<global::System.Xml.Linq.XName, global::System.Type> localElementDictionary;
 
+        [global::System.Diagnostics.DebuggerBrowsableAttribute(global::System.Diagnostics.DebuggerBrowsableState.Never)]
+        private static global::Xml.Schema.Linq.ContentModelEntity contentModel;
+
         /// <summary>
         /// The dictionary is allocated before BuildElementDictionary adds to it. Swapping the two
         /// lines would throw on the first Add.
@@ -44,6 +47,28 @@ namespace FM.Common.DataModel.M2.DEPRECATED.V2013_05_30 {
         {
             localElementDictionary = new global::System.Collections.Generic.Dictionary<global::System.Xml.Linq.XName, global::System.Type>();
             BuildElementDictionary();
+            // The schema's sequence: SetElement places each child in this order, whatever order
+            // the properties are set in.
+            contentModel = new global::Xml.Schema.Linq.SequenceContentModelEntity(new global::Xml.Schema.Linq.ContentModelEntity[] {
+                        new global::Xml.Schema.Linq.NamedContentModelEntity(global::System.Xml.Linq.XName.Get("KroniskSykdom", "http://www.kith.no/xmlstds/eresept/m2/2013-05-30")),
+                        new global::Xml.Schema.Linq.NamedContentModelEntity(global::System.Xml.Linq.XName.Get("LangvarigBeh", "http://www.kith.no/xmlstds/eresept/m2/2013-05-30")),
+                        new global::Xml.Schema.Linq.NamedContentModelEntity(global::System.Xml.Linq.XName.Get("SamPasient", "http://www.kith.no/xmlstds/eresept/m2/2013-05-30")),
+                        new global::Xml.Schema.Linq.NamedContentModelEntity(global::System.Xml.Linq.XName.Get("SamVedtak", "http://www.kith.no/xmlstds/eresept/m2/2013-05-30")),
+                        new global::Xml.Schema.Linq.NamedContentModelEntity(global::System.Xml.Linq.XName.Get("Diagnose", "http://www.kith.no/xmlstds/eresept/m2/2013-05-30")),
+                        new global::Xml.Schema.Linq.NamedContentModelEntity(global::System.Xml.Linq.XName.Get("Bidiagnose", "http://www.kith.no/xmlstds/eresept/m2/2013-05-30")),
+                        new global::Xml.Schema.Linq.NamedContentModelEntity(global::System.Xml.Linq.XName.Get("Begrunnelse", "http://www.kith.no/xmlstds/eresept/m2/2013-05-30")),
+                        new global::Xml.Schema.Linq.NamedContentModelEntity(global::System.Xml.Linq.XName.Get("Merknad", "http://www.kith.no/xmlstds/eresept/m2/2013-05-30")),
+                        new global::Xml.Schema.Linq.NamedContentModelEntity(global::System.Xml.Linq.XName.Get("BrukUtenforSykehus", "http://www.kith.no/xmlstds/eresept/m2/2013-05-30")),
+                        new global::Xml.Schema.Linq.NamedContentModelEntity(global::System.Xml.Linq.XName.Get("Forstegangs", "http://www.kith.no/xmlstds/eresept/m2/2013-05-30")),
+                        new global::Xml.Schema.Linq.NamedContentModelEntity(global::System.Xml.Linq.XName.Get("Oppdatert", "http://www.kith.no/xmlstds/eresept/m2/2013-05-30")),
+                        new global::Xml.Schema.Linq.NamedContentModelEntity(global::System.Xml.Linq.XName.Get("Vedlegg", "http://www.kith.no/xmlstds/eresept/m2/2013-05-30")),
+                        new global::Xml.Schema.Linq.NamedContentModelEntity(global::System.Xml.Linq.XName.Get("SoknadNaringsmiddel", "http://www.kith.no/xmlstds/eresept/m2/2013-05-30")),
+                        new global::Xml.Schema.Linq.NamedContentModelEntity(global::System.Xml.Linq.XName.Get("Soknad3a", "http://www.kith.no/xmlstds/eresept/m2/2013-05-30")),
+                        new global::Xml.Schema.Linq.NamedContentModelEntity(global::System.Xml.Linq.XName.Get("Soknad3b", "http://www.kith.no/xmlstds/eresept/m2/2013-05-30")),
+                        new global::Xml.Schema.Linq.NamedContentModelEntity(global::System.Xml.Linq.XName.Get("Yrkesskade", "http://www.kith.no/xmlstds/eresept/m2/2013-05-30")),
+                        new global::Xml.Schema.Linq.NamedContentModelEntity(global::System.Xml.Linq.XName.Get("Instituert", "http://www.kith.no/xmlstds/eresept/m2/2013-05-30")),
+                        new global::Xml.Schema.Linq.NamedContentModelEntity(global::System.Xml.Linq.XName.Get("RefHjemmel", "http://www.kith.no/xmlstds/eresept/m2/2013-05-30")),
+                        new global::Xml.Schema.Linq.NamedContentModelEntity(global::System.Xml.Linq.XName.Get("Institueringstidspunkt", "http://www.kith.no/xmlstds/eresept/m2/2013-05-30"))});
         }
 
         /// <summary>
@@ -403,13 +428,9 @@ namespace FM.Common.DataModel.M2.DEPRECATED.V2013_05_30 {
             localElementDictionary.Add(global::System.Xml.Linq.XName.Get("Institueringstidspunkt", "http://www.kith.no/xmlstds/eresept/m2/2013-05-30"), typeof(string));
         }
         
-        /// <summary>
-        /// The default content model enforces no child sequence. New children are appended, so
-        /// element order follows the order in which properties are first set.
-        /// </summary>
         global::Xml.Schema.Linq.ContentModelEntity global::Xml.Schema.Linq.IXMetaData.GetContentModel()
         {
-            return global::Xml.Schema.Linq.ContentModelEntity.Default;
+            return contentModel;
         }
     }
     #endregion
