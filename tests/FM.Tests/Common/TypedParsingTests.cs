@@ -66,5 +66,15 @@ namespace FM.Tests.Common
 
             Assert.Equal(new[] { "Begrunnelse", "Merknad", "Vedlegg", "Institueringstidspunkt" }, soknad.Untyped.Elements().Select(e => e.Name.LocalName));
         }
+
+        [Fact]
+        public void A_2011_01_01_normal_dose_without_its_optional_lower_dose_reads_as_null()
+        {
+            XNamespace m30 = "http://www.kith.no/xmlstds/eresept/m30/2011-01-01";
+            var dose = (FM.Common.DataModel.M30.DEPRECATED.V2011_01_01.GodkjentNormaldose)new XElement(m30 + "GodkjentNormaldose", new XElement(m30 + "OvreNormaldose", "4"));
+
+            Assert.Null(dose.NedreNormaldose);
+            Assert.Equal(4m, dose.OvreNormaldose);
+        }
     }
 }

@@ -203,7 +203,9 @@ namespace FM.Common.DataModel.M30.V2013_10_08 {
         /// </summary>
         public GodkjentNormaldose(DEPRECATED.V2011_01_01.GodkjentNormaldose godkjentNormaldose) {
             this.OvreNormaldose = godkjentNormaldose.OvreNormaldose;
-            this.NedreNormaldose = godkjentNormaldose.NedreNormaldose;
+            // NedreNormaldose is optional in the older version and required here; an absent one is
+            // written as 0.
+            this.NedreNormaldose = godkjentNormaldose.NedreNormaldose.GetValueOrDefault();
             // Enhet and Periode are passed to the setter as the objects the older version holds.
             // Each value is a CV from the shared MsgHead namespace, which is why no conversion is
             // needed.

@@ -90,19 +90,25 @@ namespace FM.Common.DataModel.M30.DEPRECATED.V2011_01_01
         /// <summary>
         ///Element: NedreNormaldose of type {http://www.w3.org/2001/XMLSchema}decimal.
         ///</summary>
-        public decimal NedreNormaldose
+        public decimal? NedreNormaldose
         {
             get
             {
-                // Declared non-nullable although the content model marks NedreNormaldose optional
-                // (the ? in the summary), so reading an instance without it throws instead of
-                // giving null.
-                return XTypedServices.ParseValue<decimal>(GetElement(XName.Get("NedreNormaldose", "http://www.kith.no/xmlstds/eresept/m30/2011-01-01")), ((XmlSchemaSimpleType)(XmlSchemaType.GetBuiltInSimpleType(XmlTypeCode.Decimal))).Datatype);
+                // NedreNormaldose is optional: a missing element gives null, so zero remains a
+                // real dose.
+                XElement xe = GetElement(XName.Get("NedreNormaldose", "http://www.kith.no/xmlstds/eresept/m30/2011-01-01"));
+                if ((xe == null))
+                {
+                    return default(decimal?);
+                }
+                else
+                {
+                    return XTypedServices.ParseValue<decimal>(xe, ((XmlSchemaSimpleType)(XmlSchemaType.GetBuiltInSimpleType(XmlTypeCode.Decimal))).Datatype);
+                }
             }
             set
             {
-                // Setting any value, zero included, creates the element; this property cannot
-                // remove it.
+                // Null removes the element.
                 SetElement(XName.Get("NedreNormaldose", "http://www.kith.no/xmlstds/eresept/m30/2011-01-01"), value, ((XmlSchemaSimpleType)(XmlSchemaType.GetBuiltInSimpleType(XmlTypeCode.Decimal))).Datatype);
             }
         }
