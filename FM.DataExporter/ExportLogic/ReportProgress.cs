@@ -4,8 +4,9 @@ using System.Windows.Threading;
 namespace FM.DataExporter.ExportLogic
 {
     /// <summary>
-    /// Every call is a no-op when there is no WPF Application or dispatcher. The lock lets only one
-    /// status change run at a time.
+    /// Every call is a no-op when there is no WPF Application or dispatcher. The lock, taken in the
+    /// work that runs on the UI thread, lets only one status change run at a time; no thread holds
+    /// it while it waits for the dispatcher.
     /// </summary>
     public static class ReportProgress
     {
@@ -13,40 +14,34 @@ namespace FM.DataExporter.ExportLogic
 
         public static void Report(string status)
         {
-            lock (padLock)
+            var dispatcher = Application.Current?.Dispatcher;
+            if (dispatcher != null)
             {
-                var dispatcher = Application.Current?.Dispatcher;
-                if (dispatcher != null)
+                // On the UI thread the call runs directly. From any other thread, Invoke runs
+                // it on the UI thread and waits for it to finish.
+                if (dispatcher == Dispatcher.CurrentDispatcher)
                 {
-                    // On the UI thread the call runs directly. From any other thread, Invoke runs
-                    // it on the UI thread and waits for it to finish.
-                    if (dispatcher == Dispatcher.CurrentDispatcher)
-                    {
-                        ChangeStatus(status);
-                    }
-                    else
-                    {
-                        dispatcher.Invoke(() => ChangeStatus(status));
-                    }
+                    ChangeStatus(status);
+                }
+                else
+                {
+                    dispatcher.Invoke(() => ChangeStatus(status));
                 }
             }
         }
 
         public static void ReportError()
         {
-            lock (padLock)
+            var dispatcher = Application.Current?.Dispatcher;
+            if (dispatcher != null)
             {
-                var dispatcher = Application.Current?.Dispatcher;
-                if (dispatcher != null)
+                if (dispatcher == Dispatcher.CurrentDispatcher)
                 {
-                    if (dispatcher == Dispatcher.CurrentDispatcher)
-                    {
-                        ErrorOccured();
-                    }
-                    else
-                    {
-                        dispatcher.Invoke(() => ErrorOccured());
-                    }
+                    ErrorOccured();
+                }
+                else
+                {
+                    dispatcher.Invoke(() => ErrorOccured());
                 }
             }
         }
@@ -59,19 +54,16 @@ namespace FM.DataExporter.ExportLogic
         {
             var ret = false;
 
-            lock (padLock)
+            var dispatcher = Application.Current?.Dispatcher;
+            if (dispatcher != null)
             {
-                var dispatcher = Application.Current?.Dispatcher;
-                if (dispatcher != null)
+                if (dispatcher == Dispatcher.CurrentDispatcher)
                 {
-                    if (dispatcher == Dispatcher.CurrentDispatcher)
-                    {
-                        ret = ShowWarning(title, message, trueButtonText, falseButtonText);
-                    }
-                    else
-                    {
-                        dispatcher.Invoke(() => ret = ShowWarning(title, message, trueButtonText, falseButtonText));
-                    }
+                    ret = ShowWarning(title, message, trueButtonText, falseButtonText);
+                }
+                else
+                {
+                    dispatcher.Invoke(() => ret = ShowWarning(title, message, trueButtonText, falseButtonText));
                 }
             }
 
@@ -84,16 +76,19 @@ namespace FM.DataExporter.ExportLogic
 
             // Opens one modal box for each ProgressWindow found, and the last answer is the one
             // returned.
-            foreach (Window window in Application.Current.Windows)
+            lock (padLock)
             {
-                if (window is ProgressWindow)
+                foreach (Window window in Application.Current.Windows)
                 {
-                    var progressWindow = (window as ProgressWindow);
-                    var exporterMessageBox = new ExporterMessageBox(title, message, trueButtonText, falseButtonText)
+                    if (window is ProgressWindow)
                     {
-                        Owner = progressWindow
-                    };
-                    ret = exporterMessageBox.ShowDialog() ?? false;
+                        var progressWindow = (window as ProgressWindow);
+                        var exporterMessageBox = new ExporterMessageBox(title, message, trueButtonText, falseButtonText)
+                        {
+                            Owner = progressWindow
+                        };
+                        ret = exporterMessageBox.ShowDialog() ?? false;
+                    }
                 }
             }
 
@@ -102,41 +97,44 @@ namespace FM.DataExporter.ExportLogic
 
         public static void Close(bool success)
         {
-            lock (padLock)
+            var dispatcher = Application.Current?.Dispatcher;
+            if (dispatcher != null)
             {
-                var dispatcher = Application.Current?.Dispatcher;
-                if (dispatcher != null)
+                if (dispatcher == Dispatcher.CurrentDispatcher)
                 {
-                    if (dispatcher == Dispatcher.CurrentDispatcher)
-                    {
-                        CloseProgressWindow(success);
-                    }
-                    else
-                    {
-                        dispatcher.Invoke(() => CloseProgressWindow(success));
-                    }
+                    CloseProgressWindow(success);
+                }
+                else
+                {
+                    dispatcher.Invoke(() => CloseProgressWindow(success));
                 }
             }
         }
 
         private static void ChangeStatus(string status)
         {
-            foreach (Window window in Application.Current.Windows)
+            lock (padLock)
             {
-                if (window is ProgressWindow)
+                foreach (Window window in Application.Current.Windows)
                 {
-                    (window as ProgressWindow).ReportProgress(status);
+                    if (window is ProgressWindow)
+                    {
+                        (window as ProgressWindow).ReportProgress(status);
+                    }
                 }
             }
         }
 
         private static void ErrorOccured()
         {
-            foreach (Window window in Application.Current.Windows)
+            lock (padLock)
             {
-                if (window is ProgressWindow)
+                foreach (Window window in Application.Current.Windows)
                 {
-                    (window as ProgressWindow).ReportError();
+                    if (window is ProgressWindow)
+                    {
+                        (window as ProgressWindow).ReportError();
+                    }
                 }
             }
         }
@@ -147,12 +145,15 @@ namespace FM.DataExporter.ExportLogic
         /// </summary>
         private static void CloseProgressWindow(bool sucesss)
         {
-            foreach (Window window in Application.Current.Windows)
+            lock (padLock)
             {
-                if (window is ProgressWindow)
+                foreach (Window window in Application.Current.Windows)
                 {
-                    (window as ProgressWindow).DialogResult = sucesss;
-                    (window as ProgressWindow).Close();
+                    if (window is ProgressWindow)
+                    {
+                        (window as ProgressWindow).DialogResult = sucesss;
+                        (window as ProgressWindow).Close();
+                    }
                 }
             }
         }
