@@ -65,6 +65,10 @@ namespace FM.Tests.Common
             soknad.Vedlegg.Add("vedlegg.pdf");
 
             Assert.Equal(new[] { "Begrunnelse", "Merknad", "Vedlegg", "Institueringstidspunkt" }, soknad.Untyped.Elements().Select(e => e.Name.LocalName));
+
+            var soknad2017 = new FM.Common.DataModel.M2.V2017_12_01.SoknadHelfo { LangvarigBehandling = FM.Common.DataModel.CodingSystems.Boolean.True, Merknad = "Merknad" };
+            soknad2017.Begrunnelse = "Begrunnelse";
+            Assert.Equal(new[] { "Begrunnelse", "Merknad", "LangvarigBehandling" }, soknad2017.Untyped.Elements().Select(e => e.Name.LocalName));
         }
 
         [Fact]

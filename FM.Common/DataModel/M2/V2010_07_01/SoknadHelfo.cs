@@ -407,12 +407,33 @@ namespace FM.Common.DataModel.M2.V2010_07_01 {
 		}
 		
 		/// <summary>
-		/// No ordered content model is given, so child order on write follows the default handling
-		/// rather than a fixed sequence.
+		/// The schema's sequence: LINQ to XSD places each child in this order, whatever order the
+		/// properties are set in.
 		/// </summary>
-		ContentModelEntity IXMetaData.GetContentModel() { return ContentModelEntity.Default; }
+		ContentModelEntity IXMetaData.GetContentModel() { return contentModel; }
 		[DebuggerBrowsable(DebuggerBrowsableState.Never)]
 		private static Dictionary<XName, Type> localElementDictionary = new Dictionary<XName, Type>();
+		[DebuggerBrowsable(DebuggerBrowsableState.Never)]
+		private static ContentModelEntity contentModel = new SequenceContentModelEntity(
+			new NamedContentModelEntity(XName.Get(@"KroniskSykdom", @"http://www.kith.no/xmlstds/eresept/m2/2013-05-30")),
+			new NamedContentModelEntity(XName.Get(@"LangvarigBeh", @"http://www.kith.no/xmlstds/eresept/m2/2013-05-30")),
+			new NamedContentModelEntity(XName.Get(@"SamPasient", @"http://www.kith.no/xmlstds/eresept/m2/2013-05-30")),
+			new NamedContentModelEntity(XName.Get(@"SamVedtak", @"http://www.kith.no/xmlstds/eresept/m2/2013-05-30")),
+			new NamedContentModelEntity(XName.Get(@"Diagnose", @"http://www.kith.no/xmlstds/eresept/m2/2013-05-30")),
+			new NamedContentModelEntity(XName.Get(@"Bidiagnose", @"http://www.kith.no/xmlstds/eresept/m2/2013-05-30")),
+			new NamedContentModelEntity(XName.Get(@"Begrunnelse", @"http://www.kith.no/xmlstds/eresept/m2/2013-05-30")),
+			new NamedContentModelEntity(XName.Get(@"Merknad", @"http://www.kith.no/xmlstds/eresept/m2/2013-05-30")),
+			new NamedContentModelEntity(XName.Get(@"BrukUtenforSykehus", @"http://www.kith.no/xmlstds/eresept/m2/2013-05-30")),
+			new NamedContentModelEntity(XName.Get(@"Forstegangs", @"http://www.kith.no/xmlstds/eresept/m2/2013-05-30")),
+			new NamedContentModelEntity(XName.Get(@"Oppdatert", @"http://www.kith.no/xmlstds/eresept/m2/2013-05-30")),
+			new NamedContentModelEntity(XName.Get(@"Vedlegg", @"http://www.kith.no/xmlstds/eresept/m2/2013-05-30")),
+			new NamedContentModelEntity(XName.Get(@"SoknadNaringsmiddel", @"http://www.kith.no/xmlstds/eresept/m2/2013-05-30")),
+			new NamedContentModelEntity(XName.Get(@"Soknad3a", @"http://www.kith.no/xmlstds/eresept/m2/2013-05-30")),
+			new NamedContentModelEntity(XName.Get(@"Soknad3b", @"http://www.kith.no/xmlstds/eresept/m2/2013-05-30")),
+			new NamedContentModelEntity(XName.Get(@"Yrkesskade", @"http://www.kith.no/xmlstds/eresept/m2/2013-05-30")),
+			new NamedContentModelEntity(XName.Get(@"Instituert", @"http://www.kith.no/xmlstds/eresept/m2/2013-05-30")),
+			new NamedContentModelEntity(XName.Get(@"RefHjemmel", @"http://www.kith.no/xmlstds/eresept/m2/2013-05-30")),
+			new NamedContentModelEntity(XName.Get(@"Institueringstidspunkt", @"http://www.kith.no/xmlstds/eresept/m2/2013-05-30")));
 		#endregion
 	}
 	#endregion

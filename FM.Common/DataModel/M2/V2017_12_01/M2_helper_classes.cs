@@ -31,6 +31,9 @@ namespace FM.Common.DataModel.M2.V2017_12_01
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
         static Dictionary<XName, Type> localElementDictionary;
 
+        [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+        static ContentModelEntity contentModel;
+
         /// <summary>
         /// Wraps the given element as this type without copying it; the conversion is done by
         /// FmTypedServices.
@@ -48,6 +51,23 @@ namespace FM.Common.DataModel.M2.V2017_12_01
         {
             localElementDictionary = new Dictionary<XName, Type>();
             BuildElementDictionary();
+            // The schema's sequence: LINQ to XSD places each child in this order, whatever order
+            // the properties are set in.
+            contentModel = new SequenceContentModelEntity(
+                new NamedContentModelEntity(XName.Get("Diagnose", M2Namespace)),
+                new NamedContentModelEntity(XName.Get("RelatertDiagnose", M2Namespace)),
+                new NamedContentModelEntity(XName.Get("Begrunnelse", M2Namespace)),
+                new NamedContentModelEntity(XName.Get("Merknad", M2Namespace)),
+                new NamedContentModelEntity(XName.Get("UtenforInstitusjon", M2Namespace)),
+                new NamedContentModelEntity(XName.Get("Forstegangs", M2Namespace)),
+                new NamedContentModelEntity(XName.Get("Oppdatert", M2Namespace)),
+                new NamedContentModelEntity(XName.Get("Vedlegg", M2Namespace)),
+                new NamedContentModelEntity(XName.Get("SoknadNaringsmiddel", M2Namespace)),
+                new NamedContentModelEntity(XName.Get("Soknad3", M2Namespace)),
+                new NamedContentModelEntity(XName.Get("Yrkesskade", M2Namespace)),
+                new NamedContentModelEntity(XName.Get("Instituert", M2Namespace)),
+                new NamedContentModelEntity(XName.Get("RefHjemmel", M2Namespace)),
+                new NamedContentModelEntity(XName.Get("LangvarigBehandling", M2Namespace)));
         }
 
         public SoknadHelfo()
@@ -271,13 +291,9 @@ namespace FM.Common.DataModel.M2.V2017_12_01
             localElementDictionary.Add(XName.Get("LangvarigBehandling", M2Namespace), typeof(CS));
         }
 
-        /// <summary>
-        /// No content model is given here, unlike OmsoktLegemiddel, so element order follows the
-        /// default handling rather than a declared sequence.
-        /// </summary>
         ContentModelEntity IXMetaData.GetContentModel()
         {
-            return ContentModelEntity.Default;
+            return contentModel;
         }
     }
 
