@@ -16,37 +16,32 @@ namespace FM.FhirDataExporter.ExportLogic
 
         public static void Report(string status)
         {
-            // The lock serialises callers, so a status update cannot interleave with a warning
-            // dialog or the close.
-            lock (padLock)
+            // The lock, taken in the work that runs on the UI thread, serialises callers, so a
+            // status update cannot interleave with a warning dialog or the close; no thread holds
+            // it while it waits for the dispatcher.
+            var dispatcher = Application.Current?.Dispatcher;
+            // Already on the UI thread: call directly, because Invoke from the dispatcher
+            // thread would only add a nested dispatch.
+            if (dispatcher?.CheckAccess() == true)
             {
-                var dispatcher = Application.Current?.Dispatcher;
-                // Already on the UI thread: call directly, because Invoke from the dispatcher
-                // thread would only add a nested dispatch.
-                if (dispatcher?.CheckAccess() == true)
-                {
-                    ChangeStatus(status);
-                }
-                else
-                {
-                    dispatcher?.Invoke(() => ChangeStatus(status));
-                }
+                ChangeStatus(status);
+            }
+            else
+            {
+                dispatcher?.Invoke(() => ChangeStatus(status));
             }
         }
 
         public static void ReportError()
         {
-            lock (padLock)
+            var dispatcher = Application.Current?.Dispatcher;
+            if (dispatcher?.CheckAccess() == true)
             {
-                var dispatcher = Application.Current?.Dispatcher;
-                if (dispatcher?.CheckAccess() == true)
-                {
-                    ErrorOccured();
-                }
-                else
-                {
-                    dispatcher?.Invoke(() => ErrorOccured());
-                }
+                ErrorOccured();
+            }
+            else
+            {
+                dispatcher?.Invoke(() => ErrorOccured());
             }
         }
 
@@ -58,19 +53,15 @@ namespace FM.FhirDataExporter.ExportLogic
         public static bool WarnMidExport(string title, string message, string trueButtonText, string falseButtonText)
         {
             var ret = false;
-            lock (padLock)
+            var dispatcher = Application.Current?.Dispatcher;
+            if (dispatcher?.CheckAccess() == true)
             {
-                var dispatcher = Application.Current?.Dispatcher;
-                if (dispatcher?.CheckAccess() == true)
-                {
-                    ret = ShowWarning(title, message, trueButtonText, falseButtonText);
-                }
-                else
-                {
-                    // Invoke is synchronous, so ret is assigned before the lock is released and
-                    // the value returned.
-                    dispatcher?.Invoke(() => ret = ShowWarning(title, message, trueButtonText, falseButtonText));
-                }
+                ret = ShowWarning(title, message, trueButtonText, falseButtonText);
+            }
+            else
+            {
+                // Invoke is synchronous, so ret is assigned before the value is returned.
+                dispatcher?.Invoke(() => ret = ShowWarning(title, message, trueButtonText, falseButtonText));
             }
             return ret;
         }
@@ -82,14 +73,17 @@ namespace FM.FhirDataExporter.ExportLogic
         public static bool ShowWarning(string title, string message, string trueButtonText, string falseButtonText)
         {
             var ret = false;
-            var windows = Application.Current.Windows;
-            foreach (var w in windows)
+            lock (padLock)
             {
-                if (w is ProgressWindow progressWindow)
+                var windows = Application.Current.Windows;
+                foreach (var w in windows)
                 {
-                    var exporterMessageBox = new ExporterMessageBox(title, message, trueButtonText, falseButtonText);
-                    exporterMessageBox.Owner = progressWindow;
-                    ret = exporterMessageBox.ShowDialog() ?? false;
+                    if (w is ProgressWindow progressWindow)
+                    {
+                        var exporterMessageBox = new ExporterMessageBox(title, message, trueButtonText, falseButtonText);
+                        exporterMessageBox.Owner = progressWindow;
+                        ret = exporterMessageBox.ShowDialog() ?? false;
+                    }
                 }
             }
             return ret;
@@ -97,54 +91,60 @@ namespace FM.FhirDataExporter.ExportLogic
 
         public static void Close(bool success)
         {
-            lock (padLock)
+            var dispatcher = Application.Current?.Dispatcher;
+            if (dispatcher?.CheckAccess() == true)
             {
-                var dispatcher = Application.Current?.Dispatcher;
-                if (dispatcher?.CheckAccess() == true)
-                {
-                    CloseProgressWindow(success);
-                }
-                else
-                {
-                    dispatcher?.Invoke(() => CloseProgressWindow(success));
-                }
+                CloseProgressWindow(success);
+            }
+            else
+            {
+                dispatcher?.Invoke(() => CloseProgressWindow(success));
             }
         }
 
         private static void ChangeStatus(string status)
         {
-            var windows = Application.Current.Windows;
-            foreach (var w in windows)
+            lock (padLock)
             {
-                if (w is ProgressWindow progressWindow)
+                var windows = Application.Current.Windows;
+                foreach (var w in windows)
                 {
-                    progressWindow.ReportProgress(status);
+                    if (w is ProgressWindow progressWindow)
+                    {
+                        progressWindow.ReportProgress(status);
+                    }
                 }
             }
         }
 
         private static void ErrorOccured()
         {
-            var windows = Application.Current.Windows;
-            foreach (var w in windows)
+            lock (padLock)
             {
-                if (w is ProgressWindow progressWindow)
+                var windows = Application.Current.Windows;
+                foreach (var w in windows)
                 {
-                    progressWindow.ReportError();
+                    if (w is ProgressWindow progressWindow)
+                    {
+                        progressWindow.ReportError();
+                    }
                 }
             }
         }
         private static void CloseProgressWindow(bool sucesss)
         {
-            var windows = Application.Current.Windows;
-            foreach (var w in windows)
+            lock (padLock)
             {
-                if (w is ProgressWindow progressWindow)
+                var windows = Application.Current.Windows;
+                foreach (var w in windows)
                 {
-                    // Setting DialogResult ends the ShowDialog call that opened the progress
-                    // window, and its caller then receives success.
-                    progressWindow.DialogResult = sucesss;
-                    progressWindow.Close();
+                    if (w is ProgressWindow progressWindow)
+                    {
+                        // Setting DialogResult ends the ShowDialog call that opened the progress
+                        // window, and its caller then receives success.
+                        progressWindow.DialogResult = sucesss;
+                        progressWindow.Close();
+                    }
                 }
             }
         }
