@@ -39,7 +39,9 @@ namespace FM.Client.ViewModel.HelperClasses.S103
         {
             OnDownloadUpdatedFired?.Invoke(this, downloadItem);
 
-            if (downloadItem.IsComplete)
+            // Only a document (PDF) is opened once downloaded; any other file is not run, and
+            // stays where the user saved it.
+            if (downloadItem.IsComplete && string.Equals(System.IO.Path.GetExtension(downloadItem.FullPath), ".pdf", StringComparison.OrdinalIgnoreCase))
             {
                           
                 var proc = new Process
