@@ -40,7 +40,7 @@ namespace FM.Client.Model.WcfProxies
         /// </summary>
         public MedicationWarnings GetMedicationWarningsForLegemiddelMerkevare(Guid patientId, OppfLegemiddelMerkevare legemiddelMerkevare, IList<InteractionMedication> currentMedications)
         {
-            return Execute(x => x.GetMedicationWarningsForLegemiddelMerkevare(patientId, legemiddelMerkevare, null));
+            return Execute(x => x.GetMedicationWarningsForLegemiddelMerkevare(patientId, legemiddelMerkevare, currentMedications));
         }
 
         /// <summary>
@@ -56,7 +56,7 @@ namespace FM.Client.Model.WcfProxies
         public MedicationWarnings GetMedicationWarningsForLegemiddelVirkestoff(Guid patientId, OppfLegemiddelVirkestoff legemiddelVirkestoff,
             IList<InteractionMedication> currentMedications)
         {
-            return Execute(x => x.GetMedicationWarningsForLegemiddelVirkestoff(patientId, legemiddelVirkestoff, null));
+            return Execute(x => x.GetMedicationWarningsForLegemiddelVirkestoff(patientId, legemiddelVirkestoff, currentMedications));
         }
 
         /// <summary>
@@ -71,7 +71,7 @@ namespace FM.Client.Model.WcfProxies
         /// </summary>
         public MedicationWarnings GetMedicationWarningsForLegemiddelpakning(Guid patientId, OppfLegemiddelpakning legemiddelpakning, IList<InteractionMedication> currentMedications)
         {
-            return Execute(x => x.GetMedicationWarningsForLegemiddelpakning(patientId, legemiddelpakning, null));
+            return Execute(x => x.GetMedicationWarningsForLegemiddelpakning(patientId, legemiddelpakning, currentMedications));
         }
 
         /// <summary>
@@ -86,7 +86,7 @@ namespace FM.Client.Model.WcfProxies
         /// </summary>
         public MedicationWarnings GetMedicationWarningsForFreeTextMedication(Guid patientId, Guid freeTextMedicationId, IList<InteractionMedication> currentMedications)
         {
-            return Execute(x => x.GetMedicationWarningsForFreeTextMedication(patientId, freeTextMedicationId, null));
+            return Execute(x => x.GetMedicationWarningsForFreeTextMedication(patientId, freeTextMedicationId, currentMedications));
         }
 
         /// <summary>
@@ -102,9 +102,8 @@ namespace FM.Client.Model.WcfProxies
         /// </summary>
         public MedicationWarnings GetMedicationWarningsForPreparation(Guid patientId, Guid preparationId, IList<InteractionMedication> currentMedications = null, Guid? treatmentId = null)
         {
-            // Of the preparation, drug and free-text checks, this is the only one that forwards
-            // the caller's current medications and treatment identifier unchanged. Both default to
-            // null, so callers may omit them.
+            // The caller's current medications and treatment identifier are forwarded unchanged.
+            // Both default to null, so callers may omit them.
             return Execute(x => x.GetMedicationWarningsForPreparation(patientId, preparationId, currentMedications, treatmentId));
         }
 
