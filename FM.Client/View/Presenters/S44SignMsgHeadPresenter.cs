@@ -113,9 +113,8 @@ namespace FM.Client.View.Presenters
                 model.TrySign();
             }, model =>
             {
-                // Returns the Cancelled flag, so true means the user cancelled, not that signing
-                // succeeded.
-                ret = model.Cancelled;
+                // True when the document was signed, false when the user cancelled.
+                ret = !model.Cancelled;
 
                 frame.Continue = false;
             }, false);
