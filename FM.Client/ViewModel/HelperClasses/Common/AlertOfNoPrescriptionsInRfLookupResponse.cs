@@ -16,7 +16,10 @@ namespace FM.Client.ViewModel.HelperClasses.Common
 
         public void ShowNoPrescriptionsNotificationIfNeeded(LookupResponse lookupResponse)
         {
-            messageBoxPresenter.ShowNotification(i18N.S00RfKjLookupWithNoNewPrescriptionsTitle, i18N.S00RfKjLookupWithNoNewPrescriptions, true);
+            if (!lookupResponse.PatientHasLIBPrescriptions && !lookupResponse.PatientHasNonLIBPrescriptions)
+            {
+                messageBoxPresenter.ShowNotification(i18N.S00RfKjLookupWithNoNewPrescriptionsTitle, i18N.S00RfKjLookupWithNoNewPrescriptions, true);
+            }
         }
     }
 }
