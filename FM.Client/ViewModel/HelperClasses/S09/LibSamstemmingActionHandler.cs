@@ -384,7 +384,7 @@ namespace FM.Client.ViewModel.HelperClasses.S09
                                                    modifiedIds.ProposedToStop.Any(x => x == pair.Local.Item.InternalId.Value);
 
                             if (!isProposedToStop && !string.IsNullOrWhiteSpace(pair.Local.ReseptId) &&
-                                (pair.Local.Item.Type != CodingSystems.PrescriptionType.ElectronicPrescription ||
+                                (pair.Local.Item.Type != CodingSystems.PrescriptionType.ElectronicPrescription &&
                                  pair.Local.Item.Type != CodingSystems.PrescriptionType.ImportedPrescription))
                             {
                                 reseptIdsToRemove.Add(pair.Local.ReseptId);
