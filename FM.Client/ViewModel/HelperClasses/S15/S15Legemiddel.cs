@@ -35,9 +35,8 @@ namespace FM.Client.ViewModel.HelperClasses.S15
         {
             get
             {
-                // When administration data exists, this inserts into that data's own list, so
-                // every read adds another empty entry at the front.
-                var list = legemiddel.AdministreringLegemiddel == null ? new List<CV>() : legemiddel.AdministreringLegemiddel.Kortdose;
+                // A copy of the administration data's list, so the medicine's own list is left as it is.
+                var list = legemiddel.AdministreringLegemiddel == null ? new List<CV>() : new List<CV>(legemiddel.AdministreringLegemiddel.Kortdose);
                 // The empty CV at index 0 gives the combo box a "no choice" entry.
                 list.Insert(0, new CV());
                 return list;
@@ -48,7 +47,7 @@ namespace FM.Client.ViewModel.HelperClasses.S15
         {
             get
             {
-                var list = legemiddel.AdministreringLegemiddel == null ? new List<CV>() : legemiddel.AdministreringLegemiddel.ForhandsregelInntak;
+                var list = legemiddel.AdministreringLegemiddel == null ? new List<CV>() : new List<CV>(legemiddel.AdministreringLegemiddel.ForhandsregelInntak);
                 list.Insert(0, new CV());
                 return list;
             }
