@@ -61,6 +61,21 @@ namespace FM.Tests.Core
         }
 
         [Fact]
+        public void AFailedDraftRecallNeedsTheRecallProposalPrivilegeNotJustTheGeneralOne()
+        {
+            var privileges = new CallRecorder<FM.Common.Framework.ICheckUserPrivilege>().Answer("CanAcceptOrRejectPrescriptions", args => true);
+            var item = Item(VibItemStates.M5Failed, CodingSystems.PrescriptionType.ElectronicPrescription);
+            item.PrescriptionProperties.IsDraftRecall = true;
+            var actions = new M5FailedActions(null, null, null, null, null, null, new CallRecorder<FM.Core.IUserInformation>().Instance, null, null, privileges.Instance, null, null,
+                new CallRecorder<FM.Core.IServerConfiguration>().Instance) { Item = item };
+
+            actions.OnItemChanged();
+
+            Assert.False(actions.CanAccept);
+            Assert.False(actions.CanReject);
+        }
+
+        [Fact]
         public void AWaitingPrescriptionCanBeChangedOnlyWhenItMayStillBePrintedOrFaxed()
         {
             M1PendingActions Waiting(CodedString type)

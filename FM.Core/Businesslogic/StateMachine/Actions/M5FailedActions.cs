@@ -19,8 +19,9 @@ namespace FM.Core.Businesslogic.StateMachine.Actions
         private readonly ISigningQueueManager signingQueueMgr;
         private readonly IExpireM5Action expireM5Action;
         private readonly IUserInformation userInformation;
+        private readonly IServerConfiguration serverConfiguration;
 
-        public M5FailedActions(ISendM5Action sendM5Action, IVibItemRepository vibItemRepository, IProcessUtleveringAction processUtleveringAction, IProcessM7Action processM7Action, ISigningQueueManager signingQueueMgr, IExpireM5Action expireM5Action, IUserInformation userInformation, FM.Core.Businesslogic.Resept.IReseptStopper respeptStopper, FM.Common.Framework.IClock clock, FM.Common.Framework.ICheckUserPrivilege checkUserPrivilege, IProcessM5Action processM5Action, IManageAuditTrail auditManger)
+        public M5FailedActions(ISendM5Action sendM5Action, IVibItemRepository vibItemRepository, IProcessUtleveringAction processUtleveringAction, IProcessM7Action processM7Action, ISigningQueueManager signingQueueMgr, IExpireM5Action expireM5Action, IUserInformation userInformation, FM.Core.Businesslogic.Resept.IReseptStopper respeptStopper, FM.Common.Framework.IClock clock, FM.Common.Framework.ICheckUserPrivilege checkUserPrivilege, IProcessM5Action processM5Action, IManageAuditTrail auditManger, IServerConfiguration serverConfiguration)
             : base(vibItemRepository, userInformation, respeptStopper, clock, checkUserPrivilege, processM5Action: processM5Action, auditManager: auditManger)
         {
             this.sendM5Action = sendM5Action;
@@ -30,6 +31,7 @@ namespace FM.Core.Businesslogic.StateMachine.Actions
             this.vibItemRepository = vibItemRepository;
             this.processUtleveringAction = processUtleveringAction;
             this.userInformation = userInformation;
+            this.serverConfiguration = serverConfiguration;
 
             CanReSendM5 = true;
             CanSetToNotInRf = true;
@@ -44,8 +46,8 @@ namespace FM.Core.Businesslogic.StateMachine.Actions
         }
 
         /// <summary>
-        /// Unlike the pending state, accepting or rejecting either a stop proposal or a draft
-        /// recall needs only the general accept/reject privilege.
+        /// As in the pending state, a draft recall needs the recall-proposal privilege, while a
+        /// stop proposal needs only the general accept/reject privilege.
         /// </summary>
         public override void OnItemChanged()
         {
@@ -56,7 +58,8 @@ namespace FM.Core.Businesslogic.StateMachine.Actions
             CanProcessM8 = true;
             CanSetToRecalledRf = true;
             CanExpireM5 = true;
-            CanAccept = CanReject = (Item.PrescriptionProperties.IsProposedToSeponate || Item.PrescriptionProperties.IsDraftRecall) && checkUserPrivilege.CanAcceptOrRejectPrescriptions(userInformation.User, userInformation.IsUserAuthenticated);
+            CanAccept = CanReject = (Item.PrescriptionProperties.IsDraftRecall && checkUserPrivilege.CanApproveRejectRecallProposal(userInformation.User, Item.PrescriptionOwnerUserRole, serverConfiguration.LocalOrganizationIsDentist, userInformation.IsUserAuthenticated))
+                || (Item.PrescriptionProperties.IsProposedToSeponate && checkUserPrivilege.CanAcceptOrRejectPrescriptions(userInformation.User, userInformation.IsUserAuthenticated));
         }
 
         public override void ReSendM5()
