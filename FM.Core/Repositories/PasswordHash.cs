@@ -21,7 +21,17 @@ namespace FM.Core.Repositories
         /// <summary>
         /// Number of bytes used for salt.
         /// </summary>
-        private const int SaltLength = 6;
+        private const int SaltLength = 16;
+
+        /// <summary>
+        /// Number of salt bytes of the older single SHA-256 hashes, which still verify.
+        /// </summary>
+        private const int LegacySaltLength = 6;
+
+        /// <summary>
+        /// PBKDF2 (HMAC-SHA256) iterations of new hashes.
+        /// </summary>
+        private const int Iterations = 10000;
 
         private const int HashLengthInBytes = 32;
 
@@ -36,7 +46,7 @@ namespace FM.Core.Repositories
             byte[] salt = CreateSalt();
             byte[] passwordAsBytes = Encoding.UTF8.GetBytes(password);
 
-            byte[] saltedHash = CalculateHash(salt, passwordAsBytes);
+            byte[] saltedHash = CalculatePbkdf2Hash(salt, passwordAsBytes);
             
             return Convert.ToBase64String(saltedHash);
         }
@@ -50,17 +60,17 @@ namespace FM.Core.Repositories
 
             byte[] hashWithSaltAsBytes = Convert.FromBase64String(hashWithSalt);
 
-            if (hashWithSaltAsBytes.Length != HashLengthInBytes + SaltLength)
+            if (hashWithSaltAsBytes.Length != HashLengthInBytes + SaltLength && hashWithSaltAsBytes.Length != HashLengthInBytes + LegacySaltLength)
             {
                 return false;
             }
 
-            byte[] salt = new byte[SaltLength];
-            Array.Copy(hashWithSaltAsBytes, HashLengthInBytes, salt, 0, SaltLength);
+            byte[] salt = new byte[hashWithSaltAsBytes.Length - HashLengthInBytes];
+            Array.Copy(hashWithSaltAsBytes, HashLengthInBytes, salt, 0, salt.Length);
 
             byte[] passwordAsByte = Encoding.UTF8.GetBytes(passwordToVerify);
 
-            byte[] saltedHashToVerify = CalculateHash(salt, passwordAsByte);
+            byte[] saltedHashToVerify = salt.Length == LegacySaltLength ? CalculateHash(salt, passwordAsByte) : CalculatePbkdf2Hash(salt, passwordAsByte);
 
             return hashWithSaltAsBytes.SequenceEqual(saltedHashToVerify);
         }
@@ -82,16 +92,33 @@ namespace FM.Core.Repositories
         }
 
         /// <summary>
-        /// Computes a salted hash. The salt is appended after the resulting hash.
+        /// Computes a salted PBKDF2 hash. The salt is appended after the resulting hash.
+        /// </summary>
+        private static byte[] CalculatePbkdf2Hash(byte[] salt, byte[] password)
+        {
+            byte[] hash;
+            using (var pbkdf2 = new Rfc2898DeriveBytes(password, salt, Iterations, HashAlgorithmName.SHA256))
+            {
+                hash = pbkdf2.GetBytes(HashLengthInBytes);
+            }
+
+            byte[] hashWithSalt = new byte[hash.Length + SaltLength];
+            Array.Copy(hash, hashWithSalt, hash.Length);
+            Array.Copy(salt, 0, hashWithSalt, hash.Length, SaltLength);
+            return hashWithSalt;
+        }
+
+        /// <summary>
+        /// Computes an older single SHA-256 salted hash. The salt is appended after the resulting hash.
         /// </summary>
         /// <remarks>
         /// http://stackoverflow.com/questions/2138429/hash-and-salt-passwords-in-c-sharp
         /// </remarks>
         private static byte[] CalculateHash(byte[] salt, byte[] password)
         {
-            byte[] passwordWithSalt = new byte[password.Length + SaltLength];
+            byte[] passwordWithSalt = new byte[password.Length + LegacySaltLength];
             Array.Copy(password, passwordWithSalt, password.Length);
-            Array.Copy(salt, 0, passwordWithSalt, password.Length, SaltLength);
+            Array.Copy(salt, 0, passwordWithSalt, password.Length, LegacySaltLength);
 
             byte[] hash;
             lock (HashProvider)
@@ -99,9 +126,9 @@ namespace FM.Core.Repositories
                 hash = HashProvider.ComputeHash(passwordWithSalt);
             }
 
-            byte[] hashWithSalt = new byte[hash.Length + SaltLength];
+            byte[] hashWithSalt = new byte[hash.Length + LegacySaltLength];
             Array.Copy(hash, hashWithSalt, hash.Length);
-            Array.Copy(salt, 0, hashWithSalt, hash.Length, SaltLength);
+            Array.Copy(salt, 0, hashWithSalt, hash.Length, LegacySaltLength);
             return hashWithSalt;
         }
     }
