@@ -71,7 +71,7 @@ namespace FM.Core.AppServer
                                                                                             currentInstitution?.InstitutionId ?? Guid.Empty, true);
 
             // The wrapper of this version takes the patient's summary (none here) and no consent info.
-            var newlyProcessedVibItemInfo = vibItemInfoWrapper.WrapSingleVibItem(vibItem, null, latestRegisteredM96Date);
+            var newlyProcessedVibItemInfo = vibItemInfoWrapper.WrapSingleVibItem(vibService.GetVibItem(messageVibItemId, false), null, latestRegisteredM96Date);
 
             // The target entry is read again after processing rather than reused, and it shares
             // the source patient's M96 date and consent info.

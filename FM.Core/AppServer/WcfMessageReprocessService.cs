@@ -72,7 +72,7 @@ namespace FM.Core.AppServer
             // Both items belong to the same patient's data, so one patient summary and one consent
             // lookup are shared between them.
             // The wrapper of this version takes no consent info.
-            var reprocessedVibItem = vibItemInfoWrapper.WrapSingleVibItem(vibItem, patientLimitedInfo, lastM95);
+            var reprocessedVibItem = vibItemInfoWrapper.WrapSingleVibItem(wcfvibService.GetVibItem(messageVibItemId, false), patientLimitedInfo, lastM95);
             var vibItemAttachedTo = vibItemInfoWrapper.WrapSingleVibItem(wcfvibService.GetVibItem(attachToVibItemId, false), patientLimitedInfo, lastM95);
 
             return new Tuple<VibItemInfoBase, VibItemInfoBase>(reprocessedVibItem, vibItemAttachedTo);
