@@ -1645,7 +1645,7 @@ namespace FM.Core.AppServer
                     item =  this.ReloadPrescriptionIfNeeded(item);
                     // Rejected items that turn out to be import drafts are handled below, instead
                     // of being added here.
-                    if (item != null && !rejectImportOnDraftChains && !VibItemStates.IsDraftImport(item.CurrentState, item.CurrentDraftState, item.PrescriptionType))
+                    if (item != null && !VibItemStates.IsDraftImport(item.CurrentState, item.CurrentDraftState, item.PrescriptionType))
                     {
                         result.Add(item);
                     }
