@@ -26,6 +26,24 @@ namespace FM.Tests.Client
         [Fact]
         public void The_current_medications_reach_the_server_with_each_medication_check()
         {
+            // Mono's WCF leaves a transaction scope on the thread that calls through a channel; the
+            // calls run on a thread of their own, so that no later test inherits it.
+            string received = null;
+            Exception failure = null;
+            var caller = new System.Threading.Thread(() =>
+            {
+                try { received = CheckEachMedication(); }
+                catch (Exception e) { failure = e; }
+            });
+            caller.Start();
+            caller.Join();
+
+            Assert.Null(failure);
+            Assert.Equal("2 2 2 2", received);
+        }
+
+        private static string CheckEachMedication()
+        {
             var baseAddress = new Uri($"net.tcp://localhost:{FreePort()}/");
             var server = new Warnings();
             var host = new ServiceHost(server, WcfConfiguration.UriForService<IWcfWarningService>(baseAddress));
@@ -50,7 +68,7 @@ namespace FM.Tests.Client
                 proxy.GetMedicationWarningsForLegemiddelpakning(patientId, new OppfLegemiddelpakning(), current);
                 proxy.GetMedicationWarningsForFreeTextMedication(patientId, Guid.NewGuid(), current);
 
-                Assert.Equal("2 2 2 2", string.Join(" ", server.Received));
+                return string.Join(" ", server.Received);
             }
             finally
             {
