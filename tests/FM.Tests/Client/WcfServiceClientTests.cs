@@ -157,7 +157,7 @@ namespace FM.Tests.Client
             }
         }
 
-        private class OneServer : IServerAddressConnectionManager
+        internal class OneServer : IServerAddressConnectionManager
         {
             private readonly int port;
 
@@ -206,7 +206,7 @@ namespace FM.Tests.Client
             throw new InvalidOperationException("The server stopped before it reported its state: " + output + errors);
         }
 
-        private static int FreePort()
+        internal static int FreePort()
         {
             var listener = new TcpListener(IPAddress.Loopback, 0);
             listener.Start();

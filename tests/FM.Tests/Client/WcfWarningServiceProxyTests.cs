@@ -1,10 +1,7 @@
 using System;
 using System.Collections.Generic;
-using System.Net;
-using System.Net.Sockets;
 using System.ServiceModel;
 using System.ServiceModel.Channels;
-using FM.Client;
 using FM.Client.Model.WcfProxies;
 using FM.Common.ClientServerApi;
 using FM.Common.DataModel.M30.V2013_10_08;
@@ -44,7 +41,8 @@ namespace FM.Tests.Client
 
         private static string CheckEachMedication()
         {
-            var baseAddress = new Uri($"net.tcp://localhost:{FreePort()}/");
+            var port = WcfServiceClientTests.FreePort();
+            var baseAddress = new Uri($"net.tcp://localhost:{port}/");
             var server = new Warnings();
             var host = new ServiceHost(server, WcfConfiguration.UriForService<IWcfWarningService>(baseAddress));
             var endpoint = host.AddServiceEndpoint(typeof(IWcfWarningService), new NetTcpBinding(SecurityMode.None), "");
@@ -53,7 +51,7 @@ namespace FM.Tests.Client
                 WcfConfiguration.ApplyNetDataContractSerializer(operation);
             }
             host.Open();
-            var connection = new OneServer(baseAddress);
+            var connection = new WcfServiceClientTests.OneServer(port);
             var proxy = new Proxy(Service.For<IServiceLocator>(call => call.MethodName == "Get" ? connection : null));
             try
             {
@@ -111,34 +109,6 @@ namespace FM.Tests.Client
                 Received.Add(currentMedications == null ? "none" : currentMedications.Count.ToString());
                 return null;
             }
-        }
-
-        private class OneServer : IServerAddressConnectionManager
-        {
-            private readonly Uri address;
-
-            public OneServer(Uri address)
-            {
-                this.address = address;
-            }
-
-            public void TryToConnect(Func<Uri, bool> connectFunc)
-            {
-                connectFunc(address);
-            }
-
-            public void UpdateServerAddresses(string[] serverAddresses)
-            {
-            }
-        }
-
-        private static int FreePort()
-        {
-            var listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            var port = ((IPEndPoint)listener.LocalEndpoint).Port;
-            listener.Stop();
-            return port;
         }
     }
 }
