@@ -278,7 +278,7 @@ namespace FM.Core.Businesslogic.Samstemming
 						{
 							if (x.InternalId is not null)
 							{
-								if (string.Compare(x.ReseptId, item.LibOppforing.ReseptId, true) == 0 || string.Compare(x.ReseptId, item.LibOppforing.TidligereReseptId, true) == 0)
+								if (!string.IsNullOrWhiteSpace(x.ReseptId) && (string.Compare(x.ReseptId, item.LibOppforing.ReseptId, true) == 0 || string.Compare(x.ReseptId, item.LibOppforing.TidligereReseptId, true) == 0))
 								{
 									return true;
 								}

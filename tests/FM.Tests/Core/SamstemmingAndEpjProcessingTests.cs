@@ -3,10 +3,12 @@ namespace FM.Tests.Core
     using System;
     using System.Collections.Generic;
     using System.Linq;
+    using System.Runtime.Serialization;
 
     using FM.Common.ClientServerApi;
     using FM.Common.ClientServerApi.Epj;
     using FM.Common.DataModel;
+    using FM.Common.DataModel.EpjApi;
     using FM.Common.Framework;
     using FM.Core.Businesslogic;
     using FM.Core.Businesslogic.Epj;
@@ -15,6 +17,7 @@ namespace FM.Tests.Core
     using FM.Core.Businesslogic.ReseptFormidler;
     using FM.Core.Businesslogic.Samstemming;
     using FM.Core.Businesslogic.StateMachine;
+    using FM.Core.Businesslogic.VibItems;
     using FM.Core.Exceptions;
     using FM.Core.Repositories;
 
@@ -124,6 +127,28 @@ namespace FM.Tests.Core
             var save = stateMachine.Calls.Single(c => c.Item1 == "Save");
             Assert.Equal(ItemSource.Epj.V, ((CodedString)save.Item2[2]).V);
             Assert.Equal(0, Epj().SkrivKorresondanseInfo(Guid.NewGuid(), new List<EpjResept> { new EpjResept { ReseptId = "R-9" } }).Returkode);
+        }
+
+        [Fact]
+        public void AnEpjEntryWithOnlyAListIdIsNotMatchedToALocalRowWithoutAPrescriptionIdButSavedAsIncoming()
+        {
+            var changed = new DateTime(2026, 3, 1);
+            var local = (LibItemInfo)FormatterServices.GetUninitializedObject(typeof(LibItemInfo));
+            local.Item = new VibItem { Id = Guid.NewGuid() };
+            var unrelated = new SamstemmingItem { InternalId = local.Item.Id, LibId = Guid.NewGuid(), LocalLibItemInfo = local, IncomingVibItem = new VibItem { PrescriptionCreateTime = changed } };
+            var epj = new DischargeHandlingResult(new LibOppforing { LibId = Guid.NewGuid().ToString(), SistEndret = changed }, new VibItem());
+            var wcf = new CallRecorder<IWcfVibService>();
+            stateMachine.Answer("get_CanSave", args => true);
+            var handler = new HandleDischargePrescriptions(new CallRecorder<IClock>().Instance,
+                new CallRecorder<IPatientDischargeRepository>().Answer("Get", args => new PatientDischarge { Status = PatientDischargeStatus.Ready }).Instance,
+                null, null, vibItems.Instance, new CallRecorder<IStateMachineProvider>().Answer("GetStateMachineForItem", args => stateMachine.Instance).Instance,
+                new CallRecorder<ILinkVibItems>().Instance, wcf.Instance, new CallRecorder<FM.Core.IUserInformation>().Instance, new CallRecorder<IManageAuditTrail>().Instance);
+
+            handler.HandleChangedAndStoppedPrescriptionsNotLocallyKnown(new PatientItem { Id = Guid.NewGuid() }, null, new List<SamstemmingItem> { unrelated }, new List<DischargeHandlingResult> { epj });
+
+            Assert.Empty(wcf.Calls);
+            Assert.True(epj.VibItem.InVib);
+            Assert.Single(stateMachine.Calls, c => c.Item1 == "Save");
         }
     }
 }
