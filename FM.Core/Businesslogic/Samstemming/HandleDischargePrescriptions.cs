@@ -128,7 +128,7 @@ namespace FM.Core.Businesslogic.Samstemming
 								returnValue.Add(vibItemResult);
 							}
 						}
-						else if (!string.IsNullOrWhiteSpace(epjLibEntry.LibId) && epjVibItem.ExternalId != Guid.Empty)
+						else if (!string.IsNullOrWhiteSpace(epjLibEntry.LibId) && epjVibItem.ExternalId.GetValueOrDefault() != Guid.Empty)
 						{
 							// A local entry matches by either its history group or its external
 							// id, so one EPJ entry can reach the same local prescription through
