@@ -204,9 +204,8 @@ namespace FM.Core.Businesslogic.Samstemming
                     }
                     else
                     {
-                        // Vaccines reset the flag, so the result reflects only the last
-                        // non-matching item processed.
-                        hasNotLinkedLibItems = false;
+                        // Vaccines leave the flag as it is, so a non-LIB prescription seen
+                        // earlier still counts.
                     }
                 }
                 else
