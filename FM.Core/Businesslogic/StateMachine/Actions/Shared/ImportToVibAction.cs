@@ -103,13 +103,14 @@ namespace FM.Core.Businesslogic.StateMachine.Actions.Shared
                     }
 
                     vibItemRepository.Update(vibItem, flags);
-                    retVal = vibItemRepository.LoadVibItemById(vibItem.Id, false);
 
                     if (vibItem.ExternalId != null)
                     {
                         // The external id is written on its own after the update.
                         vibItemRepository.UpdateExternalId(vibItem.Id, vibItem.ExternalId.Value);
                     }
+
+                    retVal = vibItemRepository.LoadVibItemById(vibItem.Id, false);
                 }
                 else
                 {
