@@ -42,8 +42,7 @@ namespace FM.Core.Utilities
 
             public void Add(HeadAndChain other)
             {
-                // Merges another chain but leaves that chain in the list, so one id can then
-                // belong to two chains; lookups return the first.
+                // Merges another chain; the caller removes that chain from the list.
                 Chain.UnionWith(other.Chain);
                 TailId = other.TailId;
             }
@@ -77,7 +76,10 @@ namespace FM.Core.Utilities
                 var headChain = chains.FirstOrDefault(c => c.HasMember(headId));
                 var historyChain = chains.FirstOrDefault(c => c.HasMember(historyId));
                 if (headChain != null && historyChain != null)
+                {
                     headChain.Add(historyChain);
+                    chains.Remove(historyChain);
+                }
                 else if (headChain != null)
                     headChain.Add(headId, historyId);
                 else if (historyChain != null)

@@ -46,6 +46,17 @@ namespace FM.Tests.Core
         }
 
         [Fact]
+        public void ALinkJoiningAnEarlierOlderChainLeavesOnlyTheJoinedChain()
+        {
+            var chains = new ReseptIdChains();
+            chains.AddLinkPair("B", "A");
+            chains.AddLinkPair("D", "C");
+            chains.AddLinkPair("C", "B");
+
+            Assert.Equal("D", chains.GetHeadOfChainByNewReseptId("A"));
+        }
+
+        [Fact]
         public void AnUnknownIdHasNoChain()
         {
             var chains = new ReseptIdChains();
