@@ -114,9 +114,8 @@ namespace FM.Core.Utilities
                 {
 
                     var rfResc = headAndChain.TailId;
-                    var idChain = headAndChain.Chain;
-                    // Removes the tail from the stored set itself, so this call changes the chain
-                    // and later lookups see the smaller set.
+                    var idChain = new HashSet<string>(headAndChain.Chain);
+                    // The tail is removed from a copy, so the stored chain keeps all its ids.
                     idChain.Remove(rfResc);
                     if (idChain.Count > 0)
                         chain = idChain;

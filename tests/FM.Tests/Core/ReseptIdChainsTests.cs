@@ -57,6 +57,16 @@ namespace FM.Tests.Core
         }
 
         [Fact]
+        public void TheNewReseptsOfAChainLeaveOutTheTailWithoutChangingTheChain()
+        {
+            var chains = new ReseptIdChains();
+            chains.AddLinkPair("B", "A");
+
+            Assert.Equal(new[] { "B" }, chains.GetNewReseptsForChain("B"));
+            Assert.Equal("B", chains.GetHeadOfChainByNewReseptId("A"));
+        }
+
+        [Fact]
         public void AnUnknownIdHasNoChain()
         {
             var chains = new ReseptIdChains();
