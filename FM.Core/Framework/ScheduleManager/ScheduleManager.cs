@@ -251,38 +251,40 @@ namespace FM.Core.Framework.ScheduleManager
         {
             lock (lockObject)
             {
-                // Join waits until the retry loop has left its lock before the caller goes on.
-                if (startFailedSchedulesThread != null)
+                // Join waits until the retry loop has ended before the caller goes on. The thread
+                // is read once, as the loop clears the field when it ends.
+                var thread = startFailedSchedulesThread;
+                if (thread != null)
                 {
-                    startFailedSchedulesThread.Interrupt();
-                    startFailedSchedulesThread.Interrupt();
-                    startFailedSchedulesThread.Join();
+                    thread.Interrupt();
+                    thread.Interrupt();
+                    thread.Join();
                 }
             }
         }
 
         private void ExecuteStartFailedSchedules()
         {
-            // The loop holds the manager lock for its whole run, including each 5-second pause, so
-            // other locked calls wait until every failed schedule has started.
-            lock (lockObject)
+            // The manager lock is taken only while the failed schedules are tried, not during the
+            // 5-second pause, so other locked calls do not wait for the retries.
+            while (schedulesFailedToStart.Count > 0)
             {
-                while (schedulesFailedToStart.Count > 0)
+                try
                 {
-                    try
-                    {
-                        // An interrupt during the pause ends up in the catch below and is logged,
-                        // and the loop goes on while failures remain.
-                        suspendCurrentThread.Suspend(5000);
-                        TryStartFailedSchedules();
-                    }
-                    catch (Exception e)
-                    {
-                        log.Trace(new ErrorWhenTryingToStartFailedSchedule(e));
-                    }
+                    // An interrupt (from Stop or a restart) ends the loop.
+                    suspendCurrentThread.Suspend(5000);
+                    TryStartFailedSchedules();
                 }
-                startFailedSchedulesThread = null;
+                catch (ThreadInterruptedException)
+                {
+                    break;
+                }
+                catch (Exception e)
+                {
+                    log.Trace(new ErrorWhenTryingToStartFailedSchedule(e));
+                }
             }
+            startFailedSchedulesThread = null;
         }
 
         private void TryStartFailedSchedules()
