@@ -165,7 +165,7 @@ namespace FM.Core.AppServer
     }
 
     /// <summary>
-    /// Stops publishing the address; the opened hosts are left running.
+    /// Closes the opened hosts and stops publishing the address.
     /// </summary>
     public override void Stop()
     {
