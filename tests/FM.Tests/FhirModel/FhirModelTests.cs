@@ -146,6 +146,14 @@ namespace FM.Tests.FhirModel
         }
 
         [Fact]
+        public void UpdateLastUpdated_OnAResourceWithoutMeta_SetsIt()
+        {
+            var when = new DateTimeOffset(2026, 3, 4, 8, 30, 0, TimeSpan.Zero);
+            var updated = new Patient { Id = "p1" }.ToResourceElement().UpdateLastUpdated(when);
+            Assert.Equal(when, updated.ToPoco().Meta.LastUpdated);
+        }
+
+        [Fact]
         public void FhirJsonConverter_TakesOnlyResources_AndReportsBadFhirAsJsonError()
         {
             var converter = new FhirJsonConverter();
