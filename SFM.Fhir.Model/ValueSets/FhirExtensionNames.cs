@@ -157,11 +157,7 @@ namespace SFM.Fhir.Model.ValueSets
         public const string DeliveryInfoLastDoseDate = "dateLastdose";
         public const string DeliveryInfoDoc = "deliverydoc";
         public const string DeliveryInfoPicture = "pictureref";
-        /// <summary>
-        /// DeliveryInfoRePacking holds the same value as DeliveryInfoPicture, so the two constants
-        /// cannot be told apart by value.
-        /// </summary>
-        public const string DeliveryInfoRePacking = "pictureref";
+        public const string DeliveryInfoRePacking = "repacking";
         public const string DeliveryInfoRefM10 = "refM10";
         public const string DeliveryInfoPrescriptionId = "prescriptionId";
         public const string BandaProductGroup = "productgroup";

@@ -57,9 +57,7 @@ namespace SFM.Fhir.Model.Extensions.PllInfo {
             child.SetResourceExtension("deliverydoc", deliveryDocReference.Reference, "sfm-MedicationDispense");
             child.AddUrlExtension("pictureref", pictureRef);
 
-            // The repackage code shares the "pictureref" key (FhirExtensionNames.DeliveryInfoRePacking)
-            // and is added next to the picture URL, not in its place.
-            child.AddCodeableConceptExtension("pictureref", "urn:oid:2.16.578.1.12.4.1.1.7492", repackage.Item1, repackage.Item2);
+            child.AddCodeableConceptExtension("repacking", "urn:oid:2.16.578.1.12.4.1.1.7492", repackage.Item1, repackage.Item2);
             child.SetStringExtension("refM10", refM10);
 
             // Each call appends a new deliveryinformation child; earlier ones are kept.

@@ -10,6 +10,7 @@ using SFM.Fhir.Model.Extensions.Medication;
 using SFM.Fhir.Model.Extensions.MedicationStatement;
 using SFM.Fhir.Model.Extensions.PllInfo;
 using SFM.Fhir.Model.Extensions.ReseptAmendment;
+using SFM.Fhir.Model.ValueSets;
 using Xunit;
 
 namespace FM.Tests.FhirModel
@@ -151,6 +152,18 @@ namespace FM.Tests.FhirModel
             var when = new DateTimeOffset(2026, 3, 4, 8, 30, 0, TimeSpan.Zero);
             var updated = new Patient { Id = "p1" }.ToResourceElement().UpdateLastUpdated(when);
             Assert.Equal(when, updated.ToPoco().Meta.LastUpdated);
+        }
+
+        [Fact]
+        public void AddDeliveryInformation_KeepsTheRepackingCodeApartFromThePictureReference()
+        {
+            var pll = new MetadataPll(new Extension());
+            pll.AddDeliveryInformation(null, null, "http://example.org/bilde.png", ("1", "Dosett"), "m10",
+                new ResourceReference("MedicationStatement/ms1"), new ResourceReference("MedicationDispense/md1"));
+
+            var delivery = pll.Extension.Extension.Single();
+            Assert.IsType<FhirUrl>(delivery.GetExtensions(FhirExtensionNames.DeliveryInfoPicture).Single().Value);
+            Assert.Equal("1", delivery.GetExtensionValue<CodeableConcept>(FhirExtensionNames.DeliveryInfoRePacking).Coding.Single().Code);
         }
 
         [Fact]
