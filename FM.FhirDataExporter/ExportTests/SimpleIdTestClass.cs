@@ -47,13 +47,10 @@ namespace FM.FhirDataExporter.ExportTests
             {
                 var id = reader.GetGuid(0);
 
-                // Add both checks and inserts, so an unknown id joins the set, raises its count
-                // and makes a later repeat of that id pass. Guid.Empty fails, and null rows count
-                // as neither success nor failure.
-                if (id != System.Guid.Empty && this.testSet.Add(id) == false)
+                // An id missing from the set fails on every row it appears in. Guid.Empty fails,
+                // and null rows count as neither success nor failure.
+                if (id != System.Guid.Empty && this.testSet.Contains(id))
                 {
-                    // If it is not added, then it already exists,
-                    // meaning we have a successful test
                     isSuccessfull = true;
 
                     this.SuccessCount++;
@@ -83,10 +80,8 @@ namespace FM.FhirDataExporter.ExportTests
                 var id = reader.GetString(0);
 
                 // An empty or whitespace id fails. Null rows count as neither success nor failure.
-                if (string.IsNullOrWhiteSpace(id) == false && this.testSet.Add(id) == false)
+                if (string.IsNullOrWhiteSpace(id) == false && this.testSet.Contains(id))
                 {
-                    // If it is not added, then it already exists,
-                    // meaning we have a successful test
                     isSuccessfull = true;
 
                     this.SuccessCount++;
