@@ -422,8 +422,8 @@ namespace FM.FhirDataExporter.ExportLogic
                         Type = ResourceType.Medication.ToString()
                     };
 
-                    // M1 medicine data is used even for free-text medicines, so m1.Legemiddel must
-                    // be present for every non-mixture type.
+                    // M1 medicine data is used even for free-text medicines; without it the
+                    // Medication is coded by medicationId alone.
                     var medication = CreateMedicationFromLegemiddel(m1.Legemiddel, medicationId);
                     medication.Id = medicationId;
                     medication.VersionId = m1.OppdatertFest.ToString("s");
@@ -753,9 +753,7 @@ namespace FM.FhirDataExporter.ExportLogic
                 reseptAmendment.MedicationManagement = m1.ReseptDokLegemiddel?.KomLegemdlAdm;
                 reseptAmendment.Reit = m1.ReseptDokLegemiddel?.Reiterasjon;
 
-                // ReseptDokLegemiddel is dereferenced here without a null check, so a prescription
-                // document without a medicine section fails at this point.
-                if (m1.ReseptDokLegemiddel.Mengde != null && m1.ReseptDokLegemiddel.Mengde.V != null)
+                if (m1.ReseptDokLegemiddel?.Mengde != null && m1.ReseptDokLegemiddel.Mengde.V != null)
                 {
                     reseptAmendment.Amount = new Quantity(
                         (decimal) m1.ReseptDokLegemiddel.Mengde.V.Value,
@@ -851,7 +849,7 @@ namespace FM.FhirDataExporter.ExportLogic
 
             // A missing id in M1 falls back to the caller's id, so the FEST coding always has a
             // code.
-            var legemiddelId = !string.IsNullOrWhiteSpace(legemiddel.Id) ? legemiddel.Id : medicationId;
+            var legemiddelId = !string.IsNullOrWhiteSpace(legemiddel?.Id) ? legemiddel.Id : medicationId;
             
             // Package info is exported only for package-type medicines, with one extension per
             // package entry.
@@ -879,16 +877,16 @@ namespace FM.FhirDataExporter.ExportLogic
             {
                 Coding = new List<Coding>
                 {
-                    new Coding("http://ehelse.no/fhir/CodeSystem/FEST", legemiddelId, legemiddel.NavnFormStyrke)
+                    new Coding("http://ehelse.no/fhir/CodeSystem/FEST", legemiddelId, legemiddel?.NavnFormStyrke)
                 }
             };
 
-            if (!string.IsNullOrWhiteSpace(legemiddel.Atc))
+            if (!string.IsNullOrWhiteSpace(legemiddel?.Atc))
             {
                 medication.Code.Coding.Add(new Coding("http://www.whocc.no/atc", legemiddel.Atc));
             }
 
-            if (legemiddel.LegemiddelformKort != null)
+            if (legemiddel?.LegemiddelformKort != null)
             {
                 medication.Form = new CodeableConcept(
                     "urn:oid:2.16.578.1.12.4.1.1.7448",

@@ -209,6 +209,19 @@ namespace FM.Tests.FhirDataExporter
         }
 
         [Fact]
+        public void A_prescription_whose_M1_has_no_medicine_section_is_exported_with_its_stored_medication_id()
+        {
+            var patient = Patient("01017012345");
+            var prescription = Treatment(patient.Id, M1("<ReseptDokHandelsvare><Varegruppekode V='2' DN='Handelsvare'/><Antall>1</Antall></ReseptDokHandelsvare>"),
+                out var treatment, out var m1);
+            prescription.MedicationId = "ID_STORED";
+
+            var bundle = StoredAndReadBack(Export(patient, new[] { m1 }, treatment).GenerateBundle());
+
+            Assert.Equal("ID_STORED", Entry<Medication>(bundle).Code.Coding.Single().Code);
+        }
+
+        [Fact]
         public void A_patients_doctor_is_exported_as_an_sfm_Practitioner_with_its_HPR_number()
         {
             var id = Guid.NewGuid();
