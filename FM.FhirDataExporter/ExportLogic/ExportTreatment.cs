@@ -194,7 +194,7 @@ namespace FM.FhirDataExporter.ExportLogic
                 // A mixture points to a freshly made composite Medication whose ingredients are
                 // medicines, substances and other components. Every other type points to a single
                 // Medication keyed by its id.
-                if (medicationType == MedicationType.Med3Legemiddelblanding)
+                if (medicationType == MedicationType.Blanding)
                 {
                     var composition = m1.ReseptDokLegemiddel.Forskrivning.Legemiddelblanding;
                     // When a mixture has no composition in M1, the statement is exported without
@@ -386,7 +386,7 @@ namespace FM.FhirDataExporter.ExportLogic
 
                     // Free-text medicines use the version's free-text id. Other types use the M1
                     // medicine id. Both fall back to the prescription's stored MedicationId.
-                    if (medicationType == MedicationType.Free)
+                    if (medicationType == MedicationType.FreeText)
                     {
                         medicationId = version.FreetextMedicationId?.ToString();
                     }

@@ -116,7 +116,7 @@ namespace FM.Tests.FhirDataExporter
             "<OppdatertFest>2024-03-01T08:30:00</OppdatertFest></Resept></Content></RefDoc></Document></MsgHead>";
 
         // A treatment of one prescription with one active version whose M1 is among the patient's messages.
-        private static PrescriptionEntity Treatment(Guid patientId, string m1, out TreatmentEntity treatment, out ExportPatientMessage message, DateTime? stopDate = null)
+        private static PrescriptionEntity Treatment(Guid patientId, string m1, out TreatmentEntity treatment, out ExportPatientMessage message, DateTime? stopDate = null, Guid? freetextMedicationId = null)
         {
             var m1DocumentId = Guid.NewGuid();
             message = new ExportPatientMessage { MessageId = m1DocumentId.ToString(), DocumentId = m1DocumentId, MessageType = "ERM1", RawMessage = m1 };
@@ -125,7 +125,8 @@ namespace FM.Tests.FhirDataExporter
             new PrescriptionVersionEntity
             {
                 PrescriptionEntity = prescription, Id = Guid.NewGuid(), IsActive = true, Created = new DateTime(2024, 3, 5),
-                M1DocumentId = m1DocumentId, TreatmentStopDate = stopDate, Dssn = "1 tablett ved behov", Comment = "Etter behov"
+                M1DocumentId = m1DocumentId, TreatmentStopDate = stopDate, Dssn = "1 tablett ved behov", Comment = "Etter behov",
+                FreetextMedicationId = freetextMedicationId
             };
             return prescription;
         }
@@ -219,6 +220,27 @@ namespace FM.Tests.FhirDataExporter
             var bundle = StoredAndReadBack(Export(patient, new[] { m1 }, treatment).GenerateBundle());
 
             Assert.Equal("ID_STORED", Entry<Medication>(bundle).Code.Coding.Single().Code);
+        }
+
+        [Fact]
+        public void A_free_text_medicine_is_coded_by_its_free_text_id_and_a_mixture_by_its_components()
+        {
+            var patient = Patient("01017012345");
+            var freeTextId = Guid.NewGuid();
+            var freeText = Treatment(patient.Id, M1("<ReseptDokLegemiddel><Varegruppekode V='1' DN='Legemiddel'/><fs:Forskrivning>" +
+                "<fs:LegemiddelMerkevare><fs:NavnFormStyrke>Urtete</fs:NavnFormStyrke></fs:LegemiddelMerkevare></fs:Forskrivning></ReseptDokLegemiddel>"),
+                out var freeTextTreatment, out var freeTextM1, freetextMedicationId: freeTextId);
+            freeText.MedicationType = 'F';
+            var mixture = Treatment(patient.Id, M1("<ReseptDokLegemiddel><Varegruppekode V='1' DN='Legemiddel'/><fs:Forskrivning><fs:Legemiddelblanding>" +
+                "<fs:Navn>Salve</fs:Navn><fs:BestanddelAnnet><fs:NavnFormStyrke>Vaselin</fs:NavnFormStyrke></fs:BestanddelAnnet></fs:Legemiddelblanding></fs:Forskrivning></ReseptDokLegemiddel>"),
+                out var mixtureTreatment, out var mixtureM1);
+            mixture.MedicationType = 'B';
+
+            var bundle = StoredAndReadBack(Export(patient, new[] { freeTextM1, mixtureM1 }, freeTextTreatment, mixtureTreatment).GenerateBundle());
+
+            var medications = bundle.Entry.Select(e => e.Resource).OfType<Medication>().ToList();
+            Assert.Contains(medications, m => m.Code?.Coding.Single().Code == freeTextId.ToString());
+            Assert.Contains(medications, m => m.Ingredient.Any(i => ((ResourceReference)i.Item).Display == "Vaselin"));
         }
 
         [Fact]
