@@ -86,7 +86,7 @@ namespace FM.Common.DataModel.Warnings
 
         /// <summary>
         /// Equal when the coded type, header and text match. Date, Id and IsMarkedAsHandled are not
-        /// compared. CodedType is compared by reference.
+        /// compared. CodedType is compared by its code V.
         /// </summary>
         public override bool Equals(object obj)
         {
@@ -96,14 +96,14 @@ namespace FM.Common.DataModel.Warnings
             }
 
             SlvWarning slvWarning = obj as SlvWarning;
-            return slvWarning != null && CodedType == slvWarning.CodedType &&
+            return slvWarning != null && CodedType?.V == slvWarning.CodedType?.V &&
                 Header == slvWarning.Header && WarningText == slvWarning.WarningText;
         }
 
         public override int GetHashCode()
         {
-            // Throws when CodedType, Header or WarningText is null.
-            return CodedType.GetHashCode() ^ Header.GetHashCode() ^ WarningText.GetHashCode();
+            // Throws when CodedType, its V, Header or WarningText is null.
+            return CodedType.V.GetHashCode() ^ Header.GetHashCode() ^ WarningText.GetHashCode();
         }
     }
 }
