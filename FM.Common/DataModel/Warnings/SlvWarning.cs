@@ -102,8 +102,8 @@ namespace FM.Common.DataModel.Warnings
 
         public override int GetHashCode()
         {
-            // Throws when CodedType, its V, Header or WarningText is null.
-            return CodedType.V.GetHashCode() ^ Header.GetHashCode() ^ WarningText.GetHashCode();
+            // A missing CodedType, V, Header or WarningText hashes as 0.
+            return (CodedType?.V?.GetHashCode() ?? 0) ^ (Header?.GetHashCode() ?? 0) ^ (WarningText?.GetHashCode() ?? 0);
         }
     }
 }

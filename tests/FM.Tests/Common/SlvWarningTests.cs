@@ -25,5 +25,11 @@ namespace FM.Tests.Common
 
             Assert.Single(new HashSet<SlvWarning> { Warning("ID_1", Content()), Warning("ID_2", Content()) });
         }
+
+        [Fact]
+        public void A_warning_with_only_a_text_can_be_put_in_a_set()
+        {
+            Assert.Single(new HashSet<SlvWarning> { Warning("ID_1", new XElement(M30 + "Varseltekst", "Tekst")) });
+        }
     }
 }
