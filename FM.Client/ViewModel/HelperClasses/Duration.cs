@@ -129,8 +129,8 @@ namespace FM.Client.ViewModel.HelperClasses
 
 		public bool Equals(Duration other)
 		{
-			// Equivalent durations can differ in Start, Stop and Span, so equal values do not
-			// always share a hash code.
+			// Equivalent durations can differ in Start, Stop and Span, so GetHashCode uses none of
+			// them.
 			return other != null && (ReferenceEquals(this, other) || Span.Equals(other.Span) || Equivalent(other));
 		}
 
@@ -141,10 +141,9 @@ namespace FM.Client.ViewModel.HelperClasses
 
 		public override int GetHashCode()
 		{
-			int hashCode = Span.GetHashCode();
-			hashCode = (hashCode * 397) ^ Start.GetHashCode();
-			hashCode = (hashCode * 397) ^ Stop.GetHashCode();
-			return hashCode;
+			// Equal durations can differ in every field (a month equals 28 to 31 days, and days
+			// match within 1%), so they all share one hash code.
+			return 0;
 		}
 	}
 }

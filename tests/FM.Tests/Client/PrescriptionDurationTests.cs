@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using FM.Client.ViewModel.HelperClasses;
 using Xunit;
 
@@ -52,6 +53,14 @@ namespace FM.Tests.Client
 
             Assert.True(new Duration(new DateTime(2024, 1, 2), TimeSpan.FromDays(100)).Equals(new Duration(new DateTime(2024, 6, 2), TimeSpan.FromDays(101))));
             Assert.False(new Duration(new DateTime(2024, 1, 2), TimeSpan.FromDays(100)).Equals(new Duration(new DateTime(2024, 6, 2), TimeSpan.FromDays(102))));
+        }
+
+        [Fact]
+        public void A_set_finds_an_equal_period_that_starts_on_another_day()
+        {
+            var periods = new HashSet<Duration> { new Duration(new DateTime(2024, 3, 4), TimeSpan.FromDays(14)) };
+
+            Assert.Contains(new Duration(new DateTime(2024, 5, 1), TimeSpan.FromDays(14)), periods);
         }
     }
 }
