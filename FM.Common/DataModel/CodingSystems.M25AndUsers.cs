@@ -941,7 +941,7 @@ namespace FM.Common.DataModel
 				{
 					return new CodedString
 					{
-						V = "1",
+						V = "2",
 						DN = "DMP"
 					};
 				}
