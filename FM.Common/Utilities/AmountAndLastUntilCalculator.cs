@@ -403,32 +403,32 @@ namespace FM.Common.Utilities {
 
 		/// <summary>
 		/// Days covered when the first period has its own amount and the second period follows at a
-		/// different rate. A quantity that does not exceed the first period's amount is handled as
-		/// a single period. For example, with a first period of 21 units over 21 days, a second
-		/// period of 2 units per 7 days, a quantity of 25 and no repeats, the result is 21 +
-		/// floor(4 / 2 * 7) = 35 days.
+		/// different rate. A total across the dispensings that does not exceed the first period's
+		/// amount is handled as a single period. For example, with a first period of 21 units over
+		/// 21 days, a second period of 2 units per 7 days, a quantity of 25 and no repeats, the
+		/// result is 21 + floor(4 / 2 * 7) = 35 days.
 		/// </summary>
 		private static int CalculateDurationForTwoPeriods(PhysicalQuantity dosingAmount, ShortDosePeriod period1, ShortDosePeriod period2, int reiterations) {
 			if (dosingAmount.V == null)
 				throw new ArgumentException("dosingAmount.V == null");
 
-			// The comparison uses the quantity of one dispensing, not the total across repeats.
-			if (dosingAmount.V <= period1.Amount)
+			// The comparison uses the total across the first dispensing and its repeats.
+			if (dosingAmount.V * (reiterations + 1) <= period1.Amount)
 				return CalculateDurationForOnePeriod(dosingAmount, period1, reiterations);
 			else
-				return period1.Days + (int)Math.Floor((dosingAmount.V.Value - period1.Amount) / period2.Amount * period2.Days * (reiterations + 1));
+				return period1.Days + (int)Math.Floor((dosingAmount.V.Value * (reiterations + 1) - period1.Amount) / period2.Amount * period2.Days);
 		}
 
 		/// <summary>
 		/// Starts from the one-period amount at the first period's rate. It switches to the
-		/// two-period formula only when that amount exceeds what the first period alone holds. Past
-		/// that point, the remaining days are charged at the second period's rate. The result is
-		/// rounded up.
+		/// two-period formula only when the days run past the first period. Past that point, the
+		/// remaining days are charged at the second period's rate, and the total is spread over the
+		/// dispensings. The result is rounded up.
 		/// </summary>
 		private static int CalculateAmountForTwoPeriods(int numberOfDays, ShortDosePeriod period1, ShortDosePeriod period2, int reiterations) {
 			var amount = CalculateAmountForOnePeriod(numberOfDays, period1, reiterations);
-			if (amount > period1.Amount)
-				amount = (int) Math.Ceiling(period1.Amount + (numberOfDays - period1.Days)*period2.Amount/(period2.Days*(reiterations + 1)));
+			if (numberOfDays > period1.Days)
+				amount = (int) Math.Ceiling((period1.Amount + (numberOfDays - period1.Days)*period2.Amount/period2.Days)/(reiterations + 1));
 			return amount;
 		}
 

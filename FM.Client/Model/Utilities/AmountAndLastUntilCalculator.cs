@@ -146,9 +146,9 @@ namespace FM.Client.Model.Utilities
         }
 
         /// <summary>
-        /// Walks the periods using up the amount; the period where the amount runs out, or the last
-        /// one, is prorated and scaled by dispensings. Example: amount 20, periods (7 days, 14), (7
-        /// days, 7), no reiterations: 7 + floor(6 / 7 * 7) = 13.
+        /// Walks the periods using up the amount of all dispensings (amount times reiterations + 1);
+        /// the period where it runs out, or the last one, is prorated. Example: amount 20, periods
+        /// (7 days, 14), (7 days, 7), no reiterations: 7 + floor(6 / 7 * 7) = 13.
         /// </summary>
         private static int CalculateDurationForPeriods(
             PhysicalQuantity dosingAmount, IList<ShortDosePeriod> periods, int reiterations)
@@ -160,14 +160,14 @@ namespace FM.Client.Model.Utilities
             }
 
             var durationInDays = 0;
-            var amountRemainingToCover = dosingAmount.V.Value;
+            var amountRemainingToCover = dosingAmount.V.Value * (reiterations + 1);
             foreach (var period in periods)
             {
                 // The last period absorbs any remaining amount, so a steady dose extends past its
                 // stated days.
                 if (amountRemainingToCover <= period.Amount || period == periods.Last())
                 {
-                    durationInDays += (int)Math.Floor((amountRemainingToCover / period.Amount) * period.Days * (reiterations + 1));
+                    durationInDays += (int)Math.Floor((amountRemainingToCover / period.Amount) * period.Days);
                     break;
                 }
 
@@ -180,7 +180,8 @@ namespace FM.Client.Model.Utilities
 
         /// <summary>
         /// Inverse of the duration walk: full periods are added while the days reach past them, and
-        /// the rest is rounded up. Note the loop stops after a partial period.
+        /// the rest is rounded up. Note the loop stops after a partial period. The total is then
+        /// spread over the dispensings, rounded up.
         /// </summary>
         private static int CalculateAmountForPeriods(int numberOfDays, IList<ShortDosePeriod> periods, int reiterations)
         {
@@ -191,7 +192,7 @@ namespace FM.Client.Model.Utilities
                 // Zero day periods are treated as one day to avoid dividing by zero.
                 var durationInTheSamePeriod = period.Days > 0 ? period.Days : 1;
                 var calculatedAmount = Math.Ceiling(
-                    (daysRemainingToCover * period.Amount) / (durationInTheSamePeriod * (reiterations + 1)));
+                    (daysRemainingToCover * period.Amount) / durationInTheSamePeriod);
                 if (calculatedAmount >= period.Amount && period != periods.Last())
                 {
                     dosingAmount += period.Amount;
@@ -204,7 +205,7 @@ namespace FM.Client.Model.Utilities
                 }
             }
 
-            return (int)dosingAmount;
+            return (int)Math.Ceiling(dosingAmount / (reiterations + 1));
         }
 
         private static PhysicalQuantity GetPrescribedAmountForPackage(IList<Pakningsinfo> pakningsinfos, double numberOfPackages)
