@@ -85,8 +85,8 @@ namespace FM.Client.View.Presenters
         }
 
         /// <summary>
-        /// Shared editor entry. Returns null when the view closes without a saved preparation id.
-        /// If a reload fails, the frame never ends, so this call does not return.
+        /// Shared editor entry. Returns null when the view closes without a saved preparation id,
+        /// or when the reload of the saved one fails.
         /// </summary>
         private Preparation EditPreparation(Preparation preparation, Common.DataModel.Forskrivning.V2013_10_08.Legemiddelblanding legemiddelblanding, Guid? organizationHierarchyRootId, bool isForAdmin, bool disableAvailability, bool forceNewName = false)
         {
@@ -128,19 +128,20 @@ namespace FM.Client.View.Presenters
                     {
                         // A saved preparation id means something was stored, so the stored version
                         // is reloaded and returned. The nested frame stays open until that
-                        // asynchronous load succeeds.
+                        // asynchronous load answers.
                         if (vmodel.PreparationId.HasValue)
                         {
                             preparationService.LoadPreparation(vmodel.PreparationId.Value,
                                 res =>
                                     {
-                                        // On a failed load neither ret nor frame.Continue is set,
-                                        // so the frame keeps running.
+                                        // On a failed load ret stays null; the frame ends either
+                                        // way.
                                         if (res.Successful)
                                         {
                                             ret = res.Value;
-                                            frame.Continue = false;
                                         }
+
+                                        frame.Continue = false;
                                     });
                         }
                         else
@@ -180,8 +181,9 @@ namespace FM.Client.View.Presenters
                                                     // ShouldPrescribe is read from the view model inside
                                                     // the load callback, after the view has closed.
                                                     ret = new Tuple<Preparation, bool>(res.Value, vmodel.ShouldPrescribe);
-                                                    frame.Continue = false;
                                                 }
+
+                                                frame.Continue = false;
                                             });
                                 }
                                 else
@@ -244,8 +246,9 @@ namespace FM.Client.View.Presenters
                                     if (res.Successful)
                                     {
                                         ret = new Tuple<Preparation, bool>(res.Value, vmodel.ShouldPrescribe);
-                                        frame.Continue = false;
                                     }
+
+                                    frame.Continue = false;
                                 });
                         }
                         else
