@@ -350,11 +350,6 @@ namespace FM.Client.ViewModel
                             ? vibItem.AntiCoagulantDosingProperties.DateCurrentInrControl
                             : clock.Today;
 
-                    // Repeating is only pre-checked when every visible day has a known dose and
-                    // the last dosing has no end time. An empty or null dosing list counts as
-                    // open-ended, so it also checks it.
-                    IsCheckedRepeatAkDosing = !HasUnspecifiedAkDosing() && (doserings == null || doserings.Count() == 0 || doserings.Last().Sluttidspunkt == null);
-
                     AKNesteInrKontroll = PrescriptionBeingEdited && vibItem.AntiCoagulantDosingProperties != null
                                     && vibItem.AntiCoagulantDosingProperties.DateNextInrControl != null
                         ? (DateTime?)vibItem.AntiCoagulantDosingProperties.DateNextInrControl.Value
@@ -427,6 +422,11 @@ namespace FM.Client.ViewModel
                         }
                         isUpdatingAkDosingPartial = false;
                     }
+
+                    // Repeating is only pre-checked when every visible day has a known dose and
+                    // the last dosing has no end time. An empty or null dosing list counts as
+                    // open-ended, so it also checks it.
+                    IsCheckedRepeatAkDosing = !HasUnspecifiedAkDosing() && (doserings == null || doserings.Count() == 0 || doserings.Last().Sluttidspunkt == null);
 
                     // Runs after the day values are set so the calendar reflects them. With
                     // updateAllCalendarDays false, the day values just loaded are not overwritten.
