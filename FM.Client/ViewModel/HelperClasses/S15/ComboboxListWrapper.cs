@@ -107,16 +107,15 @@ namespace FM.Client.ViewModel.HelperClasses.S15
             else if (item is Tuple<CodedValue, CodedValue>)
             {
                 var newRefusjon = item as Tuple<CodedValue, CodedValue>;
-                // The item is only added if both parts differ from every existing entry; matching
-                // either part counts as already present.
-                if (List.All(it => (it.Item as Tuple<CodedValue, CodedValue>).Item1 != newRefusjon.Item1 &&
+                // The item is added unless an existing entry matches it in both parts.
+                if (List.All(it => (it.Item as Tuple<CodedValue, CodedValue>).Item1 != newRefusjon.Item1 ||
                              (it.Item as Tuple<CodedValue, CodedValue>).Item2 != newRefusjon.Item2))
                     result = new Tuple<bool, T>(true, item);
             }
             else if (item is KortdoseAndDoseUnit)
             {
                 var newKortdoseAndDoseUnit = item as KortdoseAndDoseUnit;
-                if (List.All(it => (it.Item as KortdoseAndDoseUnit).ShortDose != newKortdoseAndDoseUnit.ShortDose &&
+                if (List.All(it => (it.Item as KortdoseAndDoseUnit).ShortDose != newKortdoseAndDoseUnit.ShortDose ||
                              (it.Item as KortdoseAndDoseUnit).DoseUnit != newKortdoseAndDoseUnit.DoseUnit))
                     result = new Tuple<bool, T>(true, item);
             }
