@@ -45,12 +45,13 @@ namespace FM.Client.ViewModel
                 newValue.PropertyChanged += OnContextPropertyChanged;
             }
 
-            // Set on every context change and never cleared in this class.
+            // Busy while the new patient's reviews are checked.
             IsViewBusy = true;
             if (Context?.Patient != null)
             {
                 LoadReviewHistoryIsNeeded();
             }
+            IsViewBusy = false;
         }
 
         private void OnContextPropertyChanged(object sender, PropertyChangedEventArgs e)

@@ -64,5 +64,15 @@ namespace FM.Tests.Client
 
             Assert.Equal(new[] { "first" }, detachedFrom);
         }
+
+        [Fact]
+        public void Opening_a_patient_does_not_leave_the_view_busy()
+        {
+            var screen = Screen();
+
+            screen.Context = PatientContext("first");
+
+            Assert.False(screen.IsViewBusy);
+        }
     }
 }
