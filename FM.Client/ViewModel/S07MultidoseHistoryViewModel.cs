@@ -139,6 +139,7 @@ namespace FM.Client.ViewModel
                 // WebBrowserVisibilityChanged.
                 LoadM25HistoryIsNeeded();
             }
+            IsViewBusy = false;
         }
 
         private void SetTabVisibility()
