@@ -120,11 +120,10 @@ namespace FM.Client.ViewModel
         {
             base.OnContextChanged(oldValue, newValue);
 
-            // Unsubscribes through Context rather than oldValue, so this assumes the base call has
-            // not yet replaced Context with newValue.
+            // Context already holds newValue here, so the handler is removed from oldValue.
             if (oldValue != null && oldValue.IsInPatientContext)
             {
-                Context.PropertyChanged -= OnContextPropertyChanged;
+                oldValue.PropertyChanged -= OnContextPropertyChanged;
             }
 
             if (newValue != null && newValue.IsInPatientContext)

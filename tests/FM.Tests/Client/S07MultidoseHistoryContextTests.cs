@@ -50,5 +50,16 @@ namespace FM.Tests.Client
 
             Assert.False(screen.IsViewBusy);
         }
+
+        [Fact]
+        public void Leaving_the_patient_stops_listening_to_its_context_and_is_not_an_error()
+        {
+            var screen = Screen();
+            screen.Context = PatientContext("first");
+
+            screen.Context = null;
+
+            Assert.Equal(new[] { "first" }, detachedFrom);
+        }
     }
 }
