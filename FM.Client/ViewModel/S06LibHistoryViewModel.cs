@@ -1481,6 +1481,11 @@ namespace FM.Client.ViewModel
                 {
                     this.DssnPopupData.Add(new DssnPopupRow(I18N.S06CaveWarningRowHeader, newHead.OldReasonForIgnoringCaveWarning, newHead.NewReasonForIgnoringCaveWarning, null));
                 }
+                // The event names the replaced prescription; the new head is the version after it
+                // in its item.
+                var vibItemIds = this.loadedItems?.FirstOrDefault(item => item.VibItemIds.Contains(newHead.VibItemId))?.VibItemIds;
+                this.selectedVibItemId = vibItemIds != null ? vibItemIds[vibItemIds.IndexOf(newHead.VibItemId) + 1] : Guid.Empty;
+                this.previousVibItemId = newHead.VibItemId;
                 this.DssnTitle = I18N.S06DssnNewTitle;
                 this.DssnBeforeCaptionText = FormatDssnDateTime(I18N.S06DssnBefore, newHead.Date);
                 this.DssnAfterCaptionText = FormatDssnDateTime(I18N.S06DssnAfter, newHead.Date);
