@@ -134,7 +134,7 @@ namespace VALMEBEX.Client.Components.Reporting
             Body.Render(new Rect(size.Left, size.Top, size.Width - Margin.Left - Margin.Right, availableHeight), reportPageNumber, totalPageCount);
 
             // Page numbers shown in templates are 1-based: page index 0 is shown as 1.
-            var content = new ReportDataContext(parentDataContext, Body.CurrentPageDataSource as IList, Name) { PageNumber = reportPageNumber + 1, PageCount = totalPageCount };
+            var content = new ReportDataContext(parentDataContext, Body.CurrentPageDataSource as IList, Name) { PageNumber = reportPageNumber + 1, PageCount = totalPageCount, IsFirstPage = reportPageNumber == 0 };
 
             // render header and footers
             if (PageHeader != null)
