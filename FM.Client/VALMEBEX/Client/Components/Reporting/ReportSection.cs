@@ -268,6 +268,7 @@ namespace VALMEBEX.Client.Components.Reporting
             this.parentDataContext = parentDataContext;
             Body.Initialize(mainSource, parentDataContext);
             this.IsEof = false;
+            this.currentPage = 0;
         }
     }
 }
