@@ -102,6 +102,7 @@ namespace FM.Client.ViewModel.HelperClasses.S00
             InitDebugLog("starting SendM97 (Fetch deliveries)");
             patientContext = context;
             M97IsBeingSent = false;
+            m97Response = null;
 
             try
             {
