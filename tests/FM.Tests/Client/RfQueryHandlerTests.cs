@@ -49,6 +49,23 @@ namespace FM.Tests.Client
             Assert.Equal(new[] { first, null }, answers);
         }
 
+        [Fact]
+        public void A_lookup_whose_m95_signing_is_cancelled_still_reconciles_the_m911_sent_for_combining()
+        {
+            bool? handledAlone = null;
+            var m911Sender = new ContractProxy<IM911SenderService>()
+                .On("SendM911", a => { handledAlone = (bool)a[3]; return new LookupResponse { M911MsgId = "m911" }; });
+            var reconciled = new LookupResponse();
+            var samstemming = new ContractProxy<IProcessSamstemmingService>().On("HandleRfLookup", a => reconciled);
+            var handler = Handler(m911Sender: m911Sender.Contract, samstemming: samstemming.Contract);
+            LookupResponse answer = null;
+
+            Run(() => handler.SendM911AndM95(context, new List<string>(), false, false, false, (r, c, n) => answer = r, (r, a) => { }));
+
+            Assert.False(handledAlone);
+            Assert.Same(reconciled, answer);
+        }
+
         private RfQueryHandler Handler(IM97SenderService m97Sender = null, IM911SenderService m911Sender = null, IProcessSamstemmingService samstemming = null)
         {
             var navigator = Service.For<IViewNavigator>(call => call.MethodName == "get_CurrentContext" ? context : null);

@@ -265,7 +265,8 @@ namespace FM.Client.ViewModel.HelperClasses.S00
                 }
 
                 // Both answers are combined only when both messages are in flight; otherwise each
-                // answer is processed on its own, M9.11 first.
+                // answer is processed on its own, M9.11 first, and an M9.11 sent to be combined
+                // (its M9.5 was not signed) is reconciled without an M9.5 answer.
                 if (M911IsBeingSent && M95IsBeingSent && m911HasBeenSent == false)
                 {
                     WaitForBoth(m911HasBeenSentResetEvent, m95HasBeenSentResetEvent, "M9.11 and M9.5");
@@ -276,7 +277,10 @@ namespace FM.Client.ViewModel.HelperClasses.S00
                     if (M911IsBeingSent)
                     {
                         Wait(m911HasBeenSentResetEvent, "M9.11");
-                        ProcessM911Response(rfLookupResponseHandler);
+                        if (m95AndM911AreToBeSent)
+                            ProcessM911AndM95Response(rfLookupResponseHandler, m95ResponseHandler, context.Patient.Id, isRegisteringAsLibAnsvarlig, isAutomaticLookup, referenceNumbers);
+                        else
+                            ProcessM911Response(rfLookupResponseHandler);
                     }
 
                     if (M95IsBeingSent)
