@@ -270,22 +270,21 @@ namespace FM.Core.Businesslogic.ReseptFormidler
         }
         
 		/// <summary>
-		/// Picks the source with the strictly newest GenDate and merges the others into it. The
-		/// comparisons are strict, so if the two newest dates are equal no branch matches and the
-		/// result has no lines, allergies or sender. With only one source present, that source
-		/// always wins.
+		/// Picks the source with the newest GenDate and merges the others into it. When the newest
+		/// dates are equal, M25.1 wins over M25.2 and M25.3, and M25.2 wins over M25.3. With only
+		/// one source present, that source always wins.
 		/// </summary>
 		private LegemidlerIBruk Merge(Tuple<M251.LegemidlerIBruk, DateTime> m251, Tuple<M252.LegemidlerIBruk, DateTime> m252, Tuple<M253.LegemidlerIBruk, DateTime> m253)
 		{
 			var m25 = new LegemidlerIBruk();
 
 			// Sorting out if M251 is the newest
-			if (m251 != null && (m252 == null || m251.Item2 > m252.Item2) && (m253 == null || m251.Item2 > m253.Item2))
+			if (m251 != null && (m252 == null || m251.Item2 >= m252.Item2) && (m253 == null || m251.Item2 >= m253.Item2))
 			{
 				MergeM251(m25, m251.Item1, m252 != null ? m252.Item1 : null, m253 != null ? m253.Item1 : null, true);
 			}
 			// Sorting out if M252 is the newest
-			else if (m252 != null && (m251 == null || m252.Item2 > m251.Item2) && (m253 == null || m252.Item2 > m253.Item2))
+			else if (m252 != null && (m251 == null || m252.Item2 > m251.Item2) && (m253 == null || m252.Item2 >= m253.Item2))
 			{
 				MergeM252(m25, m252.Item1, m253 != null ? m253.Item1 : null);
 			}
