@@ -158,6 +158,14 @@ namespace FM.Core.Framework.ScheduleManager
                 var lastScheduleInfo = schedules.Last();
 
                 StartSchedule(lastScheduleInfo);
+
+                // A failed start is retried as in StartSchedules; the retry thread is started anew.
+                if (schedulesFailedToStart.Contains(lastScheduleInfo))
+                {
+                    StopThreadForFailedSchedules();
+                    startFailedSchedulesThread = new Thread(ExecuteStartFailedSchedules) { Name = "StartFailedSchedules", IsBackground = true };
+                    startFailedSchedulesThread.Start();
+                }
             }
         }
 

@@ -41,5 +41,18 @@ namespace FM.Tests.Core
             Assert.True(stop.Join(TimeSpan.FromSeconds(5)));
             Assert.False(manager.IsStarted);
         }
+
+        [Fact]
+        public void AScheduleThatFailsToStartOnARestartIsRetried()
+        {
+            var waits = new Waits();
+            var manager = new ScheduleManager(new CallRecorder<ILog>().Instance, null, new ServiceLocatorFake(), waits);
+            manager.Start();
+            // The locator has no schedule worker, so the restarted schedule fails to start.
+            manager.RestartSchedule("failing", new CallRecorder<ISchedule>().Instance, new ITask[0], new CallRecorder<ITaskRetryPolicy>().Instance);
+
+            Assert.True(waits.Waiting.Wait(TimeSpan.FromSeconds(5)));
+            manager.Stop();
+        }
     }
 }
