@@ -39,15 +39,14 @@ namespace FM.Core.Repositories
                                       .FirstOrDefault());
 
         /// <summary>
-        /// The result is the first non-null of signing, approval and print dates on the top row.
-        /// Rows sort by DateOfSigning first, so the top row is chosen by signing date, not by the
-        /// latest of its three dates.
+        /// Each row's date is the first non-null of its signing, approval and print dates, and the
+        /// latest of these is returned, so a draft approved or printed today beats an older signing.
         /// </summary>
         private static readonly Func<FmDataContextBase, Guid, DateTime?>
             getLastErpUrpSignedPrintedOrDraftApprovedPrecompiledQuery = CompiledQuery.Compile((FmDataContextBase db, Guid patientId) =>
                 (from p in db.PrescriptionEntities
                  where p.PatientId == patientId
-                 orderby p.DateOfSigning descending, p.DateApproved descending, p.DatePrinted descending
+                 orderby ((DateTime?)p.DateOfSigning ?? (DateTime?)p.DateApproved ?? (DateTime?)p.DatePrinted) descending
                  select (DateTime?)p.DateOfSigning ?? (DateTime?)p.DateApproved ?? (DateTime?)p.DatePrinted)
                     .FirstOrDefault());
 
