@@ -105,11 +105,10 @@ namespace FM.Core.Businesslogic.Medication
             foreach (var item in entity.PreparationItemEntities)
             {
                 // The first non-empty reference wins in the order Merkevare, pakning, Virkestoff,
-                // free text; an item with none becomes a BestanddelAnnet named by its free name.
+                // free text; an item with none, or whose catalogue entry is missing, becomes a
+                // BestanddelAnnet named by its free name.
                 if (!string.IsNullOrWhiteSpace(item.LegemiddelMerkevareId))
                 {
-                    // A Merkevare missing from the catalogue drops the item silently instead of
-                    // falling through to BestanddelAnnet.
                     var entry = this.repo.GetLegemiddelMerkevare(item.LegemiddelMerkevareId);
                     if (entry != null)
                     {
@@ -120,6 +119,8 @@ namespace FM.Core.Businesslogic.Medication
                         };
                         data.Legemiddelblanding.BestanddelLegemiddel.Add(bL);
                     }
+                    else
+                        data.Legemiddelblanding.BestanddelAnnet.Add(new BestanddelAnnet { Mengde = new PQ { U = item.StrengtUnit, V = double.Parse(item.Strength, new CultureInfo("nn-NO")) }, NavnFormStyrke = item.Name });
                 }
                 else if (!string.IsNullOrWhiteSpace(item.LegemiddelpakningVarenr))
                 {
@@ -133,6 +134,8 @@ namespace FM.Core.Businesslogic.Medication
                         };
                         data.Legemiddelblanding.BestanddelLegemiddel.Add(bL);
                     }
+                    else
+                        data.Legemiddelblanding.BestanddelAnnet.Add(new BestanddelAnnet { Mengde = new PQ { U = item.StrengtUnit, V = double.Parse(item.Strength, new CultureInfo("nn-NO")) }, NavnFormStyrke = item.Name });
                 }
                 else if (!string.IsNullOrWhiteSpace(item.LegemiddelVirkestoffId))
                 {
@@ -146,6 +149,8 @@ namespace FM.Core.Businesslogic.Medication
                         };
                         data.Legemiddelblanding.BestanddelLegemiddel.Add(bL);
                     }
+                    else
+                        data.Legemiddelblanding.BestanddelAnnet.Add(new BestanddelAnnet { Mengde = new PQ { U = item.StrengtUnit, V = double.Parse(item.Strength, new CultureInfo("nn-NO")) }, NavnFormStyrke = item.Name });
                 }
                 else if (item.FreetextMedicationId != null)
                 {
