@@ -166,7 +166,7 @@ namespace FM.Core.Businesslogic.MultidoseHandlers
                 var sm = this.stateMachineProvider.GetStateMachineForItem(item);
                 if (!sm.CanSave)
                 {
-                    return null;
+                    break;
                 }
 
                 sm.Save(true, RecallReasonCodes.OtherReason, CodingSystems.ItemSource.M25);
