@@ -1100,7 +1100,7 @@ namespace FM.Core.Businesslogic.Samstemming
             {
                 pkgSize = new PQ
                 {
-                    V = double.Parse(packageInfo.First().Pakningstype.V),
+                    V = (double)packageInfo.First().Mengde,
                     U = packageInfo.First().EnhetPakning.V
                 };
             }
