@@ -271,9 +271,7 @@ namespace FM.Core.Businesslogic.Samstemming
                         if (m30?.Legemiddelpakning?.Pakningsinfo != null && m30.Legemiddelpakning.Pakningsinfo.Any())
                         {
                             FM.Common.DataModel.Forskrivning.V2013_10_08.Pakningsinfo old = m30.Legemiddelpakning.Pakningsinfo.First();
-                            // double.Parse uses the current culture and throws on a non-numeric
-                            // packing type.
-                            PQ newPacking = new PQ() { V = double.Parse(old.Pakningstype.V), U = old.EnhetPakning.V };
+                            PQ newPacking = new PQ() { V = (double)old.Mengde, U = old.EnhetPakning.V };
                             deliverySummary.PackingSize = newPacking;
                         }
                     }
