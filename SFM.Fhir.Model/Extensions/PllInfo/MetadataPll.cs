@@ -13,9 +13,7 @@ namespace SFM.Fhir.Model.Extensions.PllInfo {
         public IEnumerable<Extension> RelatedParties => Extension.GetExtensions("relatedparties");
 
         public void AddRelatedParty(ResourceReference reference) {
-            // Only the reference's Url is read, so a reference that carries just a relative
-            // Reference string and no Url can't be added here.
-            Extension.SetResourceExtension("relatedparties", reference.Url.AbsoluteUri, "sfm-PractitionerRole");
+            Extension.SetResourceExtension("relatedparties", reference.Reference, "sfm-PractitionerRole");
         }
 
         public string Text {

@@ -167,6 +167,15 @@ namespace FM.Tests.FhirModel
         }
 
         [Fact]
+        public void AddRelatedParty_TakesARelativeReference()
+        {
+            var pll = new MetadataPll(new Extension());
+            pll.AddRelatedParty(new ResourceReference("PractitionerRole/pr1"));
+
+            Assert.Equal("PractitionerRole/pr1", pll.Extension.GetExtensionValue<ResourceReference>(FhirExtensionNames.RelatedParties).Reference);
+        }
+
+        [Fact]
         public void FhirJsonConverter_TakesOnlyResources_AndReportsBadFhirAsJsonError()
         {
             var converter = new FhirJsonConverter();
