@@ -1914,7 +1914,7 @@ namespace FM.Core.Businesslogic.ReseptFormidler
                 var stateMachineActions = stateMachineProvider.GetStateMachineForItem(vibItem);
                 if (!stateMachineActions.CanSave)
                 {
-                    return null;
+                    break;
                 }
                 stateMachineActions.Save(true, RecallReasonCodes.LibUpdate, CodingSystems.ItemSource.M25);
                 savedPrescriptions.Add(vibItem.Id);
