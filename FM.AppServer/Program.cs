@@ -27,6 +27,12 @@ namespace FM.AppServer
                 return 2;
             }
 
+            // Under Mono each contract's net.tcp listener holds a pool thread in a blocking accept, and
+            // the pool adds threads past its minimum slowly: with a host per contract a call could wait
+            // on a listener that has no thread yet. The minimum covers all of them.
+            ThreadPool.GetMinThreads(out var workerThreads, out var completionPortThreads);
+            ThreadPool.SetMinThreads(Math.Max(workerThreads, 200), completionPortThreads);
+
             var directory = Path.GetFullPath(args[1]);
             var port = args.Length > 2 ? args[2] : "8903";
 
