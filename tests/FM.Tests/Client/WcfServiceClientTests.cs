@@ -146,15 +146,10 @@ namespace FM.Tests.Client
                 ApplicationBase = AppDomain.CurrentDomain.BaseDirectory,
                 ConfigurationFile = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "FM.LoadTester.exe.config")
             };
+            // The domain is not unloaded: under Mono, unloading it while its WCF threads wind down can
+            // crash the test process.
             var domain = AppDomain.CreateDomain("client", null, setup);
-            try
-            {
-                return run((TCalls)domain.CreateInstanceAndUnwrap(typeof(TCalls).Assembly.FullName, typeof(TCalls).FullName), port);
-            }
-            finally
-            {
-                AppDomain.Unload(domain);
-            }
+            return run((TCalls)domain.CreateInstanceAndUnwrap(typeof(TCalls).Assembly.FullName, typeof(TCalls).FullName), port);
         }
 
         internal class OneServer : IServerAddressConnectionManager

@@ -58,20 +58,15 @@ namespace FM.Tests.Core
                 ApplicationBase = AppDomain.CurrentDomain.BaseDirectory,
                 ConfigurationFile = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "FM.AppServer.exe.config")
             };
+            // The domain is not unloaded: under Mono, unloading it while its WCF threads wind down can
+            // crash the test process.
             var domain = AppDomain.CreateDomain("client", null, setup);
-            try
-            {
-                var client = (WizardClient)domain.CreateInstanceAndUnwrap(typeof(WizardClient).Assembly.FullName, typeof(WizardClient).FullName);
-                var answers = client.Ask(port);
+            var client = (WizardClient)domain.CreateInstanceAndUnwrap(typeof(WizardClient).Assembly.FullName, typeof(WizardClient).FullName);
+            var answers = client.Ask(port);
 
-                Assert.Equal(ConnectionStringValidationResult.ConnectionProblem.ToString(), answers[0]);
-                Assert.False(string.IsNullOrEmpty(answers[1]));
-                Assert.Equal(ConnectionStringValidationResult.NameEmpty.ToString(), answers[2]);
-            }
-            finally
-            {
-                AppDomain.Unload(domain);
-            }
+            Assert.Equal(ConnectionStringValidationResult.ConnectionProblem.ToString(), answers[0]);
+            Assert.False(string.IsNullOrEmpty(answers[1]));
+            Assert.Equal(ConnectionStringValidationResult.NameEmpty.ToString(), answers[2]);
         }
 
         /// <summary>

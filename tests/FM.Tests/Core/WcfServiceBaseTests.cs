@@ -26,17 +26,12 @@ namespace FM.Tests.Core
                 ApplicationBase = AppDomain.CurrentDomain.BaseDirectory,
                 ConfigurationFile = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "FM.AppServer.exe.config")
             };
+            // The domain is not unloaded: under Mono, unloading it while its WCF threads wind down can
+            // crash the test process.
             var domain = AppDomain.CreateDomain("server", null, setup);
-            try
-            {
-                var restart = (Restart)domain.CreateInstanceAndUnwrap(typeof(Restart).Assembly.FullName, typeof(Restart).FullName);
+            var restart = (Restart)domain.CreateInstanceAndUnwrap(typeof(Restart).Assembly.FullName, typeof(Restart).FullName);
 
-                Assert.Equal("started again", restart.Run(WcfServiceClientTests.FreePort()));
-            }
-            finally
-            {
-                AppDomain.Unload(domain);
-            }
+            Assert.Equal("started again", restart.Run(WcfServiceClientTests.FreePort()));
         }
 
         public class Restart : MarshalByRefObject
