@@ -120,7 +120,7 @@ namespace FM.Core.Businesslogic.Medication
                         data.Legemiddelblanding.BestanddelLegemiddel.Add(bL);
                     }
                     else
-                        data.Legemiddelblanding.BestanddelAnnet.Add(new BestanddelAnnet { Mengde = new PQ { U = item.StrengtUnit, V = double.Parse(item.Strength, new CultureInfo("nn-NO")) }, NavnFormStyrke = item.Name });
+                        data.Legemiddelblanding.BestanddelAnnet.Add(OtherIngredient(item));
                 }
                 else if (!string.IsNullOrWhiteSpace(item.LegemiddelpakningVarenr))
                 {
@@ -135,7 +135,7 @@ namespace FM.Core.Businesslogic.Medication
                         data.Legemiddelblanding.BestanddelLegemiddel.Add(bL);
                     }
                     else
-                        data.Legemiddelblanding.BestanddelAnnet.Add(new BestanddelAnnet { Mengde = new PQ { U = item.StrengtUnit, V = double.Parse(item.Strength, new CultureInfo("nn-NO")) }, NavnFormStyrke = item.Name });
+                        data.Legemiddelblanding.BestanddelAnnet.Add(OtherIngredient(item));
                 }
                 else if (!string.IsNullOrWhiteSpace(item.LegemiddelVirkestoffId))
                 {
@@ -150,7 +150,7 @@ namespace FM.Core.Businesslogic.Medication
                         data.Legemiddelblanding.BestanddelLegemiddel.Add(bL);
                     }
                     else
-                        data.Legemiddelblanding.BestanddelAnnet.Add(new BestanddelAnnet { Mengde = new PQ { U = item.StrengtUnit, V = double.Parse(item.Strength, new CultureInfo("nn-NO")) }, NavnFormStyrke = item.Name });
+                        data.Legemiddelblanding.BestanddelAnnet.Add(OtherIngredient(item));
                 }
                 else if (item.FreetextMedicationId != null)
                 {
@@ -165,16 +165,23 @@ namespace FM.Core.Businesslogic.Medication
                 }
                 else
                 {
-                    BestanddelAnnet bA = new BestanddelAnnet
-                    {
-                        Mengde = new PQ { U = item.StrengtUnit, V = double.Parse(item.Strength, new CultureInfo("nn-NO")) },
-                        NavnFormStyrke = item.Name
-                    };
-                    data.Legemiddelblanding.BestanddelAnnet.Add(bA);
+                    data.Legemiddelblanding.BestanddelAnnet.Add(OtherIngredient(item));
                 }
             }
 
             return data;
+        }
+
+        /// <summary>
+        /// An ingredient named by its free name, with its stored amount.
+        /// </summary>
+        private static BestanddelAnnet OtherIngredient(PreparationItemEntity item)
+        {
+            return new BestanddelAnnet
+            {
+                Mengde = new PQ { U = item.StrengtUnit, V = double.Parse(item.Strength, new CultureInfo("nn-NO")) },
+                NavnFormStyrke = item.Name
+            };
         }
 
         /// <summary>
