@@ -93,12 +93,7 @@ namespace FM.Core.Framework.ScheduleManager
                 // does not block.
                 if (schedulesFailedToStart.Count > 0)
                 {
-                    startFailedSchedulesThread = new Thread(ExecuteStartFailedSchedules)
-                                                     {
-                                                         Name = "StartFailedSchedules",
-                                                         IsBackground = true
-                                                     };
-                    startFailedSchedulesThread.Start();
+                    StartThreadForFailedSchedules();
                 }
             }
         }
@@ -163,8 +158,7 @@ namespace FM.Core.Framework.ScheduleManager
                 if (schedulesFailedToStart.Contains(lastScheduleInfo))
                 {
                     StopThreadForFailedSchedules();
-                    startFailedSchedulesThread = new Thread(ExecuteStartFailedSchedules) { Name = "StartFailedSchedules", IsBackground = true };
-                    startFailedSchedulesThread.Start();
+                    StartThreadForFailedSchedules();
                 }
             }
         }
@@ -253,6 +247,16 @@ namespace FM.Core.Framework.ScheduleManager
                     schedulesFailedToStart.Remove(scheduleInfo);
                 }
             }
+        }
+
+        private void StartThreadForFailedSchedules()
+        {
+            startFailedSchedulesThread = new Thread(ExecuteStartFailedSchedules)
+                                             {
+                                                 Name = "StartFailedSchedules",
+                                                 IsBackground = true
+                                             };
+            startFailedSchedulesThread.Start();
         }
 
         private void StopThreadForFailedSchedules()
