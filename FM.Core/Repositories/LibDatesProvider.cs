@@ -46,8 +46,9 @@ namespace FM.Core.Repositories
             getLastErpUrpSignedPrintedOrDraftApprovedPrecompiledQuery = CompiledQuery.Compile((FmDataContextBase db, Guid patientId) =>
                 (from p in db.PrescriptionEntities
                  where p.PatientId == patientId
-                 orderby ((DateTime?)p.DateOfSigning ?? (DateTime?)p.DateApproved ?? (DateTime?)p.DatePrinted) descending
-                 select (DateTime?)p.DateOfSigning ?? (DateTime?)p.DateApproved ?? (DateTime?)p.DatePrinted)
+                 let date = (DateTime?)p.DateOfSigning ?? (DateTime?)p.DateApproved ?? (DateTime?)p.DatePrinted
+                 orderby date descending
+                 select date)
                     .FirstOrDefault());
 
         /// <summary>
